@@ -1,0 +1,9 @@
+using EagleCs;
+
+namespace EagleCs
+{
+	/// <summary>
+	/// Handler receiving a TimeRange.
+	/// </summary>
+	public delegate void TimeRangeHandler(TimeRange timeRange);
+}

@@ -1,0 +1,7 @@
+namespace EagleCs
+{
+  /// <summary>
+  /// Parameterless notification handler.
+  /// </summary>
+  public delegate void VoidHandler();
+}

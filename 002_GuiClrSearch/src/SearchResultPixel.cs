@@ -1,0 +1,39 @@
+using System;
+
+namespace GuiClr.Search
+{
+    /// <summary>
+    /// A search result for pixel motion.
+    /// </summary>
+    public class SearchResultPixel : SearchResult
+    {
+        public SearchResultPixel(App.DeviceGid pDevice, DateTime startTime, DateTime endTime)
+            : base(pDevice, startTime, endTime)
+        {
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                }
+                finally
+                {
+                    // The try block is empty, so disposal only forwards to the base class.
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                base.Dispose(false);
+            }
+        }
+
+        /// <summary>
+        /// Pixel results differ from motion results over the same range only by this type.
+        /// </summary>
+        public override SearchResultType Type => SearchResultType.pixel;
+    }
+}

@@ -1,0 +1,25 @@
+namespace GuiClr.Client.RuleMgmt
+{
+    internal class RuleParamDigitalOutputPulseConfig : RuleParam
+    {
+        #region Construction / Destruction
+
+        public RuleParamDigitalOutputPulseConfig()
+        {
+        }
+
+        #endregion
+
+        #region Implementation
+
+        /// <summary>
+        /// Adds no state of its own, so disposal is left entirely to RuleParam.
+        /// </summary>
+        protected override void Dispose(bool b)
+        {
+            base.Dispose(b);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,25 @@
+namespace GuiClr.Client.RuleMgmt
+{
+    internal class RuleParamSpeakerList : RuleParam
+    {
+        #region Construction / Destruction
+
+        public RuleParamSpeakerList()
+        {
+        }
+
+        #endregion
+
+        #region Implementation
+
+        /// <summary>
+        /// Adds no state of its own, so disposal is left to RuleParam.
+        /// </summary>
+        protected override void Dispose(bool b)
+        {
+            base.Dispose(b);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Runtime.InteropServices;
+using GuiClr.Client.Controls;
+
+namespace NativeHandles
+{
+	internal unsafe partial class CheckBoxNativeRef : IDisposable
+	{
+		private LinkListNativeImpl* pNative;
+
+		private IAutoNativePtrDeleter* m_pDeleter;
+
+		private void OnDispose_()
+		{
+			this.Clear();
+		}
+
+		private void OnFinalize_()
+		{
+			this.Clear();
+		}
+
+		public LinkListNativeImpl* op_MemberSelection()
+		{
+			return this.pNative;
+		}
+
+		public LinkListNativeImpl* GetRef()
+		{
+			return this.pNative;
+		}
+
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool b)
+		{
+			this.Clear();
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

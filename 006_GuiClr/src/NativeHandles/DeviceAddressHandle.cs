@@ -1,0 +1,45 @@
+using System;
+using System.Runtime.InteropServices;
+using GuiClr;
+using Core = NativeHandles;
+using CmnSys = GuiClrCore__BackEnd__CmnSys;
+using NetSys = GuiClrCore__BackEnd__NetSys;
+
+namespace NativeHandles
+{
+	partial class DeviceAddressHandle: IDisposable
+	{
+		unsafe CmnSys.DeviceAddress* pNative;
+		unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+		private void Destruct_()
+		{
+			// Both explicit disposal and finalization release the native address through Clear.
+			Clear();
+		}
+		
+		#pragma warning disable 1591
+		public unsafe CmnSys.DeviceAddress* GetRef()
+		{
+			return pNative;
+		}
+		
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool b)
+		{
+			if(!b) {
+				Clear();
+			} else {
+				Clear();
+			}
+		}
+		
+		/// <summary>
+		/// Finalization is suppressed because Clear has already run.
+		/// </summary>
+		public void Dispose()
+		{
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+		}
+	}
+}

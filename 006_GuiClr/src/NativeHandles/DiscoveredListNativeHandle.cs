@@ -1,0 +1,44 @@
+using System;
+
+using GuiClr.Client.ConnectionMgmt;
+
+namespace NativeHandles
+{
+	internal unsafe partial class DiscoveredListNativeHandle
+		: IDisposable
+	{
+		// Internal assets
+		private DiscoveredDeviceListNativeImpl*				pNative;
+		private IAutoNativePtrDeleter*						m_pDeleter;
+
+		/// <summary>
+		/// The finalizer and Dispose both end in Clear, so the native object is released whether or
+		/// not Dispose is called.
+		/// </summary>
+		~DiscoveredListNativeHandle()
+		{
+			Dispose(false);
+		}
+
+		// Attributes
+		public DiscoveredDeviceListNativeImpl* GetRef()
+		{
+			return pNative;
+		}
+
+		// IDisposable
+		protected virtual void Dispose(Boolean bFromDispose)
+		{
+			// Native object is released on both paths
+			Clear();
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// The object is already released here, so finalizing it again would only repeat the
+			// Clear.
+			GC.SuppressFinalize(this);
+		}
+	}
+}

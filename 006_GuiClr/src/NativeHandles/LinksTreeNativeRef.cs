@@ -1,0 +1,41 @@
+using System;
+using System.Runtime.InteropServices;
+using GuiClr.Client.Controls;
+using GuiClr.Dll;
+using GuiClrApp;
+
+namespace NativeHandles
+{
+	internal unsafe partial class LinksTreeNativeRef : IDisposable
+	{
+		private LinksTreePrivateImpl* pNative;
+
+		private IAutoNativePtrDeleter* m_pDeleter;
+
+		private void OnDispose_()
+		{
+			this.Clear();
+		}
+
+		private void OnFinalize_()
+		{
+			this.Clear();
+		}
+
+		public LinksTreePrivateImpl* GetRef()
+		{
+			return this.pNative;
+		}
+
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool b)
+		{
+			this.Clear();
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Runtime.InteropServices;
+using EagleClr.Client;
+namespace NativeHandles
+{
+	internal partial class TimeControlNativeHandle : IDisposable
+	{
+		[System.Runtime.CompilerServices.SpecialName]
+		public unsafe GuiClr.Client.Controls.TimeInfoItemControlNativeImpl*
+		op_MemberSelection()
+		{
+			return pNative;
+		}
+
+		public unsafe GuiClr.Client.Controls.TimeInfoItemControlNativeImpl* GetRef()
+		{
+			return pNative;
+		}
+
+		unsafe private GuiClr.Client.Controls.TimeInfoItemControlNativeImpl* pNative;
+		unsafe private IAutoNativePtrDeleter* m_pDeleter;
+		/// <summary>
+		/// Both dispose paths release the native object through Clear.
+		/// </summary>
+		protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool b)
+		{
+			if (b)
+				Clear();
+			else
+			{
+				Clear();
+			}
+		}
+		public void Dispose()
+		{
+			Dispose((bool)true);
+			// Prevents a second release from the finalizer after explicit disposal.
+			GC.SuppressFinalize(this);
+		}
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+using GuiClr.Client.AlarmMgmt;
+using GuiClr.Client.ConnectionMgmt;
+
+namespace NativeHandles
+{
+  /// <summary>
+  /// This class is a managed wrapper around <see cref="AlarmHolderPrivateImpl"/>.
+  /// </summary>
+  internal partial class NativePointerOwner2: IDisposable
+  {
+    // Members //
+    private unsafe AlarmHolderPrivateImpl* pNative;
+    private unsafe IAutoNativePtrDeleter* m_pDeleter = null;
+
+    // NativePointerOwner2 methods //
+    public unsafe AlarmHolderPrivateImpl* GetRef()
+    {
+      return pNative;
+    }
+
+    // Class methods //
+    protected virtual void Dispose(bool b)
+    {
+      if(b)
+      {
+        // Both paths release the native object the same way, since it is unmanaged memory.
+        Clear();
+      }
+      else
+      {
+        Clear();
+      }
+    }
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+    }
+  }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace NativeHandles
+{
+    internal partial class NativeRuleHandle : IDisposable
+    {
+        /// <summary>
+        /// Returns the raw native pointer, which stays owned by this handle; it must not be used
+        /// after Dispose.
+        /// </summary>
+        public unsafe boost.NativeRecordZephyr* GetRef()
+        {
+            return pNative;
+        }
+
+        /// <summary>
+        /// Both paths call Clear, so the native record is released whether disposal is explicit or
+        /// from finalization.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool b)
+        {
+            if (!b)
+            {
+                Clear();
+            }
+            else
+            {
+                Clear();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private unsafe boost.NativeRecordZephyr* pNative;
+        private unsafe IAutoNativePtrDeleter* m_pDeleter;
+    }
+}

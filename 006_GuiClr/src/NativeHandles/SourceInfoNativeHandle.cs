@@ -1,0 +1,20 @@
+namespace NativeHandles
+{
+	unsafe partial class SourceInfoNativeHandle : System.IDisposable
+	{
+		private unsafe GuiClr.Client.TextTransact.TextSourceInfoPanelNativeImpl_t* pNative;
+    private unsafe IAutoNativePtrDeleter* m_pDeleter;
+    protected virtual void Dispose(bool disposing)
+  {
+    // Clear runs on both paths, and SuppressFinalize keeps it from running again after an explicit
+    // Dispose.
+    Clear();
+  }
+    public void Dispose()
+  {
+    Dispose(true);
+    System.GC.SuppressFinalize(this);
+  }
+    ~SourceInfoNativeHandle() { Dispose(false); }
+	};
+}

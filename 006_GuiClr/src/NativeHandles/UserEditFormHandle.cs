@@ -1,0 +1,37 @@
+namespace NativeHandles
+{
+    using GuiClr.Client.SetupWindows;
+    using std;
+    using System;
+    using System.Runtime.InteropServices;
+
+    internal partial class UserEditFormHandle : IDisposable
+    {
+        private unsafe UserEditFormNativeImpl* pNative;
+        private unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+        public unsafe UserEditFormNativeImpl* GetRef()
+        {
+            return this.pNative;
+        }
+
+        /// <summary>
+        /// Clear runs on both the disposing and the finalizing path.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool b)
+        {
+            this.Clear();
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        public unsafe UserEditFormNativeImpl* op_MemberSelection()
+        {
+            return this.pNative;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace GuiClr.Controls
+{
+    /// <summary>
+    /// Interaction logic for UsernamePasswordPrompt.xaml
+    /// </summary>
+    public partial class UsernamePasswordPrompt : Window
+    {
+        public UsernamePasswordPrompt()
+        {
+            InitializeComponent();
+        }
+
+        public Credential Response
+        {
+            get
+            {
+                // Builds a new Credential from the controls' current contents on every read.
+                Credential credential = new Credential(UsernameTextBox.Text,PasswordTextBox.Password);
+                return credential;
+
+            }
+
+        }
+        public static Credential Prompt()
+        {
+            UsernamePasswordPrompt prompt = new UsernamePasswordPrompt();
+            DialogManager.CenterWindowOnOwner(prompt,true);
+            prompt.ShowDialog();
+            // Read after the window closes, so it holds whatever was typed whether or not OK was
+            // pressed.
+            return prompt.Response;
+        }
+
+        private void OnOkButtonClick_(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+            Close();
+        }
+    }
+}

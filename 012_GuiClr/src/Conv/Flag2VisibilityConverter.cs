@@ -1,0 +1,6 @@
+using System.Windows;
+
+using SysEx;
+
+namespace GuiClr.Conv {
+}

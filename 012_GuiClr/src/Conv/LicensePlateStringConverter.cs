@@ -1,0 +1,38 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Windows;
+using System.Windows.Data;
+
+namespace GuiClr.Conv
+{
+  [ValueConversion(typeof(String), typeof(String))]
+  public class LicensePlateStringConverter : SingletonConverter<LicensePlateStringConverter>, IValueConverter
+  {
+    public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+    {
+      var str = value as string;
+      // Null, empty and whitespace-only text give null.
+      if (str == null || String.IsNullOrWhiteSpace(str))
+      {
+        return null;
+      }
+      char c = '\u200E'; // this is the LTR (left-to-right) formatting character in unicode; need this to keep determinisitc order from WPF.
+      StringBuilder str2 = new StringBuilder();
+      foreach(char k in str)
+      {
+        if(k != c)
+        {
+          str2.Append(k);
+          str2.Append(c);
+        }
+      }
+      return str2.ToString();
+    }
+
+    public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+    {
+      return null;
+    }
+  }
+}

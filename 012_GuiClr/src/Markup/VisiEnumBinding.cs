@@ -1,0 +1,6 @@
+using System.Windows.Markup;
+
+using GuiClr.Conv;
+
+namespace GuiClr.Markup {
+}

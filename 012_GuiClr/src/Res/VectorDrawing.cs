@@ -1,0 +1,5 @@
+using System.Windows;
+using System.Windows.Markup;
+
+namespace GuiClr.Res {
+}

@@ -1,0 +1,7 @@
+namespace GuiClr.MapComponent.Parser.Interfaces.Json
+{
+    public interface IJsonLevelEntity : IJsonEntity
+    {
+        IJsonLevelEntityProperties Properties { get; }
+    }
+}

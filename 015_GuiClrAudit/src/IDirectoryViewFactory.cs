@@ -1,0 +1,13 @@
+using GuiClr.App;
+using GuiClr.Directory;
+
+namespace GuiClr.Audit
+{
+    /// <summary>
+    /// Creates read-only directory views per server; implementations may return null for a null id.
+    /// </summary>
+    public interface IDirectoryViewFactory
+    {
+        IReadOnlyDirectoryView CreateReadOnlyDirectoryView(ServerGid serverId);
+    }
+}

@@ -1,0 +1,20 @@
+using ProtoBuf;
+
+namespace Pb.CmnSys.DevCmds
+{
+    /// <summary>
+    /// Unit space for absolute iris speed; wire numbers must stay fixed.
+    /// </summary>
+    [ProtoContract(Name = "IrisAbsoluteSpeedSpace")]
+    public enum IrisAbsoluteSpeedSpace
+    {
+        /// <summary>
+        /// Zero is the default when the field is not set.
+        /// </summary>
+        [ProtoEnum(Name = "IRIS_ABSOLUTE_SPEED_SPACE_UNKNOWN", Value = 0)]
+        IRIS_ABSOLUTE_SPEED_SPACE_UNKNOWN = 0,
+
+        [ProtoEnum(Name = "IRIS_ABSOLUTE_SPEED_SPACE_GENERIC", Value = 1)]
+        IRIS_ABSOLUTE_SPEED_SPACE_GENERIC = 1,
+    }
+}

@@ -1,0 +1,108 @@
+namespace Pb.CmnSys.Events
+{
+
+  /// <summary>
+  /// Wire contract for an alarm-purged event. Field number 3 is not used here: alarm_trigger is 4
+  /// and root_alarm_id is 5, so these do not match the sibling alarm events.
+  /// </summary>
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"EventAlarmPurged")]
+  public class EventAlarmPurged : global::ProtoBuf.IExtensible, System.ComponentModel.INotifyPropertyChanged
+  {
+    private Pb.Legacy.Eagle.Uuid _alarm_id = null;
+    private string _alarm_name = default(string);
+    private Pb.CmnSys.Alarms.AlarmTrigger _alarm_trigger = null;
+    private Pb.Legacy.Eagle.Uuid _root_alarm_id = null;
+    private global::ProtoBuf.IExtension extensionObject;
+    public EventAlarmPurged() {}
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"alarm_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public Pb.Legacy.Eagle.Uuid alarm_id
+    {
+      get { return _alarm_id; }
+      set
+      {
+        _alarm_id = value;
+        this.OnPropertyChanged("alarm_id");
+      }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"alarm_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string alarm_name
+    {
+      // Empty string when unset; alarm_nameSpecified tells absent from empty.
+      get { return _alarm_name ?? ""; }
+      set
+      {
+        _alarm_name = value;
+        this.OnPropertyChanged("alarm_name");
+      }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool alarm_nameSpecified
+    {
+      get { return this._alarm_name != null; }
+      set
+      {
+        // True on an unset name stores the empty string as present; false clears to null; no
+        // change if presence already matches.
+        if (value == (this._alarm_name == null))
+        {
+          this._alarm_name = value
+          ? this.alarm_name
+          : (string)null;
+        }
+      }
+    }
+
+    /// <summary>
+    /// Field 2 is written only when a name, possibly empty, is present.
+    /// </summary>
+    private bool ShouldSerializealarm_name() { return this.alarm_nameSpecified; }
+    private void Resetalarm_name() { this.alarm_nameSpecified = false; }
+
+    /// <summary>
+    /// Number 4, not 3; copying values between event types must go by property, not by field
+    /// number.
+    /// </summary>
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"alarm_trigger", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public Pb.CmnSys.Alarms.AlarmTrigger alarm_trigger
+    {
+      get { return _alarm_trigger; }
+      set
+      {
+        _alarm_trigger = value;
+        this.OnPropertyChanged("alarm_trigger");
+      }
+    }
+
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"root_alarm_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public Pb.Legacy.Eagle.Uuid root_alarm_id
+    {
+      get { return _root_alarm_id; }
+      set
+      {
+        _root_alarm_id = value;
+        this.OnPropertyChanged("root_alarm_id");
+      }
+    }
+
+    public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+    /// <summary>
+    /// Fires after every setter assignment, whether or not the value changed.
+    /// </summary>
+    protected virtual void OnPropertyChanged(string propertyName) 
+			{
+        if (PropertyChanged != null) PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+      }
+    /// <summary>
+    /// Preserves unknown fields from the wire across a round trip.
+    /// </summary>
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+  }
+
+}

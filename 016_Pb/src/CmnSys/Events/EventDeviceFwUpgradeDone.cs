@@ -1,0 +1,62 @@
+using System;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using ProtoBuf;
+namespace Pb.CmnSys.Events
+  {
+    /// <summary>
+    /// Field numbers 1 and 3 are the contract. The three firmware-upgrade events share this layout.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"EventDeviceFwUpgradeDone")]
+  public class EventDeviceFwUpgradeDone : global::ProtoBuf.IExtensible, INotifyPropertyChanged
+  {
+    
+    private string _device_id;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"device_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string device_id
+    {
+      // An unset id reads as "". Assigning null clears it and still raises PropertyChanged.
+      get { return _device_id ?? ""; }
+      set { _device_id = value; OnPropertyChanged("device_id"); }
+    }
+    [XmlIgnore(), Browsable(false)]
+    public bool device_idSpecified
+    {
+      get { return _device_id != null; }
+      // Setting true materializes "" when unset. Setting false drops the value silently.
+      set { if (value == (_device_id == null)) _device_id = value ? this.device_id : (string)null; }
+    }
+    private bool ShouldSerializedevice_id() { return device_idSpecified; }
+    private void Resetdevice_id() { device_idSpecified = false; }
+
+    private Gid _device_gid;
+    /// <summary>
+    /// A null Gid is not written.
+    /// </summary>
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"device_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public Gid device_gid
+    {
+      get { return _device_gid; }
+      set { _device_gid = value; OnPropertyChanged("device_gid"); }
+    }
+
+    private global::ProtoBuf.IExtension extensionObject;
+
+    public event PropertyChangedEventHandler PropertyChanged;
+    protected virtual void OnPropertyChanged(string propertyName)
+    {
+        if (PropertyChanged != null)
+        {
+            PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+
+    /// <summary>
+    /// Keeps unknown fields for re-serialization.
+    /// </summary>
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  }

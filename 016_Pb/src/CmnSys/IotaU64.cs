@@ -1,0 +1,59 @@
+namespace Pb.CmnSys
+{
+    using global::System;
+    using global::System.ComponentModel;
+    using global::System.Runtime.Serialization;
+    using global::System.Xml.Serialization;
+    using global::ProtoBuf;
+    using global::System.Collections.Generic;
+
+    /// <summary>
+    /// Wraps a single optional ulong at field 1.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContractAttribute(Name = @"IotaU64")]
+    public class IotaU64 : global::ProtoBuf.IExtensible, global::System.ComponentModel.INotifyPropertyChanged
+    {
+        private ulong? _val = default(ulong?);
+
+        /// <summary>
+        /// An unset value reads as 0. Check valSpecified to tell that apart from an explicit 0.
+        /// </summary>
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"val", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public ulong val
+        {
+            get { return _val ?? default(ulong); }
+            set { _val = value; this.OnPropertyChanged("val"); }
+        }
+
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool valSpecified
+        {
+            get { return _val != null; }
+            set
+            {
+                // Turning presence on stores 0. No PropertyChanged is raised on this path.
+                if (value == (_val == null))
+                    this._val = value ? this.val : (ulong?)null;
+            }
+        }
+
+        private bool ShouldSerializeval()
+        {
+            return valSpecified;
+        }
+
+        private void Resetval()
+        {
+            valSpecified = false;
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+        protected virtual void OnPropertyChanged(string propertyName)
+        => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+
+        private IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+}

@@ -1,0 +1,30 @@
+using ProtoBuf;
+using System;
+using System.ComponentModel;
+
+namespace Pb.Rpc.Client.SvcCloud
+{
+  /// <summary>
+  /// Empty response to the status update. Any fields the peer sends that are not declared here are
+  /// held in the extension object.
+  /// </summary>
+  [Serializable]
+  [ProtoContract(Name="AnonymousClaimStatusUpdateRsp")]
+  public class AnonymousClaimStatusUpdateRsp : IExtensible, INotifyPropertyChanged
+  {
+    public event PropertyChangedEventHandler PropertyChanged;
+    protected virtual void OnPropertyChanged(string propertyName)
+    {
+      var handler = PropertyChanged;
+      if (handler != null) handler(this, new PropertyChangedEventArgs(propertyName));
+    }
+    #region IExtensible
+
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+     => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+
+    #endregion
+  }
+
+}

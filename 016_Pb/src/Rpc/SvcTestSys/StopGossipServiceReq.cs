@@ -1,0 +1,34 @@
+namespace Pb.Rpc.SvcTestSys
+{
+  
+    /// <summary>
+    /// Request message that names the gossip app to stop.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContractAttribute(Name = "StopGossipServiceReq")]
+    public class StopGossipServiceReq : global::ProtoBuf.IExtensible, global::System.ComponentModel.INotifyPropertyChanged
+    {
+        public StopGossipServiceReq() {}
+        
+        private string _app_name;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"app_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string app_name
+        {
+            // An unset name reads as "". Check app_nameSpecified to tell that apart from an
+            // explicit empty name.
+            get { return _app_name ?? "";}
+            set { _app_name = value; OnPropertyChanged("app_name"); }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool app_nameSpecified { get { return _app_name != null; } set { if (value == (_app_name == null)) _app_name = value ? this.app_name : (string) null; } }
+        private bool ShouldSerializeapp_name() { return app_nameSpecified; }
+        private void Resetapp_name() { app_nameSpecified = false; }
+            
+        private ProtoBuf.IExtension extensionObject;
+		public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+		protected virtual void OnPropertyChanged(string propertyName) { if(PropertyChanged!=null) PropertyChanged(this, new global::System.ComponentModel.PropertyChangedEventArgs(propertyName)); }
+		ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		    { return ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    
+}

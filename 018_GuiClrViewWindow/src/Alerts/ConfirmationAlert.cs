@@ -1,0 +1,9 @@
+namespace GuiClr.ViewWindow.Alerts
+{
+    /// <summary>
+    /// Empty placeholder type with no members.
+    /// </summary>
+    class ConfirmationAlert
+    {
+    }
+}

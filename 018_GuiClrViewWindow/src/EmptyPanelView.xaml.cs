@@ -1,0 +1,26 @@
+using System.Windows;
+using System.Windows.Controls;
+
+using GuiClr.App;
+using GuiClr.CompanySpecific;
+using GuiClr.Controls;
+using GuiClr.ViewWindow.Resources.Strings;
+using GuiClr.Util;
+
+namespace GuiClr.ViewWindow
+{
+    /// <summary>
+    /// Interaction logic for EmptyPanelView.xaml
+    /// </summary>
+    public partial class EmptyPanelView : UserControl
+    {
+        /// <summary>
+        /// The border, armed button and logo are all declared in the XAML; this constructor only
+        /// loads that markup.
+        /// </summary>
+        public EmptyPanelView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System.Windows.Media;
+
+using GuiClr.App;
+
+using GuiClr.ViewWindow.Resources.Strings;
+
+namespace GuiClr.ViewWindow
+{
+    /// <summary>
+    /// Marks a door-swipe entry that was refused; it adds nothing to the base, so the type alone
+    /// tells the list which kind of entry it is.
+    /// </summary>
+    public class InvalidDoorSwipeItem : DoorSwipeItemBase
+    {
+        public InvalidDoorSwipeItem( AccessControlGid userId, string firstName, string lastName, System.DateTime dateTime, string eventDescription ) :
+            base( userId, firstName, lastName, dateTime, eventDescription )
+        {
+        }
+
+        /// <summary>
+        /// Same as the other constructor, but also carries a captured image for the entry.
+        /// </summary>
+        public InvalidDoorSwipeItem( AccessControlGid userId, string firstName, string lastName, System.DateTime dateTime, ImageSource image, string eventDescription ) :
+            base( userId, firstName, lastName, dateTime, image, eventDescription )
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace GuiClr.ViewWindow
+{
+    /// <summary>
+    /// Distinguishes saving to a newly chosen name from saving in place.
+    /// </summary>
+    public enum SaveType
+    {
+        SaveAs,
+        Save,
+    }
+}

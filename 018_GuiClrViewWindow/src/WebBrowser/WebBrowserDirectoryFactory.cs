@@ -1,0 +1,18 @@
+using GuiClr.App;
+using GuiClr.App.Events;
+using GuiClr.Directory;
+
+namespace GuiClr.ViewWindow.WebBrowser
+{
+    class WebBrowserDirectoryFactory : IReadOnlyDirectoryFactory
+    {
+        /// <summary>
+        /// Each call builds a fresh read-only view for the given cluster; nothing is cached between
+        /// calls.
+        /// </summary>
+        public IReadOnlyDirectoryView CreateReadOnlyView(ClusterGid clusterId)
+        {
+            return new ReadOnlyDirectoryView(clusterId);
+        }
+    }
+}

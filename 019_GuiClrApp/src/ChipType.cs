@@ -1,0 +1,11 @@
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Lower-case names; body is 0 and face is 1.
+    /// </summary>
+    public enum ChipType
+    {
+        body = 0,
+        face = 1
+    }
+}

@@ -1,0 +1,143 @@
+namespace GuiClr.App.Enums
+{
+    /// <summary>
+    /// A list of categories used for DataTracking
+    /// </summary>
+    public enum DataTrackingCategories
+    {
+        /// <summary>
+        /// Used in the event the category enumeration isn't properly selected or applicable
+        /// </summary>
+        Invalid,
+
+        /// <summary>
+        /// Category used for any tracking events related to Appearance Searching/Filtering
+        /// </summary>
+        AppearanceSearch,
+
+        /// <summary>
+        /// Category used for any tracking events related to Alarm Searching/Filtering/Notifications
+        /// </summary>
+        AlarmSearch,
+
+        /// <summary>
+        /// Category used for any tracking events related to Bookmark Searching/Filtering
+        /// </summary>
+        BookmarkSearch,
+
+        /// <summary>
+        /// Category used for any tracking events related to Clips in the ExportManager's ClipCreationPopup
+        /// </summary>
+        ClipCreationPopup,
+
+        /// <summary>
+        /// Category used for any tracking events related to Event Searching/Filtering
+        /// </summary>
+        EventSearch,
+
+        /// <summary>
+        /// Category used for any tracking events related to Export Functionality
+        /// </summary>
+        Export,
+
+        /// <summary>
+        /// Category used for any tracking events related to Focus Attention
+        /// </summary>
+        FocusAttention,
+
+        /// <summary>
+        /// Category used for any tracking events related to Identity Searching/Filtering
+        /// </summary>
+        IdentitySearch,
+
+        /// <summary>
+        /// Category used for any tracking events related to License Plate Searching/Filtering/Observing
+        /// </summary>
+        LprSearch,
+
+        /// <summary>
+        /// Category used for any tracking events related to Motion Searching/Filtering
+        /// </summary>
+        MotionSearch,
+
+        /// <summary>
+        /// Category used for any tracking events related to New Task Menu Usage
+        /// </summary>
+        NewTaskMenu,
+
+        /// <summary>
+        /// Category used for any tracking events related to POS Searching/Filtering/Observing
+        /// </summary>
+        PosSearch,
+
+        /// <summary>
+        /// Category used for any tracking events related to Revulytics ReachOut Usage
+        /// </summary>
+        ReachOut,
+
+        /// <summary>
+        /// Category used for any tracking events related to Site Login
+        /// </summary>
+        SiteLogin,
+
+        /// <summary>
+        /// Category used for any tracking events related to Visual Searching/Filtering
+        /// </summary>
+        ThumbnailSearch,
+
+        /// <summary>
+        /// Category used for any tracking events related to View Panel Actions
+        /// </summary>
+        ViewPanel,
+
+        /// <summary>
+        /// Category used for any tracking events related to modifying/changing Face Watch Lists
+        /// </summary>
+        FaceWatchList,
+
+        /// <summary>
+        /// Category used for any tracking events related to Dual Authentication Identity Data Retention
+        /// </summary>
+        IdentityDataRetention,
+
+        /// <summary>
+        /// Category used for any tracking events related to the Site Setup Dialog
+        /// </summary>
+        SiteSetup,
+
+        /// <summary>
+        /// Category used for any tracking events related to the Maps Panel
+        /// </summary>
+        Maps,
+
+        /// <summary>
+        /// Category used for any tracking events or their properties related to the Exception Handler
+        /// </summary>
+        ExceptionHandler,
+
+        /// <summary>
+        /// Category used for any tracking events or properties related to the Client Settings Dialog contents
+        /// </summary>
+        ClientSettings,
+
+        /// <summary>
+        /// Category used for any tracking events or their properties related to the Timeline Filters dialog
+        /// </summary>
+        TimelineFilters,
+
+        /// <summary>
+        /// Category used for any tracking events or properties related to the Quick Export functionality
+        /// </summary>
+        QuickExport,
+
+        /// <summary>
+        /// Category used for any tracking events or properties related to the Camera Setup dialog and tabs
+        /// </summary>
+        CameraSetup,
+
+        /// <summary>
+        /// Category used for any tracking events or properties related to the access control panel contents
+        /// </summary>
+        AccessControl,
+    }
+}

@@ -1,0 +1,16 @@
+namespace GuiClr.App.Enums
+{
+    /// <remarks>
+    /// Not to be confused with TqServerVersionGateway::ColorCompression
+    /// </remarks>
+    public enum ExportCompression
+    {
+        /// <summary>
+        /// The order runs from most compressed at 0 to no compression at 3.
+        /// </summary>
+        High = 0,
+        Medium = 1,
+        Low = 2,
+        None = 3
+    }
+}

@@ -1,0 +1,31 @@
+namespace GuiClr.App.Enums
+{
+    /// <summary>
+    /// Call-sites for ExportManager.AddToExportTabPanel.
+    /// </summary>
+    public enum ExportEntryPoint
+    {
+        /// <summary>
+        /// The value is kept so that errors can name where an export came from, and the two
+        /// QuickExport points are separate from the generic ones.
+        /// </summary>
+        Timeline,
+        RecordedSnapshot,
+        ExportAdd,
+        Bookmark,
+        Alarm,
+        AppearanceSearch,
+        IdentitySearch,
+        EventSearchResult,
+        MotionSearchResult,
+        ThumbnailSearchResult,
+        POSSearchResult,
+        LPRSearchResult,
+        History,
+        ExportDefaultFileName,
+        LiveSnapshot,
+        FaceSearch,
+        QuickExportTimeline,
+        QuickExportImagePanel
+    }
+}

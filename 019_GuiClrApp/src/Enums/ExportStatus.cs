@@ -1,0 +1,37 @@
+namespace GuiClr.App.Enums
+{
+    /// <summary>
+    /// Does not follow the C# enumeration literal convention
+    ///  so we can write an XML document directly from this enumeration.
+    /// Client converts these values to ExportJobState.
+    /// </summary>
+    public enum ExportStatus
+    {
+        /// <summary>
+        /// Names are written straight to XML. Values from NoFrame onward are failure or partial
+        /// results that the client maps to ExportJobState.
+        /// </summary>
+        InProgress,
+        InProgressAwaitingDisc,
+        InProgressDiscInitializingRecorder,
+        InProgressDiscCalibratingPower,
+        InProgressDiscWritingData,
+        InProgressDiscFinalization,
+        InProgressDiscVerifying,
+        InProgressDiscFileComplete,
+        Done,
+        NoFrame,
+        IncompleteRange,
+        IncompleteFrameCount,
+        Interrupted,
+        Unregistered,
+        ConnectionError,
+        WriteError,
+        DiscBurnError,
+        DiscSpaceError,
+        EncoderError,
+        ServerError,
+        PrintError,
+        AuthorizationError,
+    }
+}

@@ -1,0 +1,14 @@
+namespace GuiClr.App.Enums
+{
+    /// <summary>
+    /// Unknown is 0 so that a licence which was never loaded is not read as a real tier.
+    /// </summary>
+    public enum SiteLicenses
+    {
+        Unknown,
+        Core,
+        Standard,
+        ES,
+        Enterprise
+    }
+}

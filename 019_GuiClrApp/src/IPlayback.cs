@@ -1,0 +1,85 @@
+using System;
+
+using EagleCs;
+
+using GuiClr.SavedViews;
+
+namespace GuiClr.App
+{
+  /// <summary>
+  /// The numeric values are explicit, so the order must not change.
+  /// </summary>
+  public enum PlayingDirection
+  {
+    Forward  = 0,
+    Backward = 1,
+  }
+
+  public enum PlaybackMode
+  {
+    Normal,
+    SingleClipPlayback,
+    StarredClipPlayback,
+  }
+
+  /// <summary>
+  /// Playback control for a stream group, combined with its timeline. Change events have a ByUser
+  /// variant, so user actions can be told apart from changes made by code.
+  /// </summary>
+  public interface IPlayback : ITimeline, IStreamGroupSource, IDisposable
+  {
+    bool Active { get; set; }
+    bool Paused { get; }
+
+    /// <summary>
+    /// Playback speed. SpeedChanged fires on any change, and SpeedChangedByUser only on changes the
+    /// user makes.
+    /// </summary>
+    double Speed { get; set; }
+    event DoubleHandler SpeedChanged;
+    event DoubleTimeTimeHandler SpeedChangedByUser;
+
+    DateTime CurrentTime { get; set; }
+    IWindowTimeline WindowTimeline { set; }
+    /// <summary>
+    /// The type argument records how the time was set, and bEnsureVisible keeps the new time inside
+    /// the visible view.
+    /// </summary>
+    void SetCurrentTime(DateTime time, SetTimeType type, bool bEnsureVisible);
+    /// <summary>
+    /// Jumps to the next or previous event on the given device.
+    /// </summary>
+    void SetCurrentTimeToAdjacentEvent(DeviceGid device, bool bForward);
+    /// <summary>
+    /// Advances one step forward or backward.
+    /// </summary>
+    void Step(bool bForward);
+    event TimeHandler CurrentTimeChanged;
+    event TimeTimeTypeHandler CurrentTimeChangedByUser;
+
+    void Play();
+    void Pause();
+
+    void TogglePlayPause();
+    event BoolHandler PlayPauseChanged;
+    event BoolTimeHandler PlayPauseChangedByUser;
+
+    /// <summary>
+    /// Limits how far playback can move.
+    /// </summary>
+    TimeRange   PlaybackBounds { get; set; }
+
+    bool IsGloballySynced { get; set; }
+    event BoolHandler GlobalSyncChanged;
+
+    /// <summary>
+    /// Sets the gap detection mode - determines how data is requested from
+    /// the server and what is displayed by the timeline
+    /// </summary>
+    bool GapDetectionMode { set; }
+
+    void ApplyDefaults(PlaybackDefaults defaults);
+    void SetGlobalSynchronization(bool bIsGloballySynchronized);
+    void SetGlobalSynchronizationEnable(bool bIsEnabled);
+  }
+}

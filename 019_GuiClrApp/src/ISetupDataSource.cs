@@ -1,0 +1,63 @@
+using EagleClr;
+
+namespace GuiClr.App
+{
+  /// <summary>
+  /// Raised when the state of a setup data source changes.
+  /// </summary>
+  public delegate void SetupDataSourceStateHandler(SetupDataSourceState state);
+  /// <summary>
+  /// Reports a finished commit by its numeric id and its string id, together with the result.
+  /// </summary>
+  public delegate void ResultHandler(uint commitId, string commitStrId, Result result);
+  public delegate void PostHandler(Error error);
+
+  /// <summary>
+  /// Lifecycle of a setup page: acquire the lock, load, edit, then commit or revert. LockFailed and
+  /// LoadingFailed are end states reached on error.
+  /// </summary>
+  public enum SetupDataSourceState
+  {
+    Unlocked,
+    LockFailed,
+    LoadingFailed,
+    AcquiringLock,
+    Locked,
+    Loading,
+    ChangesPending,
+    Committing,
+    Reverting,
+  }
+
+
+  /// <summary>
+  /// An editable setup data source whose changes are sent to the server. Its lifetime is reference
+  /// counted, so increase and decrease calls must be paired.
+  /// </summary>
+  public interface ISetupDataSource
+  {
+    /// <summary>
+    /// Submits the changes. When bIgnoreNonErrorResults is set, results that are not errors are not
+    /// reported.
+    /// </summary>
+    void SubmitChanges(bool bIgnoreNonErrorResults);
+    void CommitChanges(bool bIgnoreNonErrorResults);
+    void RevertChanges();
+    /// <summary>
+    /// Resets the values to their defaults.
+    /// </summary>
+    void RestoreDefaults();
+
+    SetupDataSourceState State { get; }
+    Error Error { get; }
+    bool IsPendingCommit { get; }
+    bool IsPendingRevert { get; }
+
+    event ResultHandler CommitDone;
+    event SetupDataSourceStateHandler PageStateChanged;
+
+    int IncreaseRefCount();
+    void DecreaseRefCount();
+    void Initialize();
+  }
+}

@@ -1,0 +1,48 @@
+using System;
+
+namespace Owl
+{
+    /// <summary>
+    /// Owns a native door object.
+    /// </summary>
+    internal unsafe partial class NativeDoorHandle : IDisposable
+    {
+        /// <summary>
+        /// The address of the native door data, handed out by GetRef; release goes through Clear.
+        /// </summary>
+        private std.NativeDoorData* pNative;
+        private IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// Finalize
+        /// </summary>
+        ~NativeDoorHandle() { Dispose(false); }
+
+        /// <summary>
+        /// Gets the native object.
+        /// </summary>
+        public std.NativeDoorData* GetRef()
+        {
+            return pNative;
+        }
+
+        /// <summary>
+        /// Releases the native object.
+        /// </summary>
+        protected virtual void Dispose(bool bIsDisposing)
+        {
+            // Both the finalizer and explicit disposal release the native data, because it holds
+            // unmanaged memory only.
+            Clear();
+        }
+
+        /// <summary>
+        /// Releases resources.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

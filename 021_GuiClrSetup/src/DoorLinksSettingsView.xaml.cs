@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace GuiClr.Setup
+{
+	public partial class DoorLinksSettingsView : UserControl
+	{
+		/// <summary>
+		/// View for DoorLinksSettings. It holds no logic.
+		/// </summary>
+		public DoorLinksSettingsView()
+		{
+			InitializeComponent();
+		}
+	}
+}

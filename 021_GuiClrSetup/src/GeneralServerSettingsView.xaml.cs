@@ -1,0 +1,28 @@
+using GuiClr.Client.SetupWindows;
+using GuiClr.Res;
+using GuiClr.Utility;
+using System.Windows;
+using System.Windows.Controls;
+using GuiClr.App;
+using EagleClr.KeyframeAnimation;
+using GuiClr.Client;
+using System.Security.Cryptography;
+using GuiClr.Controls;
+using GuiClr.Directory;
+using EagleClr;
+using Microsoft.Win32;
+using Telerik.Windows.Controls.Transitions;
+
+namespace GuiClr.Setup
+{
+  public partial class GeneralServerSettingsView : UserControl
+  {
+    /// <summary>
+    /// Only loads the XAML. The DisableCloudTalkerCheckbox it declares gets no handlers here.
+    /// </summary>
+    public GeneralServerSettingsView()
+    {
+      InitializeComponent();
+    }
+  }
+}

@@ -1,0 +1,11 @@
+namespace GuiClr.Setup
+{
+    /// <summary>
+    /// Kind of license operation being performed.
+    /// </summary>
+    public enum LicenseType
+    {
+        Upgrade,
+        Reactivation
+    }
+}

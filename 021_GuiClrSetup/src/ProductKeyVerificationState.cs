@@ -1,0 +1,12 @@
+namespace GuiClr.Setup
+{
+    /// <summary>
+    /// Incomplete means the product key has not been fully entered yet.
+    /// </summary>
+    public enum ProductKeyVerificationState
+    {
+        Incomplete,
+        Invalid,
+        Verified
+    }
+}

@@ -1,0 +1,21 @@
+using GuiClr.Controls;
+using GuiClr.Directory;
+using GuiClr.Res;
+using GuiClr.Utility;
+using System.Windows.Controls;
+using EagleClr;
+using GuiClr.App;
+
+namespace GuiClr.Setup
+{
+  public partial class ServerAnalyticsSetupView : UserControl
+  {
+    /// <summary>
+    /// Empty view; InitializeComponent loads XAML that declares no controls.
+    /// </summary>
+    public ServerAnalyticsSetupView()
+    {
+      this.InitializeComponent();
+    }
+  }
+}

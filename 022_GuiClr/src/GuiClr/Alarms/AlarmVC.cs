@@ -1,0 +1,85 @@
+using System;
+
+using NativeHandles;
+
+using boost;
+using Eagle;
+
+namespace GuiClr.Alarms
+{
+  public partial class AlarmVC : ViewModelBase2
+  {
+    public AlarmVC()
+    {
+    }
+
+    #region AlarmInfoChanged
+
+    public event AlarmInfoHandler AlarmInfoChanged;
+
+    protected unsafe void raise_AlarmInfoChanged(UniqueId*  pGuid,
+                                                 AlarmInfo* pAlarmInfo)
+    {
+      // The null check keeps raising safe when no handler is subscribed; the native pointers are
+      // passed straight through, so handlers must not keep them past the call.
+      if (AlarmInfoChanged != null)
+        AlarmInfoChanged(pGuid, pAlarmInfo);
+    }
+
+    #endregion
+
+
+    #region AlarmRemoved
+
+    public event UuidUuidHandler AlarmRemoved;
+
+    /// <summary>
+    /// Both ids are passed as native pointers and are valid only for the duration of the call.
+    /// </summary>
+    protected unsafe void raise_AlarmRemoved(UniqueId*  pConfigGuid,
+                                             UniqueId*  pAlarmGuid)
+    {
+      if (AlarmRemoved != null)
+        AlarmRemoved(pConfigGuid, pAlarmGuid);
+    }
+
+    #endregion
+
+
+    #region AlarmConfigChanged
+
+    public event AlarmConfigHandler AlarmConfigChanged;
+
+    /// <summary>
+    /// Raised only when at least one handler is subscribed.
+    /// </summary>
+    protected unsafe void raise_AlarmConfigChanged(AlarmConfig*  pAlarmConfig)
+    {
+      if (AlarmConfigChanged != null)
+        AlarmConfigChanged(pAlarmConfig);
+    }
+
+    #endregion
+
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Both branches forward the same flag to the base class; this class holds nothing of its own
+    /// to release.
+    /// </summary>
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+      {
+        base.Dispose(true);
+      }
+      else
+      {
+        base.Dispose(false);
+      }
+    }
+
+    #endregion
+  }
+}

@@ -1,0 +1,38 @@
+using System;
+
+using GuiClr.ViewWindow;
+
+namespace NativeHandles
+{
+	internal unsafe partial class AlertRuleHandle : IDisposable
+	{
+		private ImagePanelAlertRuleNativeImpl* pNative;
+
+		private IAutoNativePtrDeleter* m_pDeleter;
+
+		/// <summary>
+		/// Both the finalizer and Dispose release through Clear. Dispose then suppresses
+		/// finalization.
+		/// </summary>
+		~AlertRuleHandle()
+		{
+			Dispose(false);
+		}
+
+		public ImagePanelAlertRuleNativeImpl* GetRef()
+		{
+			return pNative;
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+			Clear();
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

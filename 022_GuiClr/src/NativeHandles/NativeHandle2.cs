@@ -1,0 +1,44 @@
+using System;
+using std;
+
+namespace NativeHandles
+{
+  internal partial class NativeHandle2 : IDisposable
+  {
+    /// <summary>
+    /// Owns the native form implementation; GetRef returns the raw pointer without transferring
+    /// ownership.
+    /// </summary>
+    private unsafe GuiClr.ViewWindow.PtzTourFormNativeImpl* pNative;
+    private unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+    public unsafe GuiClr.ViewWindow.PtzTourFormNativeImpl* GetRef()
+    {
+      return pNative;
+    }
+
+    /// <summary>
+    /// The finalizer also calls Clear, so native memory is released even without Dispose.
+    /// </summary>
+    ~NativeHandle2()
+    {
+      Dispose(false);
+    }
+
+    protected virtual void Dispose(bool Dispo1)
+    {
+      if (Dispo1) {
+        this.Clear();
+      }
+      else {
+        this.Clear();
+      }
+    }
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+    }
+  }
+}

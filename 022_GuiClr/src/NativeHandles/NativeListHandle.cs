@@ -1,0 +1,51 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace NativeHandles
+{
+    internal partial class NativeListHandle : IDisposable
+    {
+        unsafe private std.NativeList* pNative;
+        /// <summary>
+        /// The deleter is stored next to the native pointer, presumably used by Clear to release
+        /// the pointer.
+        /// </summary>
+        unsafe private IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// Deference this object in native land.
+        /// </summary>
+        /// <returns>A pointer to this object</returns>
+        unsafe public std.NativeList* op_MemberSelection()
+        {
+            // Returns the raw pointer without any ownership change; it stays valid only until
+            // Clear or Dispose runs.
+            return pNative;
+        }
+
+        /// <summary>
+        /// Returns a reference to the contained native object.
+        /// </summary>
+        /// <returns>A pointer to this object</returns>
+        unsafe public std.NativeList* GetRef()
+        {
+            return pNative;
+        }
+
+        /// <summary>
+        /// Clear runs whether or not disposing is true, so the native object is also released on
+        /// the finalizer path.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            Clear();
+        }
+
+        
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+
+namespace NativeHandles
+{
+    internal partial class NativeRowHandle : IDisposable
+    {
+        /// <summary>
+        /// The finalizer releases the native object when Dispose was never called.
+        /// </summary>
+        ~NativeRowHandle()
+        {
+            Dispose(false);
+        }
+
+        public unsafe GuiClr.Timeline.TimelineRowNativeImpl* GetRef()
+        {
+            return pNative;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            Clear();
+        }
+
+        /// <summary>
+        /// After an explicit release the finalizer is suppressed, so the native object is not
+        /// released a second time.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private unsafe GuiClr.Timeline.TimelineRowNativeImpl* pNative;
+        private unsafe IAutoNativePtrDeleter* m_pDeleter;
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Windows.Forms;
+namespace NativeHandles
+{
+    internal partial class NativeUpPtrHolder : System.IDisposable
+    {
+        /// <summary>
+        /// Native pointer released through m_pDeleter when Clear runs.
+        /// </summary>
+        unsafe boost.up* pNative;
+        unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// Both dispose paths call Clear, so the native object is freed even if Dispose is never
+        /// called.
+        /// </summary>
+        ~NativeUpPtrHolder()
+        {
+            Dispose(false);
+        }
+
+        protected virtual void Dispose(System.Boolean disposing)
+        {
+            if (disposing)
+            {
+                Clear();
+            }
+            else
+            {
+                Clear();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+
+        public unsafe boost.up* GetRef()
+        {
+            return pNative;
+        }
+    }
+}

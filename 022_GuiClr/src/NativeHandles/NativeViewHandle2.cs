@@ -1,0 +1,49 @@
+using System;
+
+namespace NativeHandles
+{
+    /// <summary>
+    /// Owns a native view object and releases it on disposal.
+    /// </summary>
+    internal partial class NativeViewHandle2 : IDisposable
+    {
+        private unsafe boost.NativeViewObject* pNative;
+        private unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// Returns the native object.
+        /// </summary>
+        public unsafe boost.NativeViewObject* GetRef()
+        {
+            // The pointer stays owned by this handle; it must not be used after Dispose.
+            return pNative;
+        }
+
+        /// <summary>
+        /// Finalizer.
+        /// </summary>
+        ~NativeViewHandle2()
+        {
+            Dispose(false);
+        }
+
+        /// <summary>
+        /// Releases the native object.
+        /// </summary>
+        protected virtual void Dispose(bool bManaged)
+        {
+            Clear();
+        }
+
+        /// <summary>
+        /// Releases the native object.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            // Suppressing finalization after Clear keeps the finalizer from releasing the native
+            // object a second time.
+            GC.SuppressFinalize(this);
+        }
+    }
+}

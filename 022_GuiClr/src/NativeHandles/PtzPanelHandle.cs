@@ -1,0 +1,38 @@
+using System;
+
+using GuiClr.ViewWindow;
+
+namespace NativeHandles
+{
+	internal unsafe partial class PtzPanelHandle : IDisposable
+	{
+		private PTZPanelNativeImpl* pNative;
+
+		private IAutoNativePtrDeleter* m_pDeleter;
+
+		~PtzPanelHandle()
+		{
+			Dispose(false);
+		}
+
+		public PTZPanelNativeImpl* GetRef()
+		{
+			return pNative;
+		}
+
+		/// <summary>
+		/// Both the finalizer and Dispose release through Clear. Dispose also suppresses
+		/// finalization.
+		/// </summary>
+		protected virtual void Dispose(bool disposing)
+		{
+			Clear();
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

@@ -1,0 +1,112 @@
+using System;
+using GuiClr.Panels;
+
+
+namespace NativeHandles
+{
+	/// <summary>
+	/// Holds one counted reference to a storage controller, released by Clear or Dispose.
+	/// </summary>
+	internal class StorageVCHandle: IDisposable
+	{
+		#region Construct
+
+		public StorageVCHandle()
+		{
+		}
+		public StorageVCHandle(GuiClr.Panels.StorageVC pVC)
+		{
+			if (pVC != null)
+			{
+				m_pVC = pVC;
+				m_pIVC = pVC;
+				pVC.IncreaseRefCount();
+			}
+		}
+		void Assign_(GuiClr.Panels.StorageVC pVC)
+		{
+			if (pVC != null)
+			{
+				m_pVC = pVC;
+				m_pIVC = pVC;
+				pVC.IncreaseRefCount();
+			}
+		}
+		#endregion
+
+		#region Reference operator
+
+		/// <summary>
+		/// Nulling both fields makes a second Clear a no-op, so the reference is released only
+		/// once.
+		/// </summary>
+		public void Clear()
+		{
+			if (m_pVC != null)
+			{
+				if (m_pIVC != null)
+				{
+					m_pIVC.DecreaseRefCount();
+					m_pIVC = null;
+					m_pVC = null;
+				}
+			}
+		}
+		#endregion
+
+		#region Object model
+
+		GuiClr.Panels.StorageVC m_pVC;
+		IViewControlBase m_pIVC;
+		#endregion
+
+		#region Assignment operator overloads
+
+		public StorageVCHandle op_Assign(StorageVCHandle other)
+		{
+			// Take the new reference before releasing the old one, so assigning a handle to itself
+			// cannot drop the count to zero and dispose the controller.
+			IViewControlBase pIVC = m_pIVC;
+			GuiClr.Panels.StorageVC otherVC = other.m_pVC;
+			
+			if(otherVC != null)
+			{
+				m_pVC = otherVC;
+				m_pIVC = otherVC;
+				otherVC.IncreaseRefCount();
+			}
+			else
+			{
+				m_pVC = null;
+				m_pIVC = null;
+			}
+			if(pIVC != null)
+			{
+				pIVC.DecreaseRefCount();
+			}
+			return this;
+		}
+		#endregion
+
+		#region Member Operators
+
+		public GuiClr.Panels.StorageVC op_MemberSelection()
+		{
+			return m_pVC;
+		}
+		#endregion
+
+		#region Destruct
+
+		protected virtual void Dispose(bool bForce)
+		{
+			Clear();
+		}
+		public void Dispose()
+		{
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+		}
+		#endregion
+	}
+}

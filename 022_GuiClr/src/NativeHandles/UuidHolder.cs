@@ -1,0 +1,40 @@
+using System.Diagnostics.CodeAnalysis;
+using System;
+using System.Runtime.InteropServices;
+using Eagle;
+
+
+namespace NativeHandles
+{
+    /// <summary>Owns a native unique id.</summary>
+    internal partial class UuidHolder : IDisposable
+    {
+    #region Member variables
+    unsafe UniqueId* pNative;
+    unsafe IAutoNativePtrDeleter* m_pDeleter;
+    #endregion // Member variables
+
+    #region Member functions
+        /// <summary>
+        /// Returns the owned id without copying it. The pointer is valid only until Dispose.
+        /// </summary>
+        unsafe public UniqueId* GetRef()
+        {
+            return pNative;
+        }
+    #endregion // Member functions
+
+    #region IDisposable
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] Boolean disposing)
+    {
+        // Clear releases the native id whether or not disposing is true.
+        Clear();
+    }
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+    #endregion // IDisposable
+  }
+}

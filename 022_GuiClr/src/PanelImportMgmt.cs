@@ -1,0 +1,82 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+/// <summary>
+/// Eight-byte GCHandle holder for native structures. Note that pointer + 0 addresses the slot
+/// itself.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+unsafe struct GcHandleCell
+{
+    private long m_handle;
+
+    /// <summary>
+    /// Allocates a fresh handle to the same target, so the source and the copy each need their own
+    /// MarshalDestroy.
+    /// </summary>
+    public static unsafe void MarshalCopy(GcHandleCell* pThis, GcHandleCell* value)
+    {
+        var target2 = new System.IntPtr(*((long*)(value + 0)));
+        System.Runtime.InteropServices.GCHandle target1 = (System.Runtime.InteropServices.GCHandle)target2;
+        *((long*)(pThis + 0)) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(target1.Target)).ToInt64();
+    }
+
+    /// <summary>
+    /// The slot must hold a live handle. Freeing zero or a freed handle throws, and the slot is
+    /// reset to 0 afterwards.
+    /// </summary>
+    public static unsafe void MarshalDestroy(GcHandleCell* pThis)
+    {
+        var target1 = new System.IntPtr(*((long*)(pThis + 0)));
+        System.Runtime.InteropServices.GCHandle target = (System.Runtime.InteropServices.GCHandle)target1;
+        target.Free();
+        *((long*)(pThis + 0)) = 0L;
+    }
+}
+/// <summary>
+/// Same copy and destroy rules as GcHandleCell. Each copy owns a separate handle.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+unsafe struct GcHandleRoot
+{
+    private long m_handle;
+
+    public static unsafe void MarshalCopy(GcHandleRoot* pThis, GcHandleRoot* value)
+    {
+        var target2 = new System.IntPtr(*((long*)(value + 0)));
+        System.Runtime.InteropServices.GCHandle target1 = (System.Runtime.InteropServices.GCHandle)target2;
+        *((long*)(pThis + 0)) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(target1.Target)).ToInt64();
+    }
+
+    public static unsafe void MarshalDestroy(GcHandleRoot* pThis)
+    {
+        var target1 = new System.IntPtr(*((long*)(pThis + 0)));
+        System.Runtime.InteropServices.GCHandle target = (System.Runtime.InteropServices.GCHandle)target1;
+        target.Free();
+        *((long*)(pThis + 0)) = 0L;
+    }
+}
+/// <summary>
+/// Same copy and destroy rules as GcHandleCell. A slot destroyed twice throws on the second Free.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+unsafe struct GcHandleTag
+{
+    private long m_handle;
+
+    public static unsafe void MarshalCopy(GcHandleTag* pThis, GcHandleTag* value)
+    {
+        var target2 = new System.IntPtr(*((long*)(value + 0)));
+        System.Runtime.InteropServices.GCHandle target1 = (System.Runtime.InteropServices.GCHandle)target2;
+        *((long*)(pThis + 0)) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(target1.Target)).ToInt64();
+    }
+
+    public static unsafe void MarshalDestroy(GcHandleTag* pThis)
+    {
+        var target1 = new System.IntPtr(*((long*)(pThis + 0)));
+        System.Runtime.InteropServices.GCHandle target = (System.Runtime.InteropServices.GCHandle)target1;
+        target.Free();
+        *((long*)(pThis + 0)) = 0L;
+    }
+}

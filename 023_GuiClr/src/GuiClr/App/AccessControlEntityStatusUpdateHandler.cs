@@ -1,0 +1,9 @@
+using NativeLayouts;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// The native update pointer is only valid during the call.
+    /// </summary>
+    internal unsafe delegate void AccessControlEntityStatusUpdateHandler(OpaqueBlock16_025* pUpdate);
+}

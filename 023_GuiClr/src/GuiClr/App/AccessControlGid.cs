@@ -1,0 +1,33 @@
+using System;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Identifier for an access control entity; the native pointer is handed to the base class,
+    /// which holds it.
+    /// </summary>
+    public unsafe class AccessControlGid : AccessControlGidBase
+    {
+        public AccessControlGid(CmnSys.AccessControlGidInterop* id) : base(id)
+        {
+
+        }
+
+        public override GidType Type
+        {
+            get
+            {
+                return GidType.AccessControl;
+            }
+        }
+
+        public bool IsRoot
+        {
+            get
+            {
+                // True only when the native identifier reports itself as the root session.
+                return NativeGid->IsRootSessionId();
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using CmnSys.Rpc;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// The native result pointer is only valid during the call.
+    /// </summary>
+    internal unsafe delegate void AddSiteViewItemResultHandler(AddSiteViewItemResultData* result);
+}

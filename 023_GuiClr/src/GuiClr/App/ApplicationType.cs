@@ -1,0 +1,23 @@
+namespace GuiClr.App
+{
+    /// <summary>
+    /// The values are fixed; entries marked deprecated keep their numbers.
+    /// </summary>
+    public enum ApplicationType
+    {
+        Unknown = 0,
+        DaemonService = 1,
+        DaemonApp = 2,
+        Client = 3,
+        Player = 4,
+        CameraInstallerClientDeprecated = 5,
+        CameraInstallerDaemonDeprecated = 6,
+        Sdk = 7,
+        AdminPanel = 8,
+        WebClientDeprecated = 9,
+        MfgAppDeprecated = 10,
+        VirtualMatrix = 11,
+        AnalyticsDaemonService = 12,
+        AnalyticsDaemonApp = 13
+    }
+}

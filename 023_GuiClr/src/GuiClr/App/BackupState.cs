@@ -1,0 +1,20 @@
+using System;
+
+namespace GuiClr.App {
+    /// <summary>
+    /// These are bit flags, so a backup can report several states at once, such as Active together
+    /// with NoDiskSpace.
+    /// </summary>
+    [Flags]
+    public enum BackupState {
+        Scheduled = 0x1,
+        Active = 0x2,
+        UserAborted = 0x4,
+        NoData = 0x8,
+        NoDiskSpace = 0x10,
+        TimedOut = 0x20,
+        Error = 0x40,
+        MissingVolumes = 0x80,
+        WriteError = 0x100
+    }
+}

@@ -1,0 +1,20 @@
+using System.Windows.Forms;
+using Eagle.Interop;
+using GuiClr.Base;
+using GuiClr.Base.Controls;
+using GuiClr.Base.Io;
+using GuiClr.Base.MenuStructure;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Toggle button for the camera location overlay; all behavior is inherited from
+    /// ToggleButtonCommand.
+    /// </summary>
+    public class CameraLocationOverlayButtonCommand : ToggleButtonCommand
+    {
+        public CameraLocationOverlayButtonCommand()
+        {
+        }
+    }
+}

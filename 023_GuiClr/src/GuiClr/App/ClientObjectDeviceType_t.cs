@@ -1,0 +1,15 @@
+using System;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Zero is none, and root and entity are separate bits that can be combined.
+    /// </summary>
+    [Flags]
+    public enum ClientObjectDeviceType_t
+    {
+        none = 0x0,
+        root = 0x1,
+        entity = 0x2
+    }
+}

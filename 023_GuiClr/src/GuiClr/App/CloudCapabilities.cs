@@ -1,0 +1,15 @@
+using System;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Each claiming method is one bit, so a node may support both.
+    /// </summary>
+    [Flags]
+    public enum CloudCapabilities
+    {
+        None = 0,
+        VerifiedClaiming = 1 << 0,
+        AnonymousClaiming = 1 << 1
+    }
+}

@@ -1,0 +1,7 @@
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Reports one server's cloud information.
+    /// </summary>
+    public delegate void CloudInfoHandler(CloudInfo pCloudInfo);
+}

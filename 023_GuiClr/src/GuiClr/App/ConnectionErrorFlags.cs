@@ -1,0 +1,30 @@
+using System;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Flags combine; for example TimedOut | Network gives 0xA.
+    /// </summary>
+    [Flags]
+    public enum ConnectionErrorFlags
+    {
+        None = 0,
+        NotPresent = 0x1,
+        TimedOut = 0x2,
+        Incompatible = 0x4,
+        Network = 0x8,
+        /// <summary>
+        /// Bit 0x20 is not used; the next flag is 0x40.
+        /// </summary>
+        Failed = 0x10,
+        License = 0x40,
+        ResourceInUse = 0x80,
+        AuthFailed = 0x100,
+        WrongEndpoint = 0x200,
+        LongFailed = 0x400,
+        FactoryDefault = 0x800,
+        CertValidationFailed = 0x1000,
+        UnsecureConnection = 0x2000,
+        LegacyCameraCustomCertUnsupported = 0x4000
+    }
+}

@@ -1,0 +1,6 @@
+namespace GuiClr.App {
+    /// <summary>
+    /// Reports the progress of an authentication.
+    /// </summary>
+    public delegate void DataStoreAuthenticationHandler(AuthenticationProgress authenticationInfo);
+}

@@ -1,0 +1,15 @@
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Values 5 and 6 are not used; face is 7.
+    /// </summary>
+    public enum DetectionClass
+    {
+        unknown = 0,
+        person = 1,
+        vehicle = 2,
+        suspicious = 3,
+        weapon = 4,
+        face = 7,
+    }
+}

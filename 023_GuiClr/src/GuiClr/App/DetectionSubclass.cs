@@ -1,0 +1,32 @@
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Each class takes its own thousand block: 1000s for person, 2000s for vehicle.
+    /// </summary>
+    public enum DetectionSubclass
+    {
+        unknown = 0,
+
+        // person subclass
+        humanUnknown = 1000,
+        humanBody = 1001,
+        humanFace = 1002,
+        /// <summary>
+        /// This end marker is not a real subclass; it marks the upper bound of the person range.
+        /// </summary>
+        endOfHuman = 1003,
+
+        // vehicle subclass
+        vehicleUnknown = 2000,
+        vehicleBicycle = 2001,
+        vehicleMotorcycle = 2002,
+        vehicleCar = 2003,
+        vehicleBoat = 2004,
+        vehicleTruck = 2005,
+        vehicleBus = 2006,
+        /// <summary>
+        /// This end marker is the exclusive upper bound of the vehicle range.
+        /// </summary>
+        endOfVehicle = 2007
+    }
+}

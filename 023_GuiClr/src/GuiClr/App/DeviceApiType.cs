@@ -1,0 +1,37 @@
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Values are implicit: Unknown is 0 and LocalDigitalIo is 19.
+    /// </summary>
+    public enum DeviceApiType
+    {
+        Unknown,
+        GalrarelSoap,
+        AxisVapix,
+        PanasonicHttp,
+        ArecontHttp,
+        SonyHttp,
+        SamsungHttp,
+        SanyoHttp,
+        OnvifSoap,
+        MobotixHttp,
+        VideoIqHttp,
+        ActiHttp,
+        PelcoSoap,
+        IqEyeHttp,
+        MoxaModbus,
+        GenericRtsp,
+        BoschHttp,
+        VideoIqRialtoHttp,
+        LocalDigitalIo,
+        /// <summary>
+        /// This is set to 20 explicitly, so the two following entries become 21 and 22.
+        /// </summary>
+        LantronixTcp = 20,
+        TcpServer,
+        GalrarelLegacySoap,
+
+        // leave gap for more cleanly implemented/built-in drivers as Mfg
+        ExperimentalDriver = 999
+    }
+}

@@ -1,0 +1,3 @@
+namespace GuiClr.App {
+    public delegate void DeviceDiscoveryInfoHandler(DeviceDiscoveryInfo deviceDiscoveryInfo);
+}

@@ -1,0 +1,7 @@
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Reports one door event.
+    /// </summary>
+    public delegate void DoorEventHandler(IDoorEventInfo doorEventInfo);
+}

@@ -1,0 +1,18 @@
+namespace GuiClr.App {
+    /// <summary>
+    /// Zero is unknown; the others are fixed entity kinds.
+    /// </summary>
+    public enum EntityInfoType {
+        unknown = 0,
+        camera = 1,
+        monitor = 2,
+        microphone = 3,
+        speaker = 4,
+        digitalInput = 5,
+        digitalOutput = 6,
+        serialPort = 7,
+        ptz = 8,
+        analyticChannel = 9,
+        presenceDetector = 10
+    }
+}

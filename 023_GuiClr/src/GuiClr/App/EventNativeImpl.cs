@@ -1,0 +1,14 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace GuiClr.App {
+    /// <summary>
+    /// This is an opaque 16-byte native block.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size=16)]
+    [NativeCppClass]
+    public struct EventNativeImpl
+    {
+        private long bvnw;
+    }
+}

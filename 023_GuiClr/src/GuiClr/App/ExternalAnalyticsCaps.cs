@@ -1,0 +1,20 @@
+using System;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Each analytic is its own bit, so a source can report several at once.
+    /// </summary>
+    [Flags]
+    public enum ExternalAnalyticsCaps
+    {
+        AppearanceSearchPerson = 1 << 0,
+        AppearanceSearchVehicle = 1 << 1,
+        ObjectDetection = 1 << 2,
+        FaceDetection = 1 << 3,
+        ObjectGeneration = 1 << 4,
+        FaceMatching = 1 << 5,
+        FaceMaskDetection = 1 << 6,
+        AppearanceSearchFromImage = 1 << 7
+    }
+}

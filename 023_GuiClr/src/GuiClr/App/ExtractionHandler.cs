@@ -1,0 +1,7 @@
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Carries no arguments.
+    /// </summary>
+    public delegate void ExtractionHandler();
+}

@@ -1,0 +1,19 @@
+using System.Windows.Forms;
+using Eagle.Interop;
+using GuiClr.Base;
+using GuiClr.Base.Controls;
+using GuiClr.Base.Io;
+using GuiClr.Base.MenuStructure;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Toggle button for the frame time overlay; ToggleButtonCommand supplies its behavior.
+    /// </summary>
+    public class FrameTimeOverlayButtonCommand : ToggleButtonCommand
+    {
+        public FrameTimeOverlayButtonCommand()
+        {
+        }
+    }
+}

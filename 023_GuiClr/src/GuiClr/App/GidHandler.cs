@@ -1,0 +1,7 @@
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Reports a single entity id.
+    /// </summary>
+    public delegate void GidHandler(EntityId id);
+}

@@ -1,0 +1,56 @@
+namespace GuiClr.App {
+    /// <summary>
+    /// Values are implicit, except that 27 and 33 are skipped by the explicit 28 and 34.
+    /// </summary>
+    public enum GidType {
+        None = 0,
+        Cluster,
+        Server,
+        SavedView,
+        Map,
+        WebLink,
+        SiteView,
+        SiteGroup,
+        LoginSession,
+        DataStore,
+        Device,
+        TextSource,
+        Alarm,
+        Rule,
+        Bookmark,
+        User,
+        Lock,
+        Notification,
+        Query,
+        Link,
+        Group,
+        ClientApplication,
+        Backup,
+        RecordingScheduleTemplate,
+        License,
+        SharedViewSession,
+        SharedView,
+        /// <summary>
+        /// This is set to 28, so 27 has no name.
+        /// </summary>
+        WatchGroup = 28,
+        WatchItem,
+        DataFormat,
+        LprWatchList,
+        LprChannel,
+        /// <summary>
+        /// This is set to 34, so 33 has no name.
+        /// </summary>
+        TeachMarker = 34,
+        Installer,
+        AccessControl,
+        IdentityWatchList,
+        IdentityWatch,
+        Face,
+        Webhook,
+        DataCollection,
+        MapLevel,
+        MapBuilding,
+        IdentityProvider,
+    }
+}

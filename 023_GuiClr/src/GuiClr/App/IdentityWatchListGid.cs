@@ -1,0 +1,95 @@
+using System;
+using System.Runtime.ExceptionServices;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Holds a native watch list identifier and frees it from the finalizer.
+    /// </summary>
+    public unsafe class IdentityWatchListGidHandle : EntityId
+    {
+        private CmnSys.IdentityWatchListGidInterop* m_gid;
+
+        ~IdentityWatchListGidHandle()
+        {
+            Dispose(false);
+        }
+
+        /// <summary>
+        /// Destructs the native object and then frees its 16 bytes; a null pointer is skipped, so
+        /// nothing is freed twice from here.
+        /// </summary>
+        private void FreeNative()
+        {
+            CmnSys.IdentityWatchListGidInterop* pGid = m_gid;
+            if (pGid != null)
+            {
+                pGid->Destruct();
+                Module1.delete(pGid, 16ul);
+            }
+        }
+
+        public CmnSys.IdentityWatchListGidInterop* NativeGid
+        {
+            get
+            {
+                return m_gid;
+            }
+        }
+
+        protected override CmnSys.Gid* NativeBaseGid_
+        {
+            get
+            {
+                return m_gid->GetBase()->AsGid();
+            }
+        }
+
+        /// <summary>
+        /// Native memory is released only on the finalizer path (disposing false); a call with true
+        /// frees nothing.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!disposing)
+            {
+                FreeNative();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Cluster-level watch list identifier with no extra state of its own.
+    /// </summary>
+    public unsafe class ClusterIdentityWatchListGid : IdentityWatchListGidHandle
+    {
+        public override ClusterGid ToClusterGid
+        {
+            get;
+        }
+
+        public ClusterIdentityWatchListGid(CmnSys.IdentityWatchListGidInterop* id) : base(id)
+        {
+
+        }
+    }
+
+    /// <summary>
+    /// Concrete watch list identifier, tagged as IdentityWatchList.
+    /// </summary>
+    public unsafe class IdentityWatchListGid : ClusterIdentityWatchListGid
+    {
+        public IdentityWatchListGid(CmnSys.IdentityWatchListGidInterop* id) : base(id)
+        {
+
+        }
+        public override GidType Type
+        {
+            get
+            {
+                return GidType.IdentityWatchList;
+            }
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+using EagleClr;
+
+namespace GuiClr.App
+{
+  public delegate void IdentitiesHandlerRspFn( Error error, System.Collections.Generic.IEnumerable<AccessControlIdentity> identities );
+
+  /// <summary>
+  /// Unknown is -1 so that every real encoding keeps a value of zero or more.
+  /// </summary>
+  public enum ImageEncodingType
+  {
+    Unknown = -1,
+    Jpeg2k = 0,
+    Jpeg = 1,
+    Mpeg4 = 2,
+    H264 = 3,
+    H265 = 4
+  }
+
+  /// <summary>
+  /// Each flag takes its own bit so overlays combine with bitwise OR; for example CameraName |
+  /// Timestamp is 1 + 4 = 5.
+  /// </summary>
+  [Flags]
+  public enum ImageOverlayTypes
+  {
+    None = 0,
+    CameraName = ( 1 << 0 ),
+    CameraLocation = ( 1 << 1 ),
+    Timestamp = ( 1 << 2 ),
+    RecordIndicator = ( 1 << 3 ),
+    MotionActivity = ( 1 << 4 ),
+    LicensePlate = ( 1 << 5 ),
+    SessionDebugOverlay = ( 1 << 6 ),
+    Audio = ( 1 << 7 ),
+    DigitalOutput = ( 1 << 8 ),
+    LiveTimestamp = ( 1 << 9 ),
+    AnalyticsActivity = ( 1 << 10 ),
+    Defogging = ( 1 << 11 ),
+    TradeShow = ( 1 << 12 ),
+    GrantDoorAccess = ( 1 << 13 ),
+    NightMode = ( 1 << 14 ),
+    BlurDetectionBoxes = ( 1 << 15 ),
+    ArbitraryText = ( 1 << 16 )
+  }
+
+  /// <summary>
+  /// Overlays arrive as a raw UInt32 carrying ImageOverlayTypes bits.
+  /// </summary>
+  public delegate void ImagePanelOverlaysHandler( UInt32 overlays );
+  public delegate void InputActionHandler( InputActionType primary, InputActionType secondary );
+  public delegate void ImportProxyPathHandler( global::System.String importProxyPath );
+  /// <summary>
+  /// Internal and unsafe because it hands over a raw native pointer.
+  /// </summary>
+  internal unsafe delegate void InfoReadyHandler( global::LoginHandleSlot* properties );
+}

@@ -1,0 +1,21 @@
+using System.Windows.Forms;
+using Eagle.Interop;
+using GuiClr.Base;
+using GuiClr.Base.Controls;
+using GuiClr.Base.Io;
+using GuiClr.Base.MenuStructure;
+using GuiClr.Base.Helpers;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Toggle button that resets zoom; its state and behavior are inherited from
+    /// ToggleButtonCommand.
+    /// </summary>
+    public class ImageZoomNoneButtonCommand : ToggleButtonCommand
+    {
+        public ImageZoomNoneButtonCommand()
+        {
+        }
+    }
+}

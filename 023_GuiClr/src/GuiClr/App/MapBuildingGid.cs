@@ -1,0 +1,125 @@
+using System;
+using System.Runtime.ExceptionServices;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Holds a native map building identifier, freed by the finalizer.
+    /// </summary>
+    public unsafe class MapBuildingGidHandle : EntityId
+    {
+        private CmnSys.MapBuildingGidInterop* m_gid;
+
+        ~MapBuildingGidHandle()
+        {
+            Dispose(false);
+        }
+
+        /// <summary>
+        /// Runs the native destructor, then frees 16 bytes; a null pointer is skipped.
+        /// </summary>
+        private void FreeNative()
+        {
+            CmnSys.MapBuildingGidInterop* pGid = m_gid;
+            if (pGid != null)
+            {
+                pGid->Destruct();
+                Module1.delete(pGid, 16ul);
+            }
+        }
+
+        public CmnSys.MapBuildingGidInterop* NativeGid
+        {
+            get
+            {
+                return m_gid;
+            }
+        }
+
+        protected override CmnSys.Gid* NativeBaseGid_
+        {
+            get
+            {
+                return m_gid->GetBase()->AsGid();
+            }
+        }
+
+        /// <summary>
+        /// With disposing true nothing is freed; the release waits for finalization.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!disposing)
+            {
+                FreeNative();
+            }
+        }
+    }
+
+    public unsafe class ClusterMapBuildingGid : MapBuildingGidHandle
+    {
+        public override ClusterGid ToClusterGid
+        {
+            get;
+        }
+
+        public ClusterMapBuildingGid(CmnSys.MapBuildingGidInterop* id) : base(id)
+        {
+
+        }
+    }
+
+    /// <summary>
+    /// Concrete map building identifier, tagged as MapBuilding.
+    /// </summary>
+    public unsafe class MapBuildingGid : ClusterMapBuildingGid
+    {
+        public MapBuildingGid(CmnSys.MapBuildingGidInterop* id) : base(id)
+        {
+
+        }
+        public override GidType Type
+        {
+            get
+            {
+                return GidType.MapBuilding;
+            }
+        }
+
+        /// <summary>
+        /// True only if both the high and the low halves are empty.
+        /// </summary>
+        public bool IsEmpty
+        {
+            get
+            {
+                return NativeGid->GetHigh().IsEmpty() && NativeGid->GetLow().IsEmpty();
+            }
+        }
+    }
+
+
+    /// <summary>
+    /// Shares the building native type and reports Type as MapBuilding, so it cannot be told apart
+    /// from a building by Type.
+    /// </summary>
+    public unsafe class MapOutdoorGid : MapBuildingGid
+    {
+        public MapOutdoorGid(CmnSys.MapBuildingGidInterop* id) : base(id)
+        {
+
+        }
+    }
+
+    /// <summary>
+    /// Same native type and Type value as MapBuilding; only the CLR type differs.
+    /// </summary>
+    public unsafe class MapNonLocatedGid : MapBuildingGid
+    {
+        public MapNonLocatedGid(CmnSys.MapBuildingGidInterop* id) : base(id)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Windows.Forms;
+
+using GuiClr.Base;
+using GuiClr.Base.Controls;
+using GuiClr.Base.Io;
+using GuiClr.Base.Commands;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Menu entry for the motion overlay, based on StringCommand.
+    /// </summary>
+    public class MotionOverlayMenuCommand : StringCommand
+    {
+        public MotionOverlayMenuCommand()
+        {
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using GuiClr.Base;
+using GuiClr.Base.Controls;
+using GuiClr.Base.Controls.SiteTree;
+using GuiClr.Base.Io;
+using GuiClr.Base.SiteTree;
+using GuiClr.Base.Io.ServerSide;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Simple button that opens the Galrarel website; it adds nothing beyond SimpleButtonCommand.
+    /// </summary>
+    public class OpenGalrarelWebsiteButtonCommand : SimpleButtonCommand
+    {
+        public OpenGalrarelWebsiteButtonCommand()
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows.Forms;
+
+using GuiClr.Base;
+using GuiClr.Base.Ipc;
+using GuiClr.Base.Controls.Menus;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Help button built on MenuToggleCommand with no added behavior.
+    /// </summary>
+    public class OpenHelpButtonCommand : MenuToggleCommand
+    {
+        public OpenHelpButtonCommand()
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using GuiClr.Base;
+using GuiClr.Base.Commands;
+using GuiClr.Base.Controls;
+using GuiClr.Base.Io.ServerSide;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// Menu entry for sending feedback, based on StringCommand.
+    /// </summary>
+    public class SendFeedbackMenuCommand : StringCommand
+    {
+        public SendFeedbackMenuCommand()
+        {
+        }
+    }
+}

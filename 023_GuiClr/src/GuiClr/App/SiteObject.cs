@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+
+using GuiClr.Containers;
+
+namespace GuiClr.App
+{
+	/// <summary>
+	/// Tree node for one monitored site item; its kind is fixed from the id at construction and
+	/// never changes afterwards.
+	/// </summary>
+	public class SiteObject : IHierarchicalObject, IDisposable
+	{
+		public SiteObject(EntityId pId, string name)
+		{
+			m_pId = pId;
+			m_name = name;
+			m_parent = null;
+
+			// Runs once here, so a later change of Name never alters Type.
+			SetSiteObjectType_();
+		}
+
+		/// <summary>
+		/// Shallow: the copy keeps the id and name but has no parent and no children.
+		/// </summary>
+		public virtual SiteObject Clone()
+		{
+			SiteObject clone = new SiteObject(Id, Name);
+			return clone;
+		}
+
+		public virtual bool AllowDrop(IHierarchicalObject obj)
+		{
+			// normal object should never be a parent
+			return false;
+		}
+
+		public virtual bool AllowChildren
+		{
+			get { return false; }
+		}
+
+		public virtual IHierarchicalObject Parent
+		{
+			get { return m_parent; }
+			set { m_parent = value; }
+		}
+
+		public virtual IList<IHierarchicalObject> Children
+		{
+			get
+			{
+				if(m_children == null)
+				{
+					m_children = new System.Collections.ObjectModel.ObservableCollection<IHierarchicalObject>();
+				}
+
+				return m_children;
+			}
+
+			// Ignored on leaf nodes, so assigning children to a plain SiteObject is silently
+			// dropped; the given list is copied into a new collection.
+			set
+			{
+				if(AllowChildren)
+				{
+					m_children = new System.Collections.ObjectModel.ObservableCollection<IHierarchicalObject>(value);
+				}
+			}
+		}
+
+		public virtual EntityId Id
+		{
+			get { return m_pId; }
+		}
+
+		public virtual string Name
+		{
+			get { return m_name; }
+			set { m_name = value; }
+		}
+
+		public SiteObjectType Type
+		{
+			get { return m_objectType; }
+		}
+
+		private void SetSiteObjectType_()
+		{
+			EntityId id = Id;
+			// Ids without a gid value are treated as maps, not devices.
+			if (global::Module1.HasGidValue(ref id))
+			{
+				switch (Id.Type)
+				{
+				case GidIndices.GroupId:
+					m_objectType = SiteObjectType.Group;
+					break;
+				case GidIndices.ViewId:
+					m_objectType = SiteObjectType.View;
+					break;
+				case GidIndices.MapId:
+					m_objectType = SiteObjectType.Map;
+					break;
+				case GidIndices.MapLevelId:
+					m_objectType = SiteObjectType.MapLevel;
+					break;
+				case GidIndices.MapBuildingId:
+					m_objectType = SiteObjectType.MapBuilding;
+					break;
+				case GidIndices.WebLinkId:
+					m_objectType = SiteObjectType.WebLink;
+					break;
+				// Any gid type not listed, including unknown ones, is shown as a device.
+				default:
+					m_objectType = SiteObjectType.Device;
+					break;
+				}
+			}
+			else
+			{
+				m_objectType = SiteObjectType.Map;
+			}
+		}
+
+		protected virtual void Dispose(bool A_0)
+		{
+			if(A_0)
+			{
+				OnDispose_();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+		}
+
+		private void OnDispose_()
+		{
+
+
+		}
+
+		private SiteObjectType m_objectType;
+		private EntityId m_pId;
+		private string m_name;
+		private int m_index;
+		private IHierarchicalObject m_parent;
+		private System.Collections.ObjectModel.ObservableCollection<IHierarchicalObject> m_children;
+	};
+}

@@ -1,0 +1,51 @@
+namespace GuiClr.Iotas
+{
+    using System.Runtime;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.ExceptionServices;
+    using System.Runtime.InteropServices;
+    using System.Runtime.Versioning;
+    using CmnSys;
+    
+    /// <summary>
+    /// Float setting read from native memory.
+    /// </summary>
+    public class IotaFloat : Iota, IValueIota<float>
+    {
+        // Methods
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
+        {
+            if (bDisposing)
+            {
+                try
+                {
+                    this.Destroy();
+                }
+                finally
+                {
+                    // Base disposal is guaranteed by the finally block.
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                base.Dispose(false);
+            }
+        }
+        
+        private void Destroy()
+        {
+        }
+        
+        public virtual unsafe float Value
+        {
+            get
+            {
+                // Returns -1 when there is no native value, which cannot be told apart from a
+                // stored -1.
+                return ((base.m_pIota == null) ? -1 : *Module1.GetIotaFloatValue((CmnSys.IotaFloat*) base.m_pIota));
+            }
+        }
+    }
+}

@@ -1,0 +1,57 @@
+namespace GuiClr.Iotas
+{
+    using System.Runtime;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.ExceptionServices;
+    using System.Runtime.InteropServices;
+    using System.Runtime.Versioning;
+    using CmnSys;
+    using Owl;
+    
+    /// <summary>
+    /// Localized text setting; only its lookup key is exposed, not translated text.
+    /// </summary>
+    public class IotaLocalizedString : Iota, IValueIota<string>
+    {
+        // Methods
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
+        {
+            if (bDisposing)
+            {
+                try
+                {
+                    this.Destroy();
+                }
+                finally
+                {
+                    // Base disposal runs even if Destroy throws.
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                base.Dispose(false);
+            }
+        }
+        
+        private void Destroy()
+        {
+        }
+        
+        public virtual unsafe string Key
+        {
+            get
+            {
+                // Null when there is no native value.
+                string o = null;
+                if (base.m_pIota != null)
+                {
+                    // Converts the key of the localized string, not its displayed text.
+                    o = StringOps.StdStringToSystemString(Module1.GetKeyString(Module1.GetIotaLocalizedStringKey((CmnSys.IotaLocalizedString*) base.m_pIota)));
+                }
+                return o;
+            }
+        }
+    }
+}

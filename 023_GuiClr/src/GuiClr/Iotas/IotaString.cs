@@ -1,0 +1,57 @@
+namespace GuiClr.Iotas
+{
+    using System.Runtime;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.ExceptionServices;
+    using System.Runtime.InteropServices;
+    using System.Runtime.Versioning;
+    using CmnSys;
+    using Owl;
+    
+    /// <summary>
+    /// Text setting converted from a native std::string.
+    /// </summary>
+    public class IotaString : Iota, IValueIota<string>
+    {
+        // Methods
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
+        {
+            if (bDisposing)
+            {
+                try
+                {
+                    this.Destroy();
+                }
+                finally
+                {
+                    // Base disposal runs even if Destroy throws.
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                base.Dispose(false);
+            }
+        }
+        
+        private void Destroy()
+        {
+        }
+        
+        public virtual unsafe string Value
+        {
+            get
+            {
+                // Null means no native value; an empty string is a real stored value.
+                string o = null;
+                if (base.m_pIota != null)
+                {
+                    // Produces a new managed string on each read.
+                    o = StringOps.StdStringToSystemString(Module1.GetIotaStringValue((CmnSys.IotaString*) base.m_pIota));
+                }
+                return o;
+            }
+        }
+    }
+}

@@ -1,0 +1,51 @@
+namespace GuiClr.Iotas
+{
+    using System.Runtime;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.ExceptionServices;
+    using System.Runtime.InteropServices;
+    using System.Runtime.Versioning;
+    using CmnSys;
+    
+    /// <summary>
+    /// Unsigned 32-bit setting.
+    /// </summary>
+    public class IotaU32 : Iota, IValueIota<uint>
+    {
+        // Methods
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
+        {
+            if (bDisposing)
+            {
+                try
+                {
+                    this.Destroy();
+                }
+                finally
+                {
+                    // Base disposal runs even if Destroy throws.
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                base.Dispose(false);
+            }
+        }
+        
+        private void Destroy()
+        {
+        }
+        
+        public virtual unsafe uint Value
+        {
+            get
+            {
+                // Returns 0 when there is no native value, which cannot be told apart from a
+                // stored zero.
+                return ((base.m_pIota == null) ? 0 : *Module1.GetIotaU32Value((CmnSys.IotaU32*) base.m_pIota));
+            }
+        }
+    }
+}

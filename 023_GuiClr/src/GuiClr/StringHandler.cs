@@ -1,0 +1,9 @@
+using NativeLayouts;
+
+namespace GuiClr
+{
+    /// <summary>
+    /// The native pointer is only valid during the call.
+    /// </summary>
+    internal unsafe delegate void StringHandler(LockInfo* str);
+}

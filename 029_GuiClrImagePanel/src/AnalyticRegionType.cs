@@ -1,0 +1,15 @@
+namespace GuiClr.ImagePanel
+{
+	/// <summary>
+	/// Analytic region type enum.
+	/// </summary>
+	public enum AnalyticRegionType
+	{
+		/// <summary> Undefined region type. </summary>
+		None,
+		/// <summary> ROI. </summary>
+		ROI,
+		/// <summary> Beam. </summary>
+		Beam,
+	}
+}

@@ -1,0 +1,13 @@
+namespace GuiClr.ImagePanel.Analytics
+{
+	/// <summary>
+	/// Classified object bounding box color.
+	/// </summary>
+	public enum ClassifiedObjectBoundingBoxColor
+	{
+		/// <summary> Blue color. </summary>
+		Blue = 0,
+		/// <summary> Yellow color. </summary>
+		Yellow,
+	}
+}

@@ -1,0 +1,7 @@
+namespace GuiClr.ImagePanel
+{
+    /// <summary>
+    /// Marker type; carries no members of its own.
+    /// </summary>
+    public class VideoIntercomRingingOverlay : IVideoIntercomOverlay { }
+}

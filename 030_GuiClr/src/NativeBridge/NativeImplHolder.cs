@@ -1,0 +1,39 @@
+using System;
+using System.Runtime.InteropServices;
+using GuiClr.Forms;
+
+namespace NativeBridge
+{
+    internal partial class NativeImplHolder : IDisposable
+    {
+        private unsafe EditWebLinkFormNativeImpl* pNative;
+        private unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// The finalizer and Dispose both end in Clear, so Clear must tolerate running when nothing
+        /// is held.
+        /// </summary>
+        ~NativeImplHolder()
+        {
+            Dispose(false);
+        }
+
+        public unsafe EditWebLinkFormNativeImpl* GetRef()
+        {
+            return pNative;
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            Clear();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            // After an explicit Dispose the finalizer is skipped, so Clear is not reached a second
+            // time.
+            GC.SuppressFinalize(this);
+        }
+    }
+}

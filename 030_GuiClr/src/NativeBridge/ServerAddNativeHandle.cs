@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace NativeBridge
+{
+    /////////////////////////////////////////////////////////////////////////
+    // CLASS: ServerAddNativeHandle
+    /////////////////////////////////////////////////////////////////////////
+    internal partial class ServerAddNativeHandle : IDisposable
+    {
+        private unsafe GuiClr.Forms.ServerAddFormNativeImpl* pNative;
+        private unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// The finalizer backs up Dispose: both paths end in Clear, and Dispose suppresses the
+        /// finalizer so it does not reach Clear again.
+        /// </summary>
+        ~ServerAddNativeHandle()
+        {
+            Dispose(false);
+        }
+
+        public unsafe GuiClr.Forms.ServerAddFormNativeImpl* GetRef()
+        {
+            return pNative;
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            Clear();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Returns the same held pointer as GetRef.
+        /// </summary>
+        public unsafe GuiClr.Forms.ServerAddFormNativeImpl* op_MemberSelection()
+        {
+            return pNative;
+        }
+    }
+}

@@ -1,0 +1,490 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using PrimitiveTypes;
+using static GuiClr.Globals;
+using Eagle._Gui;
+using GuiClr.Client;
+using Eagle._Boost.Model;
+
+
+
+namespace NativeBridge
+{
+    internal abstract unsafe partial class ViewModelBase2 : IViewControlBase, IDisposable
+    {
+        protected boost.ViewModel* m_pModel;
+        private std.CallbackList* m_pCbList;
+        private int m_refCount = 0;
+
+        [System.Runtime.CompilerServices.IndexerName("ModelPtr")]
+        public boost.ViewModel* this[boost.ViewModel* p0]
+        {
+            get
+            {
+                return m_pModel;
+            }
+        }
+
+        public void Initialize()
+        {
+            boost.ViewModel* buffer = (boost.ViewModel*)Module1.@new((ulong)sizeof(void*));
+            boost.ViewModel* model;
+            var created = false;
+
+            try
+            {
+                if (buffer != null)
+                {
+                    model = this.CreateModel_(buffer);
+                    created = true;
+                }
+                else
+                {
+                    model = null;
+                    created = true;
+                }
+            }
+            finally
+            {
+                if (created == false)
+                {
+                    Module1.delete((void*)buffer);
+                }
+            }
+
+            m_pModel = model;
+            this.AttachCbs_();
+            this.Initialize_();
+        }
+
+        protected abstract boost.ViewModel* CreateModel_(boost.ViewModel* p0);
+
+        protected abstract void AttachCbs_();
+
+        public virtual int IncreaseRefCount()
+        {
+            return Interlocked.Increment(ref m_refCount);
+        }
+
+        public virtual void DecreaseRefCount()
+        {
+            if (Interlocked.Decrement(ref m_refCount) <= 0) 
+            {
+                this.Dispose();
+            }
+        }
+
+        protected virtual int Initialize_()
+        {
+            return (int)(0);
+        }
+
+        protected virtual void OnDetach_()
+        {
+            return;
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    internal unsafe class ClientSystemVcHolder : IDisposable
+    {
+        private GuiClr.Client.ViewControls.ClientSystemVC m_pVC;
+        private IViewControlBase m_pIVC;
+
+        public ClientSystemVcHolder(GuiClr.Client.ViewControls.ClientSystemVC pVC)
+        {
+            if (pVC is object)
+            {
+                m_pVC = pVC;
+                m_pIVC = pVC;
+                ((IViewControlBase)pVC).IncreaseRefCount();
+            }
+        }
+
+        public ClientSystemVcHolder()
+        {
+        }
+
+        ~ClientSystemVcHolder()
+        {
+            this.Clear();
+        }
+
+        public void Clear()
+        {
+            if (m_pVC is object)
+            {
+                IViewControlBase viewControl = m_pIVC;
+                if (viewControl is object)
+                {
+                    viewControl.DecreaseRefCount();
+                    m_pIVC = null;
+                    m_pVC = null;
+                }
+            }
+
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing == true)
+            {
+                this.Clear();
+            }
+            else
+            {
+                this.Clear();
+            }
+
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+
+        public GuiClr.Client.ViewControls.ClientSystemVC op_MemberSelection()
+        {
+            return m_pVC;
+        }
+
+        public ClientSystemVcHolder op_Assign(ClientSystemVcHolder other)
+        {
+            GuiClr.Client.ViewControls.ClientSystemVC newVC;
+            IViewControlBase oldIVC = m_pIVC;
+            newVC = other.m_pVC;
+            if (newVC is object)
+            {
+                m_pVC = newVC;
+                m_pIVC = newVC;
+                ((IViewControlBase)newVC).IncreaseRefCount();
+            }
+
+            if (oldIVC is object)
+            {
+                oldIVC.DecreaseRefCount();
+            }
+
+            return this;
+        }
+
+        public GuiClr.Client.ViewControls.ClientSystemVC Get()
+        {
+            return m_pVC;
+        }
+    }
+
+    internal unsafe partial class NativePtrWrapperA : IDisposable
+    {
+        private std.NativeObjectA* pNative;
+        private IAutoNativePtrDeleter* m_pDeleter;
+
+        ~NativePtrWrapperA()
+        {
+            this.Clear();
+        }
+
+        public std.NativeObjectA* op_MemberSelection()
+        {
+            return pNative;
+        }
+
+        public std.NativeObjectA* GetRef()
+        {
+            return pNative;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing == true)
+            {
+                this.Clear();
+            }
+            else
+            {
+                this.Clear();
+            }
+
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}
+namespace GuiClr.ControlTemplates
+{
+    internal unsafe class NativeItemTemplateA : IDisposable
+    {
+        private readonly NativeBridge.NativePtrWrapperA m_delegates = default;
+
+        public void Reset()
+        {
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing == true)
+            {
+                ((IDisposable)this.m_delegates).Dispose();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}
+
+namespace NativeBridge
+{
+    internal unsafe partial class NativePtrWrapperB : IDisposable
+    {
+        private std.NativeObjectB* pNative;
+        private IAutoNativePtrDeleter* m_pDeleter;
+
+        ~NativePtrWrapperB()
+        {
+            this.Clear();
+        }
+
+        public std.NativeObjectB* op_MemberSelection()
+        {
+            return pNative;
+        }
+
+        public std.NativeObjectB* GetRef()
+        {
+            return pNative;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing == true)
+            {
+                this.Clear();
+            }
+            else
+            {
+                this.Clear();
+            }
+
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}
+namespace GuiClr.ControlTemplates
+{
+    internal unsafe class NativeItemTemplateB : IDisposable
+    {
+        private readonly NativeBridge.NativePtrWrapperB m_delegates = default;
+
+        public void Reset()
+        {
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing == true)
+            {
+                ((IDisposable)this.m_delegates).Dispose();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}
+
+namespace NativeBridge
+{
+    internal unsafe partial class NativePtrWrapperC : IDisposable
+    {
+        private std.NativeObjectC* pNative;
+        private IAutoNativePtrDeleter* m_pDeleter;
+
+        ~NativePtrWrapperC()
+        {
+            this.Clear();
+        }
+
+        public std.NativeObjectC* op_MemberSelection()
+        {
+            return pNative;
+        }
+
+        public std.NativeObjectC* GetRef()
+        {
+            return pNative;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing == true)
+            {
+                this.Clear();
+            }
+            else
+            {
+                this.Clear();
+            }
+
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}
+namespace GuiClr.ControlTemplates
+{
+    internal unsafe class NativeItemTemplateC : IDisposable
+    {
+        private readonly NativeBridge.NativePtrWrapperC m_delegates = default;
+
+        public void Reset()
+        {
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing == true)
+            {
+                ((IDisposable)this.m_delegates).Dispose();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}
+
+namespace NativeBridge
+{
+    internal unsafe partial class NativePtrWrapperD : IDisposable
+    {
+        private std.NativeObjectD* pNative;
+        private IAutoNativePtrDeleter* m_pDeleter;
+
+        ~NativePtrWrapperD()
+        {
+            this.Clear();
+        }
+
+        public std.NativeObjectD* op_MemberSelection()
+        {
+            return pNative;
+        }
+
+        public std.NativeObjectD* GetRef()
+        {
+            return pNative;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing == true)
+            {
+                this.Clear();
+            }
+            else
+            {
+                this.Clear();
+            }
+
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}
+namespace GuiClr.ControlTemplates
+{
+    internal unsafe class NativeItemTemplateD : IDisposable
+    {
+        private readonly NativeBridge.NativePtrWrapperD m_delegates = default;
+
+        public void Reset()
+        {
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing == true)
+            {
+                ((IDisposable)this.m_delegates).Dispose();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}
+
+namespace NativeBridge
+{
+    internal unsafe partial class ClientSystemVcNativeWrapper : IDisposable
+    {
+        private GuiClr.Client.ViewControls.ClientSystemVCNativeImpl* pNative;
+        private IAutoNativePtrDeleter* m_pDeleter;
+
+        ~ClientSystemVcNativeWrapper()
+        {
+            this.Clear();
+        }
+
+        public GuiClr.Client.ViewControls.ClientSystemVCNativeImpl* GetRef()
+        {
+            return pNative;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing == true)
+            {
+                this.Clear();
+            }
+            else
+            {
+                this.Clear();
+            }
+
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}

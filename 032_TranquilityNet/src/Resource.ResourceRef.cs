@@ -1,0 +1,88 @@
+using System;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Web;
+using Newtonsoft.Json;
+using NodaTime;
+using NodaTime.Serialization.JsonNet;
+using System.Text.Json.Serialization;
+using System.CodeDom.Compiler;
+
+#pragma warning disable CS0649
+namespace Tranquility.Net {
+    [GeneratedCode("codegen.py", "1.0")]
+    public class TqResource_ResourceRef : TqResource, IEquatable<TqResource_ResourceRef> {
+
+        public const string RESOURCE_TYPE = "Resource.ResourceRef";
+
+        private string[] RequiredFields = {
+            "_type",
+            "value",
+		};
+
+        public TqResource_ResourceRef() : base() {
+            _Type = RESOURCE_TYPE;
+        }
+
+        [Newtonsoft.Json.JsonConstructor]
+        [System.Text.Json.Serialization.JsonConstructor]
+        public TqResource_ResourceRef(string _type) {
+            _Type = _type;
+        }
+
+        /// <summary>
+        /// Gets or sets the value
+        /// </summary>
+
+        [JsonProperty(PropertyName = "value", Required = Required.Always, NullValueHandling = NullValueHandling.Include)]
+        [System.Text.Json.Serialization.JsonPropertyName("value")]
+
+        public TqResourceRef Value { get; set; }
+
+        public override bool IsFieldRequired(string propertyName) {
+            return RequiredFields.Contains(propertyName);
+        }
+
+
+		[JsonProperty(PropertyName = "_embedded")]
+        [System.Text.Json.Serialization.JsonPropertyName("_embedded")]
+        public EmbeddableResources Embedded { get; set; }
+
+        public class EmbeddableResources {
+        }
+
+        public bool Equals(TqResource_ResourceRef other) {
+            return other != null && base.Equals(other) 
+            	&& Value == other.Value;
+        }
+
+        public override bool Equals(object obj) {
+            return Equals(obj as TqResource_ResourceRef);
+        }
+
+        public override int GetHashCode() {
+            return (
+                base.GetHashCode(),
+                Value
+            ).GetHashCode();
+        }
+
+        public override object Clone() {
+            return TranquilitySerializer.DeserializeResource<TqResource_ResourceRef>(
+                TranquilitySerializer.Serialize(this, forceSimple: false),
+                Context
+            );
+        }
+
+        internal override void Validate() {
+            if (_Type != RESOURCE_TYPE) {
+                throw new SerializationException(
+                    "Invalid resource type -- expected " + RESOURCE_TYPE + " got " + _Type 
+                );
+            }
+        }
+
+
+    }
+
+}

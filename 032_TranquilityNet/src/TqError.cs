@@ -1,0 +1,184 @@
+#pragma warning disable 108 // Suppress warning for 'new' on properties that hide other properties
+
+using System;
+using System.CodeDom.Compiler;
+using System.Linq;
+#if NETSTANDARD1_5
+using System.Net.Http.Headers;
+#else
+#endif
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using Newtonsoft.Json.Linq;
+using NodaTime;
+#if FULL_SERIALIZE
+using JsonPropertyNameAttribute = System.Text.Json.Serialization.JsonPropertyNameAttribute;
+#endif
+#pragma warning restore 108
+
+namespace Tranquility.Net
+{
+	/// <summary>
+	/// An error returned from the hub for almost any error condition
+	/// from malformed requests to bad states.
+	/// </summary>
+	[GeneratedCode("codegen.py", "1.0")]
+	public partial class TqError : TqResource, IEquatable<TqError>
+	{
+		/// <summary>
+		/// Well known relationship types provided here for programmatic access.
+		/// </summary>
+		public static class Rels
+		{
+			public const string NewPassword = "rel/new_password";
+
+		}
+		/// <summary>
+		/// The type descriminator for this type.
+		/// </summary>
+		public const string RESOURCE_TYPE = "Error";
+
+		private string[] RequiredFields = { "_type", "code" };
+
+		/// <summary>
+		/// Construct a TqError
+		/// </summary>
+		public TqError() : base()
+		{
+			_Type = RESOURCE_TYPE;
+		}
+
+		/// <summary>
+		/// Construct a TqError with explicit values.
+		/// </summary>
+		[JsonConstructor]
+		#if FULL_SERIALIZE
+		[System.Text.Json.Serialization.JsonConstructor]
+		#endif
+		public TqError(string _type)
+		{
+			_Type = _type;
+		}
+
+		/// <summary>
+		/// Gets or sets the error code (typically a number).
+		/// </summary>
+		[JsonProperty( PropertyName = "code", Required = Required.Always, NullValueHandling = NullValueHandling.Include )]
+		#if FULL_SERIALIZE
+		[JsonPropertyName("code")]
+		#endif
+		public TqTranquilityCode Code { get; set; }
+	
+		/// <summary>
+		/// Gets or sets the offending field.
+		/// </summary>
+		[JsonProperty( PropertyName = "field" )]
+		#if FULL_SERIALIZE
+		[JsonPropertyName("field")]
+		#endif
+		public string Field { get; set; }
+	
+		/// <summary>
+		/// Gets or sets the message that accompanies the error.
+		/// </summary>
+		[JsonProperty( PropertyName = "message" )]
+		#if FULL_SERIALIZE
+		[JsonPropertyName("message")]
+		#endif
+		public string Message { get; set; }
+	
+		/// <summary>
+		/// Gets or sets the offending resource that caused the error.
+		/// </summary>
+		[JsonProperty( PropertyName = "resource" )]
+		#if FULL_SERIALIZE
+		[JsonPropertyName("resource")]
+		#endif
+		public TqResource Resource { get; set; }
+	
+		public override bool IsFieldRequired(string propertyName)
+		{
+			return this.RequiredFields.Contains(propertyName);
+		}
+
+		[JsonProperty(PropertyName = "_embedded")]
+		#if FULL_SERIALIZE
+		[JsonPropertyName("_embedded")]
+		#endif
+		public EmbeddableResources Embedded { get; set; }
+
+		/// <summary>
+		/// Support both IEquatables and class subtypes in our equality
+		/// </summary>
+		public bool Equals(TqError other)
+		{
+			return other != null && 
+				base.Equals(other) &&
+				this.Code == other.Code &&
+				this.Field == other.Field &&
+				this.Message == other.Message &&
+				this.Resource == other.Resource;
+		}
+
+		/// <summary>
+		/// This type, when being checked for equality, should only ever be checked against an instance of its same sub-type
+		/// because the JSON might be a conflict in types -- i.e. this specific DataPoint and its base class, DataPoint, could
+		/// have equivalent JSON but only in the sub-class does the proper _type discrimination occur
+		/// </summary>
+		public override bool Equals(object obj)
+		{
+			return this.Equals(obj as TqError);
+		}
+
+		/// <summary>
+		/// For things that implement IEquatable, we really should explicitly define our GetHashCode
+		/// </summary>
+		public override int GetHashCode()
+		{
+			return (base.GetHashCode(), Code, Field, Message, Resource).GetHashCode();
+		}
+
+		/// <summary>
+		/// Deep copy the object
+		/// </summary>
+		public override object Clone()
+		{
+			return TranquilitySerializer.DeserializeResource<TqError>(TranquilitySerializer.Serialize(this, false), this.Context);
+		}
+
+		/// <summary>
+		/// Internal use -- validates the resource type of the collection or resource
+		/// </summary>
+		internal override void Validate()
+		{
+			if (_Type != RESOURCE_TYPE)
+			{
+				throw new SerializationException("Invalid resource type -- expected Error got " + _Type);
+			}
+		}
+
+		#region Class Attributes
+
+		/// <summary>
+		/// Holder class for container fields in our schema. Not for public consumption. These dictate what can (and can
+		/// potentially) be embedded into the structure, although in many circumstances the available set of embeddables is
+		/// limited by the caller. As we can never know all possible things you might want to embed into a given resource
+		/// without lazy loading, we have to declare this at call time.
+		/// </summary>
+		public class EmbeddableResources
+		{}
+		#endregion
+		#region Filters
+		public static class FieldFilters
+		{
+			public const string Field = "field";
+
+			public const string Message = "message";
+
+			public const string Resource = "resource";
+
+		}
+		#endregion
+		}
+}

@@ -1,0 +1,17 @@
+namespace GuiClr.Search
+{
+    /// <summary>
+    /// Lifecycle states of the appearance search overview.
+    /// </summary>
+    public enum AppearanceSearchOverviewStatus
+    {
+        NotInitialized,
+        ServerUnavailable,
+        Loading,
+        LongLoading,
+        Done,
+        Error,
+        TimedOut,
+        Canceled
+    }
+}

@@ -1,0 +1,23 @@
+using System.Threading.Tasks;
+using GuiClr.App;
+
+namespace GuiClr.Search.Thumbnails
+{
+    public partial class AnalyticIdentityItem : StarringResultItem, IAnalyticIdentityItem
+    {
+        /// <summary>
+        /// The star command always stars; it never unstars or resets the search.
+        /// </summary>
+        protected override Task ToggleStarResult_()
+        {
+            return m_searchFacade.StarResultItem(this);
+        }
+
+        public IDoorEventInfo DoorEventInfo { get; }
+
+        /// <summary>
+        /// int.MinValue sorts these ahead of all other identity items.
+        /// </summary>
+        public int TypePriorityOrder => int.MinValue;
+    }
+}

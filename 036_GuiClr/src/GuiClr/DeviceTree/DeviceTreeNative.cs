@@ -1,0 +1,52 @@
+using System;
+
+namespace GuiClr.DeviceTree
+{
+    public struct IndexValue
+    {
+
+        public Int32 index;
+
+        public IndexValue( Int32 index_ )
+        {
+            index = index_;
+        }
+
+        /// <summary>
+        /// Prefix form: increments and returns the new value, so starting at 3 it returns 4.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialNameAttribute()]
+        public Int32 op_Increment()
+        {
+            Int32 incremented = index + 1;
+            index = incremented;
+            return incremented;
+        }
+
+        [System.Runtime.CompilerServices.SpecialNameAttribute()]
+        public Int32 op_Increment( Int32 postfix )
+        {
+            Int32 previous = index;
+            Int32 result = previous;
+            index = previous + 1;
+            return result;
+        }
+
+    }
+
+    public partial struct NodeStatus : System.IComparable
+    {
+
+        public NodeState nodeState;
+
+        public NodeType nodeType;
+
+        public NodeStatus( NodeState nodeState_, NodeType nodeType_ )
+        {
+            nodeState = nodeState_;
+            nodeType = nodeType_;
+        }
+
+    }
+
+}

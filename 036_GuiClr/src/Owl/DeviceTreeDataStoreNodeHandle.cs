@@ -1,0 +1,44 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Owl
+{
+  using GuiClr.DeviceTree;
+
+  internal partial class DeviceTreeDataStoreNodeHandle : IDisposable
+  {
+    private unsafe DeviceTreeDataStoreNodeNativeImpl* pNative;
+    private unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+    /// <summary>
+    /// Returns the raw pointer without transferring ownership; it must not be used after Dispose.
+    /// </summary>
+    public unsafe DeviceTreeDataStoreNodeNativeImpl* GetRef()
+    {
+      return pNative;
+    }
+
+    /// <summary>
+    /// Both the explicit and the finaliser path clear, so the native data is released either way.
+    /// </summary>
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        Clear();
+      }
+      else
+      {
+        Clear();
+      }
+    }
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+    }
+  }
+
+}

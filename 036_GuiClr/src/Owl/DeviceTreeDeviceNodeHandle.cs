@@ -1,0 +1,44 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Owl
+{
+  using GuiClr.DeviceTree;
+
+  internal partial class DeviceTreeDeviceNodeHandle : IDisposable
+  {
+    private unsafe DeviceTreeDeviceNodeNativeImpl* pNative;
+    private unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+    /// <summary>
+    /// Returns the raw pointer without transferring ownership; it must not be used after Dispose.
+    /// </summary>
+    public unsafe DeviceTreeDeviceNodeNativeImpl* GetRef()
+    {
+      return pNative;
+    }
+
+    /// <summary>
+    /// Both paths release the native data, so a finaliser frees it too if Dispose was never called.
+    /// </summary>
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        Clear();
+      }
+      else
+      {
+        Clear();
+      }
+    }
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+    }
+  }
+
+}

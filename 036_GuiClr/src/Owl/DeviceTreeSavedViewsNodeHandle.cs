@@ -1,0 +1,44 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using boost;
+
+namespace Owl
+{
+  using GuiClr.DeviceTree;
+
+  internal partial class DeviceTreeSavedViewsNodeHandle : IDisposable
+  {
+    private unsafe SsettingsTab* pNative;
+    private unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+    /// <summary>
+    /// Both paths clear the native tab, so it is released even when only the finaliser runs.
+    /// </summary>
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+    {
+      if (disposing)
+      {
+        Clear();
+      }
+      else
+      {
+        Clear();
+      }
+    }
+
+    public void Dispose()
+    {
+      Dispose(true);
+      System.GC.SuppressFinalize(this);
+    }
+
+    /// <summary>
+    /// The saved-views node reads and writes through this pointer; it is not valid after Dispose.
+    /// </summary>
+    public unsafe SsettingsTab* GetRef()
+    {
+      return pNative;
+    }
+  }
+}

@@ -1,0 +1,44 @@
+using System;
+
+namespace Owl
+{
+  public partial class NativeSiteGroupHolder :
+    IDisposable
+  {
+    private unsafe boost.pr* pNative;
+    private unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+    /// <summary>
+    /// The finalizer releases the native site group if Dispose was never called.
+    /// </summary>
+    ~NativeSiteGroupHolder()
+    {
+      Dispose(false);
+    }
+
+    protected virtual void Dispose(bool e)
+    {
+      if (e == true)
+      {
+        // Both branches call Clear, so native release does not depend on how disposal began.
+        Clear();
+      }
+      else
+      {
+        Clear();
+      }
+    }
+
+    public void Dispose()
+    {
+      Dispose(true);
+      // After an explicit release the finalizer has nothing left to do.
+      System.GC.SuppressFinalize(this);
+    }
+
+    public unsafe boost.pr* GetRef()
+    {
+      return pNative;
+    }
+  }
+}
