@@ -1,6 +1,6 @@
-using Eldalia.CmnSys.Notifications;
-using Eldalia.CmnSys.Rules;
-namespace Eldalia.CmnServ {
+using Pb.CmnSys.Notifications;
+using Pb.CmnSys.Rules;
+namespace Pb.CmnServ {
   namespace Synchrony {
     #region Messages
     /// <summary>
@@ -21,7 +21,7 @@ namespace Eldalia.CmnServ {
         // An absent message_type reads as SERVER_ELECTED, the enum's zero value, so a
         // default-constructed message looks like an election result; check message_typeSpecified
         // to tell "not sent" from an explicit SERVER_ELECTED.
-        get { return _message_type ?? Eldalia.CmnServ.Synchrony.ElectionUpd.Type.SERVER_ELECTED; }
+        get { return _message_type ?? Pb.CmnServ.Synchrony.ElectionUpd.Type.SERVER_ELECTED; }
         set { _message_type = value; OnPropertyChanged("message_type"); }
       }
       [global::System.Xml.Serialization.XmlIgnore]
@@ -181,7 +181,7 @@ namespace Eldalia.CmnServ {
       public Upd type {
         // An absent type reads as UPD_NEW_ACTION, the zero value, so use typeSpecified to detect a
         // missing type.
-        get { return _type ?? Eldalia.CmnServ.Synchrony.ActionUpd.Upd.UPD_NEW_ACTION; }
+        get { return _type ?? Pb.CmnServ.Synchrony.ActionUpd.Upd.UPD_NEW_ACTION; }
         set { _type = value; OnPropertyChanged("type"); }
       }
       [global::System.Xml.Serialization.XmlIgnore]

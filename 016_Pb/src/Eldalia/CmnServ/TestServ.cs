@@ -1,5 +1,5 @@
-using Eldalia.CmnSys.VirtualSynchronyTest;
-namespace Eldalia.CmnServ {
+using Pb.CmnSys.VirtualSynchronyTest;
+namespace Pb.CmnServ {
   namespace TestServ {
     #region Messages
     /// <summary>

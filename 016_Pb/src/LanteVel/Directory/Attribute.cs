@@ -1,4 +1,4 @@
-namespace Pb.LanteVel.Directory
+namespace Pb.CmnSys.Directory
 {
     /// <summary>
     /// A named value in a directory entry. An unset name reads as ""; use nameSpecified to tell it

@@ -1,4 +1,4 @@
-namespace Pb.LanteVel.Directory
+namespace Pb.CmnSys.Directory
 {
     /// <summary>
     /// Wrapper for a repeated list of entries. An empty list serializes to no bytes and reads back

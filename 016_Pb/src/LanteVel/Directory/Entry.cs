@@ -1,4 +1,4 @@
-namespace Pb.LanteVel.Directory
+namespace Pb.CmnSys.Directory
 {
     /// <summary>
     /// A directory entry: a path and its attributes. Attributes are sent in list order, and

@@ -1,4 +1,4 @@
-namespace Pb.LanteVel.Directory
+namespace Pb.CmnSys.Directory
 {
     /// <summary>
     /// Parameters for opening a view: its type, the required and optional paths, a timeout and

@@ -1,4 +1,4 @@
-namespace Pb.LanteVel.Directory
+namespace Pb.CmnSys.Directory
 {
     /// <summary>
     /// A change request against a view: entries to modify, entries to create and paths to remove,

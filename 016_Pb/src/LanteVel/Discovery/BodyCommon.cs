@@ -1,4 +1,4 @@
-namespace Pb.LanteVel.Discovery
+namespace Pb.CmnSys.Discovery
 {
     /// <summary>
     /// Shared body of discovery announcements. Field numbers are fixed by the wire contract:

@@ -1,4 +1,4 @@
-namespace Pb.LanteVel.Discovery
+namespace Pb.CmnSys.Discovery
 {
     /// <summary>
     /// Probe body: the types and scopes to search for, plus an optional rule for matching scopes.

@@ -1,4 +1,4 @@
-namespace Pb.LanteVel.Discovery
+namespace Pb.CmnSys.Discovery
 {
     /// <summary>
     /// Resolve body naming one node by reference. A null reference is not serialized, and the

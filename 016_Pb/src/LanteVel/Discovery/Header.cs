@@ -1,4 +1,4 @@
-namespace Pb.LanteVel.Discovery
+namespace Pb.CmnSys.Discovery
 {
     /// <summary>
     /// Common header of a discovery message. Scalar fields track presence separately from value, so

@@ -1,4 +1,4 @@
-namespace Pb.LanteVel.Discovery
+namespace Pb.CmnSys.Discovery
 {
     /// <summary>
     /// Message naming a node by a single address. An unset address reads back as an empty string,

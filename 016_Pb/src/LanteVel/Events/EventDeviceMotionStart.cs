@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using ProtoBuf;
 using System.Xml.Serialization;
-namespace Pb.LanteVel.Events
+namespace Pb.CmnSys.Events
 {
     /// <summary>
     /// Protobuf message for start of motion on a device; it carries only identity fields.

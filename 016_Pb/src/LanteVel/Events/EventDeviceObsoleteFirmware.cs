@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using ProtoBuf;
 using System.Xml.Serialization;
-namespace Pb.LanteVel.Events
+namespace Pb.CmnSys.Events
 {
     /// <summary>
     /// Protobuf message for outdated firmware. Here device_gid uses tag 1, unlike tag 3 in the

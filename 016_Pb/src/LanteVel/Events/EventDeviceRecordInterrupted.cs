@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using ProtoBuf;
 using System.Xml.Serialization;
-namespace Pb.LanteVel.Events
+namespace Pb.CmnSys.Events
 {
     /// <summary>
     /// Protobuf message for an interrupted recording; adds time_param on tag 8.

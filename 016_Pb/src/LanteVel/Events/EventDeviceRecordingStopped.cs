@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using ProtoBuf;
 using System.Xml.Serialization;
-namespace Pb.LanteVel.Events
+namespace Pb.CmnSys.Events
 {
     /// <summary>
     /// Protobuf message for recording stopped; same layout as the started message.

@@ -2,7 +2,7 @@ using ProtoBuf;
 using System;
 using System.ComponentModel;
 
-namespace Pb.LanteVel.GossipTest
+namespace Pb.CmnSys.GossipTest
 {
   /// <summary>
   /// Test update spread by gossip. The timestamp is uint milliseconds, so it wraps after about 49.7
@@ -164,10 +164,10 @@ namespace Pb.LanteVel.GossipTest
     /// <summary>
     /// Null means no map was recorded, and the field is then left out of the output.
     /// </summary>
-    private Pb.LanteVel.GossipTest.AppStateMap _map;
+    private Pb.CmnSys.GossipTest.AppStateMap _map;
     [ProtoMember(3, IsRequired = false, Name=@"map", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public Pb.LanteVel.GossipTest.AppStateMap map
+    public Pb.CmnSys.GossipTest.AppStateMap map
     {
       get { return _map; }
       set { _map = value; OnPropertyChanged("map"); }
@@ -211,10 +211,10 @@ namespace Pb.LanteVel.GossipTest
     private bool ShouldSerializefirst() { return firstSpecified; }
     private void Resetfirst() { firstSpecified = false; }
 
-    private Pb.LanteVel.GossipTest.GossipTestUpdate _second;
+    private Pb.CmnSys.GossipTest.GossipTestUpdate _second;
     [ProtoMember(2, IsRequired = false, Name=@"second", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public Pb.LanteVel.GossipTest.GossipTestUpdate second
+    public Pb.CmnSys.GossipTest.GossipTestUpdate second
     {
       // May be null when the entry carries a key with no update.
       get { return _second; }
@@ -242,9 +242,9 @@ namespace Pb.LanteVel.GossipTest
   {
     public AppStateMap() {}
     
-    private readonly global::System.Collections.Generic.List<Pb.LanteVel.GossipTest.AppStateMapEntry> _entry = new global::System.Collections.Generic.List<Pb.LanteVel.GossipTest.AppStateMapEntry>();
+    private readonly global::System.Collections.Generic.List<Pb.CmnSys.GossipTest.AppStateMapEntry> _entry = new global::System.Collections.Generic.List<Pb.CmnSys.GossipTest.AppStateMapEntry>();
     [ProtoMember(1, Name=@"entry", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<Pb.LanteVel.GossipTest.AppStateMapEntry> entry
+    public global::System.Collections.Generic.List<Pb.CmnSys.GossipTest.AppStateMapEntry> entry
     {
       get { return _entry; }
     }

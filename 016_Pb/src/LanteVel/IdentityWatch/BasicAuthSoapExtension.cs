@@ -2,7 +2,7 @@ using ProtoBuf;
 using System;
 using System.ComponentModel;
 
-namespace Pb.LanteVel.IdentityWatch
+namespace Pb.CmnSys.IdentityWatch
 {
   /// <summary>
   /// Face entry on the watch list. Each scalar field is kept in a nullable backing field, so "never
@@ -14,22 +14,22 @@ namespace Pb.LanteVel.IdentityWatch
   {
     public IdentityFace() {}
     
-    private Pb.LanteVel.Gid _face_gid;
+    private Pb.CmnSys.Gid _face_gid;
     /// <summary>
     /// Message fields such as this Gid have no Specified flag. Null means absent, and
     /// DefaultValue(null) keeps a null out of the output.
     /// </summary>
     [ProtoMember(1, IsRequired = false, Name=@"face_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public Pb.LanteVel.Gid face_gid
+    public Pb.CmnSys.Gid face_gid
     {
       get { return _face_gid; }
       set { _face_gid = value; OnPropertyChanged("face_gid"); }
     }
 
-    private Pb.LanteVel.IdentityWatch.IdentityWatchMatchConfidence? _confidence;
+    private Pb.CmnSys.IdentityWatch.IdentityWatchMatchConfidence? _confidence;
     [ProtoMember(2, IsRequired = false, Name=@"confidence", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public Pb.LanteVel.IdentityWatch.IdentityWatchMatchConfidence confidence
+    public Pb.CmnSys.IdentityWatch.IdentityWatchMatchConfidence confidence
     {
       // An unset confidence reads as IDENTITY_WATCH_CONFIDENCE_UNKNOWN, but confidenceSpecified
       // stays false, so reading the property does not mark it for serialization.
@@ -45,7 +45,7 @@ namespace Pb.LanteVel.IdentityWatch
       // field stores the current default (UNKNOWN), which makes it go on the wire. Setting false
       // clears it. Setting the current state again changes nothing. This setter writes the backing
       // field directly, so PropertyChanged is not raised.
-      set { if (value == (_confidence == null))_confidence = value ? this.confidence : (Pb.LanteVel.IdentityWatch.IdentityWatchMatchConfidence?)null; }
+      set { if (value == (_confidence == null))_confidence = value ? this.confidence : (Pb.CmnSys.IdentityWatch.IdentityWatchMatchConfidence?)null; }
     }
     /// <summary>
     /// protobuf-net finds ShouldSerialize{name} and Reset{name} by naming convention, so renaming
@@ -54,9 +54,9 @@ namespace Pb.LanteVel.IdentityWatch
     private bool ShouldSerializeconfidence() { return confidenceSpecified; }
     private void Resetconfidence() { confidenceSpecified = false; }
 
-    private Pb.LanteVel.IdentityWatch.IdentityWatchMatchPriority? _priority;
+    private Pb.CmnSys.IdentityWatch.IdentityWatchMatchPriority? _priority;
     [ProtoMember(3, IsRequired = false, Name=@"priority", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public Pb.LanteVel.IdentityWatch.IdentityWatchMatchPriority priority
+    public Pb.CmnSys.IdentityWatch.IdentityWatchMatchPriority priority
     {
       get { return _priority??IdentityWatchMatchPriority.IDENTITY_WATCH_PRIORITY_UNKNOWN; }
       set { _priority = value; OnPropertyChanged("priority"); }
@@ -66,7 +66,7 @@ namespace Pb.LanteVel.IdentityWatch
     public bool prioritySpecified
     {
       get { return _priority != null; }
-      set { if (value == (_priority == null))_priority = value ? this.priority : (Pb.LanteVel.IdentityWatch.IdentityWatchMatchPriority?)null; }
+      set { if (value == (_priority == null))_priority = value ? this.priority : (Pb.CmnSys.IdentityWatch.IdentityWatchMatchPriority?)null; }
     }
     private bool ShouldSerializepriority() { return prioritySpecified; }
     private void Resetpriority() { prioritySpecified = false; }
@@ -125,9 +125,9 @@ namespace Pb.LanteVel.IdentityWatch
     private bool ShouldSerializeexpiry() { return expirySpecified; }
     private void Resetexpiry() { expirySpecified = false; }
 
-    private Pb.LanteVel.IdentityWatch.IdentityWatchDetectionQuality? _detection_quality;
+    private Pb.CmnSys.IdentityWatch.IdentityWatchDetectionQuality? _detection_quality;
     [ProtoMember(7, IsRequired = false, Name=@"detection_quality", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public Pb.LanteVel.IdentityWatch.IdentityWatchDetectionQuality detection_quality
+    public Pb.CmnSys.IdentityWatch.IdentityWatchDetectionQuality detection_quality
     {
       get { return _detection_quality??IdentityWatchDetectionQuality.IDENTITY_WATCH_DETECTION_UNKNOWN; }
       set { _detection_quality = value; OnPropertyChanged("detection_quality"); }
@@ -137,7 +137,7 @@ namespace Pb.LanteVel.IdentityWatch
     public bool detection_qualitySpecified
     {
       get { return _detection_quality != null; }
-      set { if (value == (_detection_quality == null))_detection_quality = value ? this.detection_quality : (Pb.LanteVel.IdentityWatch.IdentityWatchDetectionQuality?)null; }
+      set { if (value == (_detection_quality == null))_detection_quality = value ? this.detection_quality : (Pb.CmnSys.IdentityWatch.IdentityWatchDetectionQuality?)null; }
     }
     private bool ShouldSerializedetection_quality() { return detection_qualitySpecified; }
     private void Resetdetection_quality() { detection_qualitySpecified = false; }
@@ -212,32 +212,32 @@ namespace Pb.LanteVel.IdentityWatch
     private bool ShouldSerializemodifier_name() { return modifier_nameSpecified; }
     private void Resetmodifier_name() { modifier_nameSpecified = false; }
 
-    private Pb.LanteVel.Gid _creator_gid;
+    private Pb.CmnSys.Gid _creator_gid;
     [ProtoMember(12, IsRequired = false, Name=@"creator_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public Pb.LanteVel.Gid creator_gid
+    public Pb.CmnSys.Gid creator_gid
     {
       get { return _creator_gid; }
       set { _creator_gid = value; OnPropertyChanged("creator_gid"); }
     }
 
-    private Pb.LanteVel.Gid _modifier_gid;
+    private Pb.CmnSys.Gid _modifier_gid;
     [ProtoMember(13, IsRequired = false, Name=@"modifier_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public Pb.LanteVel.Gid modifier_gid
+    public Pb.CmnSys.Gid modifier_gid
     {
       get { return _modifier_gid; }
       set { _modifier_gid = value; OnPropertyChanged("modifier_gid"); }
     }
 
-    private Pb.LanteVel.IdentityWatch.IdentityWatchStatus? _status;
+    private Pb.CmnSys.IdentityWatch.IdentityWatchStatus? _status;
     /// <summary>
     /// Field 14 is still read and written, so old data keeps round-tripping. The per-server status
     /// in status_map sits beside it.
     /// </summary>
     [global::System.ObsoleteAttribute]
     [ProtoMember(14, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public Pb.LanteVel.IdentityWatch.IdentityWatchStatus status
+    public Pb.CmnSys.IdentityWatch.IdentityWatchStatus status
     {
       get { return _status??IdentityWatchStatus.IDENTITY_WATCH_STATUS_UNKNOWN; }
       set { _status = value; OnPropertyChanged("status"); }
@@ -247,7 +247,7 @@ namespace Pb.LanteVel.IdentityWatch
     public bool statusSpecified
     {
       get { return _status != null; }
-      set { if (value == (_status == null))_status = value ? this.status : (Pb.LanteVel.IdentityWatch.IdentityWatchStatus?)null; }
+      set { if (value == (_status == null))_status = value ? this.status : (Pb.CmnSys.IdentityWatch.IdentityWatchStatus?)null; }
     }
     private bool ShouldSerializestatus() { return statusSpecified; }
     private void Resetstatus() { statusSpecified = false; }
@@ -275,9 +275,9 @@ namespace Pb.LanteVel.IdentityWatch
     /// mutate it in place. It is never null and is empty when no entries are present. Changes to
     /// its contents raise no PropertyChanged.
     /// </summary>
-    private readonly global::System.Collections.Generic.List<Pb.LanteVel.IdentityWatch.IdentityFaceStatusMap> _status_map = new global::System.Collections.Generic.List<Pb.LanteVel.IdentityWatch.IdentityFaceStatusMap>();
+    private readonly global::System.Collections.Generic.List<Pb.CmnSys.IdentityWatch.IdentityFaceStatusMap> _status_map = new global::System.Collections.Generic.List<Pb.CmnSys.IdentityWatch.IdentityFaceStatusMap>();
     [ProtoMember(16, Name=@"status_map", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<Pb.LanteVel.IdentityWatch.IdentityFaceStatusMap> status_map
+    public global::System.Collections.Generic.List<Pb.CmnSys.IdentityWatch.IdentityFaceStatusMap> status_map
     {
       get { return _status_map; }
     }
@@ -309,18 +309,18 @@ namespace Pb.LanteVel.IdentityWatch
   {
     public IdentityFaceStatusMap() {}
     
-    private Pb.LanteVel.Gid _server_gid;
+    private Pb.CmnSys.Gid _server_gid;
     [ProtoMember(1, IsRequired = false, Name=@"server_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public Pb.LanteVel.Gid server_gid
+    public Pb.CmnSys.Gid server_gid
     {
       get { return _server_gid; }
       set { _server_gid = value; OnPropertyChanged("server_gid"); }
     }
 
-    private Pb.LanteVel.IdentityWatch.IdentityWatchStatus? _status;
+    private Pb.CmnSys.IdentityWatch.IdentityWatchStatus? _status;
     [ProtoMember(2, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public Pb.LanteVel.IdentityWatch.IdentityWatchStatus status
+    public Pb.CmnSys.IdentityWatch.IdentityWatchStatus status
     {
       get { return _status??IdentityWatchStatus.IDENTITY_WATCH_STATUS_UNKNOWN; }
       set { _status = value; OnPropertyChanged("status"); }
@@ -330,7 +330,7 @@ namespace Pb.LanteVel.IdentityWatch
     public bool statusSpecified
     {
       get { return _status != null; }
-      set { if (value == (_status == null))_status = value ? this.status : (Pb.LanteVel.IdentityWatch.IdentityWatchStatus?)null; }
+      set { if (value == (_status == null))_status = value ? this.status : (Pb.CmnSys.IdentityWatch.IdentityWatchStatus?)null; }
     }
     private bool ShouldSerializestatus() { return statusSpecified; }
     private void Resetstatus() { statusSpecified = false; }

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 
 
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace Pb.LanteVel.IdentityWatch
+namespace Pb.CmnSys.IdentityWatch
 {
     /// <summary>
     /// Expiry rule for a watched identity. The type and value travel as separate optional fields.

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 
 
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace Pb.LanteVel.Jobs
+namespace Pb.CmnSys.Jobs
 {
     /// <summary>
     /// Background job settings. Fields are optional and emitted only when explicitly assigned.

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 
 
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace Pb.LanteVel.LicensePlate
+namespace Pb.CmnSys.LicensePlate
 {
     /// <summary>
     /// Data contract for a watch list. Fields 1 to 3 are optional. An unset field is held as null,

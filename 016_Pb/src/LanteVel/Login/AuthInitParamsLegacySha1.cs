@@ -3,9 +3,9 @@
 using System;
 using System.ComponentModel;
 using ProtoBuf;
-using global::Pb.LanteVel.Login;
+using global::Pb.CmnSys.Login;
 
-namespace Pb.LanteVel.Login 
+namespace Pb.CmnSys.Login 
 {
 	/// <summary>
 	/// Carries the nonce used to start a login. Only the field shown is part of this message's

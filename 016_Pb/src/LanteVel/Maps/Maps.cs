@@ -4,9 +4,9 @@ using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using ProtoBuf;
-using global::Pb.LanteVel.Maps;
+using global::Pb.CmnSys.Maps;
 
-namespace Pb.LanteVel.Maps 
+namespace Pb.CmnSys.Maps 
 {
 	/// <summary>
 	/// Bounds of a map level as two corners, north-east and south-west. Each corner value is held

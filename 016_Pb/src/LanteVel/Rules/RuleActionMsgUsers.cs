@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace Pb.LanteVel.Rules
+namespace Pb.CmnSys.Rules
 {
     /// <summary>
     /// Messages users and groups on the server given in field 1. The id lists are read-only

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace Pb.LanteVel.Rules
+namespace Pb.CmnSys.Rules
 {
     /// <summary>
     /// Same layout as RuleActionMsgUsers for fields 1 to 3, with field 4 added, so the first three

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace Pb.LanteVel.Rules
+namespace Pb.CmnSys.Rules
 {
     /// <summary>
     /// Recording action. Field numbering starts at 2, so number 1 must not be reused. Each long is

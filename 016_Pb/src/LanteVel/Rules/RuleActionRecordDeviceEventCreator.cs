@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace Pb.LanteVel.Rules
+namespace Pb.CmnSys.Rules
 {
     /// <summary>
     /// Chooses what kind of event a recording creates. Field 100, the alarm details, sits apart

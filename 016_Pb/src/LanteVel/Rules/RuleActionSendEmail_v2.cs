@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace Pb.LanteVel.Rules
+namespace Pb.CmnSys.Rules
 {
     /// <summary>
     /// Email action contract. Its only member is field 1, a nested RuleGlobParams; a null value is

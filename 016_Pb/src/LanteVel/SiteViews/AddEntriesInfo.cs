@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using ProtoBuf;
 
-namespace Pb.LanteVel.SiteViews
+namespace Pb.CmnSys.SiteViews
 {
     /// <summary>
     /// Request data for adding entries to a site view: an optional parent and sibling, plus

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using ProtoBuf;
 
-namespace Pb.LanteVel.SiteViews
+namespace Pb.CmnSys.SiteViews
 {
     /// <summary>
     /// Holds an entry and a group. Both are plain optional members, so both, one or neither may be

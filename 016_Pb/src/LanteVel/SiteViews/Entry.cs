@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using ProtoBuf;
 
-namespace Pb.LanteVel.SiteViews
+namespace Pb.CmnSys.SiteViews
 {
     /// <summary>
     /// A site-view entry made of a gid and an optional name.

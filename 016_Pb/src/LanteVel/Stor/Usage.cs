@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
 
-namespace Pb.LanteVel.Stor
+namespace Pb.CmnSys.Stor
 {
     /// <summary>
     /// Storage-use report. Every scalar is kept as a nullable, so "never set" stays apart from an

@@ -2,7 +2,7 @@ using ProtoBuf;
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-namespace Pb.LanteVel.TextTransact{
+namespace Pb.CmnSys.TextTransact{
     [global::ProtoBuf.ProtoContractAttribute(Name=@"SearchString")]
     [global::System.Serializable()]
     public partial class SearchString : global::ProtoBuf.IExtensible, INotifyPropertyChanged

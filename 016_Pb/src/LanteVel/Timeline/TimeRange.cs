@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Serialization;
-namespace Pb.LanteVel.Timeline{
+namespace Pb.CmnSys.Timeline{
     
     
     [global::ProtoBuf.ProtoContractAttribute(Name=@"TimeRange")]
@@ -127,40 +127,40 @@ namespace Pb.LanteVel.Timeline{
         /// The repeated fields are read-only and created at construction, so they are never null;
         /// callers add or clear items rather than replace the list.
         /// </summary>
-        private readonly List<global::Pb.LanteVel.Timeline.TimeRange> _record = new List<global::Pb.LanteVel.Timeline.TimeRange>();
+        private readonly List<global::Pb.CmnSys.Timeline.TimeRange> _record = new List<global::Pb.CmnSys.Timeline.TimeRange>();
         /// <summary>
         /// Changes to the list contents raise no PropertyChanged, since only setters notify.
         /// </summary>
         [global::ProtoBuf.ProtoMemberAttribute(2, Name=@"record", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public List<global::Pb.LanteVel.Timeline.TimeRange> record
+        public List<global::Pb.CmnSys.Timeline.TimeRange> record
         {
             get { return _record; }
         }
 
-        private readonly List<global::Pb.LanteVel.Timeline.TimeRange> _motion = new List<global::Pb.LanteVel.Timeline.TimeRange>();
+        private readonly List<global::Pb.CmnSys.Timeline.TimeRange> _motion = new List<global::Pb.CmnSys.Timeline.TimeRange>();
         [global::ProtoBuf.ProtoMemberAttribute(3, Name=@"motion", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public List<global::Pb.LanteVel.Timeline.TimeRange> motion
+        public List<global::Pb.CmnSys.Timeline.TimeRange> motion
         {
             get { return _motion; }
         }
 
-        private readonly List<global::Pb.LanteVel.Timeline.TimeRange> _alarm = new List<global::Pb.LanteVel.Timeline.TimeRange>();
+        private readonly List<global::Pb.CmnSys.Timeline.TimeRange> _alarm = new List<global::Pb.CmnSys.Timeline.TimeRange>();
         [global::ProtoBuf.ProtoMemberAttribute(4, Name=@"alarm", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public List<global::Pb.LanteVel.Timeline.TimeRange> alarm
+        public List<global::Pb.CmnSys.Timeline.TimeRange> alarm
         {
             get { return _alarm; }
         }
 
-        private readonly List<global::Pb.LanteVel.Timeline.TimeRange> _unloaded = new List<global::Pb.LanteVel.Timeline.TimeRange>();
+        private readonly List<global::Pb.CmnSys.Timeline.TimeRange> _unloaded = new List<global::Pb.CmnSys.Timeline.TimeRange>();
         [global::ProtoBuf.ProtoMemberAttribute(5, Name=@"unloaded", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public List<global::Pb.LanteVel.Timeline.TimeRange> unloaded
+        public List<global::Pb.CmnSys.Timeline.TimeRange> unloaded
         {
             get { return _unloaded; }
         }
 
-        private readonly List<global::Pb.LanteVel.Timeline.TimeRange> _umd = new List<global::Pb.LanteVel.Timeline.TimeRange>();
+        private readonly List<global::Pb.CmnSys.Timeline.TimeRange> _umd = new List<global::Pb.CmnSys.Timeline.TimeRange>();
         [global::ProtoBuf.ProtoMemberAttribute(6, Name=@"umd", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public List<global::Pb.LanteVel.Timeline.TimeRange> umd
+        public List<global::Pb.CmnSys.Timeline.TimeRange> umd
         {
             get { return _umd; }
         }

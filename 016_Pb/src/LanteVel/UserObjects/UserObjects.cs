@@ -2,7 +2,7 @@ using ProtoBuf;
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-namespace Pb.LanteVel.UserObjects{
+namespace Pb.CmnSys.UserObjects{
     [global::ProtoBuf.ProtoContractAttribute(Name=@"UserObjects")]
     [global::System.Serializable()]
     public partial class UserObjects : global::ProtoBuf.IExtensible, INotifyPropertyChanged
@@ -12,14 +12,14 @@ namespace Pb.LanteVel.UserObjects{
         /// Message fields are plain references with no null check; null means the sub-message is
         /// absent and protobuf-net omits it when writing.
         /// </summary>
-        private Pb.LanteVel.UserObjects.WebLinksVect _web_links;
+        private Pb.CmnSys.UserObjects.WebLinksVect _web_links;
         /// <summary>
         /// Field numbers 1 to 4 are the wire identity of these members; renumbering or reusing one
         /// breaks reading of data already written.
         /// </summary>
         [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name=@"web_links", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        [global::System.ComponentModel.DefaultValue(default(Pb.LanteVel.UserObjects.WebLinksVect))]
-        public Pb.LanteVel.UserObjects.WebLinksVect web_links
+        [global::System.ComponentModel.DefaultValue(default(Pb.CmnSys.UserObjects.WebLinksVect))]
+        public Pb.CmnSys.UserObjects.WebLinksVect web_links
         {
             get { return _web_links; }
             set
@@ -30,10 +30,10 @@ namespace Pb.LanteVel.UserObjects{
                 OnPropertyChanged("web_links");
             }
         }
-        private Pb.LanteVel.SavedViews.SavedViewsVect _saved_views;
+        private Pb.CmnSys.SavedViews.SavedViewsVect _saved_views;
         [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = false, Name=@"saved_views", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        [global::System.ComponentModel.DefaultValue(default(Pb.LanteVel.SavedViews.SavedViewsVect))]
-        public Pb.LanteVel.SavedViews.SavedViewsVect saved_views
+        [global::System.ComponentModel.DefaultValue(default(Pb.CmnSys.SavedViews.SavedViewsVect))]
+        public Pb.CmnSys.SavedViews.SavedViewsVect saved_views
         {
             get { return _saved_views; }
             set
@@ -42,10 +42,10 @@ namespace Pb.LanteVel.UserObjects{
                 OnPropertyChanged("saved_views");
             }
         }
-        private Pb.LanteVel.SiteViews.SiteViewsVect _site_views;
+        private Pb.CmnSys.SiteViews.SiteViewsVect _site_views;
         [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = false, Name=@"site_views", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        [global::System.ComponentModel.DefaultValue(default(Pb.LanteVel.SiteViews.SiteViewsVect))]
-        public Pb.LanteVel.SiteViews.SiteViewsVect site_views
+        [global::System.ComponentModel.DefaultValue(default(Pb.CmnSys.SiteViews.SiteViewsVect))]
+        public Pb.CmnSys.SiteViews.SiteViewsVect site_views
         {
             get { return _site_views; }
             set
@@ -54,10 +54,10 @@ namespace Pb.LanteVel.UserObjects{
                 OnPropertyChanged("site_views");
             }
         }
-        private Pb.LanteVel.Maps.MapsVect _maps;
+        private Pb.CmnSys.Maps.MapsVect _maps;
         [global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = false, Name=@"maps", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        [global::System.ComponentModel.DefaultValue(default(Pb.LanteVel.Maps.MapsVect))]
-        public Pb.LanteVel.Maps.MapsVect maps
+        [global::System.ComponentModel.DefaultValue(default(Pb.CmnSys.Maps.MapsVect))]
+        public Pb.CmnSys.Maps.MapsVect maps
         {
             get { return _maps; }
             set

@@ -1,5 +1,5 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace Eldalia.CmnSys.ClusterMgmt
+namespace Pb.CmnSys.ClusterMgmt
 {
 
     #region Messages
@@ -40,16 +40,16 @@ namespace Eldalia.CmnSys.ClusterMgmt
         /// into an object that already has data adds to the old entries rather than replacing them.
         /// Changes to the lists never raise PropertyChanged.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<Eldalia.Net.MetaEndpointIp> _tcpEndpoints = new global::System.Collections.Generic.List<Eldalia.Net.MetaEndpointIp>();
+        private readonly global::System.Collections.Generic.List<Pb.Net.MetaEndpointIp> _tcpEndpoints = new global::System.Collections.Generic.List<Pb.Net.MetaEndpointIp>();
         [global::ProtoBuf.ProtoMember(2, Name = @"tcpEndpoints", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<Eldalia.Net.MetaEndpointIp> tcpEndpoints
+        public global::System.Collections.Generic.List<Pb.Net.MetaEndpointIp> tcpEndpoints
         {
             get { return _tcpEndpoints; }
         }
 
-        private readonly global::System.Collections.Generic.List<Eldalia.Net.EndpointIp> _udpEndpoints = new global::System.Collections.Generic.List<Eldalia.Net.EndpointIp>();
+        private readonly global::System.Collections.Generic.List<Pb.Net.EndpointIp> _udpEndpoints = new global::System.Collections.Generic.List<Pb.Net.EndpointIp>();
         [global::ProtoBuf.ProtoMember(3, Name = @"udpEndpoints", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<Eldalia.Net.EndpointIp> udpEndpoints
+        public global::System.Collections.Generic.List<Pb.Net.EndpointIp> udpEndpoints
         {
             get { return _udpEndpoints; }
         }

@@ -1,6 +1,6 @@
 using System.Linq;
 
-namespace Eldalia.CmnSys.Events
+namespace Pb.CmnSys.Events
 {
     /// <summary>
     /// Defines all event codes for this application.

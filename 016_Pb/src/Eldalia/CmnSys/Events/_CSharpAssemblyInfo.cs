@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Eldalia.CmnSys.Events
+namespace Pb.CmnSys.Events
 {
 
     /// <summary>
@@ -96,14 +96,14 @@ namespace Eldalia.CmnSys.Events
         private bool ShouldSerializeclient_name() { return client_nameSpecified; }
         private void Resetclient_name() { client_nameSpecified = false; }
 
-        private global::Eldalia.Legacy.Eagle.Uuid _client_id;
+        private global::Pb.Legacy.Eagle.Uuid _client_id;
 
         /// <summary>
         /// Uniquely identifies the client that performed the user record operation
         /// </summary>
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"client_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public global::Eldalia.Legacy.Eagle.Uuid client_id
+        public global::Pb.Legacy.Eagle.Uuid client_id
         {
             get { return _client_id; }
             set
@@ -315,14 +315,14 @@ namespace Eldalia.CmnSys.Events
         [global::ProtoBuf.ProtoMember(12, Name = @"changed_values_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
         public global::System.Collections.Generic.List<AuditValueTrackingEntry> changed_values_list { get; } = new global::System.Collections.Generic.List<AuditValueTrackingEntry>();
 
-        private global::Eldalia.Net.AddrIp _client_ip;
+        private global::Pb.Net.AddrIp _client_ip;
 
         /// <summary>
         /// The IP Address and Port of the client which originated the request (bytes v4=4,v6=16)
         /// </summary>
         [global::ProtoBuf.ProtoMember(13, IsRequired = false, Name = @"client_ip", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public global::Eldalia.Net.AddrIp client_ip
+        public global::Pb.Net.AddrIp client_ip
         {
             get { return _client_ip; }
             set
@@ -437,14 +437,14 @@ namespace Eldalia.CmnSys.Events
         private bool ShouldSerializeclient_name() { return client_nameSpecified; }
         private void Resetclient_name() { client_nameSpecified = false; }
 
-        private global::Eldalia.Legacy.Eagle.Uuid _client_id;
+        private global::Pb.Legacy.Eagle.Uuid _client_id;
 
         /// <summary>
         /// Uniquely identifies the client that performed the user group record operation
         /// </summary>
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"client_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public global::Eldalia.Legacy.Eagle.Uuid client_id
+        public global::Pb.Legacy.Eagle.Uuid client_id
         {
             get { return _client_id; }
             set
@@ -628,14 +628,14 @@ namespace Eldalia.CmnSys.Events
         [global::ProtoBuf.ProtoMember(11, Name = @"changed_values_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
         public global::System.Collections.Generic.List<AuditValueTrackingEntry> changed_values_list { get; } = new global::System.Collections.Generic.List<AuditValueTrackingEntry>();
 
-        private global::Eldalia.Net.AddrIp _client_ip;
+        private global::Pb.Net.AddrIp _client_ip;
 
         /// <summary>
         /// The IP Address and Port of the client which originated the request (bytes v4=4,v6=16)
         /// </summary>
         [global::ProtoBuf.ProtoMember(12, IsRequired = false, Name = @"client_ip", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public global::Eldalia.Net.AddrIp client_ip
+        public global::Pb.Net.AddrIp client_ip
         {
             get { return _client_ip; }
             set

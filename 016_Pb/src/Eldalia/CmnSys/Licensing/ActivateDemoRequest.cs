@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using ProtoBuf;
 
-namespace Eldalia.CmnSys.Licensing
+namespace Pb.CmnSys.Licensing
 {
   /// <summary>
   /// Contract for asking to start a demo licence; the single optional field is written only when it

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using ProtoBuf;
 
-namespace Eldalia.CmnSys.Licensing
+namespace Pb.CmnSys.Licensing
 {
   /// <summary>
   /// A category of fingerprint data, such as processor, with its list of property values.

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using ProtoBuf;
 
-namespace Eldalia.CmnSys.Licensing
+namespace Pb.CmnSys.Licensing
 {
   /// <summary>
   /// One fingerprint property, a type tag and its value as text, held as a pair.

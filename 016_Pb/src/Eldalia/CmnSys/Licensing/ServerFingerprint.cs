@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using ProtoBuf;
 
-namespace Eldalia.CmnSys.Licensing
+namespace Pb.CmnSys.Licensing
 {
   /// <summary>
   /// Pairs a server identifier with that server's hardware fingerprint.

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using ProtoBuf;
 
-namespace Eldalia.CmnSys.Licensing
+namespace Pb.CmnSys.Licensing
 {
   /// <summary>
   /// Fingerprint of a whole site: a cluster id plus one entry per server in the cluster.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using ProtoBuf;
 
-namespace Eldalia.CmnSys.Queries
+namespace Pb.CmnSys.Queries
 {
     [global::System.Serializable, ProtoContract(Name = @"QueryTransactionPosLines")]
     public class QueryTransactionPosLines : IExtensible, INotifyPropertyChanged

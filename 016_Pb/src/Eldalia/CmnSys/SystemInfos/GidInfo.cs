@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using ProtoBuf;
-namespace Eldalia.CmnSys.SystemInfos
+namespace Pb.CmnSys.SystemInfos
 {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"GidInfo")]
     public partial class GidInfo : global::ProtoBuf.IExtensible, INotifyPropertyChanged

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using ProtoBuf;
-namespace Eldalia.CmnSys.TextTransact
+namespace Pb.CmnSys.TextTransact
 {    
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CaptureSettings")]
     public partial class CaptureSettings : global::ProtoBuf.IExtensible, INotifyPropertyChanged

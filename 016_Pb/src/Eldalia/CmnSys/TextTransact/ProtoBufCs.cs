@@ -1,4 +1,4 @@
-namespace Eldalia.CmnSys.TextTransact {
+namespace Pb.CmnSys.TextTransact {
   /// <summary>
   /// Each scalar field is kept as a nullable so the record can tell "not sent" from "sent as the
   /// default". Each field has a matching *Specified flag that protobuf-net uses to decide whether

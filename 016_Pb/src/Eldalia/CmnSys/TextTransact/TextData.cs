@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using ProtoBuf;
-namespace Eldalia.CmnSys.TextTransact
+namespace Pb.CmnSys.TextTransact
 { 
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TextData")]
     public partial class TextData : global::ProtoBuf.IExtensible, INotifyPropertyChanged

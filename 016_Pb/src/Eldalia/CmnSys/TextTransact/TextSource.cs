@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using ProtoBuf;
-namespace Eldalia.CmnSys.TextTransact
+namespace Pb.CmnSys.TextTransact
 {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TextSource")]
     public partial class TextSource : global::ProtoBuf.IExtensible, INotifyPropertyChanged
@@ -11,11 +11,11 @@ namespace Eldalia.CmnSys.TextTransact
         /// protobuf-net writes them whenever they are non-null and leaves them null when absent on
         /// the wire.
         /// </summary>
-        private Eldalia.Legacy.Eagle.Uuid _uuid;
+        private Pb.Legacy.Eagle.Uuid _uuid;
         
         [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"uuid", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public Eldalia.Legacy.Eagle.Uuid uuid
+        public Pb.Legacy.Eagle.Uuid uuid
         {
             get { return _uuid; }
             // Every setter raises PropertyChanged, even when the new value equals the old one, so
@@ -102,11 +102,11 @@ namespace Eldalia.CmnSys.TextTransact
             set { _source_provider = value; OnPropertyChanged("source_provider"); }
         }
         
-        private Eldalia.Legacy.Eagle.Uuid _data_format_id;
+        private Pb.Legacy.Eagle.Uuid _data_format_id;
         
         [global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = false, Name=@"data_format_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public Eldalia.Legacy.Eagle.Uuid data_format_id
+        public Pb.Legacy.Eagle.Uuid data_format_id
         {
             get { return _data_format_id; }
             set { _data_format_id = value; OnPropertyChanged("data_format_id"); }
@@ -116,10 +116,10 @@ namespace Eldalia.CmnSys.TextTransact
         /// Repeated fields are readonly lists that always exist and are never null. protobuf-net
         /// appends into them on deserialise, and changing their contents raises no PropertyChanged.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<Eldalia.Legacy.Eagle.Uuid> _watch_group_ids = new global::System.Collections.Generic.List<Eldalia.Legacy.Eagle.Uuid>();
+        private readonly global::System.Collections.Generic.List<Pb.Legacy.Eagle.Uuid> _watch_group_ids = new global::System.Collections.Generic.List<Pb.Legacy.Eagle.Uuid>();
         
         [global::ProtoBuf.ProtoMemberAttribute(7, Name=@"watch_group_ids", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<Eldalia.Legacy.Eagle.Uuid> watch_group_ids
+        public global::System.Collections.Generic.List<Pb.Legacy.Eagle.Uuid> watch_group_ids
         {
             get { return _watch_group_ids; }
         }

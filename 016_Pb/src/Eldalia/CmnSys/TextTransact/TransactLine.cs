@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using ProtoBuf;
-namespace Eldalia.CmnSys.TextTransact
+namespace Pb.CmnSys.TextTransact
 {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TransactLine")]
     public partial class TransactLine : global::ProtoBuf.IExtensible, INotifyPropertyChanged

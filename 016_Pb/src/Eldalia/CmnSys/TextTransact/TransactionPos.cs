@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using ProtoBuf;
-namespace Eldalia.CmnSys.TextTransact
+namespace Pb.CmnSys.TextTransact
 {   
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TransactionPos")]
     public partial class TransactionPos : global::ProtoBuf.IExtensible, INotifyPropertyChanged
@@ -27,11 +27,11 @@ namespace Eldalia.CmnSys.TextTransact
         private bool ShouldSerializeid() { return idSpecified; }
         private void Resetid() { idSpecified = false; }
         
-        private Eldalia.Legacy.Eagle.Uuid _text_source_id;
+        private Pb.Legacy.Eagle.Uuid _text_source_id;
         
         [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = false, Name=@"text_source_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public Eldalia.Legacy.Eagle.Uuid text_source_id
+        public Pb.Legacy.Eagle.Uuid text_source_id
         {
             get { return _text_source_id; }
             set { _text_source_id = value; OnPropertyChanged("text_source_id"); }

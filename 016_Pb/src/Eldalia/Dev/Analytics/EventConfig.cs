@@ -3,7 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
 
-namespace Eldalia.Dev.Analytics
+namespace Pb.Dev.Analytics
 {
 	/// <summary>
 	/// Each value is kept in a nullable field where null means "never set". The public getter hides

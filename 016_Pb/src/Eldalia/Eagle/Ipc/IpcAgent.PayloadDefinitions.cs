@@ -1,4 +1,4 @@
-namespace Eldalia.Eagle.Ipc
+namespace Pb.Eagle.Ipc
 {
   /// <summary>
   /// This is the header that goes with each message on the link. Every scalar is nullable so that

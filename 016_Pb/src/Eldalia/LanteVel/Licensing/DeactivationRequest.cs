@@ -1,4 +1,4 @@
-namespace Eldalia.LanteVel.Licensing
+namespace Pb.CmnSys.Licensing
 {
     /// <summary>
     /// productKeys is filled in place while reading; reactivation_request is written only when set.

@@ -1,4 +1,4 @@
-namespace Eldalia.LanteVel.Licensing
+namespace Pb.CmnSys.Licensing
 {
     /// <summary>
     /// Properties with a Specified flag are written only when set; the productKeys list is written

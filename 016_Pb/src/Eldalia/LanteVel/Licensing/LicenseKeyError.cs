@@ -1,4 +1,4 @@
-namespace Eldalia.LanteVel.Licensing
+namespace Pb.CmnSys.Licensing
 {
     /// <summary>
     /// The only field is optional, so a message with no error_code still reads as 0.

@@ -1,4 +1,4 @@
-namespace Eldalia.LanteVel.Licensing
+namespace Pb.CmnSys.Licensing
 {
     /// <summary>
     /// A single optional field; with it unset nothing is written and server_class reads as 0.

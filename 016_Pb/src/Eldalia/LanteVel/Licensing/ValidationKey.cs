@@ -1,4 +1,4 @@
-namespace Eldalia.LanteVel.Licensing
+namespace Pb.CmnSys.Licensing
 {
     /// <summary>
     /// Field numbers 1 to 8 fix the wire format; changing or reusing one breaks exchange with peers

@@ -1,4 +1,4 @@
-namespace Eldalia.LanteVel.Licensing
+namespace Pb.CmnSys.Licensing
 {
     /// <summary>
     /// Holds only two repeated fields, so no Specified flags; both lists are created once and never

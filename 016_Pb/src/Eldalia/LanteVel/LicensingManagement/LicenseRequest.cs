@@ -1,4 +1,4 @@
-namespace Eldalia.LanteVel.LicensingManagement
+namespace Pb.CmnSys.LicensingManagement
 {
     /// <summary>
     /// Each property keeps a nullable backing field so "not set" differs from a zero or empty

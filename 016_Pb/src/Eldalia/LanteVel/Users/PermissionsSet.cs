@@ -1,4 +1,4 @@
-namespace Eldalia.LanteVel.Users {
+namespace Pb.CmnSys.Users {
     using ProtoBuf;
     using System;
     using System.Collections.Generic;

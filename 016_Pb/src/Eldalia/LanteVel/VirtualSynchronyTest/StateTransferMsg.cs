@@ -1,4 +1,4 @@
-namespace Eldalia.LanteVel.VirtualSynchronyTest {
+namespace Pb.CmnSys.VirtualSynchronyTest {
     using ProtoBuf;
     using System;
     using System.Collections.Generic;

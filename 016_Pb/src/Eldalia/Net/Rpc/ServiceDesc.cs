@@ -1,5 +1,5 @@
 using System;
-namespace Eldalia.Net.Rpc
+namespace Pb.Net.Rpc
 {
 
     using ProtoBuf;

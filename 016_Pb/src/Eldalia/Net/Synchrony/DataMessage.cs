@@ -1,6 +1,6 @@
 using System;
 
-namespace Eldalia.Net.Synchrony
+namespace Pb.Net.Synchrony
 {
     using ProtoBuf;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Eldalia.Net.Synchrony
+namespace Pb.Net.Synchrony
 {
     using ProtoBuf;
 

@@ -5,7 +5,7 @@ using global::System.ComponentModel;
 using global::System.Xml.Serialization;
 using global::System.Linq;
 using global::ProtoBuf;
-namespace Eldalia.Rpc.Client.SvcRules
+namespace Pb.Rpc.Client.SvcRules
 {
     
   /// <summary>

@@ -5,8 +5,8 @@ using global::System.ComponentModel;
 using global::System.Xml.Serialization;
 using global::System.Linq;
 using global::ProtoBuf;
-using global::Eldalia.Net;
-namespace Eldalia.Rpc.Client.SvcTextTransact
+using global::Pb.Net;
+namespace Pb.Rpc.Client.SvcTextTransact
 {
     
   /// <summary>
@@ -56,13 +56,13 @@ namespace Eldalia.Rpc.Client.SvcTextTransact
     /// There is no Specified pair here. A null endpoint is not written, and after deserializing,
     /// null means the field was absent.
     /// </summary>
-    private Eldalia.Net.EndpointStr _endpoint;
+    private Pb.Net.EndpointStr _endpoint;
     /// <summary>
     /// Some endpoint information (if connected via XNS host)
     /// </summary>
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"endpoint", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue((string)null)]
-    public Eldalia.Net.EndpointStr endpoint
+    public Pb.Net.EndpointStr endpoint
     {
       get => _endpoint;
       set { _endpoint = value; OnPropertyChanged("endpoint"); }
