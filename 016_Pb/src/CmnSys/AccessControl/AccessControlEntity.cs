@@ -10,11 +10,11 @@ namespace Pb.CmnSys.AccessControl
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"EntityStatus")]
     public class EntityStatus : global::ProtoBuf.IExtensible, global::System.ComponentModel.INotifyPropertyChanged
     {
-        private Pb.CmnSys.AccessControl.Gid _gid;
+        private Pb.CmnSys.Gid _gid;
 
         [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public Pb.CmnSys.AccessControl.Gid gid { get { return _gid; } set { _gid = value; OnPropertyChanged("gid"); } }
+        public Pb.CmnSys.Gid gid { get { return _gid; } set { _gid = value; OnPropertyChanged("gid"); } }
 
         /// <summary>
         /// Nullable backing field so "not set" can be told apart from "set to the default". The
@@ -146,10 +146,10 @@ namespace Pb.CmnSys.AccessControl
             /// A message-typed member has no Specified flag. Null means absent, and no default
             /// object is produced on read.
             /// </summary>
-            private Pb.CmnSys.AccessControl.Gid _panel_gid;
+            private Pb.CmnSys.Gid _panel_gid;
             [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"panel_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
             [global::System.ComponentModel.DefaultValue(null)]
-            public Pb.CmnSys.AccessControl.Gid panel_gid { get { return _panel_gid; } set { _panel_gid = value; OnPropertyChanged("panel_gid"); } }
+            public Pb.CmnSys.Gid panel_gid { get { return _panel_gid; } set { _panel_gid = value; OnPropertyChanged("panel_gid"); } }
 
             private Pb.CmnSys.AccessControl.DoorAccessMode? _access_mode;
             [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"access_mode", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
@@ -193,10 +193,10 @@ namespace Pb.CmnSys.AccessControl
             /// Tag 3 is used, while tags 1 and 2 are not declared here. Data under those tags lands
             /// in the extension object rather than being dropped.
             /// </summary>
-            private Pb.CmnSys.AccessControl.Gid _panel_gid;
+            private Pb.CmnSys.Gid _panel_gid;
             [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"panel_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
             [global::System.ComponentModel.DefaultValue(null)]
-            public Pb.CmnSys.AccessControl.Gid panel_gid { get { return _panel_gid; } set { _panel_gid = value; OnPropertyChanged("panel_gid"); } }
+            public Pb.CmnSys.Gid panel_gid { get { return _panel_gid; } set { _panel_gid = value; OnPropertyChanged("panel_gid"); } }
 
             public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
             protected virtual void OnPropertyChanged(string propertyName)
@@ -215,10 +215,10 @@ namespace Pb.CmnSys.AccessControl
             /// Tag 3, like the sub-panel's panel_gid. The tag numbers are per message, so the two
             /// do not clash.
             /// </summary>
-            private Pb.CmnSys.AccessControl.Gid _subpanel_gid;
+            private Pb.CmnSys.Gid _subpanel_gid;
             [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"subpanel_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
             [global::System.ComponentModel.DefaultValue(null)]
-            public Pb.CmnSys.AccessControl.Gid subpanel_gid { get { return _subpanel_gid; } set { _subpanel_gid = value; OnPropertyChanged("subpanel_gid"); } }
+            public Pb.CmnSys.Gid subpanel_gid { get { return _subpanel_gid; } set { _subpanel_gid = value; OnPropertyChanged("subpanel_gid"); } }
 
             public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
             protected virtual void OnPropertyChanged(string propertyName)
@@ -300,10 +300,10 @@ namespace Pb.CmnSys.AccessControl
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"RootStatus")]
     public class RootStatus : global::ProtoBuf.IExtensible, global::System.ComponentModel.INotifyPropertyChanged
     {
-        private Pb.CmnSys.AccessControl.Gid _gid;
+        private Pb.CmnSys.Gid _gid;
         [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public Pb.CmnSys.AccessControl.Gid gid { get { return _gid; } set { _gid = value; OnPropertyChanged("gid"); } }
+        public Pb.CmnSys.Gid gid { get { return _gid; } set { _gid = value; OnPropertyChanged("gid"); } }
 
         private string _name;
         [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"name", DataFormat = global::ProtoBuf.DataFormat.Default)]

@@ -10,14 +10,14 @@ namespace Pb.CmnSys.Alarms
 		/// </summary>
 		public AlarmInfo() {}
 		
-		private Pb.CmnSys.Alarms.Gid _alarm_gid = default(Pb.CmnSys.Alarms.Gid);
+		private Pb.CmnSys.Gid _alarm_gid = default(Pb.CmnSys.Gid);
 		/// <summary>
 		/// Message-typed fields have no Specified flag: null means absent and is not written.
 		/// DefaultValue(null) only marks null as the default.
 		/// </summary>
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"alarm_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		[global::System.ComponentModel.DefaultValue(default(Pb.CmnSys.Alarms.Gid))]
-		public Pb.CmnSys.Alarms.Gid alarm_gid
+		[global::System.ComponentModel.DefaultValue(default(Pb.CmnSys.Gid))]
+		public Pb.CmnSys.Gid alarm_gid
 		{
 			get { return _alarm_gid; }
 			set {
@@ -289,9 +289,9 @@ namespace Pb.CmnSys.Alarms
 		/// same list in place. They have no Specified flag, an empty list writes nothing, and
 		/// changing the list contents raises no PropertyChanged.
 		/// </summary>
-		private readonly global::System.Collections.Generic.List<Pb.CmnSys.Alarms.Gid> _associated_cameras = new global::System.Collections.Generic.List<Pb.CmnSys.Alarms.Gid>();
+		private readonly global::System.Collections.Generic.List<Pb.CmnSys.Gid> _associated_cameras = new global::System.Collections.Generic.List<Pb.CmnSys.Gid>();
 		[global::ProtoBuf.ProtoMember(10, Name=@"associated_cameras", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<Pb.CmnSys.Alarms.Gid> associated_cameras
+		public global::System.Collections.Generic.List<Pb.CmnSys.Gid> associated_cameras
 		{
 			get { return _associated_cameras; }
 		}
@@ -347,9 +347,9 @@ namespace Pb.CmnSys.Alarms
 		private bool ShouldSerializenote_required() { return note_requiredSpecified; }
 		private void Resetnote_required() { note_requiredSpecified = false; }
 		
-		private readonly global::System.Collections.Generic.List<Pb.CmnSys.Alarms.Gid> _digital_outputs_to_activate = new global::System.Collections.Generic.List<Pb.CmnSys.Alarms.Gid>();
+		private readonly global::System.Collections.Generic.List<Pb.CmnSys.Gid> _digital_outputs_to_activate = new global::System.Collections.Generic.List<Pb.CmnSys.Gid>();
 		[global::ProtoBuf.ProtoMember(14, Name=@"digital_outputs_to_activate", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<Pb.CmnSys.Alarms.Gid> digital_outputs_to_activate
+		public global::System.Collections.Generic.List<Pb.CmnSys.Gid> digital_outputs_to_activate
 		{
 			get { return _digital_outputs_to_activate; }
 		}
@@ -385,9 +385,9 @@ namespace Pb.CmnSys.Alarms
 		private bool ShouldSerializeview_on_activate() { return view_on_activateSpecified; }
 		private void Resetview_on_activate() { view_on_activateSpecified = false; }
 		
-		private readonly global::System.Collections.Generic.List<Pb.CmnSys.Alarms.Gid> _associated_clients = new global::System.Collections.Generic.List<Pb.CmnSys.Alarms.Gid>();
+		private readonly global::System.Collections.Generic.List<Pb.CmnSys.Gid> _associated_clients = new global::System.Collections.Generic.List<Pb.CmnSys.Gid>();
 		[global::ProtoBuf.ProtoMember(16, Name=@"associated_clients", DataFormat = global::ProtoBuf.DataFormat.Default)]
-		public global::System.Collections.Generic.List<Pb.CmnSys.Alarms.Gid> associated_clients
+		public global::System.Collections.Generic.List<Pb.CmnSys.Gid> associated_clients
 		{
 			get { return _associated_clients; }
 		}

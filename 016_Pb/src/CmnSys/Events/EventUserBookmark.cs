@@ -223,19 +223,19 @@ namespace Pb.CmnSys.Events {
       /// Each Gid is written as a length-delimited submessage. Null entries cannot be serialized,
       /// so keep the list free of them.
       /// </summary>
-      private readonly List<global::Pb.CmnSys.Events.Gid> _device_gids = new List<global::Pb.CmnSys.Events.Gid>();
+      private readonly List<global::Pb.CmnSys.Gid> _device_gids = new List<global::Pb.CmnSys.Gid>();
 
       [global::ProtoBuf.ProtoMember(13, Name = @"device_gids", DataFormat = global::ProtoBuf.DataFormat.Default)]
 
-        public List<global::Pb.CmnSys.Events.Gid> device_gids
+        public List<global::Pb.CmnSys.Gid> device_gids
       {
         get { return _device_gids; }
       }
-        private global::Pb.CmnSys.Events.Gid _bookmark_gid;
+        private global::Pb.CmnSys.Gid _bookmark_gid;
 
       [global::ProtoBuf.ProtoMember(14, IsRequired = false, Name = @"bookmark_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
       [global::System.ComponentModel.DefaultValue(null)]
-      public global::Pb.CmnSys.Events.Gid bookmark_gid {
+      public global::Pb.CmnSys.Gid bookmark_gid {
         get { return _bookmark_gid; }
         set {
           _bookmark_gid = value;

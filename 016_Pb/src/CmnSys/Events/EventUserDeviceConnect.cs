@@ -192,7 +192,7 @@ namespace Pb.CmnSys.Events
 
 		[global::ProtoBuf.ProtoMember(12, IsRequired = false, Name = @"device_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public global::Pb.Gid device_gid
+		public global::Pb.CmnSys.Gid device_gid
 		{
 			get { return _device_gid; }
 			set { _device_gid = value; OnPropertyChanged("device_gid"); }
@@ -257,7 +257,7 @@ namespace Pb.CmnSys.Events
 		private global::Pb.CmnSys.SystemInfos.DeviceConnectionProperties _connection_properties;
 		private string _device_id;
 		private string _device_name;
-		private global::Pb.Gid _device_gid;
+		private global::Pb.CmnSys.Gid _device_gid;
 		/// <summary>
 		/// Readonly and created up front, so app_endpoints never returns null and the list instance
 		/// is never replaced.

@@ -123,7 +123,7 @@ namespace Pb.CmnSys.Events
 
 		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name = @"device_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue(null)]
-		public global::Pb.Gid device_gid
+		public global::Pb.CmnSys.Gid device_gid
 		{
 			get { return _device_gid; }
 			set { _device_gid = value; OnPropertyChanged("device_gid"); }
@@ -182,11 +182,11 @@ namespace Pb.CmnSys.Events
 		private string _client_name;
 		private string _device_id;
 		private string _device_name;
-		private global::Pb.Gid _device_gid;
+		private global::Pb.CmnSys.Gid _device_gid;
 		/// <summary>
 		/// Created once and readonly, so entity_gids is never null.
 		/// </summary>
-		private readonly List<global::Pb.Gid> _entity_gids = new List<global::Pb.Gid>();
+		private readonly List<global::Pb.CmnSys.Gid> _entity_gids = new List<global::Pb.CmnSys.Gid>();
 		private byte[] _user_uuid;
 		private global::Pb.Net.AddrIp _client_ip;
 		private ProtoBuf.IExtension extensionObject;

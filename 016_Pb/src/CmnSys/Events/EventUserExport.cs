@@ -260,13 +260,13 @@ namespace Pb.CmnSys.Events
           private bool ShouldSerializedevice_name() => device_nameSpecified;
           private void Resetdevice_name() => device_nameSpecified = false;
 
-        private global::Pb.CmnSys.Events.Gid _device_gid;
+        private global::Pb.CmnSys.Gid _device_gid;
         /// <summary>
         /// device_gid is a message field. Null means absent.
         /// </summary>
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"device_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public global::Pb.CmnSys.Events.Gid device_gid
+        public global::Pb.CmnSys.Gid device_gid
         {
           get { return _device_gid; }
           set { _device_gid = value; OnPropertyChanged("device_gid"); }

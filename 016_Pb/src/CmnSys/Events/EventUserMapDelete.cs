@@ -20,7 +20,7 @@ namespace Pb.CmnSys.Events {
         private string _user_name;
         private byte[] _client_id;
         private string _client_name;
-        private global::Pb.CmnSys.Events.Gid _map_gid;
+        private global::Pb.CmnSys.Gid _map_gid;
         private string _map_name;
         private byte[] _user_uuid;
         private global::Pb.Net.AddrIp _client_ip;
@@ -176,7 +176,7 @@ namespace Pb.CmnSys.Events {
         /// </summary>
         [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired=false, Name=@"map_gid", DataFormat=global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public global::Pb.CmnSys.Events.Gid map_gid {
+        public global::Pb.CmnSys.Gid map_gid {
             get {
                 return this._map_gid;
             }

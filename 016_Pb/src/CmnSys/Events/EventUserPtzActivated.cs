@@ -139,22 +139,22 @@ namespace Pb.CmnSys.Events
       private bool ShouldSerializecontrolling_camera_name() => controlling_camera_nameSpecified;
       private void Resetcontrolling_camera_name() => controlling_camera_nameSpecified = false;
 
-    private global::Pb.CmnSys.Events.Gid _ptz_device_gid;
+    private global::Pb.CmnSys.Gid _ptz_device_gid;
     /// <summary>
     /// The gid fields have no Specified flag. Null means absent, and nothing is written for them.
     /// </summary>
     [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"ptz_device_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public global::Pb.CmnSys.Events.Gid ptz_device_gid
+    public global::Pb.CmnSys.Gid ptz_device_gid
     {
       get { return _ptz_device_gid; }
       set { _ptz_device_gid = value; OnPropertyChanged("ptz_device_gid"); }
     }
 
-    private global::Pb.CmnSys.Events.Gid _controlling_camera_gid;
+    private global::Pb.CmnSys.Gid _controlling_camera_gid;
     [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"controlling_camera_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public global::Pb.CmnSys.Events.Gid controlling_camera_gid
+    public global::Pb.CmnSys.Gid controlling_camera_gid
     {
       get { return _controlling_camera_gid; }
       set { _controlling_camera_gid = value; OnPropertyChanged("controlling_camera_gid"); }

@@ -144,7 +144,7 @@ namespace Pb.CmnSys.Events {
       private bool ShouldSerializedevice_name() => device_nameSpecified;
       private void Resetdevice_name() => device_nameSpecified = false;
 
-        private global::Pb.CmnSys.Events.Gid _device_gid;
+        private global::Pb.CmnSys.Gid _device_gid;
 
       /// <summary>
       /// Unlike EventUserBookmark, this event carries a single device Gid. Null leaves it off the
@@ -152,7 +152,7 @@ namespace Pb.CmnSys.Events {
       /// </summary>
       [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name = @"device_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
       [global::System.ComponentModel.DefaultValue(null)]
-      public global::Pb.CmnSys.Events.Gid device_gid {
+      public global::Pb.CmnSys.Gid device_gid {
         get { return _device_gid; }
         set {
           _device_gid = value;
@@ -185,10 +185,10 @@ namespace Pb.CmnSys.Events {
       /// Getter-only list. Callers add or remove through the returned instance, and none of those
       /// edits raise PropertyChanged.
       /// </summary>
-      private readonly List<global::Pb.CmnSys.Events.Gid> _entity_gids = new List<global::Pb.CmnSys.Events.Gid>();
+      private readonly List<global::Pb.CmnSys.Gid> _entity_gids = new List<global::Pb.CmnSys.Gid>();
 
       [global::ProtoBuf.ProtoMember(10, Name = @"entity_gids", DataFormat = global::ProtoBuf.DataFormat.Default)]
-      public List<global::Pb.CmnSys.Events.Gid> entity_gids {
+      public List<global::Pb.CmnSys.Gid> entity_gids {
         get { return _entity_gids; }
       }
 

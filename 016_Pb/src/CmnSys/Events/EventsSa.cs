@@ -289,7 +289,7 @@ namespace Pb.CmnSys.Events
         /// </summary>
         [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"cluster_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public Pb.CmnSys.Events.Gid cluster_gid
+        public Pb.CmnSys.Gid cluster_gid
         {
             // Unlike the string fields, this returns null when unset, so callers must null-check
             // the Gid.
@@ -330,7 +330,7 @@ namespace Pb.CmnSys.Events
         /// </summary>
         [global::ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"server_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public Pb.CmnSys.Events.Gid server_gid
+        public Pb.CmnSys.Gid server_gid
         {
             get { return _server_gid; }
             set
@@ -346,7 +346,7 @@ namespace Pb.CmnSys.Events
         /// </summary>
         [global::ProtoBuf.ProtoMember(14, IsRequired = false, Name=@"user_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public Pb.CmnSys.Events.Gid user_gid
+        public Pb.CmnSys.Gid user_gid
         {
             get { return _user_gid; }
             set

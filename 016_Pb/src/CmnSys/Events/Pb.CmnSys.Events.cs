@@ -104,13 +104,13 @@ namespace Pb.CmnSys.Events {
     private bool ShouldSerializeclient_name() => client_nameSpecified;
     private void Resetclient_name() => client_nameSpecified = false;
 
-    private global::Pb.CmnSys.Events.DbChangeType? _change_type;
+    private global::Pb.CmnSys.DbChangeType? _change_type;
     /// <summary>
     /// TwosComplement writes the enum as a plain varint, so a negative value takes ten bytes on the
     /// wire. Values that this enum does not name may still reach this field from the wire.
     /// </summary>
     [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = false, Name=@"change_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::Pb.CmnSys.Events.DbChangeType change_type
+    public global::Pb.CmnSys.DbChangeType change_type
     {
       // Absent reads as DB_CHANGE_TYPE_UNKNOWN, so an explicitly sent UNKNOWN and no value are
       // told apart only through change_typeSpecified.
@@ -175,10 +175,10 @@ namespace Pb.CmnSys.Events {
     private bool ShouldSerializedata_format_description() => data_format_descriptionSpecified;
     private void Resetdata_format_description() => data_format_descriptionSpecified = false;
 
-    private global::Pb.CmnSys.Events.Gid _data_format_gid;
+    private global::Pb.CmnSys.Gid _data_format_gid;
     [global::ProtoBuf.ProtoMemberAttribute(9, IsRequired = false, Name=@"data_format_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public global::Pb.CmnSys.Events.Gid data_format_gid
+    public global::Pb.CmnSys.Gid data_format_gid
     {
       get { return _data_format_gid; }
       set { _data_format_gid = value; OnPropertyChanged(nameof(data_format_gid)); }
@@ -312,9 +312,9 @@ namespace Pb.CmnSys.Events {
     private bool ShouldSerializeclient_name() => client_nameSpecified;
     private void Resetclient_name() => client_nameSpecified = false;
 
-    private global::Pb.CmnSys.Events.DbChangeType? _change_type;
+    private global::Pb.CmnSys.DbChangeType? _change_type;
     [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = false, Name=@"change_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::Pb.CmnSys.Events.DbChangeType change_type
+    public global::Pb.CmnSys.DbChangeType change_type
     {
       get { return _change_type ?? global::Pb.CmnSys.Events.DbChangeType.DB_CHANGE_TYPE_UNKNOWN; }
       set { _change_type = value; OnPropertyChanged(nameof(change_type)); }
@@ -375,10 +375,10 @@ namespace Pb.CmnSys.Events {
     private bool ShouldSerializetext_source_description() => text_source_descriptionSpecified;
     private void Resettext_source_description() => text_source_descriptionSpecified = false;
 
-    private global::Pb.CmnSys.Events.Gid _text_source_gid;
+    private global::Pb.CmnSys.Gid _text_source_gid;
     [global::ProtoBuf.ProtoMemberAttribute(9, IsRequired = false, Name=@"text_source_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public global::Pb.CmnSys.Events.Gid text_source_gid
+    public global::Pb.CmnSys.Gid text_source_gid
     {
       get { return _text_source_gid; }
       set { _text_source_gid = value; OnPropertyChanged(nameof(text_source_gid)); }
@@ -499,9 +499,9 @@ namespace Pb.CmnSys.Events {
     private bool ShouldSerializeclient_name() => client_nameSpecified;
     private void Resetclient_name() => client_nameSpecified = false;
 
-    private global::Pb.CmnSys.Events.DbChangeType? _change_type;
+    private global::Pb.CmnSys.DbChangeType? _change_type;
     [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = false, Name=@"change_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::Pb.CmnSys.Events.DbChangeType change_type
+    public global::Pb.CmnSys.DbChangeType change_type
     {
       get { return _change_type ?? global::Pb.CmnSys.Events.DbChangeType.DB_CHANGE_TYPE_UNKNOWN; }
       set { _change_type = value; OnPropertyChanged(nameof(change_type)); }
@@ -544,10 +544,10 @@ namespace Pb.CmnSys.Events {
     private bool ShouldSerializewatch_group_name() => watch_group_nameSpecified;
     private void Resetwatch_group_name() => watch_group_nameSpecified = false;
 
-    private global::Pb.CmnSys.Events.Gid _watch_group_gid;
+    private global::Pb.CmnSys.Gid _watch_group_gid;
     [global::ProtoBuf.ProtoMemberAttribute(8, IsRequired = false, Name=@"watch_group_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public global::Pb.CmnSys.Events.Gid watch_group_gid
+    public global::Pb.CmnSys.Gid watch_group_gid
     {
       get { return _watch_group_gid; }
       set { _watch_group_gid = value; OnPropertyChanged(nameof(watch_group_gid)); }

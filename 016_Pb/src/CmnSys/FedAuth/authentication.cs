@@ -20,11 +20,11 @@ namespace Pb.CmnSys.FedAuth
     /// Null means the field is absent. The getter returns null rather than an empty object, so
     /// callers must null-check before reading into it.
     /// </summary>
-    private Pb.Gid _idp_gid;
+    private Pb.CmnSys.Gid _idp_gid;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = "idp_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue((Pb.Gid) null)]
-    public Pb.Gid idp_gid
+    [global::System.ComponentModel.DefaultValue((Pb.CmnSys.Gid) null)]
+    public Pb.CmnSys.Gid idp_gid
     {
       get { return _idp_gid; }
       set {

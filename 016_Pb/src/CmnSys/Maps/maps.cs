@@ -130,10 +130,10 @@ namespace Pb.CmnSys.Maps
             }
         }
 
-        private Pb.Eagle.PointF _point;
+        private Pb.CmnSys.PointF _point;
         [ProtoMember(1, IsRequired = false, Name = @"point", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [DefaultValue(null)]
-        public Pb.Eagle.PointF point
+        public Pb.CmnSys.PointF point
         {
             get { return _point; }
             set

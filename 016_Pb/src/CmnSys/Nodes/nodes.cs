@@ -135,10 +135,10 @@ namespace Pb.CmnSys.Nodes
         private bool ShouldSerializenode_id() => node_idSpecified;
         private void Resetnode_id() => node_idSpecified = false;
 
-        private Pb.Eagle.VersionGv _node_version;
+        private Pb.CmnSys.VersionGv _node_version;
         [ProtoMember(2, IsRequired = false, Name = @"node_version", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [DefaultValue(null)]
-        public Pb.Eagle.VersionGv node_version
+        public Pb.CmnSys.VersionGv node_version
         {
             get { return _node_version; }
             set
@@ -148,10 +148,10 @@ namespace Pb.CmnSys.Nodes
             }
         }
 
-        private Pb.Eagle.VersionGv _state_version;
+        private Pb.CmnSys.VersionGv _state_version;
         [ProtoMember(3, IsRequired = false, Name = @"state_version", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [DefaultValue(null)]
-        public Pb.Eagle.VersionGv state_version
+        public Pb.CmnSys.VersionGv state_version
         {
             get { return _state_version; }
             set
@@ -294,10 +294,10 @@ namespace Pb.CmnSys.Nodes
         private bool ShouldSerializenode_id() => node_idSpecified;
         private void Resetnode_id() => node_idSpecified = false;
 
-        private Pb.Eagle.VersionGv _node_version;
+        private Pb.CmnSys.VersionGv _node_version;
         [ProtoMember(2, IsRequired = false, Name = @"node_version", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [DefaultValue(null)]
-        public Pb.Eagle.VersionGv node_version
+        public Pb.CmnSys.VersionGv node_version
         {
             get { return _node_version; }
             set
@@ -307,10 +307,10 @@ namespace Pb.CmnSys.Nodes
             }
         }
 
-        private Pb.Eagle.VersionGv _discovery_version;
+        private Pb.CmnSys.VersionGv _discovery_version;
         [ProtoMember(3, IsRequired = false, Name = @"discovery_version", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [DefaultValue(null)]
-        public Pb.Eagle.VersionGv discovery_version
+        public Pb.CmnSys.VersionGv discovery_version
         {
             get { return _discovery_version; }
             set
@@ -448,10 +448,10 @@ namespace Pb.CmnSys.Nodes
         private bool ShouldSerializelast_updated_timestamp() => last_updated_timestampSpecified;
         private void Resetlast_updated_timestamp() => last_updated_timestampSpecified = false;
 
-        private Pb.Eagle.VersionGv _last_discovery_version;
+        private Pb.CmnSys.VersionGv _last_discovery_version;
         [ProtoMember(2, IsRequired = false, Name = @"last_discovery_version", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [DefaultValue(null)]
-        public Pb.Eagle.VersionGv last_discovery_version
+        public Pb.CmnSys.VersionGv last_discovery_version
         {
             get { return _last_discovery_version; }
             set

@@ -16,7 +16,7 @@ namespace Pb.CmnSys.Queries
         /// Readonly and created at construction, so device_gids is never null. Gid items are nested
         /// messages appended during deserialization.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<global::Gid> _device_gids = new global::System.Collections.Generic.List<global::Gid>();
+        private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> _device_gids = new global::System.Collections.Generic.List<global::Pb.CmnSys.Gid>();
         /// <summary>
         /// Created up front so that event_types is never null.
         /// </summary>
@@ -112,7 +112,7 @@ namespace Pb.CmnSys.Queries
         /// length-delimited item, and an empty list writes nothing.
         /// </summary>
         [global::ProtoBuf.ProtoMember(5, Name = @"device_gids", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Gid> device_gids
+        public global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> device_gids
         { 
             // Getter only. Edit the list in place; such edits raise no PropertyChanged.
             get => _device_gids;

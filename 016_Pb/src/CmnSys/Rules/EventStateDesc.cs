@@ -63,13 +63,13 @@ namespace Pb.CmnSys.Rules {
     private void Resettimestamp() { timestampSpecified = false; }
 
     private long? _timestamp;
-    private global::Pb.CmnSys.Rules.Gid _gid;
+    private global::Pb.CmnSys.Gid _gid;
     /// <summary>
     /// Null until assigned. A null Gid is left off the wire.
     /// </summary>
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public global::Pb.CmnSys.Rules.Gid gid
+    public global::Pb.CmnSys.Gid gid
     {
       get { return _gid; }
       set

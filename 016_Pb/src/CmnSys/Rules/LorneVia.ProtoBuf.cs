@@ -376,10 +376,10 @@ namespace Pb.CmnSys.SvcRecorder
   /// </summary>
   public interface IRecorder
   {
-    global::Pb.CmnSys.Stor.RecordList Start(global::Pb.CmnSys.Stor.RecordList request);
-    global::Pb.CmnSys.Stor.RecordList Stop(global::Pb.CmnSys.Stor.RecordList request);
-    global::Pb.CmnSys.Stor.RecordList Get(global::Pb.CmnSys.Stor.RecordList request);
-    global::Pb.CmnSys.Stor.RecordStates GetRecordState(global::Pb.CmnSys.Stor.RecordList request);
+    global::Pb.CmnSys.SvcRecorder.RecordList Start(global::Pb.CmnSys.SvcRecorder.RecordList request);
+    global::Pb.CmnSys.SvcRecorder.RecordList Stop(global::Pb.CmnSys.SvcRecorder.RecordList request);
+    global::Pb.CmnSys.SvcRecorder.RecordList Get(global::Pb.CmnSys.SvcRecorder.RecordList request);
+    global::Pb.CmnSys.SvcRecorder.RecordStates GetRecordState(global::Pb.CmnSys.SvcRecorder.RecordList request);
   }
   
 }
@@ -391,8 +391,8 @@ namespace Pb.CmnSys.SvcTimeline
   /// </summary>
   public interface ITimeline
   {
-    global::Pb.CmnSys.Stor.TimelineRsp TimelineData(global::Pb.CmnSys.Stor.TimelineReq request);
-    global::Pb.CmnSys.Stor.HistoryRsp History(global::Pb.CmnSys.Stor.HistoryReq request);
+    global::Pb.CmnSys.SvcTimeline.TimelineRsp TimelineData(global::Pb.CmnSys.SvcTimeline.TimelineReq request);
+    global::Pb.CmnSys.SvcTimeline.HistoryRsp History(global::Pb.CmnSys.SvcTimeline.HistoryReq request);
   }
   
 }

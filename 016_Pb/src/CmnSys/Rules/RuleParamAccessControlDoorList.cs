@@ -20,9 +20,9 @@ namespace Pb.CmnSys.Rules
         /// Readonly and get-only, so incoming items are appended to this instance. Editing it does
         /// not notify listeners.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid> _access_control_gids = new global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid>();
+        private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> _access_control_gids = new global::System.Collections.Generic.List<global::Pb.CmnSys.Gid>();
         [global::ProtoBuf.ProtoMember(1, Name=@"access_control_gids", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid> access_control_gids
+        public global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> access_control_gids
         {
             get { return _access_control_gids; }
         }

@@ -16,10 +16,10 @@ namespace Pb.CmnSys.Rules
         /// <summary>
         /// A null value means the field is absent, and it is omitted from serialized output.
         /// </summary>
-        private global::Pb.CmnSys.Rules.Gid _access_control_gid = null;
+        private global::Pb.CmnSys.Gid _access_control_gid = null;
         [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"access_control_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public global::Pb.CmnSys.Rules.Gid access_control_gid
+        public global::Pb.CmnSys.Gid access_control_gid
         {
             get { return _access_control_gid; }
             // Raised on every assignment, even when the value is unchanged.

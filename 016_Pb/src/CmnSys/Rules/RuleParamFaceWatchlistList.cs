@@ -21,9 +21,9 @@ namespace Pb.CmnSys.Rules
         /// Readonly, so incoming identifiers are appended here. Changes to the list raise no
         /// notification.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid> _watchlist_gids = new global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid>();
+        private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> _watchlist_gids = new global::System.Collections.Generic.List<global::Pb.CmnSys.Gid>();
         [global::ProtoBuf.ProtoMember(1, Name=@"watchlist_gids", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid> watchlist_gids
+        public global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> watchlist_gids
         {
             get { return _watchlist_gids; }
         }

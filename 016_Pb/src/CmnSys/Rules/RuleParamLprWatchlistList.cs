@@ -20,9 +20,9 @@ namespace Pb.CmnSys.Rules
         /// Readonly and get-only, so decoded items are appended to this existing list. Editing the
         /// list does not notify listeners.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid> _watchlist_gids = new global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid>();
+        private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> _watchlist_gids = new global::System.Collections.Generic.List<global::Pb.CmnSys.Gid>();
         [global::ProtoBuf.ProtoMember(1, Name=@"watchlist_gids", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid> watchlist_gids
+        public global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> watchlist_gids
         {
             get { return _watchlist_gids; }
         }

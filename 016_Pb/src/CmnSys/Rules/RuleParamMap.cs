@@ -16,10 +16,10 @@ namespace Pb.CmnSys.Rules
         /// <summary>
         /// Null means the field is absent, and a null member is left out of the output.
         /// </summary>
-        private global::Pb.CmnSys.Rules.Gid _map_gid = null;
+        private global::Pb.CmnSys.Gid _map_gid = null;
         [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"map_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public global::Pb.CmnSys.Rules.Gid map_gid
+        public global::Pb.CmnSys.Gid map_gid
         {
             get { return _map_gid; }
             // The event fires on every set, even when the new value equals the old one.

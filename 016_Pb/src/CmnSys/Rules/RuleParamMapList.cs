@@ -20,9 +20,9 @@ namespace Pb.CmnSys.Rules
         /// Readonly and created here, so deserialization appends into this list instead of
         /// replacing it. Adding or removing items raises no PropertyChanged.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid> _map_gids = new global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid>();
+        private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> _map_gids = new global::System.Collections.Generic.List<global::Pb.CmnSys.Gid>();
         [global::ProtoBuf.ProtoMember(1, Name=@"map_gids", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid> map_gids
+        public global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> map_gids
         {
             get { return _map_gids; }
         }

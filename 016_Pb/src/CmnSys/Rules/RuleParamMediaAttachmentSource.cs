@@ -20,9 +20,9 @@ namespace Pb.CmnSys.Rules
         /// Readonly, so deserialized identifiers are appended to this list. Changing the list
         /// raises no notification.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid> _device_gids = new global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid>();
+        private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> _device_gids = new global::System.Collections.Generic.List<global::Pb.CmnSys.Gid>();
         [global::ProtoBuf.ProtoMember(1, Name=@"device_gids", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid> device_gids
+        public global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> device_gids
         {
             get { return _device_gids; }
         }

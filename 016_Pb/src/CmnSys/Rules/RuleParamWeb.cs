@@ -17,10 +17,10 @@ namespace Pb.CmnSys.Rules
         /// Null means the field is absent, and a null member is skipped when the message is
         /// written.
         /// </summary>
-        private global::Pb.CmnSys.Rules.Gid _web_gid = null;
+        private global::Pb.CmnSys.Gid _web_gid = null;
         [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"web_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public global::Pb.CmnSys.Rules.Gid web_gid
+        public global::Pb.CmnSys.Gid web_gid
         {
             get { return _web_gid; }
             // The event is raised on every assignment, including one that sets the same value.

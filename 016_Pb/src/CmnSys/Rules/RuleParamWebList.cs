@@ -20,9 +20,9 @@ namespace Pb.CmnSys.Rules
         /// Readonly and get-only, so incoming items are appended to this instance. Changing the
         /// list's contents raises no PropertyChanged.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid> _web_gids = new global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid>();
+        private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> _web_gids = new global::System.Collections.Generic.List<global::Pb.CmnSys.Gid>();
         [global::ProtoBuf.ProtoMember(1, Name=@"web_gids", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Pb.CmnSys.Rules.Gid> web_gids
+        public global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> web_gids
         {
             get { return _web_gids; }
         }

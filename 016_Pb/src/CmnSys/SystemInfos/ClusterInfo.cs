@@ -13,13 +13,13 @@ namespace Pb.CmnSys.SystemInfos
     /// Message and string fields use null for "unset"; nested messages have no Specified companion
     /// and are omitted when null.
     /// </summary>
-    private global::Pb.Gid _cluster_gid;
+    private global::Pb.CmnSys.Gid _cluster_gid;
     private string _name;
     private bool? _authenticated;
-    private global::Pb.Gid _alarm_cfg_server_id;
-    private global::Pb.GidInfo _parent_site;
-    private readonly List<global::Pb.GidInfo> _child_sites = new List<global::Pb.GidInfo>();
-    private global::Pb.Gid _data_collection_id;
+    private global::Pb.CmnSys.Gid _alarm_cfg_server_id;
+    private global::Pb.CmnSys.SystemInfos.GidInfo _parent_site;
+    private readonly List<global::Pb.CmnSys.SystemInfos.GidInfo> _child_sites = new List<global::Pb.CmnSys.SystemInfos.GidInfo>();
+    private global::Pb.CmnSys.Gid _data_collection_id;
     private bool? _is_cloud_connected;
     private IExtension extensionObject;
 
@@ -27,7 +27,7 @@ namespace Pb.CmnSys.SystemInfos
   
     [ProtoMember(1, IsRequired = false, Name=@"cluster_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [DefaultValue(null)]
-    public global::Pb.Gid cluster_gid
+    public global::Pb.CmnSys.Gid cluster_gid
     {
       get { return _cluster_gid; }
       set
@@ -79,7 +79,7 @@ namespace Pb.CmnSys.SystemInfos
   
     [ProtoMember(4, IsRequired = false, Name=@"alarm_cfg_server_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [DefaultValue(null)]
-    public global::Pb.Gid alarm_cfg_server_id
+    public global::Pb.CmnSys.Gid alarm_cfg_server_id
     {
       get { return _alarm_cfg_server_id; }
       set
@@ -91,7 +91,7 @@ namespace Pb.CmnSys.SystemInfos
   
     [ProtoMember(5, IsRequired = false, Name=@"parent_site", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [DefaultValue(null)]
-    public global::Pb.GidInfo parent_site
+    public global::Pb.CmnSys.SystemInfos.GidInfo parent_site
     {
       get { return _parent_site; }
       set
@@ -106,14 +106,14 @@ namespace Pb.CmnSys.SystemInfos
     /// PropertyChanged. An empty list writes nothing.
     /// </summary>
     [ProtoMember(6, Name=@"child_sites", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public List<global::Pb.GidInfo> child_sites
+    public List<global::Pb.CmnSys.SystemInfos.GidInfo> child_sites
     {
       get { return _child_sites; }
     }
   
     [ProtoMember(7, IsRequired = false, Name=@"data_collection_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [DefaultValue(null)]
-    public global::Pb.Gid data_collection_id
+    public global::Pb.CmnSys.Gid data_collection_id
     {
       get { return _data_collection_id; }
       set

@@ -12,7 +12,7 @@ namespace Pb.CmnSys.SystemInfos
     /// Optional scalars are held as nullables so that "never set" differs from a value equal to the
     /// default; null means the field is omitted on the wire.
     /// </summary>
-    private global::Pb.Gid _session_gid;
+    private global::Pb.CmnSys.Gid _session_gid;
     private ulong? _login_time_ms;
     private global::Pb.CmnSys.Login.ClientInfo _client_info;
     private global::Pb.CmnSys.Login.ServerInfo _server_info;
@@ -24,7 +24,7 @@ namespace Pb.CmnSys.SystemInfos
   
     [ProtoMember(1, IsRequired = false, Name=@"session_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [DefaultValue(null)]
-    public global::Pb.Gid session_gid
+    public global::Pb.CmnSys.Gid session_gid
     {
       get { return _session_gid; }
       set

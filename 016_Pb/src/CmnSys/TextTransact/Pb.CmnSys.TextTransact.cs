@@ -19,7 +19,7 @@ namespace Pb.CmnSys.TextTransact {
         private string _name;
         private string _description;
         private uint? _max_tx_size;
-        private global::Pb.CmnSys.TextTransact.Gid _gid;
+        private global::Pb.CmnSys.Gid _gid;
         private global::Pb.CmnSys.TextTransact.DataFormatType? _data_format_type;
         private global::Pb.CmnSys.TextTransact.DataFormatPos _data_format_pos;
         /// <summary>
@@ -119,7 +119,7 @@ namespace Pb.CmnSys.TextTransact {
 
         [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name = @"gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public global::Pb.CmnSys.TextTransact.Gid gid {
+        public global::Pb.CmnSys.Gid gid {
             get { return _gid; }
             set { _gid = value;
                 OnPropertyChanged("gid"); }
@@ -418,7 +418,7 @@ namespace Pb.CmnSys.TextTransact {
     public class WatchItem : global::ProtoBuf.IExtensible, global::System.ComponentModel.INotifyPropertyChanged {
         private global::Pb.Legacy.Eagle.Uuid _uuid;
         private string _name;
-        private global::Pb.CmnSys.TextTransact.Gid _gid;
+        private global::Pb.CmnSys.Gid _gid;
         private global::Pb.CmnSys.TextTransact.WatchItemType? _watch_item_type;
         private global::Pb.CmnSys.TextTransact.WatchItemPriceRange _watch_item_price_range;
         private global::Pb.CmnSys.TextTransact.WatchItemStringMatch _watch_item_string_match;
@@ -452,7 +452,7 @@ namespace Pb.CmnSys.TextTransact {
 
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public global::Pb.CmnSys.TextTransact.Gid gid {
+        public global::Pb.CmnSys.Gid gid {
             get { return _gid; }
             set { _gid = value;
                 OnPropertyChanged("gid"); }
@@ -515,7 +515,7 @@ namespace Pb.CmnSys.TextTransact {
     public class WatchGroup : global::ProtoBuf.IExtensible, global::System.ComponentModel.INotifyPropertyChanged {
         private global::Pb.Legacy.Eagle.Uuid _uuid;
         private string _name;
-        private global::Pb.CmnSys.TextTransact.Gid _gid;
+        private global::Pb.CmnSys.Gid _gid;
         /// <summary>
         /// Readonly and with no setter, like DataFormat.filters: deserializing appends into it, and
         /// changes to the list raise no notification.
@@ -559,7 +559,7 @@ namespace Pb.CmnSys.TextTransact {
 
         [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name = @"gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public global::Pb.CmnSys.TextTransact.Gid gid {
+        public global::Pb.CmnSys.Gid gid {
             get { return _gid; }
             set { _gid = value;
                 OnPropertyChanged("gid"); }

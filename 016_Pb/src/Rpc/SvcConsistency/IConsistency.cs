@@ -6,10 +6,10 @@ namespace Pb.Rpc.SvcConsistency
 	/// </summary>
 	public interface IConsistency
     {
-        global::Pb.Rpc.SvcConsistency.SetEntriesRsp SetEntries(global::Pb.Rpc.SvcConsistency.SetEntriesReq request);
-        global::Pb.Rpc.SvcConsistency.GetEntriesRsp GetEntries(global::Pb.Rpc.SvcConsistency.GetEntriesReq request);
-        global::Pb.Rpc.SvcConsistency.RemEntriesRsp RemEntries(global::Pb.Rpc.SvcConsistency.RemEntriesReq request);
-        global::Pb.Rpc.SvcConsistency.SynEntriesRsp SynEntries(global::Pb.Rpc.SvcConsistency.SynEntriesReq request);
-        global::Pb.Rpc.SvcConsistency.NewEntriesRsp NewEntries(global::Pb.Rpc.SvcConsistency.NewEntriesReq request);
+        global::Pb.CmnServ.Consistency.SetEntriesRsp SetEntries(global::Pb.CmnServ.Consistency.SetEntriesReq request);
+        global::Pb.CmnServ.Consistency.GetEntriesRsp GetEntries(global::Pb.CmnServ.Consistency.GetEntriesReq request);
+        global::Pb.CmnServ.Consistency.RemEntriesRsp RemEntries(global::Pb.CmnServ.Consistency.RemEntriesReq request);
+        global::Pb.CmnServ.Consistency.SynEntriesRsp SynEntries(global::Pb.CmnServ.Consistency.SynEntriesReq request);
+        global::Pb.CmnServ.Consistency.NewEntriesRsp NewEntries(global::Pb.CmnServ.Consistency.NewEntriesReq request);
     }	
 }
