@@ -1,4 +1,3 @@
-using Pb.Common;
 using ProtoBuf;
 using System;
 using System.ComponentModel;

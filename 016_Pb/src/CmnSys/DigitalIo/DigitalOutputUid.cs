@@ -1,5 +1,4 @@
 using Pb.CmnSys;
-using Pb.CmnSys.PbType;
 using ProtoBuf;
 using System;
 using System.ComponentModel;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using global::System.ComponentModel;
 using System.Xml.Serialization;
-using Pb.System.Primitives;
 using global::ProtoBuf;
 
 
@@ -21,9 +20,9 @@ namespace Pb.CmnSys.Maps
         /// Adding or removing points raises no PropertyChanged, because only property setters raise
         /// events.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<Pb.System.Primitives.PointF> _points = new global::System.Collections.Generic.List<Pb.System.Primitives.PointF>();
+        private readonly global::System.Collections.Generic.List<Pb.CmnSys.PointF> _points = new global::System.Collections.Generic.List<Pb.CmnSys.PointF>();
         [global::ProtoBuf.ProtoMember(1, Name=@"points", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<Pb.System.Primitives.PointF> points
+        public global::System.Collections.Generic.List<Pb.CmnSys.PointF> points
         {
             get { return _points; }
         }

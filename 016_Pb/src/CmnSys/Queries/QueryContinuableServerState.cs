@@ -13,10 +13,10 @@ namespace Pb.CmnSys.Queries
   [Serializable, ProtoContract(Name = @"QueryContinuableServerState")]
   public class QueryContinuableServerState : IExtensible, INotifyPropertyChanged
   {
-    private Pb.CmnSys.Schema.V0.Common.Gid _server_gid = null;
+    private Pb.CmnSys.Gid _server_gid = null;
     [ProtoMember(1, IsRequired = false, Name = @"server_gid", DataFormat = DataFormat.Default)]
     [DefaultValue(null)]
-    public Pb.CmnSys.Schema.V0.Common.Gid server_gid
+    public Pb.CmnSys.Gid server_gid
     {
       get => _server_gid;
       set

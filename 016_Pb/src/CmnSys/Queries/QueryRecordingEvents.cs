@@ -66,9 +66,9 @@ namespace Pb.CmnSys.Queries
     /// Repeated field: each Gid is encoded as its own nested message, in list order; duplicates are
     /// kept.
     /// </summary>
-    private readonly List<Pb.CmnSys.Schema.V0.Common.Gid> _device_gids = new List<Pb.CmnSys.Schema.V0.Common.Gid>();
+    private readonly List<Pb.CmnSys.Gid> _device_gids = new List<Pb.CmnSys.Gid>();
     [ProtoMember(3, Name = @"device_gids", DataFormat = DataFormat.Default)]
-    public List<Pb.CmnSys.Schema.V0.Common.Gid> device_gids => _device_gids;
+    public List<Pb.CmnSys.Gid> device_gids => _device_gids;
 
     /// <summary>
     /// Empty means no event types are sent; how the server treats an empty filter is its choice.

@@ -67,9 +67,9 @@ namespace Pb.CmnSys.Queries
     /// Getter-only so deserialization fills the existing instance; assigning a new list is not
     /// possible.
     /// </summary>
-    private readonly List<Pb.CmnSys.Schema.V0.Common.Gid> _device_gids = new List<Pb.CmnSys.Schema.V0.Common.Gid>();
+    private readonly List<Pb.CmnSys.Gid> _device_gids = new List<Pb.CmnSys.Gid>();
     [ProtoMember(3, Name = @"device_gids", DataFormat = DataFormat.Default)]
-    public List<Pb.CmnSys.Schema.V0.Common.Gid> device_gids => _device_gids;
+    public List<Pb.CmnSys.Gid> device_gids => _device_gids;
 
     private QueryDir? _query_dir;
     [ProtoMember(4, IsRequired = false, Name = @"query_dir", DataFormat = DataFormat.TwosComplement)]

@@ -52,10 +52,10 @@ namespace Pb.CmnSys.Queries
     private bool ShouldSerializesearch_time() => search_timeSpecified;
     private void Resetsearch_time() => search_timeSpecified = false;
 
-    private Pb.CmnSys.Schema.V0.Common.Gid _device_gid = null;
+    private Pb.CmnSys.Gid _device_gid = null;
     [ProtoMember(2, IsRequired = false, Name = @"device_gid", DataFormat = DataFormat.Default)]
     [DefaultValue(null)]
-    public Pb.CmnSys.Schema.V0.Common.Gid device_gid
+    public Pb.CmnSys.Gid device_gid
     {
       get => _device_gid;
       set

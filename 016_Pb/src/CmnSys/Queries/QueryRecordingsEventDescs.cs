@@ -67,10 +67,10 @@ namespace Pb.CmnSys.Queries
     private bool ShouldSerializeend_time() => end_timeSpecified;
     private void Resetend_time() => end_timeSpecified = false;
 
-    private Pb.CmnSys.Schema.V0.Common.Gid _device_gid = null;
+    private Pb.CmnSys.Gid _device_gid = null;
     [ProtoMember(3, IsRequired = false, Name = @"device_gid", DataFormat = DataFormat.Default)]
     [DefaultValue(null)]
-    public Pb.CmnSys.Schema.V0.Common.Gid device_gid
+    public Pb.CmnSys.Gid device_gid
     {
       get => _device_gid;
       set

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using Pb.CmnSys.TextTransact;
+using DataFormat = ProtoBuf.DataFormat;
 
 namespace Pb.CmnSys.Queries
 {

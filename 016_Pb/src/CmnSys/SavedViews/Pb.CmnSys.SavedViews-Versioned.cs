@@ -214,10 +214,10 @@ namespace Pb.CmnSys.SavedViews
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MapPanel")]
     public class MapPanel : global::ProtoBuf.IExtensible, global::System.ComponentModel.INotifyPropertyChanged
     {
-      private global::Pb.CmnSys.suCmnDb.Gid _source_map_id = null;
+      private global::Pb.CmnSys.Gid _source_map_id = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"source_map_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
       [global::System.ComponentModel.DefaultValue(null)]
-      public global::Pb.CmnSys.suCmnDb.Gid source_map_id
+      public global::Pb.CmnSys.Gid source_map_id
       {
         get { return _source_map_id; }
         set { _source_map_id = value; OnPropertyChanged("source_map_id"); }
@@ -227,14 +227,14 @@ namespace Pb.CmnSys.SavedViews
       /// This list is read-only with no setter. protobuf-net adds decoded items to the existing
       /// list, so merging into a reused instance appends to what it already holds.
       /// </summary>
-      private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.suCmnDb.Gid> _next_map_ids = new global::System.Collections.Generic.List<global::Pb.CmnSys.suCmnDb.Gid>();
+      private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> _next_map_ids = new global::System.Collections.Generic.List<global::Pb.CmnSys.Gid>();
       /// <summary>
       /// Each Gid is written as its own field-2 entry, in list order. An empty list writes nothing,
       /// so empty and absent look the same after a round trip. Adding or removing items raises no
       /// PropertyChanged.
       /// </summary>
       [global::ProtoBuf.ProtoMember(2, Name=@"next_map_ids", DataFormat = global::ProtoBuf.DataFormat.Default)]
-      public global::System.Collections.Generic.List<global::Pb.CmnSys.suCmnDb.Gid> next_map_ids
+      public global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> next_map_ids
       {
         get { return _next_map_ids; }
       }
@@ -242,9 +242,9 @@ namespace Pb.CmnSys.SavedViews
       /// <summary>
       /// This list follows the same append and empty-equals-absent rules as next_map_ids.
       /// </summary>
-      private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.suCmnDb.Gid> _previous_map_ids = new global::System.Collections.Generic.List<global::Pb.CmnSys.suCmnDb.Gid>();
+      private readonly global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> _previous_map_ids = new global::System.Collections.Generic.List<global::Pb.CmnSys.Gid>();
       [global::ProtoBuf.ProtoMember(3, Name=@"previous_map_ids", DataFormat = global::ProtoBuf.DataFormat.Default)]
-      public global::System.Collections.Generic.List<global::Pb.CmnSys.suCmnDb.Gid> previous_map_ids
+      public global::System.Collections.Generic.List<global::Pb.CmnSys.Gid> previous_map_ids
       {
         get { return _previous_map_ids; }
       }
@@ -358,10 +358,10 @@ namespace Pb.CmnSys.SavedViews
       private bool ShouldSerializezoom_level() { return zoom_levelSpecified; }
       private void Resetzoom_level() { zoom_levelSpecified = false; }
         
-      private global::Pb.CmnSys.suCmnDb.Gid _web_link_gid = null;
+      private global::Pb.CmnSys.Gid _web_link_gid = null;
       [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"web_link_gid", DataFormat = global::ProtoBuf.DataFormat.Default)]
       [global::System.ComponentModel.DefaultValue(null)]
-      public global::Pb.CmnSys.suCmnDb.Gid web_link_gid
+      public global::Pb.CmnSys.Gid web_link_gid
       {
         get { return _web_link_gid; }
         set { _web_link_gid = value; OnPropertyChanged("web_link_gid"); }
@@ -408,10 +408,10 @@ namespace Pb.CmnSys.SavedViews
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TtxPanel")]
     public class TtxPanel : global::ProtoBuf.IExtensible, global::System.ComponentModel.INotifyPropertyChanged
     {
-      private global::Pb.CmnSys.suCmnDb.Gid _source_id = null;
+      private global::Pb.CmnSys.Gid _source_id = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"source_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
       [global::System.ComponentModel.DefaultValue(null)]
-      public global::Pb.CmnSys.suCmnDb.Gid source_id
+      public global::Pb.CmnSys.Gid source_id
       {
         get { return _source_id; }
         set { _source_id = value; OnPropertyChanged("source_id"); }
@@ -518,10 +518,10 @@ namespace Pb.CmnSys.SavedViews
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ImagePanel")]
     public class ImagePanel : global::ProtoBuf.IExtensible, global::System.ComponentModel.INotifyPropertyChanged
     {
-      private global::Pb.CmnSys.suCmnDb.Gid _source_id = null;
+      private global::Pb.CmnSys.Gid _source_id = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"source_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
       [global::System.ComponentModel.DefaultValue(null)]
-      public global::Pb.CmnSys.suCmnDb.Gid source_id
+      public global::Pb.CmnSys.Gid source_id
       {
         get { return _source_id; }
         set { _source_id = value; OnPropertyChanged("source_id"); }
@@ -735,10 +735,10 @@ namespace Pb.CmnSys.SavedViews
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"DoorSwipesPanel")]
     public class DoorSwipesPanel : global::ProtoBuf.IExtensible, global::System.ComponentModel.INotifyPropertyChanged
     {
-      private global::Pb.CmnSys.suCmnDb.Gid _source_id = null;
+      private global::Pb.CmnSys.Gid _source_id = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"source_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
       [global::System.ComponentModel.DefaultValue(null)]
-      public global::Pb.CmnSys.suCmnDb.Gid source_id
+      public global::Pb.CmnSys.Gid source_id
       {
         get { return _source_id; }
         set { _source_id = value; OnPropertyChanged("source_id"); }

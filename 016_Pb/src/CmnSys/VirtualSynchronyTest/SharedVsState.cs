@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using ProtoBuf;
-using Pb.Common;
 namespace Pb.CmnSys.VirtualSynchronyTest
 {
   /// <summary>
