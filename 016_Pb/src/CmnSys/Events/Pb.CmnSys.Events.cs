@@ -114,7 +114,7 @@ namespace Pb.CmnSys.Events {
     {
       // Absent reads as DB_CHANGE_TYPE_UNKNOWN, so an explicitly sent UNKNOWN and no value are
       // told apart only through change_typeSpecified.
-      get { return _change_type ?? global::Pb.CmnSys.Events.DbChangeType.DB_CHANGE_TYPE_UNKNOWN; }
+      get { return _change_type ?? global::Pb.CmnSys.DbChangeType.DB_CHANGE_TYPE_UNKNOWN; }
       set { _change_type = value; OnPropertyChanged(nameof(change_type)); }
     }
     /// <summary>Gets or sets whether the "change_type" property is set</summary>
@@ -125,7 +125,7 @@ namespace Pb.CmnSys.Events {
       get { return _change_type != null; }
       // Turning presence on for an unset change_type stores DB_CHANGE_TYPE_UNKNOWN as an explicit
       // value.
-      set { if (value == (_change_type == null)) _change_type = value ? change_type : (global::Pb.CmnSys.Events.DbChangeType?)null; }
+      set { if (value == (_change_type == null)) _change_type = value ? change_type : (global::Pb.CmnSys.DbChangeType?)null; }
     }
     private bool ShouldSerializechange_type() => change_typeSpecified;
     private void Resetchange_type() => change_typeSpecified = false;
@@ -316,7 +316,7 @@ namespace Pb.CmnSys.Events {
     [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = false, Name=@"change_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public global::Pb.CmnSys.DbChangeType change_type
     {
-      get { return _change_type ?? global::Pb.CmnSys.Events.DbChangeType.DB_CHANGE_TYPE_UNKNOWN; }
+      get { return _change_type ?? global::Pb.CmnSys.DbChangeType.DB_CHANGE_TYPE_UNKNOWN; }
       set { _change_type = value; OnPropertyChanged(nameof(change_type)); }
     }
     /// <summary>Gets or sets whether the "change_type" property is set</summary>
@@ -325,7 +325,7 @@ namespace Pb.CmnSys.Events {
     public bool change_typeSpecified
     {
       get { return _change_type != null; }
-      set { if (value == (_change_type == null)) _change_type = value ? change_type : (global::Pb.CmnSys.Events.DbChangeType?)null; }
+      set { if (value == (_change_type == null)) _change_type = value ? change_type : (global::Pb.CmnSys.DbChangeType?)null; }
     }
     private bool ShouldSerializechange_type() => change_typeSpecified;
     private void Resetchange_type() => change_typeSpecified = false;
@@ -503,7 +503,7 @@ namespace Pb.CmnSys.Events {
     [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = false, Name=@"change_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public global::Pb.CmnSys.DbChangeType change_type
     {
-      get { return _change_type ?? global::Pb.CmnSys.Events.DbChangeType.DB_CHANGE_TYPE_UNKNOWN; }
+      get { return _change_type ?? global::Pb.CmnSys.DbChangeType.DB_CHANGE_TYPE_UNKNOWN; }
       set { _change_type = value; OnPropertyChanged(nameof(change_type)); }
     }
     /// <summary>Gets or sets whether the "change_type" property is set</summary>
@@ -512,7 +512,7 @@ namespace Pb.CmnSys.Events {
     public bool change_typeSpecified
     {
       get { return _change_type != null; }
-      set { if (value == (_change_type == null)) _change_type = value ? change_type : (global::Pb.CmnSys.Events.DbChangeType?)null; }
+      set { if (value == (_change_type == null)) _change_type = value ? change_type : (global::Pb.CmnSys.DbChangeType?)null; }
     }
     private bool ShouldSerializechange_type() => change_typeSpecified;
     private void Resetchange_type() => change_typeSpecified = false;

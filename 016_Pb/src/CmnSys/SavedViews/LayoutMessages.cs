@@ -1,0 +1,39 @@
+// Wire contracts for the saved-view layout and transport settings, named by the existing contracts and
+// interfaces but declared nowhere. No file reads or writes a field of them, so they declare none:
+// every field they receive is kept in the extension object and written back unchanged.
+namespace Pb.CmnSys.SavedViews
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Layout")]
+  public class Layout : global::ProtoBuf.IExtensible, global::System.ComponentModel.INotifyPropertyChanged
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+    public Layout() {}
+
+    public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+    protected virtual void OnPropertyChanged(string propertyName)
+    {
+      if (PropertyChanged != null)
+        PropertyChanged(this, new global::System.ComponentModel.PropertyChangedEventArgs(propertyName));
+    }
+
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TransportSettings")]
+  public class TransportSettings : global::ProtoBuf.IExtensible, global::System.ComponentModel.INotifyPropertyChanged
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+    public TransportSettings() {}
+
+    public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+    protected virtual void OnPropertyChanged(string propertyName)
+    {
+      if (PropertyChanged != null)
+        PropertyChanged(this, new global::System.ComponentModel.PropertyChangedEventArgs(propertyName));
+    }
+
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+  }
+}
