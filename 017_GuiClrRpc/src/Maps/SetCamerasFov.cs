@@ -42,19 +42,4 @@ namespace GuiClr.Rpc.Maps
             }
         }
     }
-
-    /// <summary>
-    /// Pairs a device with the error for its location update.
-    /// </summary>
-    [ProtoContract]
-    public class SetLocationCameraResult
-    {
-        public SetLocationCameraResult() { }
-
-        [ProtoMember(1)]
-        public Error Error { get; set; }
-
-        [ProtoMember(2)]
-        public DeviceGid DeviceGid { get; set; }
-    }
 }
