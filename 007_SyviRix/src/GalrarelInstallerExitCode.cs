@@ -10,6 +10,7 @@ namespace SyviRix
         VideoDriverUpdateRequired = 1,
         SkipRemainingActions = 259,
         UserExit = 1602,
+        E_CANCELLED = UserExit,
         Failure = 1603,
         NotExecuted = 1626
     }
