@@ -1,5 +1,6 @@
 using System.Net.Http;
 using NetClr;
+using HttpClient = System.Net.Http.HttpClient;
 
 namespace NetCs
 {

@@ -1,5 +1,6 @@
 using EagleClr;
 using NetClr;
+using HttpClient = System.Net.Http.HttpClient;
 using System;
 using System.Net.Http;
 

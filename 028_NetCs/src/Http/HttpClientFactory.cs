@@ -6,7 +6,10 @@ namespace NetCs.Http
 {
     public enum HttpClientType
     {
-        GalrarelClient, WebClient, UnsafeDevTestClient
+        GalrarelClient, WebClient, UnsafeDevTestClient,
+        // The names the login (019) and setup (021) callers ask for.
+        SASClient = GalrarelClient, StandardClient = WebClient, General = WebClient, Immediate = WebClient,
+        NoCertificateValidation = UnsafeDevTestClient
     }
 
     public interface IHttpClientFactory : IDisposable
@@ -40,6 +43,8 @@ namespace NetCs.Http
         {
             switch (clientType)
             {
+                case HttpClientType.GalrarelClient:
+                    return GalrarelHttpClient.Instance();
                 case HttpClientType.WebClient:
                     return new HttpClient();
                 case HttpClientType.UnsafeDevTestClient:
