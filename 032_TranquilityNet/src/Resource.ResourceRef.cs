@@ -69,7 +69,7 @@ namespace Tranquility.Net {
 
         public override object Clone() {
             return TranquilitySerializer.DeserializeResource<TqResource_ResourceRef>(
-                TranquilitySerializer.Serialize(this, forceSimple: false),
+                TranquilitySerializer.Serialize(this, false),
                 Context
             );
         }

@@ -70,7 +70,7 @@ namespace Tranquility.Net {
 
         public override object Clone() {
             return TranquilitySerializer.DeserializeResource<TqResource_ResourceRefs>(
-                TranquilitySerializer.Serialize(this, forceSimple: false),
+                TranquilitySerializer.Serialize(this, false),
                 Context
             );
         }

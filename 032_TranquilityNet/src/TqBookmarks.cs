@@ -54,7 +54,7 @@ namespace Tranquility.Net
         /// <summary>
         /// Used by the serializer/deserializer
         /// </summary>
-        [JsonConstructor]
+        [Newtonsoft.Json.JsonConstructor]
         [System.Text.Json.Serialization.JsonConstructor]
         public TqBookmarks(string _type) 
         {
@@ -75,14 +75,14 @@ namespace Tranquility.Net
         {
         }
 
-        [JsonIgnore]
+        [Newtonsoft.Json.JsonIgnore]
         [System.Text.Json.Serialization.JsonIgnore]
         public override int NumItems
         {
             get { return Bookmarks.Count; }
         }
 
-        [JsonIgnore]
+        [Newtonsoft.Json.JsonIgnore]
         [System.Text.Json.Serialization.JsonIgnore]
         public override string ItemPropertyName
         {

@@ -37,7 +37,7 @@ namespace Tranquility.Net
         /// <summary>
         /// Used by the serializer/deserializer
         /// </summary>
-        [JsonConstructor]
+        [Newtonsoft.Json.JsonConstructor]
         [System.Text.Json.Serialization.JsonConstructor]
         public TqCollectionHeader(string _type) 
         {

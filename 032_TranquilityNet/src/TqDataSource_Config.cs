@@ -25,7 +25,7 @@ namespace Tranquility.Net
         /// <summary>
         /// Used by the serializer/deserializer
         /// </summary>
-        [JsonConstructor]
+        [Newtonsoft.Json.JsonConstructor]
         [System.Text.Json.Serialization.JsonConstructor]
         public TqDataSource_Config(string _type) 
         {

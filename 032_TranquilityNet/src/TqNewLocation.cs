@@ -130,7 +130,7 @@ namespace Tranquility.Net
         /// <inheritdoc />
         public override object Clone()
         {
-            return TranquilitySerializer.DeserializeResource<TqNewLocation>(TranquilitySerializer.Serialize(this, preserveClientProps: false), this.Context);
+            return TranquilitySerializer.DeserializeResource<TqNewLocation>(TranquilitySerializer.Serialize(this, false), this.Context);
         }
         
         /// <inheritdoc />

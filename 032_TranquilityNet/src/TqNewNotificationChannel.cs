@@ -91,7 +91,7 @@ namespace Tranquility.Net
         /// <inheritdoc />
         public override object Clone()
         {
-            return TranquilitySerializer.DeserializeResource<TqNewNotificationChannel>(TranquilitySerializer.Serialize(this, preserveClientProps: false), this.Context);
+            return TranquilitySerializer.DeserializeResource<TqNewNotificationChannel>(TranquilitySerializer.Serialize(this, false), this.Context);
         }
         
         /// <inheritdoc />

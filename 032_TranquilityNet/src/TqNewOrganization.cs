@@ -77,7 +77,7 @@ namespace Tranquility.Net
         /// <inheritdoc />
         public override object Clone()
         {
-            return TranquilitySerializer.DeserializeResource<TqNewOrganization>(TranquilitySerializer.Serialize(this, preserveClientProps: false), this.Context);
+            return TranquilitySerializer.DeserializeResource<TqNewOrganization>(TranquilitySerializer.Serialize(this, false), this.Context);
         }
         
         /// <inheritdoc />

@@ -79,7 +79,7 @@ namespace Tranquility.Net
         /// <inheritdoc />
         public override object Clone()
         {
-            return TranquilitySerializer.DeserializeResource<TqNewPasswordRequest>(TranquilitySerializer.Serialize(this, preserveClientProps: false), this.Context);
+            return TranquilitySerializer.DeserializeResource<TqNewPasswordRequest>(TranquilitySerializer.Serialize(this, false), this.Context);
         }
         
         /// <inheritdoc />

@@ -88,7 +88,7 @@ namespace Tranquility.Net
         /// <inheritdoc />
         public override object Clone()
         {
-            return TranquilitySerializer.DeserializeResource<TqNewServer>(TranquilitySerializer.Serialize(this, preserveClientProps: false), this.Context);
+            return TranquilitySerializer.DeserializeResource<TqNewServer>(TranquilitySerializer.Serialize(this, false), this.Context);
         }
         
         /// <inheritdoc />

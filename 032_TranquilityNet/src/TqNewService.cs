@@ -134,7 +134,7 @@ namespace Tranquility.Net
         /// <inheritdoc />
         public override object Clone()
         {
-            return TranquilitySerializer.DeserializeResource<TqNewService>(TranquilitySerializer.Serialize(this, preserveClientProps: false), this.Context);
+            return TranquilitySerializer.DeserializeResource<TqNewService>(TranquilitySerializer.Serialize(this, false), this.Context);
         }
         
         /// <inheritdoc />

@@ -92,7 +92,7 @@ namespace Tranquility.Net
         /// <inheritdoc />
         public override object Clone()
         {
-            return TranquilitySerializer.DeserializeResource<TqNewSoftwareUpdate>(TranquilitySerializer.Serialize(this, preserveClientProps: false), this.Context);
+            return TranquilitySerializer.DeserializeResource<TqNewSoftwareUpdate>(TranquilitySerializer.Serialize(this, false), this.Context);
         }
         
         /// <inheritdoc />

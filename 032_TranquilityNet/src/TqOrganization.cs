@@ -270,7 +270,7 @@ namespace Tranquility.Net
 
         public override object Clone()
         {
-            return TranquilitySerializer.DeserializeResource<TqOrganization>(TranquilitySerializer.Serialize(this, raw: false), Context);
+            return TranquilitySerializer.DeserializeResource<TqOrganization>(TranquilitySerializer.Serialize(this, false), Context);
         }
 
         internal override void Validate()

@@ -100,7 +100,7 @@ namespace Tranquility.Net {
 
         public override object Clone() {
             return TranquilitySerializer.DeserializeResource<TqPtzPresets>(
-                TranquilitySerializer.Serialize(this, forceSimple: false),
+                TranquilitySerializer.Serialize(this, false),
                 Context
             );
         }

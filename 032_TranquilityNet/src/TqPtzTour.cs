@@ -101,7 +101,7 @@ namespace Tranquility.Net {
 
         public override object Clone() {
             return TranquilitySerializer.DeserializeResource<TqPtzTour>(
-                TranquilitySerializer.Serialize(this, forceSimple: false),
+                TranquilitySerializer.Serialize(this, false),
                 Context
             );
         }

@@ -94,7 +94,7 @@ namespace Tranquility.Net {
             ExpirationSeconds = 15;
         }
         
-        [JsonConstructor]
+        [Newtonsoft.Json.JsonConstructor]
         [System.Text.Json.Serialization.JsonConstructor]
         public TqService(string _type)
         {

@@ -35,7 +35,7 @@ namespace Tranquility.Net {
             _Type = RESOURCE_TYPE;
         }
         
-        [JsonConstructor]
+        [Newtonsoft.Json.JsonConstructor]
         [System.Text.Json.Serialization.JsonConstructor]
         public TqServices(string _type)
         {
@@ -69,12 +69,12 @@ namespace Tranquility.Net {
             }
         }
 
-        [JsonIgnore]
+        [Newtonsoft.Json.JsonIgnore]
         [System.Text.Json.Serialization.JsonIgnore]
         public override int NumItems =>
             Services.Count;
 
-        [JsonIgnore]
+        [Newtonsoft.Json.JsonIgnore]
         [System.Text.Json.Serialization.JsonIgnore]
         public override string ItemPropertyName =>
             TqServices.RESOURCE_TYPE;

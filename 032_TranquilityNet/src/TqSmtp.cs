@@ -72,7 +72,7 @@ namespace Tranquility.Net {
             Timeout = 30;
         }
         
-        [JsonConstructor]
+        [Newtonsoft.Json.JsonConstructor]
         [System.Text.Json.Serialization.JsonConstructor]
         public TqSmtp(string _type)
         {

@@ -7,7 +7,6 @@ using System.Linq.Expressions;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Runtime.Serialization;
-using Tranquility.Net.Validators;
 using NodaTime;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;

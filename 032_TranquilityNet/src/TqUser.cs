@@ -324,7 +324,7 @@ namespace Tranquility.Net
 
         public override object Clone()
         {
-            return TranquilitySerializer.DeserializeResource<TqUser>(TranquilitySerializer.Serialize(this, raw: false), Context);
+            return TranquilitySerializer.DeserializeResource<TqUser>(TranquilitySerializer.Serialize(this, false), Context);
         }
 
         internal override void Validate()

@@ -146,7 +146,7 @@ namespace Tranquility.Net
 
         public override object Clone()
         {
-            return TranquilitySerializer.DeserializeResource<TqUserGroup>(TranquilitySerializer.Serialize(this, raw: false), Context);
+            return TranquilitySerializer.DeserializeResource<TqUserGroup>(TranquilitySerializer.Serialize(this, false), Context);
         }
 
         internal override void Validate()

@@ -31,6 +31,7 @@ namespace System.Runtime.CompilerServices
         /// </summary>
         public NullableAttribute(byte g) => NullableFlags = new[] {g};
         public NullableAttribute(byte[] g) => NullableFlags = g;
+        public readonly byte[] NullableFlags;
     }
 
 
@@ -47,6 +48,7 @@ namespace System.Runtime.CompilerServices
         /// One flag gives the default nullability for members within the annotated scope.
         /// </summary>
         public NullableContextAttribute(byte g) => Flag = g;
+        public readonly byte Flag;
     }
 }
 #endregion
