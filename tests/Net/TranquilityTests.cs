@@ -1,0 +1,58 @@
+using System.Linq;
+using System.Threading.Tasks;
+using NodaTime;
+using Tranquility.Net;
+using Xunit;
+
+namespace Tests.Net
+{
+    public class TranquilityTests
+    {
+        [Fact]
+        public async Task Connecting_signs_in_after_the_first_401_and_lists_bookmarks_across_pages()
+        {
+            using (var server = LocalSite.Start())
+            {
+                var system = await TqClient.ConnectAsync(new ConnectionInfo(server.BaseAddress, new TqPasswordAuthenticator("admin", "admin")));
+                Assert.Equal("Demo Site", system.Name);
+
+                foreach (var name in new[] { "a", "b", "c" })
+                {
+                    var added = await system.UseRel("rel/bookmarks").PostAsync(new TqNewBookmark { Name = name, DataSourceIds = new System.Collections.Generic.List<string> { "cam" }, StartTime = Instant.FromUnixTimeSeconds(1000) });
+                    Assert.True(added.IsSuccessful);
+                }
+
+                // Two a page: the client follows "next" and joins the pages.
+                var bookmarks = await system.UseRel("rel/bookmarks").WithCount(2).Fresh().GetAsync<TqBookmarks>();
+                Assert.Equal(new[] { "a", "b", "c" }, bookmarks.Bookmarks.Select(b => b.Name));
+            }
+        }
+
+        [Fact]
+        public async Task A_wrong_password_authenticates_once_then_reports_the_401()
+        {
+            using (var server = LocalSite.Start())
+            {
+                var ex = await Assert.ThrowsAsync<TqHttpException>(() => TqClient.ConnectAsync(new ConnectionInfo(server.BaseAddress, new TqPasswordAuthenticator("admin", "wrong"))));
+                Assert.Equal(System.Net.HttpStatusCode.Unauthorized, ex.HttpCode);
+            }
+        }
+
+        [Fact]
+        public async Task A_resource_with_links_and_embedded_items_reads_and_writes_back()
+        {
+            using (var server = LocalSite.Start())
+            {
+                var system = await TqClient.ConnectAsync(new ConnectionInfo(server.BaseAddress, new TqPasswordAuthenticator("admin", "admin")));
+                await system.UseRel("rel/bookmarks").PostAsync(new TqNewBookmark { Name = "door", DataSourceIds = new System.Collections.Generic.List<string>() });
+
+                var embedded = await system.UseRel("rel/self").WithEmbedded("rel/bookmarks").Fresh().GetAsync<TqSystem>();
+                var copy = (TqSystem)TranquilitySerializer.DeserializeResource<TqSystem>(TranquilitySerializer.Serialize(embedded));
+
+                Assert.Equal("/bookmarks", copy._Links["rel/bookmarks"]);
+                Assert.Equal("door", copy.Embedded.Bookmarks.Bookmarks.Single().Name);
+                Assert.Equal(embedded._Links, copy._Links);
+            }
+        }
+    }
+}
