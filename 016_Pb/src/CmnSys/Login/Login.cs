@@ -26,7 +26,11 @@ namespace Pb.CmnSys.Login
         AUTH_TYPE_CREDPAIR = 3,
             
         [global::ProtoBuf.ProtoEnum(Name=@"AUTH_TYPE_SALTED", Value=4)]
-        AUTH_TYPE_SALTED = 4
+        AUTH_TYPE_SALTED = 4,
+
+        /// <summary>The names 037 uses: an unset type, and a user name and password pair (checked by a directory).</summary>
+        AUTH_TYPE_UNSPECIFIED = AUTH_TYPE_UNKNOWN,
+        AUTH_TYPE_LDAP = AUTH_TYPE_CREDPAIR
     }
     
     /// <summary>
@@ -46,6 +50,9 @@ namespace Pb.CmnSys.Login
             
         [global::ProtoBuf.ProtoEnum(Name=@"CLIENT_TYPE_CLIENT", Value=1)]
         CLIENT_TYPE_CLIENT = 1,
+
+        /// <summary>The name 037 uses for the client a user signs in with.</summary>
+        CLIENT_TYPE_USER = CLIENT_TYPE_CLIENT,
             
         [global::ProtoBuf.ProtoEnum(Name=@"CLIENT_TYPE_SDK", Value=2)]
         CLIENT_TYPE_SDK = 2,
