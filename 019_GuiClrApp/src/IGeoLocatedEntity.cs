@@ -3,11 +3,6 @@ using System.Collections.Generic;
 namespace GuiClr.App
 {
     /// <summary>
-    /// Receives the new value of a marker flag.
-    /// </summary>
-    public delegate void MarkerBoolHandler(bool newValue);
-
-    /// <summary>
     /// Map marker whose selected and hover states raise events; its colours are write-only.
     /// </summary>
     public interface IInteractiveMarker

@@ -7,24 +7,6 @@ using System.Linq;
 
 namespace GuiClr.App
 {
-    public interface ILicenseInfo
-    {
-        string ProductKey { get; }
-        LicenseServerClass Class { get; }
-        long DeactivationCount { get; }
-        DemoLicenseType DemoType { get; }
-        LicenseValidityType ValidityType { get; }
-        DateTime GracePeriodExpiryHours { get; }
-        bool IsGracePeriodExpired { get; }
-        DateTime DemoExpiryHours { get; }
-        bool IsDemoExpired { get; }
-        int LicenseVersion { get; }
-        byte[] ServerUuid { get; }
-        string LicenseServerMappingId { get; }
-        LicenseUsage SiteUsageCounts { get; }
-        string SKU { get; set; }
-    }
-
     /// <summary>
     /// One entry per product key of a license, combining key level state with license level fields.
     /// </summary>

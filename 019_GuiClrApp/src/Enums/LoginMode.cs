@@ -17,6 +17,17 @@ namespace GuiClr.App.Enums
         ///
         /// Badge only.  Even if System Admin.
         /// </remarks>
-        none
+        none,
+
+        /// <remarks>
+        /// The names the view windows read the modes by: LoginFlush opens the deprecated login
+        /// panel, LoginMenu the site login tab.
+        /// </remarks>
+        LoginFlush = deprecated,
+        LoginMenu = normal,
+        None = none,
+        Validate,
+        Defer,
+        Dual
     }
 }

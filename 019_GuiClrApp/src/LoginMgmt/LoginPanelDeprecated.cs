@@ -52,7 +52,9 @@ namespace GuiClr.App.LoginMgmt
         public enum LoginPanelCloseCondition
         {
             LoginComplete,
-            SystemInfoAvailable
+            SystemInfoAvailable,
+            // The Virtual Matrix closes the panel on login by this name.
+            Login = LoginComplete
         }
 
         public LoginPanelDeprecated(bool bShowOnNewCluster, bool bShowAllClusters = true)

@@ -300,13 +300,42 @@ namespace GuiClr.App
         AlreadyDualAuthorized = 19,
         SuccessSecondaryLogin = 20,
         TotpCodeRequired = 21,
-        TotpCodeIncorrect = 22
+        TotpCodeIncorrect = 22,
+        ForceLogoutComplete = 23,
+        ForcedLogoutFailure = 24,
+        ForcedLogoutAccessDenied = 25,
+        Cancel = 26,
+
+        /// <summary>
+        /// The names the login steps, the login panel and the tree read the results by.
+        /// </summary>
+        Successful = Success, LoggedOn = Success,
+        LoginFailed = BadPassword, DeniedClientDown = BadPassword,
+        DeniedPasswordExpired = PasswordExpired,
+        PasswordExpiredSame = SamePassword, DeniedPasswordSameAsExpired = SamePassword,
+        PasswordOrUserNameInvalid = UserDisabled, DeniedUserDisabled = UserDisabled,
+        UserAlreadyLoggedIn = MaxClients, DeniedMaxClientsReached = MaxClients,
+        InvalidUserName = NoUser, DeniedUserNotFound = NoUser,
+        OSCredentialsRejected = NoOsCreds, DeniedInvalidOsCredentials = NoOsCreds,
+        UserAlreadyLoggedInSameEnvironment = AlreadyAuthenticated, DeniedAlreadyAuthenticated = AlreadyAuthenticated, Authenticated = AlreadyAuthenticated,
+        SslUnsupportedProtocol = SslError, DeniedSslError = SslError,
+        KeyConflictServerClass = ServerClassConflict, DeniedServerClassConflict = ServerClassConflict,
+        KeyConflictServerVendorId = VendorIdConflict, DeniedServerVendorIdConflict = VendorIdConflict,
+        KeyConflictNumMaxServers = MaxServers, DeniedServerMaxServersConflict = MaxServers,
+        LoginFailedUnknownError = Failure,
+        LicenseErrorUserCountExceeded = LicenseViolation, DeniedLicenseViolation = LicenseViolation,
+        UnexpectedErrorDuringLogin = InternalError, DeniedInternalError = InternalError,
+        TwoFactorSetup = TotpCodeRequired,
+        TotpIncorrect = TotpCodeIncorrect
     }
 
     public enum LoginResultCondition : int
     {
         LoginComplete = 0,
-        SystemInfoAvailable = 1
+        SystemInfoAvailable = 1,
+        None = 2,
+        OnlyAfterLoginComplete = LoginComplete,
+        OnlyAfterSystemInfoLoaded = SystemInfoAvailable
     }
 
     public delegate void LoginResultEnumHandler(LoginResult result);

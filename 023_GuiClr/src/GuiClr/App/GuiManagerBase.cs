@@ -22,7 +22,9 @@ namespace GuiClr.App
 			Shutdown,
 			Initializing,
 			Running,
-			ShuttingDown
+			ShuttingDown,
+			// The view windows read the running state by this name.
+			Attached = Running
 		};
 
 		/// <summary>
