@@ -24,5 +24,10 @@ namespace GuiClr.App.Helpers
         /// Values must stay distinct powers of two so that combined flags can be tested bitwise.
         /// </summary>
         Cloud = 0x2,
+
+        /// <summary>
+        /// The site login tab asks for the cloud (ACS) login by this name.
+        /// </summary>
+        ACS = Cloud,
     }
 }
