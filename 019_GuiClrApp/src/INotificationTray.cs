@@ -19,6 +19,6 @@ namespace GuiClr.App
     /// <summary>
     /// Adds a message to the tray. When no severity is given it is Information.
     /// </summary>
-    void AddNotification(string message, Severity msgSeverity = Severity.Information);
+    void AddNotification(string message, Severity msgSeverity = Severity.Info);
   }
 }

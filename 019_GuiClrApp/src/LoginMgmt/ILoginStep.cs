@@ -1,4 +1,4 @@
-using GuiClr.Controls.DialogManager;
+using static GuiClr.Controls.DialogManager;
 
 namespace GuiClr.App.LoginMgmt
 {
