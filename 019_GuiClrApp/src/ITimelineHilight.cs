@@ -46,6 +46,13 @@ namespace GuiClr.App
   }
 
   /// <summary>
+  /// A span the timeline shows hilighted: a device's time range, a bookmark or a teach marker.
+  /// </summary>
+  public interface ITimelineHilight
+  {
+  }
+
+  /// <summary>
   /// Reports a time range, or null when there is none.
   /// </summary>
   public delegate void NullableTimeRangeHandler(TimeRange? range);
