@@ -1,4 +1,3 @@
-using BoschVideoManager;
 using GuiClr.SavedViews;
 using System;
 using System.Collections.Generic;

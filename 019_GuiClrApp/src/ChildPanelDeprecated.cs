@@ -1,5 +1,4 @@
 using GuiClr;
-using GuiClr.WfControls;
 
 namespace GuiClr.App
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Numerics;
 using Vector3 = System.Numerics.Vector3;
-using EagleClr.PBoard;
-using EagleClrPlatformEnums;
 using GuiClr.Geometry;
 
 namespace GuiClr.App

@@ -1,9 +1,6 @@
 using EagleClr;
-using EagleClr.PBoard;
 using GuiClr.App.Clips;
 using GuiClr.Geometry;
-using Pelravel.Image;
-using Pelravel.Vms.Playback;
 using System;
 using System.Collections.Generic;
 using System.Linq;

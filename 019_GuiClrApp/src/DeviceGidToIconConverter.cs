@@ -3,8 +3,6 @@ using GuiClr.Res;
 using System;
 using System.Windows.Data;
 using EagleClr;
-using EagleClr.PBoard;
-using EagleClrPlatformEnums;
 
 namespace GuiClr.App
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Threading;
-using GuiClr.App.Network;
 using GuiClr.Controls;
-using GuiClr.Node;
 using GuiClr.Utils;
 using Owl;
 using Telerik.Windows.Controls;

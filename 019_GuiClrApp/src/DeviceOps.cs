@@ -1,13 +1,7 @@
-using Eagle.RialtoUiCs.PropertyRules;
 using EagleCs;
 using GuiClr;
 using GuiClr.Collections;
-using GuiClr.Extensions;
 using GuiClr.Res;
-using GuiClr.Themes.Palette;
-using GuiClr.ViewModels;
-using GuiClr.ViewModels.Appearance;
-using Msi.Vms.LicenseLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;

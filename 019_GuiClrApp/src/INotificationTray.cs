@@ -2,7 +2,6 @@ using System;
 
 using EagleClr;
 
-using GuiClr.App.Notifications;
 
 namespace GuiClr.App
 {

@@ -1,6 +1,4 @@
-using GlobalIdClr;
 
-using GuiClr.App.Cameras;
 using GuiClr.App.Maps;
 
 namespace GuiClr.App

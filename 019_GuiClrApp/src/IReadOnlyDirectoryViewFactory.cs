@@ -1,5 +1,3 @@
-using DirectoryInterface;
-using GlobalIdClr;
 
 namespace GuiClr.App
 {

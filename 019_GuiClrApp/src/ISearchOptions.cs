@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using EagleCs;
 
 using GuiClr.App.Enums;
-using GuiClr.App.Searches;
 
 namespace GuiClr.App
 {

@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 
 using EagleClr;
-using GuiClr.App.Cameras;
 using LicensingCs;
 
 namespace GuiClr.App

@@ -1,6 +1,3 @@
-using DirectoryInterface;
-using SiteViewClrApp;
-using ViewInterface;
 
 namespace GuiClr.App
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 
-using ConfigClr.SetupWeb;
 
 using EagleClr;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-using GuiClrApp;
 using GuiClr.SavedViews;
 
 namespace GuiClr.App

@@ -1,5 +1,4 @@
 using EagleClr;
-using GuiClr.Redux.Searches;
 using ProtoBuf;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using GuiClr.DatabasePluginBuiltIn;
 using System;
 using System.Collections.Generic;
 using System.Windows;

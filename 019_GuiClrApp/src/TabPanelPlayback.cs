@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using EagleClr;
 using EagleCs;
-using GuiClr.Db;
 using GuiClr.Utils;
 using GuiClr.SavedViews;
 

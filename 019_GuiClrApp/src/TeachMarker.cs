@@ -1,4 +1,3 @@
-using DetectionLibrary;
 using EagleClr;
 using ProtoBuf;
 using System;

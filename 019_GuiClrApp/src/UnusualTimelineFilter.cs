@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using EagleClr;
-using EagleClr.computation;
 using GuiClr.App.Enums;
 using GuiClr.App.Helpers;
 using GuiClr.WpfBase;

@@ -8,8 +8,6 @@ using System.Windows.Threading;
 using EagleClr;
 using GuiClr;
 using GuiClr.Controls;
-using GuiClr.Core.Controls;
-using GuiClr.Core.Controls.ChildWindow;
 
 namespace GuiClr.App.LoginMgmt
 {

@@ -6,7 +6,6 @@ using EagleClr;
 using GuiClr;
 using GuiClr.Containers;
 using GuiClr.Base.Helpers;
-using GuiClr.Helpers;
 using GuiClr.Controls;
 
 namespace GuiClr.App.LoginMgmt

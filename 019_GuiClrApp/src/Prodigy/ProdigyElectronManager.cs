@@ -2,7 +2,6 @@ using EagleClr;
 using GuiClr.App.Interfaces;
 using GuiClr.App.LoginMgmt;
 using GuiClr.Configs;
-using GuiClr.Json;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
