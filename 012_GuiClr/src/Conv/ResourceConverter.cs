@@ -13,6 +13,7 @@ using MediaColor = System.Windows.Media.Color;
 using MediaPen = System.Windows.Media.Pen;
 using EagleClr;
 using GuiClr.Res;
+using String = System.String;
 
 namespace GuiClr.Conv
 {

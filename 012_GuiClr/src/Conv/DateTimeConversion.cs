@@ -1,0 +1,10 @@
+namespace GuiClr.Conv
+{
+    /// <summary>
+    /// The DateTimeFormatter method that DateTimeConverter formats with, by name.
+    /// </summary>
+    public enum DateTimeConversion
+    {
+        DayAndTime
+    }
+}

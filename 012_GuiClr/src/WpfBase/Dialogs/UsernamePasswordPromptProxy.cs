@@ -1,0 +1,23 @@
+using GuiClr.Controls;
+
+namespace GuiClr.WpfBase.Dialogs
+{
+    /// <summary>
+    /// Asks the user for a user name and password (for a site that requests authentication).
+    /// </summary>
+    public interface IUsernamePasswordPromptProxy
+    {
+        Credential ShowUsernamePasswordPrompt();
+    }
+
+    /// <summary>
+    /// IUsernamePasswordPromptProxy through the modal UsernamePasswordPrompt window.
+    /// </summary>
+    public class UsernamePasswordPromtpProxy : IUsernamePasswordPromptProxy
+    {
+        public Credential ShowUsernamePasswordPrompt()
+        {
+            return UsernamePasswordPrompt.Prompt();
+        }
+    }
+}
