@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using GuiClr.Containers;
 using GuiClr.Controls;
 using GuiClr.Utils;
+using GridViewColumn = System.Windows.Controls.GridViewColumn;
 
 
 

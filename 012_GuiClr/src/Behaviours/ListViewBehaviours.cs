@@ -10,7 +10,6 @@ using System.Linq;
 using System.Windows.Threading;
 using GuiClr.Containers;
 using GuiClr.Controls;
-using GuiClr.Exceptions;
 using GuiClr.Utils;
 using Telerik.Windows.Controls;
 

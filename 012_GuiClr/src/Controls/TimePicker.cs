@@ -4,6 +4,7 @@ using System;
 
 using System.Windows;
 using EagleClr;
+using GuiClr.Base.Helpers;
 
 using System.Windows.Controls;
 using System.Windows.Input;

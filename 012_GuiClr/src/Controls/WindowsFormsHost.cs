@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using GuiClr.Utils;
-using GuiClr.WfControls;
+using GuiClr.Base.Controls;
 
 namespace GuiClr.Controls
 {

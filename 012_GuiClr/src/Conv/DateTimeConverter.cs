@@ -6,6 +6,7 @@ namespace GuiClr.Conv
     using System.Reflection;
 
     using EagleClr;
+    using GuiClr.Base.Helpers;
 
     [ValueConversion(typeof(DateTime), typeof(String))]
     public class DateTimeConverter : SingletonConverter<DateTimeConverter>, IValueConverter

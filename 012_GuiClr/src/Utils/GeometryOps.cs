@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Media;
 using rotation = System.Windows.Media.Imaging.Rotation;
 using GuiClr.WpfBase;
+using Vector = System.Windows.Vector;
 
 namespace GuiClr.Utils
 {

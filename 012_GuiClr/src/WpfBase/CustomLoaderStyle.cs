@@ -1,4 +1,3 @@
-using Eagle._Components.Public;
 using GuiClr.Controls;
 using System.Linq.Expressions;
 
