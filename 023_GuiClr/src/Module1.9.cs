@@ -879,7 +879,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool HasGidValue(ref GuiClr.App.EntityId pointee)
+	internal static bool HasGidValue(ref GuiClr.App.Gid pointee)
 	{
 		// The value is passed by reference, and this tests only whether it is null, not any
 		// content of the id.

@@ -8,17 +8,18 @@ using System.Windows.Media.Animation;
 namespace GuiClr.Controls
 {
 	/// <summary>
+	/// Named apart from GuiClr.App.TabPanel (019), which the callers that see both namespaces mean.
 	/// Tabs are laid left to right. Scrolling moves the whole panel through a translate transform,
 	/// with m_viewStart..m_viewStart+m_viewSize as the visible window.
 	/// </summary>
-	class TabPanel : Panel
+	class ScrollingTabPanel : Panel
 	{
 		private double m_viewStart;
 		private double m_viewSize;
 		private double m_totalWidth;
 		private TranslateTransform m_transform = new TranslateTransform();
 
-		public TabPanel()
+		public ScrollingTabPanel()
 		{
 			RequestBringIntoView += OnRequestBringIntoView_;
 			RenderTransform = m_transform;

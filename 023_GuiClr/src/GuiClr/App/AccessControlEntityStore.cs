@@ -114,11 +114,11 @@ namespace GuiClr.App {
 
                     AccessControlGid oldId = null;
                     if (m_mappedIds.TryGetValue(id, out oldId)) {
-                        // Casting both to EntityId makes the comparison by entity id rather than
+                        // Casting both to Gid makes the comparison by entity id rather than
                         // by reference, so an equal key that arrives as a new object does not
                         // count as a move. A real move queues a removal under the old key and
                         // takes the entity out of that group.
-                        if ((EntityId)oldId != (EntityId)newId) {
+                        if ((Gid)oldId != (Gid)newId) {
                             if (!m_mappedChanged.ContainsKey(
                                 oldId)) {
                                 m_mappedChanged[oldId] =

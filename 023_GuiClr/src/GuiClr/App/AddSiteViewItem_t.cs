@@ -6,7 +6,7 @@
         /// </summary>
         public class AddSiteViewItem_t
         {
-            public EntityId Id
+            public Gid Id
             {
                 get { return m_gid; }
             }
@@ -14,19 +14,19 @@
             {
                 get { return m_name; }
             }
-            public EntityId Parent
+            public Gid Parent
             {
                 get { return m_parent; }
             }
-            public EntityId Sibling
+            public Gid Sibling
             {
                 get { return m_sibling; }
             }
 
-            public AddSiteViewItem_t(EntityId @object,
+            public AddSiteViewItem_t(Gid @object,
                                   string objectName,
-                                  EntityId parent,
-                                  EntityId sibling )
+                                  Gid parent,
+                                  Gid sibling )
             {
               m_gid = @object;
               m_name = objectName;
@@ -34,9 +34,9 @@
               m_sibling = sibling;
             }
 
-            private EntityId m_gid;
+            private Gid m_gid;
             private string m_name;
-            private EntityId m_parent;
-            private EntityId m_sibling;
+            private Gid m_parent;
+            private Gid m_sibling;
         };
     }

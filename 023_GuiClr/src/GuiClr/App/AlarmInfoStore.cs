@@ -130,10 +130,10 @@ namespace GuiClr.App
                     newVal = m_indexValueCb.Invoke (ainfo);
                     id = ainfo.Id;
                     ClusterGid emapId = null;
-                    // Clusters are compared as EntityId values. A record whose cluster is
+                    // Clusters are compared as Gid values. A record whose cluster is
                     // unchanged is reported only in addedOrUpdated, never in added.
                     if (m_mappedIds.TryGetValue (id, out emapId)
-                        && (EntityId)emapId != (EntityId)newVal)
+                        && (Gid)emapId != (Gid)newVal)
                     {
                         if (false == m_mappedChanged.ContainsKey (emapId)) m_mappedChanged [emapId] = new AddRemove_t ();
                         m_mappedChanged [emapId].removed.Add (id);

@@ -8,10 +8,10 @@ namespace GuiClr.App
     /// </summary>
     public class AlarmUser : IDisposable
     {
-        EntityId m_gid;
+        Gid m_gid;
         TimeSpan m_timeout;
 
-        public AlarmUser( EntityId id, TimeSpan timeout )
+        public AlarmUser( Gid id, TimeSpan timeout )
         {
             m_gid = id;
             m_timeout = timeout;
@@ -21,7 +21,7 @@ namespace GuiClr.App
         {
         }
 
-        public EntityId Id
+        public Gid Id
         {
             get { return m_gid; }
         }

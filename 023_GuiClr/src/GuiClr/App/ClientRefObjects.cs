@@ -10,16 +10,16 @@ namespace GuiClr.App
 {
     public class ClientRefObject
     {
-        public ClientRefObject(EntityId pId)
+        public ClientRefObject(Gid pId)
         {
             this.pId = pId;
         }
-        public ClientRefObject(EntityId pId, ClientRefObjectParams pParams)
+        public ClientRefObject(Gid pId, ClientRefObjectParams pParams)
         {
             this.pId = pId;
             this.pParams = pParams;
         }
-        public EntityId pId;
+        public Gid pId;
         public ClientRefObjectParams pParams;
     }
 

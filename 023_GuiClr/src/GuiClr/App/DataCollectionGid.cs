@@ -6,7 +6,7 @@ namespace GuiClr.App
     /// <summary>
     /// Holds a native data collection identifier, freed by the finalizer.
     /// </summary>
-    public unsafe class DataCollectionGidHandle : EntityId
+    public unsafe class DataCollectionGidHandle : Gid
     {
         private CmnSys.DataCollectionGidInterop* m_gid;
 

@@ -6,7 +6,7 @@ namespace GuiClr.App
     /// <summary>
     /// Holds a native face identifier, freed by the finalizer.
     /// </summary>
-    public unsafe class FaceGidHandle : EntityId
+    public unsafe class FaceGidHandle : Gid
     {
         private CmnSys.FaceGidInterop* m_gid;
 

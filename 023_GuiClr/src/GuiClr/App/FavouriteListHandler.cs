@@ -7,6 +7,6 @@ namespace GuiClr.App
     /// </summary>
     public delegate void FavouriteListHandler(
         IEnumerable<SiteObject> pAddedFavourites,
-        IEnumerable<EntityId> pRemovedFavourites
+        IEnumerable<Gid> pRemovedFavourites
     );
 }

@@ -64,7 +64,7 @@ public void Dispose()
 
         public event FavouriteListHandler FavouritesListChanged;
 
-        protected void raise_FavouritesListChanged(IEnumerable<SiteObject> added, IEnumerable<EntityId> removed)
+        protected void raise_FavouritesListChanged(IEnumerable<SiteObject> added, IEnumerable<Gid> removed)
         {
             // The handler is copied to a local first, so an unsubscribe between the null check and
             // the call does not leave a null.
@@ -80,7 +80,7 @@ public void Dispose()
             get { return m_favouritesDelegateMap; }
         }
 
-        public SiteObject GetFavourite(EntityId id)
+        public SiteObject GetFavourite(Gid id)
         {
             if (m_favourites.ContainsKey(id))
             {
@@ -115,14 +115,14 @@ public void Dispose()
         /// <summary>
         /// Removal raises no event and calls no delegate; removing a missing id does nothing.
         /// </summary>
-        public void RemoveFavourite(EntityId pId)
+        public void RemoveFavourite(Gid pId)
         {
             if (pId != null)
             {
                 m_favourites.Remove(pId);
             }
         }
-        private readonly Dictionary<EntityId, SiteObject> m_favourites = new Dictionary<EntityId, SiteObject>();
+        private readonly Dictionary<Gid, SiteObject> m_favourites = new Dictionary<Gid, SiteObject>();
         private readonly ControlTemplates.FavouriteDelegateMap m_favouritesDelegateMap = new ControlTemplates.FavouriteDelegateMap();
     }
 }

@@ -15,7 +15,7 @@ namespace GuiClr.App
     /// pointer starts out null, and the release step skips a null pointer, so a wrapper that never
     /// received a native identifier can be finalized without touching native memory.
     /// </summary>
-    public class SiteGroupGidCore: EntityId
+    public class SiteGroupGidCore: Gid
     {
         /// <summary>
         /// This wrapper is the only owner of the native identifier. Anything that reads NativeGid
@@ -68,7 +68,7 @@ namespace GuiClr.App
 
         /// <summary>
         /// This converts the typed identifier into the common base Gid through two native calls, so
-        /// shared EntityId code can handle every kind the same way.
+        /// shared Gid code can handle every kind the same way.
         /// </summary>
         protected unsafe override CmnSys.Gid* NativeBaseGid_
         {
@@ -128,7 +128,7 @@ namespace GuiClr.App
     /// group wrapper: a null pointer is skipped, cleanup runs before delete, and the block is 16
     /// bytes.
     /// </summary>
-    public class LoginSessionGidCore: EntityId
+    public class LoginSessionGidCore: Gid
     {
         unsafe CmnSys.LoginSessionGidInterop* m_gid = null;
 
@@ -215,7 +215,7 @@ namespace GuiClr.App
     /// Owns one native data store identifier. It follows the same release pattern as the other
     /// kinds: first the cleanup call, then a 16-byte delete.
     /// </summary>
-    public class DataStoreGidCore: EntityId
+    public class DataStoreGidCore: Gid
     {
         unsafe CmnSys.DataStoreGidInterop* m_gid = null;
 
@@ -304,7 +304,7 @@ namespace GuiClr.App
     /// <summary>
     /// Owns one native device identifier. It is released the same way as the other kinds.
     /// </summary>
-    public class DeviceGidCore: EntityId
+    public class DeviceGidCore: Gid
     {
         unsafe CmnSys.DeviceGidInterop* m_gid = null;
 
@@ -434,7 +434,7 @@ namespace GuiClr.App
     /// <summary>
     /// Owns one native text source identifier. It is released the same way as the other kinds.
     /// </summary>
-    public class TextSourceGidCore: EntityId
+    public class TextSourceGidCore: Gid
     {
         unsafe CmnSys.TextSourceGidInterop* m_gid = null;
 
@@ -523,7 +523,7 @@ namespace GuiClr.App
     /// <summary>
     /// Owns one native alarm identifier. It is released the same way as the other kinds.
     /// </summary>
-    public class AlarmGidCore: EntityId
+    public class AlarmGidCore: Gid
     {
         unsafe CmnSys.AlarmGidInterop* m_gid = null;
 
@@ -618,7 +618,7 @@ namespace GuiClr.App
     /// <summary>
     /// Owns one native rule identifier. It is released the same way as the other kinds.
     /// </summary>
-    public class RuleGidCore: EntityId
+    public class RuleGidCore: Gid
     {
         unsafe CmnSys.RuleGidInterop* m_gid = null;
 
@@ -700,7 +700,7 @@ namespace GuiClr.App
     /// <summary>
     /// Owns one native bookmark identifier. It is released the same way as the other kinds.
     /// </summary>
-    public class BookmarkGidCore: EntityId
+    public class BookmarkGidCore: Gid
     {
         unsafe CmnSys.BookmarkGidInterop* m_gid = null;
 
@@ -782,7 +782,7 @@ namespace GuiClr.App
     /// <summary>
     /// Owns one native teach marker identifier. It is released the same way as the other kinds.
     /// </summary>
-    public class TeachMarkerGidCore: EntityId
+    public class TeachMarkerGidCore: Gid
     {
         unsafe CmnSys.TeachMarkerGidInterop* m_gid = null;
 
@@ -869,7 +869,7 @@ namespace GuiClr.App
     /// <summary>
     /// Owns one native user identifier. It is released the same way as the other kinds.
     /// </summary>
-    public class UserGidCore: EntityId
+    public class UserGidCore: Gid
     {
         unsafe CmnSys.UserGidInterop* m_gid = null;
 
@@ -951,7 +951,7 @@ namespace GuiClr.App
     /// <summary>
     /// Owns one native lock identifier. It is released the same way as the other kinds.
     /// </summary>
-    public class LockGidCore: EntityId
+    public class LockGidCore: Gid
     {
         unsafe CmnSys.LockGidInterop* m_gid = null;
 
@@ -1038,7 +1038,7 @@ namespace GuiClr.App
     /// <summary>
     /// Owns one native notification identifier. It is released the same way as the other kinds.
     /// </summary>
-    public class NotificationGidCore: EntityId
+    public class NotificationGidCore: Gid
     {
         unsafe CmnSys.NotificationGidInterop* m_gid = null;
 
@@ -1122,7 +1122,7 @@ namespace GuiClr.App
     /// <summary>
     /// Owns one native query identifier. It is released the same way as the other kinds.
     /// </summary>
-    public class QueryGidCore: EntityId
+    public class QueryGidCore: Gid
     {
         unsafe CmnSys.QueryGidInterop* m_gid = null;
 
@@ -1204,7 +1204,7 @@ namespace GuiClr.App
     /// <summary>
     /// Owns one native link identifier. It is released the same way as the other kinds.
     /// </summary>
-    public class LinkGidCore: EntityId
+    public class LinkGidCore: Gid
     {
         unsafe CmnSys.LinkGidInterop* m_gid = null;
 
@@ -1286,7 +1286,7 @@ namespace GuiClr.App
     /// <summary>
     /// Owns one native group identifier. It is released the same way as the other kinds.
     /// </summary>
-    public class GroupGidCore: EntityId
+    public class GroupGidCore: Gid
     {
         unsafe CmnSys.GroupGidInterop* m_gid = null;
 
@@ -1369,7 +1369,7 @@ namespace GuiClr.App
     /// Owns one native client application identifier. It is released the same way as the other
     /// kinds.
     /// </summary>
-    public class ClientApplicationGidCore: EntityId
+    public class ClientApplicationGidCore: Gid
     {
         unsafe CmnSys.ClientApplicationGidInterop* m_gid = null;
 
@@ -1434,7 +1434,7 @@ namespace GuiClr.App
     /// <summary>
     /// Owns one native backup identifier. It is released the same way as the other kinds.
     /// </summary>
-    public class BackupGidCore: EntityId
+    public class BackupGidCore: Gid
     {
         unsafe CmnSys.BackupGidInterop* m_gid = null;
 
@@ -1522,7 +1522,7 @@ namespace GuiClr.App
     /// Owns one native recording schedule template identifier. It is released the same way as the
     /// other kinds.
     /// </summary>
-    public class RecordingScheduleTemplateGidCore: EntityId
+    public class RecordingScheduleTemplateGidCore: Gid
     {
         unsafe CmnSys.RecordingScheduleTemplateGidInterop* m_gid = null;
 
@@ -1606,7 +1606,7 @@ namespace GuiClr.App
     /// <summary>
     /// Owns one native licence identifier. It is released the same way as the other kinds.
     /// </summary>
-    public class LicenseGidCore: EntityId
+    public class LicenseGidCore: Gid
     {
         unsafe CmnSys.LicenseGidInterop* m_gid = null;
 
@@ -1690,7 +1690,7 @@ namespace GuiClr.App
     /// <summary>
     /// Owns one native installer identifier. It is released the same way as the other kinds.
     /// </summary>
-    public class InstallerGidCore: EntityId
+    public class InstallerGidCore: Gid
     {
         unsafe CmnSys.InstallerGidInterop* m_gid = null;
 
@@ -1778,7 +1778,7 @@ namespace GuiClr.App
     /// <summary>
     /// Owns one native access control identifier. It is released the same way as the other kinds.
     /// </summary>
-    public class AccessControlGidCore: EntityId
+    public class AccessControlGidCore: Gid
     {
         unsafe CmnSys.AccessControlGidInterop* m_gid = null;
 

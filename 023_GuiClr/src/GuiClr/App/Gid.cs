@@ -6,7 +6,7 @@ namespace GuiClr.App
   /// <summary>
 	/// Globally unique identifier
 	/// </summary>
-	public abstract class EntityId : IComparable<EntityId>, IEquatable<EntityId>
+	public abstract class Gid : IComparable<Gid>, IEquatable<Gid>
   {
     /// <summary>
     /// Caches the native hash after the first GetHashCode call, so the native id must not change
@@ -17,7 +17,7 @@ namespace GuiClr.App
     /// <summary>
     /// Comparison override operator
     /// </summary>
-    public virtual int CompareTo(EntityId other)
+    public virtual int CompareTo(Gid other)
     {
       // The same instance is always equal to itself, and a non-null id sorts after null, so null
       // ids come first in a sorted list.
@@ -54,7 +54,7 @@ namespace GuiClr.App
     /// <summary>
     /// IEquatable override operator
     /// </summary>
-    public virtual bool Equals(EntityId other)
+    public virtual bool Equals(Gid other)
     {
       // Equality is defined as CompareTo returning zero, which keeps Equals consistent with
       // sorting.
@@ -78,7 +78,7 @@ namespace GuiClr.App
       else if (GetType() != obj.GetType())
         return false;
       else
-        return Equals(obj as EntityId);
+        return Equals(obj as Gid);
     }
 
     /// <summary>
@@ -101,7 +101,7 @@ namespace GuiClr.App
     /// <summary>
     /// == operator
     /// </summary>
-    public static bool operator == (EntityId lhs, EntityId rhs)
+    public static bool operator == (Gid lhs, Gid rhs)
     {
       // Two null references are equal, and a null left side is unequal to any non-null right side.
       if (ReferenceEquals(lhs, rhs))
@@ -115,7 +115,7 @@ namespace GuiClr.App
     /// <summary>
     /// != operator
     /// </summary>
-    public static bool operator != (EntityId lhs, EntityId rhs)
+    public static bool operator != (Gid lhs, Gid rhs)
     {
       // Checks for a null left side before calling Equals on it; when only the right side is null,
       // Equals returns false, so the result is true.
@@ -130,7 +130,7 @@ namespace GuiClr.App
     /// <summary>
     /// &gt; operator
     /// </summary>
-    public static bool operator > (EntityId lhs, EntityId rhs)
+    public static bool operator > (Gid lhs, Gid rhs)
     {
       // A null operand is never greater; a non-null left side compared with null is greater,
       // because CompareTo returns 1.
@@ -145,7 +145,7 @@ namespace GuiClr.App
     /// <summary>
     /// &lt; operator
     /// </summary>
-    public static bool operator < (EntityId lhs, EntityId rhs)
+    public static bool operator < (Gid lhs, Gid rhs)
     {
       // A null left side is never less, even when the right side is non-null, although CompareTo
       // sorts null first.
@@ -160,7 +160,7 @@ namespace GuiClr.App
     /// <summary>
     /// &lt;= operator
     /// </summary>
-    public static bool operator <= (EntityId lhs, EntityId rhs)
+    public static bool operator <= (Gid lhs, Gid rhs)
     {
         // Two nulls or the same instance count as equal here; a null left side against a non-null
         // right side returns false.
@@ -175,7 +175,7 @@ namespace GuiClr.App
     /// <summary>
     /// &gt;= operator
     /// </summary>
-    public static bool operator >= (EntityId lhs, EntityId rhs)
+    public static bool operator >= (Gid lhs, Gid rhs)
     {
         // Mirrors the <= operator: a null left side returns false unless both sides are the same
         // reference.
@@ -208,10 +208,21 @@ namespace GuiClr.App
     public unsafe CmnSys.Gid* NativeBaseGid => NativeBaseGid_;
 
     /// <summary>
+    /// The id as text, read from the native id on every call; callers use it as a key and as a
+    /// part of directory paths.
+    /// </summary>
+    public unsafe string GidAsString => NativeMethods.CmnSys_Gid_ToString(NativeBaseGid_);
+
+    /// <summary>
+    /// No id. The operators treat two null ids as equal, so `gid == Gid.Null` tests for none.
+    /// </summary>
+    public static readonly Gid Null = null;
+
+    /// <summary>
     /// Every id constructor runs the one-time serializer registration first, so an id can be
     /// serialized as soon as one has been made.
     /// </summary>
-    protected EntityId() { InitPb_(); }
+    protected Gid() { InitPb_(); }
 
     #region Internal Members
     /// <summary>
@@ -240,7 +251,7 @@ namespace GuiClr.App
           {
             // Each concrete id type needs its own registration; an id type left out of this list
             // would have no surrogate when serialized.
-            ProtoBuf.Serializer.AddType(typeof(EntityId), false, typeof(GidProtoConvert));
+            ProtoBuf.Serializer.AddType(typeof(Gid), false, typeof(GidProtoConvert));
             ProtoBuf.Serializer.AddType(typeof(ClusterGid), false, typeof(GidProtoConvert));
             ProtoBuf.Serializer.AddType(typeof(ServerGid), false, typeof(GidProtoConvert));
             ProtoBuf.Serializer.AddType(typeof(SavedViewGid), false, typeof(GidProtoConvert));
@@ -299,7 +310,7 @@ namespace GuiClr.App
     #endregion Internal Members
   }
 
-  public partial class ClusterGidHandle : EntityId
+  public partial class ClusterGidHandle : Gid
   {
     /// <summary>
     /// Native id owned by this handle; it is freed only by the finalizer path.
@@ -376,7 +387,7 @@ namespace GuiClr.App
     public unsafe bool IsEmpty => NativeMethods.CmnSys_Id_IsEmpty(NativeMethods.ClusterGid_GetId(NativeMethods.ClusterGidInterop_Get(NativeGid)));
 
   }
-  public partial class ServerGidHandle : EntityId
+  public partial class ServerGidHandle : Gid
   {
     private unsafe CmnSys.ServerGidInterop* m_gid;
 
@@ -433,7 +444,7 @@ namespace GuiClr.App
 
     public override GidType Type => GidType.Server;
   }
-  public partial class SharedViewSessionGidHandle : EntityId
+  public partial class SharedViewSessionGidHandle : Gid
   {
     private unsafe CmnSys.SharedViewSessionGidInterop* m_gid;
 
@@ -491,7 +502,7 @@ namespace GuiClr.App
     public unsafe bool IsEmpty => NativeMethods.CmnSys_Id_IsEmpty(NativeMethods.SharedViewSessionGid_GetId1(NativeMethods.SharedViewSessionGidInterop_Get(NativeGid))) && NativeMethods.CmnSys_Id_IsEmpty(NativeMethods.SharedViewSessionGid_GetId2(NativeMethods.SharedViewSessionGidInterop_Get(NativeGid)));
 
   }
-  public partial class SharedViewGidHandle : EntityId
+  public partial class SharedViewGidHandle : Gid
   {
     private unsafe CmnSys.SharedViewGidInterop* m_gid;
 
@@ -549,7 +560,7 @@ namespace GuiClr.App
     public unsafe bool IsEmpty => NativeMethods.CmnSys_Id_IsEmpty(NativeMethods.SharedViewGid_GetId1(NativeMethods.SharedViewGidInterop_Get(NativeGid))) && NativeMethods.CmnSys_Id_IsEmpty(NativeMethods.SharedViewGid_GetId2(NativeMethods.SharedViewGidInterop_Get(NativeGid))) && NativeMethods.CmnSys_Id_IsEmpty(NativeMethods.SharedViewGid_GetId3(NativeMethods.SharedViewGidInterop_Get(NativeGid)));
 
   }
-  public partial class WatchGroupGidHandle : EntityId
+  public partial class WatchGroupGidHandle : Gid
   {
     private unsafe CmnSys.WatchGroupGidInterop* m_gid;
 
@@ -601,7 +612,7 @@ namespace GuiClr.App
 
     public override GidType Type => GidType.WatchGroup;
   }
-  public partial class WatchItemGidHandle : EntityId
+  public partial class WatchItemGidHandle : Gid
   {
     private unsafe CmnSys.WatchItemGidInterop* m_gid;
 
@@ -653,7 +664,7 @@ namespace GuiClr.App
 
     public override GidType Type => GidType.WatchItem;
   }
-  public partial class DataFormatGidHandle : EntityId
+  public partial class DataFormatGidHandle : Gid
   {
     private unsafe CmnSys.DataFormatGidInterop* m_gid;
 
@@ -705,7 +716,7 @@ namespace GuiClr.App
 
     public override GidType Type => GidType.DataFormat;
   }
-  public partial class LprWatchListGidHandle : EntityId
+  public partial class LprWatchListGidHandle : Gid
   {
     private unsafe CmnSys.LprWatchListGidInterop* m_gid;
 
@@ -757,7 +768,7 @@ namespace GuiClr.App
 
     public override GidType Type => GidType.LprWatchList;
   }
-  public partial class LprChannelGidHandle : EntityId
+  public partial class LprChannelGidHandle : Gid
   {
     private unsafe CmnSys.LprChannelGidInterop* m_gid;
 
@@ -816,7 +827,7 @@ namespace GuiClr.App
 
     public override GidType Type => GidType.LprChannel;
   }
-  public partial class SavedViewGidHandle : EntityId
+  public partial class SavedViewGidHandle : Gid
   {
     private unsafe CmnSys.SavedViewGidInterop* m_gid;
 
@@ -874,7 +885,7 @@ namespace GuiClr.App
     public unsafe bool IsEmpty => NativeMethods.CmnSys_Id_IsEmpty(NativeMethods.SavedViewGid_GetId1(NativeMethods.SavedViewGidInterop_Get(NativeGid))) && NativeMethods.CmnSys_Id_IsEmpty(NativeMethods.SavedViewGid_GetId2(NativeMethods.SavedViewGidInterop_Get(NativeGid)));
 
   }
-  public partial class MapGidHandle : EntityId
+  public partial class MapGidHandle : Gid
   {
     private unsafe CmnSys.MapGidInterop* m_gid;
 
@@ -926,7 +937,7 @@ namespace GuiClr.App
 
     public override GidType Type => GidType.Map;
   }
-  public partial class WebLinkGidHandle : EntityId
+  public partial class WebLinkGidHandle : Gid
   {
     private unsafe CmnSys.WebLinkGidInterop* m_gid;
 
@@ -978,7 +989,7 @@ namespace GuiClr.App
 
     public override GidType Type => GidType.WebLink;
   }
-  public partial class SiteViewGidHandle : EntityId
+  public partial class SiteViewGidHandle : Gid
   {
     private unsafe CmnSys.SiteViewGidInterop* m_gid;
 

@@ -3,5 +3,5 @@ namespace GuiClr.App
     /// <summary>
     /// Reports a single entity id.
     /// </summary>
-    public delegate void GidHandler(EntityId id);
+    public delegate void GidHandler(Gid id);
 }

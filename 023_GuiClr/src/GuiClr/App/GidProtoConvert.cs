@@ -26,9 +26,9 @@ namespace GuiClr.App
         public GidType Type { get; set; }
 
         /// <summary>
-        /// Every typed id converts in through ToPb_; converting out gives the general EntityId.
+        /// Every typed id converts in through ToPb_; converting out gives the general Gid.
         /// </summary>
-        public static implicit operator EntityId(GidProtoConvert proto)
+        public static implicit operator Gid(GidProtoConvert proto)
         {
             return ToSys_(proto);
         }
@@ -201,7 +201,7 @@ namespace GuiClr.App
         {
             return ToPb_(gid);
         }
-        public static implicit operator GidProtoConvert(EntityId gid)
+        public static implicit operator GidProtoConvert(Gid gid)
         {
             return ToPb_(gid);
         }

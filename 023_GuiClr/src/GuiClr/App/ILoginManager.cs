@@ -18,32 +18,32 @@ namespace GuiClr.App
         /// sessionsToLogout names existing sessions to end as part of this login; newPassword
         /// changes the password while logging in.
         /// </summary>
-        void Login(EntityId id, string userName, string password, string newPassword, IEnumerable<LoginSessionGid> sessionsToLogout, LoginResultHandler resultHandler, LoginResultCondition resultCondition, int minimumPasswordStrength, Boolean bSecondaryLogin, String totpCode, Boolean bTrustDevice);
-        void Login(EntityId id, string userName, string password, string newPassword, IEnumerable<LoginSessionGid> sessionsToLogout, LoginResultHandler resultHandler, LoginResultCondition resultCondition, int minimumPasswordStrength, Boolean bSecondaryLogin);
+        void Login(Gid id, string userName, string password, string newPassword, IEnumerable<LoginSessionGid> sessionsToLogout, LoginResultHandler resultHandler, LoginResultCondition resultCondition, int minimumPasswordStrength, Boolean bSecondaryLogin, String totpCode, Boolean bTrustDevice);
+        void Login(Gid id, string userName, string password, string newPassword, IEnumerable<LoginSessionGid> sessionsToLogout, LoginResultHandler resultHandler, LoginResultCondition resultCondition, int minimumPasswordStrength, Boolean bSecondaryLogin);
 
         /// <summary>
         /// minimumPasswordStrength applies to newPassword.
         /// </summary>
-        void Login(EntityId id, string userName, string password, string newPassword, IEnumerable<LoginSessionGid> sessionsToLogout, LoginResultHandler resultHandler, LoginResultCondition resultCondition, int minimumPasswordStrength);
+        void Login(Gid id, string userName, string password, string newPassword, IEnumerable<LoginSessionGid> sessionsToLogout, LoginResultHandler resultHandler, LoginResultCondition resultCondition, int minimumPasswordStrength);
 
         /// <summary>
         /// TOTP login; bTrustDevice asks that this device not need a code next time.
         /// </summary>
-        void Login(EntityId id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, String totpCode, Boolean bTrustDevice);
+        void Login(Gid id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, String totpCode, Boolean bTrustDevice);
         /// <summary>
         /// The Cloud and FedAauth flags select the authentication route; without them the login
         /// goes straight to the site.
         /// </summary>
-        void Login(EntityId id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, Boolean bSecondaryLogin, Boolean bCloudLogin, Boolean bFedAauthLogin);
+        void Login(Gid id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, Boolean bSecondaryLogin, Boolean bCloudLogin, Boolean bFedAauthLogin);
 
-        void Login(EntityId id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, Boolean bSecondaryLogin, Boolean bCloudLogin);
+        void Login(Gid id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, Boolean bSecondaryLogin, Boolean bCloudLogin);
 
         /// <summary>
         /// A secondary login adds a session without making it the primary one.
         /// </summary>
-        void Login(EntityId id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, Boolean bSecondaryLogin);
+        void Login(Gid id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, Boolean bSecondaryLogin);
 
-        void Login(EntityId id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition);
+        void Login(Gid id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition);
 
         /// <summary>
         /// Without an argument, this logs out of every cluster; the overload ends one cluster only.

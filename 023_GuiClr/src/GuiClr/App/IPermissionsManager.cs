@@ -12,7 +12,7 @@ namespace GuiClr.App
     /// four-byte Win32 BOOL; keep this on every bool crossing the boundary.
     /// </summary>
     [return: MarshalAs( UnmanagedType.U1 )]
-    bool IsAllowed( Privilege privilege, EntityId @object );
+    bool IsAllowed( Privilege privilege, Gid @object );
 
     /// <summary>
     /// Overload without an object checks the privilege alone, with no entity to scope it to.
@@ -21,7 +21,7 @@ namespace GuiClr.App
     bool IsAllowed( Privilege privilege );
 
     [return: MarshalAs( UnmanagedType.U1 )]
-    bool IsPrivate( EntityId @object );
+    bool IsPrivate( Gid @object );
 
     event AllLoadedHandler UserPermissionsLoaded;
     event PermissionsLoadedHandler ClusterPermissionsLoaded;
@@ -30,13 +30,13 @@ namespace GuiClr.App
     bool IsUnranked( ClusterGid clusterGid, UserGid userGid );
 
     [return: MarshalAs( UnmanagedType.U1 )]
-    bool IsObjectEditable( ClusterGid clusterGid, EntityId objectGid );
+    bool IsObjectEditable( ClusterGid clusterGid, Gid objectGid );
 
     /// <summary>
     /// The outcome arrives through resultHandler rather than a return value, so callers must not
     /// assume the change has applied when this returns.
     /// </summary>
-    void SetPrivate( EntityId @object, [MarshalAs(UnmanagedType.U1)] bool bPrivate, VmsGroupPrivileges privsManaged, ErrorHandler resultHandler );
+    void SetPrivate( Gid @object, [MarshalAs(UnmanagedType.U1)] bool bPrivate, VmsGroupPrivileges privsManaged, ErrorHandler resultHandler );
 
     uint AllowedCount( CountPrivilege privilege, ClusterGid gid );
 

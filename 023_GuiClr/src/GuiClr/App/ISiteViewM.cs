@@ -35,7 +35,7 @@ namespace GuiClr.App
     /// U1 marshals the bool result as a single byte for unmanaged callers.
     /// </summary>
     [return: MarshalAs( UnmanagedType.U1 )]
-    bool ClusterContainsGid( ClusterGid clusterGid, EntityId objGid );
+    bool ClusterContainsGid( ClusterGid clusterGid, Gid objGid );
 
     /// <summary>
     /// Invoked when a SiteView has been removed.

@@ -6,7 +6,7 @@ namespace GuiClr.App
     /// <summary>
     /// Holds a native identity provider identifier, freed by the finalizer.
     /// </summary>
-    public unsafe class IdentityProviderGidHandle : EntityId
+    public unsafe class IdentityProviderGidHandle : Gid
     {
         private CmnSys.IdentityProviderGidInterop* m_gid;
 

@@ -6,7 +6,7 @@ namespace GuiClr.App
     /// <summary>
     /// Holds a native watch identifier; the native memory is released only when the finalizer runs.
     /// </summary>
-    public unsafe class IdentityWatchGidHandle : EntityId
+    public unsafe class IdentityWatchGidHandle : Gid
     {
         private CmnSys.IdentityWatchGidInterop* m_gid;
 

@@ -6,7 +6,7 @@ namespace GuiClr.App
     /// <summary>
     /// Holds a native watch list identifier and frees it from the finalizer.
     /// </summary>
-    public unsafe class IdentityWatchListGidHandle : EntityId
+    public unsafe class IdentityWatchListGidHandle : Gid
     {
         private CmnSys.IdentityWatchListGidInterop* m_gid;
 

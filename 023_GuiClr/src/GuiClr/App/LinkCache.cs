@@ -379,7 +379,7 @@ namespace GuiClr.App
                     if (m_mappedIds.TryGetValue(gid, out key))
                     {
                         // 0.2 check if the index has changed
-                        if ((EntityId)key != (EntityId)newIndex)
+                        if ((Gid)key != (Gid)newIndex)
                         {
                             if (!m_mappedChanged.ContainsKey(key))
                             {

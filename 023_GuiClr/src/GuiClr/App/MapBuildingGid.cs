@@ -6,7 +6,7 @@ namespace GuiClr.App
     /// <summary>
     /// Holds a native map building identifier, freed by the finalizer.
     /// </summary>
-    public unsafe class MapBuildingGidHandle : EntityId
+    public unsafe class MapBuildingGidHandle : Gid
     {
         private CmnSys.MapBuildingGidInterop* m_gid;
 

@@ -170,9 +170,9 @@ namespace GuiClr.App
                     id = info.Id;
                     collateValue = null;
                     // When a map moves to another cluster, the old cluster sees a removal and the
-                    // new cluster sees an addition. The comparison goes through EntityId, so
-                    // ClusterGid values are compared as EntityId.
-                    if (m_mappedIds.TryGetValue(id, out collateValue) && (EntityId)collateValue != (EntityId)value)
+                    // new cluster sees an addition. The comparison goes through Gid, so
+                    // ClusterGid values are compared as Gid.
+                    if (m_mappedIds.TryGetValue(id, out collateValue) && (Gid)collateValue != (Gid)value)
                     {
                         if (!m_mappedChanged.ContainsKey(collateValue))
                         {

@@ -6,7 +6,7 @@ namespace GuiClr.App
     /// <summary>
     /// Holds a native map level identifier, freed by the finalizer.
     /// </summary>
-    public unsafe class MapLevelGidHandle : EntityId
+    public unsafe class MapLevelGidHandle : Gid
     {
         private CmnSys.MapLevelGidInterop* m_gid;
 

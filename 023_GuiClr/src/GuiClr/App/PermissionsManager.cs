@@ -28,7 +28,7 @@ namespace GuiClr.App
         private readonly Dictionary<ClusterGid, UserManager> m_userManagers;
         private readonly NativeRemovalGuard m_pNativeImpl;
 
-        public virtual bool IsAllowed(Privilege privilege, EntityId @object)
+        public virtual bool IsAllowed(Privilege privilege, Gid @object)
         {
             bool isAllowed = true;
             // A null object, or one with no cluster, skips the sub-privilege split and is checked
@@ -76,7 +76,7 @@ namespace GuiClr.App
             return ((privilege == Privilege.ViewRecordedVideo) ? (isAllowed && dualAuthAllowed) : isAllowed);
         }
 
-        public virtual bool IsPrivate(EntityId @object)
+        public virtual bool IsPrivate(Gid @object)
         {
             ClusterPermissionData clusterData = null;
             var clusterGid = @object.ToClusterGid;
@@ -130,7 +130,7 @@ namespace GuiClr.App
             {
                 // A user is unranked when they belong to any group whose rank is the unranked
                 // rank; an unknown cluster gives false.
-                if (group.RankId == (EntityId)RankHierarchyManager.GetUnrankedRank() && group.Users.Contains(userGid))
+                if (group.RankId == (Gid)RankHierarchyManager.GetUnrankedRank() && group.Users.Contains(userGid))
                 {
                     return true;
                 }
@@ -138,7 +138,7 @@ namespace GuiClr.App
             return false;
         }
 
-        public virtual bool IsObjectEditable(ClusterGid clusterGid, EntityId objectGid)
+        public virtual bool IsObjectEditable(ClusterGid clusterGid, Gid objectGid)
         {
             UserManager manager = null;
             if (!m_userManagers.TryGetValue(clusterGid, out manager))

@@ -42,7 +42,7 @@ namespace GuiClr.App
 		/// Matches on the wrapped object's id; a root with no wrapped object ends the search with
 		/// null even if children might match.
 		/// </summary>
-		public static RankProxy FindNode(RankProxy root, EntityId gid)
+		public static RankProxy FindNode(RankProxy root, Gid gid)
 		{
 			if (root == null)
 			{ return null; }

@@ -191,11 +191,11 @@ namespace GuiClr.App
                         serverIdNew = m_indexValueCb.Invoke(info);
                         id = info.Id;
                         serverId = null;
-                        // The casts compare the two ids as EntityId values. A record whose group
+                        // The casts compare the two ids as Gid values. A record whose group
                         // changed is listed as removed from its old group and then handled below
                         // as new to its new group.
                         if (m_mappedIds.TryGetValue(id, out serverId)
-                              && (EntityId)serverId != (EntityId)serverIdNew)
+                              && (Gid)serverId != (Gid)serverIdNew)
                         { // mapping changed
                             if (!m_mappedChanged.ContainsKey(serverId))
                             {
@@ -395,9 +395,9 @@ namespace GuiClr.App
                         serverIdNew = m_indexValueCb.Invoke(info);
                         id = info.Id;
                         serverId = null;
-                        // Compared as EntityId values, as in ServerIndex.
+                        // Compared as Gid values, as in ServerIndex.
                         if (m_mappedIds.TryGetValue(id, out serverId)
-                              && (EntityId)serverId != (EntityId)serverIdNew)
+                              && (Gid)serverId != (Gid)serverIdNew)
                         { // mapping changed
                             if (!m_mappedChanged.ContainsKey(serverId))
                             {

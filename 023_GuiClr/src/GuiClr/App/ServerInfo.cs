@@ -833,14 +833,14 @@ namespace GuiClr.App
         /// <summary>
         /// Backed by a HashSet, so a child appears at most once and the order is not defined.
         /// </summary>
-        public IEnumerable<EntityId> Children
+        public IEnumerable<Gid> Children
         {
             get { return m_children; }
         }
 
         private MapGid m_id;
         private String m_name;
-        private readonly HashSet<EntityId> m_children;
+        private readonly HashSet<Gid> m_children;
     }
 
     public class DataStoreInfo : IDisposable
@@ -1036,8 +1036,8 @@ namespace GuiClr.App
     public class Link
     {
         private LinkGid m_id;
-        private EntityId m_source;
-        private EntityId m_target;
+        private Gid m_source;
+        private Gid m_target;
         private LinkType m_type;
 
 		[ProtoMember(1)]
@@ -1071,7 +1071,7 @@ namespace GuiClr.App
         }
 
 		[ProtoMember(2)]
-        public EntityId Source
+        public Gid Source
         {
             get
             {
@@ -1085,7 +1085,7 @@ namespace GuiClr.App
         }
 
 		[ProtoMember(3)]
-        public EntityId Target
+        public Gid Target
         {
             get
             {
@@ -1101,7 +1101,7 @@ namespace GuiClr.App
         /// <summary>
         /// Code builds links through this constructor, which assigns all four fields directly.
         /// </summary>
-        public Link(LinkGid id, EntityId source, EntityId target, LinkType type)
+        public Link(LinkGid id, Gid source, Gid target, LinkType type)
         {
             this.m_id = id;
             this.m_source = source;
@@ -1119,16 +1119,16 @@ namespace GuiClr.App
     /// </summary>
     public class LinkKey : IComparable<LinkKey>
     {
-        public EntityId m_gid;
+        public Gid m_gid;
         public LinkType m_type;
 
-        public LinkKey(EntityId gid, LinkType type)
+        public LinkKey(Gid gid, LinkType type)
         {
             m_gid = gid;
             m_type = type;
         }
 
-        public EntityId Gid
+        public Gid Gid
         {
             get { return m_gid; }
         }

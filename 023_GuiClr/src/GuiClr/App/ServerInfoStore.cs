@@ -104,9 +104,9 @@ namespace GuiClr.App
                     // Main index changed
                     if (m_mappedIds.TryGetValue(infoId, out oldIndexValue))
                     {
-                        // Both values are compared after a cast to EntityId, which decides whether
+                        // Both values are compared after a cast to Gid, which decides whether
                         // the server counts as having changed cluster.
-                        if ((EntityId)oldIndexValue != (EntityId)indexValue)
+                        if ((Gid)oldIndexValue != (Gid)indexValue)
                         {
                             if( !m_mappedChanged.ContainsKey(oldIndexValue) )
                             {

@@ -11,7 +11,7 @@ namespace GuiClr.App
 	/// </summary>
 	public class SiteObject : IHierarchicalObject, IDisposable
 	{
-		public SiteObject(EntityId pId, string name)
+		public SiteObject(Gid pId, string name)
 		{
 			m_pId = pId;
 			m_name = name;
@@ -70,7 +70,7 @@ namespace GuiClr.App
 			}
 		}
 
-		public virtual EntityId Id
+		public virtual Gid Id
 		{
 			get { return m_pId; }
 		}
@@ -88,7 +88,7 @@ namespace GuiClr.App
 
 		private void SetSiteObjectType_()
 		{
-			EntityId id = Id;
+			Gid id = Id;
 			// Ids without a gid value are treated as maps, not devices.
 			if (global::Module1.HasGidValue(ref id))
 			{
@@ -145,7 +145,7 @@ namespace GuiClr.App
 		}
 
 		private SiteObjectType m_objectType;
-		private EntityId m_pId;
+		private Gid m_pId;
 		private string m_name;
 		private int m_index;
 		private IHierarchicalObject m_parent;

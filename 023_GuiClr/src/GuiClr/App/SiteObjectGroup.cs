@@ -28,14 +28,14 @@ namespace GuiClr.App
 				{ Dispose(true); }
 			}
 		}
-		public SiteObjectGroup(EntityId id, string name) :
+		public SiteObjectGroup(Gid id, string name) :
 			this(id, name, true)
 		{}
 
 		/// <summary>
 		/// Expanded defaults to true when the two-argument constructor is used.
 		/// </summary>
-		public SiteObjectGroup(EntityId id, string name, [Optional] [MarshalAs(UnmanagedType.U1)] bool bIsExpanded) :
+		public SiteObjectGroup(Gid id, string name, [Optional] [MarshalAs(UnmanagedType.U1)] bool bIsExpanded) :
 			base(id, name)
 		{
 			bool bInit = false;
@@ -106,7 +106,7 @@ namespace GuiClr.App
 		/// Depth-first search that only descends through group children; leaf objects are never
 		/// matched, even with an equal id.
 		/// </summary>
-		public static SiteObjectGroup FindNode(SiteObjectGroup root, EntityId gid)
+		public static SiteObjectGroup FindNode(SiteObjectGroup root, Gid gid)
 		{
 			if(root == null)
 			{ return null; }

@@ -128,10 +128,10 @@ namespace GuiClr.App
                     newVal = m_indexValueCb.Invoke (ainfo);
                     id = ainfo.Id;
                     ClusterGid emapId = null;
-                    // Clusters are compared through their EntityId values. If the cluster is the
+                    // Clusters are compared through their Gid values. If the cluster is the
                     // same, the link appears only in addedOrUpdated.
                     if (m_mappedIds.TryGetValue (id, out emapId)
-                        && (EntityId)emapId != (EntityId)newVal)
+                        && (Gid)emapId != (Gid)newVal)
                     {
                         if (false == m_mappedChanged.ContainsKey (emapId)) m_mappedChanged [emapId] = new AddRemove_t ();
                         m_mappedChanged [emapId].removed.Add (id);

@@ -6,7 +6,7 @@ namespace GuiClr.App
     /// <summary>
     /// Holds a native webhook identifier, freed by the finalizer.
     /// </summary>
-    public unsafe class WebhookGidHandle : EntityId
+    public unsafe class WebhookGidHandle : Gid
     {
         private CmnSys.WebhookGidInterop* m_gid;
 

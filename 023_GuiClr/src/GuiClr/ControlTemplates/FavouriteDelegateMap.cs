@@ -8,7 +8,7 @@ public class FavouriteDelegateMap
     /// Reading an unknown id creates and stores an empty entry, which lets `map[id] += handler`
     /// work without checking first.
     /// </summary>
-    public FavouriteDelegateEntry this[App.EntityId index]
+    public FavouriteDelegateEntry this[App.Gid index]
     {
         get
         {
@@ -26,7 +26,7 @@ public class FavouriteDelegateMap
     /// Unlike the indexer, this does not insert anything, so looking an id up does not grow the
     /// map.
     /// </summary>
-    public App.FavouriteHandler GetDelegate(App.EntityId index)
+    public App.FavouriteHandler GetDelegate(App.Gid index)
     {
 
         if (!m_delegates.ContainsKey(index))
@@ -34,6 +34,6 @@ public class FavouriteDelegateMap
         return m_delegates[index].pDelegate;
     }
 
-    readonly Dictionary<App.EntityId, FavouriteDelegateEntry> m_delegates = new Dictionary<App.EntityId, FavouriteDelegateEntry>();
+    readonly Dictionary<App.Gid, FavouriteDelegateEntry> m_delegates = new Dictionary<App.Gid, FavouriteDelegateEntry>();
 }
 }

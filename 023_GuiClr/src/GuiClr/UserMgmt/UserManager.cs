@@ -169,10 +169,10 @@ namespace GuiClr.UserMgmt{
     public GroupPrivileges GetGroupPrivileges(GroupGid id){
       GroupPrivileges b0=new GroupPrivileges();
       {
-        IEnumerator<Tuple<EntityId, VmsGroupPrivileges>> b1=m_accessInfos.GetEffective(id).GetEnumerator();
+        IEnumerator<Tuple<Gid, VmsGroupPrivileges>> b1=m_accessInfos.GetEffective(id).GetEnumerator();
         try{
           while(b1.MoveNext()){
-            Tuple<EntityId, VmsGroupPrivileges> b2=b1.Current;
+            Tuple<Gid, VmsGroupPrivileges> b2=b1.Current;
             // Entries that grant nothing are left out. ObjectGids lists the objects where the
             // group has at least one privilege, and VmsPrivileges is the OR of all of them.
             if(b2.Item2.Any){
@@ -245,7 +245,7 @@ namespace GuiClr.UserMgmt{
       // drops the result.
       if(resultHandler!=null)resultHandler.Invoke((Error) error);
     }
-    private void SetEditable_(RankProxy node, HashSet<EntityId> rankGids){
+    private void SetEditable_(RankProxy node, HashSet<Gid> rankGids){
       // If the set contains the unranked rank, or either argument is null, no node is touched.
       // Otherwise each node on the way down loses IsEditable. The walk stops at the first node
       // whose id is in the set; that node can edit its children, and its subtree keeps its current
@@ -277,7 +277,7 @@ namespace GuiClr.UserMgmt{
     /// descend below that id. Example: for a root valid, child invalid, grandchild invalid, only
     /// the child is added. A null object adds nothing.
     /// </summary>
-    private void GetTerminatingIds_(SiteObject obj, ISet<EntityId> validIds, IList<EntityId> terminatingIds){
+    private void GetTerminatingIds_(SiteObject obj, ISet<Gid> validIds, IList<Gid> terminatingIds){
       if(obj!=null){
         if(!validIds.Contains(obj.Id))
           terminatingIds.Add(obj.Id);
@@ -380,8 +380,8 @@ namespace GuiClr.App{
   internal class ClusterPermissionData : IDisposable{
     public delegate void SiteViewUpdatedHandler(ClusterGid id);
     private SiteViewUpdatedHandler SiteViewUpdated_;
-    private HashSet<EntityId> m_subjects;
-    private Dictionary<EntityId, HashSet<Privilege>> m_accessControlEntityPrivileges;
+    private HashSet<Gid> m_subjects;
+    private Dictionary<Gid, HashSet<Privilege>> m_accessControlEntityPrivileges;
     private AccessInfos m_accessInfos;
     private HashSet<Privilege> m_reauthPrivileges;
     private GroupGid m_reauthGroupGid;
@@ -399,12 +399,12 @@ namespace GuiClr.App{
       m_siteViewM.SiteViewChanged[b0]=m_siteViewM.SiteViewChanged[b0]-new SiteViewHandler(OnSiteViewChanged_);
       Module1.DisposeSiteView(ref m_siteViewM);
     }
-    public ISet<EntityId> Subjects{
+    public ISet<Gid> Subjects{
       get{
         return m_subjects;
       }
     }
-    public Dictionary<EntityId, HashSet<Privilege>> AccessControlEntityPrivileges{
+    public Dictionary<Gid, HashSet<Privilege>> AccessControlEntityPrivileges{
       get{
         return m_accessControlEntityPrivileges;
       }
