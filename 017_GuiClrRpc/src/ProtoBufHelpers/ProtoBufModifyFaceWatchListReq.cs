@@ -1,6 +1,7 @@
 using GuiClr.App;
 using GuiClr.Directory;
 using Pb.CmnSys.IdentityWatch;
+using IdentityWatchList = GuiClr.App.IdentityWatchList;
 
 using ProtoBuf;
 
