@@ -164,7 +164,7 @@ namespace NetCs
         }
 
         private void SetRequestHeaders_(HttpRequest request,
-                                        AvgHttpHeaders requestHeaders)
+                                        Headers.AvgHttpHeaders requestHeaders)
         {
             if (requestHeaders.Contains(AvgHeaderDefs.k_userAgentHeader))
             {

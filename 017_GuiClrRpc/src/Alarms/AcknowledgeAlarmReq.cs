@@ -42,16 +42,16 @@ namespace GuiClr.Rpc.Alarms
             // than cast by number.
             switch (alarmAcknowledgePermission)
             {
-                case GuiClr.App.AlarmAcknowledgePermission.AlarmAcknowledgePermissionLocalUser:
-                    return Pb.CmnSys.Alarms.AlarmAcknowledgePermission.AlarmAcknowledgePermissionLocalUser;
-                case GuiClr.App.AlarmAcknowledgePermission.AlarmAcknowledgePermissionController:
-                    return Pb.CmnSys.Alarms.AlarmAcknowledgePermission.AlarmAcknowledgePermissionController;
-                case GuiClr.App.AlarmAcknowledgePermission.AlarmAcknowledgePermissionAdmin:
-                    return Pb.CmnSys.Alarms.AlarmAcknowledgePermission.AlarmAcknowledgePermissionAdmin;
+                case GuiClr.App.AlarmAcknowledgePermission.Normal:
+                    return Pb.CmnSys.Alarms.AlarmAcknowledgePermission.ALARM_ACKNOWLEDGE_PERMISSION_NORMAL;
+                case GuiClr.App.AlarmAcknowledgePermission.Grant:
+                    return Pb.CmnSys.Alarms.AlarmAcknowledgePermission.ALARM_ACKNOWLEDGE_PERMISSION_GRANT;
+                case GuiClr.App.AlarmAcknowledgePermission.Deny:
+                    return Pb.CmnSys.Alarms.AlarmAcknowledgePermission.ALARM_ACKNOWLEDGE_PERMISSION_DENY;
             }
             // Any GUI value without a case here, including a newly added one, is sent as Unknown
             // rather than throwing.
-            return Pb.CmnSys.Alarms.AlarmAcknowledgePermission.AlarmAcknowledgePermissionUnknown;
+            return Pb.CmnSys.Alarms.AlarmAcknowledgePermission.ALARM_ACKNOWLEDGE_PERMISSION_UNKNOWN;
         }
     }
 }
