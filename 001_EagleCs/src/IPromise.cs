@@ -8,13 +8,13 @@ namespace EagleCs
   public interface IPromise
   {
     void Set();
-    void SetException(Exception e);
+    void SetException(System.Exception e);
   }
 
   // 値を持つもの
   public interface IPromise<T>
   {
     void Set(T value);
-    void SetException(Exception e);
+    void SetException(System.Exception e);
   }
 }

@@ -45,7 +45,7 @@ namespace EagleCs
         uint pri = (uint)vers.FilePrivatePart;
         if (maj > 255 || min > 255 || bld > 255 || pri > 255)
           return new Version();
-        return new Version(maj, min, bld, pri);
+        return new Version(maj, min, bld, pri, 0);
       }
       catch (FileNotFoundException)
       {

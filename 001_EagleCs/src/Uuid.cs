@@ -63,7 +63,7 @@ namespace EagleCs
     {
       System.Guid guid;
       try { guid = System.Guid.Parse(input); }
-      catch (Exception /* ignore */) { return Empty; }
+      catch (System.Exception /* ignore */) { return Empty; }
       return (new Uuid(guid));
     }
 

@@ -11,15 +11,9 @@ namespace Eagle {
   /// meaningful: it has to match the native object's size, because these structs are allocated and
   /// copied by value. The single _storage field only sets the alignment and is never read. A size
   /// that is too small leads to memory overruns when the native side writes the full object.
+  /// Types that stand in another part too (ConfigManager, DateTime, Exception, LocalizationHelper,
+  /// LogicError, Version, Fs.Path, the Net addresses, Owl.Formatter) are built from there.
   /// </summary>
-  [StructLayout(LayoutKind.Sequential, Size = 24)]
-  [NativeCppClass]
-  internal struct ConfigManager {
-    private LongType _storage;
-
-  }
-}
-namespace Eagle {
   [StructLayout(LayoutKind.Sequential, Size = 8)]
   [NativeCppClass]
   internal struct ConsolePlugin {
@@ -31,14 +25,6 @@ namespace Eagle {
   [StructLayout(LayoutKind.Sequential, Size = 8)]
   [NativeCppClass]
   internal struct ConsolePluginFactory {
-    private LongType _storage;
-
-  }
-}
-namespace Eagle {
-  [StructLayout(LayoutKind.Sequential, Size = 32)]
-  [NativeCppClass]
-  internal struct DateTime {
     private LongType _storage;
 
   }
@@ -60,40 +46,10 @@ namespace Eagle {
   }
 }
 namespace Eagle {
-  /// <summary>
-  /// [UnsafeValueType] makes the runtime add overrun checks around the buffer, because native code
-  /// writes into this 88-byte block directly.
-  /// </summary>
-  [StructLayout(LayoutKind.Sequential, Size = 88)]
-  [UnsafeValueType]
-  [NativeCppClass]
-  internal struct Exception {
-    private LongType _storage;
-
-  }
-}
-namespace Eagle {
   [StructLayout(LayoutKind.Sequential, Size = 88)]
   [UnsafeValueType]
   [NativeCppClass]
   internal struct ExceptionFailedInvoke {
-    private LongType _storage;
-
-  }
-}
-namespace Eagle {
-  [StructLayout(LayoutKind.Sequential, Size = 8)]
-  [NativeCppClass]
-  internal struct LocalizationHelper {
-    private LongType _storage;
-
-  }
-}
-namespace Eagle {
-  [StructLayout(LayoutKind.Sequential, Size = 88)]
-  [UnsafeValueType]
-  [NativeCppClass]
-  internal struct LogicError {
     private LongType _storage;
 
   }
@@ -170,14 +126,6 @@ namespace Eagle {
   [NativeCppClass]
   internal struct SysTime {
     private LongType _storage;
-
-  }
-}
-namespace Eagle {
-  [StructLayout(LayoutKind.Sequential, Size = 8)]
-  [NativeCppClass]
-  internal struct Version {
-    private Int32Type _storage;
 
   }
 }
@@ -291,11 +239,38 @@ namespace Eagle.Functions.Detail {
 
   }
 }
-namespace Eagle.Fs {
+namespace std {
+  /// <summary>
+  /// The native std::string the string delegates hand over (32 bytes); read it through the
+  /// string plumbing, not directly.
+  /// </summary>
   [StructLayout(LayoutKind.Sequential, Size = 32)]
-  [UnsafeValueType]
   [NativeCppClass]
-  internal struct Path {
+  public struct NativeString {
+    private LongType _storage;
+
+  }
+}
+namespace std {
+  [StructLayout(LayoutKind.Sequential, Size = 40)]
+  [NativeCppClass]
+  internal struct NativeRecord40 {
+    private LongType _storage;
+
+  }
+}
+namespace std {
+  [StructLayout(LayoutKind.Sequential, Size = 36)]
+  [NativeCppClass]
+  internal struct NativeRecord36 {
+    private Int32Type _storage;
+
+  }
+}
+namespace CmnSys {
+  [StructLayout(LayoutKind.Sequential, Size = 16)]
+  [NativeCppClass]
+  internal struct DeviceHandle {
     private LongType _storage;
 
   }
@@ -850,42 +825,6 @@ namespace Media {
   }
 }
 namespace Net {
-  [StructLayout(LayoutKind.Sequential, Size = 24)]
-  [UnsafeValueType]
-  [NativeCppClass]
-  internal struct AddrIpV6 {
-    private Int32Type _storage;
-
-  }
-}
-namespace Net {
-  [StructLayout(LayoutKind.Sequential, Size = 36)]
-  [UnsafeValueType]
-  [CLSCompliant(false)]
-  [NativeCppClass]
-  public struct AddrIp {
-    private Int32Type _storage;
-
-  }
-}
-namespace Net {
-  [StructLayout(LayoutKind.Sequential, Size = 8)]
-  [NativeCppClass]
-  internal struct AddrIpV4 {
-    private Int32Type _storage;
-
-  }
-}
-namespace Net {
-  [StructLayout(LayoutKind.Sequential, Size = 40)]
-  [UnsafeValueType]
-  [NativeCppClass]
-  internal struct AddrStr {
-    private LongType _storage;
-
-  }
-}
-namespace Net {
   [StructLayout(LayoutKind.Sequential, Size = 80)]
   [UnsafeValueType]
   [NativeCppClass]
@@ -959,15 +898,6 @@ namespace Owl {
   [StructLayout(LayoutKind.Sequential, Size = 16)]
   [NativeCppClass]
   internal struct ViewSettings {
-    private LongType _storage;
-
-  }
-}
-namespace Owl {
-  [StructLayout(LayoutKind.Sequential, Size = 264)]
-  [UnsafeValueType]
-  [NativeCppClass]
-  internal struct Formatter {
     private LongType _storage;
 
   }
