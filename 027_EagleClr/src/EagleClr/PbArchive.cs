@@ -3,7 +3,7 @@ using System.Runtime.ExceptionServices;
 
 namespace EagleClr
 {
-    public class PbArchive : IDisposable
+    public partial class PbArchive : IDisposable
     {
         private readonly Owl.NativeArchive m_pNative;
 
