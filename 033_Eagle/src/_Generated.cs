@@ -12,7 +12,8 @@ namespace Eagle {
   /// copied by value. The single _storage field only sets the alignment and is never read. A size
   /// that is too small leads to memory overruns when the native side writes the full object.
   /// Types that stand in another part too (ConfigManager, DateTime, Exception, LocalizationHelper,
-  /// LogicError, Version, Fs.Path, the Net addresses, Owl.Formatter) are built from there.
+  /// LogicError, Version, Fs.Path, the Net addresses, Owl.Formatter, Owl.ISingleton and
+  /// Owl.IAutoNativePtrDeleter) are built from there.
   /// </summary>
   [StructLayout(LayoutKind.Sequential, Size = 8)]
   [NativeCppClass]
@@ -900,24 +901,6 @@ namespace Owl {
   internal struct ViewSettings {
     private LongType _storage;
 
-  }
-}
-namespace Owl {
-  [StructLayout(LayoutKind.Sequential, Size = 8)]
-  [NativeCppClass]
-  internal struct IAutoNativePtrDeleter {
-    private LongType _storage;
-
-  }
-}
-namespace Owl {
-  /// <summary>
-  /// The MarshalAs(U1) attribute marshals the result as a one-byte native bool, not the default
-  /// four-byte BOOL. This is needed for the native side to read the value correctly.
-  /// </summary>
-  internal interface ISingleton {
-    [return: MarshalAs(UnmanagedType.U1)]
-    Boolean Destroyed();
   }
 }
 namespace Owl {

@@ -6,7 +6,7 @@ using System.Windows.Threading;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 
-namespace IxveTia {
+namespace EagleClr {
     /// <summary>
     /// Counts operations posted to the constructing thread's dispatcher that have not yet completed
     /// or been aborted.

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 
-namespace IxveTia.Detail {
+namespace EagleClr.Detail {
     public partial class ScopedFmt : IDisposable {
         private unsafe Formatter* m_pFmt;
         
