@@ -12,8 +12,9 @@ namespace Eagle {
   /// copied by value. The single _storage field only sets the alignment and is never read. A size
   /// that is too small leads to memory overruns when the native side writes the full object.
   /// Types that stand in another part too (ConfigManager, DateTime, Exception, LocalizationHelper,
-  /// LogicError, Version, Fs.Path, the Net addresses, Owl.Formatter, Owl.ISingleton and
-  /// Owl.IAutoNativePtrDeleter) are built from there.
+  /// LogicError, Version, Fs.Path, the Net addresses, Owl.Formatter, Owl.ISingleton,
+  /// Owl.IAutoNativePtrDeleter, and 023's UuidsHandler, DeviceIdHandler and DeviceIdVectHandler)
+  /// are built from there.
   /// </summary>
   [StructLayout(LayoutKind.Sequential, Size = 8)]
   [NativeCppClass]
@@ -240,42 +241,6 @@ namespace Eagle.Functions.Detail {
 
   }
 }
-namespace std {
-  /// <summary>
-  /// The native std::string the string delegates hand over (32 bytes); read it through the
-  /// string plumbing, not directly.
-  /// </summary>
-  [StructLayout(LayoutKind.Sequential, Size = 32)]
-  [NativeCppClass]
-  public struct NativeString {
-    private LongType _storage;
-
-  }
-}
-namespace std {
-  [StructLayout(LayoutKind.Sequential, Size = 40)]
-  [NativeCppClass]
-  internal struct NativeRecord40 {
-    private LongType _storage;
-
-  }
-}
-namespace std {
-  [StructLayout(LayoutKind.Sequential, Size = 36)]
-  [NativeCppClass]
-  internal struct NativeRecord36 {
-    private Int32Type _storage;
-
-  }
-}
-namespace CmnSys {
-  [StructLayout(LayoutKind.Sequential, Size = 16)]
-  [NativeCppClass]
-  internal struct DeviceHandle {
-    private LongType _storage;
-
-  }
-}
 namespace GuiClr {
   /// <summary>
   /// Delegates that take raw pointers receive native memory. The pointee is valid only for the
@@ -285,15 +250,6 @@ namespace GuiClr {
 }
 namespace GuiClr {
   internal unsafe delegate void UuidErrorHandler(Eagle.Uuid* uuid, int errorCode);
-}
-namespace GuiClr {
-  internal unsafe delegate void UuidsHandler(std.NativeRecord40* uuids);
-}
-namespace GuiClr {
-  internal unsafe delegate void DeviceIdHandler(CmnSys.DeviceHandle* device);
-}
-namespace GuiClr {
-  internal unsafe delegate void DeviceIdVectHandler(std.NativeRecord36* deviceIds);
 }
 namespace GuiClr.App {
   /// <summary>

@@ -6,7 +6,6 @@ using EagleClr;
 using GuiClr;
 using GuiClr.Containers;
 using GuiClr.Base.Helpers;
-using GuiClr.Helpers;
 using GuiClr.Controls;
 
 namespace GuiClr.App.LoginMgmt
@@ -52,7 +51,9 @@ namespace GuiClr.App.LoginMgmt
         public enum LoginPanelCloseCondition
         {
             LoginComplete,
-            SystemInfoAvailable
+            SystemInfoAvailable,
+            // The Virtual Matrix closes the panel on login by this name.
+            Login = LoginComplete
         }
 
         public LoginPanelDeprecated(bool bShowOnNewCluster, bool bShowAllClusters = true)
