@@ -17,25 +17,4 @@ namespace GuiClr.Bookmarks {
   public delegate void UnusualMotionLearningResetRequestHandler(int error);
 }
 
-namespace Owl {
-  /// <summary cref="Owl::ISingleton" />
-  #region ISingleton
-  internal interface ISingleton {
-    /// <summary>
-    /// The U1 marshalling makes the returned bool a single byte for native callers instead of the
-    /// default four-byte Win32 BOOL.
-    /// </summary>
-    [return: MarshalAs(UnmanagedType.U1)]
-    bool Destroyed();
-  }
-  #endregion
-
-  /// <summary cref="Owl::IViewControlBase" />
-  #region IViewControlBase
-  internal interface IViewControlBase {
-    int IncreaseRefCount();
-
-    void DecreaseRefCount();
-  }
-  #endregion
-}
+// Owl.ISingleton and Owl.IViewControlBase stand once, in 027 Owl_NativeObjects.cs and 033 _Generated.cs.
