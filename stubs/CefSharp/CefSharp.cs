@@ -311,7 +311,13 @@ namespace CefSharp
             browser.LoadingStateChanged += handler;
         }
 
-        public static void LoadHtml(this IWebBrowser browser, string html, string url = "http://rendering/") => browser.Load(url);
+        /// <summary>There are no developer tools without an engine.</summary>
+        public static void ShowDevTools(this IWebBrowser browser)
+        {
+        }
+
+        /// <summary>Nothing renders the html; the address is loaded as an empty page.</summary>
+        public static void LoadHtml(this IWebBrowser browser, string html, string url, System.Text.Encoding encoding) => browser.Load(url);
     }
 
     public class LoadingStateChangedEventArgs : EventArgs

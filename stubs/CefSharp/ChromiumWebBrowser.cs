@@ -99,11 +99,6 @@ namespace CefSharp.Wpf
             ZoomLevel = zoomLevel;
         }
 
-        /// <summary>There are no developer tools without an engine.</summary>
-        public void ShowDevTools()
-        {
-        }
-
         bool IWebBrowser.Focus() => Focus();
 
         public void Dispose()

@@ -122,13 +122,26 @@ namespace Telerik.Windows.Controls
         BottomRight,
     }
 
-    /// <summary>A small window-like alert with a header, content and icon.</summary>
+    /// <summary>A small window-like alert with a header, content and icon; a click runs its Command.</summary>
     public class RadDesktopAlert : ContentControl
     {
         public object Header { get; set; }
         public object Icon { get; set; }
+        public System.Windows.Input.ICommand Command { get; set; }
+        public object CommandParameter { get; set; }
         public bool CanAutoClose { get; set; } = true;
+
+        /// <summary>In milliseconds.</summary>
         public int ShowDuration { get; set; } = 5000;
+
+        protected override void OnMouseLeftButtonUp(System.Windows.Input.MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonUp(e);
+            if (Command?.CanExecute(CommandParameter) == true)
+            {
+                Command.Execute(CommandParameter);
+            }
+        }
     }
 
     /// <summary>Keeps the alerts that are shown, at a screen position and offset.</summary>
@@ -231,6 +244,20 @@ namespace Telerik.Windows
 
         public RadRoutedEventArgs(RoutedEvent routedEvent, object source) : base(routedEvent, source)
         {
+        }
+    }
+}
+
+namespace Telerik.Windows.Controls
+{
+    /// <summary>A wrapping items panel; 012 and 021 scroll it through its scroll owner.</summary>
+    public class VirtualizingWrapPanel : WrapPanel
+    {
+        public ScrollViewer ScrollOwner => this.ParentOfType<ScrollViewer>();
+
+        public void SetVerticalOffset(double offset)
+        {
+            ScrollOwner?.ScrollToVerticalOffset(offset);
         }
     }
 }

@@ -171,6 +171,13 @@ namespace Telerik.Windows.Controls.Diagrams
         }
     }
 
+    public static class GeometryExtensions
+    {
+        public static PathGeometry GetPathGeometry(string pathData) => PathGeometry.CreateFromGeometry(Geometry.Parse(pathData));
+
+        public static Geometry Clone(Geometry geometry) => geometry?.Clone();
+    }
+
     /// <summary>The panel that holds a diagram's shapes.</summary>
     public class DiagramSurface : Canvas
     {
@@ -179,6 +186,11 @@ namespace Telerik.Windows.Controls.Diagrams
 
 namespace Telerik.Windows.Controls
 {
+    public static class DiagramCursors
+    {
+        public static System.Windows.Input.Cursor Dragging => System.Windows.Input.Cursors.SizeAll;
+    }
+
     public class DiagramItemCollection : ObservableCollection<object>
     {
     }
