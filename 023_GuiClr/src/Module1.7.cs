@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CommonSystem.Events;
 using GuiClr.App;
 
 internal partial class Module1

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 using CmnClient.Login;
-using CmnSys.Links;
 using EagleClr;
 using GuiClr;
 using GuiClr.App;

@@ -14,8 +14,6 @@ using NetClr;
 using Owl;
 using NativeLayouts;
 using System.Windows;
-using GuiClrWpfBase;
-using CmnSys.LicensePlateInterface;
 
 partial class Module1
 {

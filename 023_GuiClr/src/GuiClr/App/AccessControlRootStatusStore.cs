@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using AceCore;
 using NativeLayouts;
 
 

@@ -7,19 +7,10 @@ namespace GuiClr.App
 	using System.Windows.Interop;
 	using System.Runtime.CompilerServices;
 	using System.Windows.Threading;
-	using Layout;
-	using CmnClient.Menu;
 	using CmnClient.Login;
 	using Owl;
-	using CmnSys.Links;
-	using CmnClient.ClientComponent;
 	using CmnClient;
 	using Eagle;
-	using Cgmes;
-	using Eagle.O200.ClientDataServerClr.NetClr;
-	using CmnSys.Sbws;
-	using CmnSys.Chains;
-	using DataBank.Base;
 	using global::GuiClrAppWrapper;
 	
 	/// <summary>

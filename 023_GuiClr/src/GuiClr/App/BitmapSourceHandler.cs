@@ -1,4 +1,3 @@
-using GuiClrBase.Rendering;
 
 namespace GuiClr.App {
     /// <summary>

@@ -2,8 +2,6 @@ using System;
 
 using GuiClr.Base;
 using GuiClr.Base.Io;
-using GuiClr.Base.Resources;
-using CmnSys.Sites;
 
 namespace GuiClr.App
 {

@@ -4,7 +4,6 @@ using CmnClient.Models;
 using CmnSys;
 using GuiClr.Base;
 using GuiClr.Base.Io;
-using GuiClr.Base.Resources;
 
 namespace GuiClr.App
 {

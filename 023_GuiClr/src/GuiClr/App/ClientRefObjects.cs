@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Runtime.Serialization;
 
 using CmnClient;
-using CmnClient.Iota;
 
 namespace GuiClr.App
 {

@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Eagle.Interop.LandmarkTrackIo;
-using GuiClr.App.TreeModel;
-using GuiClr.App.Nvrs;
 using GuiClr.Base;
 using GuiClr.Base.Controls;
 using GuiClr.Base.Io;
-using GuiClr.Base.Resources;
 using GuiClr.Base.Helpers;
 
 namespace GuiClr.App

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Eagle.Interop;
 using GuiClr.Base;
 using GuiClr.Base.Controls;
 using GuiClr.Base.Io;

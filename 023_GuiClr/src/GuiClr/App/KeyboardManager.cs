@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Eagle.Interop;
 using GuiClr.Base;
 using GuiClr.Base.Controls;
 

@@ -1,4 +1,3 @@
-using GuiClrWpfBase;
 using System.Collections.Generic;
 using System.Linq;
 

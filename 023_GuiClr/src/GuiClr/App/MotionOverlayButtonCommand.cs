@@ -1,4 +1,3 @@
-using Eagle.Interop;
 using GuiClr.Base;
 using GuiClr.Base.Controls;
 using GuiClr.Base.Io;

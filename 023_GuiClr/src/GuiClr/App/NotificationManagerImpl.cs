@@ -1,4 +1,3 @@
-using CmnSys.AccessControl;
 using EagleCs;
 using GuiClr.Containers;
 using Owl;

@@ -1,9 +1,6 @@
 using GuiClr.Base;
 using GuiClr.Base.Controls;
-using GuiClr.Base.Controls.SiteTree;
 using GuiClr.Base.Io;
-using GuiClr.Base.SiteTree;
-using GuiClr.Base.Io.ServerSide;
 
 namespace GuiClr.App
 {

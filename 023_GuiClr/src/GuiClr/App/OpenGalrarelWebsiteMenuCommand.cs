@@ -1,13 +1,9 @@
 using System.Windows.Forms;
-using Eagle.Interop;
 using GuiClr.Base;
 using GuiClr.Base.Controls;
 using GuiClr.Base.Io;
-using GuiClr.Base.Controls.SiteTree;
 using GuiClr.Base.MenuStructure;
-using GuiClr.Base.SiteTree;
 using GuiClr.Base.Commands;
-using GuiClr.Base.Io.ServerSide;
 
 namespace GuiClr.App
 {

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 
 using GuiClr.Base;
-using GuiClr.Base.Ipc;
-using GuiClr.Base.Controls.Menus;
 
 namespace GuiClr.App
 {

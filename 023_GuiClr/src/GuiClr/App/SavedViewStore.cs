@@ -4,8 +4,6 @@ using System.Linq;
 using System.Runtime.ConstrainedExecution;
 using System.Security;
 using System.Windows.Threading;
-using static Eagle._CsImports;
-using Gui.Util;
 
 namespace GuiClr.App
 {

@@ -1,9 +1,7 @@
 using System;
 
 using CmnSys;
-using Eagle.Interop;
 using GuiClr.Base.Controls;
-using GuiClr.App.TreeModel;
 
 namespace GuiClr.App
 {

@@ -1,5 +1,4 @@
 using GuiClr.Base;
-using GuiClr.Base.Io.ServerSide;
 
 namespace GuiClr.App
 {

@@ -1,7 +1,6 @@
 using GuiClr.Base;
 using GuiClr.Base.Commands;
 using GuiClr.Base.Controls;
-using GuiClr.Base.Io.ServerSide;
 
 namespace GuiClr.App
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using EagleCs;
 using Eagle;
-using Eagle.Hardware;
 using EagleClr;
 using ProtoBuf;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using NativeLayouts;
-using TextSink.ClientServer;
 
 
 namespace GuiClr.App
