@@ -1580,3 +1580,26 @@ namespace std.tr1
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct PermissionSet { }
 }
+
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+public struct ClientUpgradeHandleRef { }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+public struct CloudAnonymousClaimHandleRef { }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+public struct CloudClaimHandleRef { }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+public struct CloudClaimStatusHandleRef { }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+public struct CloudUnclaimHandleRef { }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+public struct CompleteHandleRef { }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+public struct IAutoNativePtrDeleter { }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+public struct UpgradeResultHandleRef { }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+public struct bpk { }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+public struct bpl { }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+public struct bqd { }
