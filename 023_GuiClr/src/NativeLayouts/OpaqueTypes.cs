@@ -1603,3 +1603,63 @@ public struct bpk { }
 public struct bpl { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct bqd { }
+
+namespace CmnSys
+{
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct DataFormatGidNative { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct LprChannelGidNative { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct LprWatchListGidNative { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct MapGidNative { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct SavedViewGidNative { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct SharedViewGidNative { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct SharedViewSessionGidNative { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct WatchGroupGidNative { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct WatchItemGidNative { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct WebLinkGidNative { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct tb { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct uj { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct uk { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct um { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct un { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct uo { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct uq { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct us { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct ut { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct uu { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct uv { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct ux { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct uy { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct uz { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct va { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct vi { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct vj { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct vk { }
+}
