@@ -401,106 +401,106 @@ namespace CmnClient.Models
 
 namespace CmnSys
 {
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct AccessControlGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct AlarmGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct BackupGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct BookmarkGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct ClientApplicationGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct AccessControlGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct AlarmGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct BackupGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct BookmarkGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct ClientApplicationGidInterop { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct ClientContext { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct ClusterGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct ClusterGidInterop { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct ClusterGidNative { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct DataCollectionGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct DataFormatGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct DataStoreGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct DeviceGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct FaceGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct GroupGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct IdentityProviderGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct IdentityWatchGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct IdentityWatchListGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct InstallerGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct LicenseGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct LinkGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct DataCollectionGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct DataFormatGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct DataStoreGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct DeviceGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct FaceGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct GroupGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct IdentityProviderGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct IdentityWatchGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct IdentityWatchListGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct InstallerGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct LicenseGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct LinkGidInterop { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct Link_t { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct LocalizedString { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct LockGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct LoginSessionGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct LprChannelGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct LprWatchListGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct MapBuildingGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct MapGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct MapLevelGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct LockGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct LoginSessionGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct LprChannelGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct LprWatchListGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct MapBuildingGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct MapGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct MapLevelGidInterop { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct NativeRect { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct NativeServerName { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct NotificationGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct QueryGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct RecordingScheduleTemplateGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct RuleGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct SavedViewGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct ServerGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct NotificationGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct QueryGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct RecordingScheduleTemplateGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct RuleGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct SavedViewGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct ServerGidInterop { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct SetTimeType_t { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct SharedViewGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct SharedViewSessionGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct SiteGroupGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct SiteViewGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct SharedViewGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct SharedViewSessionGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct SiteGroupGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct SiteViewGidInterop { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct SiteViewGidNative { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct TeachMarkerGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct TextSourceGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct UserGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct WatchGroupGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct WatchItemGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct WebLinkGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct WebhookGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct TeachMarkerGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct TextSourceGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct UserGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct WatchGroupGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct WatchItemGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct WebLinkGidInterop { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public partial struct WebhookGidInterop { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct ur { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]

@@ -10,6 +10,11 @@ namespace GuiClr.App
     {
         private CmnSys.DataCollectionGidInterop* m_gid;
 
+        protected unsafe DataCollectionGidHandle(CmnSys.DataCollectionGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         ~DataCollectionGidHandle()
         {
             Dispose(false);

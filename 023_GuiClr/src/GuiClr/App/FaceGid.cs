@@ -10,6 +10,11 @@ namespace GuiClr.App
     {
         private CmnSys.FaceGidInterop* m_gid;
 
+        protected unsafe FaceGidHandle(CmnSys.FaceGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         ~FaceGidHandle()
         {
             Dispose(false);

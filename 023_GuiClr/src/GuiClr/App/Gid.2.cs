@@ -23,6 +23,11 @@ namespace GuiClr.App
         /// </summary>
         unsafe CmnSys.SiteGroupGidInterop* m_gid = null;
 
+        protected unsafe SiteGroupGidCore(CmnSys.SiteGroupGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         #region Destruction
 
         /// <summary>
@@ -132,6 +137,11 @@ namespace GuiClr.App
     {
         unsafe CmnSys.LoginSessionGidInterop* m_gid = null;
 
+        protected unsafe LoginSessionGidCore(CmnSys.LoginSessionGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         #region Destruction
 
         ~LoginSessionGidCore()
@@ -218,6 +228,11 @@ namespace GuiClr.App
     public class DataStoreGidCore: Gid
     {
         unsafe CmnSys.DataStoreGidInterop* m_gid = null;
+
+        protected unsafe DataStoreGidCore(CmnSys.DataStoreGidInterop* id)
+        {
+            m_gid = id;
+        }
 
         #region Destruction
 
@@ -307,6 +322,11 @@ namespace GuiClr.App
     public class DeviceGidCore: Gid
     {
         unsafe CmnSys.DeviceGidInterop* m_gid = null;
+
+        protected unsafe DeviceGidCore(CmnSys.DeviceGidInterop* id)
+        {
+            m_gid = id;
+        }
 
         #region Destruction
 
@@ -438,6 +458,11 @@ namespace GuiClr.App
     {
         unsafe CmnSys.TextSourceGidInterop* m_gid = null;
 
+        protected unsafe TextSourceGidCore(CmnSys.TextSourceGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         #region Destruction
 
         ~TextSourceGidCore()
@@ -526,6 +551,11 @@ namespace GuiClr.App
     public class AlarmGidCore: Gid
     {
         unsafe CmnSys.AlarmGidInterop* m_gid = null;
+
+        protected unsafe AlarmGidCore(CmnSys.AlarmGidInterop* id)
+        {
+            m_gid = id;
+        }
 
         #region Destruction
 
@@ -622,6 +652,11 @@ namespace GuiClr.App
     {
         unsafe CmnSys.RuleGidInterop* m_gid = null;
 
+        protected unsafe RuleGidCore(CmnSys.RuleGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         #region Destruction
 
         ~RuleGidCore()
@@ -704,6 +739,11 @@ namespace GuiClr.App
     {
         unsafe CmnSys.BookmarkGidInterop* m_gid = null;
 
+        protected unsafe BookmarkGidCore(CmnSys.BookmarkGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         #region Destruction
 
         ~BookmarkGidCore()
@@ -785,6 +825,11 @@ namespace GuiClr.App
     public class TeachMarkerGidCore: Gid
     {
         unsafe CmnSys.TeachMarkerGidInterop* m_gid = null;
+
+        protected unsafe TeachMarkerGidCore(CmnSys.TeachMarkerGidInterop* id)
+        {
+            m_gid = id;
+        }
 
         #region Destruction
 
@@ -873,6 +918,11 @@ namespace GuiClr.App
     {
         unsafe CmnSys.UserGidInterop* m_gid = null;
 
+        protected unsafe UserGidCore(CmnSys.UserGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         #region Destruction
 
         ~UserGidCore()
@@ -954,6 +1004,11 @@ namespace GuiClr.App
     public class LockGidCore: Gid
     {
         unsafe CmnSys.LockGidInterop* m_gid = null;
+
+        protected unsafe LockGidCore(CmnSys.LockGidInterop* id)
+        {
+            m_gid = id;
+        }
 
         #region Destruction
 
@@ -1042,6 +1097,11 @@ namespace GuiClr.App
     {
         unsafe CmnSys.NotificationGidInterop* m_gid = null;
 
+        protected unsafe NotificationGidCore(CmnSys.NotificationGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         #region Destruction
 
         ~NotificationGidCore()
@@ -1126,6 +1186,11 @@ namespace GuiClr.App
     {
         unsafe CmnSys.QueryGidInterop* m_gid = null;
 
+        protected unsafe QueryGidCore(CmnSys.QueryGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         #region Destruction
 
         ~QueryGidCore()
@@ -1208,6 +1273,11 @@ namespace GuiClr.App
     {
         unsafe CmnSys.LinkGidInterop* m_gid = null;
 
+        protected unsafe LinkGidCore(CmnSys.LinkGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         #region Destruction
 
         ~LinkGidCore()
@@ -1289,6 +1359,11 @@ namespace GuiClr.App
     public class GroupGidCore: Gid
     {
         unsafe CmnSys.GroupGidInterop* m_gid = null;
+
+        protected unsafe GroupGidCore(CmnSys.GroupGidInterop* id)
+        {
+            m_gid = id;
+        }
 
         #region Destruction
 
@@ -1373,6 +1448,11 @@ namespace GuiClr.App
     {
         unsafe CmnSys.ClientApplicationGidInterop* m_gid = null;
 
+        protected unsafe ClientApplicationGidCore(CmnSys.ClientApplicationGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         #region Destruction
 
         ~ClientApplicationGidCore()
@@ -1437,6 +1517,11 @@ namespace GuiClr.App
     public class BackupGidCore: Gid
     {
         unsafe CmnSys.BackupGidInterop* m_gid = null;
+
+        protected unsafe BackupGidCore(CmnSys.BackupGidInterop* id)
+        {
+            m_gid = id;
+        }
 
         #region Destruction
 
@@ -1526,6 +1611,11 @@ namespace GuiClr.App
     {
         unsafe CmnSys.RecordingScheduleTemplateGidInterop* m_gid = null;
 
+        protected unsafe RecordingScheduleTemplateGidCore(CmnSys.RecordingScheduleTemplateGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         #region Destruction
 
         ~RecordingScheduleTemplateGidCore()
@@ -1610,6 +1700,11 @@ namespace GuiClr.App
     {
         unsafe CmnSys.LicenseGidInterop* m_gid = null;
 
+        protected unsafe LicenseGidCore(CmnSys.LicenseGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         #region Destruction
 
         ~LicenseGidCore()
@@ -1693,6 +1788,11 @@ namespace GuiClr.App
     public class InstallerGidCore: Gid
     {
         unsafe CmnSys.InstallerGidInterop* m_gid = null;
+
+        protected unsafe InstallerGidCore(CmnSys.InstallerGidInterop* id)
+        {
+            m_gid = id;
+        }
 
         #region Destruction
 
@@ -1781,6 +1881,11 @@ namespace GuiClr.App
     public class AccessControlGidCore: Gid
     {
         unsafe CmnSys.AccessControlGidInterop* m_gid = null;
+
+        protected unsafe AccessControlGidCore(CmnSys.AccessControlGidInterop* id)
+        {
+            m_gid = id;
+        }
 
         #region Destruction
 

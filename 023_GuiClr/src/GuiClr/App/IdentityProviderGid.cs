@@ -10,6 +10,11 @@ namespace GuiClr.App
     {
         private CmnSys.IdentityProviderGidInterop* m_gid;
 
+        protected unsafe IdentityProviderGidHandle(CmnSys.IdentityProviderGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         ~IdentityProviderGidHandle()
         {
             Dispose(false);

@@ -10,6 +10,11 @@ namespace GuiClr.App
     {
         private CmnSys.IdentityWatchGidInterop* m_gid;
 
+        protected unsafe IdentityWatchGidHandle(CmnSys.IdentityWatchGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         ~IdentityWatchGidHandle()
         {
             Dispose(false);

@@ -10,6 +10,11 @@ namespace GuiClr.App
     {
         private CmnSys.IdentityWatchListGidInterop* m_gid;
 
+        protected unsafe IdentityWatchListGidHandle(CmnSys.IdentityWatchListGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         ~IdentityWatchListGidHandle()
         {
             Dispose(false);

@@ -10,6 +10,11 @@ namespace GuiClr.App
     {
         private CmnSys.MapBuildingGidInterop* m_gid;
 
+        protected unsafe MapBuildingGidHandle(CmnSys.MapBuildingGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         ~MapBuildingGidHandle()
         {
             Dispose(false);

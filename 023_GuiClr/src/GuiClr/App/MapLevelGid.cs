@@ -10,6 +10,11 @@ namespace GuiClr.App
     {
         private CmnSys.MapLevelGidInterop* m_gid;
 
+        protected unsafe MapLevelGidHandle(CmnSys.MapLevelGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         ~MapLevelGidHandle()
         {
             Dispose(false);

@@ -10,6 +10,11 @@ namespace GuiClr.App
     {
         private CmnSys.WebhookGidInterop* m_gid;
 
+        protected unsafe WebhookGidHandle(CmnSys.WebhookGidInterop* id)
+        {
+            m_gid = id;
+        }
+
         ~WebhookGidHandle()
         {
             Dispose(false);

@@ -1,0 +1,50 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+
+namespace GuiClr.App
+{
+    /// <summary>
+    /// The two directions of the id surrogate: a Gid is written as its 16 id bytes, its cluster's
+    /// id bytes and its kind; reading builds the Gid of that kind over a new 16-byte native block.
+    /// </summary>
+    public partial struct GidProtoConvert
+    {
+        private static GidProtoConvert ToPb_(Gid gid)
+        {
+            if (ReferenceEquals(gid, null))
+                return new GidProtoConvert();
+            ClusterGid clusterGid = gid.ToClusterGid;
+            return new GidProtoConvert
+            {
+                Id = Guid.Parse(gid.GidAsString).ToByteArray(),
+                ClusterId = ReferenceEquals(clusterGid, null) ? null : Guid.Parse(clusterGid.GidAsString).ToByteArray(),
+                Type = gid.Type
+            };
+        }
+
+        private static Gid ToSys_(GidProtoConvert proto)
+        {
+            if (proto.Id == null || proto.Type == GidType.None)
+                return null;
+            return Create(proto.Type, new Guid(proto.Id));
+        }
+
+        /// <summary>
+        /// The Gid of the given kind for an id; the class of a kind is named after it (Cluster is
+        /// ClusterGid) and takes the native id block in its constructor.
+        /// </summary>
+        internal static unsafe Gid Create(GidType type, Guid id)
+        {
+            Type gidClass = typeof(Gid).Assembly.GetType(typeof(Gid).Namespace + "." + type + "Gid");
+            ConstructorInfo ctor = gidClass?.GetConstructors().FirstOrDefault(c => c.GetParameters().Length == 1 && c.GetParameters()[0].ParameterType.IsPointer);
+            if (ctor == null)
+                throw new NotSupportedException("No id class for " + type);
+            byte[] bytes = id.ToByteArray();
+            IntPtr block = Marshal.AllocHGlobal(bytes.Length);
+            Marshal.Copy(bytes, 0, block, bytes.Length);
+            return (Gid)ctor.Invoke(new object[] { Pointer.Box((void*)block, ctor.GetParameters()[0].ParameterType) });
+        }
+    }
+}
