@@ -41,3 +41,19 @@ namespace GuiClr.Controls
         }
     }
 }
+
+namespace GuiClr.WpfBase.Dialogs
+{
+    using GuiClr.Controls;
+
+    /// <summary>
+    /// IUsernamePasswordPromptProxy through the modal UsernamePasswordPrompt window.
+    /// </summary>
+    public class UsernamePasswordPromtpProxy : IUsernamePasswordPromptProxy
+    {
+        public Credential ShowUsernamePasswordPrompt()
+        {
+            return UsernamePasswordPrompt.Prompt();
+        }
+    }
+}

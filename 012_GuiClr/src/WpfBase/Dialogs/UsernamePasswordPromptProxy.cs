@@ -9,15 +9,4 @@ namespace GuiClr.WpfBase.Dialogs
     {
         Credential ShowUsernamePasswordPrompt();
     }
-
-    /// <summary>
-    /// IUsernamePasswordPromptProxy through the modal UsernamePasswordPrompt window.
-    /// </summary>
-    public class UsernamePasswordPromtpProxy : IUsernamePasswordPromptProxy
-    {
-        public Credential ShowUsernamePasswordPrompt()
-        {
-            return UsernamePasswordPrompt.Prompt();
-        }
-    }
 }
