@@ -68,7 +68,7 @@ namespace GuiClr.App.LoginMgmt
                 // the trust-device choice into the retry.
                 if (string.IsNullOrWhiteSpace(m_currentRequest.TotpCode))
                 {
-                    mgr.Login(m_currentRequest.m_clusterId, m_currentRequest.m_userName, m_currentRequest.m_password, null, sessions, m_loginHandler, LoginResultCondition.OnlyAfterLoginComplete);
+                    mgr.Login(m_currentRequest.m_clusterId, m_currentRequest.m_userName, m_currentRequest.m_password, null, sessions, m_loginHandler, LoginResultCondition.OnlyAfterLoginComplete, m_currentRequest.MinimumPasswordStrength);
                 }
                 else
                 {

@@ -565,7 +565,8 @@ namespace GuiClr.App.LoginMgmt
                         null,
                         sessions,
                         OnLoginResult_,
-                        condition);
+                        condition,
+                        0);
 
                     // Pending is raised after the retry starts, before this result's own
                     // decrement, so the count does not reach zero in between.
