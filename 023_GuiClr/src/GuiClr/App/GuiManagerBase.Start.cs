@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Threading;
 using EagleClr;
+using IxveTia;
 
 namespace GuiClr.App
 {

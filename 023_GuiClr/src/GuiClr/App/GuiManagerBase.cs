@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Windows.Threading;
 using EagleClr;
+using IxveTia;
 
 namespace GuiClr.App
 {
