@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Windows.Threading;
 using EagleClr;
-using IxveTia;
 
 namespace GuiClr.App
 {

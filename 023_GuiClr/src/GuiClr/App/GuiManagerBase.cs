@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Windows.Threading;
 using EagleClr;
-using IxveTia;
 
 namespace GuiClr.App
 {
