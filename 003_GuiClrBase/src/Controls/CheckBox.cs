@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using System.Drawing;
-using GuiClrWpfBase;
+using GuiClr.WpfBase;
 using System.Windows.Automation.Peers;
 using System.Security.Cryptography;
 using System.Runtime.InteropServices;

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
-using GuiClrWpfBase;
+using GuiClr.WpfBase;
 
 namespace GuiClr.Base.Controls
 {

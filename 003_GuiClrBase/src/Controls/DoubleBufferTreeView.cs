@@ -8,7 +8,7 @@ namespace GuiClr.Base.Controls{
   /// <summary>
   /// Tree view that keeps an off-screen bitmap sized to the control, rebuilt on resize.
   /// </summary>
-  public class DoubleBufferTreeView: TreeView{
+  public class DoubleBufferTreeView: System.Windows.Forms.TreeView{
     private bool      m_bPreventFlicker;
     private Bitmap    m_bitmap;
     private Graphics  m_graphics;

@@ -59,7 +59,7 @@ namespace GuiClr.Base.Controls
         private int m_roundSeconds;
         private int m_roundMilliseconds;
         private TimePickerPart m_selectedPart;
-        private EagleClr.DateTimeFormatter m_pFormatter;
+        private GuiClr.Base.Helpers.DateTimeFormatter m_pFormatter;
         private bool m_bUpdate;
 
         #region Dispose Support
@@ -96,6 +96,15 @@ namespace GuiClr.Base.Controls
             get
             {
                 return m_time;
+            }
+            set
+            {
+                // Set from code: snapped to the step like typed input, without raising ValueChanged.
+                m_time = value;
+                m_localTime = m_time;
+                RoundTime_();
+                CalculateRectangles_();
+                Invalidate();
             }
         }
 
@@ -491,7 +500,7 @@ namespace GuiClr.Base.Controls
             m_time = new DateTime(2000, 1, 1, 1, 1, 1, 1, DateTimeKind.Local);
             m_localTime = NativeInterop.DateTimeOps.ToLocalTime(ref m_time);
 
-            m_pFormatter = new EagleClr.DateTimeFormatter();
+            m_pFormatter = new GuiClr.Base.Helpers.DateTimeFormatter();
 
             CalculateRectangles_();
 

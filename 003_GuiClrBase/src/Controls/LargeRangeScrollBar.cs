@@ -441,6 +441,31 @@ namespace GuiClr.Base.Controls
                     break;
             }
         }
+        private void StartDragging_(ref Point location)
+        {
+            m_state = State.dragging;
+            m_movingOffset = new Point(location.X - m_thumbRectangle.X, location.Y - m_thumbRectangle.Top);
+            Point screen = PointToScreen(location);
+            m_lastMovingPosition = screen.X;
+            // The real cursor is hidden during the drag (EndDragging_ shows it again); a window
+            // showing its image follows the thumb instead.
+            Cursor cursor = Cursor.Current ?? Cursors.Default;
+            m_cursorHotSpot = cursor.HotSpot;
+            m_pCursor = new CursorWindow();
+            using (Bitmap bitmap = new Bitmap(cursor.Size.Width, cursor.Size.Height))
+            {
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    cursor.Draw(graphics, new Rectangle(Point.Empty, cursor.Size));
+                }
+                m_pCursor.Size = bitmap.Size;
+                m_pCursor.SetBitmap(bitmap);
+            }
+            m_pCursor.Location = new Point(screen.X - m_cursorHotSpot.X, screen.Y - m_cursorHotSpot.Y);
+            m_pCursor.Show();
+            Cursor.Hide();
+            Invalidate();
+        }
         private void EndDragging_()
         {
             if (m_state == State.dragging)

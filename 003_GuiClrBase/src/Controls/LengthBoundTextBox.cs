@@ -80,6 +80,31 @@ namespace GuiClr.Base.Controls
             // Starts empty, so there is a valid string to fall back to before any input.
             m_pLastValidString = "";
         }
+        /// <summary>
+        /// Keeps the text within MaxBytes (UTF-8): an edit that overflows is undone back to the
+        /// last text that fitted; when even that is too long (MaxBytes lowered), characters are
+        /// chopped off the end until it fits.
+        /// </summary>
+        private void Chop_()
+        {
+            string text = Text;
+            if (System.Text.Encoding.UTF8.GetByteCount(text) <= m_maxBytes)
+            {
+                m_pLastValidString = text;
+                return;
+            }
+            if (m_pLastValidString != null && System.Text.Encoding.UTF8.GetByteCount(m_pLastValidString) <= m_maxBytes)
+            {
+                text = m_pLastValidString;
+            }
+            while (text.Length > 0 && System.Text.Encoding.UTF8.GetByteCount(text) > m_maxBytes)
+            {
+                text = text.Substring(0, text.Length - 1);
+            }
+            m_pLastValidString = text;
+            Text = text;
+            SelectionStart = text.Length;
+        }
         private void Destruct_()
         {
             global::Module1.fju(ref m_pLastValidString);

@@ -237,7 +237,7 @@ namespace GuiClr.Base.Controls
 
                     if (m_pParentControl.Enabled && m_bEnabled)
                     {
-                        DrawHelper.BrushType_t brushType = m_bHot ? DrawHelper.BrushType_t.controlTextHot : DrawHelper.BrushType_t.controlText;
+                        DrawHelper.BrushType_t brushType = m_bHot ? DrawHelper.BrushType_t.symbolHot : DrawHelper.BrushType_t.symbolNormal;
 
                         brush = DrawHelper.GetControlBrush(brushType);
                     }

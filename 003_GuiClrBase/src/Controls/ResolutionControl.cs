@@ -205,6 +205,57 @@ namespace GuiClr.Base.Controls
             *height            = (uint)Math.Min(h, maxDimension);
         }
 
+        // ValidateWidth_
+        /// <summary>
+        /// Reads the width box: text that is no number is put back to the current width, a number
+        /// is brought within bounds and written back. True when the width changed (ValueChanged
+        /// is raised then).
+        /// </summary>
+        unsafe bool ValidateWidth_()
+        {
+            uint width;
+            if (!uint.TryParse(m_pWidthBox.Text, out width))
+            {
+                m_pWidthBox.Text = m_currentWidth.ToString();
+                return false;
+            }
+            ValidateWidthBounds_(&width);
+            m_pWidthBox.Text = width.ToString();
+            if (width == m_currentWidth)
+            {
+                return false;
+            }
+            m_currentWidth = width;
+            if (ValueChanged != null)
+            {
+                ValueChanged(this, null);
+            }
+            return true;
+        }
+
+        // ValidateHeight_
+        unsafe bool ValidateHeight_()
+        {
+            uint height;
+            if (!uint.TryParse(m_pHeightBox.Text, out height))
+            {
+                m_pHeightBox.Text = m_currentHeight.ToString();
+                return false;
+            }
+            ValidateHeightBounds_(&height);
+            m_pHeightBox.Text = height.ToString();
+            if (height == m_currentHeight)
+            {
+                return false;
+            }
+            m_currentHeight = height;
+            if (ValueChanged != null)
+            {
+                ValueChanged(this, null);
+            }
+            return true;
+        }
+
         // OnWidthValidating_
         void OnWidthValidating_(object sender, CancelEventArgs e)
         {

@@ -6,6 +6,18 @@ namespace GuiClr.Base.Controls
     /// <summary>Represents a tab control.</summary>
     public class TabControl : System.Windows.Forms.UserControl
     {
+        // Layout of the tab strip and the panel area, in pixels.
+        internal const int kTabStripVPadding = 2;      // above and below the tabs
+        internal const int kTabStripXBefore = 24;      // left of a tab's text: its slanted edge
+        internal const int kTabStripXAfter = 22;       // right of the last tab: the tab list button
+        internal const int kTabStripXOverlap = 16;     // how far a tab's slanted edge runs under its left neighbour
+        internal const int kTabTextCloseXPad = 20;     // between a tab's text and its close button
+        internal const int kCloseXAfter = 4;           // right of a tab's close button
+        internal const int kTabListXPad = 4;           // right of the tab list button
+        internal static readonly int kScrollBarDim = System.Windows.Forms.SystemInformation.VerticalScrollBarWidth;
+        internal const int kScrollBarSmallChange = 20;
+        internal const int kMinimumWidth = 200;        // below this the tab panel scrolls
+        internal const int kMinimumHeight = 150;
         /// <summary>Occurs when the tab is changing.</summary>
         public event VoidHandler SelectedTabChanging;
         /// <summary>Occurs when the tab is changed.</summary>
@@ -205,7 +217,7 @@ namespace GuiClr.Base.Controls
                 {
                     this.DetachEventHandlers_(current);
                     TabControlTarget pTarget = current.Control;
-                    Utility.SafeDispose(ref pTarget);
+                    global::Module1.SafeDispose(ref pTarget);
                 }
             }
             // The tab items are removed but not disposed, unlike in CloseTab_.

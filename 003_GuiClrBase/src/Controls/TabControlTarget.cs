@@ -39,6 +39,8 @@ namespace GuiClr.Base.Controls
             : base()
         {
         }
+        /// <summary>Gets/Sets the menu shown on a right click on the tab. Default value is 'null'.</summary>
+        public System.Windows.Forms.ContextMenuStrip TabContextMenu { get; set; }
         /// <summary>Raises the ActivateTab-Event.</summary>
         public void Activate() { this.raise_ActivateTab(this, new System.EventArgs()); }
         /// <summary>Raises the ActivateTab-Event.</summary>

@@ -29,6 +29,21 @@ namespace GuiClr.Base.Controls
 		private static int TOP_RIGHT    = 2;    // The top right point [ButtonDrawArgs.PointList]
 		private static int BOTTOM_RIGHT = 3;    // The bottom right point [ButtonDrawArgs.PointList]
 
+		/// <summary>
+		/// A renderer for tabControl's strip, with the dialog font (bold for the selected tab)
+		/// and the close button images.
+		/// </summary>
+		public TabStripRenderer(TabControl tabControl)
+		{
+			m_pTabControl   = tabControl;
+			m_regularFont   = new Font(SystemFonts.DialogFont, FontStyle.Regular);
+			m_boldFont      = new Font(SystemFonts.DialogFont, FontStyle.Bold);
+			m_pClose        = ResourceLoader.GetBitmap("TabClose");
+			m_pCloseDim     = ResourceLoader.GetBitmap("TabCloseGrey");
+			m_pCloseHot     = ResourceLoader.GetBitmap("TabCloseHot");
+			m_pClosePressed = ResourceLoader.GetBitmap("TabClosePressed");
+		}
+
 		#region OnRenderButtonBackground()
 		/// <summary>
 		/// Render the tabs.

@@ -5,13 +5,14 @@ using System.Drawing.Drawing2D;
 using GuiClr.Base.Helpers;
 
 namespace GuiClr.Base.Controls {
-    public delegate bool TabStripHandler(TabStripTab tab);
-
     /// <summary>
     /// Tab button that mirrors a TabControlTarget's text, image and flash requests, and has its own
     /// close button hit area.
     /// </summary>
     public class TabStripTab : ToolStripButton {
+        // Left edge of a tab's icon, and of its text (after the icon).
+        internal const int LEFT_MARGIN = 20;
+        internal const int TEXT_MARGIN = 40;
         public TabStripTab(TabControlTarget pControl)
         {
             try {

@@ -2,11 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using NativeInterop;
-using Rti;
 using System.Data;
 using System.Text;
 using System.Runtime.ExceptionServices;
-using EagleDataModel;
 
 namespace GuiClr.Base.Controls
 {

@@ -9,6 +9,32 @@ namespace GuiClr.Base.Forms
     public partial class AlphaForm : Form
     {
         /// <summary>
+        /// A borderless form whose face is a bitmap (SetBitmap), faded by the timer.
+        /// </summary>
+        public AlphaForm()
+        {
+            FormBorderStyle = FormBorderStyle.None;
+            m_fadeTimer = new System.Windows.Forms.Timer();
+            m_fadeTimer.Interval = 20;
+            m_fadeTimer.Tick += new EventHandler(OnFadeTimerTick_);
+        }
+        /// <summary>
+        /// Sets the whole window's transparency, 0 (invisible) to 255 (opaque).
+        /// </summary>
+        public void SetAlpha(byte alpha)
+        {
+            Opacity = alpha / 255.0;
+        }
+        /// <summary>
+        /// Shows the bitmap as the window's face; the form keeps its own copy.
+        /// </summary>
+        public void SetBitmap(System.Drawing.Bitmap pBitmap)
+        {
+            var old = BackgroundImage;
+            BackgroundImage = new System.Drawing.Bitmap(pBitmap);
+            old?.Dispose();
+        }
+        /// <summary>
         /// Starts fully transparent and shown, then the timer raises alpha by 20 per tick.
         /// m_bShowing is true only around Show.
         /// </summary>

@@ -38,6 +38,33 @@ namespace GuiClr.Base.Forms
 
 
 
+        // Construction
+        /// <summary>
+        /// A popup taking at most maxDigits digits; it commits by itself when that many are entered.
+        /// </summary>
+        public InputPopupForm(int maxDigits)
+        {
+            m_stringFormat = new StringFormat();
+            m_titleFont = new Font(SystemFonts.DialogFont.FontFamily, 16f, FontStyle.Bold);
+            m_inputFont = new Font(SystemFonts.DialogFont.FontFamily, 32f, FontStyle.Bold);
+            m_errorFont = new Font(SystemFonts.DialogFont.FontFamily, 10f, FontStyle.Bold);
+            m_caretTimer = new Timer();
+            m_errorTimer = new Timer();
+            m_backgroundBrush = new SolidBrush(Color.FromArgb(48, 48, 48));
+            m_maxDigits = maxDigits;
+            m_bActive = true;
+            Construct_();
+        }
+
+        /// <summary>
+        /// A popup with no digit limit: only Return commits.
+        /// </summary>
+        public InputPopupForm() : this(int.MaxValue)
+        {
+        }
+
+
+
         // Events
         public event InputResultHandler InputResult;
 

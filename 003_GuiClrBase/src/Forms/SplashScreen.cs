@@ -71,7 +71,7 @@ namespace GuiClr.Base.Forms
 
                 // This runs last because drawing needs the clean image loaded above. Its draw uses
                 // a null version until SetVersion is called.
-                SetCopyrightInfo(Owl.Localization.GetString("SplashScreenCopyrightInfo"));
+                SetCopyrightInfo(NativeInterop.Localization.GetString("SplashScreenCopyrightInfo"));
             }
             catch
             {

@@ -647,6 +647,38 @@ namespace GuiClr
             pForm.Location = location;
         }
 
+        /// <summary>
+        /// Reads a window's state, its bounds and its restore bounds (Win32 window placement).
+        /// </summary>
+        private static void GetWindowState(IntPtr hWnd, out WindowState state, out Rect bounds, out Rect restoreBounds)
+        {
+            var placement = new WINDOWPLACEMENT_();
+            placement.length = System.Runtime.InteropServices.Marshal.SizeOf(typeof(WINDOWPLACEMENT_));
+            var rect = new RECT_();
+            GetWindowPlacement_(hWnd, ref placement);
+            GetWindowRect_(hWnd, out rect);
+            // SW_SHOWMINIMIZED 2, SW_SHOWMAXIMIZED 3.
+            state = placement.showCmd == 2 ? WindowState.Minimized : placement.showCmd == 3 ? WindowState.Maximized : WindowState.Normal;
+            bounds = new Rect(rect.left, rect.top, rect.right - rect.left, rect.bottom - rect.top);
+            RECT_ normal = placement.rcNormalPosition;
+            restoreBounds = new Rect(normal.left, normal.top, normal.right - normal.left, normal.bottom - normal.top);
+        }
+
+        private struct RECT_ { public int left, top, right, bottom; }
+
+        private struct WINDOWPLACEMENT_
+        {
+            public int length, flags, showCmd;
+            public System.Drawing.Point ptMinPosition, ptMaxPosition;
+            public RECT_ rcNormalPosition;
+        }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "GetWindowPlacement")]
+        private static extern bool GetWindowPlacement_(IntPtr hWnd, ref WINDOWPLACEMENT_ placement);
+
+        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "GetWindowRect")]
+        private static extern bool GetWindowRect_(IntPtr hWnd, out RECT_ rect);
+
         // Scaling - required to meet users selected display DPI.
         public static System.Drawing.Rectangle Scale(System.Drawing.Rectangle rect)
         {

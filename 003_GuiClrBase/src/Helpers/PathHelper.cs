@@ -13,5 +13,13 @@ namespace GuiClr.Base.Helpers
         {
 
         }
+
+        /// <summary>
+        /// The folder the application runs from; resources and help files lie there.
+        /// </summary>
+        public static string HomePath
+        {
+            get { return System.AppDomain.CurrentDomain.BaseDirectory; }
+        }
     }
 }

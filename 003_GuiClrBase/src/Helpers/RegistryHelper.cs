@@ -10,6 +10,15 @@ namespace GuiClr.Base.Helpers
 	    public static String s_lastExportImportPath = "LastExportPath";
 	    public static String s_locale = "Locale";
 
+	    /// <summary>
+	    /// The client's key below the hive (the same key as GuiClr.App.Helpers.RegistryHelper's); with
+	    /// bWow6432Node, its copy in the 32-bit view, where a 32-bit installer writes.
+	    /// </summary>
+	    private static String GetRegistryKeyPath_( bool bWow6432Node )
+	    {
+		    return bWow6432Node ? @"Software\Wow6432Node\Galrarel\Galrarel Control Center Client" : @"Software\Galrarel\Galrarel Control Center Client";
+	    }
+
         // Interfaces
 	    public static void SetRegistryValue( String pName, float value )
         {

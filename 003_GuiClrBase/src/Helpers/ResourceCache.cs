@@ -1,5 +1,3 @@
-using Eagle.Base.Misc;
-using Eagle.Clr;
 
 using GuiClr.Res;
 
@@ -207,7 +205,7 @@ namespace GuiClr.Base.Helpers {
     public static Cursor HandCursor {
       get {
         if (ms_pHandCursor == null) {
-          ms_pHandCursor = ResourceLoader.GetCursorDeprecated("ImagePanCursor");
+          ms_pHandCursor = ResourceLoader.GetCursor("ImagePanCursor");
         }
 
         return ms_pHandCursor;
@@ -217,7 +215,7 @@ namespace GuiClr.Base.Helpers {
     public static Cursor HandGripCursor {
       get {
         if (ms_pHandGripCursor == null) {
-          ms_pHandGripCursor = ResourceLoader.GetCursorDeprecated("ImagePanGrabCursor");
+          ms_pHandGripCursor = ResourceLoader.GetCursor("ImagePanGrabCursor");
         }
 
         return ms_pHandGripCursor;
@@ -227,7 +225,7 @@ namespace GuiClr.Base.Helpers {
     public static Cursor ZoomInCursor {
       get {
         if (ms_pZoomInCursor == null) {
-          ms_pZoomInCursor = ResourceLoader.GetCursorDeprecated("ImageZoomInCursor");
+          ms_pZoomInCursor = ResourceLoader.GetCursor("ImageZoomInCursor");
         }
 
         return ms_pZoomInCursor;
@@ -237,7 +235,7 @@ namespace GuiClr.Base.Helpers {
     public static Cursor ZoomOutCursor {
       get {
         if (ms_pZoomOutCursor == null) {
-          ms_pZoomOutCursor = ResourceLoader.GetCursorDeprecated("ImageZoomOutCursor");
+          ms_pZoomOutCursor = ResourceLoader.GetCursor("ImageZoomOutCursor");
         }
 
         return ms_pZoomOutCursor;
@@ -247,7 +245,7 @@ namespace GuiClr.Base.Helpers {
     public static Cursor RotationCursor {
       get {
         if (ms_pRotationCursor == null) {
-          ms_pRotationCursor = ResourceLoader.GetCursorDeprecated("RotationCursor");
+          ms_pRotationCursor = ResourceLoader.GetCursor("RotationCursor");
         }
 
         return ms_pRotationCursor;
@@ -257,7 +255,7 @@ namespace GuiClr.Base.Helpers {
     public static Cursor TargetCursor {
       get {
         if (ms_pTargetCursor == null) {
-          ms_pTargetCursor = ResourceLoader.GetCursorDeprecated("ImageTargetCursor");
+          ms_pTargetCursor = ResourceLoader.GetCursor("ImageTargetCursor");
         }
 
         return ms_pTargetCursor;
@@ -267,7 +265,7 @@ namespace GuiClr.Base.Helpers {
     public static Cursor PointerRemoveCursor {
       get {
         if (ms_pPointerRemoveCursor == null) {
-          ms_pPointerRemoveCursor = ResourceLoader.GetCursorDeprecated("PointerPolygonRemovePoint");
+          ms_pPointerRemoveCursor = ResourceLoader.GetCursor("PointerPolygonRemovePoint");
         }
 
         return ms_pPointerRemoveCursor;
@@ -526,6 +524,33 @@ namespace GuiClr.Base.Helpers {
     public static Configuration_t Configuration {
       get { return ms_configuration; }
       set { ms_configuration = value; }
+    }
+
+    /// <summary>
+    /// Draws an arrow of the given length pointing at angle (degrees clockwise from up), with its
+    /// tip on the hot spot moved by the offset, outlined style pixels wide, on a cursor twice the
+    /// hot spot in size (an icon's hot spot is its centre).
+    /// </summary>
+    private static Cursor CreateArrowCursor_(int size, int angle, int style, int hotX, int hotY, int offsetX, int offsetY) {
+      using (Bitmap bitmap = new Bitmap(hotX * 2, hotY * 2))
+      using (Graphics graphics = Graphics.FromImage(bitmap)) {
+        graphics.Clear(Color.Transparent);
+        graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+        graphics.TranslateTransform(hotX + offsetX, hotY + offsetY);
+        graphics.RotateTransform(angle);
+        // Pointing up with the tip at the origin: a head of half the length over a shaft.
+        float half = size / 2f;
+        PointF[] arrow = {
+          new PointF(0, 0), new PointF(half * 0.8f, half), new PointF(half * 0.25f, half),
+          new PointF(half * 0.25f, size), new PointF(-half * 0.25f, size), new PointF(-half * 0.25f, half),
+          new PointF(-half * 0.8f, half)
+        };
+        graphics.FillPolygon(Brushes.Black, arrow);
+        using (Pen pen = new Pen(Color.White, style)) {
+          graphics.DrawPolygon(pen, arrow);
+        }
+        return new Cursor(bitmap.GetHicon());
+      }
     }
 
     #region Private fields

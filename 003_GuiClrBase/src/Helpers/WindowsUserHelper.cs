@@ -54,6 +54,42 @@ namespace GuiClr.Base.Helpers
 
     private static int k_maxOsMajorVersion = 6;
 
+    /// <summary>
+    /// Reads the token's elevation type (GetTokenInformation, TokenElevationType class);
+    /// TokenElevationTypeDefault when it cannot be read.
+    /// </summary>
+    private static TokenElevationType GetElevationType_( WindowsIdentity wi )
+    {
+      const int k_tokenElevationTypeClass = 18;
+      int value = 0;
+      int returned = 0;
+      try
+      {
+        if ( GetTokenInformation( wi.Token, k_tokenElevationTypeClass, out value, sizeof( int ), out returned ) )
+        {
+          return (TokenElevationType)value;
+        }
+      }
+      catch ( DllNotFoundException )
+      {
+      }
+      return TokenElevationType.TokenElevationTypeDefault;
+    }
+
+    [DllImport( "advapi32.dll", SetLastError = true )]
+    [return: MarshalAs( UnmanagedType.Bool )]
+    private static extern bool GetTokenInformation( IntPtr hToken, int tokenInformationClass, out int tokenInformation, int tokenInformationLength, out int returnLength );
+
     #endregion
   } // Type
+
+  /// <summary>
+  /// Elevation of a user token (Windows TOKEN_ELEVATION_TYPE).
+  /// </summary>
+  public enum TokenElevationType
+  {
+    TokenElevationTypeDefault = 1,
+    TokenElevationTypeFull,
+    TokenElevationTypeLimited,
+  }
 } // Namespace

@@ -100,7 +100,7 @@ namespace GuiClr.Base.Wizards
 					fileDialog.FileName = m_fileName.Text;
 					// An invalid filter string makes the dialog throw; it is ignored so the dialog
 					// still opens unfiltered.
-					if (m_pFilter.IsSet_())
+					if (!String.IsNullOrEmpty(m_pFilter))
 					{
 						try { fileDialog.Filter = m_pFilter; }
 						catch (Exception) {}
@@ -121,7 +121,7 @@ namespace GuiClr.Base.Wizards
 				{
 					fileDialog = openFileDialog;
 					fileDialog.FileName = m_fileName.Text;
-					if (m_pFilter.IsSet_())
+					if (!String.IsNullOrEmpty(m_pFilter))
 					{
 						try { fileDialog.Filter = m_pFilter; } catch (Exception) {}
 					}

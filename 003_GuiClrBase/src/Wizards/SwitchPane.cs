@@ -92,7 +92,7 @@ namespace GuiClr.Base.Wizards
 			Globals.DisposeControlRef(ref m_pHeader);
 			foreach (Button button in m_buttons)
 			{
-				button.IfNotNullDispose_();
+				button?.Dispose();
 			}
 		}
 
