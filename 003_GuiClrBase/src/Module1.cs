@@ -6,16 +6,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 /// <summary>
-/// Opaque native window handle; code only points at it.
-/// </summary>
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-[NativeCppClass]
-internal struct HWND__
-{
-    private int _storage;
-}
-
-/// <summary>
 /// Opaque native device context handle; code only points at it.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
@@ -74,6 +64,14 @@ internal unsafe partial class Module1
     internal const int dtp = 26;
     internal const int dto = 40;
     internal const int dtz = 5;
+
+    // Track bar (TrackBarHost.cs): gripper width and half of it (the bar's inset at each end),
+    // bar thickness, room for the top marker above the grippers, and the marker text format.
+    internal const int dwh = 11;
+    internal const int dwc = 5;
+    internal const int dwf = 4;
+    internal const int dwa = 6;
+    internal const TextFormatFlags trackBarTextFlags = TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine;
     #endregion
 
     #region Reference release and checks
@@ -123,6 +121,15 @@ internal unsafe partial class Module1
     internal static void fjw(ref ToolTip pointee) { SafeDispose(ref pointee); }
     internal static void fib(ref Graphics pointee) { SafeDispose(ref pointee); }
     internal static void fju(ref string pointee) { pointee = null; }
+    internal static void fjm(ref Brush pointee) { SafeDispose(ref pointee); }
+    internal static void fih(ref Font pointee) { SafeDispose(ref pointee); }
+
+    // A track bar's gripper references: fnl tells an empty one, fnm a set one.
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool fnl<T>(ref T pointee) where T : class { return pointee == null; }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool fnm<T>(ref T pointee) where T : class { return pointee != null; }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool fij(ref string pointee) { return pointee != null; }

@@ -1409,7 +1409,7 @@ namespace GuiClr.Base.Controls
             {
                 m_scrollBar.Value = y;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
         }

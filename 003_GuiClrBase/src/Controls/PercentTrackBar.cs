@@ -11,6 +11,13 @@ namespace GuiClr.Base.Controls
     /// </summary>
     public class PercentTrackBar : UserControl
     {
+        public PercentTrackBar()
+        {
+            m_trackBar = new TrackBar();
+            m_label = new Label();
+            Construct_();
+        }
+
         #region Construct / Destruct
 
         [HandleProcessCorruptedStateExceptions]

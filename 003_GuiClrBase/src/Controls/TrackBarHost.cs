@@ -13,6 +13,20 @@ namespace GuiClr.Base.Controls
 {
 	public class TrackBarHost : System.Windows.Forms.Control
 	{
+		/// <summary>
+		/// A horizontal bar over 0..1 with no gripper yet (AddGripper), grippers 20 pixels high,
+		/// centred across the control; a click beside a gripper jumps it toward the click.
+		/// </summary>
+		public TrackBarHost()
+		{
+			m_grippers = new List<TrackBarGripper>();
+			m_jumpTimer = new System.Windows.Forms.Timer();
+			m_bHorizontal = true;
+			m_bJumpingEnabled = true;
+			m_gripperHeight = 20;
+			m_alignment = TrackBarAlignment_t.trackBarCenterAlign;
+			Construct_();
+		}
 		// 属性
 		public void AddGripper(TrackBarGripper pGripper)
 		{
