@@ -2,7 +2,6 @@ using System;
 
 using EagleClr;
 
-using GuiClr.App.Notifications;
 
 namespace GuiClr.App
 {
@@ -19,6 +18,6 @@ namespace GuiClr.App
     /// <summary>
     /// Adds a message to the tray. When no severity is given it is Information.
     /// </summary>
-    void AddNotification(string message, Severity msgSeverity = Severity.Information);
+    void AddNotification(string message, Severity msgSeverity = Severity.Info);
   }
 }
