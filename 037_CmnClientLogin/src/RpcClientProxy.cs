@@ -44,7 +44,7 @@ namespace CmnClient.Login {
       if (null != ar) {
         return ar.EndInvoke();
       }
-      throw new Exception("Initiating server login failed with null response.");
+      throw new System.Exception("Initiating server login failed with null response.");
     }
 
     public IAsyncResult BeginInitiate(string userName, CmnSys.ClientInfo clientInfo, AsyncCallback asyncCallback,

@@ -76,7 +76,7 @@ namespace Server
                     session_token = session.Token,
                     session_id = SiteServer.UuidBytes(session.Id),
                     login_time_ms = (ulong)(session.LoginTime - new DateTime(1970, 1, 1)).TotalMilliseconds,
-                    client_info = (ClientInfo)session.ClientInfo,
+                    client_info = session.ClientInfo,
                     server_info = new ServerInfo { server_uuid = server == null ? null : SiteServer.UuidBytes(server.Id), server_machine_name = server?.Name },
                     user_info = new UserInfo { user_id = SiteServer.UuidBytes(session.User.Id), username = session.User.Name }
                 }

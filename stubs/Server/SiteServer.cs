@@ -28,7 +28,7 @@ namespace Server
         public byte[] Token;
         public Guid Id;
         public Site.User User;
-        public object ClientInfo; // the Pb.CmnSys.Login.ClientInfo that Initiate received
+        public Pb.CmnSys.Login.ClientInfo ClientInfo;
         public DateTime LoginTime;
     }
 

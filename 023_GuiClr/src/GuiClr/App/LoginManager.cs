@@ -30,7 +30,7 @@ namespace GuiClr.App
             public ClusterGid ClusterId;
             public ServerGid LoginServerId;
             public Func<byte[], RpcClientProxy> Proxy;
-            public CmnSys.Session Session;
+            public CmnClient.Login.Session Session;
 
             public string Username { get; set; }
             public string Password { get; set; }

@@ -1,0 +1,104 @@
+using System;
+using System.Threading.Tasks;
+using CmnClient.Login;
+using EagleCs;
+using Pb.Net.Rpc;
+using Pb.Rpc.Client.SvcAlarms;
+using Server;
+using Tranquility.Net;
+using Xunit;
+
+namespace Tests.Net
+{
+    /// <summary>The login job through 037 and the client's transport, against the server stand-in.</summary>
+    public class LoginTests
+    {
+        static global::Net.Endpoint Endpoint_(SiteServer server) => new global::Net.Endpoint("127.0.0.1", new Uri(server.BaseAddress).Port, false);
+
+        static RpcClientProxy Proxy_(SiteServer server, byte[] sessionToken = null) =>
+            new RpcClientProxy(new Uuid(server.Site.Servers[0].Id), new Uuid(server.Site.Cluster.Id), Endpoint_(server), Uuid.GenerateRandomUuid(), "admin", "admin", sessionToken);
+
+        static CmnSys.ClientInfo Client_() =>
+            new CmnSys.ClientInfo { clientId = Uuid.GenerateRandomUuid(), clientVersion = new EagleCs.Version(1, 0, 0, 0, 0), clientMachineName = "test" };
+
+        static FinalizeResult Login_(SiteServer server, string user, string password, out AuthenticateResult authenticate)
+        {
+            var proxy = Proxy_(server);
+            var initiate = proxy.Initiate(user, Client_());
+            Assert.True(initiate.RpcResult.IsOk);
+            authenticate = proxy.Authenticate(initiate.LoginToken, initiate.Params[0].PasswordHash(password));
+            return proxy.Finalize(initiate.LoginToken);
+        }
+
+        [Fact]
+        public async Task The_right_password_opens_a_session_that_Tranquility_accepts_and_logout_ends()
+        {
+            using (var server = LocalSite.Start())
+            {
+                var finalize = Login_(server, "admin", "admin", out var authenticate);
+                Assert.Null(authenticate.RspHdr.application_error);
+                Assert.IsType<AuthRspParamsSha1>(authenticate.Params);
+                Assert.Equal(0, finalize.Error);
+                var token = finalize.Session.sessionToken;
+                Assert.True(server.Sessions.ContainsKey(SiteServer.Hex(token)));
+
+                // 019 TqLogin trades the session token, in hex, for a Tranquility sign-in.
+                var system = await TqClient.ConnectAsync(new ConnectionInfo(server.BaseAddress, new TqSessionTokenAuthenticator(SiteServer.Hex(token))));
+                Assert.Equal("Demo Site", system.Name);
+
+                var logout = Proxy_(server, token).Logout();
+                Assert.True(logout.RpcResult.IsOk);
+                Assert.Null(logout.RspHdr.application_error);
+                Assert.Empty(server.Sessions);
+            }
+        }
+
+        [Fact]
+        public void A_wrong_password_is_refused_and_the_login_token_is_spent()
+        {
+            using (var server = LocalSite.Start())
+            {
+                var finalize = Login_(server, "operator", "admin", out var authenticate);
+                Assert.Equal(RpcError.AuthenticationFailed, authenticate.RspHdr.application_error.error_code);
+                Assert.NotEqual(0, finalize.Error);
+                Assert.Null(finalize.Session.sessionToken);
+                Assert.Empty(server.Sessions);
+            }
+        }
+
+        [Fact]
+        public void A_server_that_does_not_answer_gives_a_failed_result()
+        {
+            var server = LocalSite.Start();
+            var proxy = Proxy_(server);
+            server.Dispose();
+            var initiate = proxy.Initiate("admin", Client_());
+            Assert.False(initiate.RpcResult.IsOk);
+            Assert.Empty(initiate.LoginToken);
+        }
+
+        static Task<(global::Net.RpcResult, RspHdr)> Acknowledge_(SiteServer server, byte[] sessionToken, byte[] alarmId)
+        {
+            var done = new TaskCompletionSource<(global::Net.RpcResult, RspHdr)>();
+            new global::Net.RpcClient(new global::Net.RpcClient.Cfg { Domain = "Client", Service = "Alarms", Endpoint = Endpoint_(server), SourceSession = sessionToken })
+                .Request("AcknowledgeAlarm", new AcknowledgeAlarmReq { alarm_id = alarmId, notes = "seen" }, (global::Net.RpcResult r, RspHdr h, AcknowledgeAlarmRsp rsp) => done.SetResult((r, h)));
+            return done.Task;
+        }
+
+        [Fact]
+        public async Task An_alarm_acknowledgement_needs_a_session_and_is_kept()
+        {
+            using (var server = LocalSite.Start())
+            {
+                var alarmId = Guid.NewGuid().ToByteArray();
+                var (_, refused) = await Acknowledge_(server, null, alarmId);
+                Assert.Equal(RpcError.InvalidSessionToken, refused.application_error.error_code);
+
+                var token = Login_(server, "admin", "admin", out _).Session.sessionToken;
+                var (result, accepted) = await Acknowledge_(server, token, alarmId);
+                Assert.True(result.IsOk);
+                Assert.Null(accepted.application_error);
+            }
+        }
+    }
+}
