@@ -78,42 +78,42 @@ namespace GuiClr.App
         public event ClusterIdHandler ClusterIsLoggingOut;
 
         #region Login
-        public void Login(EntityId id, string userName, string password, string newPassword, IEnumerable<LoginSessionGid> sessionsToLogout, LoginResultHandler resultHandler, LoginResultCondition resultCondition, int minimumPasswordStrength, Boolean bSecondaryLogin, String totpCode, Boolean bTrustDevice)
+        public void Login(Gid id, string userName, string password, string newPassword, IEnumerable<LoginSessionGid> sessionsToLogout, LoginResultHandler resultHandler, LoginResultCondition resultCondition, int minimumPasswordStrength, Boolean bSecondaryLogin, String totpCode, Boolean bTrustDevice)
         {
             Login_(id, userName, password, resultHandler);
         }
 
-        public void Login(EntityId id, string userName, string password, string newPassword, IEnumerable<LoginSessionGid> sessionsToLogout, LoginResultHandler resultHandler, LoginResultCondition resultCondition, int minimumPasswordStrength, Boolean bSecondaryLogin)
+        public void Login(Gid id, string userName, string password, string newPassword, IEnumerable<LoginSessionGid> sessionsToLogout, LoginResultHandler resultHandler, LoginResultCondition resultCondition, int minimumPasswordStrength, Boolean bSecondaryLogin)
         {
             Login_(id, userName, password, resultHandler);
         }
 
-        public void Login(EntityId id, string userName, string password, string newPassword, IEnumerable<LoginSessionGid> sessionsToLogout, LoginResultHandler resultHandler, LoginResultCondition resultCondition, int minimumPasswordStrength)
+        public void Login(Gid id, string userName, string password, string newPassword, IEnumerable<LoginSessionGid> sessionsToLogout, LoginResultHandler resultHandler, LoginResultCondition resultCondition, int minimumPasswordStrength)
         {
             Login_(id, userName, password, resultHandler);
         }
 
-        public void Login(EntityId id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, String totpCode, Boolean bTrustDevice)
+        public void Login(Gid id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, String totpCode, Boolean bTrustDevice)
         {
             Login_(id, userName, password, resultHandler);
         }
 
-        public void Login(EntityId id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, Boolean bSecondaryLogin, Boolean bCloudLogin, Boolean bFedAauthLogin)
+        public void Login(Gid id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, Boolean bSecondaryLogin, Boolean bCloudLogin, Boolean bFedAauthLogin)
         {
             Login_(id, userName, password, resultHandler);
         }
 
-        public void Login(EntityId id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, Boolean bSecondaryLogin, Boolean bCloudLogin)
+        public void Login(Gid id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, Boolean bSecondaryLogin, Boolean bCloudLogin)
         {
             Login_(id, userName, password, resultHandler);
         }
 
-        public void Login(EntityId id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, Boolean bSecondaryLogin)
+        public void Login(Gid id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, Boolean bSecondaryLogin)
         {
             Login_(id, userName, password, resultHandler);
         }
 
-        public void Login(EntityId id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition)
+        public void Login(Gid id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition)
         {
             Login_(id, userName, password, resultHandler);
         }
@@ -122,7 +122,7 @@ namespace GuiClr.App
         /// Runs the login off the caller's thread, then stores the session and reports the result
         /// back on the caller's context.
         /// </summary>
-        private void Login_(EntityId id, string userName, string password, LoginResultHandler resultHandler)
+        private void Login_(Gid id, string userName, string password, LoginResultHandler resultHandler)
         {
             ClusterGid clusterGid = id.ToClusterGid;
             SynchronizationContext context = SynchronizationContext.Current;
