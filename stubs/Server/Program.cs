@@ -7,12 +7,16 @@ namespace Server
 {
     public static class Program
     {
-        /// <summary>Server.exe [port] [site.json]; the defaults come from App.config.</summary>
+        /// <summary>
+        /// Server.exe [port] [site.json]: the site file defaults to App.config's Site, the port to the
+        /// site's first server's, where the client looks for that server.
+        /// </summary>
         public static int Main(string[] args)
         {
-            int port = int.Parse(args.Length > 0 ? args[0] : ConfigurationManager.AppSettings["Port"]);
-            string site = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["Site"]);
-            var server = new SiteServer(Site.Load(site), port);
+            string file = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["Site"]);
+            var site = Site.Load(file);
+            int port = args.Length > 0 ? int.Parse(args[0]) : site.Servers[0].Port;
+            var server = new SiteServer(site, port);
             server.Start();
             Console.WriteLine($"Site server stand-in listening on {server.BaseAddress}");
             System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);

@@ -27,6 +27,7 @@ namespace Server
             public Guid Id { get; set; }
             public string Name { get; set; }
             public string Address { get; set; }
+            public int Port { get; set; }
             public Guid Server { get; set; }
         }
 
