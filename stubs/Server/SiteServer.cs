@@ -61,6 +61,9 @@ namespace Server
         }
 
         public Site Site { get; }
+
+        /// <summary>The instance that answers a service, for services that share state.</summary>
+        public T Service<T>() where T : class => m_services.Values.OfType<T>().First();
         public string BaseAddress { get; }
 
         /// <summary>Live sessions by their token in hex.</summary>
