@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using GuiClr.Base;
 using GuiClr.Base.Controls;
+using Button = System.Windows.Forms.Button;
 
 
 namespace GuiClr

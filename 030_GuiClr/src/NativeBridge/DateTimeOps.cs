@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Eagle;
+using DateTime = System.DateTime;
 
 namespace NativeBridge;
 

@@ -1,4 +1,5 @@
 using System;
+using Owl;
 using System.Runtime.InteropServices;
 using GuiClr.Forms;
 

@@ -1,4 +1,5 @@
 using System;
+using Owl;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Threading;

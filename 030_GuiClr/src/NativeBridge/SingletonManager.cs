@@ -1,4 +1,5 @@
 using System;
+using Owl;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 

@@ -1,4 +1,5 @@
 using System;
+using Owl;
 using System.Windows.Forms;
 using NativeBridge;
 

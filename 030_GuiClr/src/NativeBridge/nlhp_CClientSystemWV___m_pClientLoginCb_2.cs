@@ -1,11 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using PrimitiveTypes;
-using static GuiClr.Globals;
-using Eagle._Gui;
 using GuiClr.Client;
-using Eagle._Boost.Model;
 
 
 

@@ -1,11 +1,8 @@
 using System;
+using Owl;
 using System.Threading;
 using System.Windows.Forms;
-using PrimitiveTypes;
-using static GuiClr.Globals;
-using Eagle._Gui;
 using GuiClr.Client;
-using Eagle._Boost.Model;
 
 
 

@@ -19,7 +19,7 @@ namespace GuiClr.Forms
         private readonly System.Windows.Forms.Label m_zoomLevelLabel;
         private readonly MappedComboBox m_zoomLevel;
         private readonly GuiClr.Base.Controls.Label m_noZoomWarning;
-        private readonly CheckBox m_canEditUrl;
+        private readonly GuiClr.Base.Controls.CheckBox m_canEditUrl;
         private readonly System.Windows.Forms.Button m_okButton;
         private readonly System.Windows.Forms.Button m_cancelButton;
         private static bool ms_bCanZoom;
