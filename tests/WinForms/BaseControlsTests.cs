@@ -1,0 +1,56 @@
+using System.Windows.Forms;
+using GuiClr.Base.Controls;
+using GuiClr.Base.Forms;
+using Xunit;
+
+namespace Tests.WinForms
+{
+    public class BaseControlsTests
+    {
+        private sealed class TypedBox : NumericTextBox
+        {
+            public bool Refuses(char c)
+            {
+                var e = new KeyPressEventArgs(c);
+                OnKeyPress(e);
+                return e.Handled;
+            }
+        }
+
+        [Fact]
+        public void NumericTextBox_refuses_a_letter_and_takes_a_digit()
+        {
+            using (var box = new TypedBox())
+            {
+                Assert.True(box.Refuses('a'));
+                Assert.False(box.Refuses('7'));
+            }
+        }
+
+        [Fact]
+        public void PortRangePicker_snaps_to_thousands_and_puts_out_of_range_values_to_the_minimum()
+        {
+            using (var picker = new PortRangePicker())
+            {
+                picker.Value = 2500;
+                Assert.Equal(2000, picker.Value);
+                picker.Value = 70000;
+                Assert.Equal(0, picker.Value);
+            }
+        }
+
+        [Fact]
+        public void InputPopupForm_hands_the_typed_digits_on_when_full()
+        {
+            using (var form = new InputPopupForm(2))
+            {
+                string typed = null;
+                form.InputResult += (f, result, input) => { typed = result == InputResult_t.accepted ? input : null; return true; };
+                form.ProcessInput(InputAction_t.digit4);
+                Assert.Null(typed);
+                form.ProcessInput(InputAction_t.digit2);
+                Assert.Equal("42", typed);
+            }
+        }
+    }
+}
