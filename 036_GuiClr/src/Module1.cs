@@ -10,7 +10,7 @@ internal partial class Module1
     /// The target receives a second, independent handle to the same object, so the source and the
     /// target must each be freed on their own.
     /// </summary>
-    internal static unsafe GcHandleWrapperD* CopyGcHandle(GcHandleWrapperD* target, GcHandleWrapperD* source)
+    internal static unsafe GcHandleRefD* CopyGcHandle(GcHandleRefD* target, GcHandleRefD* source)
     {
         // The holder's first eight bytes hold the GCHandle as a pointer-sized integer; zero there
         // is not a valid handle.
@@ -21,7 +21,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static unsafe void FreeGcHandle(GcHandleWrapperD* holder)
+    internal static unsafe void FreeGcHandle(GcHandleRefD* holder)
     {
         // Freeing twice or freeing a zeroed holder throws, so each holder must be freed exactly
         // once.
@@ -34,7 +34,7 @@ internal partial class Module1
     /// The cast throws InvalidCastException if the handle targets something other than a
     /// DeviceTreeWebLinkNode, and it returns null when the target is null.
     /// </summary>
-    internal static unsafe DeviceTreeWebLinkNode GetWebLinkNode(GcHandleWrapperD* holder)
+    internal static unsafe DeviceTreeWebLinkNode GetWebLinkNode(GcHandleRefD* holder)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(long*)holder));
         return (DeviceTreeWebLinkNode)handle.Target;
@@ -44,14 +44,14 @@ internal partial class Module1
     /// The allocated handle keeps the node alive until FreeSavedViewsHandle runs on this holder,
     /// and any value already in the holder is overwritten without being freed.
     /// </summary>
-    internal static unsafe GcHandleWrapperB* AllocSavedViewsHandle(GcHandleWrapperB* holder, DeviceTreeSavedViewsNode node)
+    internal static unsafe GcHandleRefB* AllocSavedViewsHandle(GcHandleRefB* holder, DeviceTreeSavedViewsNode node)
     {
         IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(node));
         *(long*)holder = handle.ToInt64();
         return holder;
     }
 
-    internal static unsafe GcHandleWrapperB* CopyGcHandle(GcHandleWrapperB* target, GcHandleWrapperB* source)
+    internal static unsafe GcHandleRefB* CopyGcHandle(GcHandleRefB* target, GcHandleRefB* source)
     {
         GCHandle sourceHandle = GCHandle.FromIntPtr(new IntPtr(*(long*)source));
         IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(sourceHandle.Target));
@@ -60,7 +60,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static unsafe void FreeSavedViewsHandle(GcHandleWrapperB* holder)
+    internal static unsafe void FreeSavedViewsHandle(GcHandleRefB* holder)
     {
         // Zeroing after Free marks the holder as empty, so a later lookup fails instead of
         // reaching a recycled handle.
@@ -69,7 +69,7 @@ internal partial class Module1
         *(long*)holder = 0L;
     }
 
-    internal static unsafe DeviceTreeSavedViewsNode GetSavedViewsNode(GcHandleWrapperB* holder)
+    internal static unsafe DeviceTreeSavedViewsNode GetSavedViewsNode(GcHandleRefB* holder)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(long*)holder));
         return (DeviceTreeSavedViewsNode)handle.Target;

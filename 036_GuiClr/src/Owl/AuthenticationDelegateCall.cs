@@ -5,7 +5,7 @@ using CmnSys;
 
 namespace Owl
 {
-	internal sealed partial class AuthenticationDelegateCall : MarshalledCallBase
+	internal sealed partial class AuthenticationDelegateCall : RefCountedInvokerBase
 	{
 
 		private GuiClr.Client.ViewControls.AuthenticationHandler m_pDelegate;
@@ -20,7 +20,7 @@ namespace Owl
 		/// Each argument is copied into its own native cell, because the caller's pointers may no
 		/// longer be valid by the time the call is marshalled.
 		/// </summary>
-		public unsafe AuthenticationDelegateCall( NativeReference pRefClass , GuiClr.Client.ViewControls.AuthenticationHandler pDelegate , System.Windows.Forms.Control pSynchronizationObject , uint * param1 , uint * param2 , float * param3 )
+		public unsafe AuthenticationDelegateCall( ModelControlBaseInternal pRefClass , GuiClr.Client.ViewControls.AuthenticationHandler pDelegate , System.Windows.Forms.Control pSynchronizationObject , uint * param1 , uint * param2 , float * param3 )
 			: base( pRefClass, pSynchronizationObject )
 		{
 			m_pDelegate = pDelegate;

@@ -5,7 +5,7 @@ using CmnSys;
 
 namespace Owl
 {
-	internal sealed partial class ByteDelegateCall : MarshalledCallBase
+	internal sealed partial class ByteDelegateCall : RefCountedInvokerBase
 	{
 
 		private GuiClr.UInt8Handler m_pDelegate;
@@ -16,7 +16,7 @@ namespace Owl
 		/// The byte is copied into a native cell so the marshalled call does not depend on the
 		/// caller's pointer.
 		/// </summary>
-		public unsafe ByteDelegateCall( NativeReference pRefClass , GuiClr.UInt8Handler pDelegate , System.Windows.Forms.Control pSynchronizationObject , byte * param1 )
+		public unsafe ByteDelegateCall( ModelControlBaseInternal pRefClass , GuiClr.UInt8Handler pDelegate , System.Windows.Forms.Control pSynchronizationObject , byte * param1 )
 			: base( pRefClass, pSynchronizationObject )
 		{
 			m_pDelegate = pDelegate;

@@ -5,7 +5,7 @@ using CmnSys;
 
 namespace Owl
 {
-	internal sealed partial class FloatDelegateCall : MarshalledCallBase
+	internal sealed partial class FloatDelegateCall : RefCountedInvokerBase
 	{
 
 		private GuiClr.FloatHandler m_pDelegate;
@@ -16,7 +16,7 @@ namespace Owl
 		/// The float is copied into a native cell so the marshalled call does not depend on the
 		/// caller's pointer.
 		/// </summary>
-		public unsafe FloatDelegateCall( NativeReference pRefClass , GuiClr.FloatHandler pDelegate , System.Windows.Forms.Control pSynchronizationObject , float * param1 )
+		public unsafe FloatDelegateCall( ModelControlBaseInternal pRefClass , GuiClr.FloatHandler pDelegate , System.Windows.Forms.Control pSynchronizationObject , float * param1 )
 			: base( pRefClass, pSynchronizationObject )
 		{
 			m_pDelegate = pDelegate;

@@ -5,7 +5,7 @@ using CmnSys;
 
 namespace Owl
 {
-	internal sealed partial class UuidDelegateCall : MarshalledCallBase
+	internal sealed partial class UuidDelegateCall : RefCountedInvokerBase
 	{
 
 		private GuiClr.UuidHandler m_pDelegate;

@@ -9,12 +9,12 @@ namespace Owl
 	/// Wraps a parameterless handler so native code can have it run through the given control's
 	/// thread.
 	/// </summary>
-	internal sealed class VoidDelegateCall : MarshalledCallBase
+	internal sealed class VoidDelegateCall : RefCountedInvokerBase
 	{
 
 		private GuiClr.VoidHandler m_pDelegate;
 
-		public VoidDelegateCall( NativeReference pRefClass , GuiClr.VoidHandler pDelegate , System.Windows.Forms.Control pSynchronizationObject )
+		public VoidDelegateCall( ModelControlBaseInternal pRefClass , GuiClr.VoidHandler pDelegate , System.Windows.Forms.Control pSynchronizationObject )
 			: base( pRefClass, pSynchronizationObject )
 		{
 			m_pDelegate = pDelegate;

@@ -1,4 +1,5 @@
 using System;
+using GuiClr.SystemTree;
 
 namespace GuiClr.DeviceTree
 {

@@ -1,3 +1,4 @@
+using GuiClr.SystemTree;
 namespace GuiClr.DeviceTree
 {
   using System;
