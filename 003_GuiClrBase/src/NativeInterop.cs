@@ -5,16 +5,13 @@ using System.Runtime.InteropServices;
 namespace NativeInterop
 {
     /// <summary>
-    /// Localized texts of the controls and forms, looked up by key in the resource library.
+    /// Localized texts of the controls and forms: EagleClr.Localization's.
     /// </summary>
     public static class Localization
     {
-        /// <summary>
-        /// The text for the key; the key itself when the library has no such text.
-        /// </summary>
         public static String GetString(String key)
         {
-            return GuiClr.Base.Helpers.ResourceLoader.GetString(key) ?? key;
+            return EagleClr.Localization.GetString(key);
         }
     }
 

@@ -220,19 +220,6 @@ namespace GuiClr.Base.Helpers
         }
 
         /// <summary>
-        /// Gets the string resource with the specified name, or null if it could not be loaded.
-        /// </summary>
-        public static String GetString(String name)
-        {
-            if (Initialize() < 0)
-            {
-                return null;
-            }
-
-            return m_pResourceManager.GetString(name);
-        }
-
-        /// <summary>
         /// Gets a cursor with the specified name. If the cursor could not be
         /// loaded, a default cursor will be returned instead.
         /// </summary>
