@@ -11,15 +11,11 @@ namespace Eagle {
   /// meaningful: it has to match the native object's size, because these structs are allocated and
   /// copied by value. The single _storage field only sets the alignment and is never read. A size
   /// that is too small leads to memory overruns when the native side writes the full object.
+  /// Types that stand in another part too (ConfigManager, DateTime, Exception, LocalizationHelper,
+  /// LogicError, Version, Fs.Path, the Net addresses, Owl.Formatter, Owl.ISingleton,
+  /// Owl.IAutoNativePtrDeleter, and 023's UuidsHandler, DeviceIdHandler and DeviceIdVectHandler)
+  /// are built from there.
   /// </summary>
-  [StructLayout(LayoutKind.Sequential, Size = 24)]
-  [NativeCppClass]
-  internal struct ConfigManager {
-    private LongType _storage;
-
-  }
-}
-namespace Eagle {
   [StructLayout(LayoutKind.Sequential, Size = 8)]
   [NativeCppClass]
   internal struct ConsolePlugin {
@@ -31,14 +27,6 @@ namespace Eagle {
   [StructLayout(LayoutKind.Sequential, Size = 8)]
   [NativeCppClass]
   internal struct ConsolePluginFactory {
-    private LongType _storage;
-
-  }
-}
-namespace Eagle {
-  [StructLayout(LayoutKind.Sequential, Size = 32)]
-  [NativeCppClass]
-  internal struct DateTime {
     private LongType _storage;
 
   }
@@ -60,40 +48,10 @@ namespace Eagle {
   }
 }
 namespace Eagle {
-  /// <summary>
-  /// [UnsafeValueType] makes the runtime add overrun checks around the buffer, because native code
-  /// writes into this 88-byte block directly.
-  /// </summary>
-  [StructLayout(LayoutKind.Sequential, Size = 88)]
-  [UnsafeValueType]
-  [NativeCppClass]
-  internal struct Exception {
-    private LongType _storage;
-
-  }
-}
-namespace Eagle {
   [StructLayout(LayoutKind.Sequential, Size = 88)]
   [UnsafeValueType]
   [NativeCppClass]
   internal struct ExceptionFailedInvoke {
-    private LongType _storage;
-
-  }
-}
-namespace Eagle {
-  [StructLayout(LayoutKind.Sequential, Size = 8)]
-  [NativeCppClass]
-  internal struct LocalizationHelper {
-    private LongType _storage;
-
-  }
-}
-namespace Eagle {
-  [StructLayout(LayoutKind.Sequential, Size = 88)]
-  [UnsafeValueType]
-  [NativeCppClass]
-  internal struct LogicError {
     private LongType _storage;
 
   }
@@ -170,14 +128,6 @@ namespace Eagle {
   [NativeCppClass]
   internal struct SysTime {
     private LongType _storage;
-
-  }
-}
-namespace Eagle {
-  [StructLayout(LayoutKind.Sequential, Size = 8)]
-  [NativeCppClass]
-  internal struct Version {
-    private Int32Type _storage;
 
   }
 }
@@ -291,15 +241,6 @@ namespace Eagle.Functions.Detail {
 
   }
 }
-namespace Eagle.Fs {
-  [StructLayout(LayoutKind.Sequential, Size = 32)]
-  [UnsafeValueType]
-  [NativeCppClass]
-  internal struct Path {
-    private LongType _storage;
-
-  }
-}
 namespace GuiClr {
   /// <summary>
   /// Delegates that take raw pointers receive native memory. The pointee is valid only for the
@@ -309,15 +250,6 @@ namespace GuiClr {
 }
 namespace GuiClr {
   internal unsafe delegate void UuidErrorHandler(Eagle.Uuid* uuid, int errorCode);
-}
-namespace GuiClr {
-  internal unsafe delegate void UuidsHandler(std.NativeRecord40* uuids);
-}
-namespace GuiClr {
-  internal unsafe delegate void DeviceIdHandler(CmnSys.DeviceHandle* device);
-}
-namespace GuiClr {
-  internal unsafe delegate void DeviceIdVectHandler(std.NativeRecord36* deviceIds);
 }
 namespace GuiClr.App {
   /// <summary>
@@ -850,42 +782,6 @@ namespace Media {
   }
 }
 namespace Net {
-  [StructLayout(LayoutKind.Sequential, Size = 24)]
-  [UnsafeValueType]
-  [NativeCppClass]
-  internal struct AddrIpV6 {
-    private Int32Type _storage;
-
-  }
-}
-namespace Net {
-  [StructLayout(LayoutKind.Sequential, Size = 36)]
-  [UnsafeValueType]
-  [CLSCompliant(false)]
-  [NativeCppClass]
-  public struct AddrIp {
-    private Int32Type _storage;
-
-  }
-}
-namespace Net {
-  [StructLayout(LayoutKind.Sequential, Size = 8)]
-  [NativeCppClass]
-  internal struct AddrIpV4 {
-    private Int32Type _storage;
-
-  }
-}
-namespace Net {
-  [StructLayout(LayoutKind.Sequential, Size = 40)]
-  [UnsafeValueType]
-  [NativeCppClass]
-  internal struct AddrStr {
-    private LongType _storage;
-
-  }
-}
-namespace Net {
   [StructLayout(LayoutKind.Sequential, Size = 80)]
   [UnsafeValueType]
   [NativeCppClass]
@@ -961,33 +857,6 @@ namespace Owl {
   internal struct ViewSettings {
     private LongType _storage;
 
-  }
-}
-namespace Owl {
-  [StructLayout(LayoutKind.Sequential, Size = 264)]
-  [UnsafeValueType]
-  [NativeCppClass]
-  internal struct Formatter {
-    private LongType _storage;
-
-  }
-}
-namespace Owl {
-  [StructLayout(LayoutKind.Sequential, Size = 8)]
-  [NativeCppClass]
-  internal struct IAutoNativePtrDeleter {
-    private LongType _storage;
-
-  }
-}
-namespace Owl {
-  /// <summary>
-  /// The MarshalAs(U1) attribute marshals the result as a one-byte native bool, not the default
-  /// four-byte BOOL. This is needed for the native side to read the value correctly.
-  /// </summary>
-  internal interface ISingleton {
-    [return: MarshalAs(UnmanagedType.U1)]
-    Boolean Destroyed();
   }
 }
 namespace Owl {

@@ -320,7 +320,7 @@ namespace GuiClr.Base.Helpers
 
                     if (pBitmap == null)
                     {
-                        Helpers.SafeRelease(ref pImage);
+                        global::Module1.SafeRelease(ref pImage);
                     }
 
                     bCustomized = true;
