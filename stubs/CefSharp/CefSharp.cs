@@ -57,7 +57,6 @@ namespace CefSharp
         public string Path { get; set; }
         public bool Secure { get; set; }
         public bool HttpOnly { get; set; }
-        public DateTime? Expires { get; set; }
     }
 
     public interface ICookieVisitor : IDisposable
@@ -232,15 +231,19 @@ namespace CefSharp
     public interface IFrame : IDisposable
     {
         string Url { get; }
-        bool IsMain { get; }
         void ExecuteJavaScriptAsync(string code, string scriptUrl = "about:blank", int startLine = 1);
-        Task<JavascriptResponse> EvaluateScriptAsync(string script, string scriptUrl = "about:blank", int startLine = 1, TimeSpan? timeout = null);
+        void Undo();
+        void Redo();
+        void Cut();
+        void Copy();
+        void Paste();
+        void SelectAll();
+        void ViewSource();
     }
 
     public interface IBrowserHost : IDisposable
     {
-        void SetZoomLevel(double zoomLevel);
-        void CloseBrowser(bool forceClose);
+        void Print();
     }
 
     public interface IBrowser : IDisposable
@@ -271,7 +274,6 @@ namespace CefSharp
         IRenderProcessMessageHandler RenderProcessMessageHandler { get; set; }
         IJavascriptObjectRepository JavascriptObjectRepository { get; }
         event EventHandler<LoadingStateChangedEventArgs> LoadingStateChanged;
-        event EventHandler<FrameLoadStartEventArgs> FrameLoadStart;
         event EventHandler<FrameLoadEndEventArgs> FrameLoadEnd;
         event EventHandler<LoadErrorEventArgs> LoadError;
         void Load(string url);
@@ -284,9 +286,6 @@ namespace CefSharp
         public static IFrame GetMainFrame(this IWebBrowser browser) => browser.GetBrowser()?.MainFrame;
 
         public static void ExecuteScriptAsync(this IWebBrowser browser, string script) => browser.GetMainFrame()?.ExecuteJavaScriptAsync(script);
-
-        public static Task<JavascriptResponse> EvaluateScriptAsync(this IWebBrowser browser, string script, TimeSpan? timeout = null) =>
-            browser.GetMainFrame()?.EvaluateScriptAsync(script, timeout: timeout) ?? Task.FromResult(new JavascriptResponse { Message = "The browser is not initialized." });
 
         public static void ExecuteScriptAsyncWhenPageLoaded(this IWebBrowser browser, string script, bool oneTime = true)
         {
@@ -334,20 +333,6 @@ namespace CefSharp
         public bool CanGoBack { get; }
         public bool CanGoForward { get; }
         public bool IsLoading { get; }
-    }
-
-    public class FrameLoadStartEventArgs : EventArgs
-    {
-        public FrameLoadStartEventArgs(IBrowser browser, IFrame frame)
-        {
-            Browser = browser;
-            Frame = frame;
-            Url = frame.Url;
-        }
-
-        public IBrowser Browser { get; }
-        public IFrame Frame { get; }
-        public string Url { get; }
     }
 
     public class FrameLoadEndEventArgs : EventArgs
@@ -419,8 +404,14 @@ namespace CefSharp
     public enum CefErrorCode
     {
         None = 0,
-        Aborted = -3,
-        Failed = -2,
+        Failed,
+        Aborted,
+        ConnectionRefused,
+        ConnectionFailed,
+        NameNotResolved,
+        AddressInvalid,
+        AddressUnreachable,
+        ConnectionTimedOut,
     }
 
     public enum CefReturnValue
@@ -433,52 +424,38 @@ namespace CefSharp
     public enum CefTerminationStatus
     {
         AbnormalTermination,
-        ProcessWasKilled,
-        ProcessCrashed,
     }
 
     public enum UrlRequestStatus
     {
         Unknown,
-        Success,
-        IoPending,
-        Canceled,
-        Failed,
     }
 
     public enum WindowOpenDisposition
     {
         Unknown,
-        CurrentTab,
-        NewForegroundTab,
-        NewBackgroundTab,
-        NewPopup,
-        NewWindow,
     }
 
     public enum ContextMenuMediaType
     {
         None,
         Image,
-        Video,
-        Audio,
     }
 
     public enum CefMenuCommand
     {
         NotFound = -1,
         Back = 100,
-        Forward = 101,
-        Reload = 102,
-        StopLoad = 104,
-        Undo = 110,
-        Redo = 111,
-        Cut = 112,
-        Copy = 113,
-        Paste = 114,
-        SelectAll = 117,
-        Print = 131,
-        ViewSource = 132,
+        Forward,
+        Reload,
+        Undo,
+        Redo,
+        Cut,
+        Copy,
+        Paste,
+        SelectAll,
+        Print,
+        ViewSource,
         CustomFirst = 220,
     }
 
@@ -516,23 +493,19 @@ namespace CefSharp
     public interface IRequestCallback : ICallbackBase
     {
         void Continue(bool allow);
-        void Cancel();
     }
 
     public interface IAuthCallback : ICallbackBase
     {
         void Continue(string username, string password);
-        void Cancel();
     }
 
     public interface ISelectClientCertificateCallback : ICallbackBase
     {
-        void Select(X509Certificate2 certificate);
     }
 
     public interface IRunContextMenuCallback : ICallbackBase
     {
-        void Continue(CefMenuCommand commandId, CefEventFlags eventFlags);
         void Cancel();
     }
 
@@ -543,8 +516,6 @@ namespace CefSharp
         CefMenuCommand GetCommandIdAt(int index);
         bool IsEnabledAt(int index);
         bool AddItem(CefMenuCommand commandId, string label);
-        bool AddSeparator();
-        bool Clear();
     }
 
     public interface IContextMenuParams
@@ -645,9 +616,5 @@ namespace CefSharp.Enums
     public enum CursorType
     {
         Pointer,
-        Cross,
-        Hand,
-        IBeam,
-        Wait,
     }
 }

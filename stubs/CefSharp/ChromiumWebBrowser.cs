@@ -83,7 +83,6 @@ namespace CefSharp.Wpf
 
         public event DependencyPropertyChangedEventHandler IsBrowserInitializedChanged;
         public event EventHandler<LoadingStateChangedEventArgs> LoadingStateChanged;
-        public event EventHandler<FrameLoadStartEventArgs> FrameLoadStart;
         public event EventHandler<FrameLoadEndEventArgs> FrameLoadEnd;
         public event EventHandler<LoadErrorEventArgs> LoadError;
 
@@ -136,7 +135,6 @@ namespace CefSharp.Wpf
             DisplayHandler?.OnAddressChanged(this, new AddressChangedEventArgs(m_browser, url));
             IsLoading = true;
             LoadingStateChanged?.Invoke(this, new LoadingStateChangedEventArgs(m_browser, CanGoBack, CanGoForward, true));
-            FrameLoadStart?.Invoke(this, new FrameLoadStartEventArgs(m_browser, m_browser.MainFrame));
             RenderProcessMessageHandler?.OnContextCreated(this, m_browser, m_browser.MainFrame);
             IsLoading = false;
             FrameLoadEnd?.Invoke(this, new FrameLoadEndEventArgs(m_browser, m_browser.MainFrame, 200));
@@ -222,9 +220,10 @@ namespace CefSharp.Wpf
             m_owner.Navigate_(url);
         }
 
-        public void SetZoomLevel(double zoomLevel) => m_owner.ZoomLevel = zoomLevel;
-
-        public void CloseBrowser(bool forceClose) => m_owner.Dispose();
+        /// <summary>There is no page to print.</summary>
+        public void Print()
+        {
+        }
 
         public void Dispose()
         {
@@ -241,15 +240,20 @@ namespace CefSharp.Wpf
         }
 
         public string Url => m_browser.Url;
-        public bool IsMain => true;
 
         /// <summary>No script engine: the script is dropped.</summary>
         public void ExecuteJavaScriptAsync(string code, string scriptUrl = "about:blank", int startLine = 1)
         {
         }
 
-        public Task<JavascriptResponse> EvaluateScriptAsync(string script, string scriptUrl = "about:blank", int startLine = 1, TimeSpan? timeout = null) =>
-            Task.FromResult(new JavascriptResponse { Success = false, Message = "No script engine runs in this browser." });
+        // The editing commands act on a page's content; the page is empty.
+        public void Undo() { }
+        public void Redo() { }
+        public void Cut() { }
+        public void Copy() { }
+        public void Paste() { }
+        public void SelectAll() { }
+        public void ViewSource() { }
 
         public void Dispose()
         {

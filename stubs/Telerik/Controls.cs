@@ -115,10 +115,6 @@ namespace Telerik.Windows.Controls
     public enum AlertScreenPosition
     {
         TopLeft,
-        TopCenter,
-        TopRight,
-        BottomLeft,
-        BottomCenter,
         BottomRight,
     }
 
@@ -162,11 +158,6 @@ namespace Telerik.Windows.Controls
         public void ShowAlert(RadDesktopAlert alert, bool useAnimation)
         {
             m_alerts.Add(alert);
-        }
-
-        public void CloseAlert(RadDesktopAlert alert, bool useAnimation)
-        {
-            m_alerts.Remove(alert);
         }
 
         public void CloseAllAlerts(bool useAnimation)

@@ -97,22 +97,21 @@ namespace Telerik.Windows.Controls.Diagrams
         RectangleShape,
         EllipseShape,
         HexagonShape,
+        Star5Shape,
     }
 
+    /// <summary>The outlines of the common shapes, on a unit square (shapes stretch them to their size).</summary>
     public static class ShapeFactory
     {
-        public static Geometry GetShapeGeometry(CommonShapeType shapeType)
+        public static IReadOnlyDictionary<CommonShapeType, Geometry> CommonGeometries { get; } = new Dictionary<CommonShapeType, Geometry>
         {
-            switch (shapeType)
-            {
-                case CommonShapeType.EllipseShape:
-                    return new EllipseGeometry(new Rect(0, 0, 1, 1));
-                case CommonShapeType.HexagonShape:
-                    return Geometry.Parse("M0.25,0 L0.75,0 1,0.5 0.75,1 0.25,1 0,0.5 Z");
-                default:
-                    return new RectangleGeometry(new Rect(0, 0, 1, 1));
-            }
-        }
+            [CommonShapeType.RectangleShape] = new RectangleGeometry(new Rect(0, 0, 1, 1)),
+            [CommonShapeType.EllipseShape] = new EllipseGeometry(new Rect(0, 0, 1, 1)),
+            [CommonShapeType.HexagonShape] = Geometry.Parse("M0.25,0 L0.75,0 1,0.5 0.75,1 0.25,1 0,0.5 Z"),
+            [CommonShapeType.Star5Shape] = Geometry.Parse("M0.5,0 L0.618,0.345 0.976,0.345 0.691,0.559 0.794,0.905 0.5,0.7 0.206,0.905 0.309,0.559 0.024,0.345 0.382,0.345 Z"),
+        };
+
+        public static Geometry GetShapeGeometry(CommonShapeType shapeType) => CommonGeometries[shapeType];
     }
 
     public class ShapeSerializationRoutedEventArgs : RoutedEventArgs
@@ -270,18 +269,9 @@ namespace Telerik.Windows.Controls
     /// <summary>A diagram: items, the shapes made for them, the active mouse tool and the selection.</summary>
     public class RadDiagram : Control
     {
-        public static readonly DependencyProperty GraphSourceProperty =
-            DependencyProperty.Register(nameof(GraphSource), typeof(object), typeof(RadDiagram));
-
         private readonly GenericContainerGenerator<RadDiagramItem> m_containerGenerator = new GenericContainerGenerator<RadDiagramItem>();
 
         public DiagramItemCollection Items { get; } = new DiagramItemCollection();
-
-        public object GraphSource
-        {
-            get => GetValue(GraphSourceProperty);
-            set => SetValue(GraphSourceProperty, value);
-        }
 
         public object ContainerGenerator => m_containerGenerator;
 
@@ -293,6 +283,10 @@ namespace Telerik.Windows.Controls
                 .Where(shape => shape != null).ToList();
 
         public MouseTool ActiveTool { get; set; }
+
+        public double Zoom { get; private set; } = 1;
+
+        public Point ViewportOrigin { get; private set; }
 
         public object SelectedItem { get; set; }
 
@@ -311,6 +305,13 @@ namespace Telerik.Windows.Controls
         {
             DiagramLayoutComplete?.Invoke(this, new RadRoutedEventArgs());
             return Task.CompletedTask;
+        }
+
+        /// <summary>Scrolls the view to a point at a zoom; nothing is animated here.</summary>
+        public void BringIntoView(Point point, double zoom, bool useAnimation)
+        {
+            ViewportOrigin = point;
+            Zoom = zoom;
         }
 
         protected virtual bool IsItemItsOwnShapeContainerOverride(object item) => item is IShape;

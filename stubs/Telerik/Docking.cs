@@ -14,8 +14,6 @@ namespace Telerik.Windows.Controls.Docking
         DockedTop,
         DockedRight,
         DockedBottom,
-        FloatingDockable,
-        FloatingOnly,
     }
 
     public class StateChangeEventArgs : RadRoutedEventArgs

@@ -51,22 +51,16 @@ namespace Telerik.Windows.Controls.Diagrams.Extensions.ViewModels
 
     public class LinkViewModelBase<TNode> : ViewModelBase where TNode : NodeViewModelBase
     {
-        public TNode Source { get; set; }
-        public TNode Target { get; set; }
     }
 
-    /// <summary>The nodes and links that a diagram shows through its GraphSource.</summary>
+    /// <summary>The nodes (and links, none here) that a diagram shows through its graph source.</summary>
     public class ObservableGraphSourceBase<TNode, TLink> : ViewModelBase
         where TNode : NodeViewModelBase
         where TLink : LinkViewModelBase<TNode>
     {
         public ObservableCollection<TNode> InternalItems { get; } = new ObservableCollection<TNode>();
 
-        public ObservableCollection<TLink> InternalLinks { get; } = new ObservableCollection<TLink>();
-
         public IEnumerable Items => InternalItems;
-
-        public IEnumerable Links => InternalLinks;
 
         public virtual void AddNode(TNode node)
         {
@@ -76,11 +70,6 @@ namespace Telerik.Windows.Controls.Diagrams.Extensions.ViewModels
         public virtual bool RemoveItem(TNode node)
         {
             return InternalItems.Remove(node);
-        }
-
-        public virtual void AddLink(TLink link)
-        {
-            InternalLinks.Add(link);
         }
     }
 }
