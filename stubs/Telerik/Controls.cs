@@ -51,7 +51,7 @@ namespace Telerik.Windows.Controls
         public event SelectionChangedEventHandler PreviewSelectionChanged;
     }
 
-    /// <summary>A button that opens its DropDownContent in a popup while IsOpen.</summary>
+    /// <summary>A button whose DropDownContent is open while IsOpen; a click toggles it (no popup is drawn here).</summary>
     public class RadDropDownButton : Button
     {
         public static readonly DependencyProperty DropDownContentProperty =
