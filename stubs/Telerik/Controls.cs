@@ -51,7 +51,7 @@ namespace Telerik.Windows.Controls
         public event SelectionChangedEventHandler PreviewSelectionChanged;
     }
 
-    /// <summary>A button that opens its DropDownContent in a popup while IsOpen.</summary>
+    /// <summary>A button whose DropDownContent is open while IsOpen; a click toggles it (no popup is drawn here).</summary>
     public class RadDropDownButton : Button
     {
         public static readonly DependencyProperty DropDownContentProperty =
@@ -115,10 +115,6 @@ namespace Telerik.Windows.Controls
     public enum AlertScreenPosition
     {
         TopLeft,
-        TopCenter,
-        TopRight,
-        BottomLeft,
-        BottomCenter,
         BottomRight,
     }
 
@@ -162,11 +158,6 @@ namespace Telerik.Windows.Controls
         public void ShowAlert(RadDesktopAlert alert, bool useAnimation)
         {
             m_alerts.Add(alert);
-        }
-
-        public void CloseAlert(RadDesktopAlert alert, bool useAnimation)
-        {
-            m_alerts.Remove(alert);
         }
 
         public void CloseAllAlerts(bool useAnimation)
