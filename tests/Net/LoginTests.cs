@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using CmnClient.Login;
 using EagleCs;
@@ -54,6 +55,17 @@ namespace Tests.Net
         }
 
         [Fact]
+        public void A_user_on_the_legacy_scheme_proves_the_password_with_sha1()
+        {
+            using (var server = LocalSite.Start())
+            {
+                var initiate = Proxy_(server).Initiate("operator", Client_());
+                Assert.IsType<AuthInitParamsSha1>(initiate.Params.Single());
+                Assert.Equal(0, Login_(server, "operator", "operator", out _).Error);
+            }
+        }
+
+        [Fact]
         public void A_wrong_password_is_refused_and_the_login_token_is_spent()
         {
             using (var server = LocalSite.Start())
@@ -86,7 +98,7 @@ namespace Tests.Net
         }
 
         [Fact]
-        public async Task An_alarm_acknowledgement_needs_a_session_and_is_kept()
+        public async Task An_alarm_acknowledgement_round_trips_and_a_refusal_comes_back_in_the_header()
         {
             using (var server = LocalSite.Start())
             {
