@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using CmnClient.Login;
 using EagleClr;
 using EagleCs;
+using Uuid = EagleCs.Uuid;
 
 namespace GuiClr.App
 {
