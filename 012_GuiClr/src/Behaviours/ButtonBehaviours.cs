@@ -1,5 +1,6 @@
 using System.Windows;
 using GuiClr.Controls;
+using Button = System.Windows.Controls.Button;
 
 namespace GuiClr.Behaviours
 {
