@@ -282,3 +282,15 @@ namespace GuiClr
     private static TypeT ms_instance;
   }
 }
+
+namespace GuiClr.Controls
+{
+    /// <summary>
+    /// A view model whose window is cancelled and closed, through this command, when its parent
+    /// window closes.
+    /// </summary>
+    public interface ICancelOnParentWindowClose
+    {
+        Command CancelAndClose { get; }
+    }
+}

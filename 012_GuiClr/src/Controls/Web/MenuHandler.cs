@@ -184,3 +184,58 @@ namespace GuiClr.Controls.Web
         private ISaveFileFromWebProxy m_saveFile;
     }
 }
+
+namespace GuiClr.WpfBase.Dialogs
+{
+    using System;
+    using System.IO;
+    using System.Net;
+    using EagleClr;
+    using GuiClr.Controls;
+
+    /// <summary>
+    /// ISaveFileFromWebProxy through a save-file dialog with the given extension, filter and
+    /// default name; the download or write failing is reported in a message box.
+    /// </summary>
+    public class SaveFileFromWebProxy : ISaveFileFromWebProxy
+    {
+        private readonly string m_defaultExt;
+        private readonly string m_filter;
+        private readonly string m_defaultFileName;
+
+        public SaveFileFromWebProxy(string defaultExt, string filter, string defaultFileName)
+        {
+            m_defaultExt = defaultExt;
+            m_filter = filter;
+            m_defaultFileName = defaultFileName;
+        }
+
+        public void SaveFile(string url, string generateFailedKey, string saveFailedKey)
+        {
+            var dialog = new SaveFileDialogProxy { DefaultExt = m_defaultExt, Filter = m_filter, FileName = m_defaultFileName };
+            if (dialog.ShowDialog() != true)
+                return;
+
+            byte[] data;
+            try
+            {
+                using (var client = new WebClient())
+                    data = client.DownloadData(url);
+            }
+            catch (Exception e) when (e is WebException || e is ArgumentException || e is NotSupportedException)
+            {
+                DialogManager.ShowModalMessageBox((string)Localization.GetString(generateFailedKey), null, DialogManager.Buttons.Ok, DialogManager.Icon.Error);
+                return;
+            }
+
+            try
+            {
+                File.WriteAllBytes(dialog.FileName, data);
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+            {
+                DialogManager.ShowModalMessageBox((string)Localization.GetString(saveFailedKey), null, DialogManager.Buttons.Ok, DialogManager.Icon.Error);
+            }
+        }
+    }
+}
