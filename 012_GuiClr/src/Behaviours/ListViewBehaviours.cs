@@ -12,6 +12,7 @@ using GuiClr.Containers;
 using GuiClr.Controls;
 using GuiClr.Utils;
 using Telerik.Windows.Controls;
+using System.Windows.Controls.Primitives;
 
 
 namespace GuiClr.Behaviours

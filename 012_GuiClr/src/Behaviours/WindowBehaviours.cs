@@ -585,7 +585,7 @@ namespace GuiClr.Behaviours
 
                 if(instance.CloseCommand != null)
                 {
-                    command = new Command(execution: cancelOnCloseCommand.Execute)
+                    command = new Command(actionWithArgs: cancelOnCloseCommand.Execute)
                     {
                         Enabled = instance.CloseCommand.Enabled,
                         Available = instance.CloseCommand.Available,

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using EagleClr;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Controls
 {

@@ -12,6 +12,7 @@ using MediaBrush = System.Windows.Media.Brush;
 using MediaColor = System.Windows.Media.Color;
 using MediaPen = System.Windows.Media.Pen;
 using EagleClr;
+using Localization = EagleClr.Localization;
 using GuiClr.Res;
 using String = System.String;
 

@@ -8,7 +8,7 @@ using EagleClr;
 
 namespace GuiClr.Drawing
 {
-    public class DrawingOps
+    public static class DrawingOps
     {
         /// <summary>
         /// This function will colorize an entire drawing that has been derived
@@ -18,7 +18,7 @@ namespace GuiClr.Drawing
         /// <param name="dg">The drawing that will be operated upon.</param>
         /// <param name="fillColor">The fill for the replaced geometries in dg.</param>
         public static void ColorizeVectorDrawing(
-            DrawingGroup dg,
+            this DrawingGroup dg,
             Color fillColor)
         {
             // This overload recolours only black fills. The other overload, with colorToReplace
@@ -32,7 +32,7 @@ namespace GuiClr.Drawing
 
         //---------------------------------------------------------------------
         public static void ColorizeVectorDrawing(
-            DrawingGroup dg,
+            this DrawingGroup dg,
             Color fillColor,
             Color? colorToReplace = null,
             Logger logger = null)
@@ -80,7 +80,7 @@ namespace GuiClr.Drawing
 
         //-------------------------------------------------------------------------
         public static void ScaleVectorDrawing(
-            DrawingGroup dg,
+            this DrawingGroup dg,
             float desiredWidth,
             float desiredHeight,
             Logger logger = null)

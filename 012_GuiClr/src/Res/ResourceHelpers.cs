@@ -56,7 +56,7 @@ namespace GuiClr.Res {
         #endregion
 
         #region construction and destruction
-        public VectorDrawing(String key) {
+        public VectorDrawing(string key) {
             m_key = key;
         }
         #endregion
@@ -81,7 +81,7 @@ namespace GuiClr.Res {
         #endregion
 
         #region construction and destruction
-        public ImageVector(String key) {
+        public ImageVector(string key) {
             m_key = key;
         }
         #endregion

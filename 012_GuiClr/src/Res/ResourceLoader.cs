@@ -288,7 +288,7 @@ namespace GuiClr.Res
             {
                 if (System.IO.File.Exists(bitmapPath))
                 {
-                    var image = Image.FromFile(bitmapPath);
+                    var image = System.Drawing.Image.FromFile(bitmapPath);
                     if ((bitmap = (image as Bitmap)) != null)
                     {
                         bCustomized = true;

@@ -1,4 +1,5 @@
 using EagleClr;
+using Localization = EagleClr.Localization;
 using EagleClr.Detail;
 using System;
 using System.Collections.Generic;

@@ -235,7 +235,7 @@ namespace GuiClr.Utils
             return FindChild<FrameworkElement>(visualRoot, child => !(child is ContentPresenter) && child.DataContext == logicalObject);
         }
 
-        public static bool IsElementVisible(FrameworkElement element, FrameworkElement container)
+        public static bool IsElementVisible(this FrameworkElement element, FrameworkElement container)
         {
             // Both rectangles are in the container's coordinates, so any overlap, even partial,
             // counts as visible.
