@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using GuiClr;
 using GuiClr.Res;
+using String = System.String;
 using GuiClr.Base.Helpers;
 
 namespace GuiClr.Base.Forms
