@@ -12,13 +12,4 @@ namespace GuiClr.App
         TimeSpan MinimumAnomalyDuration { get; set; }
         uint Rarity { get; set; }
     }
-
-    /// <summary>
-    /// Which timeline filter a set of parameters belongs to.
-    /// </summary>
-    public enum TimelineFilterType
-    {
-        kUnusual,
-        UmdFilter
-    }
 }
