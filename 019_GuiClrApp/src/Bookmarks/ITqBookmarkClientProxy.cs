@@ -18,13 +18,13 @@ namespace GuiClr.App.Bookmarks
         /// Bookmarks are grouped by TqSystem so that each system gets one request for its own
         /// bookmarks.
         /// </summary>
-        Task<bool> AddBookmarks(Dictionary<Tranquility.Net.TqSystem, List<IBookmark>> bookmarksToTqSystemDictionary);
+        Task<bool> AddBookmarks(Dictionary<global::Tranquility.Net.TqSystem, List<IBookmark>> bookmarksToTqSystemDictionary);
         Task<bool> EditBookmark(IBookmark editingBookmark);
-        Task<bool> EditBookmarks(Dictionary<Tranquility.Net.TqSystem, List<IBookmark>> bookmarksToTqSystemDictionary);
+        Task<bool> EditBookmarks(Dictionary<global::Tranquility.Net.TqSystem, List<IBookmark>> bookmarksToTqSystemDictionary);
         Task<bool> RemoveBookmark(BookmarkGid bookmarkGid);
         /// <summary>
         /// Grouped by TqSystem like AddBookmarks; an empty dictionary has nothing to send.
         /// </summary>
-        Task<bool> RemoveBookmarks(Dictionary<Tranquility.Net.TqSystem, List<BookmarkGid>> bookmarkGidsToTqSystemDictionary);
+        Task<bool> RemoveBookmarks(Dictionary<global::Tranquility.Net.TqSystem, List<BookmarkGid>> bookmarkGidsToTqSystemDictionary);
     }
 }
