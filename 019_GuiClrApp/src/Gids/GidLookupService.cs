@@ -3,7 +3,7 @@ namespace GuiClr.App.Gids
     using System;
     using System.Collections.Generic;
     using System.Threading.Tasks;
-    using Tranquility.Net;
+    using global::Tranquility.Net;
 
     /// <summary>
     /// Turns data source and GUID data into typed IDs through the factory.
