@@ -7,6 +7,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Forms.Integration;
+using WindowsFormsHost = System.Windows.Forms.Integration.WindowsFormsHost;
 using System.Xaml;
 using EagleClr;
 using GuiClr.App;

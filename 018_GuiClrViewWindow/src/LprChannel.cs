@@ -1,6 +1,7 @@
 using GuiClr.App;
 using GuiClr.Iotas;
 using ProtoBuf;
+using DataFormat = ProtoBuf.DataFormat;
 using System.ComponentModel;
 using System.Windows;
 using EagleClr;

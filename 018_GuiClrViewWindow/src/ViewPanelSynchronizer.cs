@@ -1,4 +1,5 @@
 using EagleClr; using EagleCs;
+using Uuid = EagleClr.Uuid;
 using System;
 using System.Collections.Generic;
 namespace GuiClr.ViewWindow
@@ -619,12 +620,12 @@ public bool Collaborate()
          } break;
       case ChildPanelType.WebPanel:
          {
-            GuiClr.ViewWindow.WebBrowser.WebPanelUI panelUI = uiPanel as GuiClr.ViewWindow.WebBrowser.WebPanelUI;
+            GuiClr.ViewWindow.WebPanelUI panelUI = uiPanel as GuiClr.ViewWindow.WebPanelUI;
             // A new WebPanel is created only when no UI panel is reused; its WebLinkGid seeds the
             // new control.
-            GuiClr.ViewWindow.WebBrowser.WebPanel panel =
+            GuiClr.ViewWindow.WebPanel panel =
                panelUI == null ? new WebPanel() : null;
-            syncer = new WebPanelSynchronizer( m_model, child.Id, panelUI ?? new GuiClr.ViewWindow.WebBrowser.WebPanelUI( panel.WebLinkGid ) { DataContext = panel }, m_savedViewGid );
+            syncer = new WebPanelSynchronizer( m_model, child.Id, panelUI ?? new GuiClr.ViewWindow.WebPanelUI( panel.WebLinkGid ) { DataContext = panel }, m_savedViewGid );
          } break;
       case ChildPanelType.TransactionPanel:
          {
@@ -692,9 +693,9 @@ public bool Collaborate()
       {
          syncer = new MapPanelSynchronizer( m_model, id, ( MapView )child, m_savedViewGid );
       }
-      else if( child is GuiClr.ViewWindow.WebBrowser.WebPanelUI )
+      else if( child is GuiClr.ViewWindow.WebPanelUI )
       {
-         syncer = new GuiClr.ViewWindow.WebBrowser.WebPanelSynchronizer( m_model, id, ( GuiClr.ViewWindow.WebBrowser.WebPanelUI )child, m_savedViewGid );
+         syncer = new GuiClr.ViewWindow.WebPanelSynchronizer( m_model, id, ( GuiClr.ViewWindow.WebPanelUI )child, m_savedViewGid );
       }
       else if( child is EmptyPanel )
       {

@@ -183,7 +183,7 @@ namespace GuiClr.ViewWindow
         {
             // While a web panel is selected, this action reports it cannot run, so Tab and
             // Shift+Tab do not move between child panels then.
-            if (GuiManager.Instance.SelectionManager.SelectedPanel is GuiClr.ViewWindow.WebBrowser.WebPanelUI)
+            if (GuiManager.Instance.SelectionManager.SelectedPanel is GuiClr.ViewWindow.WebPanelUI)
             {
                 return false;
             }
@@ -313,7 +313,7 @@ namespace GuiClr.ViewWindow
             // also honours it. Web panels are excluded as well.
             if (GuiManager.Instance.HasCap(AppCaps_t.CloseChildPanel))
             {
-                if (GuiManager.Instance.SelectionManager.SelectedPanel is GuiClr.ViewWindow.WebBrowser.WebPanelUI)
+                if (GuiManager.Instance.SelectionManager.SelectedPanel is GuiClr.ViewWindow.WebPanelUI)
                 {
                     return false;
                 }

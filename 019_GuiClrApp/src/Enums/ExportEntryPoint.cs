@@ -26,6 +26,11 @@ namespace GuiClr.App.Enums
         LiveSnapshot,
         FaceSearch,
         QuickExportTimeline,
-        QuickExportImagePanel
+        QuickExportImagePanel,
+        RightClickMenu,
+        EventsMenu,
+        SearchResultsMenu,
+        Toolbar,
+        Unknown
     }
 }

@@ -23,6 +23,7 @@ namespace GuiClr.App.Enums
         MP4,
         Mosaic,
         H264AnnexB,
-        AnalyticsMetadata
+        AnalyticsMetadata,
+        FrameworkAVI
     }
 }

@@ -7,6 +7,7 @@ using Telerik.Windows.Controls.Diagrams;
 
 namespace GuiClr.ViewWindow.Export.DrawingTool
 {
+    using Geometry = System.Windows.Media.Geometry;
     /// <summary>
     /// State for the annotation palette: shapes, colours, fill rules, stroke widths and font sizes,
     /// each with a default chosen at construction.

@@ -4,6 +4,7 @@ using Telerik.Windows.Controls.Diagrams;
 
 namespace GuiClr.ViewWindow.Export.DrawingTool
 {
+    using Geometry = System.Windows.Media.Geometry;
     /// <summary>
     /// One choice of fill rule plus a star used to preview it.
     /// </summary>

@@ -3,6 +3,7 @@ using System.Windows.Media;
 
 namespace GuiClr.ViewWindow.Export.DrawingTool
 {
+    using Geometry = System.Windows.Media.Geometry;
     /// <summary>
     /// A shape swatch: its geometry and a localised tooltip.
     /// </summary>

@@ -34,6 +34,13 @@ namespace GuiClr.ViewWindow.Export.Formats
         }
         #endregion
         #region Properties
+        public IEnumerable<uint> PixelArray { get; set; }
+
+        /// <summary>
+        /// PGM offers no resolution option; callers read a null resolution as none.
+        /// </summary>
+        public IExportResolution Resolution => null;
+
         public override string Name
         {
             get { return (string)Localization.GetString("ExportTypePGM"); }

@@ -17,6 +17,15 @@ namespace GuiClr.ViewWindow.FocusAttention.Events {
         }
 
         #region FocusAttentionEventBase overrides
+        public override IFocusAttentionEvent Clone() {
+            return new UmdEvent(Id, EventTime, DeviceId, Priority);
+        }
+
+        /// <summary>
+        /// Unusual motion comes from the motion stream, so like motion it can repeat as spam.
+        /// </summary>
+        public override bool CanBeSpam => true;
+
         public override string GetEventName() {
             return EagleClr.Localization.GetString("FocusAttentionOptionsUmdEvent");
         }

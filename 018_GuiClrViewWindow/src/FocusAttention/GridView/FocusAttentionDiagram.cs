@@ -5,6 +5,7 @@ using Telerik.Windows.Diagrams.Core;
 
 namespace GuiClr.ViewWindow.FocusAttention.GridView
 {
+    using Geometry = System.Windows.Media.Geometry;
     public class FocusAttentionDiagram : RadDiagram
     {
         private readonly Geometry m_geometryShape =
