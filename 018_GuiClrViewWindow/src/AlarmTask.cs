@@ -11,8 +11,7 @@ namespace GuiClr.ViewWindow
     /// <summary>
     /// The "View alarms" tab of the New Task Menu: the alarms of every logged-in site from the
     /// system catalog, by priority (1 is the highest, as the live feed orders them), then the latest
-    /// state change first. The list follows
-    /// the catalog's alarm changes until the tab is disposed.
+    /// state change first. The list follows the catalog's alarm changes until the tab is disposed.
     /// </summary>
     public class AlarmTask : TabPanel
     {
