@@ -18,14 +18,14 @@ using GuiClr.Res;
 using EagleClr;
 using GuiClr.Conv;
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
 
-using Color = MigraDoc.DocumentObjectModel.Color;
-using Image = MigraDoc.DocumentObjectModel.Shapes.Image;
+using Color = MigraDocCore.DocumentObjectModel.Color;
+using Image = MigraDocCore.DocumentObjectModel.Shapes.Image;
 
 namespace GuiClr.Audit
 {
