@@ -60,27 +60,6 @@ namespace GuiClr.Audit
             private set { SetValue_(ref m_isDocumentGenerationInProgress, value, () => IsDocumentGenerationInProgress); }
         }
 
-        /// <summary>
-        /// The site's status rolled up from its servers: Error when any server is offline,
-        /// Warning when any has a warning, Healthy otherwise, Unknown with no server.
-        /// </summary>
-        public SiteHealthClusterStatus ClusterStatus
-        {
-            get { return RollUp(m_serverProxyMap.Select(p => p.ServerStatus)); }
-        }
-
-        public static SiteHealthClusterStatus RollUp(IEnumerable<SiteHealthServerStatus> serverStates)
-        {
-            var states = serverStates.ToList();
-            if (states.Count == 0)
-                return SiteHealthClusterStatus.Unknown;
-            if (states.Contains(SiteHealthServerStatus.Offline))
-                return SiteHealthClusterStatus.Error;
-            if (states.Contains(SiteHealthServerStatus.Warning))
-                return SiteHealthClusterStatus.Warning;
-            return SiteHealthClusterStatus.Healthy;
-        }
-
         public void CancelExport()
         {
             IsDocumentGenerationInProgress = false;
@@ -182,7 +161,6 @@ namespace GuiClr.Audit
             if (proxy != null)
             {
                 proxy.ViewValueAdjustments(path, value);
-                RaisePropertyChanged_("ClusterStatus");
             }
         }
 
@@ -192,7 +170,6 @@ namespace GuiClr.Audit
             if (proxy != null)
             {
                 proxy.ViewValueDeleted(path);
-                RaisePropertyChanged_("ClusterStatus");
             }
         }
 
@@ -215,7 +192,6 @@ namespace GuiClr.Audit
                     m_serverProxyMap.Remove(gid);
                 }
             }
-            RaisePropertyChanged_("ClusterStatus");
         }
     }
 }
