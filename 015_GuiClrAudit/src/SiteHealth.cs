@@ -12,8 +12,6 @@ using GuiClr.Controls;
 using GuiClr.Directory;
 using GuiClr.Iotas;
 using GuiClr.Res;
-using GuiClr.Services;
-using GuiClr.Widgets;
 
 namespace GuiClr.Audit
 {

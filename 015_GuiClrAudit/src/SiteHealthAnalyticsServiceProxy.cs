@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.App.Enums;
-using Definitions = GuiClr.Iotas.Definitions;
 using GuiClr.App.Helpers;
 
 namespace GuiClr.Audit

@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.App.Enums;
-using Defs = GuiClr.Iotas.Definitions;
 
 namespace GuiClr.Audit
 {

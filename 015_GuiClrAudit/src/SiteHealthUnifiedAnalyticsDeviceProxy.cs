@@ -2,7 +2,6 @@ using EagleClr;
 using GuiClr;
 using GuiClr.Iotas;
 using GuiClr.App;
-using Definitions = GuiClr.Iotas.Definitions;
 
 namespace GuiClr.Audit
 {

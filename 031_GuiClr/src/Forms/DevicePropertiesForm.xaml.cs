@@ -1,7 +1,6 @@
 using EagleClr;
 using GuiClr.App;
 using GuiClr.Directory;
-using GuiClr.Events;
 using System.Windows;
 using System.Windows.Controls;
 using GuiClr.Controls;

@@ -3,7 +3,6 @@ using GuiClr.Directory;
 using System.Windows;
 using System.Windows.Controls;
 using GuiClr.Controls;
-using GuiClr.Events;
 using GuiClr.Iotas;
 using EagleCs;
 

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Controls;
 using GuiClr.Controls;
-using GuiClr.Events;
 using GuiClr.Iotas;
 using GuiClr.Bookmarks;
 

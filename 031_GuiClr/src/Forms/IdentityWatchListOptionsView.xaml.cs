@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using GuiClr.App;
 using GuiClr.Bookmarks;
 using GuiClr.Controls;
-using GuiClr.Events;
 using GuiClr.Iotas;
 
 namespace GuiClr.Forms

@@ -2,7 +2,6 @@ using GuiClr.App;
 using GuiClr.Containers;
 using GuiClr.Controls;
 using GuiClr.Res;
-using GuiClr.Wpf;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,4 @@
 using EagleClr;
-using EagleClr.Audit;
-using EagleClr.Directory;
-using MelleBex.Core;
-using MelleBex.Directory;
 
 namespace MelleBex.Audit
 {

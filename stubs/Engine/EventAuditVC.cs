@@ -1,0 +1,119 @@
+// Stand-in for the native client engine's event-audit query (the engine is a host program that is
+// not rebuilt here; see README). It takes the filters and the query calls, keeps the query state and
+// raises the callbacks the managed code waits for. It holds no event store: a query ends with the
+// events it was handed through the engine, which here are none.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using GuiClr.App;
+
+namespace GuiClr.Audit
+{
+    public class EventAuditVC : IDisposable
+    {
+        private readonly List<VideoAccessEvent> m_events = new List<VideoAccessEvent>();
+        private int m_refCount;
+        private bool m_isQuerying;
+
+        public event GuiClr.BoolHandler QueryingChanged;
+        public event GuiClr.VoidHandler EventCountChanged;
+        public event GuiClr.VoidHandler ViewedEventsChanged;
+
+        public IEnumerable<EventType> FilteredTypes { get; set; }
+        public IEnumerable<Gid> FilteredObjects { get; set; }
+        public IEnumerable<Gid> FilteredUser { get; set; }
+        public bool Disposed { get; private set; }
+
+        public bool IsQuerying
+        {
+            get { return m_isQuerying; }
+        }
+
+        public uint EventCount
+        {
+            get { return (uint)m_events.Count; }
+        }
+
+        public int IncreaseRefCount()
+        {
+            return ++m_refCount;
+        }
+
+        public void DecreaseRefCount()
+        {
+            if (--m_refCount <= 0)
+                Dispose();
+        }
+
+        public void Clear()
+        {
+            m_events.Clear();
+            RaiseVoid_(EventCountChanged);
+        }
+
+        /// <summary>
+        /// Runs the query over the given sites and time range: querying goes on, the count is
+        /// reported, and querying goes off.
+        /// </summary>
+        public void StartQuery(IEnumerable<ClusterGid> clusters, DateTime startTime, DateTime endTime)
+        {
+            if (Disposed)
+                throw new ObjectDisposedException(GetType().Name);
+            SetQuerying_(true);
+            m_events.Clear();
+            RaiseVoid_(EventCountChanged);
+            SetQuerying_(false);
+        }
+
+        public void CancelQuery()
+        {
+            if (m_isQuerying)
+                SetQuerying_(false);
+        }
+
+        public void Sort(EventSortType sortType, bool bSortAscending)
+        {
+            Func<VideoAccessEvent, object> key;
+            switch (sortType)
+            {
+                case EventSortType.VideoEndTime: key = e => e.EndTime; break;
+                case EventSortType.Device: key = e => e.DeviceId == null ? string.Empty : e.DeviceId.ToString(); break;
+                default: key = e => e.StartTime; break;
+            }
+            var sorted = (bSortAscending ? m_events.OrderBy(key) : m_events.OrderByDescending(key)).ToList();
+            m_events.Clear();
+            m_events.AddRange(sorted);
+            RaiseVoid_(ViewedEventsChanged);
+        }
+
+        /// <summary>
+        /// The events from first to last, both inclusive, clipped to what the query found.
+        /// </summary>
+        public List<VideoAccessEvent> GetVideoEvents(uint first, uint last)
+        {
+            var result = new List<VideoAccessEvent>();
+            for (long i = first; i <= last && i < m_events.Count; i++)
+                result.Add(m_events[(int)i]);
+            return result;
+        }
+
+        public void Dispose()
+        {
+            Disposed = true;
+        }
+
+        private void SetQuerying_(bool bIsQuerying)
+        {
+            m_isQuerying = bIsQuerying;
+            var handler = QueryingChanged;
+            if (handler != null)
+                handler(bIsQuerying);
+        }
+
+        private static void RaiseVoid_(GuiClr.VoidHandler handler)
+        {
+            if (handler != null)
+                handler();
+        }
+    }
+}
