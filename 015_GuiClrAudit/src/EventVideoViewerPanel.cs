@@ -8,7 +8,7 @@ namespace GuiClr.Audit
     using EagleCs;
     using GuiClr.Collections;
     using GuiClr.App.Enums;
-    using GuiClr.Behaviours.ListViewSortingBehaviours;
+    using static GuiClr.Behaviours.ListViewSortingBehaviours;
     using GuiClr.Controls;
     using GuiClr;
     using System.Collections.ObjectModel;
