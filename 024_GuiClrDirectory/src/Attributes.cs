@@ -129,6 +129,15 @@ namespace GuiClr.Directory
    }
 
    [ProtoBuf.ProtoContract]
+   public class ProtoBufNormRectangle
+   {
+      [ProtoBuf.ProtoMember( 1, DataFormat = ProtoBuf.DataFormat.FixedSize )] public float Left { get; set; }
+      [ProtoBuf.ProtoMember( 2, DataFormat = ProtoBuf.DataFormat.FixedSize )] public float Top { get; set; }
+      [ProtoBuf.ProtoMember( 3, DataFormat = ProtoBuf.DataFormat.FixedSize )] public float Right { get; set; }
+      [ProtoBuf.ProtoMember( 4, DataFormat = ProtoBuf.DataFormat.FixedSize )] public float Bottom { get; set; }
+   }
+
+   [ProtoBuf.ProtoContract]
    public class ProtoBufBounds
    {
       [ProtoBuf.ProtoMember( 1 )] public int Left { get; set; }
