@@ -9,7 +9,7 @@ using System.Linq;
 namespace GuiClr.Directory
 {
     [DebuggerDisplay("Open: {IsOpened}, Cluster:{ClusterName}, Server:{ServerName")]
-    public class ReadOnlyDirectoryView : IReadOnlyDirectoryView, IDisposable
+    public class ReadOnlyDirectoryView : IReadOnlyDirectoryView, GuiClr.App.IReadOnlyDirectoryView, IDisposable
     {
         /// <summary>
         /// Takes one reference on the view it creates; Dispose releases it. The value key stays

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EagleClr;
+using GuiClr.Directory;
 
 namespace GuiClr.App
 {
