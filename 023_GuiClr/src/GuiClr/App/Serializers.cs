@@ -62,6 +62,22 @@ namespace GuiClr.App
             ms_allSerializer.Serialize(stream, instance);
         }
 
+        public static T Deserialize<T>(System.IO.Stream stream, [Optional] SerializationContext context)
+        {
+            // The same thread-static context as the writers, so surrogates reading ids can name
+            // the cluster the value came from.
+            ms_context = context;
+            return ProtoBuf.Serializer.Deserialize<T>(stream);
+        }
+
+        public static T Deserialize<T>(byte[] data, [Optional] SerializationContext context)
+        {
+            using (var stream = new MemoryStream(data ?? new byte[0]))
+            {
+                return Deserialize<T>(stream, context);
+            }
+        }
+
         [ThreadStatic]
         private static SerializationContext ms_context;
         public static SerializationContext Context { get { return ms_context; } }
