@@ -26,6 +26,7 @@ using GuiClr.WpfBase;
 
 using EagleClr;
 using WebBrowser = GuiClr.Controls.WebBrowser;
+using LoginResults = GuiClr.App.LoginMgmt.LoginResults;
 
 namespace GuiClr.Audit {
 
