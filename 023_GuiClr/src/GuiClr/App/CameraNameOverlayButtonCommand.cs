@@ -1,6 +1,5 @@
 using GuiClr.Base;
 using GuiClr.Base.Controls;
-using GuiClr.Base.Io;
 using GuiClr.Base.MenuStructure;
 
 namespace GuiClr.App

@@ -4,7 +4,6 @@ using System.Drawing;
 using CmnClient.Models;
 using CmnSys;
 using GuiClr.Base;
-using GuiClr.Base.Io;
 
 namespace GuiClr.App
 {

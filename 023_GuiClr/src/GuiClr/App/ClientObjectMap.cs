@@ -3,7 +3,6 @@ using System;
 using Eagle;
 
 using GuiClr.Base;
-using GuiClr.Base.Io;
 
 namespace GuiClr.App
 {

@@ -1,7 +1,6 @@
 using System;
 
 using GuiClr.Base;
-using GuiClr.Base.Io;
 
 namespace GuiClr.App
 {

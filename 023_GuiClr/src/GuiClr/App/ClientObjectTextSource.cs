@@ -3,7 +3,6 @@ using System;
 using CmnClient.Models;
 using CmnSys;
 using GuiClr.Base;
-using GuiClr.Base.Io;
 
 namespace GuiClr.App
 {

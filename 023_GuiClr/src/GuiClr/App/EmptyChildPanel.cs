@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using GuiClr.Base;
 using GuiClr.Base.Controls;
-using GuiClr.Base.Io;
 using GuiClr.Base.Helpers;
 
 namespace GuiClr.App

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using GuiClr.Base;
 using GuiClr.Base.Controls;
-using GuiClr.Base.Io;
 using GuiClr.Base.MenuStructure;
 using GuiClr.Base.Helpers;
 

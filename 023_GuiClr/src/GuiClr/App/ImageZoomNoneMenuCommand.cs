@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using GuiClr.Base;
 using GuiClr.Base.Controls;
-using GuiClr.Base.Io;
 using GuiClr.Base.Commands;
 
 namespace GuiClr.App
