@@ -475,8 +475,6 @@ namespace CmnSys
     public partial struct SavedViewGidInterop { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
     public partial struct ServerGidInterop { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct SetTimeType_t { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
     public partial struct SharedViewGidInterop { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]

@@ -5,6 +5,7 @@ using EagleCs;
 using Eagle;
 using EagleClr;
 using ProtoBuf;
+using DateTime = System.DateTime;
 
 namespace GuiClr.App
 {

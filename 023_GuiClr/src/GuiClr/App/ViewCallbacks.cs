@@ -33,3 +33,26 @@ namespace GuiClr.App
 
     public unsafe delegate void TriggerMacroRpcCompletedCb(CmnSys.Rpc.TriggerMacroRpcResult_t* result);
 }
+
+namespace GuiClr.App
+{
+    public unsafe delegate void UpgradeDataUpgradeResultHandler(CmnClient.ClientUpgrade.ClientUpgradeResult_t* result, CompleteHandleRef* complete);
+}
+
+namespace GuiClr.UserMgmt
+{
+
+    public unsafe delegate void ViewChangedHandler(OpaqueBlock16_103* viewChanged);
+
+    public unsafe delegate void ViewClosedHandler(OpaqueBlock16_104* viewClosed);
+
+    public unsafe delegate void ViewRequestResultCb(int error, OpaqueBlock16_109* result);
+}
+
+namespace GuiClr.LprWatchlistMgmt
+{
+
+    public unsafe delegate void ViewChangedHandler(OpaqueBlock16_103* viewChanged);
+
+    public unsafe delegate void ViewClosedHandler(OpaqueBlock16_104* viewClosed);
+}

@@ -1,0 +1,242 @@
+// Native enums that 023 converts to and from its managed enums (the converters map them by name).
+
+public enum ClientRefObjectType_t
+{
+    Panel,
+    Server,
+    WebLink,
+    Device,
+    Client,
+    Map,
+    View,
+    SiteGroup,
+    TextSource
+}
+
+public enum Direction_t
+{
+    _Forward,
+    _Backward
+}
+
+public enum DoorEventDetail_t
+{
+    DOOR_DETAIL_ACCESS_GRANTED,
+    DOOR_DETAIL_ACCESS_GRANTED_PIN,
+    DOOR_DETAIL_ACCESS_GRANTED_CARD,
+    DOOR_DETAIL_ACCESS_GRANTED_CARD_AND_PIN,
+    DOOR_DETAIL_ACCESS_GRANTED_DURESS,
+    DOOR_DETAIL_ACCESS_GRANTED_NO_ENTRY,
+    DOOR_DETAIL_ACCESS_GRANTED_ESCORT,
+    DOOR_DETAIL_ACCESS_GRANTED_FIRST_PERSON,
+    DOOR_DETAIL_ACCESS_GRANTED_REMOTE,
+    DOOR_DETAIL_ACCESS_GRANTED_BIOMETRIC,
+    DOOR_DETAIL_ACCESS_GRANTED_FACILITY_CODE,
+    DOOR_DETAIL_ACCESS_GRANTED_ANTIPASSBACK_VIOLATION,
+    DOOR_DETAIL_ACCESS_GRANTED_MOBILE
+}
+
+public enum ZoomState_t
+{
+    zoomStateNone
+}
+
+namespace CmnClient.Models
+{
+    public enum StreamMode_t
+    {
+        live,
+        playback,
+        sm_offline
+    }
+}
+
+namespace CmnSys
+{
+    public enum SetTimeType_t
+    {
+        exact,
+        closest
+    }
+}
+
+namespace CmnSys.SavedViews
+{
+    public enum Creator_t
+    {
+        Unknown,
+        Client,
+        VirtualMatrix
+    }
+
+    public enum PlayState_t
+    {
+        Play,
+        Pause
+    }
+
+    public enum SavedViewWindowStateType_t
+    {
+        maximized,
+        normal,
+        minimized
+    }
+
+    public enum StreamMode_t
+    {
+        live,
+        playback,
+        sm_offline
+    }
+}
+
+namespace Dev
+{
+    public enum DeviceApiType_t
+    {
+    }
+
+    public enum DeviceEncryptionMode_t
+    {
+    }
+
+    public enum DeviceMfg_t
+    {
+    }
+
+    public enum EntityType_t
+    {
+        ENTITY_CAMERA,
+        ENTITY_MONITOR,
+        ENTITY_MICROPHONE,
+        ENTITY_SPEAKER,
+        ENTITY_DIO_PIN_INPUT,
+        ENTITY_DIO_PIN_OUTPUT,
+        ENTITY_SERIALPORT,
+        ENTITY_PTZ,
+        ENTITY_ANALYTIC_CHANNEL,
+        ENTITY_PRESENCE_DETECTOR,
+        ENTITY_UNDEFINED,
+        Door,
+        Panel,
+        Subpanel,
+        Input
+    }
+
+    public enum FocusDiscreteAction_t
+    {
+    }
+
+    public enum FormFactor_t
+    {
+    }
+
+    public enum ImageEncoding_t
+    {
+    }
+
+    public enum LensType_t
+    {
+    }
+
+    public enum RootType_t
+    {
+    }
+}
+
+namespace Eagle
+{
+    public enum ApplicationType_t
+    {
+        Unknown,
+        DaemonService,
+        DaemonApp,
+        Client,
+        Player,
+        CameraInstallerClient,
+        CameraInstallerDaemon,
+        SDK,
+        AdminPanel,
+        WebClient,
+        MfgApp,
+        VirtualMatrix,
+        AnalyticsDaemonService,
+        AnalyticsDaemonApp
+    }
+}
+
+namespace Media
+{
+    public enum AnomalyType_t
+    {
+        AnomalyType_MotionAbsenceBySpeed,
+        AnomalyType_Unknown,
+        AnomalyType_AnomalousSpeed,
+        AnomalyType_AnomalousDirection,
+        AnomalyType_ObjectPresence,
+        AnomalyType_ActivityAnomalousSpeed,
+        AnomalyType_ActivityAnomalousDirection,
+        AnomalyType_ActivityObjectPresence,
+        AnomalyType_ActivityMotionAbsence
+    }
+
+    public enum DetectionClass_t
+    {
+        DetectionClass_Unknown,
+        DetectionClass_Person,
+        DetectionClass_Vehicle,
+        DetectionClass_Suspicious,
+        DetectionClass_MaxValue
+    }
+
+    public enum DetectionSubclass_t
+    {
+        DetectionSubclass_VehicleUnknown,
+        DetectionSubclass_Unknown,
+        DetectionSubclass_HumanUnknown,
+        DetectionSubclass_HumanBody,
+        DetectionSubclass_HumanFace,
+        DetectionSubclass_VehicleBicycle,
+        DetectionSubclass_VehicleMotorcycle,
+        DetectionSubclass_VehicleCar,
+        DetectionSubclass_VehicleBoat,
+        DetectionSubclass_VehicleTruck,
+        DetectionSubclass_VehicleBus
+    }
+
+    public enum MotionState_t
+    {
+        MotionState_Unknown,
+        MotionState_Moving,
+        MotionState_Stopped
+    }
+}
+
+namespace Net
+{
+    public enum ConnectionState_t
+    {
+        Disconnected,
+        Initializing,
+        Connected,
+        LongFailed,
+        FactoryDefault
+    }
+}
+namespace CmnSys.AccessControl
+{
+    public enum DoorState_t
+    {
+        unknown,
+        open,
+        closed
+    }
+
+    public enum EntityType_t
+    {
+        Panel,
+        Subpanel,
+        Door,
+        Input
+    }
+}
