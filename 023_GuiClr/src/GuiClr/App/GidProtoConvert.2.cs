@@ -44,7 +44,15 @@ namespace GuiClr.App
             byte[] bytes = id.ToByteArray();
             IntPtr block = Marshal.AllocHGlobal(bytes.Length);
             Marshal.Copy(bytes, 0, block, bytes.Length);
-            return (Gid)ctor.Invoke(new object[] { Pointer.Box((void*)block, ctor.GetParameters()[0].ParameterType) });
+            try
+            {
+                return (Gid)ctor.Invoke(new object[] { Pointer.Box((void*)block, ctor.GetParameters()[0].ParameterType) });
+            }
+            catch (ArgumentException)
+            {
+                // Mono takes a pointer argument as an IntPtr rather than a boxed Pointer.
+                return (Gid)ctor.Invoke(new object[] { block });
+            }
         }
     }
 }
