@@ -71,6 +71,14 @@ namespace Owl
         }
 
         /// <summary>
+        /// Feeds one argument, a native string, to a formatter block.
+        /// </summary>
+        public static void FormatArgument(boost.ob* formatter, o* arg)
+        {
+            NativeMethods.FormatArgument((EagleClr.Detail.Formatter*)formatter, StringOps.StdStringToSystemString(arg));
+        }
+
+        /// <summary>
         /// Short strings keep their characters in the first 16 bytes; longer ones point to them.
         /// </summary>
         private static void* Data_(void* str, int charSize)
