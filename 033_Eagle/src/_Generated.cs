@@ -13,7 +13,8 @@ namespace Eagle {
   /// that is too small leads to memory overruns when the native side writes the full object.
   /// Types that stand in another part too (ConfigManager, DateTime, Exception, LocalizationHelper,
   /// LogicError, Version, Fs.Path, the Net addresses, Owl.Formatter, Owl.ISingleton,
-  /// Owl.IAutoNativePtrDeleter, and 023's UuidsHandler, DeviceIdHandler and DeviceIdVectHandler)
+  /// Owl.IAutoNativePtrDeleter, and 023's StringHandler, UuidErrorHandler, UuidsHandler, DeviceIdHandler and
+  /// DeviceIdVectHandler)
   /// are built from there.
   /// </summary>
   [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -240,16 +241,6 @@ namespace Eagle.Functions.Detail {
     private LongType _storage;
 
   }
-}
-namespace GuiClr {
-  /// <summary>
-  /// Delegates that take raw pointers receive native memory. The pointee is valid only for the
-  /// duration of the call, so copy any data before returning rather than keeping the pointer.
-  /// </summary>
-  public unsafe delegate void StringHandler(std.NativeString* str);
-}
-namespace GuiClr {
-  internal unsafe delegate void UuidErrorHandler(Eagle.Uuid* uuid, int errorCode);
 }
 namespace GuiClr.App {
   /// <summary>
