@@ -179,6 +179,7 @@ public enum Error
                 /// Generic failure, used when no more specific code applies.
                 /// </summary>
                 Error = -1,
+                Fail = Error,
                 Empty = -2,
                 Retry = -3,
                 Full = -4,
@@ -309,6 +310,7 @@ public enum Error
                 InflateError = -132,
                 NoConnectionToDb = -133,
                 EncryptionFailed = -134,
+                ResourceLoadFailed = -135,
                 /// <summary>
                 /// Memory codes occupy -200 to -205.
                 /// </summary>
