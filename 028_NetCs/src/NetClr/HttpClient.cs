@@ -135,7 +135,7 @@ namespace NetClr {
       catch (WebException e) {
         var answer = e.Response as HttpWebResponse;
         response = answer != null ? Read_(answer) : new HttpResponse(0, null);
-        return answer != null ? Error.EV_ERROR
+        return answer != null ? Error.EV_SUCCESS
           : e.Status == WebExceptionStatus.Timeout ? Error.EV_TIMEOUT : Error.EV_CONNECTION_FAILED;
       }
     }
