@@ -17,6 +17,7 @@ using GuiClr.Win32;
 
 namespace GuiClr.ImagePanel
 {
+    using Geometry = System.Windows.Media.Geometry;
 	class AnalyticsPanel : MotionOverlay
 	{
 		#region Properties

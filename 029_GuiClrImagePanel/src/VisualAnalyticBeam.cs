@@ -11,6 +11,7 @@ using GuiClr.App;
 
 namespace GuiClr.ImagePanel
 {
+    using Geometry = System.Windows.Media.Geometry;
     public class VisualAnalyticBeam : VisualAnalyticRegion
     {
         /// <summary>

@@ -14,6 +14,7 @@ using GuiClr.Res;
 
 namespace GuiClr.ImagePanel
 {
+    using Geometry = System.Windows.Media.Geometry;
     public class VisualAnalyticRoi : VisualAnalyticRegion, IVisualRoiObservable
     {
         #region fields

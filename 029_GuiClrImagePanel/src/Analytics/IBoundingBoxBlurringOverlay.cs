@@ -3,6 +3,7 @@ using System.Windows.Media;
 
 namespace GuiClr.ImagePanel.Analytics
 {
+    using Geometry = System.Windows.Media.Geometry;
     /// <summary>
     /// Bounding box blurring overlay interface.
     /// </summary>

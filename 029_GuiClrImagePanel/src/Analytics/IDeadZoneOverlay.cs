@@ -2,6 +2,7 @@ using System.Windows.Media;
 
 namespace GuiClr.ImagePanel.Analytics
 {
+    using Geometry = System.Windows.Media.Geometry;
     /// <summary>
     /// Dead zone overlay for left over dead areas within regions of interest and
     /// within the image itself.
