@@ -1,5 +1,6 @@
 using GuiClr.Base.Helpers;
 using GuiClr.Res;
+using ResourceLoader = GuiClr.Base.Helpers.ResourceLoader;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

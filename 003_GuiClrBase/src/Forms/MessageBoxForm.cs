@@ -2,6 +2,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using GuiClr.Base.Helpers;
 using GuiClr.Res;
+using ResourceCache = GuiClr.Base.Helpers.ResourceCache;
+using ResourceLoader = GuiClr.Base.Helpers.ResourceLoader;
 using NativeInterop;
 
 namespace GuiClr.Base.Forms

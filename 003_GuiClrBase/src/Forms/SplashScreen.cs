@@ -4,6 +4,8 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using GuiClr;
 using GuiClr.Res;
+using ResourceCache = GuiClr.Base.Helpers.ResourceCache;
+using ResourceLoader = GuiClr.Base.Helpers.ResourceLoader;
 using String = System.String;
 using GuiClr.Base.Helpers;
 

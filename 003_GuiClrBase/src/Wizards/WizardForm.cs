@@ -5,6 +5,7 @@ using GuiClr.Base.Controls;
 using GuiClr.Base.Helpers;
 using GuiClr.Controls;
 using GuiClr.Res;
+using ResourceLoader = GuiClr.Base.Helpers.ResourceLoader;
 using NativeInterop;
 using Button = GuiClr.Base.Controls.Button;
 
