@@ -240,3 +240,15 @@ namespace CmnSys.AccessControl
         Input
     }
 }
+
+// The server's operating system and GPU kinds that ServerInfo reports (IServerInfo.OsType, .GpuType).
+public enum OsType_t
+{
+}
+
+namespace Hardware
+{
+    public enum GpuArchitecture_t
+    {
+    }
+}

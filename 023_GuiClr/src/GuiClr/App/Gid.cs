@@ -214,6 +214,11 @@ namespace GuiClr.App
     public unsafe string GidAsString => NativeMethods.CmnSys_Gid_ToString(NativeBaseGid_);
 
     /// <summary>
+    /// The 16-byte id in uuid text form, the form that Uuid.Parse reads back into request bytes.
+    /// </summary>
+    public string UuidString() => GidAsString;
+
+    /// <summary>
     /// No id. The operators treat two null ids as equal, so `gid == Gid.Null` tests for none.
     /// </summary>
     public static readonly Gid Null = null;

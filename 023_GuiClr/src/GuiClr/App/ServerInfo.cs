@@ -4,6 +4,7 @@ using System.IO;
 using EagleCs;
 using Eagle;
 using EagleClr;
+using Hardware;
 using ProtoBuf;
 using DateTime = System.DateTime;
 
