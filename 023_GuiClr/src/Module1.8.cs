@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 using CmnClient.Login;
+using LoginResult_t = CmnClient.LoginResult_t;
 using EagleClr;
 using GuiClr;
 using GuiClr.App;

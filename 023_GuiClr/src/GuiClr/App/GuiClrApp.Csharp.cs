@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using CmnClient.Login;
+using LoginResult_t = CmnClient.LoginResult_t;
 using CmnSys;
 using CmnSys.Nodes;
 using CmnSys.Rpc;
