@@ -587,13 +587,15 @@ public enum Error
     
     /// <summary>
     /// Ordered by rising seriousness, with Unknown at 0 below Debug, so "at least Warning" is a
-    /// numeric comparison.
+    /// numeric comparison. Information and Message are the names the GUI gives Info.
     /// </summary>
     public enum Severity
     {
         Unknown = 0,
         Debug = 1,
         Info = 2,
+        Information = Info,
+        Message = Info,
         Warning = 3,
         Error = 4,
         Fatal = 5
