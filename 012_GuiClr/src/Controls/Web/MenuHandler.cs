@@ -17,6 +17,8 @@ namespace GuiClr.Controls.Web
 
     using GuiClr.WpfBase.Dialogs;
 
+    using Localization = EagleClr.Localization;
+
     public class MenuHandler : IContextMenuHandler
     {
         public MenuHandler() : this(new SaveFileFromWebProxy("jpg", FilterBuilder.Build(
