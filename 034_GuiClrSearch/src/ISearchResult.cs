@@ -169,4 +169,19 @@ namespace GuiClr.Search
 			get { return SearchResultType.Anomaly; }
 		}
 	}
+
+	/// <summary>
+	/// What every search result holds: its kind, device, server and time span.
+	/// </summary>
+	public interface ISearchResult
+	{
+		SearchResultType Type { get; }
+		DeviceGid DeviceId { get; }
+		ServerGid ServerId { get; }
+		DateTime StartTime { get; }
+		DateTime EndTime { get; }
+		TimeSpan Duration { get; }
+		string EventName { get; }
+		string Description { get; }
+	}
 }
