@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+
+using GuiClr.App;
+
+namespace GuiClr.Search
+{
+	/// <summary>
+	/// The search engine's view control as the search panels use it: starts a search, reports its
+	/// results, state and errors, sorts and exports them. SearchVC (Owl/Module1.cs) implements it.
+	/// </summary>
+	public interface ISearchVC
+	{
+		event VoidHandler ResultsChanged;
+		event BoolHandler Searching;
+		event UuidIntHandler Error;
+		event ExportErrorHandler ExportError;
+
+		int IncreaseRef();
+		void DecreaseRef();
+
+		int ResultCount { get; }
+
+		void StartEventSearch(List<DeviceGid> devices, EventSearchType eventType, DateTime startTime, DateTime endTime);
+		void StartLprSearch(List<DeviceGid> devices, string searchString, float confidence, DateTime startTime, DateTime endTime);
+		void StartAlarmSearch(SortedSet<AlarmGid> alarms, DateTime startTime, DateTime endTime);
+		void CancelSearch();
+		void SetSort(SearchSort sort, bool isAscending);
+		void ExportResults(string fileName);
+	}
+}
