@@ -1,6 +1,5 @@
 using System;
 using Eagle;
-using GuiClr.Base.Exceptions;
 
 
 namespace GuiClr

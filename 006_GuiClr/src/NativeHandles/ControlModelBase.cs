@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
-using Microsoft.VisualC.StlClr;
-using Microsoft.VisualC.StlClr.Generic;
 
 namespace NativeHandles
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using GuiClr.Client.Controls;
-using GuiClr.Dll;
-using GuiClrApp;
 
 namespace NativeHandles
 {

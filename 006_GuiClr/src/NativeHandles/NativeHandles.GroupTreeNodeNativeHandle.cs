@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using EagleClr.Client;
 namespace NativeHandles
 {
 	internal partial class GroupTreeNodeNativeHandle : IDisposable

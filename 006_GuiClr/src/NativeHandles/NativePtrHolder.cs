@@ -1,14 +1,10 @@
 using System;
 using System.Windows.Forms;
 using CmnClient;
-using CmnClient.Base;
 using GuiClr.Base.Forms;
 using GuiClr.Base.Helpers;
 using GuiClr.Client.ViewControls;
-using GuiClr.Device;
-using GuiClr.Device.Controls;
 using GuiClr.Maps;
-using GuiClr.Views;
 using GuiClr.Client.SetupWindows;
 using SetupDevice = CmnClient.Devices.Device;
 using Eagle;

@@ -4,7 +4,6 @@ using NativeHandles;
 using GuiClr.Client;
 using GuiClr.Client.Controls;
 using System.Windows.Forms;
-using GuiClr.Base.Controls.Dialogs;
 using GuiClr.Base.Controls;
 using boost;
 using std;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
 
-using Eagle._Containers.Public;
 
 using GuiClr.Client.ViewControls;
 

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using GuiClr.Base.Controls;
 using GuiClr.DeviceTree;
 using CmnSys;
+using CheckBox = System.Windows.Forms.CheckBox;
 
 namespace GuiClr.Client.AlarmMgmt
 {

@@ -10,7 +10,6 @@ namespace GuiClr.Client.AlarmMgmt
 	using GuiClr.Base;
 	using GuiClr.Base.Helpers;
 	using GuiClr.Client.Controls;
-	using GuiClr.Client.Helpers;
 	using GuiClr.ControlTemplates;
 	using GuiClr.DeviceTree;
 

@@ -10,7 +10,6 @@ namespace GuiClr.Client.AlarmMgmt
 	using GuiClr;
 	using GuiClr.Base;
 	using GuiClr.Base.Controls;
-	using GuiClr.Base.Core;
 	using GuiClr.Client.Controls;
 	using GuiClr.ControlTemplates;
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using GuiClr.App;
 using GuiClr.Base.Controls;
 using GuiClr.Client.ViewControls;
+using Button = System.Windows.Forms.Button;
 
 namespace GuiClr.Client.ConnectionMgmt
 {

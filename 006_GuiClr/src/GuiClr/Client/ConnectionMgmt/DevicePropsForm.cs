@@ -4,7 +4,6 @@ using Eagle;
 using System.Windows.Forms;
 
 
-using GuiClr.Base.Exceptions;
 using GuiClr.Base.Helpers;
 using GuiClr.ControlTemplates;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using CmnSys;
-using CmnSys.Cm.Msg;
-using DeviceMgr;
 using Eagle;
 using GuiClr.Base.Controls;
 using GuiClr.DeviceTree;

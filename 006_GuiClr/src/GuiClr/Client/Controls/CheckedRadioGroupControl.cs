@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EagleClr.Client;
 using System.Windows.Forms;
 
 namespace GuiClr.Client.Controls
@@ -51,7 +50,7 @@ namespace GuiClr.Client.Controls
 		/// <summary>
 		/// The permission argument is not read, so the whole group is always enabled here.
 		/// </summary>
-		unsafe private void CheckFlags_(If.Permission_t* permission)
+		unsafe private void CheckFlags_(GuiClr.App.Permission_t* permission)
 		{
 			Enabled = (bool)true;
 		}

@@ -7,7 +7,6 @@ using GuiClr.DeviceTree;
 using NativeHandles;
 using CmnSys;
 using If;
-using DevSys;
 
 namespace GuiClr.Client.Controls
 {
@@ -64,7 +63,7 @@ namespace GuiClr.Client.Controls
       }
     }
 
-    private void CheckFlags_(If.Permission_t* permission)
+    private void CheckFlags_(GuiClr.App.Permission_t* permission)
     {
       m_bEnabled = true;
       RefreshEnabled_();

@@ -5,7 +5,6 @@ using GuiClr.Base.Controls;
 using GuiClr.Base.Helpers;
 
 using If;
-using DevSys;
 
 namespace GuiClr.Client.Controls
 {

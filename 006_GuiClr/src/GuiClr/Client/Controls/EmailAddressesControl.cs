@@ -7,7 +7,6 @@ using GuiClr.Base.Controls;
 using NativeHandles;
 using CmnSys;
 using If;
-using DevSys;
 
 namespace GuiClr.Client.Controls
 {

@@ -87,7 +87,7 @@ namespace GuiClr.Client.Controls
             }
         }
 
-        private unsafe void CheckFlags_(If.Permission_t* permission)
+        private unsafe void CheckFlags_(GuiClr.App.Permission_t* permission)
         {
             m_bEnabled = true;
             // Marks the control permitted; it stays disabled while force-disable is set.

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using If;
-using Namespace;
 using NativeHandles;
 
 namespace GuiClr.Client.Controls

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using NativeHandles;
 using If;
-using DevSys;
 
 namespace GuiClr.Client.Controls
 {
@@ -105,7 +104,7 @@ namespace GuiClr.Client.Controls
       }
     }
 
-    private unsafe void CheckFlags_(If.Permission_t* permission)
+    private unsafe void CheckFlags_(GuiClr.App.Permission_t* permission)
     {
       m_bEnabled = true;
       bool bEnabled = !m_bForceDisable;

@@ -66,7 +66,7 @@ namespace GuiClr.Client.Controls {
 			m_pTextBoxHolder.TextBoxChangesPending = this;
 		}
 
-		unsafe private void CheckFlags_( If.Permission_t* b ) {
+		unsafe private void CheckFlags_( GuiClr.App.Permission_t* b ) {
 			// Any permission result enables the control, unless ForceDisable is set.
 			m_bEnabled = true;
 			RefreshEnabled_();

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using IDeviceControlsCpp;
 
 namespace GuiClr.Client.Controls
 {
@@ -182,7 +181,7 @@ namespace GuiClr.Client.Controls
         // Private methods
         //===============================================================================
 
-        unsafe void CheckFlags_(If.Permission_t* pFlags)
+        unsafe void CheckFlags_(GuiClr.App.Permission_t* pFlags)
         {
             // The flags are not read here; the control is always marked enabled, and ForceDisable
             // can still override it.

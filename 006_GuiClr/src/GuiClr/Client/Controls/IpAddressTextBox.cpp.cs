@@ -65,7 +65,7 @@ namespace GuiClr.Client.Controls
             this.SetItemInProxy_();
         }
 
-        private unsafe void CheckFlags_(If.Permission_t* permission)
+        private unsafe void CheckFlags_(GuiClr.App.Permission_t* permission)
         {
             if (this.m_bForceDisable)
             {

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using Eagle;
-using Eagle.Common;
-using Namespace;
 using NativeHandles;
 
 namespace GuiClr.Client.Controls

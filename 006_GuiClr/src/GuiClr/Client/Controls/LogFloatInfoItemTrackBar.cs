@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using GuiClr.Base;
 using GuiClr.Base.Helpers;
-using CmnClient.Img;
 using Eagle;
 
 namespace GuiClr.Client.Controls

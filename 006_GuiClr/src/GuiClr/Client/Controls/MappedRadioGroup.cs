@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using If;
-using Namespace;
 using NativeHandles;
 
 namespace GuiClr.Client.Controls

@@ -1,7 +1,6 @@
 using System;
 
 using System.Windows.Forms;
-using EagleClr.Client;
 using GuiClr.Base;
 using GuiClr.Base.Controls;
 
@@ -58,7 +57,7 @@ namespace GuiClr.Client.Controls
 		/// The permission argument is ignored; the control stays disabled only while ForceDisable
 		/// is set.
 		/// </summary>
-		unsafe private void CheckFlags_(If.Permission_t* permission)
+		unsafe private void CheckFlags_(GuiClr.App.Permission_t* permission)
 		{
 			m_bEnabled = (bool)true;
 			RefreshEnabled_();

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using EagleClr.Client;
 
 namespace GuiClr.Client.Controls
 {

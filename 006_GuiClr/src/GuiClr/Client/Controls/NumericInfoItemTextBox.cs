@@ -61,7 +61,7 @@ namespace GuiClr.Client.Controls
         /// <summary>
         /// The permission argument is not read: any call enables the box.
         /// </summary>
-        private unsafe void CheckFlags_(If.Permission_t* permission)
+        private unsafe void CheckFlags_(GuiClr.App.Permission_t* permission)
         {
             Enabled = true;
         }

@@ -66,7 +66,7 @@ namespace GuiClr.Client.Controls
         /// The permission argument is ignored. The control is always marked as permitted, and only
         /// force-disable can turn it off.
         /// </summary>
-        private unsafe void CheckFlags_(If.Permission_t* pcPermission)
+        private unsafe void CheckFlags_(GuiClr.App.Permission_t* pcPermission)
         {
             this.m_bEnabled = true;
             base.Enabled = !this.m_bForceDisable;

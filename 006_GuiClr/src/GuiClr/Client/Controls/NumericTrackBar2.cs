@@ -42,7 +42,7 @@ namespace GuiClr.Client.Controls
 		{
 			return value;
 		}
-		private void CheckFlags_(If.Permission_t* b)
+		private void CheckFlags_(GuiClr.App.Permission_t* b)
 		{
 			m_bEnabled = true;
 			// Setting the item flag does not override a force-disable that is already set.

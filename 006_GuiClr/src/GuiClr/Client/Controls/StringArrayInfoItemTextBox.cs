@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using EagleClr.Client;
 using GuiClr.Base.Controls;
 using System.Windows.Forms;
 
@@ -77,7 +76,7 @@ namespace GuiClr.Client.Controls
 		/// The permission argument is ignored; the enabled state follows only ForceDisable as it
 		/// stood when this runs.
 		/// </summary>
-		unsafe private void CheckFlags_(If.Permission_t* permission)
+		unsafe private void CheckFlags_(GuiClr.App.Permission_t* permission)
 		{
 			if (m_bForceDisable == false)
 			{

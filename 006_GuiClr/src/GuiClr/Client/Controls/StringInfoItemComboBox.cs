@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using EagleClr.Client;
 
 namespace GuiClr.Client.Controls
 {
@@ -46,7 +45,7 @@ namespace GuiClr.Client.Controls
 			}
 		}
 
-		unsafe private void CheckFlags_(If.Permission_t* permission)
+		unsafe private void CheckFlags_(GuiClr.App.Permission_t* permission)
 		{
 			m_bEnabled = (bool)true;
 			ResetEnabled_();

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using EagleClr.Client;
 using GuiClr.Base.Controls;
 using System.Windows.Forms;
 
@@ -65,7 +64,7 @@ namespace GuiClr.Client.Controls
 		/// <summary>
 		/// The permission argument is ignored; the enabled state comes only from ForceDisable.
 		/// </summary>
-		unsafe private void CheckFlags_(If.Permission_t* permission)
+		unsafe private void CheckFlags_(GuiClr.App.Permission_t* permission)
 		{
 			if (m_bForceDisable == false)
 			{

@@ -1,7 +1,6 @@
 using System;
 
 using System.Windows.Forms;
-using EagleClr.Client;
 using GuiClr.Base.Controls;
 
 namespace GuiClr.Client.Controls
@@ -44,7 +43,7 @@ namespace GuiClr.Client.Controls
 			SetItemInProxy_();
 		}
 
-		unsafe private void CheckFlags_(If.Permission_t* permission)
+		unsafe private void CheckFlags_(GuiClr.App.Permission_t* permission)
 		{
 			m_bEnabled = (bool)true;
 			RefreshEnabled_();

@@ -1,4 +1,3 @@
-using IDeviceControlsCpp;
 
 namespace GuiClr.Client.Controls
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
-using EagleClr.Client;
 
 namespace GuiClr.Client.Controls
 {

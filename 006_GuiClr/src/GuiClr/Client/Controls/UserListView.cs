@@ -1,5 +1,4 @@
 using System;
-using EagleClr.Client;
 using System.Windows.Forms;
 
 namespace GuiClr.Client.Controls

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using EagleClr.Client;
 
 namespace GuiClr.Client.Controls
 {

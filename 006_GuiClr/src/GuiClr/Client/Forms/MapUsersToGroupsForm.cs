@@ -1,10 +1,10 @@
 using System;
-using Eagle._Containers.Public;
 
 using System.Windows.Forms;
 using GuiClr.Base.Controls;
 using GuiClr.ControlTemplates;
 using GuiClr.Client.ViewControls;
+using Button = System.Windows.Forms.Button;
 
 using Label = GuiClr.Base.Controls.Label;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Eagle._Containers.Public;
 
 using NativeHandles;
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using boost;
 using CmnClient;
-using CmnSys.Collections;
 using CmnSys.Rules;
 using GuiClr.Base.Controls;
 using std;

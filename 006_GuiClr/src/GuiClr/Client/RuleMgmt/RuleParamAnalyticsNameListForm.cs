@@ -9,6 +9,7 @@ namespace GuiClr.Client.RuleMgmt
    using GuiClr.App;
    using GuiClr.Base.Controls;
    using GuiClr.Controls;
+   using Button = System.Windows.Forms.Button;
 
    /// <summary>
    /// Dialog choosing any name or a selected set of analytics names from a list.

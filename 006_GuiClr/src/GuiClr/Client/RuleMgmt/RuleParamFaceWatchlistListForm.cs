@@ -6,6 +6,7 @@ namespace GuiClr.Client.RuleMgmt
    using GuiClr.Controls;
    using GuiClr.Base.Controls;
    using GuiClr.Forms;
+   using Button = System.Windows.Forms.Button;
 
    /// <summary>
    /// Dialog choosing all face watchlists or a checked subset.

@@ -6,6 +6,7 @@ namespace GuiClr.Client.RuleMgmt
    using GuiClr.Controls;
    using GuiClr.Base.Controls;
    using GuiClr.LprWatchlistMgmt;
+   using Button = System.Windows.Forms.Button;
 
    /// <summary>
    /// Dialog choosing any licence plate watchlist or a selected set.

@@ -11,6 +11,7 @@ namespace GuiClr.Client.RuleMgmt
    using GuiClr.App;
    using GuiClr.Base.Controls;
    using GuiClr.Controls;
+   using Button = System.Windows.Forms.Button;
 
    using View = System.Windows.Forms.View;
 

@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using GuiClr.Base.Controls;
 using GuiClr.Client.ScheduleMgmt;
+using Label = System.Windows.Forms.Label;
 
 namespace GuiClr.Client.RuleMgmt
 {

@@ -5,6 +5,7 @@ using GuiClr.Base.Controls;
 using GuiClr.Controls;
 
 using CmnClient;
+using Button = System.Windows.Forms.Button;
 
 namespace GuiClr.Client.RuleMgmt
 {

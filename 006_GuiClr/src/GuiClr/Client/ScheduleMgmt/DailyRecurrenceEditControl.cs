@@ -9,15 +9,10 @@ namespace GuiClr.Client.ScheduleMgmt
 	using GuiClr.Base.Helpers;
 	using GuiClr.Base.Controls;
 	using GuiClr.Client;
-	using GuiClr.Client.Core;
 	using GuiClr.Client.Controls;
-	using GuiClr.Client.Helpers;
 	using CmnSys;
 	using CmnSys.Schedule;
-	using CmnSys.Client.Calendar;
 
-	using IFoundation_API;
-	using IControlClient_API;
 
 	using Eagle;
 

@@ -9,6 +9,7 @@ namespace GuiClr.Client.ScheduleMgmt
 
    using GuiClr.Base.Controls;
    using GuiClr.Client.Controls;
+   using Label = System.Windows.Forms.Label;
 
    internal class RecurrenceEditControl :
       UserControl

@@ -7,6 +7,7 @@ using GuiClr.Base.Forms;
 using GuiClr.Client.Controls;
 using GuiClr.Client.ViewControls;
 using GuiClr.DeviceTree;
+using Button = System.Windows.Forms.Button;
 
 using Label = GuiClr.Base.Controls.Label;
 

@@ -1,13 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.Diagnostics.CodeAnalysis;
-using IDeviceControlsCpp;
-using IDeviceControlsClr;
-using GuiClr.Client.SetupWindows.Properties;
 using GuiClr.Client.Controls;
 using System.Drawing;
 using GuiClr.Base.Helpers;
-using GuiClr.Shared.Helpers;
 using GuiClr.Base.Controls;
 
 namespace GuiClr.Client.SetupWindows

@@ -1,5 +1,4 @@
 using GuiClr;
-using GuiClr.Client.SetupWindows.Implementors;
 
 namespace GuiClr.Client.SetupWindows
 {

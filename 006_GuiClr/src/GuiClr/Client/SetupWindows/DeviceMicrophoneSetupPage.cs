@@ -7,7 +7,6 @@ using GuiClr.Base.Controls;
 using GuiClr.Base.Helpers;
 using GuiClr.Client;
 using GuiClr.Client.Controls;
-using GuiClr.Client.SetupWindows.Helpers;
 using GuiClr.Forms;
 using GuiClr.ImagePanel;
 using Core = NativeHandles;

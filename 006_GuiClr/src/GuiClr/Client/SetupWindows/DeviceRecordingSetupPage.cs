@@ -9,7 +9,6 @@ using GuiClr.Base.Helpers;
 using GuiClr.Client;
 using GuiClr.Client.Controls;
 using GuiClr.Forms;
-using GuiClr.Client.SetupWindows.Helpers;
 using CmnSys = GuiClrCore__BackEnd__CmnSys;
 using Eagle = GuiClrCore__BackEnd__CmnSys.Eagle;
 

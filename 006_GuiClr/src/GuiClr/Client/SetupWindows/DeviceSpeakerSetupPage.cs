@@ -7,12 +7,10 @@ using GuiClr.Base.Controls;
 using GuiClr.Base.Helpers;
 using GuiClr.Client;
 using GuiClr.Client.Controls;
-using GuiClr.Client.SetupWindows.Helpers;
 using Core = NativeHandles;
 using Dev = GuiClrCore__BackEnd__CmnSys.Device;
 using Eagle = GuiClrCore__BackEnd__CmnSys.Eagle;
 using GI = GuiClrCore__BackEnd__CmnSys.GuiInternal;
-using GuiClr.Client.Helpers;
 using System.Runtime.InteropServices;
 
 namespace GuiClr.Client.SetupWindows

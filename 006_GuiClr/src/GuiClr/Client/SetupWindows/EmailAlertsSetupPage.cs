@@ -11,7 +11,6 @@ using GuiClr.Client.Controls;
 using GuiClr.Client.ScheduleMgmt;
 using GuiClr.Client.RuleMgmt;
 using GuiClr.Client.ViewControls;
-using Microsoft.VisualC.StlClr.Generic;
 
 namespace GuiClr.Client.SetupWindows
 {

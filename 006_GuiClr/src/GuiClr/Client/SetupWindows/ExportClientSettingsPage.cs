@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Eagle;
-using GuiClr.Client.Archives;
 using GuiClr.Base.Controls;
 using GuiClr.Base.Forms;
 using NativeHandles;

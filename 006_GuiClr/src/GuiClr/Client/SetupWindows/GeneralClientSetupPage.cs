@@ -1,19 +1,17 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ExtensionMethods;
 
 using GuiClr.App;
 using GuiClr.Base;
 using GuiClr.Base.Controls;
 using GuiClr.Base.Helpers;
-using GuiClr.Base.V8;
 using GuiClr.ControlTemplates;
 
 using NativeHandles;
 
-using GuiClr.Client.Config;
 using GuiClr.Client.Controls;
+using Label = System.Windows.Forms.Label;
 
 namespace GuiClr.Client.SetupWindows
 {

@@ -5,18 +5,15 @@ using CmnSys.Users;
 
 using GuiClr.Base.Controls;
 using GuiClr.Base.Helpers;
-using GuiClr.Base.ViewControls;
 
 using CmnSys;
 using Microsoft.VisualC;
 using NativeHandles;
-using GuiClr.Base.Rpc;
-using ExtensionMethods;
 using GuiClr.Client.ViewControls;
 using GuiClr.Base;
 using GuiClr.Client.Controls;
-using GuiClr.Client.Config;
-using GuiClr.Base.V8;
+using Button = System.Windows.Forms.Button;
+using Label = System.Windows.Forms.Label;
 
 namespace GuiClr.Client.SetupWindows
 {

@@ -5,16 +5,12 @@ using CmnSys;
 using CmnSys.Users;
 using Microsoft.VisualC;
 using NativeHandles;
-using ExtensionMethods;
 using GuiClr.Base.Controls;
 using GuiClr.Base.Helpers;
-using GuiClr.Base.Rpc;
-using GuiClr.Base.V8;
 using GuiClr.Base;
-using GuiClr.Base.ViewControls;
 using GuiClr.Client.Controls;
-using GuiClr.Client.Config;
 using GuiClr.ImagePanel;
+using Label = System.Windows.Forms.Label;
 
 namespace GuiClr.Client.SetupWindows
 {

@@ -6,7 +6,6 @@ namespace GuiClr.Client.SetupWindows
 	using GuiClr.Client.ScheduleMgmt;
 	using GuiClr.ControlTemplates;
 
-	using GuiClrBase;
 
 	/// <summary>
 	/// These blocks are 16 bytes each, and m_data names only the first 8.

@@ -13,7 +13,6 @@ using GuiClr.Client.Controls;
 using GuiClr.Client.ViewControls;
 using NativeHandles;
 using Net;
-using OptsClr;
 using std;
 
 namespace GuiClr.Client.SetupWindows

@@ -6,8 +6,6 @@ using GuiClr.Base.Controls;
 using GuiClr.Base.Helpers;
 using GuiClr.Client.Controls;
 using GuiClr.ImagePanel;
-using CmnClient.Img;
-using CmnClient.Devices;
 using Eagle;
 using NativeHandles;
 using Label = System.Windows.Forms.Label;

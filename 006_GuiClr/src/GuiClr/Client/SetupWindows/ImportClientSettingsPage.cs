@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using CmnClient.Devices;
-using CmnClient.Devices.FileTools;
 using GuiClr.Base;
 using GuiClr.Base.Controls;
 using GuiClr.Base.Helpers;

@@ -1,12 +1,8 @@
 using System.Windows.Forms;
 using CmnSys;
 using CmnSys.Users;
-using ExtensionMethods;
 using GuiClr.Base.Controls;
 using GuiClr.Base.Helpers;
-using GuiClr.Base.Rpc;
-using GuiClr.Base.ViewControls;
-using GuiClr.Client.Config;
 using GuiClr.Client.Controls;
 
 namespace GuiClr.Client.SetupWindows

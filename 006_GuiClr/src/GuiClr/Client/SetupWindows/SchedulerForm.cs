@@ -1,10 +1,11 @@
 using System.Windows.Forms;
 using GuiClr.Base.Controls;
 using GuiClr.Base;
-using GuiClr.Base.Entry;
 using NativeHandles;
 using GuiClr.Client.ViewControls;
 using GuiClr.Base.Helpers;
+using Button = System.Windows.Forms.Button;
+using ListViewItem = System.Windows.Forms.ListViewItem;
 
 namespace GuiClr.Client.SetupWindows
 {

@@ -7,7 +7,6 @@ namespace GuiClr.Client.SetupWindows
 
 	using GuiClr.Client.Controls;
 
-	using GuiClrBase;
 
 	/// <summary>
 	/// retention is a ushort, so it holds 0 to 65535.

@@ -9,6 +9,8 @@ using GuiClr.Base.Controls;
 using GuiClr.Base.Helpers;
 using GuiClr.Client.Controls;
 using GuiClr.Client.ViewControls;
+using Button = System.Windows.Forms.Button;
+using TabControl = System.Windows.Forms.TabControl;
 
 
 namespace GuiClr.Client.SetupWindows

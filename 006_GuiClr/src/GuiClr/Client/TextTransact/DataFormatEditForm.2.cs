@@ -11,7 +11,6 @@ namespace GuiClr.Client.TextTransact
 	using GuiClr.App;
 	using GuiClr.ControlTemplates;
 
-	using GuiClrApp;
 
 	using GuiClrCtlTemplLib = GuiClr.ControlTemplates;
 	using ExceptionUtils = GuiClrBase.ExceptionUtils;

@@ -3,10 +3,10 @@ using System.Text;
 using System.Windows.Forms;
 using EagleClr;
 using GuiClr.Base.Controls;
-using GuiClr.Base.MarshalHelpers;
 using GuiClr.ControlTemplates;
 using GuiClr.TextTransact;
 using GuiClr.Base.Forms;
+using Label = System.Windows.Forms.Label;
 using Button = GuiClr.Base.Controls.Button;
 
 namespace GuiClr.Client.TextTransact

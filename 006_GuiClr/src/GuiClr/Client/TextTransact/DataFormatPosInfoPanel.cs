@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using EagleClr;
 using GuiClr.Base.Helpers;
-using GuiClr.Base.MarshalHelpers;
 
 namespace GuiClr.Client.TextTransact
 {

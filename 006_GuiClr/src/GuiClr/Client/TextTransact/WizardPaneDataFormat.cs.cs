@@ -154,7 +154,6 @@ using GuiClr;
 using GuiClr.Client;
 using GuiClr.Client.ViewControls;
 using GuiClr.Client.TextTransact;
-using GuiClr.UnsafeCode;
 
 /// <summary>
 /// Owning handle for the native part of the source provider pane.

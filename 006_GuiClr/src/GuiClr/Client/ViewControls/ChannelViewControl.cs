@@ -5,7 +5,6 @@ namespace GuiClr.Client.ViewControls
 	using GuiClrExtLib = GuiClr.Forms;
 
 	using GuiClr.App;
-	using GuiClr.Client.ControlTools;
 	using GuiClr.Client.SetupWindows;
 
 	/// <summary>

@@ -2,11 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using CmnClient;
 using CmnSys;
-using DP;
-using DualCoreClr;
 using Eagle;
-using Eagle.Common;
-using Namespace;
 using NativeHandles;
 
 namespace GuiClr.Client.ViewControls

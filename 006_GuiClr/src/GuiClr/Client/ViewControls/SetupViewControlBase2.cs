@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using Eagle._Containers.Public;
 
 using NativeHandles;
 
