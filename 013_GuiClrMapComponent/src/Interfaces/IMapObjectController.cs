@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using GuiClr.MapComponent.Entities;
 using GuiClr.MapComponent.Parser.Interfaces.Json;
-using GuiClr.MapComponent.Parser.Interfaces.Json.Outgoing;
 using GuiClr.App;
 
 namespace GuiClr.MapComponent.Interfaces

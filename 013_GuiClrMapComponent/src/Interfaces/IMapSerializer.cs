@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using GuiClr.MapComponent.Parser.Interfaces.Json.Outgoing;
 using GuiClr.MapComponent.Parser.Interfaces.Json;
 using GuiClr.SystemTree.GeoReferencedTree;
 using GuiClr.App;
