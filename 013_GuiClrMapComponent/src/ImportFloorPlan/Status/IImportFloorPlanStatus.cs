@@ -1,10 +1,9 @@
 namespace GuiClr.MapComponent.ImportFloorPlan.Status
 {
     /// <summary>
-    /// One step of a floor-plan import, shown by the import dialog through its message.
+    /// One step of a floor-plan import; the import dialog binds to each status's own members.
     /// </summary>
     public interface IImportFloorPlanStatus
     {
-        string Message { get; }
     }
 }
