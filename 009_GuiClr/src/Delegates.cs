@@ -15,11 +15,3 @@ namespace GuiClr.Client
    /// </summary>
    internal delegate void CmdResultHandler(uint cmdId, int error);
 }
-
-namespace GuiClr.Client.ViewControls
-{
-   /// <summary>
-   /// pctDone is a fraction of work done, passed as a float.
-   /// </summary>
-   internal delegate void AuthenticationHandler(uint authenticated, uint corrupted, float pctDone);
-}

@@ -1,5 +1,4 @@
 using System;
-using b;
 using GuiClr;
 using System.Runtime.InteropServices;
 

@@ -30,7 +30,6 @@ using GuiClr.Timeline;
 using CmnSys;
 using CmnClient;
 using CmnClient.Input;
-using CmnClient.Export;
 
 
 //-----------------------------------------------------------------------------

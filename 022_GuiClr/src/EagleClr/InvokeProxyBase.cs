@@ -1,5 +1,4 @@
 using System;
-using Boost.Threading;
 using EagleClr;
 using System.Windows.Forms;
 

@@ -5,7 +5,6 @@ namespace NativeHandles
 	using System.Windows.Forms;
 
 	using GuiClr;
-	using GuiClr.Base.Events;
 	using GuiClr.Timeline;
 	using boost;
 

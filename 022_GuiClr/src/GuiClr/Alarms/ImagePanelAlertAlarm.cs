@@ -3,7 +3,6 @@ using System;
 using NativeHandles;
 
 using GuiClr.ImagePanel;
-using Eagle.Base.Util;
 using GuiClr.Base.Helpers;
 using System.Windows.Forms;
 

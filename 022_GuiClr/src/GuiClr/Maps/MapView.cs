@@ -1,6 +1,4 @@
 using System;
-using CmnColl;
-using CmnData;
 using CmnSys;
 using Eagle;
 using NativeHandles;
@@ -14,7 +12,6 @@ using GuiClr.App;
 using GuiClr.Base.Controls;
 using GuiClr.Common;
 using GuiClr.Common.ViewControls;
-using GuiClr.Images;
 using System.Runtime.InteropServices;
 
 namespace GuiClr.Maps

@@ -9,7 +9,6 @@ using System.Data;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using CmnClient.Export;
 using GuiClr.ControlTemplates;
 using GuiClr.Base.Helpers;
 using NativeHandles;

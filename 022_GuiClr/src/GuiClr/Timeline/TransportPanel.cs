@@ -8,7 +8,6 @@ namespace GuiClr.Timeline
 	using System.Windows.Forms;
 
 	using GuiClr.Base.Controls;
-	using GuiClr.Base.Events;
 	using GuiClr.Base.Helpers;
 	using GuiClr.App;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Boost.Threading;
 using GuiClr.App;
 using GuiClr.App.Clips;
 using GuiClr.App.Export;
@@ -10,7 +9,6 @@ using ModeTypes = GuiClr.App.Enums.ModeTypes;
 using boost;
 using ExportComandTypes = GuiClr.App.Enums.ExportComandTypes;
 using EagleClr;
-using vpx.pp;
 using ExportJobNativeImpl = EagleClr.awf;
 
 namespace GuiClr.ViewWindow

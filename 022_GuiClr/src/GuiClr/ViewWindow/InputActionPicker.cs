@@ -9,16 +9,11 @@ using System.Security.Permissions;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.App.Clips;
-using GuiClr.Base.Native;
 using GuiClr.Base;
 using GuiClr.Base.Helpers;
 using GuiClr.Res;
 using GuiClr.Base.Controls;
-using Boost.Threading;
-using Boost.Signals2;
-using GuiClr.Base.Enums;
 using System.Timers;
-using GuiCpp;
 
 using ClDummy = GuiClr.ControlTemplates.beq;
 using Layout = GuiClr.Layout;

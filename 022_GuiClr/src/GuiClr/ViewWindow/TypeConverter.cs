@@ -1,5 +1,4 @@
 using System;
-using ExportWriters;
 
 namespace GuiClr.ViewWindow
 {

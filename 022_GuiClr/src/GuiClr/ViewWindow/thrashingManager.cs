@@ -6,14 +6,8 @@ using GuiClr.Base.Controls;
 using GuiClr.Base.Helpers;
 using GuiClr.Client.ViewControls;
 using GuiClr.App;
-using GuiClr.Metadata.Search;
-using GuiClr.Network.Servers;
 using GuiClr.Setup;
-using GuiClr.Timeline.EventView;
-using GuiClr.Timeline.Events;
-using GuiClr.Timeline.Selection;
 using GuiClr.Forms;
-using EagleClientSystem;
 
 namespace GuiClr.ViewWindow
 {

@@ -4,13 +4,8 @@ using System.Windows.Forms;
 
 using GuiClr.Base;
 using GuiClr.Timeline;
-using GuiClr.Timeline.Selection;
-using GuiClr.Metadata;
-using GuiClr.Device;
-using GuiClr.Device.DeviceTree;
 using GuiClr.Alarms;
 using GuiClr.ImagePanel;
-using GuiClr.Network.Servers;
 using GuiClr.Utils;
 
 #region Event types
@@ -23,11 +18,8 @@ using EventType = GuiClr.Timeline.Events.BaseEvent;
 #endregion
 
 using Eagle;
-using EC;
 using NativeHandles;
 using System.Windows.Forms.Design;
-using EagleClientSystem;
-using GuiClr.TransReq;
 
 namespace GuiClr.ViewWindow
 {

@@ -3,7 +3,6 @@ using GuiClr.SystemTree;
 using GuiClr.App;
 
 using CmnSys;
-using EegMap;
 using Eagle;
 using GuiClr.Base;
 
