@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using GuiClr.App;
 using Eagle;
 using NativeHandles;
+using DateTime = System.DateTime;
 
 namespace GuiClr.Timeline
 {

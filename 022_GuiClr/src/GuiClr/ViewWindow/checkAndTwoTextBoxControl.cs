@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using GuiClr.Base.Helpers;
 using GuiClr.Forms;
 using GuiClr.Base.Controls;
+using CheckBox = System.Windows.Forms.CheckBox;
 
 namespace GuiClr.ViewWindow
 {
