@@ -8,14 +8,6 @@ using System.Threading.Tasks;
 
 namespace GuiClr.SystemTree.CompleteLogicalTree
 {
-    /// <summary>
-    /// Factory lets tests replace the door filter reader for a cluster.
-    /// </summary>
-    public interface IAccessControlDoorFilterReaderFactory
-    {
-        IAccessControlDoorFilterReader Create(ClusterGid clusterGid);
-    }
-
     public class AccessControlDoorFilterReaderFactory : IAccessControlDoorFilterReaderFactory
     {
         public IAccessControlDoorFilterReader Create(ClusterGid clusterGid)
