@@ -1,12 +1,7 @@
 using EagleCs;
-using Gui.Interop.EventLog;
 using GuiClr.App;
 using GuiClr.App.Enums;
-using GuiClr.App.Security;
-using GuiClr.App.Security.Enums;
 using GuiClr.App.Alerts;
-using GuiClr.App.Commands;
-using GuiClr.App.Log;
 
 namespace GuiClr.SystemTree
 {
@@ -24,7 +19,7 @@ namespace GuiClr.SystemTree
             // The checkbox is hidden only when all three conditions hold: single-object check mode
             // is on, hierarchical checkboxes are never used, and checkboxes are not shown in
             // general.
-            if ((m_viewState.SingleObjectCheckMode != SingleObjectCheckModes.Off) &&
+            if ((m_viewState.SingleObjectCheckMode != SingleObjectCheckModes.None) &&
                 (m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviour.Never) &&
                 (m_viewState.ShowCheckBoxes == false))
             {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using GuiClr.App;
-using GuiClr.App.Commands;
 using GuiClr.App.Enums;
-using GuiClr.App.Security.Enums;
 
 namespace GuiClr.SystemTree
 {

@@ -1,11 +1,6 @@
 using EagleCs;
 using GuiClr.App;
-using GuiClr.App.Commands;
 using GuiClr.App.Enums;
-using GuiClr.App.Log;
-using GuiClr.App.Security.Enums;
-using GuiClr.Container;
-using GuiClr.Menu;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using GuiClr.Controls;
 using GuiClr.App;
 using EagleClr;
-using EagleClr.Logging;
 
 namespace GuiClr.SystemTree
 {

@@ -1,4 +1,3 @@
-using EagleClr.Logging;
 using GuiClr.App;
 using GuiClr.Configs;
 using System;

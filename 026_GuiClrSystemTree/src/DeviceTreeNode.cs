@@ -3,7 +3,6 @@ using GuiClr.App;
 using GuiClr.App.Enums;
 using GuiClr.Containers;
 using GuiClr.Conv;
-using GuiClr.Telerik;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

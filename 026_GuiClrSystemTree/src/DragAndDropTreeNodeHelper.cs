@@ -5,7 +5,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using GuiClr.SystemTree.GeoReferencedTree;
 using GuiClr.Utils;
-using EagleClr.EagleCs.Util;
 
 namespace GuiClr.SystemTree
 {

@@ -1,12 +1,7 @@
 using EagleCs;
 using GuiClr.App;
 using GuiClr.App.Alerts;
-using GuiClr.App.Commands;
 using GuiClr.App.Enums;
-using GuiClr.App.Localization;
-using GuiClr.App.Log;
-using GuiClr.App.Menus;
-using GuiClr.App.Security.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,7 +24,7 @@ namespace GuiClr.SystemTree
             // Same three-part rule as the input node: the checkbox is hidden only when
             // single-object check mode is on, hierarchical checkboxes are never used and
             // checkboxes are not shown.
-            if ((m_viewState.SingleObjectCheckMode != SingleObjectCheckModes.Off) &&
+            if ((m_viewState.SingleObjectCheckMode != SingleObjectCheckModes.None) &&
                 (m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviour.Never) &&
                 (m_viewState.ShowCheckBoxes == false))
             {

@@ -8,7 +8,6 @@ using System.Windows.Threading;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.Containers;
-using GuiClr.Messages;
 using GuiClr.SystemTree.SiteViewCreation;
 
 namespace GuiClr.SystemTree

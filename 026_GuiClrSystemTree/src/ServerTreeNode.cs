@@ -1,7 +1,6 @@
 using EagleClr;
 using GuiClr.App;
 using GuiClr.Controls;
-using GuiClr.ViewControls;
 using System;
 using System.Collections.Generic;
 using System.Linq;

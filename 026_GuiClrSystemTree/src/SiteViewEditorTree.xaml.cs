@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using GuiClr.App;
 using GuiClr.Containers;
-using GuiClr.Containers.Definition;
 using GuiClr.Controls;
 using EagleClr;
 

@@ -1,11 +1,7 @@
 #region Using Directives
 
 using GuiClr.App;
-using GuiClr.FastWpfImage.Events;
-using GuiClr.SystemTree.CompleteLogicalTree.Interfaces;
 using GuiClr.SystemTree.GeoReferencedTree;
-using GuiClr.Wpf.Extensions;
-using GuiClrAppCs;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,10 +14,7 @@ using Telerik.Windows.Controls;
 using EagleClr;
 using GuiClr.App.Enums;
 using EagleCs;
-using GuiClr.SystemTree.ImagePreview;
-using GuiClr.Application;
-using GuiClr.SystemTree.GeoReferencedTree.Factory;
-using GuiClr.SystemTree.GeoReferencedTree.Interfaces;
+using Uuid = EagleClr.Uuid;
 
 #endregion Using Directives
 

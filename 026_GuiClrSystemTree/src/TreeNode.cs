@@ -16,8 +16,6 @@ using GuiClr.App.Helpers;
 using GuiClr.Containers;
 using GuiClr.Controls;
 using GuiClr.Res;
-using GuiClr.SystemTree.Helpers;
-using GuiClr.SystemTree.Properties;
 using GuiClr.SystemTree.SiteViewCreation;
 
 namespace GuiClr.SystemTree

@@ -694,9 +694,9 @@ namespace GuiClr.SystemTree
             // In single-object modes only one gid is checked, and bCheckState is ignored.
             // Configurable mode takes the first access-control gid, the other mode takes the first
             // gid.
-            if (SingleObjectCheckMode == Enums.SingleObjectCheckModes.AllowSingleObject || SingleObjectCheckMode == Enums.SingleObjectCheckModes.AllowSingleConfigurable)
+            if (SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleObject || SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleConfigurable)
             {
-                var singleItemToCheck = SingleObjectCheckMode == Enums.SingleObjectCheckModes.AllowSingleConfigurable ? checkedObjects.FirstOrDefault(item => item is AccessControlGid) : checkedObjects.FirstOrDefault();
+                var singleItemToCheck = SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleConfigurable ? checkedObjects.FirstOrDefault(item => item is AccessControlGid) : checkedObjects.FirstOrDefault();
                 // Nothing happens if no gid qualifies or it is already checked. An unregistered
                 // gid is not remembered in these modes.
                 if (singleItemToCheck == null || m_checkedObjects.Contains(singleItemToCheck))
@@ -730,7 +730,7 @@ namespace GuiClr.SystemTree
 
                                 // In single-device mode with failover, checking one node keeps
                                 // only it and its synced duplicates checked.
-                                if (bSyncDuplicates && SingleObjectCheckMode == Enums.SingleObjectCheckModes.AllowSingleDevice)
+                                if (bSyncDuplicates && SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleDevice)
                                 {
                                     // We should uncheck other nodes that were synced by us previously.
                                     var devices = SyncDuplicates_(treeNode.Gid, true, IsExport_());
@@ -751,7 +751,7 @@ namespace GuiClr.SystemTree
                     }
                 }
 
-                if (SingleObjectCheckMode == Enums.SingleObjectCheckModes.AllowSingleServer)
+                if (SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleServer)
                 {
                     // Gids with no server, such as clusters, are left out of the grouping, so they
                     // never count toward the single-server rule.
@@ -771,7 +771,7 @@ namespace GuiClr.SystemTree
                     return;
 
                 }
-                else if (SingleObjectCheckMode == Enums.SingleObjectCheckModes.AllowSingleSite)
+                else if (SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleSite)
                 {
                     var groupedCheckedSites = m_checkedObjects.GroupBy(gid => gid.ToClusterGid).Where(item => item.Key != null);
                     if (groupedCheckedSites.Count() > 1)
@@ -881,14 +881,14 @@ namespace GuiClr.SystemTree
 
                 switch (SingleObjectCheckMode)
                 {
-                    case Enums.SingleObjectCheckModes.AllowSingleServer:
+                    case SingleObjectCheckModes.AllowSingleServer:
                         if (dupDeviceGid.ToServerGid != deviceGid.ToServerGid)
                         {
                             continue;
                         }
                         syncNodeState(node);
                         continue;
-                    case Enums.SingleObjectCheckModes.AllowSingleSite:
+                    case SingleObjectCheckModes.AllowSingleSite:
                         if (dupDeviceGid.ToClusterGid != deviceGid.ToClusterGid)
                         {
                             continue;
@@ -897,7 +897,7 @@ namespace GuiClr.SystemTree
                         continue;
                     // In single-device mode only hidden duplicates are synced, and only for export
                     // views. Visible duplicates stay independent.
-                    case Enums.SingleObjectCheckModes.AllowSingleDevice:
+                    case SingleObjectCheckModes.AllowSingleDevice:
                         // check objects that are not visible if we're checking... uncheck them if explorer/video monitor
                         if (node.IsVisible || !IsExport_())
                         {
@@ -907,7 +907,7 @@ namespace GuiClr.SystemTree
                         continue;
                     // With no single-check mode, the switch falls out to the sync below. Unknown
                     // modes skip the node.
-                    case Enums.SingleObjectCheckModes.None:
+                    case SingleObjectCheckModes.None:
                         break;
                     default:
                         continue;
@@ -1053,12 +1053,12 @@ namespace GuiClr.SystemTree
 
             // In single-device, single-object and configurable modes, every other checked gid is
             // unchecked except this one and its synced duplicates.
-            if (SingleObjectCheckMode == Enums.SingleObjectCheckModes.AllowSingleDevice)
+            if (SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleDevice)
             {
                 ClearCheckedObjects(devices);
                 return;
             }
-            else if (SingleObjectCheckMode == Enums.SingleObjectCheckModes.AllowSingleServer)
+            else if (SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleServer)
             {
                 ServerGid serverGid = null;
                 if (gid is DeviceGid deviceGid)
@@ -1082,7 +1082,7 @@ namespace GuiClr.SystemTree
                     return;
                 }
             }
-            else if (SingleObjectCheckMode == Enums.SingleObjectCheckModes.AllowSingleSite)
+            else if (SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleSite)
             {
                 var clusterGid = gid.ToClusterGid;
                 if (clusterGid != null)
@@ -1091,12 +1091,12 @@ namespace GuiClr.SystemTree
                     return;
                 }
             }
-            else if (SingleObjectCheckMode == Enums.SingleObjectCheckModes.AllowSingleObject)
+            else if (SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleObject)
             {
                 ClearCheckedObjects(devices);
                 return;
             }
-            else if (SingleObjectCheckMode == Enums.SingleObjectCheckModes.AllowSingleConfigurable)
+            else if (SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleConfigurable)
             {
                 ClearCheckedObjects(devices);
                 return;
@@ -1277,7 +1277,7 @@ namespace GuiClr.SystemTree
         /// <summary>
         /// Get/Set how many objects may be checked at once
         /// </summary>
-        public Enums.SingleObjectCheckModes SingleObjectCheckMode
+        public SingleObjectCheckModes SingleObjectCheckMode
         {
             get
             {
@@ -2487,7 +2487,7 @@ namespace GuiClr.SystemTree
         readonly SortedSet<DeviceGid> m_uniqueDevicesToShow = new SortedSet<DeviceGid>();
         SortedSet<ClusterGid> m_uniqueClustersToShow = new SortedSet<ClusterGid>();
         ActiveObjectTracker m_activeObjectTracker;
-        GuiClr.App.Enums.SingleObjectCheckModes m_singleObjectCheckModes;
+        GuiClr.App.SingleObjectCheckModes m_singleObjectCheckModes;
         bool m_bItemsDraggable;
         bool m_IsBulkChecking = false;
         bool m_bShowCheckBoxes;

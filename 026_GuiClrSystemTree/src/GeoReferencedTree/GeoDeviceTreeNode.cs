@@ -5,11 +5,8 @@ using EagleClr;
 using EagleCs;
 using GuiClr.App;
 using GuiClr.Containers;
-using GuiClr.Controls.Navigation;
 using GuiClr.Res;
 using GuiClr.Utils;
-using GuiClr.ViewModel;
-using GuiCs;
 using DialogManager = GuiClr.Controls.DialogManager;
 
 namespace GuiClr.SystemTree.GeoReferencedTree

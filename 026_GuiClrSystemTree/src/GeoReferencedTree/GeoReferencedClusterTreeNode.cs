@@ -2,11 +2,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using EagleClr;
 using GuiClr.App;
-using GuiClr.Controls.Navigation;
 using GuiClr.Res;
-using GuiClr.SystemTree.NonRedundantTree;
-using GuiClr.ViewModel;
-using GuiCs;
 using DialogManager = GuiClr.Controls.DialogManager;
 using IServerInfo = GuiClr.App.IServerInfo;
 
