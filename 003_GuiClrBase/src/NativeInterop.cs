@@ -25,7 +25,7 @@ namespace NativeInterop
         /// </summary>
         public static DateTime ToLocalTime(ref DateTime dateTime)
         {
-            return dateTime.ToLocalTime();
+            return EagleClr.DateTimeOps.ToLocalTime(dateTime);
         }
     }
 }
