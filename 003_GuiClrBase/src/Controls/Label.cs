@@ -35,6 +35,26 @@ namespace GuiClr.Base.Controls
             }
         }
 
+        public double TitleScale
+        {
+            get => m_renderer.TitleScale;
+            set
+            {
+                m_renderer.TitleScale = value;
+                ContentChanged_();
+            }
+        }
+
+        public StringAlignment TextAlignment
+        {
+            get => m_renderer.TextAlignment;
+            set
+            {
+                m_renderer.TextAlignment = value;
+                Invalidate();
+            }
+        }
+
         public Image Image
         {
             get => m_renderer.Image;

@@ -85,14 +85,14 @@ namespace GuiClr.Base.Forms
       {
         m_okButton.Text = Localization.GetString( "OkButtonText" );
         m_okButton.Size = GuiClr.Layout.s_defaultButtonSize;
-        m_okButton.DialogResult = DialogResult.OK;
+        m_okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
         m_okButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         AcceptButton = m_okButton;
         Controls.Add( m_okButton );
 
         m_cancelButton.Text = Localization.GetString( "CancelButtonText" );
         m_cancelButton.Size = GuiClr.Layout.s_defaultButtonSize;
-        m_cancelButton.DialogResult = DialogResult.Cancel;
+        m_cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
         m_cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         CancelButton = m_cancelButton;
         Controls.Add( m_cancelButton );
@@ -106,7 +106,7 @@ namespace GuiClr.Base.Forms
         m_closeButton.Text = Localization.GetString( "CloseButtonText" );
         m_closeButton.Size = GuiClr.Layout.s_defaultButtonSize;
         // Close reports OK, so callers get the same result as in the OK/Cancel layout.
-        m_closeButton.DialogResult = DialogResult.OK;
+        m_closeButton.DialogResult = System.Windows.Forms.DialogResult.OK;
         m_closeButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         m_closeButton.Location = new Point( ClientSize.Width - m_closeButton.Width - GuiClr.Layout.s_formBuffer, ClientSize.Height - m_closeButton.Height - GuiClr.Layout.s_formBuffer );
         AcceptButton = m_closeButton;

@@ -27,6 +27,8 @@ namespace GuiClr.Base.Helpers
         private Padding m_padding = Padding.Empty;
         private Rectangle m_bounds;
         private bool m_bEnabled = true;
+        private double m_titleScale = 1.0;
+        private StringAlignment m_textAlignment = StringAlignment.Near;
 
         public string Text { get => m_text; set => m_text = value ?? string.Empty; }
 
@@ -45,6 +47,25 @@ namespace GuiClr.Base.Helpers
                 m_titleFont = null;
             }
         }
+
+        /// <summary>
+        /// The title's font size as a multiple of the text's.
+        /// </summary>
+        public double TitleScale
+        {
+            get => m_titleScale;
+            set
+            {
+                m_titleScale = value;
+                m_titleFont?.Dispose();
+                m_titleFont = null;
+            }
+        }
+
+        /// <summary>
+        /// How the title and text lines sit across the text area (left, centred or right).
+        /// </summary>
+        public StringAlignment TextAlignment { get => m_textAlignment; set => m_textAlignment = value; }
 
         public Color ForeColor { get => m_foreColor; set => m_foreColor = value; }
 
@@ -115,15 +136,17 @@ namespace GuiClr.Base.Helpers
             }
 
             Color colour = m_bEnabled ? m_foreColor : SystemColors.GrayText;
+            TextFormatFlags flags = k_textFlags | (m_textAlignment == StringAlignment.Center ? TextFormatFlags.HorizontalCenter
+                : m_textAlignment == StringAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left);
             if (!string.IsNullOrEmpty(m_title))
             {
                 Size titleSize = TextRenderer.MeasureText(pGraphics, m_title, TitleFont_, new Size(textRect.Width, int.MaxValue), k_textFlags);
-                TextRenderer.DrawText(pGraphics, m_title, TitleFont_, new Rectangle(textRect.X, textRect.Y, textRect.Width, titleSize.Height), colour, k_textFlags);
+                TextRenderer.DrawText(pGraphics, m_title, TitleFont_, new Rectangle(textRect.X, textRect.Y, textRect.Width, titleSize.Height), colour, flags);
                 textRect.Y += titleSize.Height;
                 textRect.Height = Math.Max(0, textRect.Height - titleSize.Height);
             }
             if (m_text.Length > 0)
-                TextRenderer.DrawText(pGraphics, m_text, m_font, textRect, colour, k_textFlags);
+                TextRenderer.DrawText(pGraphics, m_text, m_font, textRect, colour, flags);
         }
 
         protected virtual void OnEnabledChanged_()
@@ -145,7 +168,7 @@ namespace GuiClr.Base.Helpers
             }
         }
 
-        private Font TitleFont_ => m_titleFont ?? (m_titleFont = new Font(m_font, FontStyle.Bold));
+        private Font TitleFont_ => m_titleFont ?? (m_titleFont = new Font(m_font.FontFamily, (float)(m_font.Size * m_titleScale), FontStyle.Bold, m_font.Unit));
 
         private bool IsSideBySide_() => m_textImageRelation == TextImageRelation.ImageBeforeText || m_textImageRelation == TextImageRelation.TextBeforeImage;
 

@@ -8,6 +8,7 @@ using GuiClr.Res;
 using ResourceLoader = GuiClr.Base.Helpers.ResourceLoader;
 using NativeInterop;
 using Button = GuiClr.Base.Controls.Button;
+using String = System.String;
 
 namespace GuiClr.Base.Wizards
 {
