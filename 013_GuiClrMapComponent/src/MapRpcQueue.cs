@@ -36,7 +36,9 @@ namespace GuiClr.MapComponent
             // Make sure that we have a worker thread after we insert a task into the queue. If we don't have one or if we have one
             // that's already completed we will create a new one. This means that we'll always try and have just one task running
             // in the background.
-            if (m_workerTask == null || m_workerTask.Status != TaskStatus.Running)
+            // The worker is the task of an async method, which never reports Running: it counts as
+            // gone only once it has completed.
+            if (m_workerTask == null || m_workerTask.IsCompleted)
             {
                 ExecuteTasksAsync_();
             }

@@ -40,6 +40,21 @@ namespace Tests.WinForms
         }
 
         [Fact]
+        public void TimeRangePicker_keeps_the_end_at_least_a_second_after_the_start()
+        {
+            using (var picker = new TimeRangePicker())
+            {
+                var ten = new System.DateTime(2026, 3, 1, 10, 0, 0);
+                picker.EndTime = ten;
+                picker.StartTime = ten.AddMinutes(5);
+                Assert.Equal(ten.AddMinutes(5).AddSeconds(1), picker.EndTime);
+
+                picker.EndTime = ten;
+                Assert.Equal(ten.AddSeconds(-1), picker.StartTime);
+            }
+        }
+
+        [Fact]
         public void InputPopupForm_hands_the_typed_digits_on_when_full()
         {
             using (var form = new InputPopupForm(2))
