@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using GuiClr.App;
-using GuiClr.UI._Bookmarks;
-using GuiClr.UI._Bookmarks.Dialogs;
-using GuiClr.UxFramework.Windows;
-using GuiClr.SearchResultVideo;
 using GuiClr.App.Enums;
 using GuiClr.Utils;
 

@@ -8,6 +8,7 @@ using System;
 using GuiClr.Configs;
 using GuiClr.Iotas;
 using System.IO;
+using IReadOnlyDirectoryView = GuiClr.App.IReadOnlyDirectoryView;
 
 namespace GuiClr.Forms
 {
