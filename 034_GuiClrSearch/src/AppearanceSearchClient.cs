@@ -10,7 +10,6 @@ using GuiClr.SystemTree;
 
 using EagleCs;
 
-using Eagle.Api.Protobuf;
 
 namespace GuiClr.Search
 {

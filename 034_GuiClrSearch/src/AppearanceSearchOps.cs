@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using EagleCs;
 using EagleClr;
-using EagleClr.Utilities;
 using GuiClr.App;
 using GuiClr.Configs;
 using GuiClr.Search;

@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 
-using GuiClr.CustomControls;
 using GuiClr.Search;
 
 namespace GuiClr.Search

@@ -9,7 +9,6 @@ using EagleCs;
 using GuiClr.App;
 using GuiClr.App.Clips;
 using GuiClr.App.Enums;
-using GuiClr.App.Exports;
 using GuiClr.Commands;
 using GuiClr.Configs;
 using GuiClr.SavedViews;

@@ -11,10 +11,7 @@ using Telerik.Windows.Controls.DragDrop;
 using Telerik.Windows.DragDrop;
 
 using GuiClr.Utils;
-using GuiClr.Enums;
 using GuiClr.Commands;
-using GuiClr.UI._Bookmarks;
-using GuiClr.UxFramework.Windows;
 using GuiClr.ImagePanel;
 
 using LayoutStackPanel = GuiClr.Utils.LayoutStackPanel;

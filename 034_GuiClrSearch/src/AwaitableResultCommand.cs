@@ -7,7 +7,6 @@ using GuiClr.App.Enums;
 
 using GuiClr.Commands;
 using GuiClr.Res;
-using GuiClr.UI._Bookmarks;
 
 namespace GuiClr.Search
 {

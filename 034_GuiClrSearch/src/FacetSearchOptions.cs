@@ -10,7 +10,6 @@ using GuiClr.Commands;
 using GuiClr.Conv;
 using GuiClr.Directory;
 using GuiClr.Search.SearchProviders;
-using GuiClr.Text;
 using GuiClr.WpfBase.Dialogs;
 using GuiClr.WpfBase.Enums;
 

@@ -1,8 +1,6 @@
 using System;
 
-using Eagle.Api.Protobuf;
 
-using Feature.Pipe.Requests.Header;
 
 using GuiClr.App;
 

@@ -1,7 +1,6 @@
 using System;
 using EagleClr;
 using GuiClr.App;
-using GuiClr.Search.Utils;
 
 namespace GuiClr.Search
 {

@@ -1,6 +1,5 @@
 using EagleClr;
 using EagleCs;
-using EagleCs.Core;
 using GuiClr.App;
 using GuiClr.Configs;
 using System;

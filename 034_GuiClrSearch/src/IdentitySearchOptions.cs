@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using GuiClr.App;
-using GuiClr.App.Comparers;
 using GuiClr.Commands;
 using GuiClr.Search.SearchProviders;
 

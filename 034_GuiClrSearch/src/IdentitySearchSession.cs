@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GuiClr.App;
-using GuiClr.App.ReportingProvider;
-using GuiClr.Logging;
 
 namespace GuiClr.Search
 {

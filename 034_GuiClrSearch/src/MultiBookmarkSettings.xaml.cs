@@ -9,8 +9,6 @@ using GuiClr.App;
 using GuiClr.Bookmarks;
 using GuiClr.Controls;
 using GuiClr.Configs;
-using GuiClr.Details;
-using GuiClr.Map;
 using GuiClr.App.Models.Interfaces;
 using System.Timers;
 using System.Threading.Tasks;

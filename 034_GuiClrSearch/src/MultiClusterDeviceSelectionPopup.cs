@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using GuiClr.App;
 using GuiClr.Res;
 using GuiClr.SystemTree;
-using GuiClr.UxFramework.Windows;
 
 namespace GuiClr.Search
 {

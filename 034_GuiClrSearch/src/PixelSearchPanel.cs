@@ -7,11 +7,9 @@ using System.Windows;
 using EagleClr;
 using EagleCs;
 using GuiClr.App;
-using GuiClr.App.Analytics;
 using GuiClr.App.Enums;
 using GuiClr.ImagePanel;
 using GuiClr.ImagePanel.Analytics;
-using ImagePanel.ImagePanelCs;
 
 namespace GuiClr.Search
 {

@@ -1,6 +1,5 @@
 using GuiClr.App;
 using GuiClr.Configs;
-using GuiClr.Facets;
 
 namespace GuiClr.Search
 {

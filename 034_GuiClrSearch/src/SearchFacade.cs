@@ -1,5 +1,4 @@
 using GuiClr.App;
-using GuiClr.Search.Cards;
 using GuiClr.Search.SearchProviders;
 using System;
 using System.Collections.Generic;

@@ -10,21 +10,17 @@ using System.Windows.Media;
 using EagleCs;
 using EagleClr;
 
-using GuiClr.Base.CustomObjects;
 using GuiClr.Base.Helpers;
-using GuiClr.Base.ViewModels;
 using GuiClr.Behaviours;
 using GuiClr.Collections;
 using GuiClr.Commands;
 using GuiClr.Controls;
-using GuiClr.Converters;
 using GuiClr.Res;
 using GuiClr.SavedViews;
 using GuiClr.WpfBase;
  
 using GuiClr.App;
 using GuiClr.App.Enums;
-using GuiClr.WpfBase.Behaviours;
 using GuiClr.WpfBase.Enums;
 
 namespace GuiClr.Search

@@ -5,7 +5,6 @@ using GuiClr.App.Enums;
 using GuiClr.Audit;
 using GuiClr.Commands;
 using GuiClr.Res;
-using GuiClr.Search.Cards;
 using System;
 using System.Windows;
 using System.Windows.Controls;

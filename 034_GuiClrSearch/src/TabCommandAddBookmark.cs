@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Media;
 using GuiClr.App;
 using GuiClr.App.Export;
-using GuiClr.App.Export.QueueItems;
 using GuiClr.App.Enums;
 using GuiClr.ImagePanel;
 using GuiClr.Res;

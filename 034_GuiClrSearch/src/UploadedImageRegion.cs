@@ -17,7 +17,6 @@ using GuiClr.Configs;
 using GuiClr.WpfBase.Dialogs;
 using GuiClr.Search;
 using GuiClr.Controls;
-using GuiClr.Facets;
 using Logger = EagleClr.Logger;
 
 namespace GuiClr.Search

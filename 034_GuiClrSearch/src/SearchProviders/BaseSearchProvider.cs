@@ -10,7 +10,6 @@ using GuiClr.App;
 using GuiClr.Configs;
 using GuiClr.Directory;
 using GuiClr.Search.Thumbnails;
-using GuiClr.Thumbnails;
 
 namespace GuiClr.Search.SearchProviders
 {

@@ -6,16 +6,11 @@ using System.Windows.Media;
 using EagleClr;
 using EagleCs;
 using GuiClr.App;
-using GuiClr.App.Persistence;
-using GuiClr.Appearance;
 using GuiClr.Configs;
 using GuiClr.Search.Thumbnails;
-using GuiClr.Search.ViewModels;
-using GuiClr.Thumbnails;
 using System.Threading.Tasks;
 using TaskExtensions = EagleClr.TaskExtensions;
 using System.ComponentModel;
-using GuiClr.Search.Models;
 using GuiClr.Bookmarks;
 
 

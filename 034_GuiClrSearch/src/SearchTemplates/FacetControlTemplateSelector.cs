@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using GuiClr.Device.SystemTree;
 using GuiClr.App;
 
 namespace GuiClr.Search.SearchTemplates
