@@ -5,7 +5,7 @@ using EagleClr;
 using EagleCs;
 using GuiClr.App;
 using GuiClr.App.Enums;
-using GuiClr.Controls.DialogManager;
+using static GuiClr.Controls.DialogManager;
 using GuiClr.WpfBase.Dialogs;
 using GuiClr.WpfBase.Enums;
 
