@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using MelleBex.App;
 
 namespace MelleBex.Maps
 {
