@@ -53,9 +53,10 @@ namespace GuiClr.Search
     }
 
     /// <summary>
-    /// Task-based appearance and facet search, grouped by cluster.
+    /// Task-based appearance and facet search, grouped by cluster; dispose it to release its
+    /// view control.
     /// </summary>
-    public interface IAppearanceSearchClient
+    public interface IAppearanceSearchClient : IDisposable
     {
         Task<IList<FacetTag>> GetFacetCapabilities(ClusterGid clusterGid);
 
