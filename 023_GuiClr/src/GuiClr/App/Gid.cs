@@ -492,7 +492,7 @@ namespace GuiClr.App
     {
     }
   }
-  public class SharedViewSessionGid : SharedViewSessionGidBridge
+  public partial class SharedViewSessionGid : SharedViewSessionGidBridge
   {
     public unsafe SharedViewSessionGid(CmnSys.SharedViewSessionGidInterop* id)
     : base(id)
@@ -875,7 +875,7 @@ namespace GuiClr.App
     {
     }
   }
-  public class SavedViewGid : SavedViewGidBridge
+  public partial class SavedViewGid : SavedViewGidBridge
   {
     public unsafe SavedViewGid(CmnSys.SavedViewGidInterop* id)
     : base(id)

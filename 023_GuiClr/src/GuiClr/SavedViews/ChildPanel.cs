@@ -59,6 +59,6 @@ namespace GuiClr.SavedViews
         /// Indexer used as a named native-conversion hook, exposed as NativeBase.
         /// </summary>
         [IndexerName("NativeBase")]
-        public abstract unsafe NativeBlockThirtyEight* this[NativeBlockThirtyEight* pNative] { get; }
+        public virtual unsafe NativeBlockThirtyEight* this[NativeBlockThirtyEight* pNative] { get { return pNative; } }
     }
 }
