@@ -9,6 +9,17 @@ namespace GuiClr.App
     {
         private readonly Owl.RoiGeometryNativeOwner m_pNativeImpl;
 
+        /// <summary>
+        /// The native geometry, handed out without giving up ownership.
+        /// </summary>
+        [global::System.Runtime.CompilerServices.IndexerName("NativePtr")]
+        public unsafe NativeLayouts.RecordDawn* this[NativeLayouts.RecordDawn* p]
+        {
+            get { return (NativeLayouts.RecordDawn*)m_pNativeImpl.GetRef(); }
+        }
+
+        public abstract global::System.Windows.Rect BoundingRectangle { get; }
+
         [return: global::System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public abstract bool IsRoughlyEqualTo(IRoiGeometry other, double threshold);
 

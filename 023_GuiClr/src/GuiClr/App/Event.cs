@@ -7,7 +7,7 @@ namespace GuiClr.App
         /// <summary>
         /// Holder of the native event state; subclasses reach it through NativeImpl.
         /// </summary>
-        protected readonly Owl.EventNativeHolder m_pNativeImplEvent;
+        protected readonly Owl.EventNativeOwner m_pNativeImplEvent;
 
         protected unsafe EventNativeImpl* NativeImpl
         {
