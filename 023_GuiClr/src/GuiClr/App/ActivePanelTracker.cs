@@ -25,8 +25,17 @@ namespace GuiClr.App {
     private void Destruct_() {
     }
   
+    private ActivePanelTracker() {
+      this.m_pNativeImpl = new NativeAutoPointerWrap<ActivePanelTrackerNativeImpl>();
+      this.Construct_();
+    }
+  
     public void BeginUpdate() {
       ++this.m_bUpdateCount;
+    }
+  
+    public void EndUpdate() {
+      --this.m_bUpdateCount;
     }
   
     private unsafe ActivePanelTrackerNativeImpl* NativeImpl {
