@@ -1,11 +1,12 @@
 using System.Collections.Generic;
 
-namespace GuiClr.SavedViews
+namespace GuiClr
 {
     /// <summary>
-    /// Grid of a view panel: rows by columns of child panels.
+    /// Grid of a view panel: rows by columns of child panels. Code in the GuiClr namespaces names
+    /// it Layout; GuiClr.SavedViews.Layout is the same grid under its saved-view name.
     /// </summary>
-    public class Layout
+    public partial class Layout
     {
         private readonly uint m_rows;
         private readonly uint m_columns;
@@ -35,19 +36,34 @@ namespace GuiClr.SavedViews
             return (int)(m_rows * 397 ^ m_columns);
         }
     }
+}
+
+namespace GuiClr.SavedViews
+{
+    public class Layout : GuiClr.Layout
+    {
+        public Layout(uint rows, uint columns) : base(rows, columns)
+        {
+        }
+
+        internal static Layout Of(GuiClr.Layout layout)
+        {
+            return layout == null ? null : layout as Layout ?? new Layout(layout.Rows, layout.Columns);
+        }
+    }
 
     /// <summary>
-    /// The user's numbered layouts (Alt+1 ... Alt+0), in index order.
+    /// The user's numbered layouts (Alt+1 ... Alt+0), in slot order.
     /// </summary>
     public class Layouts
     {
-        private readonly List<Layout> m_items;
+        private readonly List<GuiClr.Layout> m_items;
 
-        public Layouts(IEnumerable<Layout> items)
+        public Layouts(IEnumerable<GuiClr.Layout> items)
         {
-            m_items = new List<Layout>(items);
+            m_items = new List<GuiClr.Layout>(items);
         }
 
-        public IList<Layout> Items { get { return m_items; } }
+        public IList<GuiClr.Layout> Items { get { return m_items; } }
     }
 }

@@ -13,7 +13,7 @@ namespace GuiClr.SavedViews
     public class SavedView
     {
         public SavedView(SavedViewGid savedViewGid, Creator creatingApplication, ClientApplicationGid creatingClientAppGid,
-            IEnumerable<ChildPanel> childPanels, Layout layout, TransportSettings transportSettings, int maximizedPanel,
+            IEnumerable<ChildPanel> childPanels, GuiClr.Layout layout, TransportSettings transportSettings, int maximizedPanel,
             string name, UserGid lastEditingUser, string lastEditingUserName, Uuid lastStateChangeId,
             ulong stateSequenceNumber, IEnumerable<KeyValuePair<Gid, ChildPanel>> armedPanels, uint logicalId)
         {
@@ -21,7 +21,7 @@ namespace GuiClr.SavedViews
             CreatingApplication = creatingApplication;
             CreatingClientAppGid = creatingClientAppGid;
             ChildPanels = childPanels == null ? new List<ChildPanel>() : childPanels.ToList();
-            Layout = layout;
+            Layout = Layout.Of(layout);
             TransportSettings = transportSettings;
             MaximizedPanel = maximizedPanel;
             Name = name;

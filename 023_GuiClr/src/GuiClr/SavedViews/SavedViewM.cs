@@ -187,9 +187,9 @@ namespace GuiClr.SavedViews
             Publish_(peer => peer.LogicalIdChanged?.Invoke(logicalId));
         }
 
-        public void SetLayout(SavedViewGid gid, Layout layout)
+        public void SetLayout(SavedViewGid gid, GuiClr.Layout layout)
         {
-            Publish_(peer => peer.LayoutChanged?.Invoke(layout));
+            Publish_(peer => peer.LayoutChanged?.Invoke(Layout.Of(layout)));
         }
 
         public void SetPanel(SavedViewGid gid, ChildPanel panel)
