@@ -9,15 +9,22 @@ namespace GuiClr.Search
 	/// </summary>
 	public class AppearanceSearchSnapshotInfo
 	{
-		public AppearanceSearchSnapshotInfo(AppearanceSearchImageType type, IRoiGeometry roi, DateTime timestamp)
+		public AppearanceSearchSnapshotInfo(AppearanceSearchImageType type, IRoiGeometry roi, DateTime timestamp, string description = null)
 		{
 			Type = type;
 			Roi = roi;
 			Timestamp = timestamp;
+			Description = description;
 		}
 
 		public AppearanceSearchImageType Type { get; }
 		public IRoiGeometry Roi { get; }
 		public DateTime Timestamp { get; }
+
+		/// <summary>
+		/// What the analytics say the object in the snapshot looks like; null when they say
+		/// nothing.
+		/// </summary>
+		public string Description { get; }
 	}
 }

@@ -18,7 +18,8 @@ namespace GuiClr.Search
                   searchResultAppearance.Confidence,
                   searchResultAppearance.IsSourceResult,
                   searchResultAppearance.GeneratorId,
-                  searchResultAppearance.Snapshots)
+                  searchResultAppearance.Snapshots,
+                  searchResultAppearance.IsFromImage)
         {
             m_doorEventInfo = doorEventInfo;
         }
