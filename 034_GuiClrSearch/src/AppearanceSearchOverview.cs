@@ -14,6 +14,7 @@ using GuiClr.Configs;
 using GuiClr.Utils;
 using DateTimeOps = GuiClr.Utils.DateTimeOps;
 using ms_logger = EagleClr.Logger;
+using Uuid = EagleClr.Uuid;
 namespace GuiClr.Search
 {
     /// <summary>

@@ -17,6 +17,7 @@ using Eagle;
 using System.Text;
 using System.ComponentModel;
 using GuiClr.Bookmarks;
+using DateTime = System.DateTime;
 
 namespace GuiClr.Search
 {

@@ -10,6 +10,7 @@ using GuiClr.App;
 using GuiClr.Configs;
 using GuiClr.Directory;
 using GuiClr.Search.Thumbnails;
+using Uuid = EagleClr.Uuid;
 
 namespace GuiClr.Search.SearchProviders
 {

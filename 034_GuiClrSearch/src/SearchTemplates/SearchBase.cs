@@ -13,6 +13,7 @@ using System.Windows.Controls;
 using Microsoft.Win32;
 using System.Windows.Input;
 using System.Threading.Tasks;
+using Uuid = EagleClr.Uuid;
 
 namespace GuiClr.Search.SearchTemplates
 {
