@@ -215,7 +215,7 @@ namespace GuiClr.App
 
 
 		}
-		public sealed override void Dispose()
+		public void Dispose()
 		{
 			Dispose(true);
 			System.GC.SuppressFinalize(this);

@@ -432,7 +432,7 @@ namespace GuiClr.App{
         HashSet<Privilege> b0=new HashSet<Privilege>();
         // Both ends are inclusive, so the enum values from Common through __lastPrivilege must be
         // contiguous, or gaps are tested as well.
-        for(Privilege b1=Privilege.Common; b1<=Privilege.__lastPrivilege; b1++)
+        for(Privilege b1=Privilege.Common; b1<=Privilege.LastPrivilege; b1++)
           if(IsSet(b1))
           b0.Add(b1);
         return b0;
