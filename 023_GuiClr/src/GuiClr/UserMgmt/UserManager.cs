@@ -393,6 +393,22 @@ namespace GuiClr.App{
     private LicenseServerClass? m_serverClass;
     private static readonly HashSet<Privilege> ms_groupMask;
     private static readonly HashSet<Privilege> ms_licenseMask;
+    /// <summary>
+    /// No subject and no privilege yet; the cluster's primary site view is opened, and its
+    /// arrival marks the data ready.
+    /// </summary>
+    public ClusterPermissionData(ClusterGid clusterId){
+      m_clusterId=clusterId;
+      m_subjects=new HashSet<Gid>();
+      m_accessControlEntityPrivileges=new Dictionary<Gid, HashSet<Privilege>>();
+      m_accessInfos=new AccessInfos();
+      m_reauthPrivileges=new HashSet<Privilege>();
+      m_countPrivileges=new Dictionary<CountPrivilege, uint>();
+      m_privileges=new MaskedPrivilegeCount[]{ new MaskedPrivilegeCount(ms_groupMask), new MaskedPrivilegeCount(ms_licenseMask) };
+      m_siteViewM=new SiteViewM(clusterId);
+      SiteViewGid b0=SiteViewGid.CreatePrimary(m_clusterId);
+      m_siteViewM.SiteViewChanged[b0]=m_siteViewM.SiteViewChanged[b0]+new SiteViewHandler(OnSiteViewChanged_);
+    }
     private void DisposeManaged_(){
       // This assumes m_siteViewM was created; there is no null check, unlike in UserManager.
       SiteViewGid b0=SiteViewGid.CreatePrimary(m_clusterId);

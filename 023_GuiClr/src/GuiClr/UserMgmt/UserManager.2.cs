@@ -1,0 +1,315 @@
+using System.Collections.Generic;
+using System.Linq;
+
+using EagleClr;
+using GuiClr.App;
+
+namespace GuiClr.UserMgmt
+{
+    /// <summary>
+    /// The users, groups, access overrides and rank hierarchy of one cluster, as the setup pages and
+    /// the permissions manager read and edit them. A read-only manager refuses edits.
+    /// </summary>
+    public partial class UserManager
+    {
+        static UserManager()
+        {
+            k_groupPrivilegesAll = new VmsGroupPrivileges();
+            for (VmsGroupPrivilege privilege = VmsGroupPrivilege.Common; privilege < VmsGroupPrivilege.__vmsGroupPrivilegeSize; privilege++)
+                k_groupPrivilegesAll[privilege] = true;
+        }
+
+        public UserManager(ClusterGid clusterId, bool bReadOnly) : this(clusterId, bReadOnly, CreationOptions.None)
+        {
+        }
+
+        public UserManager(ClusterGid clusterId, bool bReadOnly, CreationOptions options)
+        {
+            m_clusterId = clusterId;
+            m_bReadOnly = bReadOnly;
+            m_options = options;
+            m_users = new Dictionary<UserGid, User>();
+            m_groups = new Dictionary<GroupGid, Group>();
+            m_userChangedHandlers = new UserDelegateMap();
+            m_groupChangedHandlers = new GroupDelegateMap();
+            m_groupPrivsChangedHandlers = new GroupPrivilegesDelegateMap();
+            m_accessInfos = new AccessInfos();
+            m_siteViewM = new SiteViewM(clusterId);
+            SiteViewGid primary = SiteViewGid.CreatePrimary(clusterId);
+            m_siteViewM.SiteViewChanged[primary] = m_siteViewM.SiteViewChanged[primary] + new SiteViewHandler(OnSiteViewChanged_);
+            // Without the Hierarchy option no rank manager is made, and the hierarchy counts as
+            // loaded.
+            if ((options & CreationOptions.Hierarchy) != 0)
+            {
+                m_rankMgr = new RankHierarchyManager(clusterId);
+                m_rankMgr.HierarchyLoaded += new HierarchyLoadedHandler(OnRankHierarchyLoaded_);
+                m_rankMgr.HierarchyChanged += new HierarchyChangedHandler(OnRankHierarchyChanged_);
+            }
+            else
+                m_bHierarchyLoaded = true;
+        }
+
+        /// <summary>
+        /// Takes the users and groups of the cluster, replacing those held, and tells the
+        /// subscribers what was added and what is gone.
+        /// </summary>
+        public void SetUsersGroups(IEnumerable<User> users, IEnumerable<Group> groups, Error error)
+        {
+            var removedUsers = m_users.Keys.Except(users.Select(u => u.Id)).ToList();
+            var removedGroups = m_groups.Keys.Except(groups.Select(g => g.Id)).ToList();
+            m_users.Clear();
+            foreach (User user in users)
+                m_users[user.Id] = user;
+            m_groups.Clear();
+            foreach (Group group in groups)
+                m_groups[group.Id] = group;
+            m_bUsersGroupsLoaded = true;
+            raise_UsersChanged(m_users.Values.ToList(), removedUsers);
+            raise_GroupsChanged(m_groups.Values.ToList(), removedGroups);
+            ErrorHandler loaded = UsersGroupsLoaded_;
+            if (loaded != null)
+                loaded(error);
+            RaiseAllLoaded_(error);
+        }
+
+        public void AddUpdate(User user)
+        {
+            AddUpdate(user, null);
+        }
+
+        /// <summary>
+        /// Stores the user (a new one or an edited copy) and tells the subscribers.
+        /// </summary>
+        public void AddUpdate(User user, ErrorHandler resultHandler)
+        {
+            if (m_bReadOnly)
+            {
+                Report_(resultHandler, Error.NotSupported);
+                return;
+            }
+            m_users[user.Id] = user;
+            raise_UsersChanged(new[] { user }, Enumerable.Empty<UserGid>());
+            UserChangedHandler changed = m_userChangedHandlers.GetDelegate(user.Id);
+            if (changed != null)
+                changed(user);
+            Report_(resultHandler, Error.Success);
+        }
+
+        public void AddUpdate(Group group)
+        {
+            AddUpdate(group, null);
+        }
+
+        public void AddUpdate(Group group, ErrorHandler resultHandler)
+        {
+            if (m_bReadOnly)
+            {
+                Report_(resultHandler, Error.NotSupported);
+                return;
+            }
+            m_groups[group.Id] = group;
+            raise_GroupsChanged(new[] { group }, Enumerable.Empty<GroupGid>());
+            GroupChangedHandler changed = m_groupChangedHandlers.GetDelegate(group.Id);
+            if (changed != null)
+                changed(group);
+            Report_(resultHandler, Error.Success);
+        }
+
+        public void Remove(UserGid id)
+        {
+            Remove(id, null);
+        }
+
+        /// <summary>
+        /// Removes the user from the cluster and from its groups.
+        /// </summary>
+        public void Remove(UserGid id, ErrorHandler resultHandler)
+        {
+            if (m_bReadOnly || !m_users.Remove(id))
+            {
+                Report_(resultHandler, m_bReadOnly ? Error.NotSupported : Error.NotFound);
+                return;
+            }
+            foreach (Group group in m_groups.Values)
+                group.Users.Remove(id);
+            raise_UsersChanged(Enumerable.Empty<User>(), new[] { id });
+            Report_(resultHandler, Error.Success);
+        }
+
+        public void Remove(GroupGid id)
+        {
+            Remove(id, null);
+        }
+
+        /// <summary>
+        /// Removes the group and the access it was given.
+        /// </summary>
+        public void Remove(GroupGid id, ErrorHandler resultHandler)
+        {
+            if (m_bReadOnly || !m_groups.Remove(id))
+            {
+                Report_(resultHandler, m_bReadOnly ? Error.NotSupported : Error.NotFound);
+                return;
+            }
+            foreach (AccessInfo info in m_accessInfos.GetOverridesForSubject(id))
+                m_accessInfos.Remove(info.ObjectId, id);
+            raise_GroupsChanged(Enumerable.Empty<Group>(), new[] { id });
+            Report_(resultHandler, Error.Success);
+        }
+
+        public void SetGroupPrivileges(GroupGid id, GroupPrivileges privileges)
+        {
+            SetGroupPrivileges(id, privileges, null);
+        }
+
+        /// <summary>
+        /// Gives the group the privileges on each of the objects named, and takes its overrides on
+        /// the others away.
+        /// </summary>
+        public void SetGroupPrivileges(GroupGid id, GroupPrivileges privileges, ErrorHandler resultHandler)
+        {
+            var newAccess = new AccessInfos();
+            foreach (Gid objectId in privileges.ObjectGids)
+                newAccess.Set(new AccessInfo(objectId, id, privileges.VmsPrivileges));
+            ModifyAccess_(id, newAccess, resultHandler);
+        }
+
+        /// <summary>
+        /// Gives the group the privileges on the objects where it has overrides now, whatever
+        /// objects the privileges name (a group imported from another site).
+        /// </summary>
+        public void SetGroupPrivilegesIgnoreObjectGids(GroupGid id, GroupPrivileges privileges, ErrorHandler resultHandler)
+        {
+            var newAccess = new AccessInfos();
+            foreach (AccessInfo info in m_accessInfos.GetOverridesForSubject(id))
+                newAccess.Set(new AccessInfo(info.ObjectId, id, privileges.VmsPrivileges));
+            ModifyAccess_(id, newAccess, resultHandler);
+        }
+
+        /// <summary>
+        /// A group whose rank is no longer in the rank hierarchy.
+        /// </summary>
+        public bool IsOrphanedRank(GroupGid id)
+        {
+            Group group = Get(id);
+            if (group == null || group.RankId == null || m_rankMgr == null || group.RankId.Equals(RankHierarchyManager.GetUnrankedRank()))
+                return false;
+            return RankProxy.FindNode(RankHierarchy, group.RankId) == null;
+        }
+
+        /// <summary>
+        /// Whether the logged-in user may edit a rank, or a group or user by the ranks they are in:
+        /// the ranks below the user's own ranks, and the unranked rank for an unranked user.
+        /// </summary>
+        public bool IsObjectEditable(Gid objectGid)
+        {
+            if (m_rankMgr == null || m_rankMgr.RankHierarchy == null)
+                return false;
+            var ranks = new List<Gid>();
+            Group group = objectGid is GroupGid ? Get((GroupGid)objectGid) : null;
+            if (group != null)
+                ranks.Add(group.RankId ?? RankHierarchyManager.GetUnrankedRank());
+            else if (objectGid is UserGid)
+                ranks.AddRange(m_groups.Values.Where(g => g.Users.Contains((UserGid)objectGid)).Select(g => g.RankId ?? RankHierarchyManager.GetUnrankedRank()));
+            else
+                ranks.Add(objectGid);
+            RankProxy hierarchy = RankHierarchy;
+            HashSet<Gid> userRanks = GetUserRanks_();
+            foreach (Gid rank in ranks)
+            {
+                if (rank.Equals(RankHierarchyManager.GetUnrankedRank()) ? !userRanks.Contains(rank) : !IsEditable_(RankProxy.FindNode(hierarchy, rank)))
+                    return false;
+            }
+            return true;
+        }
+
+        private static bool IsEditable_(RankProxy node)
+        {
+            return node != null && node.IsEditable;
+        }
+
+        /// <summary>
+        /// The ranks of the groups that the logged-in user is in.
+        /// </summary>
+        private HashSet<Gid> GetUserRanks_()
+        {
+            var ranks = new HashSet<Gid>();
+            UserGid userId = GuiManagerBase.Instance.PermissionsManager.GetUserId(m_clusterId);
+            foreach (Group group in m_groups.Values)
+            {
+                if (userId != null && group.Users.Contains(userId))
+                    ranks.Add(group.RankId ?? RankHierarchyManager.GetUnrankedRank());
+            }
+            return ranks;
+        }
+
+        /// <summary>
+        /// The hierarchy with the edit flags of the logged-in user: what lies below the user's own
+        /// ranks is editable.
+        /// </summary>
+        private RankProxy GetEffectiveHierarchy_(RankProxy hierarchy)
+        {
+            SetEditable_(hierarchy, GetUserRanks_());
+            return hierarchy;
+        }
+
+        private void ModifyAccess_(GroupGid id, AccessInfos newAccess, ErrorHandler resultHandler)
+        {
+            if (m_bReadOnly)
+            {
+                Report_(resultHandler, Error.NotSupported);
+                return;
+            }
+            var toUpdate = new List<AccessInfo>();
+            var toRemove = new List<AccessInfo>();
+            GenerateChangesets_(id, m_accessInfos, newAccess, toUpdate, toRemove);
+            foreach (AccessInfo info in toRemove)
+                m_accessInfos.Remove(info.ObjectId, id);
+            foreach (AccessInfo info in toUpdate)
+                m_accessInfos.Set(info);
+            GroupPrivilegesChangedHandler changed = m_groupPrivsChangedHandlers.GetDelegate(id);
+            if (changed != null)
+                changed(GetGroupPrivileges(id));
+            Report_(resultHandler, Error.Success);
+        }
+
+        private void OnSiteViewChanged_(SiteView siteView)
+        {
+            m_accessInfos.SetSite(siteView);
+            m_bAccessInfosLoaded = true;
+            RaiseAllLoaded_(Error.Success);
+        }
+
+        private void OnRankHierarchyLoaded_(Error error)
+        {
+            m_bHierarchyLoaded = true;
+            ErrorHandler loaded = HierarchyLoaded_;
+            if (loaded != null)
+                loaded(error);
+            RaiseAllLoaded_(error);
+        }
+
+        private void OnRankHierarchyChanged_(RankProxy hierarchy)
+        {
+            raise_HierarchyChanged(RankHierarchy);
+        }
+
+        /// <summary>
+        /// AllLoaded is raised each time one part arrives once all parts are there.
+        /// </summary>
+        private void RaiseAllLoaded_(Error error)
+        {
+            if (!m_bUsersGroupsLoaded || !m_bAccessInfosLoaded || !m_bHierarchyLoaded)
+                return;
+            AllLoadedHandler loaded = AllLoaded_;
+            if (loaded != null)
+                loaded(error, m_clusterId);
+        }
+
+        private static void Report_(ErrorHandler resultHandler, Error error)
+        {
+            if (resultHandler != null)
+                resultHandler(error);
+        }
+    }
+}
