@@ -430,7 +430,9 @@ namespace GuiClr.App
                 }
                 finally
                 {
-                    m_pNativeImpl.Dispose();
+                    // No native permissions manager is made by the managed constructor.
+                    if (m_pNativeImpl != null)
+                        m_pNativeImpl.Dispose();
                 }
             }
         }

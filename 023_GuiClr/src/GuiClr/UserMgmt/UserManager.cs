@@ -338,7 +338,9 @@ namespace GuiClr.UserMgmt{
       try{
         DisposeManaged_();
       }finally{
-        m_nativeImpl.Dispose();
+        // No native user manager is made by the managed constructors.
+        if(m_nativeImpl!=null)
+          m_nativeImpl.Dispose();
       }
       else
         DisposeUnmanaged_();
