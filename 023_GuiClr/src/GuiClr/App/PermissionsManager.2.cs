@@ -1,6 +1,7 @@
 namespace GuiClr.App
 {
     using System.Collections.Generic;
+    using System.Linq;
 
     using EagleClr;
     using EagleCs;
@@ -23,6 +24,34 @@ namespace GuiClr.App
             m_onPermissionsLoadedDelegate = new AllLoadedHandler(OnUserManagerLoaded_);
             m_onSiteViewLoadedDelegate = new ClusterPermissionData.SiteViewUpdatedHandler(OnSiteViewUpdated_);
             m_bActive = true;
+            // The clusters come and go with the logins the catalog reports.
+            IGuiManagerBase guiManager = GuiManagerBase.Instance;
+            if (guiManager != null && guiManager.SystemCatalog != null)
+                guiManager.SystemCatalog.AuthenticatedClustersChanged += OnAuthenticatedClustersChanged_;
+        }
+
+        /// <summary>
+        /// The edition of the logged-in sites' licences, once one is known.
+        /// </summary>
+        public virtual string SystemEditionString
+        {
+            get
+            {
+                LicenseServerClass? serverClass = m_clusterData.Values.Select(d => d.ServerClass).FirstOrDefault(c => c.HasValue);
+                return serverClass.HasValue ? serverClass.Value.ToString() : null;
+            }
+        }
+
+        private void OnAuthenticatedClustersChanged_(IEnumerable<ClusterInfo> addedClusters, IEnumerable<ClusterGid> removedClusters)
+        {
+            foreach (ClusterGid clusterId in removedClusters)
+                RemoveCluster_(clusterId);
+            foreach (ClusterInfo cluster in addedClusters)
+            {
+                ILoginSessionInfo session = cluster.IsAuthenticated ? GuiManagerBase.Instance.LoginManager.GetLoginSessionInfo(cluster.Id) : null;
+                if (session != null)
+                    AddCluster(cluster.Id, session.UserId);
+            }
         }
 
         /// <summary>
@@ -40,6 +69,63 @@ namespace GuiClr.App
             var manager = new UserManager(clusterId, true);
             m_userManagers[clusterId] = manager;
             manager.AllLoaded += m_onPermissionsLoadedDelegate;
+        }
+
+        /// <summary>
+        /// The user has left the cluster: what its groups gave is taken back.
+        /// </summary>
+        private void RemoveCluster_(ClusterGid clusterId)
+        {
+            ClusterPermissionData clusterData = null;
+            if (!m_clusterData.TryGetValue(clusterId, out clusterData))
+                return;
+            foreach (Privilege privilege in clusterData.Privileges)
+            {
+                if (m_globalPrivileges.Remove(privilege))
+                    m_globalPrivilegeDelegates.Raise(privilege, false);
+            }
+            m_clusterData.Remove(clusterId);
+            m_clusterReadyTracker.Remove(clusterId);
+            clusterData.SiteViewUpdated -= m_onSiteViewLoadedDelegate;
+            clusterData.Dispose();
+            UserManager manager = null;
+            if (m_userManagers.TryGetValue(clusterId, out manager))
+            {
+                m_userManagers.Remove(clusterId);
+                manager.AllLoaded -= m_onPermissionsLoadedDelegate;
+                manager.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// A private object is overridden for the others group with nothing, and for the user's own
+        /// groups with the privileges they manage it with; a public one loses its overrides.
+        /// </summary>
+        public virtual void SetPrivate(Gid @object, bool bPrivate, VmsGroupPrivileges privsManaged, ErrorHandler resultHandler)
+        {
+            ClusterPermissionData clusterData = null;
+            UserManager manager = null;
+            ClusterGid clusterId = @object.ToClusterGid;
+            if (clusterId == null || !m_clusterData.TryGetValue(clusterId, out clusterData) || !m_userManagers.TryGetValue(clusterId, out manager))
+            {
+                if (resultHandler != null)
+                    resultHandler(Error.NotFound);
+                return;
+            }
+            foreach (AccessInfo info in clusterData.AccessInfos.GetOverridesForObject(@object))
+                clusterData.AccessInfos.Remove(@object, info.SubjectId);
+            if (bPrivate)
+            {
+                foreach (Group group in manager.Groups)
+                {
+                    if (group.Id.IsOthersGroup)
+                        clusterData.AccessInfos.Set(new AccessInfo(@object, group.Id, new VmsGroupPrivileges()));
+                    else if (clusterData.Subjects.Contains(group.Id))
+                        clusterData.AccessInfos.Set(new AccessInfo(@object, group.Id, privsManaged));
+                }
+            }
+            if (resultHandler != null)
+                resultHandler(Error.Success);
         }
 
         /// <summary>

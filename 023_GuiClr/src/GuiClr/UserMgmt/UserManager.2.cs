@@ -72,6 +72,29 @@ namespace GuiClr.UserMgmt
             RaiseAllLoaded_(error);
         }
 
+        /// <summary>
+        /// Takes changes of the cluster's access overrides; the groups they concern hear of their new
+        /// privileges.
+        /// </summary>
+        public void UpdateAccess(IEnumerable<AccessInfo> updated, IEnumerable<AccessInfo> removed)
+        {
+            var groups = new HashSet<Gid>();
+            foreach (AccessInfo info in removed)
+            {
+                m_accessInfos.Remove(info.ObjectId, info.SubjectId);
+                groups.Add(info.SubjectId);
+            }
+            foreach (AccessInfo info in updated)
+            {
+                m_accessInfos.Set(info);
+                groups.Add(info.SubjectId);
+            }
+            m_bAccessInfosLoaded = true;
+            foreach (GroupGid id in groups.OfType<GroupGid>())
+                RaiseGroupPrivilegesChanged_(id);
+            RaiseAllLoaded_(Error.Success);
+        }
+
         public void AddUpdate(User user)
         {
             AddUpdate(user, null);
@@ -267,17 +290,25 @@ namespace GuiClr.UserMgmt
                 m_accessInfos.Remove(info.ObjectId, id);
             foreach (AccessInfo info in toUpdate)
                 m_accessInfos.Set(info);
-            GroupPrivilegesChangedHandler changed = m_groupPrivsChangedHandlers.GetDelegate(id);
-            if (changed != null)
-                changed(GetGroupPrivileges(id));
+            RaiseGroupPrivilegesChanged_(id);
             Report_(resultHandler, Error.Success);
         }
 
+        private void RaiseGroupPrivilegesChanged_(GroupGid id)
+        {
+            GroupPrivilegesChangedHandler changed = m_groupPrivsChangedHandlers.GetDelegate(id);
+            if (changed != null)
+                changed(GetGroupPrivileges(id));
+        }
+
+        /// <summary>
+        /// The site tree the overrides are inherited along.
+        /// </summary>
         private void OnSiteViewChanged_(SiteView siteView)
         {
             m_accessInfos.SetSite(siteView);
-            m_bAccessInfosLoaded = true;
-            RaiseAllLoaded_(Error.Success);
+            foreach (GroupGid id in m_groups.Keys.ToList())
+                RaiseGroupPrivilegesChanged_(id);
         }
 
         private void OnRankHierarchyLoaded_(Error error)
