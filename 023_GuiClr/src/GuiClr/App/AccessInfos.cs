@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
+using GuiClr.Containers;
+
 namespace GuiClr.App
 {
     /// <summary>

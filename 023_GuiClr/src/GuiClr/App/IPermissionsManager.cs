@@ -5,6 +5,9 @@ using System.Runtime.InteropServices;
 
 namespace GuiClr.App
 {
+  // GuiClr.ErrorHandler (an int error) would be found first in the enclosing namespace.
+  using ErrorHandler = EagleClr.ErrorHandler;
+
   public interface IPermissionsManager
   {
     /// <summary>

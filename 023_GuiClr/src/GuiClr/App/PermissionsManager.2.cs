@@ -101,7 +101,7 @@ namespace GuiClr.App
         /// A private object is overridden for the others group with nothing, and for the user's own
         /// groups with the privileges they manage it with; a public one loses its overrides.
         /// </summary>
-        public virtual void SetPrivate(Gid @object, bool bPrivate, VmsGroupPrivileges privsManaged, ErrorHandler resultHandler)
+        public virtual void SetPrivate(Gid @object, bool bPrivate, VmsGroupPrivileges privsManaged, EagleClr.ErrorHandler resultHandler)
         {
             ClusterPermissionData clusterData = null;
             UserManager manager = null;

@@ -21,6 +21,7 @@ namespace GuiClr.UserMgmt
             Name = other.Name;
             Description = other.Description;
             Domain = other.Domain;
+            LdapBaseDn = other.LdapBaseDn;
             RankId = other.RankId;
             LegacyRank = other.LegacyRank;
             MinimumPasswordStrength = other.MinimumPasswordStrength;
@@ -51,6 +52,8 @@ namespace GuiClr.UserMgmt
         public string Description { get; set; }
 
         public string Domain { get; set; }
+
+        public string LdapBaseDn { get; set; }
 
         /// <summary>
         /// The rank of the group in the rank hierarchy; null when hierarchical ranks are not used.

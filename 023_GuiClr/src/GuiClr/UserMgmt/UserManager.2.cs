@@ -3,9 +3,12 @@ using System.Linq;
 
 using EagleClr;
 using GuiClr.App;
+using GuiClr.ControlTemplates;
 
 namespace GuiClr.UserMgmt
 {
+    using ErrorHandler = EagleClr.ErrorHandler;
+
     /// <summary>
     /// The users, groups, access overrides and rank hierarchy of one cluster, as the setup pages and
     /// the permissions manager read and edit them. A read-only manager refuses edits.

@@ -8,9 +8,9 @@ using GuiClr.App;
 using GuiClr.Containers;
 using GuiClr.ControlTemplates;
 
-using Module1 = global::Module1;
-
 namespace GuiClr.UserMgmt{
+  // GuiClr.ErrorHandler (an int error) would be found first in the enclosing namespace.
+  using ErrorHandler = EagleClr.ErrorHandler;
   public partial class UserManager : IUserManager, IDisposable{
     private ErrorHandler UsersGroupsLoaded_;
     private ErrorHandler HierarchyLoaded_;
@@ -607,6 +607,13 @@ namespace EagleClr{
     }
     public unsafe PermissionsManagerNativeImpl* Get(){
       return pNative;
+    }
+    /// <summary>
+    /// Lets go of the native permissions manager; the managed constructors make none.
+    /// </summary>
+    private unsafe void Clear(){
+      pNative=null;
+      m_pDeleter=null;
     }
   }
   internal class NativeRemovalGuard : IDisposable{
