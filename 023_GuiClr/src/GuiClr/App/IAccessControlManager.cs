@@ -4,6 +4,9 @@ using System.Runtime.InteropServices;
 
 namespace GuiClr.App
 {
+    // GuiClr.ErrorHandler (an int error) would be found first in the enclosing namespace.
+    using ErrorHandler = EagleClr.ErrorHandler;
+
     /// <summary>
     /// Requests report their results through the handler passed to each call, not by return value.
     /// </summary>

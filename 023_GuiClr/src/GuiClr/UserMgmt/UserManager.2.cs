@@ -1,9 +1,15 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net.Http;
+
+using ProtoBuf;
 
 using EagleClr;
 using GuiClr.App;
 using GuiClr.ControlTemplates;
+using GuiClr.Rpc;
+using GuiClr.Rpc.ProtoBufHelpers;
 
 namespace GuiClr.UserMgmt
 {
@@ -212,6 +218,30 @@ namespace GuiClr.UserMgmt
             foreach (AccessInfo info in m_accessInfos.GetOverridesForSubject(id))
                 newAccess.Set(new AccessInfo(info.ObjectId, id, privileges.VmsPrivileges));
             ModifyAccess_(id, newAccess, resultHandler);
+        }
+
+        /// <summary>
+        /// Asks the site's server to take the users and groups of the parent site again; the
+        /// changes come back as the directory's change notices.
+        /// </summary>
+        public async void SyncParent(ErrorHandler resultHandler)
+        {
+            HttpResponseMessage response = await new RpcClient().SendMessage(m_clusterId, new ProtoBufSyncParentReq());
+            Report_(resultHandler, ToError_(response));
+        }
+
+        /// <summary>
+        /// The outcome of an RPC: the error of the response header, or Error for a failed post.
+        /// </summary>
+        private static Error ToError_(HttpResponseMessage response)
+        {
+            if (!response.IsSuccessStatusCode || response.Content == null)
+                return Error.Error;
+            using (Stream stream = response.Content.ReadAsStreamAsync().Result)
+            {
+                ProtoBufResponseHeader header = ProtoBuf.Serializer.DeserializeWithLengthPrefix<ProtoBufResponseHeader>(stream, PrefixStyle.Base128);
+                return header == null ? Error.Error : header.ApplicationError == null ? Error.Success : (Error)header.ApplicationError.ErrorCode;
+            }
         }
 
         /// <summary>
