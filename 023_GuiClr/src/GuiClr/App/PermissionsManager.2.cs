@@ -143,7 +143,13 @@ namespace GuiClr.App
             {
                 if (userId == null || !group.Users.Contains(userId) || !clusterData.Subjects.Add(group.Id))
                     continue;
-                foreach (Privilege privilege in GetGroupPrivileges_(GetPrivilegesByGroup_(clusterId, group.Id).VmsPrivileges))
+                ISet<Privilege> privileges = GetGroupPrivileges_(GetPrivilegesByGroup_(clusterId, group.Id).VmsPrivileges);
+                // A group without dual authorization lets its users see recorded video on their own
+                // (IsAllowed asks for DualAuthorization beside ViewRecordedVideo); for the others a
+                // second user's re-authorization gives it.
+                if (!group.IsDualAuthEnabled)
+                    privileges.Add(Privilege.DualAuthorization);
+                foreach (Privilege privilege in privileges)
                 {
                     if (clusterData.Add(privilege, PrivilegeSource.Group) && m_globalPrivileges.Add(privilege))
                         m_globalPrivilegeDelegates.Raise(privilege, true);

@@ -12,6 +12,19 @@ namespace GuiClr.UserMgmt
     public class Group : IDisposable
     {
         /// <summary>
+        /// A group the cluster's directory already holds.
+        /// </summary>
+        public Group(GroupGid id)
+        {
+            Id = id;
+            Users = new HashSet<UserGid>();
+            DualAuthGroups = new HashSet<GroupGid>();
+            m_attributes = new VmsGroupAttributes();
+            m_privilegesDefined = new VmsGroupPrivileges();
+            m_privilegesEditable = new VmsGroupPrivileges();
+        }
+
+        /// <summary>
         /// A copy of another group, with the other group's id (the pages that make a new group from a
         /// template set a new one).
         /// </summary>

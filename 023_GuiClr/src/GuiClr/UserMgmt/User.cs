@@ -21,6 +21,16 @@ namespace GuiClr.UserMgmt
         }
 
         /// <summary>
+        /// A user the cluster's directory already holds.
+        /// </summary>
+        public User(UserGid id, ClusterGid clusterId)
+        {
+            m_id = id;
+            m_clusterId = clusterId;
+            m_attributes = new VmsUserAttributes();
+        }
+
+        /// <summary>
         /// A copy to edit, so the one the manager holds stays as it is until the edit is saved.
         /// </summary>
         public User(User other)
