@@ -71,8 +71,8 @@ namespace GuiClr.App
         }
 
         /// <summary>
-        /// What the subject holds on each object of the site, the objects without any privilege
-        /// included; with no site yet, what its overrides give.
+        /// What the subject holds on each object of the site that one of its overrides reaches (the
+        /// object's own or a parent's); with no site yet, what its overrides give.
         /// </summary>
         public IEnumerable<Tuple<Gid, VmsGroupPrivileges>> GetEffective(Gid subjectId)
         {
@@ -83,7 +83,7 @@ namespace GuiClr.App
                     effective.Add(Tuple.Create(info.ObjectId, info.VmsPrivileges));
             }
             else
-                AddEffective_(m_site, subjectId, new VmsGroupPrivileges(), effective);
+                AddEffective_(m_site, subjectId, null, effective);
             return effective;
         }
 
@@ -91,7 +91,8 @@ namespace GuiClr.App
         {
             AccessInfo info = GetOverride(obj.Id, subjectId);
             VmsGroupPrivileges privileges = info != null ? info.VmsPrivileges : inherited;
-            effective.Add(Tuple.Create(obj.Id, privileges));
+            if (privileges != null)
+                effective.Add(Tuple.Create(obj.Id, privileges));
             foreach (IHierarchicalObject child in obj.Children)
             {
                 SiteObject childObj = child as SiteObject;

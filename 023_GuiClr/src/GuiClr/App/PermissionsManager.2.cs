@@ -175,8 +175,8 @@ namespace GuiClr.App
 
         /// <summary>
         /// A privilege on one object: held in the object's cluster (or a special case there), on
-        /// the object's server or roots, and, for a group privilege, given to one of the user's
-        /// subjects on the object.
+        /// the object's server, and, for a group privilege on an object that access overrides
+        /// reach, given there to one of the user's subjects.
         /// </summary>
         private bool IsAllowed_(Privilege privilege, Gid @object)
         {
@@ -192,15 +192,20 @@ namespace GuiClr.App
                 return IsAllowedOnServer_(privilege, (ServerGid)@object);
             if (@object.Type == GidType.Cluster || privilege >= Privilege.__vmsPrivilegeSize)
                 return true;
+            // An object that no override reaches has what the cluster gives.
+            bool bReached = false;
             foreach (Gid subject in clusterData.Subjects)
             {
                 foreach (var effective in clusterData.AccessInfos.GetEffective(subject))
                 {
-                    if (effective.Item1.Equals(@object) && effective.Item2[(VmsGroupPrivilege)privilege])
+                    if (!effective.Item1.Equals(@object))
+                        continue;
+                    bReached = true;
+                    if (effective.Item2[(VmsGroupPrivilege)privilege])
                         return true;
                 }
             }
-            return false;
+            return !bReached;
         }
 
         private void DisposeManaged_()
