@@ -5,7 +5,6 @@ namespace GuiClr.App
 
     using EagleClr;
     using EagleCs;
-    using GuiClr;
     using GuiClr.UserMgmt;
 
     public partial class PermissionsManager
@@ -50,7 +49,7 @@ namespace GuiClr.App
             {
                 ILoginSessionInfo session = cluster.IsAuthenticated ? GuiManagerBase.Instance.LoginManager.GetLoginSessionInfo(cluster.Id) : null;
                 if (session != null)
-                    AddCluster(cluster.Id, session.UserId);
+                    AddCluster_(cluster.Id, session.UserId);
             }
         }
 
@@ -58,7 +57,7 @@ namespace GuiClr.App
         /// Starts following a cluster that the user has logged in to: its site view and its users
         /// and groups, from which the user's groups give it their privileges.
         /// </summary>
-        public void AddCluster(ClusterGid clusterId, UserGid userId)
+        private void AddCluster_(ClusterGid clusterId, UserGid userId)
         {
             if (!m_bActive || m_clusterData.ContainsKey(clusterId))
                 return;
@@ -211,6 +210,9 @@ namespace GuiClr.App
         private void DisposeManaged_()
         {
             m_bActive = false;
+            IGuiManagerBase guiManager = GuiManagerBase.Instance;
+            if (guiManager != null && guiManager.SystemCatalog != null)
+                guiManager.SystemCatalog.AuthenticatedClustersChanged -= OnAuthenticatedClustersChanged_;
             foreach (UserManager manager in m_userManagers.Values)
             {
                 manager.AllLoaded -= m_onPermissionsLoadedDelegate;
