@@ -61,11 +61,11 @@ namespace GuiClr.App
         {
             if (!m_bActive || m_clusterData.ContainsKey(clusterId))
                 return;
-            var clusterData = new ClusterPermissionData(clusterId);
+            var manager = new UserManager(clusterId, true);
+            var clusterData = new ClusterPermissionData(clusterId, manager.AccessInfos);
             clusterData.Subjects.Add(userId);
             clusterData.SiteViewUpdated += m_onSiteViewLoadedDelegate;
             m_clusterData[clusterId] = clusterData;
-            var manager = new UserManager(clusterId, true);
             m_userManagers[clusterId] = manager;
             manager.AllLoaded += m_onPermissionsLoadedDelegate;
         }

@@ -61,6 +61,14 @@ namespace GuiClr.UserMgmt
         }
 
         /// <summary>
+        /// The cluster's access overrides, which the permissions manager reads too.
+        /// </summary>
+        internal AccessInfos AccessInfos
+        {
+            get { return m_accessInfos; }
+        }
+
+        /// <summary>
         /// Takes the users and groups of the cluster, replacing those held, and tells the
         /// subscribers what was added and what is gone.
         /// </summary>

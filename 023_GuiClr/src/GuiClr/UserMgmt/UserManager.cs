@@ -396,14 +396,14 @@ namespace GuiClr.App{
     private static readonly HashSet<Privilege> ms_groupMask;
     private static readonly HashSet<Privilege> ms_licenseMask;
     /// <summary>
-    /// No subject and no privilege yet; the cluster's primary site view is opened, and its
-    /// arrival marks the data ready.
+    /// No subject and no privilege yet; the access overrides are those the cluster's user manager
+    /// holds. The cluster's primary site view is opened, and its arrival marks the data ready.
     /// </summary>
-    public ClusterPermissionData(ClusterGid clusterId){
+    public ClusterPermissionData(ClusterGid clusterId, AccessInfos accessInfos){
       m_clusterId=clusterId;
       m_subjects=new HashSet<Gid>();
       m_accessControlEntityPrivileges=new Dictionary<Gid, HashSet<Privilege>>();
-      m_accessInfos=new AccessInfos();
+      m_accessInfos=accessInfos;
       m_reauthPrivileges=new HashSet<Privilege>();
       m_countPrivileges=new Dictionary<CountPrivilege, uint>();
       m_privileges=new MaskedPrivilegeCount[]{ new MaskedPrivilegeCount(ms_groupMask), new MaskedPrivilegeCount(ms_licenseMask) };
