@@ -8,9 +8,9 @@ using GuiClr.App;
 using GuiClr.Containers;
 using GuiClr.ControlTemplates;
 
-using Module1 = global::Module1;
-
 namespace GuiClr.UserMgmt{
+  // GuiClr.ErrorHandler (an int error) would be found first in the enclosing namespace.
+  using ErrorHandler = EagleClr.ErrorHandler;
   public partial class UserManager : IUserManager, IDisposable{
     private ErrorHandler UsersGroupsLoaded_;
     private ErrorHandler HierarchyLoaded_;
@@ -338,7 +338,9 @@ namespace GuiClr.UserMgmt{
       try{
         DisposeManaged_();
       }finally{
-        m_nativeImpl.Dispose();
+        // No native user manager is made by the managed constructors.
+        if(m_nativeImpl!=null)
+          m_nativeImpl.Dispose();
       }
       else
         DisposeUnmanaged_();
@@ -393,6 +395,22 @@ namespace GuiClr.App{
     private LicenseServerClass? m_serverClass;
     private static readonly HashSet<Privilege> ms_groupMask;
     private static readonly HashSet<Privilege> ms_licenseMask;
+    /// <summary>
+    /// No subject and no privilege yet; the access overrides are those the cluster's user manager
+    /// holds. The cluster's primary site view is opened, and its arrival marks the data ready.
+    /// </summary>
+    public ClusterPermissionData(ClusterGid clusterId, AccessInfos accessInfos){
+      m_clusterId=clusterId;
+      m_subjects=new HashSet<Gid>();
+      m_accessControlEntityPrivileges=new Dictionary<Gid, HashSet<Privilege>>();
+      m_accessInfos=accessInfos;
+      m_reauthPrivileges=new HashSet<Privilege>();
+      m_countPrivileges=new Dictionary<CountPrivilege, uint>();
+      m_privileges=new MaskedPrivilegeCount[]{ new MaskedPrivilegeCount(ms_groupMask), new MaskedPrivilegeCount(ms_licenseMask) };
+      m_siteViewM=new SiteViewM(clusterId);
+      SiteViewGid b0=SiteViewGid.CreatePrimary(m_clusterId);
+      m_siteViewM.SiteViewChanged[b0]=m_siteViewM.SiteViewChanged[b0]+new SiteViewHandler(OnSiteViewChanged_);
+    }
     private void DisposeManaged_(){
       // This assumes m_siteViewM was created; there is no null check, unlike in UserManager.
       SiteViewGid b0=SiteViewGid.CreatePrimary(m_clusterId);
@@ -432,7 +450,7 @@ namespace GuiClr.App{
         HashSet<Privilege> b0=new HashSet<Privilege>();
         // Both ends are inclusive, so the enum values from Common through __lastPrivilege must be
         // contiguous, or gaps are tested as well.
-        for(Privilege b1=Privilege.Common; b1<=Privilege.__lastPrivilege; b1++)
+        for(Privilege b1=Privilege.Common; b1<=Privilege.LastPrivilege; b1++)
           if(IsSet(b1))
           b0.Add(b1);
         return b0;
@@ -589,6 +607,13 @@ namespace EagleClr{
     }
     public unsafe PermissionsManagerNativeImpl* Get(){
       return pNative;
+    }
+    /// <summary>
+    /// Lets go of the native permissions manager; the managed constructors make none.
+    /// </summary>
+    private unsafe void Clear(){
+      pNative=null;
+      m_pDeleter=null;
     }
   }
   internal class NativeRemovalGuard : IDisposable{
