@@ -85,7 +85,7 @@ namespace GuiClr.App
 {
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
-    internal struct UuidVect_t
+    public struct UuidVect_t
     {
         private long _storage;
     }

@@ -188,6 +188,14 @@ namespace GuiClr.App
         {
         }
 
+        /// <summary>
+        /// A session id that the login service handed out, within its cluster.
+        /// </summary>
+        protected unsafe LoginSessionGidBase(CmnSys.LoginSessionGidInterop* id, ClusterGid clusterGid): base(id)
+        {
+            ToClusterGid = clusterGid;
+        }
+
         #endregion
 
         #region General
@@ -207,6 +215,10 @@ namespace GuiClr.App
         public unsafe LoginSessionGid(CmnSys.LoginSessionGidInterop* id): base(id)
         {
         } 
+
+        public unsafe LoginSessionGid(EagleCs.Uuid sessionId, ClusterGid clusterGid): base((CmnSys.LoginSessionGidInterop*)GidProtoConvert.NewBlock(sessionId.ToGuid()), clusterGid)
+        {
+        }
 
         #endregion
 
@@ -1497,6 +1509,10 @@ namespace GuiClr.App
         public unsafe ClientApplicationGid(CmnSys.ClientApplicationGidInterop* id): base(id)
         {
         } 
+
+        public unsafe ClientApplicationGid(EagleCs.Uuid clientId): base((CmnSys.ClientApplicationGidInterop*)GidProtoConvert.NewBlock(clientId.ToGuid()))
+        {
+        }
 
         #endregion
 

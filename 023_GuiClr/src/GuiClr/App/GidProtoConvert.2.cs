@@ -41,9 +41,7 @@ namespace GuiClr.App
             ConstructorInfo ctor = gidClass?.GetConstructors().FirstOrDefault(c => c.GetParameters().Length == 1 && c.GetParameters()[0].ParameterType.IsPointer);
             if (ctor == null)
                 throw new NotSupportedException("No id class for " + type);
-            byte[] bytes = id.ToByteArray();
-            IntPtr block = Marshal.AllocHGlobal(bytes.Length);
-            Marshal.Copy(bytes, 0, block, bytes.Length);
+            IntPtr block = (IntPtr)NewBlock(id);
             try
             {
                 return (Gid)ctor.Invoke(new object[] { Pointer.Box((void*)block, ctor.GetParameters()[0].ParameterType) });
@@ -53,6 +51,17 @@ namespace GuiClr.App
                 // Mono takes a pointer argument as an IntPtr rather than a boxed Pointer.
                 return (Gid)ctor.Invoke(new object[] { block });
             }
+        }
+
+        /// <summary>
+        /// A new native id block (process heap, as the ids' finalizers free it) holding the id.
+        /// </summary>
+        internal static unsafe void* NewBlock(Guid id)
+        {
+            byte[] bytes = id.ToByteArray();
+            IntPtr block = Marshal.AllocHGlobal(bytes.Length);
+            Marshal.Copy(bytes, 0, block, bytes.Length);
+            return (void*)block;
         }
     }
 }

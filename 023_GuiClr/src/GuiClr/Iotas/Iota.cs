@@ -12,6 +12,26 @@ namespace GuiClr.Iotas
     {
         protected CmnSys.Iota* m_pIota;
 
+        /// <summary>
+        /// Set when this object made its native value itself, and so frees it.
+        /// </summary>
+        private bool m_bOwnsIota;
+
+        protected Iota()
+        {
+        }
+
+        /// <summary>
+        /// A zeroed native value block of the given size, owned by this object.
+        /// </summary>
+        protected Iota(int size)
+        {
+            m_pIota = (CmnSys.Iota*)Marshal.AllocHGlobal(size);
+            for (int i = 0; i < size; ++i)
+                ((byte*)m_pIota)[i] = 0;
+            m_bOwnsIota = true;
+        }
+
         ~Iota()
         {
             Dispose(false);
@@ -25,6 +45,11 @@ namespace GuiClr.Iotas
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
         {
+            if (m_bOwnsIota && m_pIota != null)
+            {
+                Marshal.FreeHGlobal((IntPtr)m_pIota);
+                m_pIota = null;
+            }
         }
     }
 

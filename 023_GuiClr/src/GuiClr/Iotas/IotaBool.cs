@@ -12,6 +12,14 @@ namespace GuiClr.Iotas
     /// </summary>
     public class IotaBool : Iota, IValueIota<bool>
     {
+        /// <summary>
+        /// A value of this side's own, as the setup pages hand to a directory view.
+        /// </summary>
+        public unsafe IotaBool(bool value) : base(sizeof(CmnSys.IotaBool))
+        {
+            *Module1.GetIotaBoolValue((CmnSys.IotaBool*) base.m_pIota) = value;
+        }
+
         // Methods
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)

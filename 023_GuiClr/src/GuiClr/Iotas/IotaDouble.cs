@@ -12,6 +12,14 @@ namespace GuiClr.Iotas
     /// </summary>
     public class IotaDouble : Iota, IValueIota<double>
     {
+        /// <summary>
+        /// A value of this side's own, as the setup pages hand to a directory view.
+        /// </summary>
+        public unsafe IotaDouble(double value) : base(sizeof(CmnSys.IotaDouble))
+        {
+            *Module1.GetIotaDoubleValue((CmnSys.IotaDouble*) base.m_pIota) = value;
+        }
+
         // Methods
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)

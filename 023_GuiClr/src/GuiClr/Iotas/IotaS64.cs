@@ -12,6 +12,14 @@ namespace GuiClr.Iotas
     /// </summary>
     public class IotaS64 : Iota, IValueIota<long>
     {
+        /// <summary>
+        /// A value of this side's own, as the setup pages hand to a directory view.
+        /// </summary>
+        public unsafe IotaS64(long value) : base(sizeof(CmnSys.IotaS64))
+        {
+            *Module1.GetIotaS64Value((CmnSys.IotaS64*) base.m_pIota) = value;
+        }
+
         // Methods
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)

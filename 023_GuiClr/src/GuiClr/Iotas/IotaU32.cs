@@ -12,6 +12,14 @@ namespace GuiClr.Iotas
     /// </summary>
     public class IotaU32 : Iota, IValueIota<uint>
     {
+        /// <summary>
+        /// A value of this side's own, as the setup pages hand to a directory view.
+        /// </summary>
+        public unsafe IotaU32(uint value) : base(sizeof(CmnSys.IotaU32))
+        {
+            *Module1.GetIotaU32Value((CmnSys.IotaU32*) base.m_pIota) = value;
+        }
+
         // Methods
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)

@@ -12,6 +12,14 @@ namespace GuiClr.Iotas
     /// </summary>
     public class IotaU64 : Iota, IValueIota<ulong>
     {
+        /// <summary>
+        /// A value of this side's own, as the setup pages hand to a directory view.
+        /// </summary>
+        public unsafe IotaU64(ulong value) : base(sizeof(CmnSys.IotaU64))
+        {
+            *Module1.GetIotaU64Value((CmnSys.IotaU64*) base.m_pIota) = value;
+        }
+
         // Methods
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
