@@ -58,7 +58,7 @@ namespace GuiClr.Iotas
     /// </summary>
     public interface IValueIota<T>
     {
-        T Value { get; }
+        T Value { get; set; }
     }
 }
 

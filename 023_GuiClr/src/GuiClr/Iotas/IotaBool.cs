@@ -13,11 +13,16 @@ namespace GuiClr.Iotas
     public class IotaBool : Iota, IValueIota<bool>
     {
         /// <summary>
-        /// A value of this side's own, as the setup pages hand to a directory view.
+        /// A value of this side's own (zero until set), as the setup pages hand to a directory
+        /// view.
         /// </summary>
-        public unsafe IotaBool(bool value) : base(sizeof(CmnSys.IotaBool))
+        public unsafe IotaBool() : base(sizeof(CmnSys.IotaBool))
         {
-            *Module1.GetIotaBoolValue((CmnSys.IotaBool*) base.m_pIota) = value;
+        }
+
+        public IotaBool(bool value) : this()
+        {
+            Value = value;
         }
 
         // Methods
@@ -55,6 +60,11 @@ namespace GuiClr.Iotas
                 // Returns false when there is no native value, so the caller cannot tell it apart
                 // from a stored false. Any nonzero byte counts as true.
                 return ((base.m_pIota == null) ? false : (*(byte*) Module1.GetIotaBoolValue((CmnSys.IotaBool*) base.m_pIota) != 0));
+            }
+            set
+            {
+                if (base.m_pIota != null)
+                    *Module1.GetIotaBoolValue((CmnSys.IotaBool*) base.m_pIota) = value;
             }
         }
     }

@@ -13,11 +13,16 @@ namespace GuiClr.Iotas
     public class IotaDouble : Iota, IValueIota<double>
     {
         /// <summary>
-        /// A value of this side's own, as the setup pages hand to a directory view.
+        /// A value of this side's own (zero until set), as the setup pages hand to a directory
+        /// view.
         /// </summary>
-        public unsafe IotaDouble(double value) : base(sizeof(CmnSys.IotaDouble))
+        public unsafe IotaDouble() : base(sizeof(CmnSys.IotaDouble))
         {
-            *Module1.GetIotaDoubleValue((CmnSys.IotaDouble*) base.m_pIota) = value;
+        }
+
+        public IotaDouble(double value) : this()
+        {
+            Value = value;
         }
 
         // Methods
@@ -53,6 +58,11 @@ namespace GuiClr.Iotas
                 // Returns -1 when there is no native value, which cannot be told apart from a
                 // stored -1.
                 return ((base.m_pIota == null) ? -1 : *Module1.GetIotaDoubleValue((CmnSys.IotaDouble*) base.m_pIota));
+            }
+            set
+            {
+                if (base.m_pIota != null)
+                    *Module1.GetIotaDoubleValue((CmnSys.IotaDouble*) base.m_pIota) = value;
             }
         }
     }

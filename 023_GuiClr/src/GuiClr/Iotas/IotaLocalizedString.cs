@@ -13,6 +13,29 @@ namespace GuiClr.Iotas
     /// </summary>
     public class IotaLocalizedString : Iota, IValueIota<string>
     {
+        /// <summary>
+        /// The key of a value made on this side, which has no native value.
+        /// </summary>
+        private string m_key;
+
+        public IotaLocalizedString()
+        {
+        }
+
+        public IotaLocalizedString(string key)
+        {
+            m_key = key;
+        }
+
+        /// <summary>
+        /// The value is the lookup key.
+        /// </summary>
+        public string Value
+        {
+            get { return Key; }
+            set { m_key = value; }
+        }
+
         // Methods
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
@@ -44,7 +67,7 @@ namespace GuiClr.Iotas
             get
             {
                 // Null when there is no native value.
-                string o = null;
+                string o = m_key;
                 if (base.m_pIota != null)
                 {
                     // Converts the key of the localized string, not its displayed text.

@@ -13,11 +13,16 @@ namespace GuiClr.Iotas
     public class IotaS64 : Iota, IValueIota<long>
     {
         /// <summary>
-        /// A value of this side's own, as the setup pages hand to a directory view.
+        /// A value of this side's own (zero until set), as the setup pages hand to a directory
+        /// view.
         /// </summary>
-        public unsafe IotaS64(long value) : base(sizeof(CmnSys.IotaS64))
+        public unsafe IotaS64() : base(sizeof(CmnSys.IotaS64))
         {
-            *Module1.GetIotaS64Value((CmnSys.IotaS64*) base.m_pIota) = value;
+        }
+
+        public IotaS64(long value) : this()
+        {
+            Value = value;
         }
 
         // Methods
@@ -53,6 +58,11 @@ namespace GuiClr.Iotas
                 // Returns 0 when there is no native value, which cannot be told apart from a
                 // stored zero.
                 return ((base.m_pIota == null) ? 0 : *Module1.GetIotaS64Value((CmnSys.IotaS64*) base.m_pIota));
+            }
+            set
+            {
+                if (base.m_pIota != null)
+                    *Module1.GetIotaS64Value((CmnSys.IotaS64*) base.m_pIota) = value;
             }
         }
     }

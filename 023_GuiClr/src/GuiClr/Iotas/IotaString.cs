@@ -13,6 +13,20 @@ namespace GuiClr.Iotas
     /// </summary>
     public class IotaString : Iota, IValueIota<string>
     {
+        /// <summary>
+        /// The text of a value made on this side, which has no native value.
+        /// </summary>
+        private string m_value;
+
+        public IotaString()
+        {
+        }
+
+        public IotaString(string value)
+        {
+            m_value = value;
+        }
+
         // Methods
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
@@ -44,7 +58,7 @@ namespace GuiClr.Iotas
             get
             {
                 // Null means no native value; an empty string is a real stored value.
-                string o = null;
+                string o = m_value;
                 if (base.m_pIota != null)
                 {
                     // Produces a new managed string on each read.
@@ -52,6 +66,7 @@ namespace GuiClr.Iotas
                 }
                 return o;
             }
+            set { m_value = value; }
         }
     }
 }

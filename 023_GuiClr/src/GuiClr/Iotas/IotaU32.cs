@@ -13,11 +13,16 @@ namespace GuiClr.Iotas
     public class IotaU32 : Iota, IValueIota<uint>
     {
         /// <summary>
-        /// A value of this side's own, as the setup pages hand to a directory view.
+        /// A value of this side's own (zero until set), as the setup pages hand to a directory
+        /// view.
         /// </summary>
-        public unsafe IotaU32(uint value) : base(sizeof(CmnSys.IotaU32))
+        public unsafe IotaU32() : base(sizeof(CmnSys.IotaU32))
         {
-            *Module1.GetIotaU32Value((CmnSys.IotaU32*) base.m_pIota) = value;
+        }
+
+        public IotaU32(uint value) : this()
+        {
+            Value = value;
         }
 
         // Methods
@@ -53,6 +58,11 @@ namespace GuiClr.Iotas
                 // Returns 0 when there is no native value, which cannot be told apart from a
                 // stored zero.
                 return ((base.m_pIota == null) ? 0 : *Module1.GetIotaU32Value((CmnSys.IotaU32*) base.m_pIota));
+            }
+            set
+            {
+                if (base.m_pIota != null)
+                    *Module1.GetIotaU32Value((CmnSys.IotaU32*) base.m_pIota) = value;
             }
         }
     }

@@ -13,11 +13,16 @@ namespace GuiClr.Iotas
     public class IotaU64 : Iota, IValueIota<ulong>
     {
         /// <summary>
-        /// A value of this side's own, as the setup pages hand to a directory view.
+        /// A value of this side's own (zero until set), as the setup pages hand to a directory
+        /// view.
         /// </summary>
-        public unsafe IotaU64(ulong value) : base(sizeof(CmnSys.IotaU64))
+        public unsafe IotaU64() : base(sizeof(CmnSys.IotaU64))
         {
-            *Module1.GetIotaU64Value((CmnSys.IotaU64*) base.m_pIota) = value;
+        }
+
+        public IotaU64(ulong value) : this()
+        {
+            Value = value;
         }
 
         // Methods
@@ -53,6 +58,11 @@ namespace GuiClr.Iotas
                 // Returns 0 when there is no native value, which cannot be told apart from a
                 // stored zero.
                 return ((base.m_pIota == null) ? 0 : *Module1.GetIotaU64Value((CmnSys.IotaU64*) base.m_pIota));
+            }
+            set
+            {
+                if (base.m_pIota != null)
+                    *Module1.GetIotaU64Value((CmnSys.IotaU64*) base.m_pIota) = value;
             }
         }
     }
