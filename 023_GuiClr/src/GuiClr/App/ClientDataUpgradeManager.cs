@@ -4,10 +4,11 @@ using System.Windows.Threading;
 using EagleClr;
 using GuiClr.App;
 using Owl;
-using static CmnClient;
 
 namespace GuiClr.App
 {
+    using CmnClient = CmnClientCalls;
+
     public class ClientDataUpgradeManager
     {
         /// <summary>
@@ -29,7 +30,7 @@ namespace GuiClr.App
         {
             unsafe
             {
-                ClientInstance_t* instance = GuiManagerBase.Instance.ClientInstance();
+                global::CmnClient.ClientInstance* instance = GuiManagerBase.Instance.ClientInstance();
                 CmnClient.cmnU_archiveDataAndSettings(instance);
             };
         }

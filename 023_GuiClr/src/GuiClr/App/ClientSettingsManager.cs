@@ -2,14 +2,134 @@ using EagleClr;
 using GuiClr.ControlTemplates;
 using System;
 using System.Collections.Generic;
-using static CmnClient;
 
 namespace GuiClr.App
 {
     using Owl;
+    using CmnClient = CmnClientCalls;
 
     public class ClientSettingsManager : IClientSettingsManager, IDisposable
     {
+        /// <summary>
+        /// The settings kept in the archive file (one "name=value" line each); Save writes them
+        /// back. A missing or unreadable file gives the defaults.
+        /// </summary>
+        public ClientSettingsManager( string clientSettingsArchiveName )
+        {
+            m_clientSettingsArchiveName = clientSettingsArchiveName;
+            m_networkConnectionTypes = new Dictionary<ClusterGid, NetworkConnectionType>();
+            m_networkConnectionTypeDelegateMap = new NetworkConnectionTypeDelegateMap();
+            m_clientSettingsNativeImpl = new ClientSettingsNativeHandle();
+            m_siteSettingsNativeImpl = new SiteSettingsNativeHandle();
+            if( !string.IsNullOrEmpty( m_clientSettingsArchiveName ) && System.IO.File.Exists( m_clientSettingsArchiveName ) )
+            {
+                foreach( string line in System.IO.File.ReadAllLines( m_clientSettingsArchiveName ) )
+                {
+                    int split = line.IndexOf( '=' );
+                    if( split > 0 )
+                        m_values[ line.Substring( 0, split ) ] = line.Substring( split + 1 );
+                }
+            }
+            m_locale = Get_( nameof( Locale ), "" );
+        }
+
+        public virtual bool Save()
+        {
+            if( string.IsNullOrEmpty( m_clientSettingsArchiveName ) )
+                return false;
+            try
+            {
+                var lines = new List<string>();
+                foreach( KeyValuePair<string, string> value in m_values )
+                    lines.Add( value.Key + "=" + value.Value );
+                System.IO.File.WriteAllLines( m_clientSettingsArchiveName, lines );
+                return true;
+            }
+            catch( System.IO.IOException )
+            {
+                return false;
+            }
+            catch( UnauthorizedAccessException )
+            {
+                return false;
+            }
+        }
+
+        private readonly Dictionary<string, string> m_values = new Dictionary<string, string>();
+
+        private T Get_<T>( string name, T defaultValue )
+        {
+            string text;
+            if( !m_values.TryGetValue( name, out text ) )
+                return defaultValue;
+            try
+            {
+                Type type = typeof( T ).IsEnum ? typeof( T ) : null;
+                return ( null != type ) ? (T)Enum.Parse( type, text ) : (T)Convert.ChangeType( text, typeof( T ), System.Globalization.CultureInfo.InvariantCulture );
+            }
+            catch( FormatException )
+            {
+                return defaultValue;
+            }
+            catch( ArgumentException )
+            {
+                return defaultValue;
+            }
+        }
+
+        /// <summary>
+        /// Stores the value and says whether it changed, so a setter raises its event only then.
+        /// </summary>
+        private bool Set_<T>( string name, T value )
+        {
+            string text = Convert.ToString( value, System.Globalization.CultureInfo.InvariantCulture );
+            string old;
+            if( m_values.TryGetValue( name, out old ) && old == text )
+                return false;
+            m_values[ name ] = text;
+            return true;
+        }
+
+        public virtual ulong RxDataRate { get { return Get_( nameof( RxDataRate ), 0ul ); } set { Set_( nameof( RxDataRate ), value ); } }
+        public virtual bool SaveViewLayout { get { return Get_( nameof( SaveViewLayout ), true ); } set { Set_( nameof( SaveViewLayout ), value ); } }
+        public virtual bool OpenFullScreen { get { return Get_( nameof( OpenFullScreen ), false ); } set { Set_( nameof( OpenFullScreen ), value ); } }
+        public virtual bool DisplayNotifications { get { return Get_( nameof( DisplayNotifications ), true ); } set { if( Set_( nameof( DisplayNotifications ), value ) ) DisplayNotificationsChanged(); } }
+        public virtual bool NotifyOnNewConnection { get { return Get_( nameof( NotifyOnNewConnection ), true ); } set { if( Set_( nameof( NotifyOnNewConnection ), value ) ) NotifyOnNewConnectionChanged(); } }
+        public virtual bool DisplayLoginOnStartup { get { return Get_( nameof( DisplayLoginOnStartup ), true ); } set { if( Set_( nameof( DisplayLoginOnStartup ), value ) ) DisplayLoginOnStartupChanged(); } }
+        public virtual bool GlobalSyncTab { get { return Get_( nameof( GlobalSyncTab ), false ); } set { Set_( nameof( GlobalSyncTab ), value ); } }
+        public virtual bool EnableLoopPlayback { get { return Get_( nameof( EnableLoopPlayback ), false ); } set { if( Set_( nameof( EnableLoopPlayback ), value ) ) LoopPlaybackChanged(); } }
+        public virtual bool ShouldCycleThroughCamerasAcrossSites { get { return Get_( nameof( ShouldCycleThroughCamerasAcrossSites ), false ); } set { Set_( nameof( ShouldCycleThroughCamerasAcrossSites ), value ); } }
+        public virtual int CycleDwellTime { get { return Get_( nameof( CycleDwellTime ), 0 ); } set { Set_( nameof( CycleDwellTime ), value ); } }
+
+        /// <summary>CycleDwellTime is in seconds.</summary>
+        public virtual TimeSpan CycleDwellTimeSpan { get { return TimeSpan.FromSeconds( CycleDwellTime ); } }
+        public virtual bool MicrophoneFullDuplex { get { return Get_( nameof( MicrophoneFullDuplex ), false ); } set { Set_( nameof( MicrophoneFullDuplex ), value ); } }
+        public virtual bool ShowSettingsOnMouseMove { get { return Get_( nameof( ShowSettingsOnMouseMove ), true ); } set { Set_( nameof( ShowSettingsOnMouseMove ), value ); } }
+        public virtual bool DeviceTimeZones { get { return Get_( nameof( DeviceTimeZones ), false ); } set { if( Set_( nameof( DeviceTimeZones ), value ) ) DeviceTimeZonesChanged(); } }
+        public virtual bool DisplayLogicalId { get { return Get_( nameof( DisplayLogicalId ), false ); } set { if( Set_( nameof( DisplayLogicalId ), value ) ) m_displayLogicalIdChanged.Raise(); } }
+        public virtual FipsModeOption FipsMode { get { return Get_( nameof( FipsMode ), default( FipsModeOption ) ); } set { Set_( nameof( FipsMode ), value ); } }
+        public virtual bool DefaultCaTrust { get { return Get_( nameof( DefaultCaTrust ), false ); } set { Set_( nameof( DefaultCaTrust ), value ); } }
+        public virtual bool DisableDiscovery { get { return Get_( nameof( DisableDiscovery ), false ); } set { Set_( nameof( DisableDiscovery ), value ); } }
+        public virtual bool ImagePreviewEnabled { get { return Get_( nameof( ImagePreviewEnabled ), true ); } set { if( Set_( nameof( ImagePreviewEnabled ), value ) ) m_imagePreviewEnabled.Raise(); } }
+        public virtual bool EncryptAllSitesVideo { get { return Get_( nameof( EncryptAllSitesVideo ), false ); } set { Set_( nameof( EncryptAllSitesVideo ), value ); } }
+        public virtual ImageOverlayTypes ImagePanelOverlays { get { return Get_( nameof( ImagePanelOverlays ), default( ImageOverlayTypes ) ); } set { if( Set_( nameof( ImagePanelOverlays ), value ) ) OverlaysChanged(); } }
+        public virtual bool DeinterlaceImages { get { return Get_( nameof( DeinterlaceImages ), false ); } set { Set_( nameof( DeinterlaceImages ), value ); } }
+        public virtual QualityBias QualityBias { get { return Get_( nameof( QualityBias ), default( QualityBias ) ); } set { Set_( nameof( QualityBias ), value ); } }
+        public virtual ViewLiveAnalyticsOption ViewLiveAnalytics { get { return Get_( nameof( ViewLiveAnalytics ), default( ViewLiveAnalyticsOption ) ); } set { Set_( nameof( ViewLiveAnalytics ), value ); } }
+        public virtual bool DisableHardwareRendering { get { return Get_( nameof( DisableHardwareRendering ), false ); } set { Set_( nameof( DisableHardwareRendering ), value ); } }
+        public virtual GuiClr.WpfBase.Enums.Skin SelectedSkin { get { return Get_( nameof( SelectedSkin ), default( GuiClr.WpfBase.Enums.Skin ) ); } set { Set_( nameof( SelectedSkin ), value ); } }
+
+        /// <summary>
+        /// The sign-in details stay in memory only; no password is written to the archive.
+        /// </summary>
+        public virtual AutoLoginParams_t AutoLoginParams { get { return m_autoLoginParams; } set { m_autoLoginParams = value; AutoLoginChanged(); } }
+        public virtual ClusterGid AutoLoginCluster { get { return m_autoLoginCluster; } set { m_autoLoginCluster = value; AutoLoginChanged(); } }
+        public virtual List<AdditionalSiteLogin_t> AdditionalSites { get { return m_additionalSites; } set { m_additionalSites = value ?? new List<AdditionalSiteLogin_t>(); AdditionalSitesChanged(); } }
+        public virtual DisplayAdjustmentSettings DisplayAdjustments { get; set; }
+
+        private AutoLoginParams_t m_autoLoginParams;
+        private ClusterGid m_autoLoginCluster;
+        private List<AdditionalSiteLogin_t> m_additionalSites = new List<AdditionalSiteLogin_t>();
         public virtual event VoidHandler AutoLoginChanged = delegate { };
 
         public event VoidHandler AdditionalSitesChanged = delegate { };
@@ -36,6 +156,7 @@ namespace GuiClr.App
                 // reads as false.
                 return value.Equals(true.ToString());
             }
+            set { GuiClr.Base.Helpers.RegistryHelper.SetRegistryValue("ShouldSendUsageData", value.ToString()); }
         }
 
         public virtual event VoidHandler OverlaysChanged = delegate { };
@@ -91,11 +212,13 @@ namespace GuiClr.App
             // Reads the first byte of the native settings struct as the flag, so it depends on
             // that field staying at offset zero.
             get { return *(byte*)m_clientSettingsNativeImpl.Get() != 0; }
+            set { *(byte*)m_clientSettingsNativeImpl.Get() = (byte)(value ? 1 : 0); }
         }
 
         public virtual string Locale
         {
             get { return m_locale; }
+            set { m_locale = value; Set_( nameof( Locale ), value ); }
         }
 
         public virtual event VoidHandler DisplayNotificationsChanged = delegate { };

@@ -7,6 +7,7 @@ using EagleClr;
 using Hardware;
 using ProtoBuf;
 using DateTime = System.DateTime;
+using Uuid = EagleClr.Uuid;
 
 namespace GuiClr.App
 {

@@ -35,6 +35,82 @@ namespace GuiClr.App
         /// <summary>Static SiteViewM constructor</summary>
         static SiteViewM()
         {
+            ms_dispatcher = SiteViewDispatcher.Instance;
+        }
+
+        /// <summary>
+        /// The cluster's site views as the dispatcher holds them now, kept up to date from it.
+        /// </summary>
+        public SiteViewM(ClusterGid clusterId)
+        {
+            m_clusterId = clusterId;
+            m_siteViews = new SortedDictionary<SiteViewGid, SiteView>();
+            m_siteViewModifiedDelegateMap = new WeakDelegateMap<SiteViewGid, SiteViewHandler, SiteView>();
+            foreach (SiteView siteView in ms_dispatcher.GetSiteViews(clusterId))
+            {
+                m_siteViews[siteView.SiteViewId] = siteView;
+            }
+            ms_dispatcher.ClusterSiteViewChanged[m_clusterId] += new SiteViewHandler(OnSiteViewChanged_);
+            ms_dispatcher.ClusterSiteViewRemoved[m_clusterId] += new SiteViewIdHandler(OnSiteViewRemoved_);
+        }
+
+        /// <summary>Null for a site view this cluster does not have.</summary>
+        public virtual SiteView GetSiteView(SiteViewGid siteViewGid)
+        {
+            SiteView siteView;
+            m_siteViews.TryGetValue(siteViewGid, out siteView);
+            return siteView;
+        }
+
+        /// <summary>
+        /// Hands the edited view to the dispatcher, which stores it and raises it to every model of
+        /// its cluster, this one included.
+        /// </summary>
+        public virtual void SetSiteView(SiteView siteView)
+        {
+            ms_dispatcher.Update(siteView);
+        }
+
+        /// <summary>
+        /// The cluster's site view as it was received; the engine sends the views already
+        /// processed, so this is the same view as GetFullSiteView.
+        /// </summary>
+        public virtual SiteView GetUnprocessedSiteView(ClusterGid clusterGid)
+        {
+            return GetFullSiteView(clusterGid);
+        }
+
+        /// <summary>Null when the cluster has no site view yet.</summary>
+        public virtual SiteView GetFullSiteView(ClusterGid clusterGid)
+        {
+            foreach (SiteView siteView in (clusterGid == m_clusterId) ? m_siteViews.Values : (IEnumerable<SiteView>)ms_dispatcher.GetSiteViews(clusterGid))
+            {
+                return siteView;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Whether the object stands anywhere in the cluster's site view, as a group or a leaf.
+        /// </summary>
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public virtual bool ClusterContainsGid(ClusterGid clusterGid, Gid objGid)
+        {
+            return Contains_(GetFullSiteView(clusterGid), objGid);
+        }
+
+        private static bool Contains_(SiteObject siteObject, Gid objGid)
+        {
+            if (siteObject == null)
+                return false;
+            if (siteObject.Id != null && siteObject.Id.Equals(objGid))
+                return true;
+            foreach (GuiClr.Containers.IHierarchicalObject child in siteObject.Children)
+            {
+                if (Contains_(child as SiteObject, objGid))
+                    return true;
+            }
+            return false;
         }
 
         /// <summary>Called when site view changed</summary>
