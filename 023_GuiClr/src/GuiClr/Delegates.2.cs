@@ -10,7 +10,7 @@ namespace GuiClr
 
 namespace GuiClr.App
 {
-    public delegate void ChildPanelHandler(ChildPanel pPanel);
+    // ChildPanelHandler: 019 (IChildPanel.cs) holds the current GuiClr.App.ChildPanelHandler, on IChildPanel.
 
     /// <summary>
     /// Native pointer arguments in these handlers are owned by the caller and only valid during the
