@@ -65,6 +65,85 @@ namespace GuiClr.App
        readonly AccessControlEntityStore m_accessControlEntityStatuses;
        readonly AccessControlEntityStore.ValueIndex m_accessControlRootEntityIndex;
 
+        /// <summary>
+        /// Empty stores, each with the indexes its lookups and per-key events read; the engine
+        /// fills them as the sites report their objects.
+        /// </summary>
+        public unsafe SystemCatalog()
+        {
+            m_fnRemover = new EagleClr.NativeResourceRemover(null);
+
+            m_clusterInfos = new ClusterInfoStore();
+            m_clusterAuthenticationIndex = new ClusterInfoStore.ClusterFlagIndex(ClusterAuthenticated_);
+            m_clusterInfos.AddIndex(m_clusterAuthenticationIndex);
+
+            m_serverInfos = new ServerInfoStore();
+            m_clusterServerIndex = new ServerInfoStore.ServerClusterIndex(ServerToClusterId_);
+            m_serverInfos.AddIndex(m_clusterServerIndex);
+
+            m_cloudInfos = new CloudInfoStore();
+            m_clusterCloudIndex = new CloudInfoStore.CloudInfoClusterIndex(CloudToClusterId_);
+            m_cloudInfos.AddIndex(m_clusterCloudIndex);
+
+            m_loginSessionInfos = new LoginSessionStore();
+            m_clusterLoginIndex = new LoginSessionStore.LoginSessionClusterIndex(LoginSessionToClusterId_);
+            m_loginSessionInfos.AddIndex(m_clusterLoginIndex);
+
+            m_rootInfos = new RootInfoStore();
+            m_serverRootIndex = new RootInfoStore.ServerIndex(RootToServerId_);
+            m_universalDeviceRootIndex = new RootInfoStore.DeviceIndex(RootToUniversalDeviceId_);
+            m_rootInfos.AddIndex(m_serverRootIndex);
+            m_rootInfos.AddIndex(m_universalDeviceRootIndex);
+
+            m_entityInfos = new EntityStore();
+            m_rootEntityIndex = new EntityStore.DeviceIndex(EntityToRootDeviceId_);
+            m_dataStoreEntityIndex = new EntityStore.DataStoreIndex(EntityToDataStoreId_);
+            m_entityInfos.AddIndex(m_rootEntityIndex);
+            m_entityInfos.AddIndex(m_dataStoreEntityIndex);
+
+            m_savedViews = new SavedViewStore();
+            m_clusterSavedViewIndex = new SavedViewStore.ClusterIndex(SavedViewToClusterId_);
+            m_savedViews.AddIndex(m_clusterSavedViewIndex);
+
+            m_maps = new MapInfoStore();
+            m_clusterMapIndex = new MapInfoStore.ClusterMapIndex(MapToClusterId_);
+            m_maps.AddIndex(m_clusterMapIndex);
+
+            m_dataStoreInfos = new DataStoreInfoStore();
+
+            m_links = new LinkCache();
+            m_linkSourceIndex = new LinkCache.LinkKeyIndex(LinkToLinkSource_);
+            m_linkTargetIndex = new LinkCache.LinkKeyIndex(LinkToLinkTarget_);
+            m_linksIndex = new LinkCache.ClusterIndex(LinkToClusterId_);
+            m_links.AddIndex(m_linkSourceIndex);
+            m_links.AddIndex(m_linkTargetIndex);
+            m_links.AddIndex(m_linksIndex);
+
+            m_backupInfos = new BackupCache();
+
+            m_alarms = new AlarmInfoStore();
+            m_clusterAlarmIndex = new AlarmInfoStore.AlarmClusterIndex(AlarmToClusterId_);
+            m_alarms.AddIndex(m_clusterAlarmIndex);
+
+            m_webLinks = new WebLinkInfoStore();
+            m_clusterWebLinkIndex = new WebLinkInfoStore.WebLinkClusterIndex(WebLinkToClusterId_);
+            m_webLinks.AddIndex(m_clusterWebLinkIndex);
+
+            m_textSources = new TextSourceInfoStore();
+            m_clusterTextSourceIndex = new TextSourceInfoStore.ClusterIndex(TextSourceToClusterId_);
+            m_dataStoreTextSourceIndex = new TextSourceInfoStore.DataStoreIndex(TextSourceToDataStoreId_);
+            m_textSources.AddIndex(m_clusterTextSourceIndex);
+            m_textSources.AddIndex(m_dataStoreTextSourceIndex);
+
+            m_accessControlRootStatuses = new AccessControlRootStatusStore();
+            m_clusterAccessControlRootStatusIndex = new AccessControlRootStatusStore.ClusterAccessControlIndex(AccessControlRootToClusterId_);
+            m_accessControlRootStatuses.AddIndex(m_clusterAccessControlRootStatusIndex);
+
+            m_accessControlEntityStatuses = new AccessControlEntityStore();
+            m_accessControlRootEntityIndex = new AccessControlEntityStore.ValueIndex(AccessControlEntityToRootId_);
+            m_accessControlEntityStatuses.AddIndex(m_accessControlRootEntityIndex);
+        }
+
        unsafe void ReleaseNativeResources()
        {
            // Passes the remover's native reference to the native release routine; this must happen
