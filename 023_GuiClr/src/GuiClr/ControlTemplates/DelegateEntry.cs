@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace GuiClr.ControlTemplates
 {
@@ -25,5 +26,35 @@ public class DelegateEntry<T> where T : Delegate
         }
         return pInstance;
     }
+}
+
+/// <summary>
+/// Callbacks by key, with the lazy-create rule of the other delegate maps: reading an unknown key
+/// through the indexer stores an empty entry, GetDelegate never adds one.
+/// </summary>
+public class DelegateMap<TKey, T> where T : Delegate
+{
+    public DelegateEntry<T> this[TKey index]
+    {
+        get
+        {
+            if (!m_delegates.ContainsKey(index))
+                m_delegates[index] = new DelegateEntry<T>();
+            return m_delegates[index];
+        }
+        set
+        {
+            m_delegates[index] = value;
+        }
+    }
+
+    public T GetDelegate(TKey index)
+    {
+        if (!m_delegates.ContainsKey(index))
+            return null;
+        return m_delegates[index].pDelegate;
+    }
+
+    readonly Dictionary<TKey, DelegateEntry<T>> m_delegates = new Dictionary<TKey, DelegateEntry<T>>();
 }
 }
