@@ -425,6 +425,17 @@ namespace GuiClr.App
         public override GidType Type { get { return GidType.Device; } }
 
         /// <summary>
+        /// The root device (the camera or encoder) this device belongs to, and the universal id
+        /// it stands under; a device whose id names neither is its own.
+        /// </summary>
+        public DeviceGid ToRootDeviceGid { get { return m_rootDeviceGid ?? this; } internal set { m_rootDeviceGid = value; } }
+
+        public DeviceGid ToUniversalDeviceGid { get { return m_universalDeviceGid ?? this; } internal set { m_universalDeviceGid = value; } }
+
+        private DeviceGid m_rootDeviceGid;
+        private DeviceGid m_universalDeviceGid;
+
+        /// <summary>
         /// Reads the root flag straight from the native identifier each time the property is
         /// accessed.
         /// </summary>
@@ -1952,7 +1963,15 @@ namespace GuiClr.App
 
         #region General
 
-        public override ClusterGid ToClusterGid { get; }     
+        public override ClusterGid ToClusterGid { get; }
+
+        /// <summary>
+        /// The access-control root (the panel's controller) this entity belongs to; a root is its
+        /// own.
+        /// </summary>
+        public AccessControlGid ToAccessControlRootGid { get { return m_rootGid ?? this as AccessControlGid; } internal set { m_rootGid = value; } }
+
+        private AccessControlGid m_rootGid;     
 
         #endregion
     }

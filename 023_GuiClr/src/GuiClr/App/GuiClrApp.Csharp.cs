@@ -418,11 +418,20 @@ namespace GuiClr.App
         stopped = 2
     }
 
+    /// <summary>
+    /// The site list and its settings name the same three values otherwise: Unknown, LocalNetwork
+    /// (a site reached inside the corporate network) and InternetConnection (from outside).
+    /// </summary>
     public enum NetworkConnectionType : int
     {
         UNSET = 0,
         LAN = 1,
-        WAN = 2
+        WAN = 2,
+        Unknown = UNSET,
+        LocalNetwork = LAN,
+        InternetConnection = WAN,
+        NetworkConnectionType_RemoteCorp = LAN,
+        NetworkConnectionType_RemoteInternet = WAN
     }
 
     public delegate void NetworkConnectionTypeHandler(NetworkConnectionType type);

@@ -94,22 +94,22 @@ namespace GuiClr.App
 			{
 				switch (Id.Type)
 				{
-				case GidIndices.GroupId:
+				case GidType.SiteGroup:
 					m_objectType = SiteObjectType.Group;
 					break;
-				case GidIndices.ViewId:
+				case GidType.SavedView:
 					m_objectType = SiteObjectType.View;
 					break;
-				case GidIndices.MapId:
+				case GidType.Map:
 					m_objectType = SiteObjectType.Map;
 					break;
-				case GidIndices.MapLevelId:
+				case GidType.MapLevel:
 					m_objectType = SiteObjectType.MapLevel;
 					break;
-				case GidIndices.MapBuildingId:
+				case GidType.MapBuilding:
 					m_objectType = SiteObjectType.MapBuilding;
 					break;
-				case GidIndices.WebLinkId:
+				case GidType.WebLink:
 					m_objectType = SiteObjectType.WebLink;
 					break;
 				// Any gid type not listed, including unknown ones, is shown as a device.
