@@ -93,4 +93,10 @@ namespace CmnSys
         /// </summary>
         public bool IsRootSessionId() { fixed (void* self = &this) return ((GidHalf*)self)[1].IsEmpty(); }
     }
+
+    public unsafe partial struct GroupGidInterop
+    {
+        /// <summary>An id names a group unless it is empty.</summary>
+        public bool IsUsable() { fixed (void* self = &this) return !NativeMethods.CmnSys_Id_IsEmpty(self); }
+    }
 }

@@ -7,6 +7,7 @@ using CmnClient.Login;
 using EagleClr;
 using EagleCs;
 using Uuid = EagleCs.Uuid;
+using Exception = System.Exception;
 
 namespace GuiClr.App
 {

@@ -21,6 +21,13 @@ namespace GuiClr.App
         /// <summary>
         /// Delegates to a Dispose(bool) overload defined in another part of this partial class.
         /// </summary>
+        /// <summary>
+        /// The server id is not owned and the rest is managed, so there is nothing to release.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+        }
+
         public void Dispose()
         {
             Dispose(true);
