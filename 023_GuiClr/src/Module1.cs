@@ -1032,10 +1032,10 @@ partial class Module1
     /// wrapper: item 1 is the wrapper itself, and item 2 is the delegate it exposes, which may be a
     /// different instance from dlg. Callers unsubscribe with item 2.
     /// </summary>
-    internal static Tuple<EagleClr.IAsyncOperation, GuiClr.LprWatchlistMgmt.ViewChangedHandler> CreateViewChangedHandlerTuple(GuiClr.LprWatchlistMgmt.ViewChangedHandler dlg)
+    internal static Tuple<EagleClr.IAsyncOperation, ViewChangedHandler> CreateViewChangedHandlerTuple(ViewChangedHandler dlg)
     {
         EagleClr.apz wrapper = new EagleClr.apz(dlg, null);
-        return new Tuple<EagleClr.IAsyncOperation, GuiClr.LprWatchlistMgmt.ViewChangedHandler>(item1: wrapper, item2: wrapper.WrappedDelegate);
+        return new Tuple<EagleClr.IAsyncOperation, ViewChangedHandler>(item1: wrapper, item2: wrapper.WrappedDelegate);
     }
     #endregion
 } // Module1
