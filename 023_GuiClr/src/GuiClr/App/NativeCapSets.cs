@@ -64,14 +64,6 @@ internal unsafe partial class Module1
     internal static void blnt(Eagle.aqz* set) => *(ulong*)set = 0;
     internal static void bmio(Eagle.aqz* set, Net.ConnectionErrorFlag_t flag) => *(ulong*)set |= 1ul << (int)flag;
     internal static bool bmip(Eagle.aqz* set, Net.ConnectionErrorFlag_t flag) => (*(ulong*)set & (1ul << (int)flag)) != 0;
-
-    /// <summary>
-    /// Releases the catalog's native registration: the stores are filled from managed code and
-    /// register nothing, so there is nothing to hand back.
-    /// </summary>
-    internal static void bkkq(void* remover)
-    {
-    }
 }
 
 namespace Dev
