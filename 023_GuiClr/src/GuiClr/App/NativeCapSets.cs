@@ -64,6 +64,7 @@ internal unsafe partial class Module1
     internal static void blnt(Eagle.aqz* set) => *(ulong*)set = 0;
     internal static void bmio(Eagle.aqz* set, Net.ConnectionErrorFlag_t flag) => *(ulong*)set |= 1ul << (int)flag;
     internal static bool bmip(Eagle.aqz* set, Net.ConnectionErrorFlag_t flag) => (*(ulong*)set & (1ul << (int)flag)) != 0;
+
 }
 
 namespace Dev
