@@ -11,5 +11,7 @@ namespace GuiClr.App
         suspicious = 3,
         weapon = 4,
         face = 7,
+        /// <summary>One past the highest class, as the native enum's MaxValue.</summary>
+        MaxValue = 8,
     }
 }

@@ -65,6 +65,17 @@ internal unsafe partial class Module1
     internal static void bmio(Eagle.aqz* set, Net.ConnectionErrorFlag_t flag) => *(ulong*)set |= 1ul << (int)flag;
     internal static bool bmip(Eagle.aqz* set, Net.ConnectionErrorFlag_t flag) => (*(ulong*)set & (1ul << (int)flag)) != 0;
 
+    /// <summary>
+    /// Whether a detection subclass is one of the unknown kinds (EnumExtensions'
+    /// IsDetectionSubclassUnknownType): unknown, unknown human or unknown vehicle.
+    /// </summary>
+    internal static bool bkar(Media.DetectionSubclass_t subclass)
+    {
+        return subclass == Media.DetectionSubclass_t.DetectionSubclass_Unknown
+            || subclass == Media.DetectionSubclass_t.DetectionSubclass_HumanUnknown
+            || subclass == Media.DetectionSubclass_t.DetectionSubclass_VehicleUnknown;
+    }
+
 }
 
 namespace Dev
