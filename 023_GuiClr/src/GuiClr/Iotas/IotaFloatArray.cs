@@ -11,6 +11,21 @@ namespace GuiClr.Iotas
     /// </summary>
     public class IotaFloatArray : Iota
     {
+        /// <summary>
+        /// The values of a list made on this side, as the setup pages hand it to a directory view.
+        /// </summary>
+        private readonly System.Collections.Generic.List<float> m_values;
+
+        public IotaFloatArray(System.Collections.Generic.IEnumerable<float> values)
+        {
+            m_values = new System.Collections.Generic.List<float>(values);
+        }
+
+        public System.Collections.Generic.List<float> Value
+        {
+            get { return m_values; }
+        }
+
         // Methods
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)

@@ -11,6 +11,21 @@ namespace GuiClr.Iotas
     /// </summary>
     public class IotaStringArray : Iota
     {
+        /// <summary>
+        /// The values of a list made on this side, as the setup pages hand it to a directory view.
+        /// </summary>
+        private readonly System.Collections.Generic.List<string> m_values;
+
+        public IotaStringArray(System.Collections.Generic.IEnumerable<string> values)
+        {
+            m_values = new System.Collections.Generic.List<string>(values);
+        }
+
+        public System.Collections.Generic.List<string> Value
+        {
+            get { return m_values; }
+        }
+
         // Methods
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)

@@ -11,6 +11,21 @@ namespace GuiClr.Iotas
     /// </summary>
     public class IotaU32Array : Iota
     {
+        /// <summary>
+        /// The values of a list made on this side, as the setup pages hand it to a directory view.
+        /// </summary>
+        private readonly System.Collections.Generic.List<uint> m_values;
+
+        public IotaU32Array(System.Collections.Generic.IEnumerable<uint> values)
+        {
+            m_values = new System.Collections.Generic.List<uint>(values);
+        }
+
+        public System.Collections.Generic.List<uint> Value
+        {
+            get { return m_values; }
+        }
+
         // Methods
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
