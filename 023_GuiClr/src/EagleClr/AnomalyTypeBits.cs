@@ -1,4 +1,4 @@
-using NativeBits = Eagle.tl;
+using NativeTlBits = Eagle.tl;
 
 namespace EagleClr
 {
@@ -7,14 +7,14 @@ namespace EagleClr
    /// </summary>
    public class AnomalyTypeBits : IBits, System.IDisposable
    {
-      protected unsafe NativeBits* m_pNative;
+      protected unsafe NativeTlBits* m_pNative;
 
-      public unsafe AnomalyTypeBits(NativeBits* bits)
+      public unsafe AnomalyTypeBits(NativeTlBits* bits)
       {
-         NativeBits* p = (NativeBits*) global::Module1.@new(24ul);
+         NativeTlBits* p = (NativeTlBits*) global::Module1.@new(24ul);
          // Unlike the other two wrappers, the stored pointer is the result of CopyConstructTl, not
          // the raw allocation.
-         NativeBits* result = null;
+         NativeTlBits* result = null;
          bool constructed = false;
          try
          {
@@ -31,8 +31,8 @@ namespace EagleClr
 
       public unsafe AnomalyTypeBits(AnomalyTypeBits bits)
       {
-         NativeBits* p = (NativeBits*) global::Module1.@new(24ul);
-         NativeBits* result = null;
+         NativeTlBits* p = (NativeTlBits*) global::Module1.@new(24ul);
+         NativeTlBits* result = null;
          bool constructed = false;
          try
          {
@@ -49,8 +49,8 @@ namespace EagleClr
 
       public unsafe AnomalyTypeBits()
       {
-         NativeBits* p = (NativeBits*) global::Module1.@new(24ul);
-         NativeBits* result = null;
+         NativeTlBits* p = (NativeTlBits*) global::Module1.@new(24ul);
+         NativeTlBits* result = null;
          bool constructed = false;
          try
          {
@@ -103,7 +103,7 @@ namespace EagleClr
       /// <summary>
       /// The setter copies bits into the owned set; the given pointer stays the caller's.
       /// </summary>
-      public unsafe  NativeBits* Native { get { return m_pNative; } set { global::Module1.AssignBits((Eagle.Bits*) m_pNative, (Eagle.Bits*) value); } }
+      public unsafe  NativeTlBits* Native { get { return m_pNative; } set { global::Module1.AssignBits((Eagle.Bits*) m_pNative, (Eagle.Bits*) value); } }
       public unsafe  Eagle.Bits* NativeBasic { get { return global::Module1.ToBasicTl(m_pNative); } }
 
       /// <summary>

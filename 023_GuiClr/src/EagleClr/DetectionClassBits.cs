@@ -1,4 +1,4 @@
-using NativeBits = Eagle.tj;
+using NativeTjBits = Eagle.tj;
 
 namespace EagleClr
 {
@@ -8,13 +8,13 @@ namespace EagleClr
    /// </summary>
    public class DetectionClassBits : IBits, System.IDisposable
    {
-      protected unsafe NativeBits* m_pNative;
+      protected unsafe NativeTjBits* m_pNative;
 
-      public unsafe DetectionClassBits(NativeBits* bits)
+      public unsafe DetectionClassBits(NativeTjBits* bits)
       {
          // Allocate first, then construct in place; if the copy throws, the finally frees the raw
          // block so it cannot leak.
-         NativeBits* p = (NativeBits*) global::Module1.@new(24ul);
+         NativeTjBits* p = (NativeTjBits*) global::Module1.@new(24ul);
          // Set only after construction returns, so the finally can tell a failed copy from a
          // successful one.
          bool constructed = false;
@@ -34,7 +34,7 @@ namespace EagleClr
 
       public unsafe DetectionClassBits(DetectionClassBits bits)
       {
-         NativeBits* p = (NativeBits*) global::Module1.@new(24ul);
+         NativeTjBits* p = (NativeTjBits*) global::Module1.@new(24ul);
          bool constructed = false;
          try
          {
@@ -52,8 +52,8 @@ namespace EagleClr
 
       public unsafe DetectionClassBits()
       {
-         NativeBits* p = (NativeBits*) global::Module1.@new(24ul);
-         NativeBits* result = null;
+         NativeTjBits* p = (NativeTjBits*) global::Module1.@new(24ul);
+         NativeTjBits* result = null;
          bool constructed = false;
          try
          {
@@ -109,7 +109,7 @@ namespace EagleClr
       /// The setter copies the given bits into the owned set; it never replaces m_pNative, so
       /// ownership is unchanged.
       /// </summary>
-      public unsafe  NativeBits* Native { get { return m_pNative; } set { global::Module1.AssignBits((Eagle.Bits*) m_pNative, (Eagle.Bits*) value); } }
+      public unsafe  NativeTjBits* Native { get { return m_pNative; } set { global::Module1.AssignBits((Eagle.Bits*) m_pNative, (Eagle.Bits*) value); } }
       public unsafe  Eagle.Bits* NativeBasic { get { return global::Module1.ToBasicTj(m_pNative); } }
 
       /// <summary>

@@ -1,4 +1,4 @@
-using NativeBits = Eagle.tk;
+using NativeTkBits = Eagle.tk;
 
 namespace EagleClr
 {
@@ -8,13 +8,13 @@ namespace EagleClr
    /// </summary>
    public class DetectionSubclassBits : IBits, System.IDisposable
    {
-      protected unsafe NativeBits* m_pNative;
+      protected unsafe NativeTkBits* m_pNative;
 
-      public unsafe DetectionSubclassBits(NativeBits* bits)
+      public unsafe DetectionSubclassBits(NativeTkBits* bits)
       {
          // If CopyConstructBits throws, the finally frees the block, since constructed is still
          // false.
-         NativeBits* p = (NativeBits*) global::Module1.@new(24ul);
+         NativeTkBits* p = (NativeTkBits*) global::Module1.@new(24ul);
          bool constructed = false;
          try
          {
@@ -31,7 +31,7 @@ namespace EagleClr
 
       public unsafe DetectionSubclassBits(DetectionSubclassBits bits)
       {
-         NativeBits* p = (NativeBits*) global::Module1.@new(24ul);
+         NativeTkBits* p = (NativeTkBits*) global::Module1.@new(24ul);
          bool constructed = false;
          try
          {
@@ -49,8 +49,8 @@ namespace EagleClr
 
       public unsafe DetectionSubclassBits()
       {
-         NativeBits* p = (NativeBits*) global::Module1.@new(24ul);
-         NativeBits* result = null;
+         NativeTkBits* p = (NativeTkBits*) global::Module1.@new(24ul);
+         NativeTkBits* result = null;
          bool constructed = false;
          try
          {
@@ -103,7 +103,7 @@ namespace EagleClr
       /// Assigning copies bits into the existing native set rather than taking over the given
       /// pointer.
       /// </summary>
-      public unsafe  NativeBits* Native { get { return m_pNative; } set { global::Module1.AssignBits((Eagle.Bits*) m_pNative, (Eagle.Bits*) value); } }
+      public unsafe  NativeTkBits* Native { get { return m_pNative; } set { global::Module1.AssignBits((Eagle.Bits*) m_pNative, (Eagle.Bits*) value); } }
       public unsafe  Eagle.Bits* NativeBasic { get { return global::Module1.ToBasicTk(m_pNative); } }
 
       /// <summary>

@@ -13,10 +13,13 @@ public enum ClientRefObjectType_t
     TextSource
 }
 
-public enum Direction_t
+namespace Eagle
 {
-    _Forward,
-    _Backward
+    public enum Direction_t
+    {
+        _Forward,
+        _Backward
+    }
 }
 
 public enum DoorEventDetail_t
@@ -250,5 +253,17 @@ namespace Hardware
 {
     public enum GpuArchitecture_t
     {
+    }
+}
+
+namespace CmnSys.Users
+{
+    /// <summary>
+    /// The bit offsets of the native group privilege set; the same numbers as GuiClr.App's
+    /// VmsGroupPrivilege, which callers cast into it.
+    /// </summary>
+    public enum VmsPrivilegesOffsets_t
+    {
+        AccessControlGrantDoor = 54
     }
 }

@@ -703,7 +703,8 @@ namespace Eagle
     public struct tn { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct ts { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    // The group privilege bit set: two 64-bit blocks (the privileges number fewer than 128).
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
     public struct wl { }
 }
 

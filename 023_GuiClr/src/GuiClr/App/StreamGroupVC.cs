@@ -29,7 +29,7 @@ namespace GuiClr.App
 		/// </summary>
 		private readonly EagleClr.NativeResourceRemover m_fnRemover;
 		private int m_playbackCount;
-        private GuiClr.Video.ITimelineFilterParams m_pFilterParams;
+        private GuiClr.App.ITimelineFilterParams m_pFilterParams;
 		private bool m_bUpdate;
 		 public virtual GuiClr.App.StreamMode StreamMode
 		{
