@@ -19,4 +19,18 @@ internal unsafe partial class Module1
         if (buffer != null)
             Marshal.FreeHGlobal((IntPtr)buffer);
     }
+
+    /// <summary>
+    /// Frees a model's native callback list, if it has one, and clears the slot.
+    /// </summary>
+    internal static void ReleaseCallbackList(ref NativeLayouts.NativeCallbackList* pCbList)
+    {
+        if (pCbList != null)
+            Marshal.FreeHGlobal((IntPtr)pCbList);
+        pCbList = null;
+    }
+
+    internal static bool IsInputViewSet<T>(ref T pVC) where T : class => pVC != null;
+
+    internal static bool IsViewControlSet(ref Owl.IViewControlBase pIVC) => pIVC != null;
 }

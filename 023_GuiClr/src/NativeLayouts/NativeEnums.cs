@@ -267,3 +267,14 @@ namespace CmnSys.Users
         AccessControlGrantDoor = 54
     }
 }
+
+namespace CmnClient.Input
+{
+    /// <summary>
+    /// A native input action; its numbers are GuiClr.App.InputActionType's (InputVC casts one into
+    /// the other).
+    /// </summary>
+    public enum InputAction_t
+    {
+    }
+}

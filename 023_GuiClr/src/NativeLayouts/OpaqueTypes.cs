@@ -387,11 +387,6 @@ namespace CmnClient.DeviceMgmt.Service
     public struct DmResult_t { }
 }
 
-namespace CmnClient.Input
-{
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct InputAction_t { }
-}
 
 namespace CmnClient.Models
 {

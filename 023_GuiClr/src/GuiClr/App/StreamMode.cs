@@ -1,12 +1,25 @@
 namespace GuiClr.App
 {
     /// <summary>
-    /// Whether a saved view's panel shows live or recorded video.
+    /// What a panel or a stream group shows: live video, recorded video (replay), an export or a
+    /// saved still, metadata only. A panel's allowed modes combine as flags; a mixed group holds
+    /// live and recorded streams. The lower-case names are the saved views' (a saved view's panel
+    /// shows live or recorded video), and Playback and Recorded name replay too.
     /// </summary>
+    [System.Flags]
     public enum StreamMode
     {
-        unknown,
-        live,
-        playback
+        None = 0,
+        Live = 1,
+        Replay = 2,
+        Export = 4,
+        Saved = 8,
+        Metadata = 16,
+        Mixed = Live | Replay,
+        Playback = Replay,
+        Recorded = Replay,
+        unknown = None,
+        live = Live,
+        playback = Replay
     }
 }
