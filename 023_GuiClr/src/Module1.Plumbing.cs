@@ -33,4 +33,51 @@ internal unsafe partial class Module1
     internal static bool IsInputViewSet<T>(ref T pVC) where T : class => pVC != null;
 
     internal static bool IsViewControlSet(ref Owl.IViewControlBase pIVC) => pIVC != null;
+
+    /// <summary>
+    /// A new native block holding a copy of the given one (null stays null); ReleaseNative frees it.
+    /// </summary>
+    internal static T* CopyNative<T>(T* source) where T : unmanaged
+    {
+        if (source == null)
+            return null;
+        T* copy = (T*)@new((ulong)sizeof(T));
+        *copy = *source;
+        return copy;
+    }
+
+    internal static void ReleaseNative<T>(ref T* p) where T : unmanaged
+    {
+        delete(p, (ulong)sizeof(T));
+        p = null;
+    }
+
+    // The copies and releases of the native arguments that the call proxies hold.
+    internal static NativeLayouts.OpaqueBlock16_104* bksb(NativeLayouts.OpaqueBlock16_104* target, NativeLayouts.OpaqueBlock16_104* source) { *target = *source; return target; }
+
+    internal static NativeLayouts.OpaqueBlock16_103* bksc(NativeLayouts.OpaqueBlock16_103* target, NativeLayouts.OpaqueBlock16_103* source) { *target = *source; return target; }
+
+    internal static NativeLayouts.OpaqueBlock16_109* bldh(NativeLayouts.OpaqueBlock16_109* target, NativeLayouts.OpaqueBlock16_109* source) { *target = *source; return target; }
+
+    internal static CmnSys.Nodes.AddServerNodeResult_t* bmgd(CmnSys.Nodes.AddServerNodeResult_t* target, CmnSys.Nodes.AddServerNodeResult_t* source) { *target = *source; return target; }
+
+    internal static void asdh(ref NativeLayouts.OpaqueBlock16_104* p) => ReleaseNative(ref p);
+
+    internal static void asdf(ref NativeLayouts.OpaqueBlock16_103* p) => ReleaseNative(ref p);
+
+    internal static void awwv(ref CmnSys.Nodes.AddServerNodeResult_t* p) => ReleaseNative(ref p);
+
+    internal static void awuo(ref CmnClient.DeviceMgmt.Service.DmResult_t* p) => ReleaseNative(ref p);
+
+    internal static void awup(ref DeviceMgmtNativeHandler* p) => ReleaseNative(ref p);
+
+    internal static void awxn(ref CmnSys.Rpc.SiteViewItemRemoval* p) => ReleaseNative(ref p);
+
+    internal static void awxl(ref CmnSys.Rpc.AddSiteViewItemResultData* p) => ReleaseNative(ref p);
+
+    internal static void awxj(ref CmnSys.Rpc.TriggerMacroRpcResult_t* p) => ReleaseNative(ref p);
+
+    internal static void awxh(ref CmnSys.Rpc.UpgradeResult_t* p) => ReleaseNative(ref p);
+
+    internal static void awxf(ref CmnSys.Rpc.InstallerRemoval* p) => ReleaseNative(ref p);
 }

@@ -10,18 +10,12 @@ public struct AccessChangeSlot { }
 public struct AccessHandleRef { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct ActivePanelTrackerNativeImpl { }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct AddServerNodeResult_t { }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct AddSiteViewItemResultData { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
 public struct Blob16Long02 { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
 public struct Blob16Long11 { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct ClientSettings_t { }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ClientUpgradeEvent_t { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct ClusterMgmtGidsNativeHandler { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -41,15 +35,11 @@ public struct CompositeBlock06 { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct ContainerBlock11 { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct DevCmdResult_t { }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct DeviceCmdNativeHandler { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct DeviceCmdResultRoot { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct DeviceMgmtNativeHandler { }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct DmResult_t { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct DoubleHandleRef { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -63,21 +53,9 @@ public struct ForceLogoutHandleSlot { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct ForceLogoutResult_t { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ForgetClusterResult_t { }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct GetGroupsNative { }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct GetIdentityPhotoNative { }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct GetUsersByQueryNative { }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct GrantDoorAccessNative { }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct HWND__ { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct InfoReadyHandleSlot { }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct InstallerRemoval { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct InteropSiteViewHandleRef { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -249,15 +227,11 @@ public struct RequestHandlerRoot { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct ResponseHandlerRoot { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct SaveSharedPeerInfoResult_t { }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct SelectionManagerNativeImpl { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct SendTestMessageResponseRoot { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct SessionUpdateSlot { }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct SiteViewItemRemoval { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
 public struct SourceAddress { }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -532,7 +506,7 @@ namespace CmnSys.Jobs
 
 namespace CmnSys.Nodes
 {
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 24)]
     public struct AddServerNodeResult_t { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct Endpoint { }
@@ -548,7 +522,9 @@ namespace CmnSys.Nodes
 
 namespace CmnSys.Rpc
 {
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    // The RPC results are 248-byte blocks and the added-server-node result 24 bytes (the sizes
+    // Module1 frees them with).
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 248)]
     public struct AddSiteViewItemResultData { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct CloudAnonymousClaimRequest { }
@@ -566,25 +542,25 @@ namespace CmnSys.Rpc
     public struct GetUsersByQueryNative { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct GrantDoorAccessNative { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 248)]
     public struct InstallerRemoval { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 248)]
     public struct SiteViewItemRemoval { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct SubscribeDoorEventsNative { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 248)]
     public struct TriggerMacroRpcResult_t { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct UnsubscribeDoorEventsNative { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct UpdateConnectionNative { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 248)]
     public struct UpgradeResult_t { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct ccl { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 248)]
     public struct fpw { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 248)]
     public struct fpy { }
 }
 

@@ -6,5 +6,5 @@ namespace GuiClr.App
     /// <summary>
     /// Passes the native result on to the managed error handler.
     /// </summary>
-    internal unsafe delegate void AddSiteViewItemResponseHandler(AddSiteViewItemResultData* pFnResult, ErrorHandler managedHandler);
+    internal unsafe delegate void AddSiteViewItemResponseHandler(AddSiteViewItemResultData* pFnResult, EagleClr.ErrorHandler managedHandler);
 }
