@@ -278,3 +278,14 @@ namespace CmnClient.Input
     {
     }
 }
+
+namespace CmnSys.SystemInfos
+{
+    /// <summary>
+    /// The bit offsets of the native server capability set; the same numbers as GuiClr.App's
+    /// ServerCap, which callers cast into it.
+    /// </summary>
+    public enum VmsServerCapsOffsets_t
+    {
+    }
+}

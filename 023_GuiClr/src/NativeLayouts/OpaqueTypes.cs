@@ -656,7 +656,8 @@ namespace Eagle
     public struct NativeServerInfoStorageCaps { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct aqz { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    // The server capability bit set: a 24-byte block (BitSet allocates it so).
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 24)]
     public struct ash { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct bxs { }
@@ -674,8 +675,8 @@ namespace Eagle
     public struct tn { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct ts { }
-    // The group privilege bit set: two 64-bit blocks (the privileges number fewer than 128).
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    // The group privilege bit set: a 24-byte block, like the other native bit sets.
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 24)]
     public struct wl { }
 }
 
