@@ -78,4 +78,9 @@ internal unsafe partial class Module1
     internal static void FreeClusterMgmtRequestHandle(ClusterMgmtNativeHandler* slot) => FreeGcHandle(slot);
     internal static void FreeClusterMgmtDeviceGidsHandle(ClusterMgmtGidsNativeHandler* slot) => FreeGcHandle(slot);
     internal static void FreeBpmGcHandle(DeviceCmdNativeHandler* slot) => FreeGcHandle(slot);
+
+    internal static void CopyNativeValue(NativeValue* target, NativeValue* source) => *target = *source;
+    internal static void DestroyNativeValue(NativeValue* p) => Clear_(p);
+    internal static void CopyNativeRecord(NativeRecord* target, NativeRecord* source) => *target = *source;
+    internal static void DestroyNativeRecord(NativeRecord* p) => Clear_(p);
 }

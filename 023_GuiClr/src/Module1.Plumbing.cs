@@ -80,4 +80,10 @@ internal unsafe partial class Module1
     internal static void awxh(ref CmnSys.Rpc.UpgradeResult_t* p) => ReleaseNative(ref p);
 
     internal static void awxf(ref CmnSys.Rpc.InstallerRemoval* p) => ReleaseNative(ref p);
+
+    /// <summary>
+    /// Frees a native object that a handle's remover owns (taken from the native heap, as @new
+    /// does).
+    /// </summary>
+    internal static void DeleteNativeObject(void* p) => delete(p, 0);
 }
