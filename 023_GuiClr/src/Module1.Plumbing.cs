@@ -86,4 +86,28 @@ internal unsafe partial class Module1
     /// does).
     /// </summary>
     internal static void DeleteNativeObject(void* p) => delete(p, 0);
+
+    /// <summary>
+    /// Frees the native state an owner holds, and its deleter, and empties both slots.
+    /// </summary>
+    internal static void ReleaseOwned<T, D>(ref T* pNative, ref D* pDeleter) where T : unmanaged where D : unmanaged
+    {
+        if (pNative != null)
+            delete(pNative, (ulong)sizeof(T));
+        pNative = null;
+        if (pDeleter != null)
+            delete(pDeleter, (ulong)sizeof(D));
+        pDeleter = null;
+    }
+
+    // The native strings (std layout, read as Owl.Native does).
+    internal static ulong GetStdStringSize(NativeLayouts.LockInfo* str) => Owl.Native.StringSize((std.o*)str);
+
+    internal static sbyte* GetStdStringData(NativeLayouts.LockInfo* str) => Owl.Native.StringData((std.o*)str);
+
+    internal static char* GetStdWStringData(NativeLayouts.StdWString* str) => Owl.Native.WStringData((std.br*)str);
+
+    internal static void* NewArray(ulong size) => Owl.Native.AllocateArray(size);
+
+    internal static void DeleteArray(void* p) => Owl.Native.DeleteArray(p);
 }
