@@ -4,8 +4,8 @@ using NativeLayouts;
 /// <summary>
 /// Plumbing behind Module1.5.cs's destroy, assign and release helpers: the contents of a native
 /// block are torn down by clearing them (the blocks the engine stand-in hands out own nothing
-/// else), an assignment copies the bytes, a delegate slot holds a GC handle, and a shared
-/// object's release drops one strong reference.
+/// else), an assignment copies the bytes, and a shared object's release drops one strong
+/// reference.
 /// </summary>
 internal unsafe partial class Module1
 {
@@ -60,24 +60,6 @@ internal unsafe partial class Module1
         if (p != null)
             Interlocked.Decrement(ref p->Uses);
     }
-
-    private static void AssignGcHandle_(void* target, void* source)
-    {
-        if (target == source)
-            return;
-        FreeGcHandle(target);
-        CopyGcHandle(target, source);
-    }
-
-    internal static void AssignDeviceMgmtRequestHandle(DeviceMgmtNativeHandler* target, DeviceMgmtNativeHandler* source) => AssignGcHandle_(target, source);
-    internal static void AssignClusterMgmtRequestHandle(ClusterMgmtNativeHandler* target, ClusterMgmtNativeHandler* source) => AssignGcHandle_(target, source);
-    internal static void AssignClusterMgmtDeviceGidsHandle(ClusterMgmtGidsNativeHandler* target, ClusterMgmtGidsNativeHandler* source) => AssignGcHandle_(target, source);
-    internal static void CopyBpmGcHandle(DeviceCmdNativeHandler* target, DeviceCmdNativeHandler* source) => AssignGcHandle_(target, source);
-
-    internal static void FreeDeviceMgmtRequestHandle(DeviceMgmtNativeHandler* slot) => FreeGcHandle(slot);
-    internal static void FreeClusterMgmtRequestHandle(ClusterMgmtNativeHandler* slot) => FreeGcHandle(slot);
-    internal static void FreeClusterMgmtDeviceGidsHandle(ClusterMgmtGidsNativeHandler* slot) => FreeGcHandle(slot);
-    internal static void FreeBpmGcHandle(DeviceCmdNativeHandler* slot) => FreeGcHandle(slot);
 
     internal static void CopyNativeValue(NativeValue* target, NativeValue* source) => *target = *source;
     internal static void DestroyNativeValue(NativeValue* p) => Clear_(p);

@@ -30,10 +30,6 @@ internal unsafe partial class Module1
         pCbList = null;
     }
 
-    internal static bool IsInputViewSet<T>(ref T pVC) where T : class => pVC != null;
-
-    internal static bool IsViewControlSet(ref Owl.IViewControlBase pIVC) => pIVC != null;
-
     /// <summary>
     /// A new native block holding a copy of the given one (null stays null); ReleaseNative frees it.
     /// </summary>
