@@ -14,7 +14,6 @@ using NetClr;
 using Owl;
 using NativeLayouts;
 using System.Windows;
-using ViewChangedHandler = GuiClr.LprWatchlistMgmt.ViewChangedHandler;
 
 partial class Module1
 {
