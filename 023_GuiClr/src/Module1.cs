@@ -14,6 +14,7 @@ using NetClr;
 using Owl;
 using NativeLayouts;
 using System.Windows;
+using ViewChangedHandler = GuiClr.LprWatchlistMgmt.ViewChangedHandler;
 
 partial class Module1
 {
