@@ -1,0 +1,184 @@
+// Stand-in for the native client engine's directory views behind GuiClr.App.DirectoryViewVC (the
+// engine is a host program that is not rebuilt here; see README). The engine kept the site's
+// directory of settings in sync with the servers; this stand-in keeps one directory in memory per
+// site or server: a view opens on its paths and reports the entries under them, a write request
+// stores or removes entries and every open view on the same directory hears the change.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using EagleClr;
+
+namespace GuiClr.App
+{
+    public partial class DirectoryViewVC : Owl.apl, IManagedViewModel
+    {
+        private static readonly Dictionary<Gid, Dictionary<string, DirectoryEntry>> ms_directories = new Dictionary<Gid, Dictionary<string, DirectoryEntry>>();
+        private static readonly List<DirectoryViewVC> ms_openViews = new List<DirectoryViewVC>();
+
+        private readonly Gid m_gid;
+        private List<string> m_paths;
+
+        public DirectoryViewVC(ClusterGid clusterGid) : this((Gid)clusterGid)
+        {
+        }
+
+        public DirectoryViewVC(ServerGid serverGid) : this((Gid)serverGid)
+        {
+        }
+
+        private DirectoryViewVC(Gid gid)
+        {
+            m_gid = gid;
+            m_pNativeImpl = new NativeMem<DirectoryViewVCNativeImpl>();
+        }
+
+        public bool IsOpen
+        {
+            get { return m_paths != null; }
+        }
+
+        /// <summary>
+        /// Opens the view on the given paths (an entry lies under a path when its path starts with
+        /// it); the open result comes first, then the entries already there as one change.
+        /// </summary>
+        public virtual void Open(ViewType viewType, IList<string> paths)
+        {
+            if (m_disposed)
+                throw new ObjectDisposedException(GetType().Name);
+            m_viewType = viewType;
+            m_paths = new List<string>(paths);
+            lock (ms_openViews)
+                ms_openViews.Add(this);
+            _handler_ViewOpenResult?.Invoke(this, EagleClr.Error.Success);
+
+            var change = new ViewChanged();
+            foreach (DirectoryEntry entry in Directory_().Values.Where(e => Covers_(e.Path)))
+                change.AddModified.Add(entry);
+            if (change.AddModified.Count > 0)
+                raise_ViewChanged(this, change);
+        }
+
+        public virtual void Close()
+        {
+            if (m_paths == null)
+                return;
+            m_paths = null;
+            lock (ms_openViews)
+                ms_openViews.Remove(this);
+            raise_ViewClosed(this, new ViewClosed(EagleClr.Error.Success));
+        }
+
+        public void Request(bool bRevert, IList<DirectoryEntry> setList, IList<DirectoryEntry> removeList)
+        {
+            Request(bRevert, setList, removeList, null, null);
+        }
+
+        /// <summary>
+        /// A revert sends the entries under the given paths again, as they stand; otherwise the
+        /// set entries are stored (their attributes merged into what is there), the removed ones
+        /// dropped, and the open views on the directory hear of it. The handler gets the result.
+        /// </summary>
+        public virtual void Request(bool bRevert, IList<DirectoryEntry> setList, IList<DirectoryEntry> removeList, IList<string> revertPaths, ViewRequestResultHandler handler)
+        {
+            EagleClr.Error refusal = m_paths == null ? EagleClr.Error.InvalidState
+                : !bRevert && m_viewType != ViewType.write && (setList?.Count > 0 || removeList?.Count > 0) ? EagleClr.Error.ReadOnly
+                : EagleClr.Error.Success;
+            if (refusal != EagleClr.Error.Success)
+            {
+                handler?.Invoke(this, Result_(setList, removeList, refusal));
+                return;
+            }
+
+            Dictionary<string, DirectoryEntry> directory = Directory_();
+            var change = new ViewChanged();
+            if (bRevert)
+            {
+                foreach (DirectoryEntry entry in directory.Values.Where(e => revertPaths == null || revertPaths.Any(p => e.Path.StartsWith(p, StringComparison.Ordinal))))
+                    change.AddModified.Add(entry);
+                ViewRevertResultCb_((int)EagleClr.Error.Success);
+                raise_ViewChanged(this, change);
+                handler?.Invoke(this, Result_(null, null, EagleClr.Error.Success));
+                return;
+            }
+
+            foreach (DirectoryEntry entry in setList ?? new List<DirectoryEntry>())
+            {
+                if (!directory.TryGetValue(entry.Path, out DirectoryEntry stored))
+                    directory[entry.Path] = stored = new DirectoryEntry { Path = entry.Path };
+                foreach (KeyValuePair<string, GuiClr.Iotas.Iota> attribute in entry.Attributes)
+                    stored.Attributes[attribute.Key] = attribute.Value;
+                change.AddModified.Add(stored);
+            }
+            foreach (DirectoryEntry entry in removeList ?? new List<DirectoryEntry>())
+            {
+                if (directory.Remove(entry.Path))
+                    change.Deleted.Add(entry.Path);
+            }
+
+            handler?.Invoke(this, Result_(setList, removeList, EagleClr.Error.Success));
+            List<DirectoryViewVC> views;
+            lock (ms_openViews)
+                views = ms_openViews.Where(v => v.m_gid.Equals(m_gid)).ToList();
+            foreach (DirectoryViewVC view in views)
+                view.OnChanged_(change);
+        }
+
+        protected void raise_ViewRevertResult(object sender, EagleClr.Error error)
+        {
+            _handler_ViewRevertResult?.Invoke(sender, error);
+        }
+
+        /// <summary>
+        /// One feedback per requested path, accepted or rejected with the reason.
+        /// </summary>
+        private static Pb.CmnSys.Directory.ViewRequestResult Result_(IList<DirectoryEntry> setList, IList<DirectoryEntry> removeList, EagleClr.Error error)
+        {
+            var result = new Pb.CmnSys.Directory.ViewRequestResult();
+            IEnumerable<DirectoryEntry> entries = (setList ?? new List<DirectoryEntry>()).Concat(removeList ?? new List<DirectoryEntry>());
+            foreach (DirectoryEntry entry in entries)
+            {
+                var feedback = new Pb.CmnSys.Directory.ViewRequestFeedback { path = entry.Path };
+                (error == EagleClr.Error.Success ? result.accepted : result.rejected).Add(feedback);
+            }
+            return result;
+        }
+
+        private void OnChanged_(ViewChanged change)
+        {
+            var mine = new ViewChanged();
+            foreach (DirectoryEntry entry in change.AddModified.Where(e => Covers_(e.Path)))
+                mine.AddModified.Add(entry);
+            foreach (string path in change.Deleted.Where(Covers_))
+                mine.Deleted.Add(path);
+            if (mine.AddModified.Count > 0 || mine.Deleted.Count > 0)
+                raise_ViewChanged(this, mine);
+        }
+
+        private bool Covers_(string path)
+        {
+            List<string> paths = m_paths;
+            return paths != null && paths.Any(p => path.StartsWith(p, StringComparison.Ordinal));
+        }
+
+        private Dictionary<string, DirectoryEntry> Directory_()
+        {
+            lock (ms_directories)
+            {
+                if (!ms_directories.TryGetValue(m_gid, out Dictionary<string, DirectoryEntry> directory))
+                    ms_directories[m_gid] = directory = new Dictionary<string, DirectoryEntry>();
+                return directory;
+            }
+        }
+    }
+}
+
+/// <summary>
+/// The engine's start values for the native globals that 023 initializes (Module1.wvr and the
+/// others); the stand-in engine starts them at zero.
+/// </summary>
+internal unsafe partial class Module1
+{
+    internal static int bjxa() => 0;
+
+    internal static int bjxb() => 0;
+}
