@@ -1,53 +1,10 @@
 // Stand-in for the native client engine's stream group (the engine is a host program that is not
-// rebuilt here; see README): the native half of GuiClr.App.StreamGroupVC and the model base it
-// derives from. It takes the playback calls, keeps the group's state (initialized, active,
-// play/pause, speed, repeat, gap skipping, time bounds, current time, focused stream) and raises
-// the callbacks the managed code waits for. It decodes no video: while playing, the current time
+// rebuilt here; see README): the native half of GuiClr.App.StreamGroupVC. It takes the playback
+// calls, keeps the group's state (initialized, active, play/pause, speed, repeat, gap skipping,
+// time bounds, current time, focused stream) and raises the callbacks the managed code waits for. It decodes no video: while playing, the current time
 // runs with the wall clock times the speed, inside the time bounds once they are set.
 using System;
 using System.Runtime.InteropServices;
-
-namespace Owl
-{
-    /// <summary>
-    /// Base of the managed view controllers that own a native model: reference counted, detached
-    /// from the model when disposed.
-    /// </summary>
-    public abstract class apl : IDisposable
-    {
-        private int m_refCount;
-
-        public virtual int IncreaseRefCount()
-        {
-            return System.Threading.Interlocked.Increment(ref m_refCount);
-        }
-
-        public virtual void DecreaseRefCount()
-        {
-            if (System.Threading.Interlocked.Decrement(ref m_refCount) <= 0)
-                Dispose();
-        }
-
-        protected virtual void OnDetach_()
-        {
-        }
-
-        protected void Detach()
-        {
-            OnDetach_();
-        }
-
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-        {
-        }
-
-        public void Dispose()
-        {
-            Dispose(true);
-            GC.SuppressFinalize(this);
-        }
-    }
-}
 
 namespace GuiClr.App
 {
