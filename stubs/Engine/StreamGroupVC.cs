@@ -1,8 +1,9 @@
 // Stand-in for the native client engine's stream group (the engine is a host program that is not
 // rebuilt here; see README): the native half of GuiClr.App.StreamGroupVC. It takes the playback
 // calls, keeps the group's state (initialized, active, play/pause, speed, repeat, gap skipping,
-// time bounds, current time, focused stream) and raises the callbacks the managed code waits for. It decodes no video: while playing, the current time
-// runs with the wall clock times the speed, inside the time bounds once they are set.
+// time bounds, current time, focused stream) and raises the callbacks the managed code waits for.
+// It decodes no video: while playing, the current time runs with the wall clock times the speed,
+// inside the time bounds once they are set.
 using System;
 using System.Runtime.InteropServices;
 
