@@ -13,10 +13,13 @@ public enum ClientRefObjectType_t
     TextSource
 }
 
-public enum Direction_t
+namespace Eagle
 {
-    _Forward,
-    _Backward
+    public enum Direction_t
+    {
+        _Forward,
+        _Backward
+    }
 }
 
 public enum DoorEventDetail_t
@@ -249,6 +252,40 @@ public enum OsType_t
 namespace Hardware
 {
     public enum GpuArchitecture_t
+    {
+    }
+}
+
+namespace CmnSys.Users
+{
+    /// <summary>
+    /// The bit offsets of the native group privilege set; the same numbers as GuiClr.App's
+    /// VmsGroupPrivilege, which callers cast into it.
+    /// </summary>
+    public enum VmsPrivilegesOffsets_t
+    {
+        AccessControlGrantDoor = 54
+    }
+}
+
+namespace CmnClient.Input
+{
+    /// <summary>
+    /// A native input action; its numbers are GuiClr.App.InputActionType's (InputVC casts one into
+    /// the other).
+    /// </summary>
+    public enum InputAction_t
+    {
+    }
+}
+
+namespace CmnSys.SystemInfos
+{
+    /// <summary>
+    /// The bit offsets of the native server capability set; the same numbers as GuiClr.App's
+    /// ServerCap, which callers cast into it.
+    /// </summary>
+    public enum VmsServerCapsOffsets_t
     {
     }
 }
