@@ -5,26 +5,10 @@ namespace GuiClr
     /// copy the value out before the handler returns.
     /// </summary>
     public unsafe delegate void StringHandler( std.PackedValue* str );
-    /// <summary>
-    /// The error value travels alongside the uuid pointer. The handler must not keep the pointer
-    /// after it returns.
-    /// </summary>
-    internal unsafe delegate void UuidErrorHandler( Eagle.Uuid* uuid, int error );
-    internal unsafe delegate void UuidHandler( Eagle.Uuid* uuid );
 }
 
 namespace GuiClr.Alarms
 {
-    /// <summary>
-    /// The config pointer refers to native memory. The managed side cannot check its lifetime.
-    /// </summary>
-    internal unsafe delegate void AlarmConfigHandler( boost.NativeRecordBasalt* config );
-    internal unsafe delegate void AlarmInfoHandler( Eagle.Uuid* uuid, boost.NativeRecordFjord* info );
-    /// <summary>
-    /// Two distinct uuid pointers arrive in this order. Swapping the arguments compiles silently
-    /// because both have the same type.
-    /// </summary>
-    internal unsafe delegate void UuidUuidHandler( Eagle.Uuid* uuid1, Eagle.Uuid* uuid2 );
 }
 
 namespace GuiClr.Client
@@ -37,17 +21,6 @@ namespace GuiClr.Client
     /// </summary>
     public delegate void SetupPageStateHandler( object sender, CmnClient.SetupPageState_t lockState );
     public delegate void InteropSetupPageStateCb( CmnClient.SetupPageState_t lockState );
-    internal delegate void CmdResultHandler( uint cmdId, int error );
-    /// <summary>
-    /// All three pointers refer to native memory. Copy the owner strings before the callback
-    /// returns if they are needed later.
-    /// </summary>
-    internal unsafe delegate void InteropPTZControlsLockedCb( CmnSys.DeviceAddress* device, std.PackedValue* ownerUserName, std.PackedValue* ownerMachineName );
-    /// <summary>
-    /// U1 marshals the flag as a one-byte native bool rather than the default 4-byte Win32 BOOL.
-    /// Removing it would misread the value.
-    /// </summary>
-    internal unsafe delegate void PtzTourActiveHandler( CmnSys.DeviceAddress* device, [ MarshalAs( UnmanagedType.U1 ) ] bool bActive );
 }
 
 namespace GuiClr.Client.AlarmMgmt

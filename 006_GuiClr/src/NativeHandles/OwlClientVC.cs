@@ -285,35 +285,6 @@ namespace NativeHandles {
     }
 }
 
-/// <summary>
-/// Holds a GCHandle as a 64-bit value so that native code can embed a managed reference; the size
-/// is fixed at 8 bytes whatever the process bitness.
-/// </summary>
-[StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct GcHandleBox {
-    private long m_handle;
-
-    /// <summary>
-    /// Copying allocates a new, independent handle to the same target, so the source and the target
-    /// must each be freed separately.
-    /// </summary>
-    public static unsafe void CopyHandle(GcHandleBox* pTarget, GcHandleBox* pSource) {
-        GCHandle source = (GCHandle)new IntPtr(pSource->m_handle);
-        IntPtr handle = (IntPtr)GCHandle.Alloc(source.Target);
-        pTarget->m_handle = handle.ToInt64();
-    }
-
-    /// <summary>
-    /// Zeroes the slot after freeing it. Freeing a zero slot again fails, because GCHandle.Free
-    /// throws on an unallocated handle.
-    /// </summary>
-    public static unsafe void FreeHandle(GcHandleBox* pBox) {
-        GCHandle handle = (GCHandle)new IntPtr(pBox->m_handle);
-        handle.Free();
-        pBox->m_handle = 0L;
-    }
-}
-
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct GcHandleBoxTwo {
     private long m_handle;

@@ -5,17 +5,17 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows;
 
-namespace Owl
+namespace std
 {
-    namespace std
-    {
 		[StructLayout(LayoutKind.Sequential, Size = 4)]
 		[NativeCppClass]
 		internal struct NativeObject
 		{
 
 		}
-	}
+}
+namespace Owl
+{
     internal partial class NativeHandleWrapper : IDisposable
     {
 		public unsafe std.NativeObject* GetRef()

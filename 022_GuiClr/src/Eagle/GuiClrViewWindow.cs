@@ -61,27 +61,6 @@ namespace Eagle
         long nativeData;
     }
     
-    [StructLayout(LayoutKind.Sequential, Size = 24)]
-    struct CodeLocation
-    {
-        long nativeData;
-    }
-
-    [StructLayout(LayoutKind.Sequential, Size = 168)]
-    struct ConfigManager
-    {
-        long nativeData;
-    }
-
-    /// <summary>
-    /// This is not System.DateTime; see TransactionLine for the name clash this causes.
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 32)]
-    struct DateTime
-    {
-        long nativeData;
-    }
-
     /// <summary>
     /// These four-byte wrappers keep each native integer kind a distinct managed type, so an index
     /// cannot be passed where an offset, handle id or slot id is expected.
@@ -128,29 +107,6 @@ namespace Eagle
         int nativeData;
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
-    struct LocalizationHelper
-    {
-        long nativeData;
-    }
-
-    /// <summary>
-    /// UnsafeValueType makes the JIT put overrun checks around stack instances of this block,
-    /// because it holds unmanaged data the runtime cannot bounds-check.
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 136)]
-    [System.Runtime.CompilerServices.UnsafeValueType()]
-    struct LogExec
-    {
-        long nativeData;
-    }
-
-    [StructLayout(LayoutKind.Sequential, Size = 32)]
-    struct LogManager
-    {
-        long nativeData;
-    }
-
     [StructLayout(LayoutKind.Sequential, Size = 56)]
     struct NativeSession
     {
@@ -170,22 +126,6 @@ namespace Eagle
 
 namespace Eagle.Config
 {
-    /// <summary>
-    /// The namespace and type share the name Config. Inside namespace Eagle, a bare Config names
-    /// the namespace, so the type must be written Eagle.Config.Config.
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 96)]
-    struct Config
-    {
-        long nativeData;
-    }
-
-    [StructLayout(LayoutKind.Sequential, Size = 136)]
-    [System.Runtime.CompilerServices.UnsafeValueType()]
-    struct FloatConfigItem
-    {
-        long nativeData;
-    }
 
     [StructLayout(LayoutKind.Sequential, Size = 136)]
     [System.Runtime.CompilerServices.UnsafeValueType()]
@@ -197,16 +137,6 @@ namespace Eagle.Config
 
 namespace Eagle.Fs
 {
-    /// <summary>
-    /// Shares its name with System.IO.Path. Files importing both System.IO and Eagle.Fs must write
-    /// Eagle.Fs.Path.
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 40)]
-    [System.Runtime.CompilerServices.UnsafeValueType()]
-    public struct Path
-    {
-        long nativeData;
-    }
 }
 
 //-----------------------------------------------------------------------------
@@ -219,10 +149,6 @@ namespace GuiClr
     public unsafe delegate void InteropTimelineDataGraphicsBufferCb(boost.GraphicsBuffer *pBuffer);
 
     unsafe public delegate void SysTimeTimeHandler(SysTime* p0, SysTime* p1);
-
-    public unsafe delegate void   UuidErrorHandler(UniqueId* p0, int p1);
-
-    unsafe public delegate void   UuidHandler(UniqueId* p0);
 
     public unsafe delegate void  UuidTimeHandler(UniqueId* uuid, SysTime* time);
 }
@@ -250,11 +176,6 @@ namespace GuiClr.App
         long nativeData;
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 32)]
-    struct UuidVect_t
-    {
-        long nativeData;
-    }
 }
 
 //-----------------------------------------------------------------------------
@@ -312,28 +233,11 @@ namespace GuiClr.Alarms
 //
 namespace GuiClr.Client.ViewControls
 {
-public delegate void AuthenticationHandler(uint authenticated, uint corrupted, float pctDone);
 
-public unsafe delegate void DeviceDiscoveryInfoHandler(std.DeviceList* devices);
-
-public unsafe delegate void DeviceManagerResultHandler(uint requestId, int error, std.DeviceIdList* devices, float progress);
-
-public unsafe delegate void EntityInfoHandler(boost.BoostKh* p0);
-
-public unsafe delegate void InteropServerStatusPtrListCb(std.ServerList* servers);
-
-public unsafe delegate void InteropViewTabCb(Eagle.UniqueId* id, boost.ViewTab* pViewTab);
-
-public unsafe delegate void RootInfoHandler(boost.RootInfo* p0);
-
-public unsafe delegate void TextSourceInfoHandler(boost.TextSourceInfo* p0);
-
-public unsafe delegate void TextSourceListInfoHandler(boost.TextSourceListInfo* p0);
 }
 
 namespace GuiClr.Client
 {
-public delegate void CmdResultHandler(uint cmdId, int error);
 
 public unsafe delegate void InteropPTZControlsLockedCb(CmnSys.DeviceAddress* device, std.NativeUtf8String* ownerUserName, std.NativeUtf8String* ownerMachineName);
 
@@ -349,14 +253,7 @@ public unsafe delegate void PtzTourActiveHandler(CmnSys.DeviceAddress* device, [
 //
 namespace GuiClr.Common.ViewControls
 {
-    delegate void       ActionHandler(InputAction_t             primary,
-                                      InputAction_t             secondary);
 
-    /// <summary>
-    /// One-byte bool marshaling, as in PtzTourActiveHandler.
-    /// </summary>
-    delegate void       ButtonHandler(byte                      buttonIdx,
-                                      [MarshalAs(UnmanagedType.U1)] bool bPressed);
 }
 
 //-----------------------------------------------------------------------------
@@ -658,16 +555,6 @@ namespace GuiClr.Timeline
 //
 namespace GuiClr.ViewLayout
 {
-    /// <summary>
-    /// none = 0 is the default, so a fresh or zeroed state means the mouse is over no row or
-    /// column.
-    /// </summary>
-    enum ViewLayoutEditPanelMouseState_t
-    {
-        none        = 0,
-        overRow     = 1,
-        overColumn  = 2
-    }
 }
 
 //-----------------------------------------------------------------------------

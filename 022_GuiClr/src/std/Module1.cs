@@ -848,38 +848,10 @@ namespace std
 
 namespace CmnSys
 {
-	[CLSCompliant(false), MiscellaneousBits(64), UnsafeValueType, NativeCppClass, DebugInfoInPDB, StructLayout(LayoutKind.Sequential, Size = 88)]
-	public struct DeviceAddress
-	{
-		private long m_data;
-
-		[SpecialName]
-		public unsafe static void AssignFrom(DeviceAddress* e, DeviceAddress* m)
-		{
-			Module1.ryq(e, m);
-		}
-
-		[SpecialName]
-		public unsafe static void Destroy(DeviceAddress* e)
-		{
-			Module1.ryr(e);
-		}
-	}
 }
 
 namespace Eagle
 {
-	[StructLayout(LayoutKind.Sequential, Size = 8), MiscellaneousBits(64), NativeCppClass, DebugInfoInPDB]
-	public struct SysTime
-	{
-		private long m_data;
-
-		[SpecialName]
-		public unsafe static void AssignFrom(SysTime* e, SysTime* m)
-		{
-			Module1.rvw(e, m);
-		}
-	}
 }
 
 namespace boost
