@@ -89,5 +89,13 @@ namespace NativeBridge
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// Both paths detach the callbacks and free the model storage that Initialize allocated.
+        /// </summary>
+        protected virtual unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            OnDetach_();
+        }
     }
 }

@@ -55,6 +55,19 @@ internal abstract partial class ViewModelBase : IViewControlBase, IDisposable
         GC.SuppressFinalize(this);
     }
 
+    /// <summary>
+    /// Both paths detach the callbacks and free the model storage that Initialize allocated.
+    /// </summary>
+    protected virtual unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+    {
+        OnDetach_();
+        if (m_pModel != null)
+        {
+            Module1.delete(m_pModel);
+            m_pModel = null;
+        }
+    }
+
     public unsafe void Initialize()
     {
         // Eight bytes of native memory for the model; CreateModel_ builds it there and returns the

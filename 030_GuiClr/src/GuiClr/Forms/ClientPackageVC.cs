@@ -10,6 +10,19 @@ namespace GuiClr.Forms;
 
 internal partial class ClientPackageVC : ViewModelBase
 {
+    /// <summary>
+    /// The model lives in the client engine (a stand-in here, see README): the storage that Initialize
+    /// hands over is the model, and the engine raises this VC's events itself, so no callback is hooked.
+    /// </summary>
+    protected override unsafe ft* CreateModel_(ft* p0)
+    {
+        return p0;
+    }
+
+    protected override void AttachCbs_()
+    {
+    }
+
     private NewPackageHandler m_newPackageAvailable;
 
     private FloatHandler m_packageDownloadProgress;

@@ -9,6 +9,24 @@ namespace GuiClr.Forms
     /////////////////////////////////////////////////////////////////////////
     internal partial class SystemBugReportVC : NativeBridge.RefCountedViewModel
     {
+        /// <summary>
+        /// The model lives in the client engine (a stand-in here, see README): the storage that Initialize
+        /// hands over is the model, and the engine raises this VC's events itself, so no callback is hooked.
+        /// </summary>
+        protected override unsafe boost.ViewModelNative* CreateModel_(boost.ViewModelNative* p0)
+        {
+            return p0;
+        }
+
+        protected override void AttachCbs_()
+        {
+        }
+
+        public override unsafe boost.ViewModelNative* this[boost.ViewModelNative* pModel]
+        {
+            get { return m_pModel; }
+        }
+
         public SystemBugReportVC()
         {
         }

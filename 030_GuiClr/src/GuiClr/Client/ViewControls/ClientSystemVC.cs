@@ -5,6 +5,19 @@ namespace GuiClr.Client.ViewControls
 {
     internal partial class ClientSystemVC : ViewModelBase2
     {
+        /// <summary>
+        /// The model lives in the client engine (a stand-in here, see README): the storage that Initialize
+        /// hands over is the model, and the engine raises this VC's events itself, so no callback is hooked.
+        /// </summary>
+        protected override unsafe boost.ViewModel* CreateModel_(boost.ViewModel* p0)
+        {
+            return p0;
+        }
+
+        protected override void AttachCbs_()
+        {
+        }
+
         private InteropServerStatusPtrListCb NewServerListEvent;
         private UuidErrorHandler ServerAddUpdateEvent;
         private DeviceDiscoveryInfoHandler NewDeviceDiscoveryListEvent;
