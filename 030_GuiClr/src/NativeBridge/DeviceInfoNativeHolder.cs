@@ -11,6 +11,19 @@ namespace NativeBridge
         private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
         /// <summary>
+        /// Frees the held native object once; later calls find nothing to free.
+        /// </summary>
+        public unsafe void Clear()
+        {
+            if (pNative != null)
+            {
+                Module1.@delete(pNative);
+                pNative = null;
+                m_pDeleter = null;
+            }
+        }
+
+        /// <summary>
         /// The finalizer releases native memory when Dispose was never called.
         /// </summary>
         ~DeviceInfoNativeHolder()

@@ -13,6 +13,19 @@ namespace NativeBridge
         private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
         /// <summary>
+        /// Frees the held native object once; later calls find nothing to free.
+        /// </summary>
+        public unsafe void Clear()
+        {
+            if (pNative != null)
+            {
+                Module1.@delete(pNative);
+                pNative = null;
+                m_pDeleter = null;
+            }
+        }
+
+        /// <summary>
         /// Both the finalizer and Dispose end in Clear; an explicit Dispose suppresses the
         /// finalizer, so Clear runs once from here.
         /// </summary>

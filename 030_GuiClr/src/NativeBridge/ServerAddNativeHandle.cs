@@ -13,6 +13,19 @@ namespace NativeBridge
         private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
         /// <summary>
+        /// Frees the held native object once; later calls find nothing to free.
+        /// </summary>
+        public unsafe void Clear()
+        {
+            if (pNative != null)
+            {
+                Module1.@delete(pNative);
+                pNative = null;
+                m_pDeleter = null;
+            }
+        }
+
+        /// <summary>
         /// The finalizer backs up Dispose: both paths end in Clear, and Dispose suppresses the
         /// finalizer so it does not reach Clear again.
         /// </summary>

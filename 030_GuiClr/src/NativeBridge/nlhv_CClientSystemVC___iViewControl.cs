@@ -196,6 +196,19 @@ namespace NativeBridge
         private std.NativeObjectA* pNative;
         private IAutoNativePtrDeleter* m_pDeleter;
 
+        /// <summary>
+        /// Frees the held native object once; later calls find nothing to free.
+        /// </summary>
+        public void Clear()
+        {
+            if (pNative != null)
+            {
+                Module1.@delete(pNative);
+                pNative = null;
+                m_pDeleter = null;
+            }
+        }
+
         ~NativePtrWrapperA()
         {
             this.Clear();
@@ -263,6 +276,19 @@ namespace NativeBridge
     {
         private std.NativeObjectB* pNative;
         private IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// Frees the held native object once; later calls find nothing to free.
+        /// </summary>
+        public void Clear()
+        {
+            if (pNative != null)
+            {
+                Module1.@delete(pNative);
+                pNative = null;
+                m_pDeleter = null;
+            }
+        }
 
         ~NativePtrWrapperB()
         {
@@ -332,6 +358,19 @@ namespace NativeBridge
         private std.NativeObjectC* pNative;
         private IAutoNativePtrDeleter* m_pDeleter;
 
+        /// <summary>
+        /// Frees the held native object once; later calls find nothing to free.
+        /// </summary>
+        public void Clear()
+        {
+            if (pNative != null)
+            {
+                Module1.@delete(pNative);
+                pNative = null;
+                m_pDeleter = null;
+            }
+        }
+
         ~NativePtrWrapperC()
         {
             this.Clear();
@@ -400,6 +439,19 @@ namespace NativeBridge
         private std.NativeObjectD* pNative;
         private IAutoNativePtrDeleter* m_pDeleter;
 
+        /// <summary>
+        /// Frees the held native object once; later calls find nothing to free.
+        /// </summary>
+        public void Clear()
+        {
+            if (pNative != null)
+            {
+                Module1.@delete(pNative);
+                pNative = null;
+                m_pDeleter = null;
+            }
+        }
+
         ~NativePtrWrapperD()
         {
             this.Clear();
@@ -467,6 +519,19 @@ namespace NativeBridge
     {
         private GuiClr.Client.ViewControls.ClientSystemVCNativeImpl* pNative;
         private IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// Frees the held native object once; later calls find nothing to free.
+        /// </summary>
+        public void Clear()
+        {
+            if (pNative != null)
+            {
+                Module1.@delete(pNative);
+                pNative = null;
+                m_pDeleter = null;
+            }
+        }
 
         ~ClientSystemVcNativeWrapper()
         {
