@@ -13,6 +13,16 @@ internal partial class DateTimeOps
     }
 
     /// <summary>
+    /// A SysTime (nanoseconds since the epoch, UTC) as a DateTime, in the user's local time when
+    /// bLocalTime is set.
+    /// </summary>
+    public static unsafe DateTime SysTimeToSystemDateTime(SysTime* sysTime, bool bLocalTime)
+    {
+        DateTime utc = EagleClr.DateTimeOps.NanoSecondsToDateTime(Module1.grn(sysTime));
+        return bLocalTime ? EagleClr.DateTimeOps.ToLocalTime(utc) : utc;
+    }
+
+    /// <summary>
     /// The native value counts units 100 times finer than TimeSpan ticks; for example 5000 becomes
     /// 50 ticks. Any remainder below 100 is dropped.
     /// </summary>
