@@ -27,4 +27,13 @@ internal unsafe partial class Module1
     {
         *(long*)sysTime = nanoSeconds;
     }
+
+    /// <summary>
+    /// True when the string reference holds a string (the empty string counts).
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsNonNullString(ref string value)
+    {
+        return value != null;
+    }
 }

@@ -8,11 +8,8 @@ namespace CmnSys
     /// <summary>
     /// How the client reaches a server (a 4-byte native enum; MappedComboBox compares it as int).
     /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
-    [NativeCppClass]
-    public struct ServerConnectionType_t
+    public enum ServerConnectionType_t
     {
-        private int _storage;
     }
 
     /// <summary>

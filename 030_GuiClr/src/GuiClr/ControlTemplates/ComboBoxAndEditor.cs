@@ -275,6 +275,18 @@ namespace GuiClr.ControlTemplates
 			GC.SuppressFinalize(this);
 		}
 
+		/// <summary>
+		/// Frees the item's own copy of the value, on both paths.
+		/// </summary>
+		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (m_pValue != null)
+			{
+				global::Module1.@delete(m_pValue);
+				m_pValue = null;
+			}
+		}
+
 		public unsafe MappedValueItem(string pString, float* value)
 		{
 			m_pString = pString;

@@ -255,6 +255,18 @@ namespace GuiClr.ControlTemplates
         }
 
         /// <summary>
+        /// Frees the item's own copy of the value, on both paths.
+        /// </summary>
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (m_pValue != null)
+            {
+                Marshal.FreeHGlobal((IntPtr)m_pValue);
+                m_pValue = null;
+            }
+        }
+
+        /// <summary>
         /// Copies the value into an int-sized unmanaged block of its own, so the caller's pointer
         /// need not outlive the call. New items start visible.
         /// </summary>

@@ -37,4 +37,12 @@ public partial class AboutForm : SplashScreen
             base.Cursor = Cursors.Default;
         }
     }
+
+    /// <summary>
+    /// Opens the legal notice file with the program the system associates with it.
+    /// </summary>
+    private void ShowLegalNotice_()
+    {
+        System.Diagnostics.Process.Start(m_pLegalNoticeFile);
+    }
 }
