@@ -39,6 +39,16 @@ namespace CmnClient
 namespace boost
 {
     /// <summary>
+    /// The formatter block (boost::format) behind NativeBridge.LocalizationHelper: the same
+    /// 264-byte block as EagleClr.Detail.Formatter.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 264)]
+    [NativeCppClass]
+    internal struct BoostCt
+    {
+    }
+
+    /// <summary>
     /// A view model's native shared pointer, as RefCountedViewModel allocates it (8 bytes).
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 8)]
