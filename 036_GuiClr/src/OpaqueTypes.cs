@@ -80,12 +80,69 @@ internal struct DeviceTreeTextSourceNodeNativeImpl
     private long _storage;
 }
 
+/// <summary>
+/// The sites model behind SitesVC (its 8-byte model storage).
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+public struct SitesModel
+{
+    private long _storage;
+}
+
+/// <summary>
+/// The map model behind MapVC (its 8-byte model storage).
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct MapModel
+{
+    private long _storage;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct CoordinatePair
+{
+    private long _storage;
+}
+
+/// <summary>
+/// The saved view tab a saved-views node stands for.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+public struct SsettingsTab
+{
+    private long _storage;
+}
+
+/// <summary>
+/// The status block of a server node.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+public struct ServerStatus
+{
+    private long _storage;
+}
+
 // The native state behind the trees and the obfuscated native types 036 points at.
 namespace GuiClr.DeviceTree
 {
+    /// <summary>
+    /// The native list of device addresses a tree fills with its checked or unchecked devices.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 32)]
+    [NativeCppClass]
+    public struct DeviceAddressVect_t
+    {
+        private long _storage;
+    }
+
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct DeviceTreeNativeImpl
+    public struct DeviceTreeNativeImpl
     {
         private long _storage;
     }
@@ -123,7 +180,7 @@ namespace boost
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct SiteList
+    public struct SiteList
     {
         private long _storage;
     }
@@ -137,14 +194,14 @@ namespace boost
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct go
+    public struct go
     {
         private long _storage;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct pr
+    public struct pr
     {
         private long _storage;
     }

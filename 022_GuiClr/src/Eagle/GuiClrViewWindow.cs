@@ -273,16 +273,6 @@ namespace GuiClr.ControlTemplates
 //
 namespace GuiClr.DeviceTree
 {
-    /// <summary>
-    /// This is one of three 32-byte DeviceAddressVect_t placeholders, the others in GuiClr.App and
-    /// GuiClr.ImagePanel. They are separate types, and a pointer to one does not convert to
-    /// another.
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 32)]
-    struct DeviceAddressVect_t
-    {
-        long nativeData;
-    }
 
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     struct ServerObjectIdVect_t

@@ -211,7 +211,7 @@ internal sealed partial class UuidDelegateInvoker: RefCountedInvokerBase
 
     // PRIVATE MEMBER VARIABLES
     private unsafe GuiClr.UuidHandler m_pDelegate;
-    private unsafe Eagle.NativeUuid* m_pParam1;
+    private unsafe Eagle.Uuid* m_pParam1;
 }
 
 internal sealed partial class ErrorDelegateInvoker: RefCountedInvokerBase

@@ -19,7 +19,7 @@ namespace Owl
     {
       // Raw native allocation; if CreateModel_ throws, the block is freed and the exception
       // rethrown, so nothing leaks.
-      SitesModel* ptr = (SitesModel*) NativeModule.@new(8ul);
+      SitesModel* ptr = (SitesModel*) Module1.@new(8ul);
       SitesModel* tmp;
       try
       {
@@ -36,7 +36,7 @@ namespace Owl
       }
       catch
       {
-        NativeModule.delete((void*) ptr);
+        Module1.delete((void*) ptr);
         throw;
       }
       m_pModel = tmp;
@@ -72,6 +72,19 @@ namespace Owl
     {
       Dispose(true);
       System.GC.SuppressFinalize(this);
+    }
+
+    /// <summary>
+    /// Both paths detach the callbacks and free the model storage that Initialize allocated.
+    /// </summary>
+    protected virtual unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+    {
+      OnDetach_();
+      if (m_pModel != null)
+      {
+        Module1.delete(m_pModel);
+        m_pModel = null;
+      }
     }
   }
 }

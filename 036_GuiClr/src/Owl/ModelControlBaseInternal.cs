@@ -19,7 +19,7 @@ namespace Owl
     {
       // Raw native allocation, freed and rethrown if CreateModel_ throws, so a failed build leaks
       // nothing.
-      MapModel* ptr = (MapModel*)NativeModule.@new(8ul);
+      MapModel* ptr = (MapModel*)Module1.@new(8ul);
       MapModel* tmp;
       try
       {
@@ -35,7 +35,7 @@ namespace Owl
       }
       catch
       {
-        NativeModule.delete((void*)ptr);
+        Module1.delete((void*)ptr);
         throw;
       }
       m_pModel = tmp;
@@ -71,6 +71,19 @@ namespace Owl
     {
       Dispose(true);
       System.GC.SuppressFinalize(this);
+    }
+
+    /// <summary>
+    /// Both paths detach the callbacks and free the model storage that Initialize allocated.
+    /// </summary>
+    protected virtual unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+    {
+      OnDetach_();
+      if (m_pModel != null)
+      {
+        Module1.delete(m_pModel);
+        m_pModel = null;
+      }
     }
   }
 }

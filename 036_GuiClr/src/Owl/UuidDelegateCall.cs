@@ -10,7 +10,7 @@ namespace Owl
 
 		private GuiClr.UuidHandler m_pDelegate;
 
-		private unsafe Eagle.NativeUuid * m_pParam1;
+		private unsafe Eagle.Uuid * m_pParam1;
 
 		/// <summary>
 		/// The UUID pointer goes to the handler unchanged, so it has to stay valid until the call

@@ -467,7 +467,7 @@ namespace GuiClr.DeviceTree
             }
         }
 
-        protected unsafe void raise_TextSourceChecked(Eagle.NativeUuid* pUuid, bool bChecked)
+        protected unsafe void raise_TextSourceChecked(Eagle.Uuid* pUuid, bool bChecked)
         {
             UuidBoolHandler handler = TextSourceChecked_;
             if (handler != null)

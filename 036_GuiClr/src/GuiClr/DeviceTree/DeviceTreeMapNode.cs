@@ -28,8 +28,8 @@ namespace GuiClr.DeviceTree
       // stored copy.
       set
       {
-        NativeModule.MapAssign(m_pNativeImpl.GetRef(), value);
-        Text = StringOps.StdStringToSystemString(NativeModule.MapName(NativeModule.mapDefinition(value)));
+        Module1.MapAssign(m_pNativeImpl.GetRef(), value);
+        Text = StringOps.StdStringToSystemString(Module1.MapName(Module1.mapDefinition(value)));
       }
     }
 

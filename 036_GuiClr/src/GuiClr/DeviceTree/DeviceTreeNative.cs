@@ -48,6 +48,16 @@ namespace GuiClr.DeviceTree
             nodeType = nodeType_;
         }
 
+        /// <summary>
+        /// The key order of the tree's overlay image list: by node type, then by state.
+        /// </summary>
+        public int CompareTo( object obj )
+        {
+            NodeStatus other = (NodeStatus)obj;
+            int result = ((int)nodeType).CompareTo( (int)other.nodeType );
+            return result != 0 ? result : ((int)nodeState).CompareTo( (int)other.nodeState );
+        }
+
     }
 
 }

@@ -24,7 +24,7 @@ namespace GuiClr.DeviceTree
       }
       set
       {
-        NativeModule.ssettingsTabCpy(m_pNativeImpl.GetRef(), value);
+        Module1.ssettingsTabCpy(m_pNativeImpl.GetRef(), value);
         Update_(); 
       }
     }
@@ -58,13 +58,13 @@ namespace GuiClr.DeviceTree
       // "Name (7)".
       if (logicalId <= 0)
       {
-        Text = StringOps.StdStringToSystemString(NativeModule.tabTableName(NativeModule.ssettingsTabBase(m_pNativeImpl.GetRef())));
+        Text = StringOps.StdStringToSystemString(Module1.tabTableName(Module1.ssettingsTabBase(m_pNativeImpl.GetRef())));
       }
       else
       {
         int id = logicalId;
         Text =
-          StringOps.StdStringToSystemString(NativeModule.tabTableName(NativeModule.ssettingsTabBase(m_pNativeImpl.GetRef()))) +
+          StringOps.StdStringToSystemString(Module1.tabTableName(Module1.ssettingsTabBase(m_pNativeImpl.GetRef()))) +
           " (" + id.ToString() + ")";
       }
     }

@@ -27,9 +27,9 @@ namespace GuiClr.DeviceTree
       // visible changed.
       string str = Text;
       NodeState node = NodeStateProperty;
-      NativeModule.AssignServerStatus((ServerStatus*)NativeImpl, pServerStatus);
+      Module1.AssignServerStatus((ServerStatus*)NativeImpl, pServerStatus);
       // Status judged old is stored but not shown, and the call reports no change.
-      if (NativeModule.IsOldServerStatus((ServerStatus*)NativeImpl))
+      if (Module1.IsOldServerStatus((ServerStatus*)NativeImpl))
       {
         return false;
       }
@@ -49,36 +49,36 @@ namespace GuiClr.DeviceTree
     protected override unsafe void UpdateDisplay_()
     {
       string str = null;
-      if (!NativeModule.IsOldServerStatus((ServerStatus*)NativeImpl))
+      if (!Module1.IsOldServerStatus((ServerStatus*)NativeImpl))
       {
-        ServerState* pState = NativeModule.GetServerState(NativeModule.GetServerInfo((ServerStatus*)NativeImpl));
+        ServerState* pState = Module1.GetServerState(Module1.GetServerInfo((ServerStatus*)NativeImpl));
         // With decorations off the node is first shown as connected, but the checks below can
         // still override that.
         if (!m_bShowStatusDecorations)
         {
           NodeStateProperty = NodeState.Connected;
         }
-        if (NativeModule.IsStateOk(pState))
+        if (Module1.IsStateOk(pState))
         {
           NodeStateProperty = NodeState.Connected;
         }
-        else if (NativeModule.IsIncompatible(NativeModule.GetErrorCode(NativeModule.GetConnectionState(pState))))
+        else if (Module1.IsIncompatible(Module1.GetErrorCode(Module1.GetConnectionState(pState))))
         {
           NodeStateProperty = NodeState.Incompatible;
         }
-        else if (NativeModule.IsTimedOut(NativeModule.GetErrorCode(NativeModule.GetConnectionState(pState))))
+        else if (Module1.IsTimedOut(Module1.GetErrorCode(Module1.GetConnectionState(pState))))
         {
           NodeStateProperty = NodeState.Waiting;
         }
-        else if (NativeModule.IsBacklogged(NativeModule.GetErrorCode(NativeModule.GetConnectionState(pState))))
+        else if (Module1.IsBacklogged(Module1.GetErrorCode(Module1.GetConnectionState(pState))))
         {
           NodeStateProperty = NodeState.Disconnected;
         }
-        else if (!NativeModule.IsModeEmpty(NativeModule.GetServerMode(NativeModule.GetServerInfo((ServerStatus*)NativeImpl))) && NativeModule.IsUpgradingMode(NativeModule.GetModeValue(NativeModule.GetServerMode(NativeModule.GetServerInfo((ServerStatus*)NativeImpl)))) || NativeModule.IsRecoveringMode(NativeModule.GetModeValue(NativeModule.GetServerMode(NativeModule.GetServerInfo((ServerStatus*)NativeImpl)))))
+        else if (!Module1.IsModeEmpty(Module1.GetServerMode(Module1.GetServerInfo((ServerStatus*)NativeImpl))) && Module1.IsUpgradingMode(Module1.GetModeValue(Module1.GetServerMode(Module1.GetServerInfo((ServerStatus*)NativeImpl)))) || Module1.IsRecoveringMode(Module1.GetModeValue(Module1.GetServerMode(Module1.GetServerInfo((ServerStatus*)NativeImpl)))))
         {
           NodeStateProperty = NodeState.Waiting;
         }
-        else if (!NativeModule.IsLoggedInDb(NativeModule.GetConnectionState(pState)))
+        else if (!Module1.IsLoggedInDb(Module1.GetConnectionState(pState)))
         {
           NodeStateProperty = NodeState.LoggedOut;
         }
@@ -86,19 +86,19 @@ namespace GuiClr.DeviceTree
         {
           NodeStateProperty = NodeState.Connected;
         }
-        if (!NativeModule.IsModeEmpty(NativeModule.GetServerMode(NativeModule.GetServerInfo((ServerStatus*)NativeImpl))))
+        if (!Module1.IsModeEmpty(Module1.GetServerMode(Module1.GetServerInfo((ServerStatus*)NativeImpl))))
         {
           // The incompatible suffix is shown only when decorations are on; upgrading and
           // recovering suffixes appear regardless.
-          if (!NativeModule.IsStateOk(pState) && NativeModule.IsIncompatible(NativeModule.GetErrorCode(NativeModule.GetConnectionState(pState))) && m_bShowStatusDecorations)
+          if (!Module1.IsStateOk(pState) && Module1.IsIncompatible(Module1.GetErrorCode(Module1.GetConnectionState(pState))) && m_bShowStatusDecorations)
           {
             str = Localization.GetString("ServerStatusSuffixIncompatible");
           }
-          else if (NativeModule.IsUpgradingMode(NativeModule.GetModeValue(NativeModule.GetServerMode(NativeModule.GetServerInfo((ServerStatus*)NativeImpl)))))
+          else if (Module1.IsUpgradingMode(Module1.GetModeValue(Module1.GetServerMode(Module1.GetServerInfo((ServerStatus*)NativeImpl)))))
           {
             str = Localization.GetString("ServerStatusSuffixUpgrading");
           }
-          else if (NativeModule.IsRecoveringMode(NativeModule.GetModeValue(NativeModule.GetServerMode(NativeModule.GetServerInfo((ServerStatus*)NativeImpl)))))
+          else if (Module1.IsRecoveringMode(Module1.GetModeValue(Module1.GetServerMode(Module1.GetServerInfo((ServerStatus*)NativeImpl)))))
           {
             str = Localization.GetString("ServerStatusSuffixRecovering");
           }
@@ -106,11 +106,11 @@ namespace GuiClr.DeviceTree
           {
             // Label is the mode name plus an optional suffix in brackets, such as "Name
             // (Upgrading)"; with no mode the label becomes empty.
-            Text = StringOps.StdStringToSystemString(NativeModule.GetModeName(NativeModule.GetModeValue(NativeModule.GetServerMode(NativeModule.GetServerInfo((ServerStatus*)NativeImpl))))) + " (" + str + ")";
+            Text = StringOps.StdStringToSystemString(Module1.GetModeName(Module1.GetModeValue(Module1.GetServerMode(Module1.GetServerInfo((ServerStatus*)NativeImpl))))) + " (" + str + ")";
           }
           else
           {
-            Text = StringOps.StdStringToSystemString(NativeModule.GetModeName(NativeModule.GetModeValue(NativeModule.GetServerMode(NativeModule.GetServerInfo((ServerStatus*)NativeImpl)))));
+            Text = StringOps.StdStringToSystemString(Module1.GetModeName(Module1.GetModeValue(Module1.GetServerMode(Module1.GetServerInfo((ServerStatus*)NativeImpl)))));
           }
         }
         else

@@ -12,6 +12,19 @@ namespace GuiClr.Maps
   internal partial class MapVC : ModelControlBaseInternal
   {
     /// <summary>
+    /// The model lives in the client engine (a stand-in here, see README): the storage that Initialize
+    /// hands over is the model, and the engine raises this VC's events itself, so no callback is hooked.
+    /// </summary>
+    protected override unsafe MapModel* CreateModel_(MapModel* p0)
+    {
+      return p0;
+    }
+
+    protected override void AttachCbs_()
+    {
+    }
+
+    /// <summary>
     /// MapsChanged carries no payload, while MapChanged names one map by a native UUID pointer and
     /// SaveFailed carries an integer error code.
     /// </summary>
@@ -62,7 +75,7 @@ namespace GuiClr.Maps
     /// The UUID pointer is passed straight to listeners, so it is only valid for the duration of
     /// the call and must not be stored.
     /// </summary>
-    protected unsafe void raise_MapChanged(NativeUuid* value0)
+    protected unsafe void raise_MapChanged(Uuid* value0)
     {
       UuidHandler handler = MapChanged;
       if (handler != null)

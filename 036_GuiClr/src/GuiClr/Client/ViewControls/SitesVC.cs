@@ -9,6 +9,19 @@ namespace GuiClr.Client.ViewControls
   public partial class SitesVC : ModelControlBase
   {
     /// <summary>
+    /// The model lives in the client engine (a stand-in here, see README): the storage that Initialize
+    /// hands over is the model, and the engine raises this VC's events itself, so no callback is hooked.
+    /// </summary>
+    protected override unsafe SitesModel* CreateModel_(SitesModel* p0)
+    {
+      return p0;
+    }
+
+    protected override void AttachCbs_()
+    {
+    }
+
+    /// <summary>
     /// Raised with no arguments; listeners must query the model themselves to learn what changed
     /// about the site.
     /// </summary>
