@@ -436,7 +436,7 @@ internal partial class Module1
   /// Runs sah on the instance first, then deletes the memory only when bit 0 of scalarDelete is
   /// set. The pointer is returned either way, so callers must not use it after a delete.
   /// </summary>
-  internal unsafe static void *DestroyUuid(Eagle.UniqueId *instance, uint scalarDelete)
+  internal unsafe static void *DestroyUuid(Eagle.Uuid *instance, uint scalarDelete)
   {
     sah(instance);
     if ((scalarDelete & 1u) != 0)

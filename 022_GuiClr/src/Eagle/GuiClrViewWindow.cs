@@ -150,7 +150,7 @@ namespace GuiClr
 
     unsafe public delegate void SysTimeTimeHandler(SysTime* p0, SysTime* p1);
 
-    public unsafe delegate void  UuidTimeHandler(UniqueId* uuid, SysTime* time);
+    public unsafe delegate void  UuidTimeHandler(Uuid* uuid, SysTime* time);
 }
 
 //-----------------------------------------------------------------------------
@@ -185,7 +185,7 @@ namespace GuiClr.Alarms
 {
     public unsafe delegate void AlarmConfigHandler(boost.AlarmConfig* p0);
 
-    public unsafe delegate void AlarmInfoHandler(UniqueId *p0, boost.AlarmInfo *p1);
+    public unsafe delegate void AlarmInfoHandler(Uuid *p0, boost.AlarmInfo *p1);
 
     [StructLayout(LayoutKind.Sequential, Size = 48)]
     [System.Runtime.CompilerServices.UnsafeValueType()]
@@ -225,7 +225,7 @@ namespace GuiClr.Alarms
         long nativeData;
     }
 
-    public unsafe delegate void UuidUuidHandler(UniqueId* p0, UniqueId* p1);
+    public unsafe delegate void UuidUuidHandler(Uuid* p0, Uuid* p1);
 }
 
 //-----------------------------------------------------------------------------
@@ -508,7 +508,7 @@ namespace GuiClr.Timeline
     public unsafe delegate void   InteropTimelineHighlightChangedCb(CmnSys.DeviceAddress*   device,
                                                                     Eagle.SysTime*          startTime,
                                                                     Eagle.SysTime*          endTime,
-                                                                    Eagle.UniqueId*         bookmarkId,
+                                                                    Eagle.Uuid*         bookmarkId,
                                                                     [MarshalAs(UnmanagedType.U1)] bool bZoomToHighlight);
 
     [StructLayout(LayoutKind.Sequential, Size = 552)]
@@ -563,7 +563,7 @@ namespace GuiClr.ViewWindow
 
     unsafe public delegate void   InteropEventCb(boost.NativeEvent* pEvent);
 
-    unsafe public delegate void   InteropOpenStreamsCb(std.DeviceIdList* deviceIds, UniqueId* serverUuid, UniqueId* ruleActionId);
+    unsafe public delegate void   InteropOpenStreamsCb(std.DeviceIdList* deviceIds, Uuid* serverUuid, Uuid* ruleActionId);
 
     /// <summary>
     /// Qualified as Eagle.Fs.Path because System.IO, also imported, has its own Path.

@@ -18,7 +18,7 @@ namespace NativeHandles
     {
         private GuiClr.Client.ViewControls.InteropViewTabCb m_pDelegate;
 
-        private unsafe UniqueId* m_pParam1;
+        private unsafe Uuid* m_pParam1;
 
         private unsafe boost.ViewTab* m_pParam2;
 
@@ -62,7 +62,7 @@ namespace NativeHandles
     {
         private GuiClr.UuidErrorHandler m_pDelegate;
 
-        private unsafe UniqueId* m_pParam1;
+        private unsafe Uuid* m_pParam1;
 
         private unsafe int* m_pParam2;
 
@@ -154,7 +154,7 @@ namespace NativeHandles
     {
         private GuiClr.UuidHandler m_pDelegate;
 
-        private unsafe UniqueId* m_pParam1;
+        private unsafe Uuid* m_pParam1;
 
         protected sealed override unsafe void DoInvoke_()
         {
@@ -598,7 +598,7 @@ namespace GuiClr.ViewWindow
         /// The server id is not looked at. A rights change for any server makes the item recompute
         /// its visibility.
         /// </summary>
-        private unsafe void OnUserRightsChanged_(UniqueId* serverUuid)
+        private unsafe void OnUserRightsChanged_(Uuid* serverUuid)
         {
             UpdateVisible_();
         }
@@ -665,7 +665,7 @@ namespace GuiClr.ViewWindow
         /// The server id is not looked at. A rights change for any server makes the button
         /// recompute its visibility.
         /// </summary>
-        private unsafe void OnUserRightsChanged_(UniqueId* serverUuid)
+        private unsafe void OnUserRightsChanged_(Uuid* serverUuid)
         {
             UpdateVisible_();
         }

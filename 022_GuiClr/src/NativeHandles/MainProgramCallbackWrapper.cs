@@ -194,7 +194,7 @@ namespace NativeHandles
         /// The callback being carried by ourselves.
         /// </summary>
         private GuiClr.UuidHandler m_pDelegate;
-        private unsafe Eagle.UniqueId* m_pParam1;
+        private unsafe Eagle.Uuid* m_pParam1;
 
         /// <summary>
         /// The actual invoke, implemented in the derived classes.

@@ -11,8 +11,8 @@ namespace NativeHandles
         /// </summary>
         private ViewWindow.InteropOpenStreamsCb m_pDelegate;
         private unsafe std.DeviceIdList* m_pParam1;
-        private unsafe Eagle.UniqueId* m_pParam2;
-        private unsafe Eagle.UniqueId* m_pParam3;
+        private unsafe Eagle.Uuid* m_pParam2;
+        private unsafe Eagle.Uuid* m_pParam3;
         /// <summary>
         /// Explicit dispose and finalization both run Destruct_, so release happens on either path.
         /// </summary>

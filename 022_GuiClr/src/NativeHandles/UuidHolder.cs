@@ -10,7 +10,7 @@ namespace NativeHandles
     internal partial class UuidHolder : IDisposable
     {
     #region Member variables
-    unsafe UniqueId* pNative;
+    unsafe Uuid* pNative;
     unsafe IAutoNativePtrDeleter* m_pDeleter;
     #endregion // Member variables
 
@@ -18,7 +18,7 @@ namespace NativeHandles
         /// <summary>
         /// Returns the owned id without copying it. The pointer is valid only until Dispose.
         /// </summary>
-        unsafe public UniqueId* GetRef()
+        unsafe public Uuid* GetRef()
         {
             return pNative;
         }

@@ -280,7 +280,7 @@ namespace NativeHandles
         #region Private Members
 
         private UuidErrorHandler m_pDelegate;
-        private Eagle.UniqueId* m_pParam1;
+        private Eagle.Uuid* m_pParam1;
         private int* m_pParam2;
 
 

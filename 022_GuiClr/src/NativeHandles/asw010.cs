@@ -125,7 +125,7 @@ namespace NativeHandles
         /// Only the pointers are stored, so the memory they point to must stay valid until the
         /// queued call runs on the UI thread.
         /// </summary>
-        unsafe public AlarmInfoDeferredCall(ViewModelBase2 pRefClass, Control pSynchronizationObject, GuiClr.Alarms.AlarmInfoHandler pDelegate, UniqueId* pParam1, boost.AlarmInfo* pParam2)
+        unsafe public AlarmInfoDeferredCall(ViewModelBase2 pRefClass, Control pSynchronizationObject, GuiClr.Alarms.AlarmInfoHandler pDelegate, Uuid* pParam1, boost.AlarmInfo* pParam2)
             : base(pRefClass, pSynchronizationObject)
         {
             m_pDelegate = pDelegate;
@@ -136,7 +136,7 @@ namespace NativeHandles
     #region Member variables
         GuiClr.Alarms.AlarmInfoHandler m_pDelegate;
 
-        unsafe UniqueId* m_pParam1;
+        unsafe Uuid* m_pParam1;
 
         unsafe boost.AlarmInfo* m_pParam2;
     #endregion // Member variables
@@ -178,7 +178,7 @@ namespace NativeHandles
     /// <summary>Passes a removed alarm to its handler.</summary>
     internal sealed partial class AlarmRemovedDeferredCall : DeferredInvokeBase2
     {
-        unsafe public AlarmRemovedDeferredCall(ViewModelBase2 pRefClass, Control pSynchronizationObject, GuiClr.Alarms.UuidUuidHandler pDelegate, UniqueId* pParam1, UniqueId* pParam2)
+        unsafe public AlarmRemovedDeferredCall(ViewModelBase2 pRefClass, Control pSynchronizationObject, GuiClr.Alarms.UuidUuidHandler pDelegate, Uuid* pParam1, Uuid* pParam2)
             : base(pRefClass, pSynchronizationObject)
         {
             m_pDelegate = pDelegate;
@@ -189,9 +189,9 @@ namespace NativeHandles
     #region Member variables
         GuiClr.Alarms.UuidUuidHandler m_pDelegate;
 
-        unsafe UniqueId* m_pParam1;
+        unsafe Uuid* m_pParam1;
 
-        unsafe UniqueId* m_pParam2;
+        unsafe Uuid* m_pParam2;
     #endregion // Member variables
 
     #region Protected methods

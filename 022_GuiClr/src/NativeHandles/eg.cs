@@ -158,10 +158,10 @@ namespace NativeHandles
 	internal sealed unsafe class UuidTimeInvoke : InvokeRequest
 	{
 		private UuidTimeHandler m_pDelegate;
-		private Eagle.UniqueId* m_pParam1;
+		private Eagle.Uuid* m_pParam1;
 		private Eagle.SysTime* m_pParam2;
 
-		public UuidTimeInvoke(ModelControlBase pRefClass, UuidTimeHandler pDelegate, Eagle.UniqueId* pParam1, Eagle.SysTime* pParam2, Control pSynchronizationObject) :
+		public UuidTimeInvoke(ModelControlBase pRefClass, UuidTimeHandler pDelegate, Eagle.Uuid* pParam1, Eagle.SysTime* pParam2, Control pSynchronizationObject) :
 			base(pRefClass, pSynchronizationObject)
 		{
 			m_pDelegate = pDelegate;
@@ -257,10 +257,10 @@ namespace NativeHandles
 		private CmnSys.DeviceAddress* m_pParam1;
 		private Eagle.SysTime* m_pParam2;
 		private Eagle.SysTime* m_pParam3;
-		private Eagle.UniqueId* m_pParam4;
+		private Eagle.Uuid* m_pParam4;
 		private bool* m_pParam5;
 
-		public HighlightChangedInvoke(ModelControlBase pRefClass, InteropTimelineHighlightChangedCb pDelegate, CmnSys.DeviceAddress* pParam1, Eagle.SysTime* pParam2, Eagle.SysTime* pParam3, Eagle.UniqueId* pParam4, bool* pParam5, Control pSynchronizationObject) :
+		public HighlightChangedInvoke(ModelControlBase pRefClass, InteropTimelineHighlightChangedCb pDelegate, CmnSys.DeviceAddress* pParam1, Eagle.SysTime* pParam2, Eagle.SysTime* pParam3, Eagle.Uuid* pParam4, bool* pParam5, Control pSynchronizationObject) :
 			base(pRefClass, pSynchronizationObject)
 		{
 			m_pDelegate = pDelegate;

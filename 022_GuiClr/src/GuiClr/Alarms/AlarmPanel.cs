@@ -119,7 +119,7 @@ namespace GuiClr.Alarms
         }
 
         /// <summary>Process an updated info block for an alarm.</summary>
-        unsafe private void OnAlarmInfoChanged_(UniqueId* serverId, boost.AlarmInfo* pAlarmInfo)
+        unsafe private void OnAlarmInfoChanged_(Uuid* serverId, boost.AlarmInfo* pAlarmInfo)
         {
             ProcessAlarmInfo_(pAlarmInfo);
         }

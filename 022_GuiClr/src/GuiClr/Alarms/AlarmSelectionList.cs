@@ -28,7 +28,7 @@ namespace GuiClr.Alarms
         #endregion
         #region Event Wrappers
 		#region Raisers
-		protected unsafe void raise_AlarmSelected(Eagle.UniqueId* value0)
+		protected unsafe void raise_AlarmSelected(Eagle.Uuid* value0)
 		{
 			UuidHandler handler = AlarmSelected;
 			if(handler != null)

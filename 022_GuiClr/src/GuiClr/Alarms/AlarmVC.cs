@@ -17,7 +17,7 @@ namespace GuiClr.Alarms
 
     public event AlarmInfoHandler AlarmInfoChanged;
 
-    protected unsafe void raise_AlarmInfoChanged(UniqueId*  pGuid,
+    protected unsafe void raise_AlarmInfoChanged(Uuid*  pGuid,
                                                  AlarmInfo* pAlarmInfo)
     {
       // The null check keeps raising safe when no handler is subscribed; the native pointers are
@@ -36,8 +36,8 @@ namespace GuiClr.Alarms
     /// <summary>
     /// Both ids are passed as native pointers and are valid only for the duration of the call.
     /// </summary>
-    protected unsafe void raise_AlarmRemoved(UniqueId*  pConfigGuid,
-                                             UniqueId*  pAlarmGuid)
+    protected unsafe void raise_AlarmRemoved(Uuid*  pConfigGuid,
+                                             Uuid*  pAlarmGuid)
     {
       if (AlarmRemoved != null)
         AlarmRemoved(pConfigGuid, pAlarmGuid);

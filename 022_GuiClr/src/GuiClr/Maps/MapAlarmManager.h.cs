@@ -57,7 +57,7 @@ namespace GuiClr.Maps
         }
 
         /// <summary>Called when the alarm information changes</summary>
-        private void OnAlarmInfoChanged_(UniqueId* serverId, boost.AlarmInfo* pAlarmInfo)
+        private void OnAlarmInfoChanged_(Uuid* serverId, boost.AlarmInfo* pAlarmInfo)
         {
             ProcessAlarmInfo_(pAlarmInfo);
         }

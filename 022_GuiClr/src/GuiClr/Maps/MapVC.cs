@@ -17,7 +17,7 @@ namespace GuiClr.Maps
 
 		#region methods
 
-		protected unsafe void raise_MapChanged(UniqueId* value0)
+		protected unsafe void raise_MapChanged(Uuid* value0)
 		{
 			// The delegate is copied first, so a handler removed on another thread cannot leave a
 			// null to invoke.

@@ -683,7 +683,7 @@ namespace GuiClr.Panels
             OnDeviceChanged_(device);
         }
 
-        private unsafe void OnTextSourceChecked_(Eagle.UniqueId* textSourceId, bool bChecked)
+        private unsafe void OnTextSourceChecked_(Eagle.Uuid* textSourceId, bool bChecked)
         {
             if (bChecked)
             {

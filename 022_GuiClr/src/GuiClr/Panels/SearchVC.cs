@@ -128,7 +128,7 @@ namespace GuiClr.Panels
         /// value0 is passed through unchanged, so handlers must not keep the pointer beyond the
         /// call.
         /// </summary>
-        protected unsafe void raise_Error(UniqueId* value0, int value1)
+        protected unsafe void raise_Error(Uuid* value0, int value1)
         {
             UuidErrorHandler pHandler = m_delegate2;
             if (pHandler != null)

@@ -77,7 +77,7 @@ namespace GuiClr.Timeline
             }
         }
         [SpecialName()]
-        unsafe protected void raise_ServerPreHistoryChanged(Eagle.UniqueId* value0, Eagle.SysTime* value1)
+        unsafe protected void raise_ServerPreHistoryChanged(Eagle.Uuid* value0, Eagle.SysTime* value1)
         {
             UuidTimeHandler handler = this.m_serverPreHistoryChanged;
             if ((handler != null))
@@ -192,7 +192,7 @@ namespace GuiClr.Timeline
             }
         }
         [SpecialName()]
-        unsafe protected void raise_HighlightChanged(CmnSys.DeviceAddress* value0, Eagle.SysTime* value1, Eagle.SysTime* value2, Eagle.UniqueId* value3, [MarshalAs(UnmanagedType.U1)] bool value4)
+        unsafe protected void raise_HighlightChanged(CmnSys.DeviceAddress* value0, Eagle.SysTime* value1, Eagle.SysTime* value2, Eagle.Uuid* value3, [MarshalAs(UnmanagedType.U1)] bool value4)
         {
             InteropTimelineHighlightChangedCb handler = this.m_highlightChanged;
             if ((handler != null))

@@ -103,7 +103,7 @@ namespace GuiClr.ViewWindow
         /// <summary>
         /// This handler can only turn the flag on. Turning it off is left to OnAlarmRemoved_.
         /// </summary>
-        protected void OnAlarmInfoChanged_(Eagle.UniqueId alarmDef, boost.AlarmInfo e)
+        protected void OnAlarmInfoChanged_(Eagle.Uuid alarmDef, boost.AlarmInfo e)
         {
             // Once alarms are known, further info changes are ignored, which saves a count query
             // per event.
@@ -120,7 +120,7 @@ namespace GuiClr.ViewWindow
         /// <summary>
         /// After a removal the count is read again, because other alarms may still be active.
         /// </summary>
-        protected void OnAlarmRemoved_(Eagle.UniqueId alarmDef, Eagle.UniqueId alarmHandleUuid)
+        protected void OnAlarmRemoved_(Eagle.Uuid alarmDef, Eagle.Uuid alarmHandleUuid)
         {
             bool bHasActiveAlarm = HasActiveAlarm_;
 
@@ -306,7 +306,7 @@ namespace GuiClr.ViewWindow
             base.OnClick(e);
         }
 
-        protected void OnAlarmInfoChanged_(Eagle.UniqueId alarmDef, boost.AlarmInfo e)
+        protected void OnAlarmInfoChanged_(Eagle.Uuid alarmDef, boost.AlarmInfo e)
         {
             // This handler only raises the flag; clearing it is done in OnAlarmRemoved_.
             if (!m_bHasAlarms)
@@ -319,7 +319,7 @@ namespace GuiClr.ViewWindow
             }
         }
 
-        protected void OnAlarmRemoved_(Eagle.UniqueId alarmDef, Eagle.UniqueId alarmHandleUuid)
+        protected void OnAlarmRemoved_(Eagle.Uuid alarmDef, Eagle.Uuid alarmHandleUuid)
         {
             // The count is re-read after a removal because other alarms may remain.
             bool bHasActiveAlarm = HasActiveAlarm_;

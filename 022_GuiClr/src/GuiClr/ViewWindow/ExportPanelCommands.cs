@@ -52,7 +52,7 @@ namespace GuiClr.ViewWindow
         /// <summary>
         /// On user rights changed event handler
         /// </summary>
-        private void OnUserRightsChanged_(Eagle.UniqueId serverUuid)
+        private void OnUserRightsChanged_(Eagle.Uuid serverUuid)
         {
             // The server id is ignored; any rights change triggers a full recalculation.
             UpdateVisible_();
@@ -152,7 +152,7 @@ namespace GuiClr.ViewWindow
         /// <summary>
         /// On user rights changed event handler
         /// </summary>
-        private void OnUserRightsChanged_(Eagle.UniqueId serverUuid)
+        private void OnUserRightsChanged_(Eagle.Uuid serverUuid)
         {
             UpdateVisible_();
         }

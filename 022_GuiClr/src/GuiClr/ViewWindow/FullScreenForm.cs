@@ -1135,7 +1135,7 @@ namespace GuiClr.ViewWindow
 
         //! If we are only going to be visible on production servers, then whenever our
         //! server is updated, then reset our state
-        protected unsafe void OnUserRightsChanged_(UniqueId* serverUuid)
+        protected unsafe void OnUserRightsChanged_(Uuid* serverUuid)
         {
             UpdateVisible_();
         }
@@ -1246,7 +1246,7 @@ namespace GuiClr.ViewWindow
 
         //! If we are only going to be visible on production servers, then whenever our
         //! server is updated, then reset our state
-        protected unsafe void OnUserRightsChanged_(UniqueId* serverUuid)
+        protected unsafe void OnUserRightsChanged_(Uuid* serverUuid)
         {
             UpdateVisible_();
         }
@@ -1401,7 +1401,7 @@ namespace GuiClr.ViewWindow
         /// <summary>
         /// A change of rights on any server re-evaluates Enabled.
         /// </summary>
-        protected unsafe void OnUserRightsChanged_(UniqueId *serverUuid)
+        protected unsafe void OnUserRightsChanged_(Uuid *serverUuid)
         {
             UpdateEnabled_();
         }
@@ -1491,7 +1491,7 @@ namespace GuiClr.ViewWindow
         /// <summary>
         /// A change of rights on any server re-evaluates Enabled.
         /// </summary>
-        protected unsafe void OnUserRightsChanged_(UniqueId *serverUuid)
+        protected unsafe void OnUserRightsChanged_(Uuid *serverUuid)
         {
             UpdateEnabled_();
         }

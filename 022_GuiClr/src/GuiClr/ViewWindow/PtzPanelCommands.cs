@@ -61,7 +61,7 @@ namespace GuiClr.ViewWindow
         /// <summary>
         /// On user rights changed event handler
         /// </summary>
-        private void OnUserRightsChanged_(Eagle.UniqueId serverUuid)
+        private void OnUserRightsChanged_(Eagle.Uuid serverUuid)
         {
             UpdateEnabled_();
         }
@@ -169,7 +169,7 @@ namespace GuiClr.ViewWindow
         /// <summary>
         /// On user rights changed event handler
         /// </summary>
-        private void OnUserRightsChanged_(Eagle.UniqueId serverUuid)
+        private void OnUserRightsChanged_(Eagle.Uuid serverUuid)
         {
             UpdateEnabled_();
         }

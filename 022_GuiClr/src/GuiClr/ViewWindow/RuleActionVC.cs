@@ -12,7 +12,7 @@ namespace GuiClr.ViewWindow
     /// Copies the delegate first, so an unsubscribe between the null test and the call cannot cause
     /// a null call.
     /// </summary>
-    protected unsafe void raise_OpenLiveStreams(std.DeviceIdList* value0, Eagle.UniqueId* value1, Eagle.UniqueId* value2)
+    protected unsafe void raise_OpenLiveStreams(std.DeviceIdList* value0, Eagle.Uuid* value1, Eagle.Uuid* value2)
     {
       var e = OpenLiveStreams;
       if (e != null) e(value0, value1, value2);

@@ -63,7 +63,7 @@ namespace GuiClr.ViewWindow
         /// <summary>
         /// On user rights changed event handler
         /// </summary>
-        private void OnUserRightsChanged_(Eagle.UniqueId serverUuid)
+        private void OnUserRightsChanged_(Eagle.Uuid serverUuid)
         {
             UpdateVisible_();
         }
@@ -207,7 +207,7 @@ namespace GuiClr.ViewWindow
         /// <summary>
         /// On user rights changed event handler
         /// </summary>
-        private void OnUserRightsChanged_(Eagle.UniqueId serverUuid)
+        private void OnUserRightsChanged_(Eagle.Uuid serverUuid)
         {
             UpdateVisible_();
         }

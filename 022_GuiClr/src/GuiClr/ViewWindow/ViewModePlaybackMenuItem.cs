@@ -40,7 +40,7 @@ namespace GuiClr.ViewWindow
       Checked = (viewMode == StreamMode_t.StreamModePlayback);
     }
 
-    unsafe void OnUserRightsChanged_(UniqueId* serverUuid)
+    unsafe void OnUserRightsChanged_(Uuid* serverUuid)
     {
       UpdateVisible_();
     }
@@ -115,7 +115,7 @@ namespace GuiClr.ViewWindow
       Checked = (viewMode == StreamMode_t.StreamModePlayback);
     }
 
-    unsafe void OnUserRightsChanged_(UniqueId* serverUuid)
+    unsafe void OnUserRightsChanged_(Uuid* serverUuid)
     {
       UpdateVisible_();
     }

@@ -72,7 +72,7 @@ namespace GuiClr.ViewWindow
             HandleNewEvent_(pEvent, overridingMessage);
         }
 
-        private unsafe void OnAlarmInfoChanged_(UniqueId* serverId, AlarmInfo* pAlarmInfo)
+        private unsafe void OnAlarmInfoChanged_(Uuid* serverId, AlarmInfo* pAlarmInfo)
         {
             UpdateAlarmInfo_(pAlarmInfo);
         }
