@@ -127,7 +127,7 @@ namespace Eagle {
 namespace Eagle {
   [StructLayout(LayoutKind.Sequential, Size = 8)]
   [NativeCppClass]
-  internal struct SysTime {
+  public struct SysTime {
     private LongType _storage;
 
   }

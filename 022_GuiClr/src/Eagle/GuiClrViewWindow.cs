@@ -383,7 +383,7 @@ public enum ExportMode_t
 
 public unsafe delegate void InteropPreviewImageCb(boost.NativeLongHandle *pExport);
 
-public unsafe delegate void InteropProgressCb(ExportProgress_t* rProgress);
+public unsafe delegate void InteropProgressCb(CmnClient.Export.ExportProgress_t* rProgress);
 
 public unsafe delegate void RequestResultHandler(uint requestId, int error, boost.NativeLongHandle* p2);
 

@@ -12,7 +12,7 @@ namespace Eagle.Fs
     [ Microsoft.VisualC.MiscellaneousBits( 64 ) ]
     [ NativeCppClass ]
     [ UnsafeValueType ]
-    internal struct Path
+    public struct Path
     {
         private long data;
     }
