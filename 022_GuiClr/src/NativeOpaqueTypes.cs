@@ -1352,3 +1352,41 @@ namespace std.tr1
         private long _storage;
     }
 }
+
+namespace NativeHandles
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct NativeCallbackList
+    {
+        private long _storage;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct NativeModel2
+    {
+        private long _storage;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct NativeModel4
+    {
+        private long _storage;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct NativeModel5
+    {
+        private long _storage;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct NativeModelV2
+    {
+        private long _storage;
+    }
+}

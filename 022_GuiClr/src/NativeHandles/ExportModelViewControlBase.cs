@@ -82,5 +82,18 @@ namespace NativeHandles
 			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+		/// <summary>
+		/// Both paths detach the callbacks and free the model storage that Initialize allocated.
+		/// </summary>
+		protected virtual unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+		{
+		    OnDetach_();
+		    if (m_pModel != null)
+		    {
+		        Module1.delete(m_pModel);
+		        m_pModel = null;
+		    }
+		}
 	}
 }

@@ -54,6 +54,19 @@ namespace NativeHandles
         }
 
         /// <summary>
+        /// Both paths detach the callbacks and free the model storage that Initialize allocated.
+        /// </summary>
+        protected virtual unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            OnDetach_();
+            if (m_pModel != null)
+            {
+                Module1.delete(m_pModel);
+                m_pModel = null;
+            }
+        }
+
+        /// <summary>
         /// Allocates 8 bytes of native storage for the model pointer and lets the subclass
         /// construct into it. If CreateModel_ throws, the finally frees the storage. The order is
         /// model first, then callbacks, then Initialize_, so callbacks can use m_pModel.

@@ -622,6 +622,19 @@ namespace NativeHandles
 			this.Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+		/// <summary>
+		/// Both paths detach the callbacks and free the model storage that Initialize allocated.
+		/// </summary>
+		protected virtual unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+		{
+		    OnDetach_();
+		    if (m_pModel != null)
+		    {
+		        Module1.delete(m_pModel);
+		        m_pModel = null;
+		    }
+		}
 	}
 }
 
@@ -629,6 +642,19 @@ namespace GuiClr.Timeline
 {
 	internal class BookmarkVC : ViewControlBase
 	{
+		/// <summary>
+		/// The model lives in the client engine (a stand-in here, see README): the storage that Initialize
+		/// hands over is the model, and the engine raises this VC's events itself, so no callback is hooked.
+		/// </summary>
+		protected override unsafe boost.NativeModel* CreateModel_(boost.NativeModel* p0)
+		{
+		    return p0;
+		}
+
+		protected override void AttachCbs_()
+		{
+		}
+
 		public BookmarkVC()
 		{
 		}

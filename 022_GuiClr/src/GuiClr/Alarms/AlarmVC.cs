@@ -9,6 +9,19 @@ namespace GuiClr.Alarms
 {
   public partial class AlarmVC : ViewModelBase2
   {
+      /// <summary>
+      /// The model lives in the client engine (a stand-in here, see README): the storage that Initialize
+      /// hands over is the model, and the engine raises this VC's events itself, so no callback is hooked.
+      /// </summary>
+      protected override unsafe NativeHandles.NativeModel4* CreateModel_(NativeHandles.NativeModel4* p0)
+      {
+          return p0;
+      }
+
+      protected override void AttachCbs_()
+      {
+      }
+
     public AlarmVC()
     {
     }

@@ -2,6 +2,19 @@ namespace GuiClr.Panels
 {
 	internal partial class ExportVC: NativeHandles.ExportModelViewControlBase
 	{
+		/// <summary>
+		/// The model lives in the client engine (a stand-in here, see README): the storage that Initialize
+		/// hands over is the model, and the engine raises this VC's events itself, so no callback is hooked.
+		/// </summary>
+		protected override unsafe boost.ExportModelPtr* CreateModel_(boost.ExportModelPtr* p0)
+		{
+		    return p0;
+		}
+
+		protected override void AttachCbs_()
+		{
+		}
+
 		#region Event handling
 
 		public event InteropProgressCb ProgressEvent;

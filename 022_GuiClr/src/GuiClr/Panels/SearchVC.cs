@@ -7,6 +7,19 @@ namespace GuiClr.Panels
 {
     partial class SearchVC : ModelViewBase
     {
+        /// <summary>
+        /// The model lives in the client engine (a stand-in here, see README): the storage that Initialize
+        /// hands over is the model, and the engine raises this VC's events itself, so no callback is hooked.
+        /// </summary>
+        protected override unsafe boost.SearchModelPtr* CreateModel_(boost.SearchModelPtr* p0)
+        {
+            return p0;
+        }
+
+        protected override void AttachCbs_()
+        {
+        }
+
         public SearchVC()
         {
         }

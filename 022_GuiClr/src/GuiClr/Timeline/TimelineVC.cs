@@ -12,6 +12,19 @@ namespace GuiClr.Timeline
     
     public partial class TimelineVC : NativeHandles.ModelControlBase
     {
+        /// <summary>
+        /// The model lives in the client engine (a stand-in here, see README): the storage that Initialize
+        /// hands over is the model, and the engine raises this VC's events itself, so no callback is hooked.
+        /// </summary>
+        protected override unsafe NativeHandles.NativeModel2* CreateModel_(NativeHandles.NativeModel2* p0)
+        {
+            return p0;
+        }
+
+        protected override void AttachCbs_()
+        {
+        }
+
         private SysTimeTimeHandler m_boundsChanged;
 
         private UuidTimeHandler m_serverPreHistoryChanged;

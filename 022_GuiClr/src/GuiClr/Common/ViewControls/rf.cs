@@ -135,6 +135,19 @@ namespace GuiClr.Common.ViewControls
     internal unsafe partial class InputVC
         : NativeViewControl
     {
+        /// <summary>
+        /// The model lives in the client engine (a stand-in here, see README): the storage that Initialize
+        /// hands over is the model, and the engine raises this VC's events itself, so no callback is hooked.
+        /// </summary>
+        protected override unsafe boost.ViewControlPtr* CreateModel_(boost.ViewControlPtr* p0)
+        {
+            return p0;
+        }
+
+        protected override void AttachCbs_()
+        {
+        }
+
         private FloatFloatHandler Move_;
         private FloatHandler Zoom_;
         private FloatHandler Playback_;
