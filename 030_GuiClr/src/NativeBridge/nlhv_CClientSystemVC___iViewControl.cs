@@ -87,6 +87,19 @@ namespace NativeBridge
             this.Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// Both paths detach the callbacks and free the model storage that Initialize allocated.
+        /// </summary>
+        protected virtual unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            OnDetach_();
+            if (m_pModel != null)
+            {
+                Module1.delete(m_pModel);
+                m_pModel = null;
+            }
+        }
     }
 
     internal unsafe class ClientSystemVcHolder : IDisposable
@@ -183,6 +196,19 @@ namespace NativeBridge
         private std.NativeObjectA* pNative;
         private IAutoNativePtrDeleter* m_pDeleter;
 
+        /// <summary>
+        /// Frees the held native object once; later calls find nothing to free.
+        /// </summary>
+        public void Clear()
+        {
+            if (pNative != null)
+            {
+                Module1.@delete(pNative);
+                pNative = null;
+                m_pDeleter = null;
+            }
+        }
+
         ~NativePtrWrapperA()
         {
             this.Clear();
@@ -250,6 +276,19 @@ namespace NativeBridge
     {
         private std.NativeObjectB* pNative;
         private IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// Frees the held native object once; later calls find nothing to free.
+        /// </summary>
+        public void Clear()
+        {
+            if (pNative != null)
+            {
+                Module1.@delete(pNative);
+                pNative = null;
+                m_pDeleter = null;
+            }
+        }
 
         ~NativePtrWrapperB()
         {
@@ -319,6 +358,19 @@ namespace NativeBridge
         private std.NativeObjectC* pNative;
         private IAutoNativePtrDeleter* m_pDeleter;
 
+        /// <summary>
+        /// Frees the held native object once; later calls find nothing to free.
+        /// </summary>
+        public void Clear()
+        {
+            if (pNative != null)
+            {
+                Module1.@delete(pNative);
+                pNative = null;
+                m_pDeleter = null;
+            }
+        }
+
         ~NativePtrWrapperC()
         {
             this.Clear();
@@ -387,6 +439,19 @@ namespace NativeBridge
         private std.NativeObjectD* pNative;
         private IAutoNativePtrDeleter* m_pDeleter;
 
+        /// <summary>
+        /// Frees the held native object once; later calls find nothing to free.
+        /// </summary>
+        public void Clear()
+        {
+            if (pNative != null)
+            {
+                Module1.@delete(pNative);
+                pNative = null;
+                m_pDeleter = null;
+            }
+        }
+
         ~NativePtrWrapperD()
         {
             this.Clear();
@@ -454,6 +519,19 @@ namespace NativeBridge
     {
         private GuiClr.Client.ViewControls.ClientSystemVCNativeImpl* pNative;
         private IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// Frees the held native object once; later calls find nothing to free.
+        /// </summary>
+        public void Clear()
+        {
+            if (pNative != null)
+            {
+                Module1.@delete(pNative);
+                pNative = null;
+                m_pDeleter = null;
+            }
+        }
 
         ~ClientSystemVcNativeWrapper()
         {
