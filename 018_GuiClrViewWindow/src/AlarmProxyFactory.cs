@@ -1,6 +1,5 @@
 using GuiClr.App;
 using GuiClr.Bookmarks;
-using GuiClr.Roi;
 
 namespace GuiClr.ViewWindow
 {

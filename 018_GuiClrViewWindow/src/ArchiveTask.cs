@@ -13,7 +13,6 @@ using GuiClr.Controls;
 using GuiClr.Panels;
 using GuiClr.Res;
 using GuiClr.ViewWindow;
-using GuiClrApp.Converters;
 using Point = System.Drawing.Point;
 
 namespace GuiClr.ViewWindow

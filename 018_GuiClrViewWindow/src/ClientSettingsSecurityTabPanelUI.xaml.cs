@@ -1,7 +1,6 @@
 using GuiClr.App;
 using GuiClr.Controls;
 using GuiClr.ImagePanel;
-using GuiClr.ImagePanel.Res.Controls.Toolbar;
 using System.Windows;
 using System.Windows.Controls;
 

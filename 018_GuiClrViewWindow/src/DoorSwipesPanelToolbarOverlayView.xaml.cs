@@ -1,6 +1,5 @@
 using GuiClr.Configs;
 using GuiClr.ImagePanel;
-using GuiClr.ImagePanel.Res.Controls.Toolbar;
 using System.Windows;
 using System.Windows.Controls;
 

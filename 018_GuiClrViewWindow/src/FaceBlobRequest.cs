@@ -3,7 +3,6 @@ using EagleClr;
 using GuiClr.App;
 using GuiClr.Rpc;
 using GuiClr.Rpc.ProtoBufHelpers;
-using GuiClr.Util;
 
 namespace GuiClr.ViewWindow
 {

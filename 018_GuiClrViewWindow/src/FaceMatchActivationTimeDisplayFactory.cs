@@ -1,6 +1,5 @@
 using System;
 using GuiClr.App;
-using GuiClr.Roi;
 
 namespace GuiClr.ViewWindow
 {

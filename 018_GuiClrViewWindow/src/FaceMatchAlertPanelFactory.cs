@@ -1,5 +1,4 @@
 using GuiClr.App;
-using GuiClr.Util;
 using GuiClr.Controls;
 using GuiClr.ImagePanel;
 using GuiClr.Rpc;

@@ -19,8 +19,6 @@ using GuiClr.ViewWindow.FocusAttention;
 using Res = GuiClr.Res;
 using WinWindow = System.Windows.Window;
 using GuiClr.App;
-using GuiClr.ApplicationAction;
-using GuiClr.ApplicationAction.Transport;
 using GuiClr.Audit;
 using GuiClr.Bookmarks;
 using GuiClr.Configs;

@@ -1,4 +1,3 @@
-using GuiClr.AlarmsClient;
 
 namespace GuiClr.ViewWindow
 {

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using EagleCs;
-using EagleCs.Logging;
 using GuiClr.App;
 using GuiClr.App.Enums;
 using GuiClr.Behaviours;

@@ -1,8 +1,6 @@
 using System.Windows.Input;
 
 using GuiClr.App;
-using GuiClr.WebControl;
-using TimelineClip = GuiClr.Timeline.TimelineControlClip;
 using GuiClr.ViewWindow.WebBrowser;
 
 namespace GuiClr.ViewWindow

@@ -12,8 +12,6 @@ using GuiClr.Configs;
 using GuiClr.Controls;
 using GuiClr.SavedViews;
 using GuiClr.WpfBase;
-using MapGid = GuiClr.Gid<EagleClr.MapId>;
-using SavedViewGid = GuiClr.Gid<EagleClr.SavedViewId>;
 using Telerik.Windows.Automation.Peers;
 using NetCs.Http;
 using System.Globalization;

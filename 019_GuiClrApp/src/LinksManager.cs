@@ -7,7 +7,6 @@ using Error = EagleClr.Error;
 using IotaExtended = GuiClr.Iotas.IotaExtended;
 using MemoryStream = System.IO.MemoryStream;
 using Severity = EagleClr.Severity;
-using Tree = EagleClr.Tree;
 
 namespace GuiClr.App {
     /// <summary>

@@ -1,6 +1,5 @@
 using GuiClr.App;
 using GuiClr.App.Export;
-using GuiClr.App.Export.Items;
 using GuiClr.ViewWindow.Export.Items;
 
 namespace GuiClr.ViewWindow.Alerts

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Input;
 
 using EagleClr;
-using EagleClr.SettingsManager;
 
 using GuiClr.App;
 using GuiClr.App.Enums;
@@ -13,7 +12,6 @@ using GuiClr.App.Export;
 using GuiClr.Utils;
 using GuiClr.ViewWindow.Alerts;
 using GuiClr.WpfBase.Enums;
-using GuiClr.WpfBase.Types;
 
 namespace GuiClr.ViewWindow.Export
 {

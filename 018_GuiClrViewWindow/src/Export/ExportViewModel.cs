@@ -21,7 +21,6 @@ using GuiClr.Commands;
 using GuiClr.Containers;
 using GuiClr.Controls.DialogManager;
 using GuiClr.Search.Thumbnails;
-using GuiClr.SearchCs;
 using GuiClr.SavedViews;
 using GuiClr.Utils;
 using GuiClr.ViewWindow.Alerts;

@@ -10,7 +10,6 @@ using GuiClr.App.Maps;
 using GuiClr.Conv;
 using GuiClr.ViewWindow.FocusAttention.Events;
 using GuiClr.ViewWindow.FocusAttention.GridView;
-using GuiClr.ViewWindow.MapWindowView.MapWindow;
 using GuiClr.Rpc;
 
 namespace GuiClr.ViewWindow.FocusAttention

@@ -1,5 +1,4 @@
 using GuiClr.App;
-using GuiClr.App.Events;
 using GuiClr.Directory;
 
 namespace GuiClr.ViewWindow.WebBrowser

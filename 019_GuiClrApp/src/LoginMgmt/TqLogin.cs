@@ -8,7 +8,6 @@ using Tranquility.Net;
 
 using static EagleClr.Logger;
 
-using TqAuthenticationInfo = GuiClr.Api.Data.TqAuthenticationInfo;
 
 namespace GuiClr.App.LoginMgmt
 {

@@ -1,7 +1,6 @@
 using GuiClr.App.FocusAttention;
 using System;
 using System.Windows.Media;
-using Tranquility.Net.SearchRequestModel;
 
 namespace GuiClr.App.Search
 {

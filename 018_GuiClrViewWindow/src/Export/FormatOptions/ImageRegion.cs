@@ -5,10 +5,7 @@ using System.Windows.Input;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.App.Clips;
-using GuiClr.App.Dewarping;
 using GuiClr.App.Export.Preview;
-using GuiClr.App.Export.Resolutions;
-using GuiClr.App.Export.Watermarks;
 using GuiClr.App.Helpers;
 using GuiClr.Commands;
 using GuiClr.Controls;
@@ -16,7 +13,6 @@ using GuiClr.Forms;
 using GuiClr.ImagePanel;
 using GuiClr.SavedViews;
 using GuiClr.Utils;
-using GuiClr.ViewWindow._Temp;
 using GuiClr.ViewWindow.Export.Enums;
 
 namespace GuiClr.ViewWindow.Export.FormatOptions

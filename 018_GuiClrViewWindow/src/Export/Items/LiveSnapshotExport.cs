@@ -5,7 +5,6 @@ using GuiClr.App;
 using GuiClr.App.Clips;
 using GuiClr.App.Export;
 using GuiClr.App.Export.Formats;
-using GuiClr.App.Recording;
 using GuiClr.Forms;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Media.Imaging;
-using EagleClr.Settings;
-using EagleClr.SettingsManager;
 using GuiClr.App;
 using GuiClr.App.Clips;
 using GuiClr.App.Export;

@@ -4,7 +4,6 @@ using System;
 using System.Windows;
 using GuiClr.App;
 using GuiClr.App.FocusAttention;
-using GuiClr.App.Statistics;
 using GuiClr.Commands;
 using GuiClr.ViewWindow.FocusAttention.Events;
 

@@ -6,7 +6,6 @@ using System.Windows;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.App.Enums;
-using GuiClr.AppCs;
 using GuiClr.ViewWindow;
 
 #endregion

@@ -1,4 +1,3 @@
-using GuiClr.ImagePanelGL;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -6,7 +5,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
-using GuiClr.NodeGraphGL;
 using GuiClr.Controls;
 using System.Windows.Media.Animation;
 using Telerik.Windows;

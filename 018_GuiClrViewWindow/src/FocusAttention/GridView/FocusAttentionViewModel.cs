@@ -4,7 +4,6 @@ using System.Linq;
 using GuiClr.App;
 using GuiClr.App.FocusAttention;
 using GuiClr.Commands;
-using GuiClr.ViewWindow.FocusAttention.ImagePanel;
 using IZoomActions = GuiClr.App.IZoomActions;
 using ZoomModeActions = GuiClr.App.ZoomModeActions;
 using GuiClr.Controls;
@@ -12,7 +11,6 @@ using GuiClr.WpfBase.Enums;
 using GuiClr.App.Search;
 using GuiClr.ViewWindow.FocusAttention.Events;
 using GuiClr.ImagePanel.FocusAttention;
-using GuiClr.WpfCustomControls;
 using GuiClr.App.Enums;
 
 namespace GuiClr.ViewWindow.FocusAttention.GridView

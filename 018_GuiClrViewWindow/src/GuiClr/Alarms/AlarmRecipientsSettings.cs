@@ -1,6 +1,5 @@
 using GuiClr.App;
 using GuiClr.Controls;
-using GuiClr.DB;
 using GuiClr.UserMgmt;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using NodaTime;
 using Tranquility.Net;
-using Tranquility.Net.Rest;
 using GuiClr.App.Gids;
 using NodaTime.Extensions;
 
