@@ -22,6 +22,7 @@ using GuiClr.Alarms;
 using GuiClr.Timeline;
 using Enums = GuiClr.App.Enums;
 using LoginMode = GuiClr.App.Enums.LoginMode;
+using ClusterInfo = GuiClr.App.ClusterInfo;
 
 namespace GuiClr.ViewWindow
 {

@@ -1,0 +1,319 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Controls;
+using EagleCs;
+using GuiClr.App;
+
+namespace GuiClr.Timeline
+{
+    /// <summary>
+    /// The timeline at the bottom of a view window (ViewWindowUI's m_timeline): the tabs of the
+    /// window share it through TabPanel.ParentWindowTimeline. It keeps the visible range (View),
+    /// the selection, the marker (the playback's current time) and the display options, and raises
+    /// the changes; zoom and pan move the view about its centre.
+    /// </summary>
+    public class TimelinePanel : UserControl, IWindowTimeline
+    {
+        private readonly TextBlock m_viewText = new TextBlock();
+        private IViewWindow m_viewWindow;
+        private IStreamGroupVC m_playbackVC;
+        private TimeRange m_view;
+        private TimeRange? m_selection;
+        private ITimelineHilight m_hilight;
+        private List<BaseMarker> m_markers = new List<BaseMarker>();
+        private ITimelineFilterParams m_filter;
+        private bool m_bIsGloballySynced;
+        private bool m_bGlobalSyncEnabled = true;
+
+        public TimelinePanel()
+        {
+            var now = DateTime.UtcNow;
+            m_view = new TimeRange(now.AddHours(-1), now);
+            Content = m_viewText;
+            TimelineControl = new TimelineControl(this);
+            ShowBookmarks = ShowMarkers = ShowMotionBars = true;
+            UpdateViewText_();
+        }
+
+        public TimelineControl TimelineControl { get; }
+
+        /// <summary>
+        /// The window whose tabs the timeline serves.
+        /// </summary>
+        public IViewWindow ViewWindow
+        {
+            get { return m_viewWindow; }
+            set { m_viewWindow = value; }
+        }
+
+        public IStreamGroupVC PlaybackVC
+        {
+            get { return m_playbackVC; }
+            set
+            {
+                if (m_playbackVC == value)
+                {
+                    return;
+                }
+                m_playbackVC = value;
+                OnPropertyChanged_(nameof(PlaybackVC));
+                DevicesChanged?.Invoke();
+            }
+        }
+
+        public bool IsPaused => m_playbackVC?.IsPaused() ?? true;
+
+        public IEnumerable<DeviceGid> Devices => Enumerable.Empty<DeviceGid>();
+
+        #region Range, view and selection
+        /// <summary>
+        /// The whole range the timeline can show: from the start of the view to now.
+        /// </summary>
+        public TimeRange Range
+        {
+            get
+            {
+                var now = DateTime.UtcNow;
+                return new TimeRange(m_view.StartTime < now ? m_view.StartTime : now, m_view.EndTime > now ? m_view.EndTime : now);
+            }
+        }
+
+        public TimeRange View
+        {
+            get { return m_view; }
+            set { SetView(value, false); }
+        }
+
+        public void SetView(TimeRange range, bool bZoom)
+        {
+            if (range == m_view || !range.HasDuration)
+            {
+                return;
+            }
+            m_view = range;
+            UpdateViewText_();
+            OnPropertyChanged_(nameof(View));
+            ViewChanged?.Invoke(m_view);
+        }
+
+        public TimeRange? Selection
+        {
+            get { return m_selection; }
+            set { SetSelection(value, false); }
+        }
+
+        /// <summary>
+        /// With bZoom the view is moved to show the whole selection.
+        /// </summary>
+        public void SetSelection(TimeRange? range, bool bZoom)
+        {
+            if (range == m_selection)
+            {
+                return;
+            }
+            IsSelectionChanging = true;
+            m_selection = range;
+            IsSelectionChanging = false;
+            OnPropertyChanged_(nameof(Selection));
+            SelectionChanged?.Invoke(m_selection);
+
+            if (bZoom && range.HasValue && range.Value.HasDuration)
+            {
+                SetView(range.Value, true);
+            }
+        }
+
+        public TimeRange? DefaultSelection => null;
+
+        public event NullableTimeRangeHandler SelectionChanged;
+        public event NullableTimeRangeHandler ViewChanged;
+
+        /// <summary>
+        /// Zooms about the centre of the view: a positive percentage shows that much less time.
+        /// </summary>
+        public void Zoom(float pct)
+        {
+            var duration = TimeSpan.FromTicks((long)(m_view.Duration.Ticks * (1.0 - pct / 100.0)));
+            if (duration <= TimeSpan.Zero)
+            {
+                return;
+            }
+            var centre = m_view.StartTime + TimeSpan.FromTicks(m_view.Duration.Ticks / 2);
+            SetView(new TimeRange(centre - TimeSpan.FromTicks(duration.Ticks / 2), centre + TimeSpan.FromTicks(duration.Ticks / 2)), true);
+        }
+
+        /// <summary>
+        /// Moves the view by a percentage of its length; a positive one moves it later.
+        /// </summary>
+        public void Pan(float pct)
+        {
+            var offset = TimeSpan.FromTicks((long)(m_view.Duration.Ticks * (pct / 100.0)));
+            SetView(new TimeRange(m_view.StartTime + offset, m_view.EndTime + offset), false);
+        }
+
+        public void PanToBounds(bool bStart)
+        {
+            var range = Range;
+            var duration = m_view.Duration;
+            SetView(bStart ? new TimeRange(range.StartTime, range.StartTime + duration) : new TimeRange(range.EndTime - duration, range.EndTime), false);
+        }
+
+        /// <summary>
+        /// Puts the marker (the playback's current time) in the middle of the view.
+        /// </summary>
+        internal void CenterOnMarker()
+        {
+            if (m_playbackVC == null)
+            {
+                return;
+            }
+            var half = TimeSpan.FromTicks(m_view.Duration.Ticks / 2);
+            var marker = m_playbackVC.CurrentTime;
+            SetView(new TimeRange(marker - half, marker + half), false);
+        }
+        #endregion
+
+        #region Bookmarks, hilights and markers
+        /// <summary>
+        /// Bookmarks are kept per site: the range is bookmarked on the site of the first device.
+        /// </summary>
+        public void AddBookmark(TimeRange timeRange, IEnumerable<DeviceGid> devices)
+        {
+            var deviceList = (devices ?? Enumerable.Empty<DeviceGid>()).ToList();
+            if (deviceList.Count == 0)
+            {
+                return;
+            }
+            GuiClr.App.GuiManager.Instance.AddBookmark(deviceList[0].ToClusterGid, timeRange.StartTime, timeRange.EndTime, deviceList);
+        }
+
+        /// <summary>
+        /// The bookmark dialog that edits one (BookmarkSettings) is not in the sources, so the
+        /// timeline has nothing to open yet.
+        /// </summary>
+        public void EditBookmark(BookmarkGid id)
+        {
+        }
+
+        public void SetHilight(ITimelineHilight hilight, bool bZoom)
+        {
+            m_hilight = hilight;
+            OverlaysChanged?.Invoke();
+        }
+
+        public void SetMarkers(IEnumerable<BaseMarker> markers)
+        {
+            m_markers = (markers ?? Enumerable.Empty<BaseMarker>()).ToList();
+            OverlaysChanged?.Invoke();
+        }
+        #endregion
+
+        #region Options
+        public bool IsScrubbing { get; private set; }
+        public bool IsSelectionChanging { get; private set; }
+
+        public bool ShowBookmarks { get; set; }
+        public bool ShowMarkers { get; set; }
+        public bool ShowMotionBars { get; set; }
+        public bool ShowUnusualBars { get; set; }
+        public bool ShowArchiveData { get; set; }
+        public bool ShowFailoverData { get; set; }
+        public bool SortByMarkers { get; set; }
+        public bool AllowTimelineFilters { get; set; }
+
+        public ITimelineFilterParams Filter
+        {
+            get { return m_filter; }
+            set
+            {
+                if (m_filter == value)
+                {
+                    return;
+                }
+                m_filter = value;
+                OnPropertyChanged_(nameof(Filter));
+                FilterChanged?.Invoke();
+            }
+        }
+
+        public event VoidHandler FilterChanged;
+        public event VoidHandler DevicesChanged;
+        public event VoidHandler OverlaysChanged;
+        #endregion
+
+        #region Global synchronization
+        public bool IsGloballySynced
+        {
+            get { return m_bIsGloballySynced; }
+            set { SetGlobalSynchronization(value); }
+        }
+
+        /// <summary>
+        /// Ignored while global synchronization is disabled.
+        /// </summary>
+        public void SetGlobalSynchronization(bool bIsGloballySynchronized)
+        {
+            if (!m_bGlobalSyncEnabled || m_bIsGloballySynced == bIsGloballySynchronized)
+            {
+                return;
+            }
+            m_bIsGloballySynced = bIsGloballySynchronized;
+            OnPropertyChanged_(nameof(IsGloballySynced));
+            GlobalSyncChanged?.Invoke(m_bIsGloballySynced);
+        }
+
+        /// <summary>
+        /// Disabling also ends a global synchronization in force.
+        /// </summary>
+        public void SetGlobalSynchronizationEnable(bool bIsEnabled)
+        {
+            if (!bIsEnabled)
+            {
+                SetGlobalSynchronization(false);
+            }
+            m_bGlobalSyncEnabled = bIsEnabled;
+        }
+
+        public event BoolHandler GlobalSyncChanged;
+        #endregion
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        private void OnPropertyChanged_(string name)
+        {
+            PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(name));
+        }
+
+        private void UpdateViewText_()
+        {
+            m_viewText.Text = m_view.StartTime.ToLocalTime() + " - " + m_view.EndTime.ToLocalTime();
+        }
+    }
+
+    /// <summary>
+    /// The time axis of a TimelinePanel, which the timeline actions drive.
+    /// </summary>
+    public class TimelineControl
+    {
+        private readonly TimelinePanel m_panel;
+
+        public TimelineControl(TimelinePanel panel)
+        {
+            m_panel = panel;
+        }
+
+        public void CenterOnMarker()
+        {
+            m_panel.CenterOnMarker();
+        }
+
+        /// <summary>
+        /// A null bookmark means the one under the marker.
+        /// </summary>
+        public void EditBookmark(BookmarkGid id)
+        {
+            m_panel.EditBookmark(id);
+        }
+    }
+}
