@@ -14,6 +14,7 @@ using GuiClr.Panels;
 using GuiClr.Res;
 using GuiClr.ViewWindow;
 using Point = System.Drawing.Point;
+using String = System.String;
 
 namespace GuiClr.ViewWindow
 {

@@ -1,6 +1,7 @@
 using EagleClr;
 using GuiClr.App;
 using GuiClr.SavedViews;
+using ChildPanel = GuiClr.SavedViews.ChildPanel;
 
 namespace GuiClr.ViewWindow
 {

@@ -3,6 +3,7 @@ using System.Linq;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.SavedViews;
+using ChildPanel = GuiClr.SavedViews.ChildPanel;
 
 namespace GuiClr.ViewWindow
 {

@@ -9,6 +9,7 @@ using System.Windows;
 
 using EagleClr;
 using GuiClr.Utils;
+using IReadOnlyDirectoryView = GuiClr.App.IReadOnlyDirectoryView;
 
 namespace GuiClr.ViewWindow
 {

@@ -466,6 +466,14 @@ namespace GuiClr.ViewWindow
 		public Window Form { get; set; }
 
 		/// <summary>
+		/// The window handle of the form that hosts this view window; zero until it is shown.
+		/// </summary>
+		public IntPtr Handle
+		{
+			get { return Form != null ? new System.Windows.Interop.WindowInteropHelper(Form).Handle : IntPtr.Zero; }
+		}
+
+		/// <summary>
 		/// Returns false if any Closing handler cancels.
 		/// </summary>
 		public bool PreClosing()

@@ -8,6 +8,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
+using ChildPanel = GuiClr.SavedViews.ChildPanel;
 
 namespace GuiClr.ViewWindow
 {

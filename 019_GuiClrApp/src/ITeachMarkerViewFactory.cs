@@ -1,4 +1,5 @@
 using EagleClr;
+using GuiClr.Directory;
 
 namespace GuiClr.App
 {

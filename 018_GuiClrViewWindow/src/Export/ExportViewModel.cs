@@ -19,7 +19,7 @@ using GuiClr.App.ValidationResults;
 using GuiClr.Audit;
 using GuiClr.Commands;
 using GuiClr.Containers;
-using GuiClr.Controls.DialogManager;
+using static GuiClr.Controls.DialogManager;
 using GuiClr.Search.Thumbnails;
 using GuiClr.SavedViews;
 using GuiClr.Utils;

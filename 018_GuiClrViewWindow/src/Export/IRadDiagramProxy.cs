@@ -1,5 +1,6 @@
 using GuiClr.App.Export;
 using Telerik.Windows.Diagrams.Core;
+using Telerik.Windows.Controls;
 
 namespace GuiClr.ViewWindow.Export
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using GuiClr.App;
 using GuiClr.App.FocusAttention;
-using GuiClr.Controls.DialogManager;
+using static GuiClr.Controls.DialogManager;
 using GuiClr.Search;
 using GuiClr.WpfBase.Enums;
 using EagleClr;

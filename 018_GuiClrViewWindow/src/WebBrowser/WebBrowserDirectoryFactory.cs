@@ -1,5 +1,6 @@
 using GuiClr.App;
 using GuiClr.Directory;
+using IReadOnlyDirectoryView = GuiClr.Directory.IReadOnlyDirectoryView;
 
 namespace GuiClr.ViewWindow.WebBrowser
 {

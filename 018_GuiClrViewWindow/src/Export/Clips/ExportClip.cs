@@ -5,6 +5,7 @@ using EagleCs;
 using GuiClr.App;
 using GuiClr.App.Clips;
 using GuiClr.App.Export;
+using Clip = GuiClr.App.Clips.Clip;
 
 namespace GuiClr.ViewWindow.Export.Clips
 {

@@ -10,6 +10,7 @@ namespace GuiClr.ViewWindow.Export.FormatOptions {
   using Iotas;
   using System;
   using System.Linq;
+  using IReadOnlyDirectoryView = GuiClr.App.IReadOnlyDirectoryView;
 
   /// <summary>
   /// Export overlay choices. Time, name, location and analytics are kept as checkboxes and mirrored

@@ -13,7 +13,7 @@ using GuiClr.App.Enums;
 using GuiClr.App.Export;
 using GuiClr.App.Helpers;
 using GuiClr.App.ValidationResults;
-using GuiClr.Controls.DialogManager;
+using static GuiClr.Controls.DialogManager;
 using GuiClr.Conv;
 using GuiClr.ViewWindow.Export.Enums;
 using GuiClr.ViewWindow.Export.Factories;
