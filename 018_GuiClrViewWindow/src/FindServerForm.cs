@@ -7,6 +7,7 @@ using GuiClr;
 using GuiClr.App;
 using GuiClr.Controls;
 using GuiClr.WpfBase;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow
 {

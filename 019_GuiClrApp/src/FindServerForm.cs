@@ -135,7 +135,7 @@ namespace GuiClr.App
                 // Closes with a true result without contacting any server.
                 if (RequestClose != null)
                 {
-                    RequestClose(bResult: true);
+                    RequestClose(true);
                 }
             }
         }
@@ -150,7 +150,7 @@ namespace GuiClr.App
             {
                 if (RequestClose != null)
                 {
-                    RequestClose(bResult: true);
+                    RequestClose(true);
                 }
                 // Instance is cleared when the manager is disposed, so it is checked again here in
                 // the callback. Peer info is saved only after the dialog has been told to close.
@@ -201,7 +201,7 @@ namespace GuiClr.App
         {
             if (RequestClose != null)
             {
-                RequestClose(bResult: false);
+                RequestClose(false);
             }
         }
 

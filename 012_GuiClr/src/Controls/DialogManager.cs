@@ -669,7 +669,9 @@ namespace GuiClr.Controls
 			CloseWithOk,
 			YesNo,
 			ContinueCancel,
-			None
+			None,
+			// The name many callers use for Ok.
+			OK = Ok
 		};
 
 		public enum Icon
@@ -678,7 +680,10 @@ namespace GuiClr.Controls
 			Info,
 			Query,
 			Warning,
-			Error
+			Error,
+			Success,
+			// The name some callers use for Info.
+			Information = Info
 		};
 
 		#endregion // Attributes

@@ -4,6 +4,7 @@ using EagleClr;
 using GuiClr.App;
 using GuiClr.Res;
 using Image = System.Windows.Controls.Image;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow.Alerts
 {

@@ -1,6 +1,7 @@
 using System.Windows;
 using EagleClr;
 using Telerik.Windows.Controls;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.App.Alerts
 {

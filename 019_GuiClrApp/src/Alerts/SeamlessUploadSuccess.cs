@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using EagleClr;
 using Telerik.Windows.Controls;
 using Res = GuiClr.Res;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.App.Alerts
 {

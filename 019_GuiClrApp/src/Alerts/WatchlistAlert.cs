@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using EagleClr;
 using Res = GuiClr.Res;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.App.Alerts
 {

@@ -15,7 +15,7 @@ namespace GuiClr.App.Helpers
 		{
 			// Paths and fallback rules are whatever the base helper's deprecated members apply;
 			// this class adds no logic of its own.
-			return GuiClr.Base.Helpers.RegistryHelper.GetRegistryValueDeprecated(name, defaultValue);
+			return GuiClr.Base.Helpers.RegistryHelper.GetRegistryValue(name, defaultValue);
 		}
 
 		public TEnum GetRegistryValue<TEnum>(string name, TEnum defaultValue)
@@ -28,32 +28,32 @@ namespace GuiClr.App.Helpers
 
 		public string GetRegistryValue(string name)
 		{
-			return GuiClr.Base.Helpers.RegistryHelper.GetRegistryValueDeprecated(name);
+			return GuiClr.Base.Helpers.RegistryHelper.GetRegistryValue(name);
 		}
 
 		public bool GetRegistryValue(string name, bool defaultValue)
 		{
-			return GuiClr.Base.Helpers.RegistryHelper.GetRegistryValueDeprecated(name, defaultValue);
+			return GuiClr.Base.Helpers.RegistryHelper.GetRegistryValue(name, defaultValue);
 		}
 
 		public int GetRegistryValue(string name, int defaultValue)
 		{
-			return GuiClr.Base.Helpers.RegistryHelper.GetRegistryValueDeprecated(name, defaultValue);
+			return GuiClr.Base.Helpers.RegistryHelper.GetRegistryValue(name, defaultValue);
 		}
 
 		public float GetRegistryValue(string name, float defaultValue)
 		{
-			return GuiClr.Base.Helpers.RegistryHelper.GetRegistryValueDeprecated(name, defaultValue);
+			return GuiClr.Base.Helpers.RegistryHelper.GetRegistryValue(name, defaultValue);
 		}
 
 		public string GetRegistryValueLocalMachine(string name, string defaultValue)
 		{
-			return GuiClr.Base.Helpers.RegistryHelper.GetRegistryValueLocalMachineDeprecated(name, defaultValue);
+			return GuiClr.Base.Helpers.RegistryHelper.GetRegistryValueLocalMachine(name, defaultValue);
 		}
 
 		public bool GetRegistryValueLocalMachine(string name, bool defaultValue)
 		{
-			return GuiClr.Base.Helpers.RegistryHelper.GetRegistryValueLocalMachineDeprecated(name, defaultValue);
+			return GuiClr.Base.Helpers.RegistryHelper.GetRegistryValueLocalMachine(name, defaultValue);
 		}
 
 		public int GetRegistryValueLocalMachine(string name, int defaultValue)
@@ -63,12 +63,12 @@ namespace GuiClr.App.Helpers
 
 		public void RemoveRegistryValue(string name)
 		{
-			GuiClr.Base.Helpers.RegistryHelper.RemoveRegistryValueDeprecated(name);
+			GuiClr.Base.Helpers.RegistryHelper.RemoveRegistryValue(name);
 		}
 
 		public void SetRegistryValue(string name, string value)
 		{
-			GuiClr.Base.Helpers.RegistryHelper.SetRegistryValueDeprecated(name, value);
+			GuiClr.Base.Helpers.RegistryHelper.SetRegistryValue(name, value);
 		}
 
 		public void SetRegistryValue<TEnum>(string name, TEnum value)
@@ -79,7 +79,7 @@ namespace GuiClr.App.Helpers
 
 		public void SetRegistryValue(string name, bool value)
 		{
-			GuiClr.Base.Helpers.RegistryHelper.SetRegistryValueDeprecated(name, value);
+			GuiClr.Base.Helpers.RegistryHelper.SetRegistryValue(name, value);
 		}
 
 		/// <summary>
@@ -87,22 +87,22 @@ namespace GuiClr.App.Helpers
 		/// </summary>
 		public void SetRegistryValue(string name, float value)
 		{
-			GuiClr.Base.Helpers.RegistryHelper.SetRegistryValueDeprecated(name, value);
+			GuiClr.Base.Helpers.RegistryHelper.SetRegistryValue(name, value);
 		}
 
 		public void SetRegistryValue(string name, int value)
 		{
-			GuiClr.Base.Helpers.RegistryHelper.SetRegistryValueDeprecated(name, value);
+			GuiClr.Base.Helpers.RegistryHelper.SetRegistryValue(name, value);
 		}
 
 		public bool SetRegistryValueLocalMachine(string name, string value)
 		{
-			return GuiClr.Base.Helpers.RegistryHelper.SetRegistryValueLocalMachineDeprecated(name, value);
+			return GuiClr.Base.Helpers.RegistryHelper.SetRegistryValueLocalMachine(name, value);
 		}
 
 		public bool SetRegistryValueLocalMachine(string name, bool value)
 		{
-			return GuiClr.Base.Helpers.RegistryHelper.SetRegistryValueLocalMachineDeprecated(name, value);
+			return GuiClr.Base.Helpers.RegistryHelper.SetRegistryValueLocalMachine(name, value);
 		}
 	}
 }
