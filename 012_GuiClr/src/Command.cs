@@ -174,6 +174,16 @@ namespace GuiClr
     }
 
     /// <summary>
+    /// Is this command shown at all (a menu leaves out the ones that are not)
+    /// </summary>
+    public bool Visible
+    {
+      get { return m_bVisible; }
+      set { SetValue_(ref m_bVisible, value, () => Visible); }
+    }
+    private bool m_bVisible = true;
+
+    /// <summary>
     /// Store the unique identifier of this command
     /// </summary>
     public string AutomationId

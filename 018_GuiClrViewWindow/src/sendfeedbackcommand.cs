@@ -4,6 +4,7 @@ using GuiClr;
 using GuiClr.Res;
 using GuiClr.App;
 using GuiClr.Base.Helpers;
+using ResourceLoader = GuiClr.Res.ResourceLoader;
 
 namespace GuiClr.ViewWindow
 {

@@ -5,6 +5,7 @@ using GuiClr.Commands;
 using GuiClr.Res;
 using GuiClr.Utils;
 using Telerik.Windows.Controls;
+using Image = System.Windows.Controls.Image;
 
 namespace GuiClr.ViewWindow.Alerts
 {

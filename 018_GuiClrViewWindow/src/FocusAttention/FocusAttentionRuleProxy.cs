@@ -9,6 +9,7 @@ using GuiClr.Rpc.FocusAttention;
 using GuiClr.Rpc.ProtoBufHelpers;
 using GuiClr.WpfBase;
 using ProtoBuf;
+using Serializer = ProtoBuf.Serializer;
 
 namespace GuiClr.ViewWindow.FocusAttention
 {
