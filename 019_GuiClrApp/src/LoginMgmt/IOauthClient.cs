@@ -23,5 +23,11 @@ namespace GuiClr.App.LoginMgmt
         Token = 1,
         Keys = 2,
         Userinfo = 3,
+
+        // The names of the discovery document's fields, as IdentityProviderConfiguration uses them.
+        AuthorizationEndpoint = Authorize,
+        TokenEndpoint = Token,
+        JwksUri = Keys,
+        UserinfoEndpoint = Userinfo,
     }
 }
