@@ -31,6 +31,16 @@ namespace GuiClr.App.Enums
         EventsMenu,
         SearchResultsMenu,
         Toolbar,
-        Unknown
+        Unknown,
+
+        // The short names the export's default-name factory uses.
+        Timebar = Timeline,
+        Snapshot = RecordedSnapshot,
+        Event = EventSearchResult,
+        Motion = MotionSearchResult,
+        Thumbnail = ThumbnailSearchResult,
+        POS = POSSearchResult,
+        LPR = LPRSearchResult,
+        FileName = ExportDefaultFileName
     }
 }
