@@ -13,8 +13,8 @@ using GuiClr.Controls;
 using GuiClr.Panels;
 using GuiClr.Res;
 using GuiClr.ViewWindow;
-using GuiClrApp.Converters;
 using Point = System.Drawing.Point;
+using String = System.String;
 
 namespace GuiClr.ViewWindow
 {
