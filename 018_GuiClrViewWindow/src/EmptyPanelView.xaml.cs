@@ -2,10 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 
 using GuiClr.App;
-using GuiClr.CompanySpecific;
 using GuiClr.Controls;
-using GuiClr.ViewWindow.Resources.Strings;
-using GuiClr.Util;
 
 namespace GuiClr.ViewWindow
 {
