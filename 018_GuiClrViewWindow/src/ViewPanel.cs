@@ -29,8 +29,7 @@ namespace GuiClr.ViewWindow
             m_view.Content = m_grid;
             m_view.DataContext = this;
             m_savedViewCreator = GuiClr.App.GuiManager.Instance.SavedViewCreator;
-            m_shareCommand = new DelegateCommand(() => m_synchronizer.Collaborate(),
-                () => GuiClr.App.GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.Video_AccessShareView));
+            m_shareCommand = new DelegateCommand(() => m_synchronizer.Collaborate());
             m_dropCommand = new DelegateCommand<object>(OnDragDrop_);
 
             // The first saved layout slot (Alt+1) is the starting layout; set without the virtual
