@@ -1,4 +1,3 @@
-using EagleClr.Event;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.SavedViews;
