@@ -407,8 +407,8 @@ namespace GuiClr.ViewWindow
         }
 
         /// <summary>
-        /// Puts a panel for each object into the empty places of the layout, from the options'
-        /// initial panel on; the layout grows to hold them. Objects already shown are skipped
+        /// Puts a panel for each object into the options' initial panel, then into the empty places
+        /// of the layout after it; the layout grows to hold them. Objects already shown are skipped
         /// unless duplicates are allowed.
         /// </summary>
         public override void AddPanels(List<ClientRefObject> objects, AddPanelOptions options)
@@ -433,7 +433,16 @@ namespace GuiClr.ViewWindow
 
             using (new PauseLayoutTracker(this))
             {
-                int start = options.InitialChildPanel == null ? 0 : Math.Max(0, m_children.IndexOf(options.InitialChildPanel));
+                int start = 0;
+                int initial = options.InitialChildPanel == null ? -1 : m_children.IndexOf(options.InitialChildPanel);
+                if (initial >= 0)
+                {
+                    // The first object takes the place of the panel it was meant for.
+                    SetChild_(initial, panels[0], true, true);
+                    panels.RemoveAt(0);
+                    start = initial + 1;
+                }
+
                 int used = m_children.Take(VisibleCount_).Count(c => !c.IsEmpty);
                 SetLayoutToMinimum(used + panels.Count);
 
