@@ -7,7 +7,6 @@ using GuiClr.Res;
 using System.Linq;
 using GuiClr.App;
 using GuiClr.Base.Forms;
-using GuiClr.ClusterComponent;
 using GuiClr.SavedViews;
 using GuiClr.Controls;
 using GuiClr.Utils;
