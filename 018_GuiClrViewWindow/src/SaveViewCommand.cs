@@ -4,6 +4,7 @@ using GuiClr.SavedViews;
 using GuiClr.ViewLayout;
 using System;
 using System.Windows;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow
 {

@@ -68,6 +68,20 @@ namespace GuiClr.ViewWindow
 
         public override FrameworkElement TabContent => m_view;
 
+        /// <summary>
+        /// The view panel's toolbar: a button for each saved layout slot, save and save as, live
+        /// and playback, and clip playback. Made on first use.
+        /// </summary>
+        public override FrameworkElement ToolbarContent
+        {
+            get
+            {
+                if (m_toolbar == null)
+                    m_toolbar = CreateToolbar_();
+                return m_toolbar;
+            }
+        }
+
         public override IChildPanel FocusedPanel
         {
             get { return m_focusedPanel; }
@@ -480,6 +494,9 @@ namespace GuiClr.ViewWindow
 
         public override void Dispose()
         {
+            foreach (var command in m_toolbarCommands.OfType<IDisposable>())
+                command.Dispose();
+            m_toolbarCommands.Clear();
             m_synchronizer.LogicalIdChanged -= OnSynchronizerLogicalIdChanged_;
             m_synchronizer.Dispose();
             foreach (var child in m_children.ToList())
@@ -823,6 +840,30 @@ namespace GuiClr.ViewWindow
             return panel;
         }
 
+        private FrameworkElement CreateToolbar_()
+        {
+            var manager = GuiClr.App.GuiManager.Instance.SavedLayoutsManager;
+            for (byte index = 0; index < manager.Count; ++index)
+                m_toolbarCommands.Add(new ViewLayoutCommand(this, index));
+            m_toolbarCommands.Add(new SaveViewCommand(this, SaveType.Save));
+            m_toolbarCommands.Add(new SaveViewCommand(this, SaveType.SaveAs));
+            m_toolbarCommands.Add(new ViewPanelStreamModeCommand(this, StreamMode.Live));
+            m_toolbarCommands.Add(new ViewPanelStreamModeCommand(this, StreamMode.Playback));
+            m_toolbarCommands.Add(new ClipPlaybackModeCommand(this));
+
+            var toolbar = new WrapPanel();
+            var visibility = new BooleanToVisibilityConverter();
+            foreach (var command in m_toolbarCommands)
+            {
+                var button = new Button { Command = command, DataContext = command };
+                button.SetBinding(ContentControl.ContentProperty, nameof(Command.Text));
+                button.SetBinding(FrameworkElement.ToolTipProperty, nameof(Command.ToolTip));
+                button.SetBinding(UIElement.VisibilityProperty, new System.Windows.Data.Binding(nameof(Command.Available)) { Converter = visibility });
+                toolbar.Children.Add(button);
+            }
+            return toolbar;
+        }
+
         /// <summary>
         /// Lays the visible panels into the layout's rows and columns, or the maximized one over
         /// the whole view.
@@ -891,6 +932,8 @@ namespace GuiClr.ViewWindow
         private ArmedPanelManager m_armedPanelManager;
         private IDoorSwipeController m_doorSwipeController;
         private int m_layoutPauses;
+        private FrameworkElement m_toolbar;
+        private readonly List<Command> m_toolbarCommands = new List<Command>();
 
         #endregion
     }

@@ -7,7 +7,7 @@ using System.Drawing;
 
 namespace GuiClr.ViewLayout
 {
-	internal class ThumbnailGenerator
+	internal partial class ThumbnailGenerator
 	{
 		private static Bitmap ms_pDefault;
 
