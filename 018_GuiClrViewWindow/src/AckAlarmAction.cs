@@ -1,7 +1,6 @@
 using System.Windows.Input;
 
 using GuiClr.App;
-using GuiClr.ViewWindow.Resources.Strings;
 using GuiClr.ViewWindow.WebBrowser;
 
 namespace GuiClr.ViewWindow 

@@ -1,6 +1,5 @@
 using GuiClr.App;
 using GuiClr.ImagePanel;
-using GuiClr.ViewWindow.Resources.Strings;
 
 namespace GuiClr.ViewWindow
 {

@@ -3,7 +3,6 @@ using System.Windows.Input;
 using GuiClr.App;
 using GuiClr.ImagePanel;
 using GuiClr.TextTransact;
-using GuiClr.ViewWindow.Resources.Strings;
 using GuiClr.ViewWindow.WebBrowser;
 
 namespace GuiClr.ViewWindow 

@@ -2,7 +2,6 @@ using System.Windows.Media;
 
 using GuiClr.App;
 
-using GuiClr.ViewWindow.Resources.Strings;
 
 namespace GuiClr.ViewWindow
 {

@@ -1,6 +1,5 @@
 namespace GuiClr.ViewWindow.Export.FormatOptions {
   using App;
-  using App.Export.Interfaces;
   using App.Helpers;
 
   /// <summary>

@@ -1,7 +1,6 @@
 namespace GuiClr.ViewWindow.Export.FormatOptions {
   using App;
   using App.Clips;
-  using App.Export.Interfaces;
   using App.Export.Preview;
   using App.Helpers;
   using Preview;

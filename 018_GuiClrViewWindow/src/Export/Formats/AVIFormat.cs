@@ -10,7 +10,6 @@ using GuiClr.App.Export.Formats;
 using GuiClr.App.Export.Helpers;
 using GuiClr.App.Export.Preview;
 using GuiClr.App.Clips;
-using GuiClr.App.Clips.Helpers;
 using GuiClr.App.Helpers;
 using GuiClr.Utils;
 using GuiClr.ViewWindow.Export.FormatOptions;

@@ -8,7 +8,6 @@ using GuiClr.App.Export;
 using GuiClr.App.Export.Formats;
 using GuiClr.App.Export.Preview;
 using GuiClr.App.Clips;
-using GuiClr.App.Clips.Helpers;
 using GuiClr.App.Helpers;
 using GuiClr.Utils;
 using GuiClr.ViewWindow.Export.FormatOptions;
