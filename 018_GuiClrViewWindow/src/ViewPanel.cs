@@ -15,9 +15,9 @@ using GuiClr.SavedViews;
 namespace GuiClr.ViewWindow
 {
     /// <summary>
-    /// The client's view panel tab: child panels (image, map, web, door swipes and empty panels) laid out in the rows and columns of its Layout, one of them optionally
-    /// maximized (the focused panel). Its ViewPanelSynchronizer keeps it in step with its saved view
-    /// or shared session.
+    /// The client's view panel tab: child panels (image, map, web, door swipes and empty panels)
+    /// laid out in the rows and columns of its Layout, one of them optionally maximized (the focused
+    /// panel). Its ViewPanelSynchronizer keeps it in step with its saved view or shared session.
     /// </summary>
     public class ViewPanel : GuiClr.App.ViewPanel
     {
@@ -694,18 +694,21 @@ namespace GuiClr.ViewWindow
                 return;
 
             bool bArmed = old.Armed;
+            bool bWasFocused = m_focusedPanel == old;
             Detach_(old);
             m_children[index] = panel;
+            if (bWasFocused)
+                m_focusedPanel = panel;
             if (bKeepArmed)
                 panel.Armed = bArmed;
             panel.Active = Active;
             Attach_(panel);
-            if (m_focusedPanel == old)
-                m_focusedPanel = panel;
             if (bDisposeOld)
                 old.Dispose();
 
             RebuildGrid_();
+            if (bWasFocused)
+                RaisePropertyChanged_(nameof(FocusedPanel));
             PanelChanged?.Invoke(index, panel);
         }
 
