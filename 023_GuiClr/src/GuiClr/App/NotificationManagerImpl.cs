@@ -53,6 +53,17 @@ namespace GuiClr.App
 
 		private readonly NotificationManagerNativeHandle m_pNativeImpl;
 
+		/// <summary>
+		/// An empty queue, purged whenever the user turns the display of notifications off (the
+		/// settings manager is made first, see GuiManagerBase.OnInitialize_).
+		/// </summary>
+		public NotificationManager()
+		{
+			m_notifications = new PriorityQueue<Notification>();
+			m_pNativeImpl = new NotificationManagerNativeHandle();
+			GuiManagerBase.Instance.ClientSettingsManager.DisplayNotificationsChanged += OnDisplayNotificationsChanged_;
+		}
+
 		public virtual event NotificationAddedHandler NotificationAdded
 		{
 			// Synchronized locks on this instance, so subscribers on different threads cannot lose
