@@ -13,18 +13,16 @@ using GuiClr.App.LoginMgmt;
 using GuiClr.Controls;
 using GuiClr.WpfBase;
 using GuiClr.Collections;
-using GuiClr.Trending;
 using GuiClr.Behaviours;
 using GuiClr.Res;
-using GuiClr.Alert;
 using GuiClr.Audit;
 using GuiClr.Utils;
 using GuiClr.ImagePanel;
 using GuiClr.Alarms;
-using GuiClr.CommandHelper;
 using GuiClr.Timeline;
 using Enums = GuiClr.App.Enums;
 using LoginMode = GuiClr.App.Enums.LoginMode;
+using ClusterInfo = GuiClr.App.ClusterInfo;
 
 namespace GuiClr.ViewWindow
 {
@@ -466,6 +464,14 @@ namespace GuiClr.ViewWindow
 		}
 
 		public Window Form { get; set; }
+
+		/// <summary>
+		/// The window handle of the form that hosts this view window; zero until it is shown.
+		/// </summary>
+		public IntPtr Handle
+		{
+			get { return Form != null ? new System.Windows.Interop.WindowInteropHelper(Form).Handle : IntPtr.Zero; }
+		}
 
 		/// <summary>
 		/// Returns false if any Closing handler cancels.

@@ -8,11 +8,8 @@ namespace CmnSys
     /// <summary>
     /// How the client reaches a server (a 4-byte native enum; MappedComboBox compares it as int).
     /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
-    [NativeCppClass]
-    public struct ServerConnectionType_t
+    public enum ServerConnectionType_t
     {
-        private int _storage;
     }
 
     /// <summary>
@@ -41,6 +38,16 @@ namespace CmnClient
 
 namespace boost
 {
+    /// <summary>
+    /// The formatter block (boost::format) behind NativeBridge.LocalizationHelper: the same
+    /// 264-byte block as EagleClr.Detail.Formatter.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 264)]
+    [NativeCppClass]
+    internal struct BoostCt
+    {
+    }
+
     /// <summary>
     /// A view model's native shared pointer, as RefCountedViewModel allocates it (8 bytes).
     /// </summary>

@@ -1,6 +1,6 @@
 using GuiClr.App;
-using GuiClr.App.Events;
 using GuiClr.Directory;
+using IReadOnlyDirectoryView = GuiClr.Directory.IReadOnlyDirectoryView;
 
 namespace GuiClr.ViewWindow.WebBrowser
 {

@@ -61,27 +61,6 @@ namespace Eagle
         long nativeData;
     }
     
-    [StructLayout(LayoutKind.Sequential, Size = 24)]
-    struct CodeLocation
-    {
-        long nativeData;
-    }
-
-    [StructLayout(LayoutKind.Sequential, Size = 168)]
-    struct ConfigManager
-    {
-        long nativeData;
-    }
-
-    /// <summary>
-    /// This is not System.DateTime; see TransactionLine for the name clash this causes.
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 32)]
-    struct DateTime
-    {
-        long nativeData;
-    }
-
     /// <summary>
     /// These four-byte wrappers keep each native integer kind a distinct managed type, so an index
     /// cannot be passed where an offset, handle id or slot id is expected.
@@ -128,29 +107,6 @@ namespace Eagle
         int nativeData;
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
-    struct LocalizationHelper
-    {
-        long nativeData;
-    }
-
-    /// <summary>
-    /// UnsafeValueType makes the JIT put overrun checks around stack instances of this block,
-    /// because it holds unmanaged data the runtime cannot bounds-check.
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 136)]
-    [System.Runtime.CompilerServices.UnsafeValueType()]
-    struct LogExec
-    {
-        long nativeData;
-    }
-
-    [StructLayout(LayoutKind.Sequential, Size = 32)]
-    struct LogManager
-    {
-        long nativeData;
-    }
-
     [StructLayout(LayoutKind.Sequential, Size = 56)]
     struct NativeSession
     {
@@ -170,22 +126,6 @@ namespace Eagle
 
 namespace Eagle.Config
 {
-    /// <summary>
-    /// The namespace and type share the name Config. Inside namespace Eagle, a bare Config names
-    /// the namespace, so the type must be written Eagle.Config.Config.
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 96)]
-    struct Config
-    {
-        long nativeData;
-    }
-
-    [StructLayout(LayoutKind.Sequential, Size = 136)]
-    [System.Runtime.CompilerServices.UnsafeValueType()]
-    struct FloatConfigItem
-    {
-        long nativeData;
-    }
 
     [StructLayout(LayoutKind.Sequential, Size = 136)]
     [System.Runtime.CompilerServices.UnsafeValueType()]
@@ -197,16 +137,6 @@ namespace Eagle.Config
 
 namespace Eagle.Fs
 {
-    /// <summary>
-    /// Shares its name with System.IO.Path. Files importing both System.IO and Eagle.Fs must write
-    /// Eagle.Fs.Path.
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 40)]
-    [System.Runtime.CompilerServices.UnsafeValueType()]
-    public struct Path
-    {
-        long nativeData;
-    }
 }
 
 //-----------------------------------------------------------------------------
@@ -220,11 +150,7 @@ namespace GuiClr
 
     unsafe public delegate void SysTimeTimeHandler(SysTime* p0, SysTime* p1);
 
-    public unsafe delegate void   UuidErrorHandler(UniqueId* p0, int p1);
-
-    unsafe public delegate void   UuidHandler(UniqueId* p0);
-
-    public unsafe delegate void  UuidTimeHandler(UniqueId* uuid, SysTime* time);
+    public unsafe delegate void  UuidTimeHandler(Uuid* uuid, SysTime* time);
 }
 
 //-----------------------------------------------------------------------------
@@ -250,11 +176,6 @@ namespace GuiClr.App
         long nativeData;
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 32)]
-    struct UuidVect_t
-    {
-        long nativeData;
-    }
 }
 
 //-----------------------------------------------------------------------------
@@ -264,7 +185,7 @@ namespace GuiClr.Alarms
 {
     public unsafe delegate void AlarmConfigHandler(boost.AlarmConfig* p0);
 
-    public unsafe delegate void AlarmInfoHandler(UniqueId *p0, boost.AlarmInfo *p1);
+    public unsafe delegate void AlarmInfoHandler(Uuid *p0, boost.AlarmInfo *p1);
 
     [StructLayout(LayoutKind.Sequential, Size = 48)]
     [System.Runtime.CompilerServices.UnsafeValueType()]
@@ -304,7 +225,7 @@ namespace GuiClr.Alarms
         long nativeData;
     }
 
-    public unsafe delegate void UuidUuidHandler(UniqueId* p0, UniqueId* p1);
+    public unsafe delegate void UuidUuidHandler(Uuid* p0, Uuid* p1);
 }
 
 //-----------------------------------------------------------------------------
@@ -312,28 +233,11 @@ namespace GuiClr.Alarms
 //
 namespace GuiClr.Client.ViewControls
 {
-public delegate void AuthenticationHandler(uint authenticated, uint corrupted, float pctDone);
 
-public unsafe delegate void DeviceDiscoveryInfoHandler(std.DeviceList* devices);
-
-public unsafe delegate void DeviceManagerResultHandler(uint requestId, int error, std.DeviceIdList* devices, float progress);
-
-public unsafe delegate void EntityInfoHandler(boost.BoostKh* p0);
-
-public unsafe delegate void InteropServerStatusPtrListCb(std.ServerList* servers);
-
-public unsafe delegate void InteropViewTabCb(Eagle.UniqueId* id, boost.ViewTab* pViewTab);
-
-public unsafe delegate void RootInfoHandler(boost.RootInfo* p0);
-
-public unsafe delegate void TextSourceInfoHandler(boost.TextSourceInfo* p0);
-
-public unsafe delegate void TextSourceListInfoHandler(boost.TextSourceListInfo* p0);
 }
 
 namespace GuiClr.Client
 {
-public delegate void CmdResultHandler(uint cmdId, int error);
 
 public unsafe delegate void InteropPTZControlsLockedCb(CmnSys.DeviceAddress* device, std.NativeUtf8String* ownerUserName, std.NativeUtf8String* ownerMachineName);
 
@@ -349,14 +253,7 @@ public unsafe delegate void PtzTourActiveHandler(CmnSys.DeviceAddress* device, [
 //
 namespace GuiClr.Common.ViewControls
 {
-    delegate void       ActionHandler(InputAction_t             primary,
-                                      InputAction_t             secondary);
 
-    /// <summary>
-    /// One-byte bool marshaling, as in PtzTourActiveHandler.
-    /// </summary>
-    delegate void       ButtonHandler(byte                      buttonIdx,
-                                      [MarshalAs(UnmanagedType.U1)] bool bPressed);
 }
 
 //-----------------------------------------------------------------------------
@@ -376,16 +273,6 @@ namespace GuiClr.ControlTemplates
 //
 namespace GuiClr.DeviceTree
 {
-    /// <summary>
-    /// This is one of three 32-byte DeviceAddressVect_t placeholders, the others in GuiClr.App and
-    /// GuiClr.ImagePanel. They are separate types, and a pointer to one does not convert to
-    /// another.
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 32)]
-    struct DeviceAddressVect_t
-    {
-        long nativeData;
-    }
 
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     struct ServerObjectIdVect_t
@@ -496,7 +383,7 @@ public enum ExportMode_t
 
 public unsafe delegate void InteropPreviewImageCb(boost.NativeLongHandle *pExport);
 
-public unsafe delegate void InteropProgressCb(ExportProgress_t* rProgress);
+public unsafe delegate void InteropProgressCb(CmnClient.Export.ExportProgress_t* rProgress);
 
 public unsafe delegate void RequestResultHandler(uint requestId, int error, boost.NativeLongHandle* p2);
 
@@ -621,7 +508,7 @@ namespace GuiClr.Timeline
     public unsafe delegate void   InteropTimelineHighlightChangedCb(CmnSys.DeviceAddress*   device,
                                                                     Eagle.SysTime*          startTime,
                                                                     Eagle.SysTime*          endTime,
-                                                                    Eagle.UniqueId*         bookmarkId,
+                                                                    Eagle.Uuid*         bookmarkId,
                                                                     [MarshalAs(UnmanagedType.U1)] bool bZoomToHighlight);
 
     [StructLayout(LayoutKind.Sequential, Size = 552)]
@@ -658,16 +545,6 @@ namespace GuiClr.Timeline
 //
 namespace GuiClr.ViewLayout
 {
-    /// <summary>
-    /// none = 0 is the default, so a fresh or zeroed state means the mouse is over no row or
-    /// column.
-    /// </summary>
-    enum ViewLayoutEditPanelMouseState_t
-    {
-        none        = 0,
-        overRow     = 1,
-        overColumn  = 2
-    }
 }
 
 //-----------------------------------------------------------------------------
@@ -686,7 +563,7 @@ namespace GuiClr.ViewWindow
 
     unsafe public delegate void   InteropEventCb(boost.NativeEvent* pEvent);
 
-    unsafe public delegate void   InteropOpenStreamsCb(std.DeviceIdList* deviceIds, UniqueId* serverUuid, UniqueId* ruleActionId);
+    unsafe public delegate void   InteropOpenStreamsCb(std.DeviceIdList* deviceIds, Uuid* serverUuid, Uuid* ruleActionId);
 
     /// <summary>
     /// Qualified as Eagle.Fs.Path because System.IO, also imported, has its own Path.

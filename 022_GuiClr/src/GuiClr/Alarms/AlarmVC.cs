@@ -9,6 +9,19 @@ namespace GuiClr.Alarms
 {
   public partial class AlarmVC : ViewModelBase2
   {
+      /// <summary>
+      /// The model lives in the client engine (a stand-in here, see README): the storage that Initialize
+      /// hands over is the model, and the engine raises this VC's events itself, so no callback is hooked.
+      /// </summary>
+      protected override unsafe NativeHandles.NativeModel4* CreateModel_(NativeHandles.NativeModel4* p0)
+      {
+          return p0;
+      }
+
+      protected override void AttachCbs_()
+      {
+      }
+
     public AlarmVC()
     {
     }
@@ -17,7 +30,7 @@ namespace GuiClr.Alarms
 
     public event AlarmInfoHandler AlarmInfoChanged;
 
-    protected unsafe void raise_AlarmInfoChanged(UniqueId*  pGuid,
+    protected unsafe void raise_AlarmInfoChanged(Uuid*  pGuid,
                                                  AlarmInfo* pAlarmInfo)
     {
       // The null check keeps raising safe when no handler is subscribed; the native pointers are
@@ -36,8 +49,8 @@ namespace GuiClr.Alarms
     /// <summary>
     /// Both ids are passed as native pointers and are valid only for the duration of the call.
     /// </summary>
-    protected unsafe void raise_AlarmRemoved(UniqueId*  pConfigGuid,
-                                             UniqueId*  pAlarmGuid)
+    protected unsafe void raise_AlarmRemoved(Uuid*  pConfigGuid,
+                                             Uuid*  pAlarmGuid)
     {
       if (AlarmRemoved != null)
         AlarmRemoved(pConfigGuid, pAlarmGuid);

@@ -12,6 +12,19 @@ namespace GuiClr.Timeline
     
     public partial class TimelineVC : NativeHandles.ModelControlBase
     {
+        /// <summary>
+        /// The model lives in the client engine (a stand-in here, see README): the storage that Initialize
+        /// hands over is the model, and the engine raises this VC's events itself, so no callback is hooked.
+        /// </summary>
+        protected override unsafe NativeHandles.NativeModel2* CreateModel_(NativeHandles.NativeModel2* p0)
+        {
+            return p0;
+        }
+
+        protected override void AttachCbs_()
+        {
+        }
+
         private SysTimeTimeHandler m_boundsChanged;
 
         private UuidTimeHandler m_serverPreHistoryChanged;
@@ -77,7 +90,7 @@ namespace GuiClr.Timeline
             }
         }
         [SpecialName()]
-        unsafe protected void raise_ServerPreHistoryChanged(Eagle.UniqueId* value0, Eagle.SysTime* value1)
+        unsafe protected void raise_ServerPreHistoryChanged(Eagle.Uuid* value0, Eagle.SysTime* value1)
         {
             UuidTimeHandler handler = this.m_serverPreHistoryChanged;
             if ((handler != null))
@@ -192,7 +205,7 @@ namespace GuiClr.Timeline
             }
         }
         [SpecialName()]
-        unsafe protected void raise_HighlightChanged(CmnSys.DeviceAddress* value0, Eagle.SysTime* value1, Eagle.SysTime* value2, Eagle.UniqueId* value3, [MarshalAs(UnmanagedType.U1)] bool value4)
+        unsafe protected void raise_HighlightChanged(CmnSys.DeviceAddress* value0, Eagle.SysTime* value1, Eagle.SysTime* value2, Eagle.Uuid* value3, [MarshalAs(UnmanagedType.U1)] bool value4)
         {
             InteropTimelineHighlightChangedCb handler = this.m_highlightChanged;
             if ((handler != null))
