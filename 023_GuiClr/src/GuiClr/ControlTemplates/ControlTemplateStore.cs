@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 
 using GuiClr.UserMgmt;
-using UserChangedEntry = GuiClr.ControlTemplates.DelegateEntry<GuiClr.UserMgmt.UserChangedHandler>;
-using GroupChangedEntry = GuiClr.ControlTemplates.DelegateEntry<GuiClr.UserMgmt.GroupChangedHandler>;
-using GroupPrivilegesChangedEntry = GuiClr.ControlTemplates.DelegateEntry<GuiClr.UserMgmt.GroupPrivilegesChangedHandler>;
 
 namespace GuiClr.ControlTemplates
 {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace GuiClr.ControlTemplates
 {
 /// <summary>
-/// One id's callback slot in a delegate map (the user, group, group-privilege and connection-type
+/// One id's callback slot in a delegate map (the permission and connection-type
 /// maps), with the same rules as FavouriteDelegateEntry: adding and removing change the entry in
 /// place and return it, so `map[id] += h` stores back the same instance.
 /// </summary>
