@@ -50,34 +50,6 @@ namespace GuiClr.App
     }
 
     /// <summary>
-    /// One device's capability sets, as the engine reports them with its root or entity record.
-    /// </summary>
-    public class SetupInfo : ISetupInfo
-    {
-        public SetupGeneralCaps GeneralCaps { get; internal set; }
-        public SetupPtzCaps PtzCaps { get; internal set; }
-        public SetupNetworkCaps NetworkCaps { get; internal set; }
-        public SetupCompressionCaps CompressionCaps { get; internal set; }
-        public SetupImageFormatCaps Jpeg2kCaps { get; internal set; }
-        public SetupImageFormatCaps MjpegCaps { get; internal set; }
-        public SetupImageFormatCaps Mpeg4Caps { get; internal set; }
-        public SetupImageFormatCaps H264Caps { get; internal set; }
-        public SetupImageFormatCaps H265Caps { get; internal set; }
-        public SetupAcquisitionCaps AcquisitionCaps { get; internal set; }
-        public SetupAcquisitionCaps AcquisitionNightModeCaps { get; internal set; }
-        public SetupExposureCaps ExposureCaps { get; internal set; }
-        public SetupExposureCaps ExposureNightModeCaps { get; internal set; }
-        public SetupMotionCaps MotionCaps { get; internal set; }
-        public SetupDigitalIoCaps DigitalIoCaps { get; internal set; }
-        public SetupAudioCaps AudioCaps { get; internal set; }
-        public SetupSpeakerCaps SpeakerCaps { get; internal set; }
-        public SetupAnalyticCaps AnalyticCaps { get; internal set; }
-        public Dictionary<string, SetupAnalyticRuleDescription> AnalyticRuleDescriptions { get; internal set; }
-        public SetupImageFormatCaps StreamRecordingCaps { get; internal set; }
-        public SetupImageFormatCaps ProfileRecordingCaps { get; internal set; }
-    }
-
-    /// <summary>
     /// Kinds of site-tree objects, in the order of the wire enum (group 0 to web link 4); map levels
     /// and buildings follow.
     /// </summary>
@@ -91,8 +63,6 @@ namespace GuiClr.App
         MapLevel,
         MapBuilding
     }
-
-    public delegate void SiteViewHandler(SiteView siteView);
 
     public delegate void SiteViewIdHandler(SiteViewGid siteViewId);
 

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 
 namespace GuiClr.App
 {
+    public delegate void SiteViewHandler(SiteView siteView);
+
     /// <summary>
     /// The process-wide store of the sites' site views, which every SiteViewM of a cluster reads and
     /// listens to. The engine hands in each view it receives (Update) and each removal (Remove); a
