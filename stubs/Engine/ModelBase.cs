@@ -10,7 +10,7 @@ namespace Owl
     /// Base of the managed view controllers that own a native model: reference counted, detached
     /// from the model when disposed.
     /// </summary>
-    public abstract class apl : IDisposable
+    public abstract class apl : IDisposable, IViewControlBase
     {
         private int m_refCount;
 
