@@ -1,8 +1,8 @@
 /// <summary>
 /// Plumbing for the native bit sets of 24 bytes (three 64-bit blocks, one bit per offset): the
-/// group privileges (Eagle.wl) that EagleClr.NativeBits owns and the server capabilities
-/// (Eagle.ash) that EagleClr.BitSet owns. Copies, assignments and teardown go through the common
-/// Eagle.Bits view.
+/// group privileges (Eagle.wl) that EagleClr.NativeBits owns, the server capabilities (Eagle.ash)
+/// that EagleClr.BitSet owns, the motion states (Eagle.tn) and the package attributes (Eagle.ts).
+/// Copies, assignments and teardown go through the common Eagle.Bits view.
 /// </summary>
 internal unsafe partial class Module1
 {
@@ -101,4 +101,56 @@ internal unsafe partial class Module1
     internal static void bkoz(Eagle.ash* p, Eagle.ash* other) => Each_(p, other, (a, b) => a | b);
     internal static void bkoy(Eagle.ash* p, Eagle.ash* other) => Each_(p, other, (a, b) => a ^ b);
     internal static void bkox(Eagle.ash* p, Eagle.ash* other) => Each_(p, other, (a, b) => a & ~b);
+
+    // The motion states.
+    internal static Eagle.tn* argh(Eagle.tn* p) { Each_(p, null, (a, b) => 0); return p; }
+    internal static Eagle.Bits* bkcw(Eagle.tn* p) => (Eagle.Bits*)p;
+    internal static bool bkdd(Eagle.tn* p, Media.MotionState_t n) => TestBit_(p, (int)n);
+    internal static bool bkdd(Eagle.tn* p, Eagle.tn* other) => Intersects_(p, other);
+    internal static void bkde(Eagle.tn* p, Media.MotionState_t n, bool value) => SetBit_(p, (int)n, value);
+    internal static void bkhd(Eagle.tn* p, Media.MotionState_t n) => FlipBit_(p, (int)n);
+    internal static void bkhd(Eagle.tn* p, Eagle.tn* other) => Each_(p, other, (a, b) => a ^ b);
+    internal static void bkdf(Eagle.tn* p) => Each_(p, null, (a, b) => 0);
+    internal static void bkdf(Eagle.tn* p, Eagle.tn* other) => Each_(p, other, (a, b) => a & ~b);
+    internal static bool bkhc(Eagle.tn* p, Eagle.tn* other) => IsSubset_(p, other);
+    internal static bool bkhb(Eagle.tn* p, Eagle.tn* other) => IsSubset_(p, other) && !Same_(p, other);
+    internal static bool bkha(Eagle.tn* p, Eagle.tn* other) => IsSubset_(other, p);
+    internal static bool bkgz(Eagle.tn* p, Eagle.tn* other) => IsSubset_(other, p) && !Same_(p, other);
+    internal static ulong bkdc(Eagle.tn* p) => 64 * k_blocks;
+    internal static ulong bkdb(Eagle.tn* p) => k_blocks;
+    internal static ulong bkda(Eagle.tn* p) => CountBits_(p);
+    internal static bool bkcz(Eagle.tn* p) => CountBits_(p) != 0;
+    internal static bool bkcy(Eagle.tn* p) => CountBits_(p) == 0;
+    internal static bool bkcx(Eagle.tn* p, Eagle.tn* other) => Same_(p, other);
+    internal static void bkgy(Eagle.tn* p, Eagle.tn* other) => Each_(p, other, (a, b) => a & b);
+    internal static void bkgx(Eagle.tn* p, Eagle.tn* other) => Each_(p, other, (a, b) => a | b);
+    internal static void bkgw(Eagle.tn* p, Eagle.tn* other) => Each_(p, other, (a, b) => a ^ b);
+    internal static void bkgv(Eagle.tn* p, Eagle.tn* other) => Each_(p, other, (a, b) => a & ~b);
+
+    // The package attributes.
+    internal static Eagle.ts* cebe(Eagle.ts* p, Eagle.ts* source) { Each_(p, source, (a, b) => b); return p; }
+    internal static Eagle.ts* argf(Eagle.ts* p) { Each_(p, null, (a, b) => 0); return p; }
+    internal static void bkav(Eagle.ts* p) => Each_(p, null, (a, b) => 0);
+    internal static Eagle.Bits* bkcm(Eagle.ts* p) => (Eagle.Bits*)p;
+    internal static bool bkcs(Eagle.ts* p, CmnSys.Packages.VmsPackageAttributesOffsets_t n) => TestBit_(p, (int)n);
+    internal static bool bkcs(Eagle.ts* p, Eagle.ts* other) => Intersects_(p, other);
+    internal static void bkct(Eagle.ts* p, CmnSys.Packages.VmsPackageAttributesOffsets_t n, bool value) => SetBit_(p, (int)n, value);
+    internal static void bkgu(Eagle.ts* p, CmnSys.Packages.VmsPackageAttributesOffsets_t n) => FlipBit_(p, (int)n);
+    internal static void bkgu(Eagle.ts* p, Eagle.ts* other) => Each_(p, other, (a, b) => a ^ b);
+    internal static void bkcu(Eagle.ts* p) => Each_(p, null, (a, b) => 0);
+    internal static void bkcu(Eagle.ts* p, Eagle.ts* other) => Each_(p, other, (a, b) => a & ~b);
+    internal static bool bkgt(Eagle.ts* p, Eagle.ts* other) => IsSubset_(p, other);
+    internal static bool bkgs(Eagle.ts* p, Eagle.ts* other) => IsSubset_(p, other) && !Same_(p, other);
+    internal static bool bkgr(Eagle.ts* p, Eagle.ts* other) => IsSubset_(other, p);
+    internal static bool bkgq(Eagle.ts* p, Eagle.ts* other) => IsSubset_(other, p) && !Same_(p, other);
+    internal static ulong bkcr(Eagle.ts* p) => 64 * k_blocks;
+    internal static ulong bkcq(Eagle.ts* p) => k_blocks;
+    internal static ulong bkcp(Eagle.ts* p) => CountBits_(p);
+    internal static bool bkco(Eagle.ts* p) => CountBits_(p) != 0;
+    internal static bool bkcn(Eagle.ts* p) => CountBits_(p) == 0;
+    internal static bool bkbf(Eagle.ts* p, Eagle.ts* other) => Same_(p, other);
+    internal static void bkgp(Eagle.ts* p, Eagle.ts* other) => Each_(p, other, (a, b) => a & b);
+    internal static void bkgo(Eagle.ts* p, Eagle.ts* other) => Each_(p, other, (a, b) => a | b);
+    internal static void bkgn(Eagle.ts* p, Eagle.ts* other) => Each_(p, other, (a, b) => a ^ b);
+    internal static void bkgm(Eagle.ts* p, Eagle.ts* other) => Each_(p, other, (a, b) => a & ~b);
 }

@@ -289,3 +289,14 @@ namespace CmnSys.SystemInfos
     {
     }
 }
+
+namespace CmnSys.Packages
+{
+    /// <summary>
+    /// The bit offsets of the native package attribute set; the same numbers as GuiClr.App's
+    /// PackageAttribute, which callers cast into it.
+    /// </summary>
+    public enum VmsPackageAttributesOffsets_t
+    {
+    }
+}

@@ -671,9 +671,9 @@ namespace Eagle
     public struct tk { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct tl { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 24)]
     public struct tn { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 24)]
     public struct ts { }
     // The group privilege bit set: a 24-byte block, like the other native bit sets.
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 24)]
