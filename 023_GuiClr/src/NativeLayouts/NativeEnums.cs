@@ -170,6 +170,14 @@ namespace Eagle
 
 namespace Media
 {
+    /// <summary>
+    /// A native media coding; its numbers are GuiClr.App.MediaCoding's (the coding set casts one
+    /// into the other).
+    /// </summary>
+    public enum MediaCoding_t
+    {
+    }
+
     public enum AnomalyType_t
     {
         AnomalyType_MotionAbsenceBySpeed,

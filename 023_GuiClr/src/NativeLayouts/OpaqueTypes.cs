@@ -635,8 +635,6 @@ namespace Eagle
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct NativeArchiveCaps { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct NativeBitSetHandle { }
-    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct NativeCameraCaps { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
     public struct NativeDeviceCommandCaps { }
