@@ -170,6 +170,14 @@ namespace Eagle
 
 namespace Media
 {
+    /// <summary>
+    /// A native media coding; its numbers are GuiClr.App.MediaCoding's (the coding set casts one
+    /// into the other).
+    /// </summary>
+    public enum MediaCoding_t
+    {
+    }
+
     public enum AnomalyType_t
     {
         AnomalyType_MotionAbsenceBySpeed,
@@ -286,6 +294,17 @@ namespace CmnSys.SystemInfos
     /// ServerCap, which callers cast into it.
     /// </summary>
     public enum VmsServerCapsOffsets_t
+    {
+    }
+}
+
+namespace CmnSys.Packages
+{
+    /// <summary>
+    /// The bit offsets of the native package attribute set; the same numbers as GuiClr.App's
+    /// PackageAttribute, which callers cast into it.
+    /// </summary>
+    public enum VmsPackageAttributesOffsets_t
     {
     }
 }
