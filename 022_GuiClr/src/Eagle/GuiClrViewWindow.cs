@@ -635,7 +635,6 @@ namespace GuiClr.ViewWindow
         long nativeData;
     }
 
-    public delegate void  ViewWindowEventHandler(ViewWindow pViewWindow);
 
 }
 
