@@ -1,7 +1,7 @@
-using EagleClr.Event;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.SavedViews;
+using ChildPanel = GuiClr.SavedViews.ChildPanel;
 
 namespace GuiClr.ViewWindow
 {

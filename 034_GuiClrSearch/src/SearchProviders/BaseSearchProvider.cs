@@ -10,7 +10,7 @@ using GuiClr.App;
 using GuiClr.Configs;
 using GuiClr.Directory;
 using GuiClr.Search.Thumbnails;
-using GuiClr.Thumbnails;
+using Uuid = EagleClr.Uuid;
 
 namespace GuiClr.Search.SearchProviders
 {
