@@ -164,12 +164,6 @@ namespace GuiClr.App
         long nativeData;
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 24)]
-    struct DeviceBoolMap_t
-    {
-        long nativeData;
-    }
-
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     struct LinkVect_t
     {
