@@ -286,11 +286,6 @@ namespace GuiClr.DeviceTree
 //
 namespace GuiClr.ImagePanel
 {
-    [StructLayout(LayoutKind.Sequential, Size = 32)]
-    struct DeviceAddressVect_t
-    {
-        long nativeData;
-    }
 }
 
 //-----------------------------------------------------------------------------
@@ -634,18 +629,5 @@ namespace GuiClr.ViewWindow
 
 namespace If
 {
-[StructLayout(LayoutKind.Sequential, Size = 88)]
-[System.Runtime.CompilerServices.UnsafeValueType()]
-struct ConnectionStatus 
-{
-    long nativeData;
-    
-};
 
-[StructLayout(LayoutKind.Sequential, Size = 56)]
-[System.Runtime.CompilerServices.UnsafeValueType()]
-struct LocalizedString
-{
-    long nativeData;
-};
 }

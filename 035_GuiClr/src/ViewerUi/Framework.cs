@@ -251,41 +251,6 @@ namespace ViewerUi
 }
 namespace GuiClr.ControlTemplates
 {
-    /// <summary>
-    /// Owns the native wrapper behind the RootInfoChanged delegates and releases it on dispose.
-    /// </summary>
-    internal class RootInfoDelegateMap
-        : IDisposable
-    {
-        public void ResetRootInfo()
-        {
-        }
-
-        protected virtual void Dispose(bool bDispose)
-        {
-            if (bDispose)
-            {
-                try
-                {
-                }
-                finally
-                {
-                    m_delegates.Dispose();
-                }
-            }
-        }
-
-        public void Dispose()
-        {
-            Dispose(true);
-
-            // Take this object off the finalization queue and prevent finalization
-            // code for this object from executing a second time. 
-            GC.SuppressFinalize(this);
-        }
-
-        readonly ViewerUi.NativeRefWrapperA m_delegates;
-    }
 }
 namespace ViewerUi
 {
@@ -322,38 +287,6 @@ namespace ViewerUi
 }
 namespace GuiClr.ControlTemplates
 {
-    internal class EntityInfoDelegateMap
-        : IDisposable
-    {
-        public void ResetEntityInfo()
-        {
-        }
-
-        protected virtual void Dispose(bool bDispose)
-        {
-            if (bDispose)
-            {
-                try
-                {
-                }
-                finally
-                {
-                    m_delegates.Dispose();
-                }
-            }
-        }
-
-        public void Dispose()
-        {
-            Dispose(true);
-
-            // Take this object off the finalization queue and prevent finalization
-            // code for this object from executing a second time. 
-            GC.SuppressFinalize(this);
-        }
-
-        readonly ViewerUi.NativeRefWrapperB m_delegates;
-    }
 }
 namespace ViewerUi
 {
@@ -390,38 +323,6 @@ namespace ViewerUi
 }
 namespace GuiClr.ControlTemplates
 {
-    internal class TextSourceInfoDelegateMap
-        : IDisposable
-    {
-        public void ResetTextSourceInfo()
-        {
-        }
-
-        protected virtual void Dispose(bool bDispose)
-        {
-            if (bDispose)
-            {
-                try
-                {
-                }
-                finally
-                {
-                    m_delegates.Dispose();
-                }
-            }
-        }
-
-        public void Dispose()
-        {
-            Dispose(true);
-
-            // Take this object off the finalization queue and prevent finalization
-            // code for this object from executing a second time. 
-            GC.SuppressFinalize(this);
-        }
-
-        readonly ViewerUi.NativeRefWrapperC m_delegates;
-    }
 }
 namespace ViewerUi
 {
@@ -458,38 +359,6 @@ namespace ViewerUi
 }
 namespace GuiClr.ControlTemplates
 {
-    internal class TextSourceListInfoDelegateMap
-        : IDisposable
-    {
-        public void ResetTextSourceListInfo()
-        {
-        }
-
-        protected virtual void Dispose(bool bDispose)
-        {
-            if (bDispose)
-            {
-                try
-                {
-                }
-                finally
-                {
-                    m_delegates.Dispose();
-                }
-            }
-        }
-
-        public void Dispose()
-        {
-            Dispose(true);
-
-            // Take this object off the finalization queue and prevent finalization
-            // code for this object from executing a second time. 
-            GC.SuppressFinalize(this);
-        }
-
-        readonly ViewerUi.NativeRefWrapperD m_delegates;
-    }
 }
 namespace ViewerUi
 {
