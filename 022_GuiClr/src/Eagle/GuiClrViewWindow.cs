@@ -164,12 +164,6 @@ namespace GuiClr.App
         long nativeData;
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 24)]
-    struct DeviceBoolMap_t
-    {
-        long nativeData;
-    }
-
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     struct LinkVect_t
     {
@@ -292,11 +286,6 @@ namespace GuiClr.DeviceTree
 //
 namespace GuiClr.ImagePanel
 {
-    [StructLayout(LayoutKind.Sequential, Size = 32)]
-    struct DeviceAddressVect_t
-    {
-        long nativeData;
-    }
 }
 
 //-----------------------------------------------------------------------------
@@ -635,24 +624,10 @@ namespace GuiClr.ViewWindow
         long nativeData;
     }
 
-    public delegate void  ViewWindowEventHandler(ViewWindow pViewWindow);
 
 }
 
 namespace If
 {
-[StructLayout(LayoutKind.Sequential, Size = 88)]
-[System.Runtime.CompilerServices.UnsafeValueType()]
-struct ConnectionStatus 
-{
-    long nativeData;
-    
-};
 
-[StructLayout(LayoutKind.Sequential, Size = 56)]
-[System.Runtime.CompilerServices.UnsafeValueType()]
-struct LocalizedString
-{
-    long nativeData;
-};
 }
