@@ -188,6 +188,14 @@ namespace GuiClr.App
         {
         }
 
+        /// <summary>
+        /// A session id that the login service handed out, within its cluster.
+        /// </summary>
+        protected unsafe LoginSessionGidBase(CmnSys.LoginSessionGidInterop* id, ClusterGid clusterGid): base(id)
+        {
+            ToClusterGid = clusterGid;
+        }
+
         #endregion
 
         #region General
@@ -207,6 +215,10 @@ namespace GuiClr.App
         public unsafe LoginSessionGid(CmnSys.LoginSessionGidInterop* id): base(id)
         {
         } 
+
+        public unsafe LoginSessionGid(EagleCs.Uuid sessionId, ClusterGid clusterGid): base((CmnSys.LoginSessionGidInterop*)GidProtoConvert.NewBlock(sessionId.ToGuid()), clusterGid)
+        {
+        }
 
         #endregion
 
@@ -411,6 +423,17 @@ namespace GuiClr.App
         public unsafe string DeviceIdString { get { return Owl.StringOps.StdStringToSystemString(Module1.bnbg(Module1.bnct(Module1.bjyc(NativeGid)))); } }
 
         public override GidType Type { get { return GidType.Device; } }
+
+        /// <summary>
+        /// The root device (the camera or encoder) this device belongs to, and the universal id
+        /// it stands under; a device whose id names neither is its own.
+        /// </summary>
+        public DeviceGid ToRootDeviceGid { get { return m_rootDeviceGid ?? this; } internal set { m_rootDeviceGid = value; } }
+
+        public DeviceGid ToUniversalDeviceGid { get { return m_universalDeviceGid ?? this; } internal set { m_universalDeviceGid = value; } }
+
+        private DeviceGid m_rootDeviceGid;
+        private DeviceGid m_universalDeviceGid;
 
         /// <summary>
         /// Reads the root flag straight from the native identifier each time the property is
@@ -1498,6 +1521,10 @@ namespace GuiClr.App
         {
         } 
 
+        public unsafe ClientApplicationGid(EagleCs.Uuid clientId): base((CmnSys.ClientApplicationGidInterop*)GidProtoConvert.NewBlock(clientId.ToGuid()))
+        {
+        }
+
         #endregion
 
         #region General
@@ -1936,7 +1963,15 @@ namespace GuiClr.App
 
         #region General
 
-        public override ClusterGid ToClusterGid { get; }     
+        public override ClusterGid ToClusterGid { get; }
+
+        /// <summary>
+        /// The access-control root (the panel's controller) this entity belongs to; a root is its
+        /// own.
+        /// </summary>
+        public AccessControlGid ToAccessControlRootGid { get { return m_rootGid ?? this as AccessControlGid; } internal set { m_rootGid = value; } }
+
+        private AccessControlGid m_rootGid;     
 
         #endregion
     }
