@@ -1,4 +1,5 @@
 using EagleClr;
+using GuiClr.App;
 using GuiClr.App.Helpers;
 using System;
 using System.Collections.Generic;
