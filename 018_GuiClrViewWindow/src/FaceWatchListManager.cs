@@ -17,6 +17,7 @@ using GuiClr.Configs;
 using GuiClr.Rpc;
 using GuiClr.Rpc.ProtoBufHelpers;
 using GuiClr.Controls;
+using Exception = System.Exception;
 
 
 namespace GuiClr.ViewWindow
