@@ -10,6 +10,11 @@ namespace GuiClr.App
   public delegate void SavedViewLogicalIdChangedHandler(uint logicalId);
 
   /// <summary>
+  /// Raised with the view panel's new view mode.
+  /// </summary>
+  public delegate void StreamModeHandler(StreamMode mode);
+
+  /// <summary>
   /// Extends <see cref="ITabPanel"/>.
   /// </summary>
   public interface IViewPanel : ITabPanel, INotifyPropertyChanged
