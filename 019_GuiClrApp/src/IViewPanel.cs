@@ -49,7 +49,7 @@ namespace GuiClr.App
     /// </summary>
     void LoadDataContent(SavedView view, SavedViewContentType all);
 
-    void AddChildren(ClientRefObjects clientRefObjectList, AddPanelOptions options);
+    void AddChildren(ClientRefObjects clientRefObjectList, AddPanelOptions options = null);
     void AddPanels(List<ClientRefObject> objects, AddPanelOptions addPanelOptions);
     
     void SetLayoutToAdjacent(bool bNext);

@@ -178,7 +178,7 @@ public abstract class ViewPanel : TabPanel, IViewPanel
     /// <remarks>This method raises the PanelsAboutToBeAdded event prior to starting panel creation,
     /// and then raises the ImageWindowOpened, OpticalZoomWindowOpened, DigitalZoomWindowOpened,
     /// and PanelAdded events for child panel creation.</remarks>
-    public abstract void AddChildren(ClientRefObjects refObj, AddPanelOptions options);
+    public abstract void AddChildren(ClientRefObjects refObj, AddPanelOptions options = null);
 
     /// <summary>
     /// Adds a list of client reference objects to the view panel.
