@@ -10,6 +10,11 @@ namespace GuiClr.App
   public delegate void SavedViewLogicalIdChangedHandler(uint logicalId);
 
   /// <summary>
+  /// Raised with the view panel's new view mode.
+  /// </summary>
+  public delegate void StreamModeHandler(StreamMode mode);
+
+  /// <summary>
   /// Extends <see cref="ITabPanel"/>.
   /// </summary>
   public interface IViewPanel : ITabPanel, INotifyPropertyChanged
@@ -44,7 +49,7 @@ namespace GuiClr.App
     /// </summary>
     void LoadDataContent(SavedView view, SavedViewContentType all);
 
-    void AddChildren(ClientRefObjects clientRefObjectList, AddPanelOptions options);
+    void AddChildren(ClientRefObjects clientRefObjectList, AddPanelOptions options = null);
     void AddPanels(List<ClientRefObject> objects, AddPanelOptions addPanelOptions);
     
     void SetLayoutToAdjacent(bool bNext);
