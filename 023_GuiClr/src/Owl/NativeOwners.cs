@@ -28,6 +28,14 @@ namespace EagleClr
         }
     }
 
+    internal partial class NativeClusterManagerHandle
+    {
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+    }
+
     internal partial class NativeWatchlistPtr
     {
         private unsafe void Clear()
