@@ -79,6 +79,14 @@ namespace Owl
         }
     }
 
+    internal unsafe partial class NotificationManagerNativeHandle
+    {
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+    }
+
     internal partial class RoiGeometryNativeOwner
     {
         private unsafe void Clear()
