@@ -28,6 +28,14 @@ namespace EagleClr
         }
     }
 
+    internal partial class NativeClusterManagerHandle
+    {
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+    }
+
     internal partial class NativeWatchlistPtr
     {
         private unsafe void Clear()
@@ -64,6 +72,14 @@ namespace Owl
     }
 
     internal partial class NativeDiscoveryHandle
+    {
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+    }
+
+    internal unsafe partial class NotificationManagerNativeHandle
     {
         private unsafe void Clear()
         {
