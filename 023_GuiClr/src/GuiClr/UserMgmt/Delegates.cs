@@ -17,8 +17,6 @@ namespace GuiClr.UserMgmt
 
     public delegate void GroupsChangedHandler(IEnumerable<Group> added, IEnumerable<GroupGid> removed);
 
-    public delegate void RankHierarchyChangedHandler(RankProxy hierarchy);
-
     public delegate void UserChangedHandler(User user);
 
     public delegate void GroupChangedHandler(Group group);
