@@ -176,6 +176,14 @@ public enum Error
                 Pending_deprecated = 1,
                 Success = 0,
                 /// <summary>
+                /// The other names the GUI gives Success.
+                /// </summary>
+                OK = Success,
+                SUCCESS = Success,
+                eSuccess = Success,
+                e_NONE = Success,
+                EV_SUCCESS = Success,
+                /// <summary>
                 /// Generic failure, used when no more specific code applies.
                 /// </summary>
                 Error = -1,
@@ -578,6 +586,34 @@ public enum Error
                 LicenseTooOld = -1953,
                 UnableToUpdateLicense = -1954,
                 LicenseEditionMismatch = -1955,
+                /// <summary>
+                /// Other names the GUI gives existing codes.
+                /// </summary>
+                eSendRequestFailure = SendFailed,
+                eResponseNotValid = InvalidResponse,
+                eTeachMarkersExceedMax = TooManyTeachMarkers,
+                eTeachMarkersNotEnough = TooFewTeachMarkers,
+                ModelDBMaxWatchlistSizeExceeded = WatchListFull,
+                TaskCancelled = OperationCancelled,
+                ProtobufParsingError = DecodeFailed,
+                EV_ISIF_RPC_DESERIALIZE_FAILED = DecodeFailed,
+                EV_ERROR = Error,
+                EV_TIMEOUT = Timeout,
+                EV_CONNECTION_FAILED = ConnectionFailed,
+                EV_RPC_TIMEOUT = CommunicationTimeout,
+                EV_NET_FAIL = CommunicationFailure,
+                GRPC_ERROR = RpcError,
+                /// <summary>
+                /// Codes the GUI itself reports (cluster setup, face watch lists, REST sessions).
+                /// </summary>
+                DbAlreadyExists = -2000,
+                e_DUP_CLUSTER = DbAlreadyExists,
+                CouldNotConnectToCluster = -2001,
+                SelectedFileNotAnImage = -2002,
+                ModelDBCouldNotAddFaceToWatchList = -2003,
+                RestApiInvalidToken = -2004,
+                RestApiSessionExpired = -2005,
+                RestApiRequestTimeout = -2006,
             };
 
     /// <summary>
