@@ -1,7 +1,6 @@
 using EagleClr;
 using GuiClr.App.Alerts;
 using GuiClr.Controls;
-using Licensing;
 using Telerik.Windows.Controls;
 
 namespace GuiClr.App
@@ -136,7 +135,7 @@ namespace GuiClr.App
         public void ShowMapAlert(MapAlertType alertType, string buildingName, string levelName, string deviceName, Error error)
         {
             // Creation goes through the injected factory, but display does not.
-            MapAlert alert = m_alertFactory.CreateMapAlert(alertType, buildingName, levelName, deviceName, error);
+            IAlert alert = m_alertFactory.CreateMapAlert(alertType, buildingName, levelName, deviceName, error);
             GuiManager.Instance.AlertManager.ShowAlert(alert, AlertScreenPosition.BottomRight);
         }
     }
