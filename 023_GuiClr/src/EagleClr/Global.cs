@@ -10,6 +10,9 @@ namespace EagleClr
 {
     public partial class BitSet : IBits, IDisposable
     {
+        /// <summary>The native build's hook that made the linker keep this class; nothing to keep here.</summary>
+        protected static void __ForceLinkerToLink__() { }
+
         /// <summary>
         /// This points to a 24-byte native block that the instance allocates in its constructor. It
         /// is null if that allocation returned null, and every member below passes it on without a

@@ -9,6 +9,9 @@ namespace EagleClr
     /// </summary>
     public class NativeMotionStateSet : EagleClr.IBits, IDisposable
     {
+        /// <summary>The native build's hook that made the linker keep this class; nothing to keep here.</summary>
+        protected static void __ForceLinkerToLink__() { }
+
         /// <summary>
         /// Owned by this instance and freed in ReleaseNative; null when the native allocation
         /// returned null.

@@ -10,6 +10,9 @@ namespace EagleClr
     /// </summary>
     public class NativePackageAttributeSet : EagleClr.IBits, IDisposable
     {
+        /// <summary>The native build's hook that made the linker keep this class; nothing to keep here.</summary>
+        protected static void __ForceLinkerToLink__() { }
+
         /// <summary>
         /// Owned by this instance; null only when allocation returned null.
         /// </summary>

@@ -5,6 +5,7 @@ internal unsafe partial class Module1
 {
     internal static void ResetDeviceApiCaps(Eagle.DeviceApiCapsNative* caps) => *(uint*)caps = 0;
     internal static void SetDeviceApiCap(Eagle.DeviceApiCapsNative* caps, Dev.DeviceApiCap_t cap) => *(uint*)caps |= 1u << (int)cap;
+    internal static void CopyDeviceApiCaps(Eagle.DeviceApiCapsNative* target, Eagle.DeviceApiCapsNative* source) => *(uint*)target = *(uint*)source;
     internal static bool IsDeviceApiCapSet(Eagle.DeviceApiCapsNative* caps, Dev.DeviceApiCap_t cap) => (*(uint*)caps & (1u << (int)cap)) != 0;
 }
 

@@ -48,6 +48,12 @@ namespace GuiClr.App
         internal static uint Cpp_CC_TGet(void* set) => *(uint*)set;
     }
 
+    /// <summary>AlarmInfo.Create's test of a native alarm record: a record is there or not.</summary>
+    internal static unsafe class AlarmEnum
+    {
+        internal static bool Cpp_IsValid(NativeLayouts.OpaqueBlock16_089* alarm) => alarm != null;
+    }
+
     internal static unsafe class SetupEnum
     {
         internal static void Cpp_Clear_DC_t(void* set) => *(ulong*)set = 0;

@@ -728,6 +728,16 @@ namespace GuiClr.App
     /// </summary>
     public class EntityInfoCamera : EntityInfo, IEntityInfoCamera
     {
+        /// <summary>
+        /// A camera part from its general entity fields; the camera-only fields keep their
+        /// defaults (no capabilities, no setup info) until a reader of the native record fills them.
+        /// </summary>
+        public EntityInfoCamera(DeviceGid pId, string pName, string pDescription, string pLocation,
+                                bool isEnabled, int? index)
+            : base(pId, pName, pDescription, pLocation, EntityInfoType.camera, isEnabled, index)
+        {
+        }
+
         public virtual bool HasRecordedData
         {
             get { return m_bHasRecordedData; }
@@ -897,6 +907,18 @@ namespace GuiClr.App
                 return null;
             }
             return new AlarmInfo(pAlarm);
+        }
+
+        /// <summary>
+        /// Built from the native alarm record as the store passes it. The record's layout is not
+        /// known on this side, so the fields keep their defaults and the lists start empty.
+        /// </summary>
+        private unsafe AlarmInfo(NativeLayouts.OpaqueBlock16_089* pAlarm)
+        {
+            m_associatedCameras = new List<DeviceGid>();
+            m_digitalOutputsToTrigger = new List<DeviceGid>();
+            m_associatedClients = new List<Uuid>();
+            m_activationTimes = new List<DateTime>();
         }
 
         public virtual AlarmGid Id
