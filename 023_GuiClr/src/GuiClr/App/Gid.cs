@@ -1036,6 +1036,15 @@ namespace GuiClr.App
     : base(id)
     {
     }
+
+    /// <summary>
+    /// A site view id that knows the cluster it belongs to.
+    /// </summary>
+    protected unsafe SiteViewGidBridge(CmnSys.SiteViewGidInterop* id, ClusterGid clusterGid)
+    : base(id)
+    {
+      ToClusterGid = clusterGid;
+    }
   }
   public class SiteViewGid : SiteViewGidBridge
   {
@@ -1044,7 +1053,24 @@ namespace GuiClr.App
     {
     }
 
+    private unsafe SiteViewGid(CmnSys.SiteViewGidInterop* id, ClusterGid clusterGid)
+    : base(id, clusterGid)
+    {
+    }
+
     public override GidType Type => GidType.SiteView;
 
+    /// <summary>
+    /// The cluster's primary site view: the one every cluster has, standing for the cluster
+    /// itself, so it carries the cluster's id bytes and belongs to that cluster. Two calls for
+    /// the same cluster give equal ids; it never equals the ClusterGid (the kinds differ).
+    /// </summary>
+    public static unsafe SiteViewGid CreatePrimary(ClusterGid clusterGid)
+    {
+      if (ReferenceEquals(clusterGid, null))
+        throw new ArgumentNullException(nameof(clusterGid));
+      void* block = GidProtoConvert.NewBlock(Guid.Parse(clusterGid.GidAsString));
+      return new SiteViewGid((CmnSys.SiteViewGidInterop*)block, clusterGid);
+    }
   }
 }
