@@ -90,7 +90,8 @@ namespace GuiClr.App
 		{
 			Gid id = Id;
 			// Ids without a gid value are treated as maps, not devices.
-			if (global::Module1.HasGidValue(ref id))
+			// Module1.HasGidValue's test (Module1.9.cs, not built): the id is there.
+			if (!ReferenceEquals(id, null))
 			{
 				switch (Id.Type)
 				{
