@@ -9,6 +9,17 @@ namespace GuiClr.App
     public class AccessControlEntityStatus : IAccessControlEntityStatus, IDisposable
     {
         /// <summary>
+        /// The status for a native record as its store passes it: none for a missing record. The
+        /// record's layout is not known on this side, so the fields keep their defaults.
+        /// </summary>
+        internal static unsafe AccessControlEntityStatus Create(NativeLayouts.OpaqueBlock16_075* nativeInfo)
+        {
+            if (nativeInfo == null)
+                return null;
+            return new AccessControlEntityStatus(null, null, AccessControlEntityStatusType.unknown, false);
+        }
+
+        /// <summary>
         /// Id, Name, EntityType and IsEnabled are fixed at construction; nothing in this class
         /// reassigns them afterwards.
         /// </summary>
@@ -25,6 +36,14 @@ namespace GuiClr.App
         /// Construct an AccessControlEntityStatus object (the base class for all
         /// derived Gui Access Control status entities).
         /// </summary>
+        /// <summary>
+        /// For the door, panel and reader kinds, whose constructors name no base arguments: the
+        /// base fields keep their defaults.
+        /// </summary>
+        protected AccessControlEntityStatus()
+        {
+        }
+
         public AccessControlEntityStatus(AccessControlGid pId, String pName, AccessControlEntityStatusType entityType,
                                          [MarshalAs(UnmanagedType.U1)] bool IsEnabled)
         {

@@ -2,6 +2,17 @@ namespace GuiClr.App
 {
     public class AccessControlRootStatus : ConnectionInfoObject, IAccessControlRootStatus
     {
+        /// <summary>
+        /// The status for a native record as its store passes it: none for a missing record. The
+        /// record's layout is not known on this side, so the fields keep their defaults.
+        /// </summary>
+        internal static unsafe AccessControlRootStatus Create(global::OpaqueBlock16_081* nativeInfo)
+        {
+            if (nativeInfo == null)
+                return null;
+            return new AccessControlRootStatus();
+        }
+
         public virtual AccessControlGid Id { get { return m_gid; } }
         public virtual string Name { get { return m_name; } }
         /// <summary>

@@ -4,6 +4,14 @@ namespace GuiClr.App
 {
     public class BackupInfo : IDisposable
     {
+        /// <summary>
+        /// Built from the native record as its store passes it. The record's layout is not known on
+        /// this side, so the fields keep their defaults (collections start empty).
+        /// </summary>
+        internal unsafe BackupInfo(NativeLayouts.NativeBlockEightySeven* nativeInfo)
+        {
+        }
+
         public BackupGid Id
         {
           get { return m_id; }

@@ -7,6 +7,21 @@ namespace GuiClr.App
 
     public class ClusterInfo
     {
+
+        /// <summary>
+
+        /// Built from the native record as its store passes it. The record's layout is not known on
+
+        /// this side, so the fields keep their defaults (collections start empty).
+
+        /// </summary>
+
+        internal unsafe ClusterInfo(NativeLayouts.NativeBlockEightyEight* nativeInfo) : this((ClusterGid)null, (DataCollectionGid)null)
+
+        {
+
+        }
+
         private bool m_bIsAuthenticated;
         private bool m_bIsAvailable;
         private bool m_bIsCloudConnected;

@@ -399,6 +399,21 @@ namespace GuiClr.App
 
     public class RootInfo : ConnectionInfoObject, IRootInfo
     {
+
+        /// <summary>
+
+        /// Built from the native record as its store passes it. The record's layout is not known on
+
+        /// this side, so the fields keep their defaults (collections start empty).
+
+        /// </summary>
+
+        internal unsafe RootInfo(global::NativeBlockTwentyFive* nativeInfo)
+
+        {
+
+        }
+
         private string m_description;
         private string m_locationString;
         private string m_manufacturer;
@@ -725,6 +740,23 @@ namespace GuiClr.App
 
     public class TextSourceInfo : IDisposable
     {
+
+        /// <summary>
+
+        /// Built from the native record as its store passes it. The record's layout is not known on
+
+        /// this side, so the fields keep their defaults (collections start empty).
+
+        /// </summary>
+
+        internal unsafe TextSourceInfo(global::NativeBlockNinetyThree* nativeInfo)
+
+        {
+
+            m_linkedCameras = new List<DeviceGid>();
+
+        }
+
         private TextSourceGid m_id;
         private DeviceGid m_deviceId;
         private string m_name;

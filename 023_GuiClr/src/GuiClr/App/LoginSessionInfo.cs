@@ -8,6 +8,15 @@ namespace GuiClr.App
     /// </summary>
     public class LoginSessionInfo: ILoginSessionInfo
     {
+        /// <summary>
+        /// Built from the native record as its store passes it. The record's layout is not known on
+        /// this side, so the fields keep their defaults (collections start empty).
+        /// </summary>
+        internal unsafe LoginSessionInfo(NativeLayouts.NativeBlockNinetyOne* nativeInfo)
+        {
+            m_groupGids = new List<GroupGid>();
+        }
+
         private LoginSessionGid m_id;
         private string m_userName;
         private UserGid m_userId;

@@ -237,6 +237,20 @@ namespace GuiClr.App
     /// </summary>
     public class ServerInfo : ConnectionInfoObject, IServerInfo
     {
+        /// <summary>
+        /// Built from the native record as its store passes it. The record's layout is not known on
+        /// this side, so the fields keep their defaults (collections start empty).
+        /// </summary>
+        internal unsafe ServerInfo(NativeLayouts.NativeBlockNinetyTwo* nativeInfo)
+        {
+            m_analyticRuleDescriptions = new Dictionary<string, SetupAnalyticRuleDescription>();
+            m_deviceFirmwareVersions = new Dictionary<uint, EagleCs.Version>();
+            m_secureEndpoints = new List<IAppEndpoint>();
+            m_deviceApis = new List<ApiInfo>();
+            m_helpFileInfos = new List<HelpFileInfo>();
+            m_installerInfos = new List<InstallerInfo>();
+        }
+
         public virtual ServerGid Id
         {
             get { return m_serverId; }
@@ -508,6 +522,21 @@ namespace GuiClr.App
 
     public class CloudInfo : IDisposable
     {
+
+        /// <summary>
+
+        /// Built from the native record as its store passes it. The record's layout is not known on
+
+        /// this side, so the fields keep their defaults (collections start empty).
+
+        /// </summary>
+
+        internal unsafe CloudInfo(NativeLayouts.OpaqueBlock16_093* nativeInfo)
+
+        {
+
+        }
+
         /// <summary>
         /// Full constructor. Every field is set from the arguments, so the false defaults written
         /// first are overwritten at once.
@@ -649,6 +678,21 @@ namespace GuiClr.App
 
     public class WebLinkInfo
     {
+
+        /// <summary>
+
+        /// Built from the native record as its store passes it. The record's layout is not known on
+
+        /// this side, so the fields keep their defaults (collections start empty).
+
+        /// </summary>
+
+        internal unsafe WebLinkInfo(NativeLayouts.NativeBlockNinetySix* nativeInfo)
+
+        {
+
+        }
+
         public WebLinkInfo(WebLinkGid pId, String pName, String pURL, bool bCanEditUrl, float zoomLevel)
         {
             m_pUrl = pURL;
@@ -832,6 +876,23 @@ namespace GuiClr.App
 
     public class MapInfo
     {
+
+        /// <summary>
+
+        /// Built from the native record as its store passes it. The record's layout is not known on
+
+        /// this side, so the fields keep their defaults (collections start empty).
+
+        /// </summary>
+
+        internal unsafe MapInfo(NativeLayouts.NativeBlockNine* nativeInfo)
+
+        {
+
+            m_children = new HashSet<Gid>();
+
+        }
+
         public MapGid Id
         {
             get { return m_id; }
@@ -857,6 +918,21 @@ namespace GuiClr.App
 
     public class DataStoreInfo : IDisposable
     {
+
+        /// <summary>
+
+        /// Built from the native record as its store passes it. The record's layout is not known on
+
+        /// this side, so the fields keep their defaults (collections start empty).
+
+        /// </summary>
+
+        internal unsafe DataStoreInfo(NativeLayouts.NativeBlockEightyNine* nativeInfo)
+
+        {
+
+        }
+
         public DataStoreGid Id
         {
             get { return m_id; }

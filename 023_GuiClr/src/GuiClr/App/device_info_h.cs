@@ -68,6 +68,17 @@ namespace GuiClr.App
 	/// </summary>
 	public class EntityInfo : IEntityInfo, IDisposable
 	{
+		/// <summary>
+		/// The entity for a native record as its store passes it: none for a missing record. The
+		/// record's layout is not known on this side, so the entity's fields keep their defaults.
+		/// </summary>
+		internal static unsafe EntityInfo Create(NativeLayouts.OpaqueBlock16_111* nativeInfo)
+		{
+			if (nativeInfo == null)
+				return null;
+			return new EntityInfo(null, null, null, null, EntityInfoType.unknown, false, null);
+		}
+
     ~EntityInfo()
     {
       Dispose(false);

@@ -5,6 +5,14 @@ namespace GuiClr.SavedViews
 {
     public class SavedViewInfo : ISavedViewInfo
     {
+        /// <summary>
+        /// Built from the native record as its store passes it. The record's layout is not known on
+        /// this side, so the fields keep their defaults (collections start empty).
+        /// </summary>
+        internal unsafe SavedViewInfo(NativeLayouts.NativeSavedViewInfo* nativeInfo)
+        {
+        }
+
         public virtual App.SavedViewGid Id { get { return m_savedViewGid; } }
         public virtual String Name { get { return m_name; } }
         public virtual App.ClientApplicationGid ClientAppGid { get { return m_clientApplicationId; } }
