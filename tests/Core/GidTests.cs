@@ -58,5 +58,18 @@ namespace Tests.Core
             Assert.True(lower.CompareTo(server) < 0);
             Assert.True(server.CompareTo(null) > 0);
         }
+
+        [Fact]
+        public void ThePrimarySiteViewOfAClusterIsOneIdThatKnowsItsCluster()
+        {
+            ClusterGid cluster = Read<ClusterGid>(GidType.Cluster, k_id);
+            SiteViewGid primary = SiteViewGid.CreatePrimary(cluster);
+
+            Assert.Equal(GidType.SiteView, primary.Type);
+            Assert.True(primary.ToClusterGid == cluster);
+            Assert.True(primary == SiteViewGid.CreatePrimary(Read<ClusterGid>(GidType.Cluster, k_id)));
+            Assert.False(primary == SiteViewGid.CreatePrimary(Read<ClusterGid>(GidType.Cluster, Guid.Empty)));
+            Assert.False(primary.Equals((Gid)cluster));
+        }
     }
 }
