@@ -3,28 +3,6 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    /// <summary>
-    /// The result is marshalled as a single byte for native callers. The ref parameter is only
-    /// read.
-    /// </summary>
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsInputViewSet(ref global::GuiClr.App.InputVC pointee)
-    {
-        return pointee != null;
-    }
-    
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsViewControlSet(ref global::Owl.IViewControlBase pointee)
-    {
-        return pointee != null;
-    }
-    
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsStreamGroupViewSet(ref global::GuiClr.App.StreamGroupVC pointee)
-    {
-        return pointee != null;
-    }
-    
     internal static unsafe void* DestroyAqgBuffer(global::NativeLayouts.NativeCallbackList* buffer, uint flags)
     {
         // Bit 0 of flags decides whether the memory is released after the contents are torn down.

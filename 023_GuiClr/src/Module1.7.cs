@@ -101,21 +101,6 @@ internal partial class Module1
 		       && stackTrace.IndexOf("System.Windows.Forms.Integration.WindowsFormsHost.RestoreFocusedChild") >= 0;
 	}
 
-	internal static InputVC GetInputVC(Owl.InputViewHandle pointee)
-	{
-		return pointee.Get();
-	}
-
-	internal static SystemCatalog GetSystemCatalog(ref SystemCatalog pointee)
-	{
-		return pointee;
-	}
-
-	internal static FavouritesVC GetFavouritesVC(ref FavouritesVC pointee)
-	{
-		return pointee;
-	}
-
 	internal static DataStoreAuthenticationHandler1 WrapAuthenticationHandler(DataStoreAuthenticationHandler2 dlg, DataStoreAuthenticationHandler addedArg)
 	{
 		return new EagleClr.BoundAuthenticationHandler(dlg, addedArg).WrappedDelegate;

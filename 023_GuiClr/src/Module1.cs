@@ -1009,18 +1009,6 @@ partial class Module1
         return target;
     }
 
-    /// <summary>
-    /// Returns the stream-group view held by the handle. It does not check for null, so pointee
-    /// must be non-null.
-    /// </summary>
-    internal static StreamGroupVC GetStreamGroupVc(StreamGroupViewHandle pointee) => pointee.Get();
-
-    /// <summary>
-    /// The cast to object forces a reference comparison, so any overloaded == operator on the type
-    /// is bypassed. The return value is marshalled as a single byte for native callers.
-    /// </summary>
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsNullStateManager(ref IStateManager pointee) => (object)pointee == null;
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNullControl(ref System.Windows.Forms.Control pointee) => (object)pointee == null;

@@ -42,12 +42,46 @@ namespace GuiClr.App
 		}
 
 		/// <summary>
+		/// Wheel messages the input manager left: none is consumed, so they reach the control
+		/// under the pointer.
+		/// </summary>
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		protected virtual bool HandleMouseWheelMessage_(ref System.Windows.Forms.Message m)
+		{
+			return false;
+		}
+
+		/// <summary>
+		/// The control created on the GUI thread at start (GuiSyncObject); set by SetGuiSync_.
+		/// </summary>
+		private static readonly GuiSyncHolder Sync = new GuiSyncHolder();
+
+		protected static void SetGuiSync_(System.Windows.Forms.Control control)
+		{
+			Sync.Set(control);
+		}
+
+		private sealed class GuiSyncHolder
+		{
+			private object m_sync;
+
+			public object Get() { return System.Threading.Volatile.Read(ref m_sync); }
+
+			public void Set(object sync) { System.Threading.Volatile.Write(ref m_sync, sync); }
+		}
+
+		/// <summary>
 		/// Creates the managers the fields hold, starts the service thread, then loads the theme.
 		/// The settings come first: the other managers read them.
 		/// </summary>
 		protected virtual Error OnInitialize_()
 		{
 			m_monitor = new DispatcherMonitor();
+
+			// A control whose window belongs to this (the GUI) thread: GuiSyncObject marshals to it.
+			System.Windows.Forms.Control guiSync = new System.Windows.Forms.Control();
+			IntPtr guiSyncHandle = guiSync.Handle;
+			SetGuiSync_(guiSync);
 
 			m_clientSettingsManager = new ClientSettingsManager(ClientSettingsFile_);
 			m_configItemManager = new Configs.ConfigItemManager();

@@ -1,0 +1,66 @@
+using System.Runtime.InteropServices;
+using GuiClr.App;
+using Owl;
+
+// The Module1 members GuiManagerBase and the Owl view handles use, moved here from Module1.cs,
+// Module1.7.cs and GuiClr.Pinvoke.cs so they compile ahead of those files.
+internal partial class Module1
+{
+	/// <summary>
+	/// The result is marshalled as a single byte for native callers. The ref parameter is only
+	/// read.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool IsInputViewSet(ref global::GuiClr.App.InputVC pointee)
+	{
+	    return pointee != null;
+	}
+	
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool IsViewControlSet(ref global::Owl.IViewControlBase pointee)
+	{
+	    return pointee != null;
+	}
+	
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool IsStreamGroupViewSet(ref global::GuiClr.App.StreamGroupVC pointee)
+	{
+	    return pointee != null;
+	}
+	
+	/// <summary>
+	/// Returns the stream-group view held by the handle. It does not check for null, so pointee
+	/// must be non-null.
+	/// </summary>
+	internal static StreamGroupVC GetStreamGroupVc(StreamGroupViewHandle pointee) => pointee.Get();
+
+	/// <summary>
+	/// The cast to object forces a reference comparison, so any overloaded == operator on the type
+	/// is bypassed. The return value is marshalled as a single byte for native callers.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool IsNullStateManager(ref IStateManager pointee) => (object)pointee == null;
+
+	internal static InputVC GetInputVC(Owl.InputViewHandle pointee)
+	{
+		return pointee.Get();
+	}
+
+	internal static SystemCatalog GetSystemCatalog(ref SystemCatalog pointee)
+	{
+		return pointee;
+	}
+
+	internal static FavouritesVC GetFavouritesVC(ref FavouritesVC pointee)
+	{
+		return pointee;
+	}
+
+
+	/// <summary>
+	/// The client console is a native window of the engine; without it there is nothing to start.
+	/// </summary>
+	internal static unsafe void ClientConsole(CmnClient.ClientInstance* clientInstance)
+	{
+	}
+}
