@@ -800,13 +800,6 @@ internal partial class Module1
 		return a;
 	}
 
-	[SecuritySafeCritical]
-	internal static unsafe GuiClr.App.CentralStationTestMessageResponseHandler GetCentralStationTestMessageResponseHandler(NativeResponseHandler* a)
-	{
-		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(long*)a));
-		return (GuiClr.App.CentralStationTestMessageResponseHandler)handle.Target;
-	}
-
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	internal static unsafe void FreeGcHandle(NativeResponseHandler* a)

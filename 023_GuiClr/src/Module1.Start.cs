@@ -1,9 +1,11 @@
+using System;
 using System.Runtime.InteropServices;
+using System.Security;
 using GuiClr.App;
 using Owl;
 
 // The Module1 members GuiManagerBase and the Owl view handles use, moved here from Module1.cs,
-// Module1.7.cs and GuiClr.Pinvoke.cs so they compile ahead of those files.
+// Module1.6.cs, Module1.7.cs and GuiClr.Pinvoke.cs so they compile ahead of those files.
 internal partial class Module1
 {
 	/// <summary>
@@ -62,5 +64,20 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void ClientConsole(CmnClient.ClientInstance* clientInstance)
 	{
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe GuiClr.App.CentralStationTestMessageResponseHandler GetCentralStationTestMessageResponseHandler(NativeResponseHandler* a)
+	{
+		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(long*)a));
+		return (GuiClr.App.CentralStationTestMessageResponseHandler)handle.Target;
+	}
+
+	/// <summary>
+	/// A native server name holds the server's gid block, which ServerGid wraps.
+	/// </summary>
+	internal static unsafe CmnSys.ServerGidInterop* GetServerNameValue(CmnSys.NativeServerName* serverName)
+	{
+		return (CmnSys.ServerGidInterop*)serverName;
 	}
 }

@@ -2,6 +2,9 @@ using System;
 
 namespace GuiClr.App
 {
+// The native conversions, not System.Convert.
+using Convert = NativeConvert;
+
 public partial class EmailRpcManager : IDisposable
 {
 #region Native Methods
