@@ -564,3 +564,43 @@ namespace GuiClr.App
 		}
 	}
 }
+
+namespace GuiClr.App
+{
+	public partial class NotificationManager
+	{
+		/// <summary>
+		/// The teardown Dispose(true) runs before the native handle goes: stops listening to the
+		/// settings manager, as the constructor started.
+		/// </summary>
+		private void brib()
+		{
+			GuiManagerBase instance = GuiManagerBase.Instance;
+			if (instance != null && instance.ClientSettingsManager != null)
+			{
+				instance.ClientSettingsManager.DisplayNotificationsChanged -= OnDisplayNotificationsChanged_;
+			}
+		}
+
+		/// <summary>
+		/// The native block is a vector (first, last, end of storage) of saved-view gid pointers;
+		/// each becomes a managed SavedViewGid. A null block gives an empty list.
+		/// </summary>
+		private static unsafe List<SavedViewGid> bcxp(NativeLayouts.OpaqueBlock24_17* savedViews)
+		{
+			List<SavedViewGid> list = new List<SavedViewGid>();
+			if (savedViews == null)
+			{
+				return list;
+			}
+
+			IntPtr* first = *(IntPtr**)savedViews;
+			IntPtr* last = *((IntPtr**)savedViews + 1);
+			for (IntPtr* p = first; p != null && p < last; ++p)
+			{
+				list.Add(new SavedViewGid((CmnSys.SavedViewGidInterop*)*p));
+			}
+			return list;
+		}
+	}
+}
