@@ -1,3 +1,6 @@
+// Stand-in for the native client engine's e-mail requests (the engine is a host program that is not
+// rebuilt here; see README): the native half of GuiClr.App.EmailRpcManager. The central-station test
+// needs the engine, so its handler hears NotSupported at once.
 namespace GuiClr.App
 {
     public partial class EmailRpcManager
