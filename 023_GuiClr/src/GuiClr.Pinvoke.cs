@@ -655,17 +655,6 @@ internal partial class Module1
         return new global::System.Tuple<global::EagleClr.IAsyncOperation, global::GuiClr.UserMgmt.AccessUpdateHandler>(operation, operation.WrappedDelegate);
     }
     
-    internal static void DisposeSiteView(ref global::GuiClr.App.SiteViewM pointee)
-    {
-        // The view is copied to a local first so that the reference is disposed only once.
-        // Afterwards the reference is cleared whether or not it was null.
-        global::GuiClr.App.SiteViewM view = pointee;
-        if (view != null) {
-            ((global::System.IDisposable)view).Dispose();
-        }
-        pointee = null;
-    }
-    
     internal static global::GuiClr.UserMgmt.ViewRequestResultCb WrapViewRequestResult(global::GuiClr.UserMgmt.ViewRequestWithHandlerResultCb dlg, global::EagleClr.ErrorHandler addedArg)
     {
         // The added error handler is bound into the wrapper, so the result callback can be passed

@@ -80,4 +80,15 @@ internal partial class Module1
 	{
 		return (CmnSys.ServerGidInterop*)serverName;
 	}
+
+	internal static void DisposeSiteView(ref global::GuiClr.App.SiteViewM pointee)
+	{
+		// The view is copied to a local first so that the reference is disposed only once.
+		// Afterwards the reference is cleared whether or not it was null.
+		global::GuiClr.App.SiteViewM view = pointee;
+		if (view != null) {
+			((global::System.IDisposable)view).Dispose();
+		}
+		pointee = null;
+	}
 }

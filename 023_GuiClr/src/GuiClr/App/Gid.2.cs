@@ -1456,6 +1456,15 @@ namespace GuiClr.App
 
         public override GidType Type { get { return GidType.Group; } }
 
+        /// <summary>
+        /// Whether this is the built-in "others" group: the subject of an object's override that
+        /// holds for every user its other overrides don't name. It is known by a fixed id,
+        /// OthersGroupId (no other scheme for it appears in the code).
+        /// </summary>
+        public bool IsOthersGroup { get { return GidAsString == OthersGroupId; } }
+
+        public const string OthersGroupId = "00000000-0000-0000-0000-000000000001";
+
         #endregion
     }
 
