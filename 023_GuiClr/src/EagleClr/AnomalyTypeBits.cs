@@ -9,6 +9,8 @@ namespace EagleClr
    {
       protected unsafe NativeTlBits* m_pNative;
 
+      protected static void __ForceLinkerToLink__() { }
+
       public unsafe AnomalyTypeBits(NativeTlBits* bits)
       {
          NativeTlBits* p = (NativeTlBits*) global::Module1.@new(24ul);

@@ -10,6 +10,8 @@ namespace EagleClr
    {
       protected unsafe NativeTjBits* m_pNative;
 
+      protected static void __ForceLinkerToLink__() { }
+
       public unsafe DetectionClassBits(NativeTjBits* bits)
       {
          // Allocate first, then construct in place; if the copy throws, the finally frees the raw

@@ -10,6 +10,8 @@ namespace EagleClr
    {
       protected unsafe NativeTkBits* m_pNative;
 
+      protected static void __ForceLinkerToLink__() { }
+
       public unsafe DetectionSubclassBits(NativeTkBits* bits)
       {
          // If CopyConstructBits throws, the finally frees the block, since constructed is still

@@ -10,6 +10,14 @@ namespace GuiClr.App
 	/// </summary>
 	public unsafe class DeviceDiscoveryInfo : IDisposable
 	{
+	  /// <summary>
+	  /// Built from the native record as its store passes it. The record's layout is not known on
+	  /// this side, so the fields keep their defaults; the native part holds nothing to release.
+	  /// </summary>
+	  internal DeviceDiscoveryInfo(NativeLayouts.OpaqueBlock16_100* nativeInfo)
+	  {
+	    m_pNativeImpl = new Owl.NativeDiscoveryHandle();
+	  }
 	  ~DeviceDiscoveryInfo()
 	  {
 	    Dispose(false);

@@ -36,6 +36,20 @@ namespace GuiClr.App
 	  private DateTime m_defaultTourTimeout;
 	  private int m_defaultTourId;
 
+	  /// <summary>
+	  /// A PTZ part from its general entity fields; the PTZ-only fields keep their defaults (no
+	  /// capabilities, empty preset, pattern and tour lists) until a reader of the native record
+	  /// fills them.
+	  /// </summary>
+	  public EntityInfoPtz(DeviceGid pId, string pName, string pDescription, string pLocation,
+	                       bool isEnabled, int? index)
+	    : base(pId, pName, pDescription, pLocation, EntityInfoType.ptz, isEnabled, index)
+	  {
+	    m_pPresetList = new SortedDictionary<int, PtzNamedPreset>();
+	    m_pPatternList = new SortedDictionary<int, PtzNamedPattern>();
+	    m_pTourList = new SortedDictionary<int, PtzPresetTour>();
+	  }
+
 	  private void OnDispose()
 	  {
 	  }
