@@ -454,10 +454,6 @@ internal unsafe partial class Module1
     pointee = null;
   }
 
-  internal static void ClearDeviceMgmtHandler(ref GuiClr.App.DeviceMgmtCbHandler pointee)
-  {
-    pointee = null;
-  }
 
   internal static void* DestroyFftOptionalFree(ClusterMgmtNativeHandler* target, uint flags)
   {
@@ -767,10 +763,6 @@ internal unsafe partial class Module1
     pointee = null;
   }
 
-  internal static void ClearAddServerNodeResultHandler(ref GuiClr.App.AddServerNodeResultHandler pointee)
-  {
-    pointee = null;
-  }
 
   internal static void ClearSaveSharedPeerInfoResultHandler(ref GuiClr.App.SaveSharedPeerInfoResultHandler pointee)
   {
@@ -782,50 +774,14 @@ internal unsafe partial class Module1
     pointee = null;
   }
 
-  internal static void ClearDirectoryViewChangedHandler(ref GuiClr.App.DirectoryViewChangedHandler pointee)
-  {
-    pointee = null;
-  }
 
-  internal static void ClearDirectoryViewClosedHandler(ref GuiClr.App.DirectoryViewClosedHandler pointee)
-  {
-    pointee = null;
-  }
 
-  internal static void ClearViewChangedCb(ref GuiClr.App.ViewChangedCb pointee)
-  {
-    pointee = null;
-  }
 
-  internal static void ClearViewClosedCb(ref GuiClr.App.ViewClosedCb pointee)
-  {
-    pointee = null;
-  }
 
-  internal static void ClearRemoveInstallerResultHandler(ref GuiClr.App.RemoveInstallerResultHandler pointee)
-  {
-    pointee = null;
-  }
 
-  internal static void ClearUpgradeResultHandler(ref GuiClr.App.UpgradeResultHandler pointee)
-  {
-    pointee = null;
-  }
 
-  internal static void ClearTriggerMacroRpcCompletedCb(ref GuiClr.App.TriggerMacroRpcCompletedCb pointee)
-  {
-    pointee = null;
-  }
 
-  internal static void ClearAddSiteViewItemResultHandler(ref GuiClr.App.AddSiteViewItemResultHandler pointee)
-  {
-    pointee = null;
-  }
 
-  internal static void ClearRemoveSiteViewItemCompletedCb(ref GuiClr.App.RemoveSiteViewItemCompletedCb pointee)
-  {
-    pointee = null;
-  }
 
   internal static void* DestroyAddServerNodeResultOptionalFree(
     CmnSys.Nodes.AddServerNodeResult_t* target,

@@ -4,8 +4,9 @@ using System.Security;
 using GuiClr.App;
 using Owl;
 
-// The Module1 members GuiManagerBase and the Owl view handles use, moved here from Module1.cs,
-// Module1.6.cs, Module1.7.cs and GuiClr.Pinvoke.cs so they compile ahead of those files.
+// The Module1 members GuiManagerBase, the Owl view handles, UserManager and DirectoryViewVC's call
+// proxies use, moved here from Module1.cs, Module1.5.cs, Module1.6.cs, Module1.7.cs and
+// GuiClr.Pinvoke.cs so they compile ahead of those files.
 internal partial class Module1
 {
 	/// <summary>
@@ -89,6 +90,61 @@ internal partial class Module1
 		if (view != null) {
 			((global::System.IDisposable)view).Dispose();
 		}
+		pointee = null;
+	}
+
+	internal static void ClearRemoveInstallerResultHandler(ref GuiClr.App.RemoveInstallerResultHandler pointee)
+	{
+		pointee = null;
+	}
+
+	internal static void ClearViewClosedCb(ref GuiClr.App.ViewClosedCb pointee)
+	{
+		pointee = null;
+	}
+
+	internal static void ClearViewChangedCb(ref GuiClr.App.ViewChangedCb pointee)
+	{
+		pointee = null;
+	}
+
+	internal static void ClearDirectoryViewClosedHandler(ref GuiClr.App.DirectoryViewClosedHandler pointee)
+	{
+		pointee = null;
+	}
+
+	internal static void ClearDirectoryViewChangedHandler(ref GuiClr.App.DirectoryViewChangedHandler pointee)
+	{
+		pointee = null;
+	}
+
+	internal static void ClearAddServerNodeResultHandler(ref GuiClr.App.AddServerNodeResultHandler pointee)
+	{
+		pointee = null;
+	}
+
+	internal static void ClearDeviceMgmtHandler(ref GuiClr.App.DeviceMgmtCbHandler pointee)
+	{
+		pointee = null;
+	}
+
+	internal static void ClearRemoveSiteViewItemCompletedCb(ref GuiClr.App.RemoveSiteViewItemCompletedCb pointee)
+	{
+		pointee = null;
+	}
+
+	internal static void ClearAddSiteViewItemResultHandler(ref GuiClr.App.AddSiteViewItemResultHandler pointee)
+	{
+		pointee = null;
+	}
+
+	internal static void ClearTriggerMacroRpcCompletedCb(ref GuiClr.App.TriggerMacroRpcCompletedCb pointee)
+	{
+		pointee = null;
+	}
+
+	internal static void ClearUpgradeResultHandler(ref GuiClr.App.UpgradeResultHandler pointee)
+	{
 		pointee = null;
 	}
 }

@@ -436,11 +436,11 @@ namespace GuiClr.App
 
     public delegate void NetworkConnectionTypeHandler(NetworkConnectionType type);
 
-    unsafe delegate void NodeServiceAddResponseHandler(AddServerNodeResult_t* result, ErrorHandler managedHandler);
+    unsafe delegate void NodeServiceAddResponseHandler(AddServerNodeResult_t* result, EagleClr.ErrorHandler managedHandler);
 
-    unsafe delegate void NodeServiceForgetResponseHandler(ForgetClusterResult_t* result, ErrorHandler managedHandler);
+    unsafe delegate void NodeServiceForgetResponseHandler(ForgetClusterResult_t* result, EagleClr.ErrorHandler managedHandler);
 
-    unsafe delegate void NodeServiceSaveSharedPeerInfoResponseHandler(SaveSharedPeerInfoResult_t* result, ErrorHandler managedHandler);
+    unsafe delegate void NodeServiceSaveSharedPeerInfoResponseHandler(SaveSharedPeerInfoResult_t* result, EagleClr.ErrorHandler managedHandler);
 
     public delegate void NotificationAddedHandler(Notification newNotification);
 
@@ -706,7 +706,7 @@ namespace GuiClr.App
 
     public delegate void ReauthResultHandler(ClusterGid id, ReauthResult result);
 
-    unsafe delegate void RemoveInstallerResponseHandler(InstallerRemoval* A_0, ErrorHandler A_1);
+    unsafe delegate void RemoveInstallerResponseHandler(InstallerRemoval* A_0, EagleClr.ErrorHandler A_1);
 
     unsafe delegate void RemoveInstallerResultHandler(InstallerRemoval* A_0);
 
