@@ -1,4 +1,5 @@
 using GuiClr;
+using GuiClr.Base.Controls;
 
 namespace GuiClr.App
 {

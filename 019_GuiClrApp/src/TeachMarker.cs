@@ -1,4 +1,5 @@
 using EagleClr;
+using GuiClr.Base.Helpers;
 using ProtoBuf;
 using System;
 

@@ -8,6 +8,7 @@ using GuiClr.Iotas;
 using GuiClr.Utils;
 
 using EagleClr;
+using DateTimeOps = EagleClr.DateTimeOps;
 
 namespace GuiClr.Directory
 {

@@ -129,18 +129,21 @@ namespace GuiClr.App
         }
 
         /// <summary>
-        /// One feedback per requested path, accepted or rejected with the reason.
+        /// One feedback per requested path: accepted, or, when the request is refused, rejected
+        /// with an error severity.
         /// </summary>
-        private static Pb.CmnSys.Directory.ViewRequestResult Result_(IList<DirectoryEntry> setList, IList<DirectoryEntry> removeList, EagleClr.Error error)
+        private static ViewRequestResult Result_(IList<DirectoryEntry> setList, IList<DirectoryEntry> removeList, EagleClr.Error error)
         {
-            var result = new Pb.CmnSys.Directory.ViewRequestResult();
             IEnumerable<DirectoryEntry> entries = (setList ?? new List<DirectoryEntry>()).Concat(removeList ?? new List<DirectoryEntry>());
+            var feedback = new List<Pb.CmnSys.Directory.ViewRequestFeedback>();
             foreach (DirectoryEntry entry in entries)
             {
-                var feedback = new Pb.CmnSys.Directory.ViewRequestFeedback { path = entry.Path };
-                (error == EagleClr.Error.Success ? result.accepted : result.rejected).Add(feedback);
+                var item = new Pb.CmnSys.Directory.ViewRequestFeedback { path = entry.Path };
+                if (error != EagleClr.Error.Success)
+                    item.severity_level = (uint)EagleClr.Severity.Error;
+                feedback.Add(item);
             }
-            return result;
+            return new ViewRequestResult(error, feedback);
         }
 
         private void OnChanged_(ViewChanged change)

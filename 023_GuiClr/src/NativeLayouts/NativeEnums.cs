@@ -41,7 +41,13 @@ public enum DoorEventDetail_t
 
 public enum ZoomState_t
 {
-    zoomStateNone
+    zoomStateNone,
+    // The states 019's zoom mode commands select: none, zoom in, zoom out, pan, PTZ.
+    ZOOM_STATE_NONE = zoomStateNone,
+    ZOOM_STATE_ZOOMIN,
+    ZOOM_STATE_ZOOMOUT,
+    ZOOM_STATE_PAN,
+    ZOOM_STATE_PTZ
 }
 
 namespace CmnClient.Models

@@ -634,7 +634,8 @@ public enum Error
         Message = Info,
         Warning = 3,
         Error = 4,
-        Fatal = 5
+        Fatal = 5,
+        Critical = Fatal
     };
 
     /// <summary>

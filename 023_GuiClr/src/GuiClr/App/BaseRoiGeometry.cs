@@ -10,6 +10,14 @@ namespace GuiClr.App
         private readonly Owl.RoiGeometryNativeOwner m_pNativeImpl;
 
         /// <summary>
+        /// The shapes keep their geometry on this side; the native owner holds nothing to release.
+        /// </summary>
+        protected BaseRoiGeometry()
+        {
+            m_pNativeImpl = new Owl.RoiGeometryNativeOwner();
+        }
+
+        /// <summary>
         /// The native geometry, handed out without giving up ownership.
         /// </summary>
         [global::System.Runtime.CompilerServices.IndexerName("NativePtr")]

@@ -10,6 +10,9 @@ namespace GuiClr.App
     {
         none = 0x0,
         root = 0x1,
-        entity = 0x2
+        entity = 0x2,
+        // The names 019 uses: a root device, and a device inside one.
+        GID_DEVICE_TYPE_ROOT = root,
+        GID_DEVICE_TYPE_CENTRAL = entity
     }
 }

@@ -104,6 +104,14 @@ namespace GuiClr.App
             this.mode = StreamMode.unknown;
         }
 
+        /// <summary>
+        /// No ROI and no stream mode: the panel shows the whole image in its own mode.
+        /// </summary>
+        public ClientObjectDeviceParams(ClientObjectDeviceType_t type)
+            : this(type, RectangleF.Empty)
+        {
+        }
+
         public ClientObjectDeviceType_t type;
         public RectangleF roi;
         public StreamMode mode;

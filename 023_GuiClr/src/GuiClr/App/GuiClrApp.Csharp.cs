@@ -602,7 +602,12 @@ namespace GuiClr.App
         /// LastPrivilege aliases WeaponDetection (89). A new privilege past 89 must move this
         /// marker as well, or any range ending at LastPrivilege will leave it out.
         /// </summary>
-        LastPrivilege = 89
+        LastPrivilege = 89,
+        // Other names 019 uses: an ungated command, PTZ control, and the appearance (identity
+        // related) search a watchlist alert opens.
+        INVALID = None,
+        PTZ_CONTROLS = ControlPTZ,
+        AppearanceSearch = IdentityRelatedSearch
     }
 
     /// <summary>

@@ -20,6 +20,9 @@ namespace GuiClr.App
         Recorded = Replay,
         unknown = None,
         live = Live,
-        playback = Replay
+        playback = Replay,
+        // The wire enum's names, as 019's ActiveObjectTracker uses them.
+        STREAM_MODE_LIVE = Live,
+        STREAM_MODE_PLAYBACK = Replay
     }
 }

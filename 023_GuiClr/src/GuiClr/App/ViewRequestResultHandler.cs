@@ -1,5 +1,3 @@
-using Pb.CmnSys.Directory;
-
 namespace GuiClr.App
 {
     /// <summary>

@@ -11,6 +11,25 @@ namespace GuiClr.Iotas
     /// </summary>
     public class IotaLocalizedStringArray : Iota
     {
+        /// <summary>
+        /// The entries of a list made on this side: each pairs a key with its display text.
+        /// </summary>
+        private readonly System.Collections.Generic.List<System.Tuple<string, string>> m_values = new System.Collections.Generic.List<System.Tuple<string, string>>();
+
+        public IotaLocalizedStringArray()
+        {
+        }
+
+        public IotaLocalizedStringArray(System.Collections.Generic.IEnumerable<System.Tuple<string, string>> values)
+        {
+            m_values.AddRange(values);
+        }
+
+        public System.Collections.Generic.List<System.Tuple<string, string>> Value
+        {
+            get { return m_values; }
+        }
+
         // Methods
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
