@@ -6,6 +6,7 @@ using GuiClr.MapComponent.Entities;
 using GuiClr.MapComponent.Parser.Interfaces.Json;
 using GuiClr.MapComponent.Interfaces;
 using EagleClr;
+using IGeoLocatedMultiHead = GuiClr.App.IGeoLocatedMultiHead;
 
 namespace GuiClr.MapComponent
 {

@@ -239,9 +239,9 @@ namespace GuiClr.Audit
                 {
                     case SiteHealthAnalyticsStatus.Offline: return Localization.GetString("ServerStatusAuditPanelAnalyticsServiceErrorTooltip");
                     case SiteHealthAnalyticsStatus.IncorrectInstall:
-                        // An Undefined system GPU gets its own message; otherwise the message is
+                        // An Unknown system GPU (one the server did not name) gets its own message; otherwise the message is
                         // filled with the system and installed GPU names, in that order.
-                        if(SystemGpuArchitecture == GpuArchitectureType.Undefined)
+                        if(SystemGpuArchitecture == GpuArchitectureType.Unknown)
                         {
                             return Localization.GetString("ServerStatusAuditPanelAnalyticsServiceUnsupportedGpu");
                         }

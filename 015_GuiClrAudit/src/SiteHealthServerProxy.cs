@@ -17,6 +17,7 @@ using GuiClr.Containers;
 using GuiClr.Controls;
 using System.Windows.Controls;
 using GuiClr.App.Enums;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Audit
 {
@@ -1111,23 +1112,22 @@ namespace GuiClr.Audit
 
 		private bool HardwareUnhealthy_()
 		{
-			// Any health value other than Undefined counts as unhealthy, so a unit that reports a
-			// healthy-looking state must still map to Undefined for the server to stay Online.
-			if (HardDriveProxyMap.Any(hd => hd.HealthStatus != SiteHealthHardwareStatus.Undefined))
+			// Any health value other than healthy (unknown, warn, error) counts as unhealthy.
+			if (HardDriveProxyMap.Any(hd => hd.HealthStatus != SiteHealthHardwareStatus.healthy))
 			{
 				return true;
 			}
-			if (PowerSupplyProxyMap.Any(ps => ps.HealthStatus != SiteHealthHardwareStatus.Undefined))
+			if (PowerSupplyProxyMap.Any(ps => ps.HealthStatus != SiteHealthHardwareStatus.healthy))
 			{
 				return true;
 			}
-			if (CoolingDeviceProxyMap.Any(cd => cd.HealthStatus != SiteHealthHardwareStatus.Undefined))
+			if (CoolingDeviceProxyMap.Any(cd => cd.HealthStatus != SiteHealthHardwareStatus.healthy))
 			{
 				return true;
 			}
-			// The FcConnUnit check sits inside the temperature probe predicate, so a non-Undefined
+			// The FcConnUnit check sits inside the temperature probe predicate, so an unhealthy
 			// Fibre Channel unit only counts when at least one temperature probe exists.
-			if (TemperatureProbeProxyMap.Any(tp => !tp.HealthStatus.Equals(SiteHealthHardwareStatus.Undefined) || FcConnUnitProxyMap.Any(fc => fc.HealthStatus != SiteHealthHardwareStatus.Undefined)))
+			if (TemperatureProbeProxyMap.Any(tp => !tp.HealthStatus.Equals(SiteHealthHardwareStatus.healthy) || FcConnUnitProxyMap.Any(fc => fc.HealthStatus != SiteHealthHardwareStatus.healthy)))
 			{
 				return true;
 			}

@@ -623,7 +623,8 @@ public enum Error
     
     /// <summary>
     /// Ordered by rising seriousness, with Unknown at 0 below Debug, so "at least Warning" is a
-    /// numeric comparison. Information and Message are the names the GUI gives Info.
+    /// numeric comparison. Information and Message are the names the GUI gives Info; the P_ names
+    /// are the ones the audit's severity filter gives the three levels it offers.
     /// </summary>
     public enum Severity
     {
@@ -632,8 +633,11 @@ public enum Error
         Info = 2,
         Information = Info,
         Message = Info,
+        P_INFO = Info,
         Warning = 3,
+        P_WARNING = Warning,
         Error = 4,
+        P_ERROR = Error,
         Fatal = 5
     };
 

@@ -1,6 +1,5 @@
 namespace GuiClr.MapComponent.Parser.Json
 {
-   using App.IEntityExtensions;
    using Common;
    using Interfaces.Json;
    using Newtonsoft.Json;

@@ -54,6 +54,24 @@ namespace GuiClr.App
         }
 
         /// <summary>
+        /// A name-based id (RFC 4122 version 3) in a cluster: the MD5 of the cluster's id bytes and
+        /// the name, so one name in one cluster always gives the same id.
+        /// </summary>
+        internal static Guid NameBasedId(ClusterGid clusterGid, string name)
+        {
+            if (ReferenceEquals(clusterGid, null))
+                throw new ArgumentNullException(nameof(clusterGid));
+            byte[] cluster = Guid.Parse(clusterGid.GidAsString).ToByteArray();
+            byte[] text = System.Text.Encoding.UTF8.GetBytes(name ?? string.Empty);
+            byte[] hash;
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+                hash = md5.ComputeHash(cluster.Concat(text).ToArray());
+            hash[7] = (byte)((hash[7] & 0x0F) | 0x30);
+            hash[8] = (byte)((hash[8] & 0x3F) | 0x80);
+            return new Guid(hash.Take(16).ToArray());
+        }
+
+        /// <summary>
         /// A new native id block (process heap, as the ids' finalizers free it) holding the id.
         /// </summary>
         internal static unsafe void* NewBlock(Guid id)

@@ -73,6 +73,14 @@ namespace GuiClr.App
         {
 
         }
+
+        /// <summary>
+        /// An id that knows the cluster it belongs to.
+        /// </summary>
+        protected ClusterMapBuildingGid(CmnSys.MapBuildingGidInterop* id, ClusterGid clusterGid) : base(id)
+        {
+            ToClusterGid = clusterGid;
+        }
     }
 
     /// <summary>
@@ -83,6 +91,20 @@ namespace GuiClr.App
         public MapBuildingGid(CmnSys.MapBuildingGidInterop* id) : base(id)
         {
 
+        }
+
+        private MapBuildingGid(CmnSys.MapBuildingGidInterop* id, ClusterGid clusterGid) : base(id, clusterGid)
+        {
+        }
+
+        /// <summary>
+        /// The id of the building that a floor plan file names fmtId in a cluster: the same file id in
+        /// the same cluster always gives the same id, so a re-imported plan updates its building.
+        /// </summary>
+        public static MapBuildingGid GenerateWithFmtId(ClusterGid clusterGid, string fmtId)
+        {
+            Guid id = GidProtoConvert.NameBasedId(clusterGid, fmtId);
+            return new MapBuildingGid((CmnSys.MapBuildingGidInterop*)GidProtoConvert.NewBlock(id), clusterGid);
         }
         public override GidType Type
         {

@@ -73,6 +73,14 @@ namespace GuiClr.App
         {
 
         }
+
+        /// <summary>
+        /// An id that knows the cluster it belongs to.
+        /// </summary>
+        protected ClusterMapLevelGid(CmnSys.MapLevelGidInterop* id, ClusterGid clusterGid) : base(id)
+        {
+            ToClusterGid = clusterGid;
+        }
     }
 
     /// <summary>
@@ -83,6 +91,20 @@ namespace GuiClr.App
         public MapLevelGid(CmnSys.MapLevelGidInterop* id) : base(id)
         {
 
+        }
+
+        private MapLevelGid(CmnSys.MapLevelGidInterop* id, ClusterGid clusterGid) : base(id, clusterGid)
+        {
+        }
+
+        /// <summary>
+        /// The id of the level that a floor plan file names fmtId in a cluster: the same file id in
+        /// the same cluster always gives the same id, so a re-imported plan updates its level.
+        /// </summary>
+        public static MapLevelGid GenerateWithFmtId(ClusterGid clusterGid, string fmtId)
+        {
+            Guid id = GidProtoConvert.NameBasedId(clusterGid, fmtId);
+            return new MapLevelGid((CmnSys.MapLevelGidInterop*)GidProtoConvert.NewBlock(id), clusterGid);
         }
         public override GidType Type
         {
