@@ -671,7 +671,11 @@ namespace GuiClr.Controls
 			ContinueCancel,
 			None,
 			// The name many callers use for Ok.
-			OK = Ok
+			OK = Ok,
+			// The names some callers use for OkCancel, and (031's save dialog) for a yes-or-no
+			// question whose answer is true only for Yes.
+			OKCancel = OkCancel,
+			YesNoCansel = YesNo
 		};
 
 		public enum Icon
