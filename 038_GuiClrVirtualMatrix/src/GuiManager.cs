@@ -172,7 +172,7 @@ namespace GuiClr.VirtualMatrix
             {
                 return new Command(() =>
                 {
-                    using (var clientSettingsDial = new ClientSettingsSetupPage())
+                    using (var clientSettingsDial = new ClientSettingsSetupPage(this))
                     {
                         DialogManager.ShowModal(clientSettingsDial);
                     }
