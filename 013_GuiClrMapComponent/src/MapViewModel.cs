@@ -88,7 +88,7 @@ namespace GuiClr.MapComponent
             m_dateTimeService = dateTimeService ?? throw new ArgumentNullException(nameof(dateTimeService));
 
             // Monitor mode is the starting state, so the first URL built below is the monitor URL.
-            m_mapMode = MapMode.MonitorMode;
+            m_mapMode = MapMode.Monitor;
 
             // The server is chosen and validated once, here; a later server change is not picked
             // up by this instance.
@@ -179,9 +179,9 @@ namespace GuiClr.MapComponent
 
         public bool ShouldShowDevToolsButton { get; }
 
-        public bool IsEditingMap => m_mapMode == MapMode.EditMode;
+        public bool IsEditingMap => m_mapMode == MapMode.Edit;
 
-        public bool IsCreatingMap => m_mapMode == MapMode.CreateMode;
+        public bool IsCreatingMap => m_mapMode == MapMode.Create;
 
         
         public MapMode MapMode
@@ -280,7 +280,7 @@ namespace GuiClr.MapComponent
                         DialogManager.Buttons.OkCancel, DialogManager.Icon.QuestionMark))
                 {
                     // User opted to exit
-                    MapMode = MapMode.MonitorMode;
+                    MapMode = MapMode.Monitor;
                     // The creation cluster is cleared before observers are notified, so
                     // IsCreationModeForCluster is already false when they run.
                     m_creationModeClusterId = null;
@@ -341,7 +341,7 @@ namespace GuiClr.MapComponent
             IsSavingChanges = false;
             m_isExitingEditMode = false;
             m_mapTreeMediator?.FinishEditing();
-            MapMode = MapMode.MonitorMode;
+            MapMode = MapMode.Monitor;
             // The edit cluster is cleared only after the mediator has finished editing, so
             // FinishEditing still sees the old session.
             m_editingClusterId = null;
@@ -583,7 +583,7 @@ namespace GuiClr.MapComponent
             }
             else
             {
-                MapMode = MapMode.EditMode;
+                MapMode = MapMode.Edit;
                 // The start time is recorded only when edit mode is first entered; it feeds
                 // RecordEditModeAnalyticsData_.
                 m_timeEditModeEntered = m_dateTimeService.Now;
@@ -609,7 +609,7 @@ namespace GuiClr.MapComponent
                 ExitEditMode_();
             }
 
-            MapMode = MapMode.CreateMode;
+            MapMode = MapMode.Create;
 
             MapGuidanceOverlay.AcknowledgeGuidanceText();
             // The reload runs before m_creationModeClusterId is set; the URL change below triggers

@@ -9,13 +9,14 @@ namespace GuiClr.MapComponent
     public class ViewModelUrlHelper
     {
         /// <summary>
-        /// Maps each mode to the fragment appended to the validated base URL.
+        /// Maps each mode to the fragment appended to the validated base URL; creation opens the
+        /// map page's root.
         /// </summary>
         public ViewModelUrlHelper(ValidUrlResult validUrl)
         {
             m_modeUrlExtension = new Dictionary<MapMode, string>
             {
-                { MapMode.View, "#/" },
+                { MapMode.Create, "#/" },
                 { MapMode.Edit, "#/edit" },
                 { MapMode.Monitor, "#/monitor" }
             };
