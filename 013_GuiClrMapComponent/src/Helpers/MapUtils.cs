@@ -45,7 +45,7 @@ namespace GuiClr.MapComponent.Helpers
 
                 bool hasEditMapPermissions =
                     GuiManager.Instance.PermissionsManager.IsAllowed(
-                        Privilege.ClusterMap_Edit,
+                        Privilege.ManageMaps,
                         (Gid)clusterInfo.Id);
 
                 if (allServersHaveGeoMapsCaps && hasEditMapPermissions)
@@ -65,7 +65,7 @@ namespace GuiClr.MapComponent.Helpers
                 GuiManager.Instance.SystemCatalog.GetServers(clusterInfo.Id)
                     .All(DoesServerHaveGeoMapsCapability_) &&
                 GuiManager.Instance.PermissionsManager.IsAllowed(
-                    Privilege.ClusterMap_View,
+                    Privilege.ViewGeoMaps,
                     (Gid)clusterInfo.Id);
         }
 
@@ -108,7 +108,7 @@ namespace GuiClr.MapComponent.Helpers
 
         private static bool DoesServerHaveGeoMapsCapability_(IServerInfo serverInfo)
         {
-            return GuiManager.Instance.HasServerCap(ServerCap.ClusterMap, serverInfo);
+            return GuiManager.Instance.HasServerCap(ServerCap.GeoMaps, serverInfo);
         }
     }
 }
