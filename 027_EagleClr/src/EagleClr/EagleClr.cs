@@ -634,10 +634,10 @@ public enum Error
         Information = Info,
         Message = Info,
         P_INFO = Info,
-        Warning = 3,
         P_WARNING = Warning,
-        Error = 4,
         P_ERROR = Error,
+        Warning = 3,
+        Error = 4,
         Fatal = 5
     };
 
