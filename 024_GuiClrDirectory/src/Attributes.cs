@@ -8,6 +8,7 @@ using GuiClr.Iotas;
 using GuiClr.Utils;
 
 using EagleClr;
+using DateTimeOps = EagleClr.DateTimeOps;
 
 namespace GuiClr.Directory
 {
@@ -206,6 +207,25 @@ namespace GuiClr.Directory
          m_proxy = null;
          m_dependencyObject = null;
          m_dependencyProperty = null;
+      }
+
+      /// <summary>
+      /// The directory's value of the attribute: kept, shown on the attached dependency property
+      /// without being written back, and announced when it differs from the one held.
+      /// </summary>
+      private void OnProxyValueChanged_ ( Iota iota )
+      {
+         if ( null == m_iotaToValue || !( iota is IotaT ) )
+            return;
+
+         var curVal = m_value;
+         var newVal = m_iotaToValue( (IotaT) iota );
+         m_value = newVal;
+         m_bHasValue = true;
+         SetCurrentValue( newVal, false );
+
+         if ( !Equals( newVal, curVal ) )
+            ValueChanged?.Invoke( newVal );
       }
 
       private void OnDependencyPropertyValueChanged_ ()

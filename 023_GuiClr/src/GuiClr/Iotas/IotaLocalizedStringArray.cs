@@ -11,6 +11,17 @@ namespace GuiClr.Iotas
     /// </summary>
     public class IotaLocalizedStringArray : Iota
     {
+        /// <summary>
+        /// The entries, each its key and its displayed text, of an array made on this side (024's
+        /// enum-options attribute reads them).
+        /// </summary>
+        private readonly System.Collections.Generic.List<System.Tuple<string, string>> m_values = new System.Collections.Generic.List<System.Tuple<string, string>>();
+
+        public System.Collections.Generic.List<System.Tuple<string, string>> Value
+        {
+            get { return m_values; }
+        }
+
         // Methods
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
