@@ -182,6 +182,7 @@ public enum Error
                 SUCCESS = Success,
                 eSuccess = Success,
                 e_NONE = Success,
+                None = Success,
                 EV_SUCCESS = Success,
                 /// <summary>
                 /// Generic failure, used when no more specific code applies.
