@@ -133,7 +133,7 @@ namespace GuiClr.Audit
             {
                 // Only the first camera entity listed under this device is used for the camera id
                 // and logical id.
-                var entityInfo = GuiManager.Instance.SystemCatalog.GetEntities(m_deviceId).FirstOrDefault(e => e.EntityType == EntityInfoType.Camera);
+                var entityInfo = GuiManager.Instance.SystemCatalog.GetEntities(m_deviceId).FirstOrDefault(e => e.EntityType == EntityInfoType.camera);
                 if (entityInfo != null)
                 {
                     m_cameraIdString = entityInfo.Id.DeviceIdString;
@@ -366,11 +366,11 @@ namespace GuiClr.Audit
         {
             // Entities are matched on RootString, not on the full id, so any camera under the same
             // root counts.
-            if (addedEntities.Any(e => e.EntityType == EntityInfoType.Camera && e.Id.RootString == m_deviceId.RootString))
+            if (addedEntities.Any(e => e.EntityType == EntityInfoType.camera && e.Id.RootString == m_deviceId.RootString))
             {
                 // If several cameras are added for this root, only the first one is taken. The
                 // field is assigned directly and does not go through SetValue_.
-                m_cameraIdString = addedEntities.FirstOrDefault(e => e.EntityType == EntityInfoType.Camera && e.Id.RootString == m_deviceId.RootString).Id.DeviceIdString;
+                m_cameraIdString = addedEntities.FirstOrDefault(e => e.EntityType == EntityInfoType.camera && e.Id.RootString == m_deviceId.RootString).Id.DeviceIdString;
             }
         }
         #endregion Methods

@@ -535,7 +535,7 @@ namespace GuiClr.Audit
                 m_catalog.EntityInfoChanged[damagedRootId] -= OnEntityInfoChanged_;
                 m_catalog.EntityInfoListChanged[damagedRootId] -= OnEntityInfoListChanged_;
                 var entities = from e in App.GuiManager.Instance.SystemCatalog.GetEntities(damagedRootId)
-                               where e.EntityType == GuiClr.App.EntityInfoType.Camera
+                               where e.EntityType == GuiClr.App.EntityInfoType.camera
                                select e;
                 foreach (var entity in entities)
                 {
@@ -573,7 +573,7 @@ namespace GuiClr.Audit
                 // Disabled entities never get a row.
                 if (val.IsEnabled == false) continue;
 
-                if (val.EntityType == GuiClr.App.EntityInfoType.Camera)
+                if (val.EntityType == GuiClr.App.EntityInfoType.camera)
                 {
                     AddEntityDevice_(val);
                 }
@@ -633,7 +633,7 @@ namespace GuiClr.Audit
                 if (rootInfo.RootType == GuiClr.App.RootType.Camera)
                 {
                     e = (from ety in App.GuiManager.Instance.SystemCatalog.GetEntities(rootInfo.Id)
-                         where ety.IsEnabled == true && ety.EntityType == GuiClr.App.EntityInfoType.Camera
+                         where ety.IsEnabled == true && ety.EntityType == GuiClr.App.EntityInfoType.camera
                          select ety).FirstOrDefault();
                     if (e != default(GuiClr.App.EntityInfo))
                     {
@@ -647,7 +647,7 @@ namespace GuiClr.Audit
                 {
                     m_catalog.EntityInfoListChanged[rootInfo.Id] += OnEntityInfoListChanged_;
                     cameras = (from ety in App.GuiManager.Instance.SystemCatalog.GetEntities(rootInfo.Id)
-                               where ety.IsEnabled == true && ety.EntityType == GuiClr.App.EntityInfoType.Camera
+                               where ety.IsEnabled == true && ety.EntityType == GuiClr.App.EntityInfoType.camera
                                select ety).ToList();
                     foreach (var camera in cameras)
                     {

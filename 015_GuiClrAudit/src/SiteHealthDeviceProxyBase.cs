@@ -98,7 +98,7 @@ namespace GuiClr.Audit
 
             // The camera ID, logical ID and capabilities are read only when the root is a device
             // with exactly one camera entity; multi-camera roots leave them unset.
-            IEnumerable<IEntityInfo> caps = GuiManager.Instance.SystemCatalog.GetEntities(m_deviceId).Where(e => e.EntityType == EntityInfoType.Camera);
+            IEnumerable<IEntityInfo> caps = GuiManager.Instance.SystemCatalog.GetEntities(m_deviceId).Where(e => e.EntityType == EntityInfoType.camera);
             if (info.RootType == RootType.Device && caps.Count() == 1)
             {
                 IEntityInfo cam = caps.First();
@@ -411,7 +411,7 @@ namespace GuiClr.Audit
             {
                 DeviceStatus = SiteHealthDeviceStatus.Removed;
             }
-            else if (IsError && ErrorFlags.HasFlag(ConnectionErrorFlags.FailedLong))
+            else if (IsError && ErrorFlags.HasFlag(ConnectionErrorFlags.LongFailed))
             {
                 DeviceStatus = SiteHealthDeviceStatus.Failed;
             }
@@ -637,14 +637,14 @@ namespace GuiClr.Audit
         {
             // Reacts only when a camera under this device's root was added; removals are ignored,
             // so the stored camera ID may outlast a removed camera.
-            if (!addedEntities.Any(e => e.EntityType == EntityInfoType.Camera && e.Id.RootString == m_deviceId.RootString))
+            if (!addedEntities.Any(e => e.EntityType == EntityInfoType.camera && e.Id.RootString == m_deviceId.RootString))
             {
                 return;
             }
 
             // When several matching cameras are added at once, the first one wins. The change is
             // stored without a property change notice.
-            m_cameraIdString = addedEntities.FirstOrDefault(e => e.EntityType == EntityInfoType.Camera && e.Id.RootString == m_deviceId.RootString).Id.DeviceIdString;
+            m_cameraIdString = addedEntities.FirstOrDefault(e => e.EntityType == EntityInfoType.camera && e.Id.RootString == m_deviceId.RootString).Id.DeviceIdString;
         }
 
         #endregion

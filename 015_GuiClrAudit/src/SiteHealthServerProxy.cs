@@ -1269,7 +1269,7 @@ namespace GuiClr.Audit
 				GuiManager.Instance.SystemCatalog.RootInfoChanged[rootId] -= OnRootInfoChanged_;
 				GuiManager.Instance.SystemCatalog.EntityInfoChanged[rootId] -= OnEntityInfoChanged_;
 				GuiManager.Instance.SystemCatalog.EntityInfoListChanged[rootId] -= OnEntityInfoListChanged_;
-				foreach (var entityInfo in GuiManager.Instance.SystemCatalog.GetEntities(rootId).Where(e => e.EntityType == EntityInfoType.Camera))
+				foreach (var entityInfo in GuiManager.Instance.SystemCatalog.GetEntities(rootId).Where(e => e.EntityType == EntityInfoType.camera))
 				{
 					DeviceProxyMap.Remove(entityInfo.Id);
 					GuiManager.Instance.SystemCatalog.EntityInfoChanged[entityInfo.Id] -= OnEntityInfoChanged_;
@@ -1317,7 +1317,7 @@ namespace GuiClr.Audit
 			// later change reports it enabled.
 			foreach (var entityInfo in addedEntities)
 			{
-				if (entityInfo.IsEnabled && entityInfo.EntityType == EntityInfoType.Camera)
+				if (entityInfo.IsEnabled && entityInfo.EntityType == EntityInfoType.camera)
 				{
 					//Adding camera related to root
 					AddEntityDevice_(entityInfo);
@@ -1380,7 +1380,7 @@ namespace GuiClr.Audit
 		/// <param name="rootInfos">Enumerable cotaining <see cref="IRootInfos"/>.</param>
 		private void AddRootDevices_(IEnumerable<IRootInfo> rootInfos)
 		{
-			var isDeviceLongFailedEnabled = ServerInfo.Caps[ServerCap.DeviceLongFailed];
+			var isDeviceLongFailedEnabled = ServerInfo.Caps[ServerCap.DeviceLongFails];
 			foreach (IRootInfo rootInfo in rootInfos)
 			{
 				SiteHealthDeviceProxyBase proxy = CreateDeviceProxy_(rootInfo, isDeviceLongFailedEnabled);
@@ -1393,7 +1393,7 @@ namespace GuiClr.Audit
 				// Analog roots with exactly one camera track only that entity's changes. NVRs, and
 				// roots with several cameras, get one row per camera and follow list changes as
 				// well.
-				var associatedCamera = GuiManager.Instance.SystemCatalog.GetEntities(rootInfo.Id).Where(e => e.IsEnabled && e.EntityType == EntityInfoType.Camera);
+				var associatedCamera = GuiManager.Instance.SystemCatalog.GetEntities(rootInfo.Id).Where(e => e.IsEnabled && e.EntityType == EntityInfoType.camera);
 
 				if ((rootInfo.RootType == RootType.Analog) && (associatedCamera.Count() == 1) && (associatedCamera.First() != null))
 				{
@@ -1434,7 +1434,7 @@ namespace GuiClr.Audit
 		/// <param name="entityInfo">Entity info object from which entity device proxy is created.</param>
 		private void AddEntityDevice_(IEntityInfo entityInfo)
 		{
-			var isDeviceLongFailedEnabled = ServerInfo.Caps[ServerCap.DeviceLongFailed];
+			var isDeviceLongFailedEnabled = ServerInfo.Caps[ServerCap.DeviceLongFails];
 			var entityDeviceProxy = CreateDeviceEntityProxy_(entityInfo, GuiManager.Instance.SystemCatalog.GetRoot(entityInfo.Id), isDeviceLongFailedEnabled);
 			// Entity rows are keyed by entity id. Re-adding an entity replaces its row and
 			// subscribes the handler again.

@@ -47,10 +47,10 @@ namespace GuiClr.MapComponent.CameraPreview
                 return;
             }
 
-            // Only alarms that are confirmed or unconfirmed count; any other alarm state falls
+            // Only open alarms (active, or assigned to someone) count; any other alarm state falls
             // through to the plain camera preview.
             var alarmsForThisCamera = GuiManager.Instance.SystemCatalog.GetAuthenticatedClusters(true).SelectMany(cluster => GuiManager.Instance.SystemCatalog.GetAlarms(cluster.Id))
-                .Where(alarm => alarm.AssociatedCameras.Contains(deviceGid) && (alarm.State == AlarmState.confirmed || alarm.State == AlarmState.unconfirmed))
+                .Where(alarm => alarm.AssociatedCameras.Contains(deviceGid) && (alarm.State == AlarmState.Assigned || alarm.State == AlarmState.Active))
                 .ToList();
 
             // With open alarms, every camera tied to each alarm is listed, including cameras other
@@ -67,7 +67,7 @@ namespace GuiClr.MapComponent.CameraPreview
 
                 ShowCameraPreview_(camerasPreview);
             }
-            else if (GuiManager.Instance.SystemCatalog.GetRoot(deviceGid).RootType == RootType.iP_Camera)
+            else if (GuiManager.Instance.SystemCatalog.GetRoot(deviceGid).RootType == RootType.Camera)
             {
                 ShowCameraPreview_(new CameraPreviewItem(deviceGid));
             }

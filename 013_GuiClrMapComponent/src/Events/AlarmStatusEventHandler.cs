@@ -40,7 +40,7 @@ namespace GuiClr.MapComponent.Events
                     var alarmMapEvent = m_mapEventFactory.CreateAlarmStatusMapEvent(alarm, camera);
                     NotifyMapEventsReceiverProxy(alarmMapEvent);
                     // The tree mediator may be absent, in which case only the map is notified.
-                    m_mapTreeMediator?.NotifyOfAlarmEventForDevice(camera.ToRootDeviceGid, (alarm.State == AlarmState.Alarm));
+                    m_mapTreeMediator?.NotifyOfAlarmEventForDevice(camera.ToRootDeviceGid, (alarm.State == AlarmState.Active));
                 }
             }
         }

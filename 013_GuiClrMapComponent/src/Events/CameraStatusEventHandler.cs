@@ -31,7 +31,7 @@ namespace GuiClr.MapComponent.Events
         {
             if (pAddedEntities != null)
             {
-                pAddedEntities.Where(entity => entity.EntityType == EntityInfoType.Camera).Select(entity => entity.Id).ToList().ForEach(AddEventListenerToCamera_);
+                pAddedEntities.Where(entity => entity.EntityType == EntityInfoType.camera).Select(entity => entity.Id).ToList().ForEach(AddEventListenerToCamera_);
             }
 
             if (pRemovedEntities != null)

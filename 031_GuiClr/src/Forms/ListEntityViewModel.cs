@@ -59,7 +59,7 @@ namespace GuiClr.Forms
 
             // Camera roots and PTZ entities share this branch. Root types not matched below leave
             // Image null.
-            if (rootInfo.RootType == RootType.Camera || deviceInfo.EntityType == EntityInfoType.Ptz)
+            if (rootInfo.RootType == RootType.Camera || deviceInfo.EntityType == EntityInfoType.ptz)
             {
                 PtzCaps ptzCaps;
                 if (deviceInfo is EntityInfoPtz infoPtz)
@@ -79,7 +79,7 @@ namespace GuiClr.Forms
                         m_image = k_imageCamera;
                 }
             }
-            else if (rootInfo.RootType == RootType.IOBoard)
+            else if (rootInfo.RootType == RootType.IoBoard)
             {
                 m_image = k_imageIoBoard;
             }
