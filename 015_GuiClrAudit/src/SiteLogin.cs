@@ -27,6 +27,7 @@ using GuiClr.WpfBase;
 using EagleClr;
 using WebBrowser = GuiClr.Controls.WebBrowser;
 using LoginResults = GuiClr.App.LoginMgmt.LoginResults;
+using ClusterInfo = GuiClr.App.ClusterInfo;
 
 namespace GuiClr.Audit {
 

@@ -21,6 +21,7 @@ using Convert = GuiClr.SavedViews.Convert;
 using System.Windows.Threading;
 using WF = System.Windows.Forms;
 using WFCall = System.Windows.Forms.Cursor;
+using ClusterInfo = GuiClr.App.ClusterInfo;
 
 namespace GuiClr.VirtualMatrix
 {
