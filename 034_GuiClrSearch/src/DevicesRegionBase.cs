@@ -61,15 +61,15 @@ namespace GuiClr.Search
             set { SetValue_(ref m_selectedClusterGid, value, () => SelectedClusterGid); }
         }
 
-        public Enums.SingleObjectCheckModes ObjectCheckMode
+        public App.Enums.SingleObjectCheckModes ObjectCheckMode
         {
             get
             {
                 // CrossCut allows ticking one object at a time; every other application type
                 // allows several.
                 return GuiManager.Instance.ApplicationType == ApplicationType.CrossCut
-                    ? Enums.SingleObjectCheckModes.Single
-                    : Enums.SingleObjectCheckModes.Multi;
+                    ? App.Enums.SingleObjectCheckModes.SingleObject
+                    : App.Enums.SingleObjectCheckModes.None;
             }
         }
 

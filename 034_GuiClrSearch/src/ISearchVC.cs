@@ -20,6 +20,7 @@ namespace GuiClr.Search
 		void DecreaseRef();
 
 		int ResultCount { get; }
+		List<ISearchResult> GetResults(int startIndex, int count);
 
 		void StartEventSearch(List<DeviceGid> devices, EventSearchType eventType, DateTime startTime, DateTime endTime);
 		void StartLprSearch(List<DeviceGid> devices, string searchString, float confidence, DateTime startTime, DateTime endTime);
