@@ -1,5 +1,7 @@
+using GuiClr.App;
 using GuiClr.Search;
 using Interop.Layouts;
+using NativeLayouts;
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
@@ -585,7 +587,7 @@ internal partial class Module1
 		return f;
 	}
 
-	internal static unsafe GcHandleBct* AssignOwlHandler(GcHandleBct* f, Owl.OwlHandler handler)
+	internal static unsafe GcHandleBct* AssignOwlHandler(GcHandleBct* f, Owl.RefCountedModel handler)
 	{
 		IntPtr pointer = (IntPtr)GCHandle.Alloc(handler);
 		*(long*)f = pointer.ToInt64();
@@ -634,26 +636,26 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Owl.OwlHandler GetOwlHandler(GcHandleBct* f)
+	internal static unsafe Owl.RefCountedModel GetOwlHandler(GcHandleBct* f)
 	{
 		IntPtr pointer = new IntPtr(*(long*)f);
 		GCHandle handle = (GCHandle)pointer;
-		return (Owl.OwlHandler)handle.Target;
+		return (Owl.RefCountedModel)handle.Target;
 	}
 
-	internal static unsafe void BeginFacetCapabilitiesInvoke(Owl.OwlHandler pRefClass, FacetCapabilitiesResultHandler pDelegate, Control pSynchronizationObject, CmnSys.QueryGidNative* param1, Block24P* param2)
+	internal static unsafe void BeginFacetCapabilitiesInvoke(Owl.RefCountedModel pRefClass, FacetCapabilitiesResultHandler pDelegate, Control pSynchronizationObject, CmnSys.QueryGidNative* param1, Block24P* param2)
 	{
-		((Owl.OwlInvokerBase)new Owl.OwlFacetInvoker(pRefClass, pDelegate, pSynchronizationObject, param1, param2)).BeginInvoke();
+		((Owl.CallbackInvoker)new Owl.OwlFacetInvoker(pRefClass, pDelegate, pSynchronizationObject, param1, param2)).BeginInvoke();
 	}
 
-	internal static unsafe void BeginAppearanceSearchInvoke(Owl.OwlHandler pRefClass, AppearanceSearchResultsWithCancelHandler pDelegate, Control pSynchronizationObject, CmnSys.QueryGidNative* param1, NativeAdtBlock* param2)
+	internal static unsafe void BeginAppearanceSearchInvoke(Owl.RefCountedModel pRefClass, AppearanceSearchResultsWithCancelHandler pDelegate, Control pSynchronizationObject, CmnSys.QueryGidNative* param1, NativeAdtBlock* param2)
 	{
-		((Owl.OwlInvokerBase)new Owl.OwlSearchInvoker(pRefClass, pDelegate, pSynchronizationObject, param1, param2)).BeginInvoke();
+		((Owl.CallbackInvoker)new Owl.OwlSearchInvoker(pRefClass, pDelegate, pSynchronizationObject, param1, param2)).BeginInvoke();
 	}
 
-	internal static unsafe void BeginAppearanceInfoInvoke(Owl.OwlHandler pRefClass, AppearanceInfoWithCancelHandler pDelegate, Control pSynchronizationObject, CmnSys.QueryGidNative* param1, CmnSys.Query.AppearanceInfo_t* param2)
+	internal static unsafe void BeginAppearanceInfoInvoke(Owl.RefCountedModel pRefClass, AppearanceInfoWithCancelHandler pDelegate, Control pSynchronizationObject, CmnSys.QueryGidNative* param1, CmnSys.Query.AppearanceInfo_t* param2)
 	{
-		((Owl.OwlInvokerBase)new Owl.OwlAppearanceInvoker(pRefClass, pDelegate, pSynchronizationObject, param1, param2)).BeginInvoke();
+		((Owl.CallbackInvoker)new Owl.OwlAppearanceInvoker(pRefClass, pDelegate, pSynchronizationObject, param1, param2)).BeginInvoke();
 	}
 
 	internal static unsafe void ResetBjgBlock(NativeBjgBlock* f)
@@ -672,7 +674,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsOwlHandlerNull(ref Owl.OwlHandler pointee)
+	internal static bool IsOwlHandlerNull(ref Owl.RefCountedModel pointee)
 	{
 		return object.ReferenceEquals(pointee, null);
 	}
@@ -692,12 +694,12 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool HasOwlHandler(ref Owl.OwlHandler pointee)
+	internal static bool HasOwlHandler(ref Owl.RefCountedModel pointee)
 	{
 		return !object.ReferenceEquals(pointee, null);
 	}
 
-	internal static void ClearOwlHandler(ref Owl.OwlHandler pointee)
+	internal static void ClearOwlHandler(ref Owl.RefCountedModel pointee)
 	{
 		pointee = null;
 	}
@@ -1021,7 +1023,7 @@ internal partial class Module1
 		return lcn(pointee, 0L);
 	}
 
-	internal static unsafe void* DeleteEagleUuid(Eagle.EagleUuid* f, uint flags)
+	internal static unsafe void* DeleteEagleUuid(Eagle.Uuid* f, uint flags)
 	{
 		lcz(f);
 		if ((flags & 1u) != 0u)

@@ -495,7 +495,7 @@ namespace Owl
     internal sealed partial class UuidErrorCallbackInvoker : CallbackInvoker
     {
         private UuidErrorHandler m_pDelegate;
-        private unsafe EagleUuid* m_pParam1;
+        private unsafe Eagle.Uuid* m_pParam1;
         private unsafe int* m_pParam2;
 
         private void OnDispose_()
