@@ -294,7 +294,7 @@ namespace GuiClr.Search
         ///     This stores the what user have input when on what the search was done.
         /// </summary>
         void UpdateSearchRange_(AppearanceSearchParameters parameters, TimeRange visibleTimeRange,
-            SearchTimeRangeType searchTimeRangeType = SearchTimeRangeType.Initial)
+            SearchTimeRangeType searchTimeRangeType = SearchTimeRangeType.None)
         {
             var source = parameters.SearchSources.LastOrDefault();
             // The window is centred on the last search source when its timestamp lies inside the
@@ -308,19 +308,19 @@ namespace GuiClr.Search
 
             switch (searchTimeRangeType)
             {
-                case SearchTimeRangeType.Later:
+                case SearchTimeRangeType.After:
                     PeriodStart = centralTime;
                     PeriodEnd = centralTime.AddHours(k_hourPeriod);
                     VisiblePeriodStart = centralTime;
                     VisiblePeriodEnd = centralTime.AddHours(k_hourVisiblePeriod);
                     break;
-                case SearchTimeRangeType.Earlier:
+                case SearchTimeRangeType.Before:
                     PeriodStart = centralTime.AddHours(-k_hourPeriod);
                     PeriodEnd = centralTime;
                     VisiblePeriodStart = centralTime.AddHours(-k_hourVisiblePeriod);
                     VisiblePeriodEnd = centralTime;
                     break;
-                case SearchTimeRangeType.Initial:
+                case SearchTimeRangeType.None:
                     // Visible ranges shorter than 6 hours are widened around their midpoint to 6
                     // hours. For example, 10:00–12:00 gives a midpoint of 11:00 and a window of
                     // 08:00–14:00.
@@ -347,13 +347,13 @@ namespace GuiClr.Search
 
         void PreviousPeriod_()
         {
-            UserChangedTimeRangePeriod_(SearchTimeRangeType.Earlier);
+            UserChangedTimeRangePeriod_(SearchTimeRangeType.Before);
         }
 
         void UserChangedTimeRangePeriod_(SearchTimeRangeType rangeType)
         {
             Status = AppearanceSearchOverviewStatus.NotInitialized;
-            if (rangeType == SearchTimeRangeType.Earlier)
+            if (rangeType == SearchTimeRangeType.Before)
             {
                 // Every bound is shifted by the same span, so the width of the window does not
                 // change.
@@ -387,7 +387,7 @@ namespace GuiClr.Search
 
         void NextPeriod_()
         {
-            UserChangedTimeRangePeriod_(SearchTimeRangeType.Later);
+            UserChangedTimeRangePeriod_(SearchTimeRangeType.After);
         }
 
         void RefreshLongTimeRange_()

@@ -135,17 +135,17 @@ namespace GuiClr.Search {
     }
 
     /// <summary>
-    /// Derives the search window around the object time. For WINDOW, a range that contains the
+    /// Derives the search window around the object time. For Advanced (the given window), a range that contains the
     /// object time is re-anchored to start at it, and any range is capped at the configured
     /// maximum: a 90 minute range with a 60 minute cap containing the object time at 10:15 becomes
-    /// 10:15 to 11:15. PAST and FUTURE ignore the given range and use the configured before and
+    /// 10:15 to 11:15. Before and After ignore the given range and use the configured before and
     /// after minutes. Any other range type returns an unchanged copy of the given range.
     /// </summary>
     private TimeRange CalculateTimeRange_(DateTime objectTime, TimeRange timeRange, SearchTimeRangeType rangeType) {
       var resultantTimeRange = new TimeRange(timeRange);
 
       switch (rangeType) {
-        case SearchTimeRangeType.WINDOW:
+        case SearchTimeRangeType.Advanced:
           if (timeRange.ContainsTime(objectTime)) {
             // object should be first position of range
             if (timeRange.Duration.TotalMinutes > k_maxTimeWindowRangeMinutes) {
@@ -164,11 +164,11 @@ namespace GuiClr.Search {
           }
 
           break;
-        case SearchTimeRangeType.PAST:
+        case SearchTimeRangeType.Before:
           // Relative to object timestamp, so the timestamp of the object should be at the end of the time range
           resultantTimeRange = new TimeRange(objectTime.AddMinutes(-k_timeBeforeMinutes), objectTime);
           break;
-        case SearchTimeRangeType.FUTURE:
+        case SearchTimeRangeType.After:
           // Relative to object timestamp, so the timestamp of the object should be at the start of the time range
           resultantTimeRange = new TimeRange(objectTime, objectTime.AddMinutes(k_timeAfterMinutes));
           break;
@@ -181,13 +181,13 @@ namespace GuiClr.Search {
     #region constructor from cross-search
     /// <summary>
     /// Cross-search entry with no source object: DateTime.Now stands in for source and object time,
-    /// detection box id is 0 and the ROI is empty, so the WINDOW calculation just caps the given
+    /// detection box id is 0 and the ROI is empty, so the Advanced calculation just caps the given
     /// range from its start unless Now falls inside it.
     /// </summary>
     public AppearanceSearchTask(AppearanceSearchMode mode, IList<Gid> targetDevices, DeviceGid sourceDevice,
       TimeRange timeRange, IFacetSearchOptions facetSearchOptions, GuiManager guiManager = null, IAppearanceSearchOverview appearanceSearchOverview = null, ISearchProvider searchProvider = null,
       ITabPanel tabPanel = null)
-      : this(mode, sourceDevice, targetDevices, SearchTimeRangeType.WINDOW, DateTime.Now, 0,
+      : this(mode, sourceDevice, targetDevices, SearchTimeRangeType.Advanced, DateTime.Now, 0,
         DateTime.Now, new RectilinearRoiGeometry(Rect.Empty), timeRange, guiManager, appearanceSearchOverview, searchProvider, tabPanel) {
       // Set after the chained constructor has run, so LoadSearchProvider_ saw a null facet options
       // field when it built the provider; the options are attached to the provider explicitly
@@ -602,7 +602,7 @@ namespace GuiClr.Search {
     protected override void SystemEvents_TimeChanged(object sender, EventArgs e) {
       // The overview is rebuilt from the current range as a fixed window after a system clock
       // change.
-      AppearanceSearchOverview = new AppearanceSearchOverview(m_searchProvider.GetCurrentSearchParameters(), TimeRange, SearchTimeRangeType.WINDOW, null, null);
+      AppearanceSearchOverview = new AppearanceSearchOverview(m_searchProvider.GetCurrentSearchParameters(), TimeRange, SearchTimeRangeType.Advanced, null, null);
       base.SystemEvents_TimeChanged(sender, e);
       NotifyPeriodChanged();
     }

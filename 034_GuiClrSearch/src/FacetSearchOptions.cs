@@ -54,7 +54,7 @@ namespace GuiClr.Search
             // Default GuiManager.Instance and VMS query
         }
 
-        public FacetSearchOptions(Tuple<DeviceGid, Rect, DateTime> imageRequestInfo,
+        public FacetSearchOptions(Tuple<DeviceGid, System.Windows.Rect, DateTime> imageRequestInfo,
                                   IImageRequestVC imageRequestVC = null)
             : this(GuiManager.Instance, null, null, imageRequestInfo, null, imageRequestVC)
         {
@@ -110,7 +110,7 @@ namespace GuiClr.Search
         public FacetSearchOptions(GuiManager guiManager,
                                   IFacetsCapabilitiesQuery facetsCapabilitiesQuery = null,
                                   byte[] image = null,
-                                  Tuple<DeviceGid, Rect, DateTime> imageRequestInfo = null,
+                                  Tuple<DeviceGid, System.Windows.Rect, DateTime> imageRequestInfo = null,
                                   IAppearanceSearchTask appearanceSearchTask = null,
                                   IImageRequestVC imageRequestVC = null)
         {
@@ -132,7 +132,7 @@ namespace GuiClr.Search
         /// regions are not removed here.
         /// </summary>
         private void Initialize_<TSearchType>(byte[] image = null,
-                                              Tuple<DeviceGid, Rect, DateTime> imageRequestInfo = null,
+                                              Tuple<DeviceGid, System.Windows.Rect, DateTime> imageRequestInfo = null,
                                               IImageRequestVC imageRequestVC = null) where TSearchType : SearchTypeBase
         {
             m_searchTypes = new List<SearchTypeBase>

@@ -9,7 +9,6 @@ using GuiClr.App;
 using GuiClr.Configs;
 using GuiClr.Search.Thumbnails;
 using System.Threading.Tasks;
-using TaskExtensions = EagleClr.TaskExtensions;
 using System.ComponentModel;
 using GuiClr.Bookmarks;
 
@@ -175,7 +174,7 @@ namespace GuiClr.Search.SearchProviders
                 mode: Enums.AppearanceSearchMode.Instant,
                 sourceDevice: selectedCamera.DeviceId,
                 targetDevices: cameraList,
-                timeMode: SearchTimeRangeType.Custom,
+                timeMode: SearchTimeRangeType.Advanced,
                 timeStamp: selectedCamera.Timestamp,
                 objectId: selectedCamera.ObjectId,
                 objectTimestamp: selectedCamera.Timestamp,
