@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using EagleClr;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Search
 {
