@@ -11,6 +11,7 @@ using GuiClr.Containers;
 using GuiClr.App.Enums;
 using GuiClr.ImagePanel;
 using EagleClr;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Search
 {

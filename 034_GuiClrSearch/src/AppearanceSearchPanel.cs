@@ -13,6 +13,7 @@ using GuiClr.Utils;
 using GuiClr.Res;
 
 using EagleClr;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Search
 {

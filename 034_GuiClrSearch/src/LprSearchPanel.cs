@@ -9,6 +9,7 @@ using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Controls;
 using EagleClr;
+using Localization = EagleClr.Localization;
 using EagleCs;
 
 namespace GuiClr.Search

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using EagleClr;
+using Localization = EagleClr.Localization;
 using EagleCs;
 using GuiClr.App;
 using GuiClr.App.Enums;

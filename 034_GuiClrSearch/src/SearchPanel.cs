@@ -9,6 +9,7 @@ using System.Windows.Media;
 
 using EagleCs;
 using EagleClr;
+using Localization = EagleClr.Localization;
 
 using GuiClr.Base.Helpers;
 using GuiClr.Behaviours;

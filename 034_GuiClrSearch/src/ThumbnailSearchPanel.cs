@@ -10,6 +10,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using EagleClr;
+using Localization = EagleClr.Localization;
 using EagleCs;
 using GuiClr.App;
 using GuiClr.App.Enums;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using EagleClr;
+using Localization = EagleClr.Localization;
 using EagleCs;
 using GuiClr.App.Clips;
 using GuiClr.Res;
