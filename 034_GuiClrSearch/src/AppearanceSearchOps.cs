@@ -49,7 +49,7 @@ namespace GuiClr.Search
             return false;
         }
 
-        public static Rect GetAdjustedZoomRoi(Rect inputZoomRoi, Rect imageRoi) // 0-1fracs of imageroi
+        public static Rect GetAdjustedZoomRoi(this Rect inputZoomRoi, Rect imageRoi) // 0-1fracs of imageroi
         {
             // Zoom is in 0-1 fractions of imageRoi. Example: imageRoi (100,50,200x100) with zoom
             // (0.5,0.5,0.5x0.5) gives (200,100,100x50).
@@ -68,7 +68,7 @@ namespace GuiClr.Search
         }
 
         public static IRoiGeometry
-            GetPaddedRoiFromObject(IRoiGeometry roi, IEntityInfoCamera entityInfoCamera) // static fn
+            GetPaddedRoiFromObject(this IRoiGeometry roi, IEntityInfoCamera entityInfoCamera) // static fn
         {
             // Half the configured percentage is passed in, because ExpandBy applies it to both
             // sides.

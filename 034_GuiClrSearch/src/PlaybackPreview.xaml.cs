@@ -385,7 +385,7 @@ namespace GuiClr.Search
                 personBox.Add(
                     new ChipBoundingBoxInfo(
                         newValue.ObjectId,
-                        ChipType.Person,
+                        ChipType.body,
                         newValue.Timestamp,
                         new Quad(newValue.Roi.BoundingRectangle)));
             }
@@ -395,7 +395,7 @@ namespace GuiClr.Search
                 personBox.Add(
                     new ChipBoundingBoxInfo(
                         newValue.ObjectId,
-                        ChipType.Face,
+                        ChipType.face,
                         newValue.FaceTimeStamp,
                         new Quad(newValue.FaceRoi.BoundingRectangle)));
             }
