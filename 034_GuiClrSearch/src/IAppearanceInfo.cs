@@ -8,6 +8,10 @@ namespace GuiClr.Search
     /// </summary>
     public interface IAppearanceInfo
     {
+        /// <summary>
+        /// Whether the analysis produced a signature to search with.
+        /// </summary>
+        bool GetVrlProcessed();
     }
 
     /// <summary>
@@ -21,6 +25,11 @@ namespace GuiClr.Search
         }
 
         public byte[] Serialized { get; }
+
+        public bool GetVrlProcessed()
+        {
+            return Serialized != null && Serialized.Length > 0;
+        }
 
         /// <summary>
         /// Takes the whole message written to the stream, wherever the stream stands.

@@ -325,11 +325,11 @@ namespace GuiClr.Search
             {
                 switch (selectedSearchType.SearchMode)
                 {
-                    case GuiClr.App.Enums.AppearanceSearchMode.Person:
+                    case GuiClr.App.Enums.AppearanceSearchMode.person:
                         // for person select all gender tags
                         defaultSelection.AddRange(selectedSearchType.SupportedTags.Where(tag => tag.FacetTag.Facet == "GENDER").Select(tag => tag.FacetTag));
                         break;
-                    case GuiClr.App.Enums.AppearanceSearchMode.Vehicle:
+                    case GuiClr.App.Enums.AppearanceSearchMode.vehicle:
                         // for vehicle select all vehicle types
                         defaultSelection.AddRange(selectedSearchType.SupportedTags.Where(tag => tag.FacetTag.Facet == "VEHICLE_TYPE").Select(tag => tag.FacetTag));
                         break;

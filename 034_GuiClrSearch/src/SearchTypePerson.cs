@@ -10,7 +10,7 @@ namespace GuiClr.Search
 		/// </summary>
 		public SearchTypePerson()
 		{
-			SearchMode = AppearanceSearchMode.PERSON;
+			SearchMode = AppearanceSearchMode.person;
 			ResourceKey = "FacetSearchPersonSearch";
 
 			Children.Add( new PersonalCharacteristics() );

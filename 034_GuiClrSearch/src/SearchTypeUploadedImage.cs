@@ -12,7 +12,7 @@ namespace GuiClr.Search
 		/// </summary>
 		public SearchTypeUploadedImage()
 		{
-			SearchMode = AppearanceSearchMode.UPLOADED_IMAGE;
+			SearchMode = AppearanceSearchMode.uploadedImage;
 			ResourceKey = "UploadedImageSearch";
 		}
 		/// <summary>

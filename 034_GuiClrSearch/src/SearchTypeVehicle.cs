@@ -9,7 +9,7 @@ namespace GuiClr.Search
 		/// </summary>
 		public SearchTypeVehicle()
 		{
-			SearchMode = AppearanceSearchMode.VEHICLE;
+			SearchMode = AppearanceSearchMode.vehicle;
 			ResourceKey = "FacetSearchVehicleSearch";
 
 			Children.Add( new Vehicle() );

@@ -18,7 +18,7 @@ namespace GuiClr.Search.SearchTemplates
             var searchBase = item as ISearchBase;
             // Any item that is not an ISearchBase, including null, falls through to the appearance
             // template.
-            if (searchBase != null && searchBase.Mode == AppearanceSearchMode.Identity)
+            if (searchBase != null && searchBase.Mode == AppearanceSearchMode.identity)
                 return IdentitySearchTemplate;
 
             return AppearanceSearchTemplate;
