@@ -633,7 +633,7 @@ namespace GuiClr.Search
 
             if (m_dialogService.ShowModalMessageBox(query, Localization.GetString("BookmarkRemoveTitle"),
                             DialogManager.Buttons.YesNo,
-                            DialogManager.Icon.Question))
+                            DialogManager.Icon.Query))
             {
                 // The id list is built before MultiDeselectAll_ clears the selection. The rows
                 // leave the list through the BookmarkRemoved notifications, not here.

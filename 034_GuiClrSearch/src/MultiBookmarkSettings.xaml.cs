@@ -104,7 +104,7 @@ namespace GuiClr.Search
             if (DialogManager.ShowModalMessageBox(
                 this, 
                 Localization.GetString("BookmarkMultiBookmarkSettingsTitle"),
-                DialogManager.Buttons.OKCancel) == true)
+                DialogManager.Buttons.OkCancel) == true)
             {
                 await CreateBookmarks_();
             }
@@ -155,7 +155,7 @@ namespace GuiClr.Search
                         Localization.GetString("BookmarkSaveError"),
                         null,
                         DialogManager.Buttons.OK,
-                        DialogManager.Icon.Failed);
+                        DialogManager.Icon.Error);
                 m_bookmarkVC.CommitResult -= OnCommitResult_;
                 return;
             }
@@ -181,7 +181,7 @@ namespace GuiClr.Search
                             Localization.GetString("BookmarkSaveError"),
                             null,
                             DialogManager.Buttons.OK,
-                            DialogManager.Icon.Failed);
+                            DialogManager.Icon.Error);
                 return;
             }
         }

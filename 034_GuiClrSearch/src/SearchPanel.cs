@@ -609,7 +609,7 @@ namespace GuiClr.Search
       {
         // Any nonzero error code brings up the same modal message. Zero means success and shows
         // nothing.
-        m_dialogService.ShowModalMessageBox(Localization.GetString("SearchExportToCsvError"), Localization.GetString("MainWindowTitle"), DialogManager.Buttons.OK, DialogManager.Icon.Caution);
+        m_dialogService.ShowModalMessageBox(Localization.GetString("SearchExportToCsvError"), Localization.GetString("MainWindowTitle"), DialogManager.Buttons.OK, DialogManager.Icon.Warning);
       }
     }
 
