@@ -443,7 +443,7 @@ namespace GuiClr.Search {
     }
 
     private static IClip CreateClipForThumbnail_(IResultItem thumbnail) {
-      return new Clip(new List<DeviceGid> { thumbnail.DeviceId }, new TimeRange(thumbnail.StartTime, thumbnail.EndTime), null);
+      return new GuiClr.App.Clips.Clip(new List<DeviceGid> { thumbnail.DeviceId }, new TimeRange(thumbnail.StartTime, thumbnail.EndTime), null);
     }
 
     private void OnClipsPlaybackManagerClipChanged_(IClip clip) {

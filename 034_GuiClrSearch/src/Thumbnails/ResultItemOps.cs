@@ -24,7 +24,7 @@ namespace GuiClr.Search.Thumbnails
         {
             foreach (var result in results)
             {
-                IClip clip = new Clip(result.DeviceId, new EagleCs.TimeRange(result.StartTime.Add(startTimePadding),
+                IClip clip = new GuiClr.App.Clips.Clip(result.DeviceId, new EagleCs.TimeRange(result.StartTime.Add(startTimePadding),
                     result.EndTime.Add(endTimePadding)));
                 if (!clip.TimeRange.HasDuration)
                 {
