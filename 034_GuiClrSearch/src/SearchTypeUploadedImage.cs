@@ -20,6 +20,6 @@ namespace GuiClr.Search
 		/// the face similarity capability; both are read fresh on each access.
 		/// </summary>
 		public override bool IsSupported => GuiManager.Instance.ConfigItemManager.GetBoolConfigItem( ConfigItemNames.FACE_SIMILARITY_DBUILDER )
-			&& GuiManager.Instance.SystemCatalog.Servers.Any( server => server.IsAuthenticated && server.ExternalAnalyticsCaps.HasFlag( ExternalAnalyticsCaps.FACE_SIMILARITY_SEARCH ) );
+			&& GuiManager.Instance.SystemCatalog.Servers.Any( server => server.IsAuthenticated && server.ExternalAnalyticsCaps.HasFlag( ExternalAnalyticsCaps.AppearanceSearchFromImage ) );
 	}
 }
