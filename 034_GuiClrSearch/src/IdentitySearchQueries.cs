@@ -92,7 +92,7 @@ namespace GuiClr.Search
 
             foreach (var info in doorEventInfos)
             {
-                var devices = m_systemCatalog.GetLinksWithSource(new LinkKey(info.DoorId, LinkType.DeviceAccessControl)).Where(item => m_permissionManager.IsAllowed(Privilege.Preview, item.Target)).Select(a => a.Target).OfType<DeviceGid>();
+                var devices = m_systemCatalog.GetLinksWithSource(new LinkKey(info.DoorId, LinkType.AccessControlDoor)).Where(item => m_permissionManager.IsAllowed(Privilege.Preview, item.Target)).Select(a => a.Target).OfType<DeviceGid>();
 
                 if (!m_cache.ContainsKey(info.DoorId))
                 {
