@@ -30,6 +30,25 @@ namespace GuiClr.ImagePanel
         public float Sensitivity { get; set; }
     }
     
+    /// <summary>
+    /// A tripwire between two points; a one-way beam counts crossings in one direction only.
+    /// </summary>
+    public class AnalyticBeam : AnalyticRegion
+    {
+        public bool IsBidirectional { get; set; }
+
+        public Point Point1 { get; set; }
+
+        public Point Point2 { get; set; }
+    }
+
+    /// <summary>
+    /// A region of interest drawn as a polygon (as opposed to a beam or a motion region).
+    /// </summary>
+    public interface IAnalyticRoi
+    {
+    }
+
     public class AnalyticROI : AnalyticRegion, IAnalyticRoi
     {
         public AnalyticROI()

@@ -8,7 +8,6 @@ using GuiClr.Res;
 using GuiClr.Utils;
 using GuiClr.Win32;
 
-using ZoomState_t = GuiClr.App.ZoomState_t;
 using System.Linq;
 using System.Collections.Generic;
 using GuiClr.App.DataTracking;

@@ -1,8 +1,6 @@
 using EagleClr;
-using EagleClr.Extensions;
 using EagleCs;
 using GuiClr.App;
-using GuiClr.App.Commands;
 using GuiClr.App.Alerts;
 using System.Linq;
 using System.Windows.Controls;

@@ -1,5 +1,4 @@
 using EagleClr;
-using EagleClr.Extensions;
 using EagleCs;
 using GuiClr.App;
 using GuiClr.App.Export;

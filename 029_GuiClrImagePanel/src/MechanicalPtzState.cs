@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Threading;
 using GuiClr.App;
 using GuiClr.Configs;
-using MechanicalPtz = GuiClr.ImagePanel.Interfaces.MechanicalPtz;
+using MechanicalPtz = GuiClr.ImagePanel.MechanicalPtz;
 using VidGid = GuiClr.App.DeviceGid;
 
 namespace GuiClr.ImagePanel

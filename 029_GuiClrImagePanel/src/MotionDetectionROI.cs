@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Shapes;
 using System.Drawing;
 
-using Common.DataModel;
 
 
 namespace GuiClr.ImagePanel

@@ -8,7 +8,6 @@ using GuiClr.App;
 using GuiClr.Iotas;
 using IdlString = System.String;
 using GuiClr.Res;
-using GuiClr.Images;
 using Command = GuiClr.Command;
 
 namespace GuiClr.ImagePanel

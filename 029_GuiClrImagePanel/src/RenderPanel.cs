@@ -6,8 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Interop;
-using GuiClr.Wpf;
-using Eagle._Containers.Public;
 using System.Windows.Threading;
 
 namespace GuiClr.ImagePanel

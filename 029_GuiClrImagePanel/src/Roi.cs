@@ -4,8 +4,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows;
-using AvEvents;
-using Transitions;
 
 namespace GuiClr.ImagePanel
 {

@@ -104,6 +104,14 @@ public unsafe class Metadata : App.IMetadata
                                                   $"{m_displayResolution.Width}x{m_displayResolution.Height}, " +
                                                   $"({m_displayRoi.Left:0.00},{m_displayRoi.Top:0.00},{m_displayRoi.Right:0.00},{m_displayRoi.Bottom:0.00})";
 
+    /// <summary>
+    /// Example: "H264(H264), independent, hw, 12 ms".
+    /// </summary>
+    public virtual string CodingDebugInfoText => $"{m_codecType}({m_subCodecType}), {m_codingDepend}, " +
+                                                 $"{(m_bHwCodec ? "hw" : "sw")}, {m_codecLatency:0#0} ms";
+
+    public virtual Size SdtCompatiblePixelDetectorResolution => m_detectorResolution;
+
     public virtual string DecodeDebugInfoText => $"{m_decodeFrameRate:0.00}ips, " +
                                                  $"{m_decodeResolution.Width}x{m_decodeResolution.Height}({m_tileCount}), " +
                                                  $"{m_decodeLatency:0#0} ms, " +

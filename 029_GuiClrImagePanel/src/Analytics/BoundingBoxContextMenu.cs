@@ -1,5 +1,6 @@
 using GuiClr.App.DataTracking;
-using GuiClr.Controls.DialogManager;
+using GuiClr.Controls;
+using Enums = GuiClr.App.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -10,6 +10,7 @@ using GuiClr.Behaviours;
 using GuiClr.Controls;
 using GuiClr.Res;
 using EagleClr;
+using String = System.String;
 
 namespace GuiClr.ImagePanel.Analytics
 {

@@ -2,7 +2,6 @@ using EagleCs;
 using GuiClr.App;
 using GuiClr.App.FocusAttention;
 using GuiClr.Commands;
-using GuiClr.Commands.Context;
 using GuiClr.Controls;
 using System;
 using System.Collections.Generic;
