@@ -30,7 +30,7 @@ namespace GuiClr.ImagePanel
         /// Detached only in the disposing branch of Dispose, after the base class has been
         /// disposed.
         /// </summary>
-        protected readonly EagleClr.CallbackRemover m_fnRemover;
+        private readonly EagleClr.NativeResourceRemover m_fnRemover;
 
         /// <summary>
         /// Each cleanup stage sits in its own finally, so a throw from Destruct_ still lets the
@@ -72,8 +72,8 @@ namespace GuiClr.ImagePanel
         /// <summary>
         /// The U1 marshalling keeps the bool as one byte for native callers.
         /// </summary>
-        public bool SendHistograms { [return:MarshalAs(UnmanagedType.U1)]get { return m_bSendHistograms; }}
-        public bool SendMotionFeatureVectors { [return:MarshalAs(UnmanagedType.U1)]get { return m_bSendMotionFeatureVectors; } }
+        public bool SendHistograms { [return:MarshalAs(UnmanagedType.U1)]get { return m_bSendHistograms; } set { m_bSendHistograms = value; } }
+        public bool SendMotionFeatureVectors { [return:MarshalAs(UnmanagedType.U1)]get { return m_bSendMotionFeatureVectors; } set { m_bSendMotionFeatureVectors = value; } }
         public string LicensePlates { get { return m_licensePlates; } }
 
         #region Events
