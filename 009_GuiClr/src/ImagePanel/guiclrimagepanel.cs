@@ -216,20 +216,16 @@ namespace Licensing
 	};
 
 }
-namespace std
+namespace boost
 {
-	[StructLayout(LayoutKind.Sequential, Pack=8, Size=8)]
-	internal struct _Iterator_base_secure
+	/// <summary>
+	/// Opaque native shared pointer to a histogram; code only points at it.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Pack=8, Size=16)]
+	public struct HistogramPtr
 	{
 		long _hNativeObj;
 	};
-
-}
-namespace GuiClr.Client.ViewControls
-{
-	internal unsafe delegate void RootInfoHandler(CmnDb.RootInfo *p0);
-	internal unsafe delegate void TextSourceInfoHandler(CmnDb.TextSourceInfo *p0);
-	internal unsafe delegate void TextSourceListInfoHandler(CmnDb.TextSourceListInfo *p0);
 }
 namespace Media
 {

@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace GuiClr.ImagePanel
+{
+    public abstract class VisualAnalyticRegion
+    {
+        public delegate void OnSelectedHandler(VisualAnalyticRegion region);
+    }
+}
