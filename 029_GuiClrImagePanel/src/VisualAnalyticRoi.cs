@@ -11,6 +11,7 @@ using System.Windows.Shapes;
 using GuiClr.App;
 using GuiClr.Utils;
 using GuiClr.Res;
+using StringBuilder = System.Text.StringBuilder;
 
 namespace GuiClr.ImagePanel
 {

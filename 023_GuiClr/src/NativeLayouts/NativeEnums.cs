@@ -39,9 +39,43 @@ public enum DoorEventDetail_t
     DOOR_DETAIL_ACCESS_GRANTED_MOBILE
 }
 
+/// <summary>
+/// The zoom tool the user picked for the image panels: none, zoom in, zoom out, pan, or PTZ (the
+/// camera's own pan, tilt and zoom). The callers name the same states in several ways; those names
+/// stand below as aliases of the five states.
+/// </summary>
 public enum ZoomState_t
 {
-    zoomStateNone
+    zoomStateNone,
+    zoomStateZoomIn,
+    zoomStateZoomOut,
+    zoomStatePan,
+    zoomStateMechanical,
+
+    zoomNone = zoomStateNone,
+    None = zoomStateNone,
+    Normal = zoomStateNone,
+    NotZoomed = zoomStateNone,
+    StateNotZoomed = zoomStateNone,
+    kUnzoomed = zoomStateNone,
+    NO_ZOOM = zoomStateNone,
+    ZOOM_STATE_NONE = zoomStateNone,
+    ZOOM_STATE_DEFAULT = zoomStateNone,
+    Zoom_Normal = zoomStateNone,
+    ZoomIn = zoomStateZoomIn,
+    ZOOM_STATE_ZOOMIN = zoomStateZoomIn,
+    ZoomOut = zoomStateZoomOut,
+    ZOOM_STATE_ZOOMOUT = zoomStateZoomOut,
+    Pan = zoomStatePan,
+    ZOOM_STATE_PAN = zoomStatePan,
+    zoomMechanical = zoomStateMechanical,
+    Ptz = zoomStateMechanical,
+    PtzPanel = zoomStateMechanical,
+    Zoom_PTZ = zoomStateMechanical,
+    ZOOM_STATE_PTZ = zoomStateMechanical,
+    Full = zoomStateMechanical,
+    Mode_3d = zoomStateMechanical,
+    SwitchToPTZStream = zoomStateMechanical
 }
 
 namespace CmnClient.Models
