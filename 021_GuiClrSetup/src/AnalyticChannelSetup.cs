@@ -7,7 +7,6 @@ using EagleClr;
 using System.IO;
 using GuiClr.App;
 using GuiClr.Bookmarks;
-using GuiClr.Setup.SettingsPage;
 using GuiClr.Client.SetupWindows;
 using GuiClr.Controls;
 using GuiClr.Directory;

@@ -10,16 +10,13 @@ using System.Windows.Input;
 
 using EagleClr;
 
-using GuiClr.Client.PanelUI;
 using GuiClr.Client.SetupWindows;
 using GuiClr.Collections;
-using GuiClr.Gis;
 using GuiClr.App;
 using GuiClr.App.Enums;
 using GuiClr.Controls;
 using GuiClr.Directory;
 using GuiClr.Iotas;
-using GuiClr.Math;
 using GuiClr.Res;
 using Directory = GuiClr.Directory;
 

@@ -24,7 +24,6 @@ using GuiClr.Directory;
 using GuiClr.ImagePanel;
 using GuiClr.Iotas;
 using GuiClr.Res;
-using GuiClr.Views;
 
 #endregion
 

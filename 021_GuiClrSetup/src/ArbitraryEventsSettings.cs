@@ -1,5 +1,4 @@
 using EagleClr;
-using EagleClr.Diagnostics;
 using GuiClr.App;
 using GuiClr.App.Enums;
 using GuiClr.Client.SetupWindows;

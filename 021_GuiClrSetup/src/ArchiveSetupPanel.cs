@@ -8,7 +8,6 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 
 using EagleClr;
-using EagleClr.Logging;
 using GuiClr.App;
 using GuiClr.Res;
 using GuiClr.Client;

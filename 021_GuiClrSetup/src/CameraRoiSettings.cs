@@ -11,7 +11,6 @@ using GuiClr.App;
 using GuiClr.Client;
 using GuiClr.Client.SetupWindows;
 using GuiClr.Controls;
-using GuiClr.Images;
 using GuiClr.Iotas;
 using GuiClr.Res;
 using GuiClr.Utils;

@@ -7,7 +7,6 @@ using GuiClr.Configs;
 using GuiClr.Containers;
 using GuiClr.Controls;
 using GuiClr.Setup;
-using GuiClr.Themes;
 using System;
 using System.Collections;
 using System.Collections.Generic;

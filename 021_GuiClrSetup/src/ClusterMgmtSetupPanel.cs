@@ -1,7 +1,7 @@
 using GuiClr.App;
 using GuiClr.Containers; // For ObservableMap
 using GuiClr.Client.SetupWindows;
-using GuiClr.Behaviours.ListViewSortingBehaviours;
+using static GuiClr.Behaviours.ListViewSortingBehaviours;
 using GuiClr.Res;
 
 namespace GuiClr.Setup

@@ -5,8 +5,6 @@ using System.Windows.Controls;
 using EagleClr;
 using GuiClr;
 using GuiClr.App;
-using GuiClr.Errors;
-using GuiClrDirectory;
 
 namespace GuiClr.Setup 
 {

@@ -8,11 +8,8 @@ using GuiClr.App;
 using GuiClr.Client.SetupWindows;
 using GuiClr.Controls;
 using GuiClr.Conv;
-using GuiClr.Device;
 using GuiClr.Directory;
-using GuiClr.Modals.Controls;
 using GuiClr.Res;
-using GuiClr.Controls.SetupWindows;
 
 namespace GuiClr.Setup
 {

@@ -11,7 +11,6 @@ using GuiClr.Configs;
 using GuiClr.Res;
 using GuiClr.Client;
 using GuiClr.Controls;
-using GuiClr.Color;
 using GuiClr.App;
 using GuiClr.Client.SetupWindows;
 using GuiClr.Iotas;

@@ -4,12 +4,9 @@ using System.Windows;
 using System.Windows.Input;
 
 using GuiClr.App;
-using GuiClr.App.SetupWindows;
 using GuiClr.Client.SetupWindows;
 using GuiClr.Setup;
 using GuiClr.Directory;
-using GuiClr.Modals.Messaging;
-using GuiClr.Modals;
 using GuiClr.Res;
 
 namespace GuiClr.Setup

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 
 using EagleClr;
 using GuiClr.Client.ViewControls;
-using GuiClr.Console;
 using GuiClr.Directory;
 using GuiClr.Controls;
 using GuiClr.Iotas;

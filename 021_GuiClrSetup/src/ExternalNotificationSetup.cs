@@ -9,7 +9,6 @@ using GuiClr.Client;
 using GuiClr.Client.ViewControls;
 using GuiClr.Client.ScheduleMgmt;
 using GuiClr.Client.SetupWindows;
-using GuiClr.Client.Utilities;
 using GuiClr.Controls;
 using GuiClr.Directory;
 using GuiClr.Iotas;

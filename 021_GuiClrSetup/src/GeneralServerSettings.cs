@@ -4,15 +4,12 @@ using GuiClr.Directory;
 using GuiClr.Res;
 using System;
 using System.Text;
-using GuiClr.Utility;
 using System.Windows.Controls;
 using System.Windows;
 using Microsoft.Win32;
 using static System.Net.Mime.MediaTypeNames;
 using GuiClr.Controls;
-using GuiClr.Setup.Server;
 using EagleClr;
-using EagleClr.KeyframeAnimation;
 
 namespace GuiClr.Setup
 {

@@ -1,10 +1,8 @@
 using GuiClr.Client.SetupWindows;
 using GuiClr.Res;
-using GuiClr.Utility;
 using System.Windows;
 using System.Windows.Controls;
 using GuiClr.App;
-using EagleClr.KeyframeAnimation;
 using GuiClr.Client;
 using System.Security.Cryptography;
 using GuiClr.Controls;

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using GuiClr.App;
-using GuiClr.Attributes;
 using EagleClr;
 using GuiClr.Iotas;
 

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text.RegularExpressions;
 using EagleClr;
-using EagleClr.Conv;
 using GuiClr.App;
 using GuiClr.Conv;
 

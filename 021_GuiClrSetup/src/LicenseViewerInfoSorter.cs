@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using EagleClr;
-using GuiClr.Behaviours.ListViewSortingBehaviours;
+using static GuiClr.Behaviours.ListViewSortingBehaviours;
 using ListViewSortTuple = GuiClr.Behaviours.ListViewSortingBehaviours.ListViewSortTuple;
 
 namespace GuiClr.Setup

@@ -1,5 +1,3 @@
-using GuiClr.Resources;
-using GuiClr.CompanionBase;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using EagleClr;
 using GuiClr.Controls;
-using GuiClr.Eagle;
 using GuiClr.App;
-using GuiClr.System;
 using Newtonsoft.Json;
 using LicensingCs;
 using System.Windows.Forms;
 using System.Linq;
-using GuiClr.Telerik.Windows.Controls;
 
 // ReSharper disable CheckNamespace
 

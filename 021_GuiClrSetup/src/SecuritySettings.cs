@@ -13,7 +13,6 @@ using GuiClr.Conv;
 using GuiClr.Directory;
 using GuiClr.Iotas;
 using GuiClr.Res;
-using GuiClr.Theme;
 using EagleCs;
 
 namespace GuiClr.Setup

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Input;
-using CommonCs;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.Client;
@@ -11,7 +10,6 @@ using GuiClr.Client.SetupWindows;
 using GuiClr.Controls;
 using GuiClr.Directory;
 using GuiClr.Iotas;
-using GuiClr.IotaViews;
 using GuiClr.Res;
 
 namespace GuiClr.Setup {

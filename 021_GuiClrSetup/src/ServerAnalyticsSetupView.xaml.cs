@@ -1,7 +1,6 @@
 using GuiClr.Controls;
 using GuiClr.Directory;
 using GuiClr.Res;
-using GuiClr.Utility;
 using System.Windows.Controls;
 using EagleClr;
 using GuiClr.App;

@@ -1,16 +1,10 @@
-using EagleClr.Threading;
 using GuiClr;
 using GuiClr.App;
 using GuiClr.Client;
-using GuiClr.Client.ClusterManagement;
 using GuiClr.Client.SetupWindows;
-using GuiClr.Client.ViewWindow;
 using GuiClr.Controls;
 using GuiClr.Conv;
-using GuiClr.Diagnostics;
 using GuiClr.Res;
-using GuiClr.SvgShapes;
-using ImagePanel;
 using System;
 using System.Linq;
 using System.Windows;

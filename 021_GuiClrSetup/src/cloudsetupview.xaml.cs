@@ -9,8 +9,6 @@ using GuiClr;
 using GuiClr.App;
 using GuiClr.Client.SetupWindows;
 using GuiClr.Controls;
-using GuiClr.Res.Icons;
-using GuiClr.Res.Resources;
 
 namespace GuiClr.Setup
 {

@@ -11,8 +11,6 @@ using GuiClr.Controls;
 using GuiClr.ImagePanel;
 using GuiClr.Iotas;
 using GuiClr.Res;
-using GuiClr.Res.Icons;
-using GuiClr.Res.Resources;
 
 namespace GuiClr.Setup
 {

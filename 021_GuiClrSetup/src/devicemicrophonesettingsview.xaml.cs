@@ -6,8 +6,6 @@ using System.Diagnostics.CodeAnalysis;
 using GuiClr.App;
 using GuiClr.Controls;
 using GuiClr.Iotas;
-using GuiClr.Res.Icons;
-using GuiClr.Res.Resources;
 
 namespace GuiClr.Setup
 {

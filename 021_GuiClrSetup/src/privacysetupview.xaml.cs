@@ -1,7 +1,6 @@
 using GuiClr.App;
 using GuiClr.Client.SetupWindows;
 using GuiClr.Controls;
-using GuiClr.WpfBase.Converters;
 using System.Windows;
 using System.Windows.Controls;
 

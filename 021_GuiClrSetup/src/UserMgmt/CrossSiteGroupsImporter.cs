@@ -3,14 +3,8 @@ using System.Linq;
 using System.Collections.Generic;
 using GuiClr.App;
 using GuiClr.UserMgmt;
-using GuiClr.Security;
 using EagleClr;
 using GuiClr.ImagePanel;
-using GuiMessageBox = GuiClr.MessageBox;
-using MessageBoxButton = GuiClr.MessageBoxButton;
-using MessageBoxImage = GuiClr.MessageBoxImage;
-using MessageBoxResult = GuiClr.MessageBoxResult;
-using CommandCodesUtil = EagleClr.CommandCodesUtil;
 
 
 namespace GuiClr.Setup.UserMgmt

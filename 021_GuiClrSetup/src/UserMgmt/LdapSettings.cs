@@ -5,9 +5,7 @@ using System.Collections;
 using System.Windows.Input;
 using System.Windows;
 
-using Eagle.Container;
 
-using Eagle._Containers.Private;
 
 using GuiClr.UserMgmt;
 using GuiClr.App;

@@ -1,12 +1,8 @@
-using GuiClr.Info;
 using GuiClr.Directory;
-using GuiClr.Session;
-using GuiClr.Setup.Framework;
 using GuiClr.App;
 using System.Windows;
 using GuiClr.ImagePanel;
 using EagleClr;
-using CommandCodesUtil = EagleClr.CommandCodesUtil;
 
 
 namespace GuiClr.Setup.UserMgmt

@@ -15,7 +15,6 @@ using GuiClr.App;
 using GuiClr.Client.SetupWindows;
 using GuiClr.Controls;
 using GuiClr.Directory;
-using GuiClr.EventDispatching;
 using GuiClr.Iotas;
 using GuiClr.Res;
 using GuiClr.UserMgmt;
