@@ -7,7 +7,7 @@ using System.Xml;
 using EagleClr;
 using System.Collections;
 using System.Linq;
-using static GuiClr.Setup.ArbitraryEvents;
+using GuiClr.Setup.ArbitraryEvents;
 
 namespace GuiClr.Setup
 {
