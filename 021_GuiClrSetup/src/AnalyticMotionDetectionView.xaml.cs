@@ -5,7 +5,6 @@ using Telerik.Windows.Controls;
 
 namespace GuiClr.Setup
 {
-    using GuiClr.Events;
     /// <summary>
     /// Implements an analytics configuration view for motion detection
     /// </summary>
