@@ -10,9 +10,9 @@ namespace GuiClr.Setup
         /// <summary>
         /// A new command is created on each read of the property.
         /// </summary>
-        public ICommand AppearanceSearchEnableCommand => new Command(actionWithArgsHandler: AppearanceSearchEnable_);
+        public ICommand AppearanceSearchEnableCommand => new Command(actionWithArgs: AppearanceSearchEnable_);
 
-        public ICommand AppearanceRelatedFeatureEnableCommand => new Command(actionWithArgsHandler: AppearanceRelatedFeatureEnable_);
+        public ICommand AppearanceRelatedFeatureEnableCommand => new Command(actionWithArgs: AppearanceRelatedFeatureEnable_);
 
         /// <summary>
         /// Initializes a new instance of the AnalyticFeatureSettingsView class.
