@@ -7,6 +7,7 @@ namespace GuiClr.Setup
     using EagleCs;
     using EagleClr;
     using GuiClr.Controls;
+    using Localization = EagleClr.Localization;
     #endregion
 
     /// <summary>
