@@ -30,7 +30,7 @@ namespace GuiClr.Setup
             {
                 // Status is shown for any state other than OK, so a healthy server shows no
                 // indicator.
-                return Status != IdentityWatchStatus.IDENTITYWATCHSTATUS_OK;
+                return Status != IdentityWatchStatus.IDENTITY_WATCH_STATUS_ACTIVE;
             }
 
         }
