@@ -20,7 +20,7 @@ namespace GuiClr.SystemTree
             // is on, hierarchical checkboxes are never used, and checkboxes are not shown in
             // general.
             if ((m_viewState.SingleObjectCheckMode != SingleObjectCheckModes.None) &&
-                (m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviour.Never) &&
+                (m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviours.None) &&
                 (m_viewState.ShowCheckBoxes == false))
             {
                 ShowCheckbox = false;

@@ -17,7 +17,7 @@ namespace GuiClr.SystemTree
 
             // Unlike doors and inputs, a panel hides its checkbox whenever hierarchical checkboxes
             // are never used, whatever the other settings.
-            if (m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviour.Never)
+            if (m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviours.None)
             {
                 ShowCheckbox = false;
             }
@@ -67,11 +67,11 @@ namespace GuiClr.SystemTree
 
         protected override TreeNode CreateTreeNodeChild_(IAccessControlEntityStatus entityInfo)
         {
-            if (entityInfo.EntityType == AccessControlEntityStatusType.Door)
+            if (entityInfo.EntityType == AccessControlEntityStatusType.door)
             {
                 return new AccessControlDoorTreeNode(m_viewState, entityInfo.Id, NodeFactory);
             }
-            else if (entityInfo.EntityType == AccessControlEntityStatusType.SubPanel)
+            else if (entityInfo.EntityType == AccessControlEntityStatusType.subPanel)
             {
                 return new AccessControlSubpanelTreeNode(m_viewState, entityInfo.Id, NodeFactory);
             }

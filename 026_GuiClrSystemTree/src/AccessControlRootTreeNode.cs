@@ -20,7 +20,7 @@ namespace GuiClr.SystemTree
             Gid = accessControlId;
             AccessControlRootStatus = GuiManager.Instance.SystemCatalog.GetAccessControlRootStatus(accessControlId);
 
-            if (m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviour.Never)
+            if (m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviours.None)
             {
                 ShowCheckbox = false;
             }
@@ -88,7 +88,7 @@ namespace GuiClr.SystemTree
                     bool isAvailable = false;
                     if (GuiManager.Instance.HasCap(AppCaps.Level2LicenseWebInterface))
                     {
-                        isAvailable = isConnected && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.AccessControlSetup,
+                        isAvailable = isConnected && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.AccessControl,
                                    AccessControlRootStatus.Id);
                     }
 
@@ -181,7 +181,7 @@ namespace GuiClr.SystemTree
 
             if(m_accessControlRootStatus != null)
             {
-                if (AccessControlRootStatus.IsDisconnected)
+                if (!AccessControlRootStatus.IsConnected)
                 {
                     NodeState = NodeState.Disconnected;
                 }
@@ -212,7 +212,7 @@ namespace GuiClr.SystemTree
             foreach(var curEntity in addedEntities)
             {
                 // We want to filter out panels from the flattened view.
-                if(curEntity.EntityType == AccessControlEntityStatusType.Panel
+                if(curEntity.EntityType == AccessControlEntityStatusType.panel
                     && m_viewState.ViewType != SystemViewType.Flattened)
                 {
                     filteredAddedNodes.Add(curEntity);
@@ -276,11 +276,11 @@ namespace GuiClr.SystemTree
         {
             foreach (var curModel in addedEntities)
             {
-                if (curModel.EntityType == AccessControlEntityStatusType.Panel)
+                if (curModel.EntityType == AccessControlEntityStatusType.panel)
                 {
                     AddNode_(new AccessControlPanelTreeNode(m_viewState, curModel.Id, NodeFactory));
                 }
-                else if (curModel.EntityType == AccessControlEntityStatusType.Door)
+                else if (curModel.EntityType == AccessControlEntityStatusType.door)
                 {
                     AddNode_(new AccessControlDoorTreeNode(m_viewState, curModel.Id, NodeFactory));
                 }

@@ -16,7 +16,7 @@ namespace GuiClr.SystemTree
         {
             NodeType = NodeType.AccessControlSubpanel;
 
-            if (m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviourType.NoSelection)
+            if (m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviours.None)
             {
                 ShowCheckbox = false;
             }

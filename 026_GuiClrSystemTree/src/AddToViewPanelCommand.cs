@@ -30,6 +30,18 @@ namespace GuiClr.SystemTree
 
             Image = null;
         }
+
+        /// <summary>
+        /// For nodes that hand their objects and, for servers and site groups, their own text.
+        /// </summary>
+        public AddToViewPanelCommand(ClientRefObjects refObjects, string commandText = null) : this((TreeNode)null)
+        {
+            m_refObjects = refObjects;
+            if (commandText != null)
+            {
+                Text = commandText;
+            }
+        }
         
         protected override void Execute_()
         {
@@ -57,8 +69,13 @@ namespace GuiClr.SystemTree
             {
                 viewPanel.AddChildren(m_treeNode.ClientRefObjectList, options);
             }
+            else if (m_refObjects != null)
+            {
+                viewPanel.AddChildren(m_refObjects, options);
+            }
         }
 
         private TreeNode m_treeNode;
+        private ClientRefObjects m_refObjects;
     }
 }

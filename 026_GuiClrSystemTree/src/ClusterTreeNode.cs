@@ -37,7 +37,7 @@ namespace GuiClr.SystemTree
             // UpdateClusterInfo_.
             PropertyChanged += ClusterTreeNode_PropertyChanged;
 
-            if (m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviourType.NoSelection)
+            if (m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviours.None)
             {
                 ShowCheckbox = false;
             }
@@ -261,7 +261,7 @@ namespace GuiClr.SystemTree
                     {
                         // Needs both the admin configuration privilege on this cluster and the
                         // cluster database capability.
-                        cmd.Available = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.AdminConfigSystem, m_clusterInfo.Id) &&
+                        cmd.Available = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ClusterManagement, m_clusterInfo.Id) &&
                             GuiManager.Instance.HasCap(AppCaps_t.CLUSTER_DB);
                     }
                     else
@@ -366,7 +366,7 @@ namespace GuiClr.SystemTree
 
             // Enabling is requested as EnableEoWhenAvailable after re-authentication; a failure
             // shows an error box.
-            GuiManager.Instance.LoginManager.Reauth(m_clusterInfo.Id, ReauthMode.Eo, ReauthAction.EnableEoWhenAvailable, OnReauthResult_);
+            GuiManager.Instance.LoginManager.Reauth(m_clusterInfo.Id, ReauthMode.EmergencyOverride, ReauthAction.Add, OnReauthResult_);
         }
 
         private void OnDisableEmergencyOverride_()
@@ -379,7 +379,7 @@ namespace GuiClr.SystemTree
                 return;
             }
 
-            GuiManager.Instance.LoginManager.Reauth(m_clusterInfo.Id, ReauthMode.Eo, ReauthAction.DisableEo, OnReauthResult_);
+            GuiManager.Instance.LoginManager.Reauth(m_clusterInfo.Id, ReauthMode.EmergencyOverride, ReauthAction.Remove, OnReauthResult_);
         }
 
         private void OnReauthResult_(ClusterGid clusterId, ReauthResult result)

@@ -25,7 +25,7 @@ namespace GuiClr.SystemTree
         {
             List<IAccessControlEntityStatus> entitiesToAdd = new List<IAccessControlEntityStatus>();
             // The None filter hides the panel and gives it no children.
-            if (m_doorNodeFilter == SystemTreeDoorFilterOption.None)
+            if (m_doorNodeFilter == SystemTreeDoorFilterOption.NoDoors)
             {
                 IsVisible = false;
                 return entitiesToAdd;
@@ -39,7 +39,7 @@ namespace GuiClr.SystemTree
                 {
                     // A door is kept when it has a lockset link, or when the NoneLocks filter
                     // allows doors without one.
-                    if (GuiManager.Instance.SystemCatalog.GetLinksWithSource(new LinkKey(door.Id, LinkType.Lockset)).Any() || m_doorNodeFilter == SystemTreeDoorFilterOption.NoneLocks)
+                    if (GuiManager.Instance.SystemCatalog.GetLinksWithSource(new LinkKey(door.Id, LinkType.AccessControlDoor)).Any() || m_doorNodeFilter == SystemTreeDoorFilterOption.AllDoors)
                     {
                         entitiesToAdd.Add(door);
                     }

@@ -41,7 +41,7 @@ namespace GuiClr.SystemTree
         /// </summary>
         protected override bool IsVisible_()
         {
-            return base.IsVisible_() && (DoorNodeFilter != SystemTreeDoorFilterOption.None);
+            return base.IsVisible_() && (DoorNodeFilter != SystemTreeDoorFilterOption.NoDoors);
         }
 
         /// <summary>
@@ -52,13 +52,13 @@ namespace GuiClr.SystemTree
         {
             foreach (var ete in addedEntities)
             {
-                if (ete.EntityType == AccessControlEntityStatusType.Panel)
+                if (ete.EntityType == AccessControlEntityStatusType.panel)
                 {
                     // Only panels receive the filter; door nodes directly under the root are added
                     // without it.
                     AddNode_(new CompleteLogicalAccessControlPanelTreeNode(m_viewState, ete.Id, NodeFactory, DoorNodeFilter));
                 }
-                else if (ete.EntityType == AccessControlEntityStatusType.Door)
+                else if (ete.EntityType == AccessControlEntityStatusType.door)
                 {
                     AddNode_(new AccessControlDoorTreeNode(m_viewState, ete.Id, NodeFactory));
                 }
@@ -98,7 +98,7 @@ namespace GuiClr.SystemTree
         {
             // Link changes only affect which doors count as mapped, so other filter options need
             // no rebuild.
-            if(DoorNodeFilter == SystemTreeDoorFilterOption.OnlyShowMappedDoors)
+            if(DoorNodeFilter == SystemTreeDoorFilterOption.LinkedDoors)
                 ClearAndRecreateNodes_();
         }
 

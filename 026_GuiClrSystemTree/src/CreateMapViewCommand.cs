@@ -5,6 +5,7 @@ using EagleClr;
 using GuiClr.App;
 using GuiClr.Controls;
 using GuiClr.SavedViews;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.SystemTree
 {
@@ -39,12 +40,12 @@ namespace GuiClr.SystemTree
 
             // The map can only be created if the cluster is known, available and authenticated,
             // and the user may create custom views for this gid.
-            Available = (cluster != null) && cluster.IsAvailable && cluster.IsAuthenticated && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.CreateCustomView, gid);
+            Available = (cluster != null) && cluster.IsAvailable && cluster.IsAuthenticated && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ManageMaps, gid);
 
             if (gid is SiteGroupGid)
             {
                 // Site groups also need a connected server that has the Maps capability.
-                Available = Available && server != null && server.Caps[ServerCap.Maps];
+                Available = Available && server != null && server.Caps[ServerCap.AddSiteViewItem];
             }
         }
 

@@ -5,6 +5,7 @@ using EagleClr;
 using GuiClr.App;
 using GuiClr.SavedViews;
 using GuiClr.Controls;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.SystemTree
 {
@@ -37,7 +38,7 @@ namespace GuiClr.SystemTree
             {
                 // Site groups are gated on the Maps capability here as well, not on a separate
                 // web-link capability.
-                Available = Available && server != null && server.Caps[ServerCap.Maps];
+                Available = Available && server != null && server.Caps[ServerCap.AddSiteViewItem];
             }
         }
 

@@ -32,7 +32,7 @@ using GuiClr.Controls;
 
             // In explicit checkbox mode the data store itself has no checkbox; only its children
             // do.
-            if (m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviour.Explicit)
+            if (m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviours.None)
             {
                 ShowCheckbox = false;
             }

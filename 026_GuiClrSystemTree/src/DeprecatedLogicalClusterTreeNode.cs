@@ -265,7 +265,7 @@ namespace GuiClr.SystemTree
                         nodeCollection.Add(n.Gid, n);
                     }
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     // n cannot be null here, because the Add only runs when n is non-null.
                     s_pLogger.Warning(@"Could not add site object to tree node: {0} - See issue 27419.",

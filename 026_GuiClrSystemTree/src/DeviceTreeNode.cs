@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.SystemTree
 {
@@ -41,7 +42,7 @@ namespace GuiClr.SystemTree
 			m_deviceId = deviceId;
 			// Checkboxes are hidden only when all three hold: no auto-select, independent
 			// hierarchy behaviour, and the view state itself turns checkboxes off.
-			if (m_viewState.SingleObjectCheckMode != SingleObjectCheckModes.autoSelect && m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviour.independent && !m_viewState.ShowCheckBoxes)
+			if (m_viewState.SingleObjectCheckMode != SingleObjectCheckModes.SingleDevice && m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviours.None && !m_viewState.ShowCheckBoxes)
 			{
 				ShowCheckbox = false;
 			}
@@ -70,8 +71,8 @@ namespace GuiClr.SystemTree
 			{
 				// Studio, I/O board, speaker and presence-detector roots are always shown even
 				// with no children; other roots show only when they have children or an error.
-				if (m_rootInfo != null && (m_rootInfo.RootType == RootType.studio || m_rootInfo.RootType == RootType.ioBoard ||
-				m_rootInfo.RootType == RootType.speaker || m_rootInfo.RootType == RootType.presenceDetector))
+				if (m_rootInfo != null && (m_rootInfo.RootType == RootType.Encoder || m_rootInfo.RootType == RootType.IoBoard ||
+				m_rootInfo.RootType == RootType.Speaker || m_rootInfo.RootType == RootType.PresenceDetector))
 				{
 					return true;
 				}
@@ -87,7 +88,7 @@ namespace GuiClr.SystemTree
 		{
 			get
 			{
-				return new ClientRefObject(m_deviceId, new ClientObjectDeviceParams(m_deviceId.IsRoot ? ClientObjectDeviceType_t.camera : ClientObjectDeviceType_t.entity));
+				return new ClientRefObject(m_deviceId, new ClientObjectDeviceParams(m_deviceId.IsRoot ? ClientObjectDeviceType_t.root : ClientObjectDeviceType_t.entity));
 			}
 		}
 
@@ -259,7 +260,7 @@ namespace GuiClr.SystemTree
 					bool isCameraSetupRolePermitted = false;
 					if (GuiManager.Instance.HasCap(AppCaps_t.SetupDetails))
 					{
-						isCameraSetupRolePermitted = isConnected && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.CamSetup, m_deviceId);
+						isCameraSetupRolePermitted = isConnected && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.SetupCameraGeneral, m_deviceId);
 					}
 					// Properties is offered only when camera setup is not permitted, so Properties
 					// and Setup are not both shown for a connected, permitted device.
@@ -344,7 +345,7 @@ namespace GuiClr.SystemTree
 			if ( m_deviceId.IsRoot && entityCount == 1
 				&& ( entityInfo.EntityType == EntityInfoType.camera ||
 				entityInfo.EntityType == EntityInfoType.presenceDetector )
-				&& rootInfo.RootType != RootType.studio
+				&& rootInfo.RootType != RootType.Encoder
 			)
 			{
 				DetachCb_();
@@ -472,7 +473,7 @@ namespace GuiClr.SystemTree
 			}
 			// Root checkboxes are hidden when independent checking applies and children exist, or
 			// when cameras are not shown at all.
-			if ((m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviour.independent && Children.Count > 0) ||
+			if ((m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviours.None && Children.Count > 0) ||
 				!m_viewState.EntitiesToShow.HasFlag(EntityTypes.camera))
 			{
 				ShowCheckbox = false;
@@ -595,47 +596,47 @@ namespace GuiClr.SystemTree
 					{
 						// Only the first error flag in this order picks the suffix; e.g.
 						// notPresent together with timedOut shows "not present".
-						if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.notPresent))
+						if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.NotPresent))
 						{
 							suffix = (string)Localization.GetString("DeviceStatusSuffixStatusNotPresent");
 						}
-						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.timedOut))
+						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.TimedOut))
 						{
 							suffix = (string)Localization.GetString("DeviceStatusSuffixStatusTimedOut");
 						}
-						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.incompatible))
+						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.Incompatible))
 						{
 							suffix = (string)Localization.GetString("DeviceStatusSuffixStatusIncompatible");
 						}
-						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.network))
+						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.Network))
 						{
 							suffix = (string)Localization.GetString("DeviceStatusSuffixStatusNetwork");
 						}
-						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.license))
+						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.License))
 						{
 							suffix = (string)Localization.GetString("DeviceStatusSuffixStatusLicense");
 						}
-						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.resourceInUse))
+						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.ResourceInUse))
 						{
 							suffix = (string)Localization.GetString("DeviceStatusSuffixStatusResourceInUse");
 						}
-						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.authFailed))
+						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.AuthFailed))
 						{
 							suffix = (string)Localization.GetString("DeviceStatusSuffixStatusAuthFailed");
 						}
-						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.certValidationFailed))
+						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.CertValidationFailed))
 						{
 							suffix = (string)Localization.GetString("DeviceStatusSuffixStatusCertValidationFailed");
 						}
-						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.unsecureConnection))
+						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.UnsecureConnection))
 						{
 							suffix = (string)Localization.GetString("DeviceStatusSuffixStatusUnsecureConnection");
 						}
-						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.legacyCameraCustomCertUnsupported))
+						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.LegacyCameraCustomCertUnsupported))
 						{
 							suffix = (string)Localization.GetString("DeviceStatusSuffixStatusLegacyCameraCustomCertUnsupported");
 						}
-						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.failed))
+						else if (rootInfo.ConnectionErrors.HasFlag(ConnectionErrorFlags.Failed))
 						{
 							suffix = (string)Localization.GetString("DeviceStatusSuffixStatusFailed");
 						}
@@ -675,16 +676,16 @@ namespace GuiClr.SystemTree
 					{
 						switch (rootInfo.RootType)
 						{
-							case RootType.studio:
+							case RootType.Encoder:
 								NodeType = NodeType.Encoder;
 								break;
-							case RootType.ioBoard:
+							case RootType.IoBoard:
 								NodeType = NodeType.IoBoard;
 								break;
-							case RootType.speaker:
+							case RootType.Speaker:
 								NodeType = NodeType.Speaker;
 								break;
-							case RootType.presenceDetector:
+							case RootType.PresenceDetector:
 								NodeType = NodeType.PresenceDetector;
 								break;
 							default:
@@ -804,7 +805,7 @@ namespace GuiClr.SystemTree
 				// "All" accepts every entity, even types that map to None; otherwise Invalid
 				// entities and unmapped types are skipped.
 				if ((m_viewState.EntitiesToShow == EntityTypes.all) ||
-					(entity.EntityType != EntityInfoType.Invalid && m_viewState.EntitiesToShow != EntityTypes.None && m_viewState.EntitiesToShow.HasFlag(entityType)))
+					(entity.EntityType != EntityInfoType.unknown && m_viewState.EntitiesToShow != EntityTypes.None && m_viewState.EntitiesToShow.HasFlag(entityType)))
 				{
 					DeviceTreeNode newNode = CreateChildTreeNode_(m_viewState, entity.Id) as DeviceTreeNode;
 					newNode.InfoObjectChanged += OnInfoObjectChanged_;

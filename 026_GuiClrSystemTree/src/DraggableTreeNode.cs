@@ -66,7 +66,7 @@ namespace GuiClr.SystemTree
                         // config or master PTZ control.
                         foreach (IEntityInfo entity in GuiManager.Instance.SystemCatalog.GetEntities(m_rootInfo.Id))
                         {
-                            if (entity.EntityType == EntityInfoType.CT_PTZ)
+                            if (entity.EntityType == EntityInfoType.ptz)
                             {
                                 EntityInfoPtz ptzInfo = entity as EntityInfoPtz;
                                 if (ptzInfo != null)
@@ -83,15 +83,15 @@ namespace GuiClr.SystemTree
                     }
 
                     // now fill in rest of items by rootInfo
-                    if (m_rootInfo != null && m_rootInfo.RootType == RootType.EncoderDevice)
+                    if (m_rootInfo != null && m_rootInfo.RootType == RootType.Encoder)
                     {
                         NodeType = NodeType.Encoder;
                     }
-                    else if (m_rootInfo != null && m_rootInfo.RootType == RootType.IoBoardDevice)
+                    else if (m_rootInfo != null && m_rootInfo.RootType == RootType.IoBoard)
                     {
                             NodeType = NodeType.IoBoard;
                     }
-                    else if (m_rootInfo != null && m_rootInfo.RootType == RootType.SpeakerDevice)
+                    else if (m_rootInfo != null && m_rootInfo.RootType == RootType.Speaker)
                     {
                         NodeType = NodeType.Speaker;
                     }
@@ -113,7 +113,7 @@ namespace GuiClr.SystemTree
                     // ptz device?
                     foreach (IEntityInfo entity in GuiManager.Instance.SystemCatalog.GetEntities(deviceGid.ToRootDeviceGid))
                     {
-                        if (entity.EntityType == EntityInfoType.CT_PTZ)
+                        if (entity.EntityType == EntityInfoType.ptz)
                         {
                             EntityInfoPtz ptzInfo = entity as EntityInfoPtz;
                             if (ptzInfo != null)
@@ -132,19 +132,19 @@ namespace GuiClr.SystemTree
                     }
 
                     // Entity types not listed keep NodeType Invalid.
-                    if (m_entityInfo.EntityType == EntityInfoType.CT_VideoSource)
+                    if (m_entityInfo.EntityType == EntityInfoType.camera)
                     {
                         NodeType = isDomeEntity ? NodeType.Dome : NodeType.Camera;
                     }
-                    else if (m_entityInfo.EntityType == EntityInfoType.CT_DigitalInput)
+                    else if (m_entityInfo.EntityType == EntityInfoType.digitalInput)
                     {
                         NodeType = NodeType.DigitalInput;
                     }
-                    else if (m_entityInfo.EntityType == EntityInfoType.CT_DigitalOutput)
+                    else if (m_entityInfo.EntityType == EntityInfoType.digitalOutput)
                     {
                         NodeType = NodeType.DigitalOutput;
                     }
-                    else if (m_entityInfo.EntityType == EntityInfoType.CT_PAOut)
+                    else if (m_entityInfo.EntityType == EntityInfoType.speaker)
                     {
                         NodeType = NodeType.Speaker;
                     }

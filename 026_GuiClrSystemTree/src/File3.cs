@@ -25,7 +25,7 @@ namespace GuiClr.SystemTree
             // single-object check mode is on, hierarchical checkboxes are never used and
             // checkboxes are not shown.
             if ((m_viewState.SingleObjectCheckMode != SingleObjectCheckModes.None) &&
-                (m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviour.Never) &&
+                (m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviours.None) &&
                 (m_viewState.ShowCheckBoxes == false))
             {
                 ShowCheckbox = false;
@@ -37,7 +37,7 @@ namespace GuiClr.SystemTree
             m_grantAccessControlCommand = new GrantDoorAccessCommand(m_accessControlGid, GuiManager.Instance.AccessControlManager, 
                 GuiManager.Instance.SystemCatalog, new AlertFactory(), GuiManager.Instance.AlertManager)
             {
-                Available = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ManualDoorAccess,
+                Available = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.AccessControlGrantDoor,
                     m_accessControlGid.ToClusterGid)
             };
 
@@ -213,7 +213,7 @@ namespace GuiClr.SystemTree
             }
             else if (m_accessControlRootStatus != null)
             {
-                if (m_accessControlRootStatus.IsDisconnected)
+                if (!m_accessControlRootStatus.IsConnected)
                 {
                     NodeState = NodeState.Disconnected;
                 }

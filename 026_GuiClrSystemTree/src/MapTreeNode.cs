@@ -70,33 +70,33 @@ namespace GuiClr.SystemTree
       /// </summary>
       public Command EditMapCommand {
          get {
-            return new Command( Localization.GetString( "MapEditMenuText" ), OnEditMapCommand_ )
+            return new Command( Localization.GetString( "MapEditMenuText" ), OnEditMapCommand_, null )
             {
                Available =
                      m_map != null &&
-                     GuiManager.Instance.PermissionsManager.IsAllowed( Privilege.EditMaps, m_map.Id )
+                     GuiManager.Instance.PermissionsManager.IsAllowed( Privilege.ManageMaps, m_map.Id )
             };
          }
       }
 
       public Command SaveMapImageCommand {
          get {
-            return new Command( Localization.GetString( "MapSaveFileDialogTitle" ), OnSaveMapImageCommand_ )
+            return new Command( Localization.GetString( "MapSaveFileDialogTitle" ), OnSaveMapImageCommand_, null )
             {
                Available =
                      m_map != null &&
-                     GuiManager.Instance.PermissionsManager.IsAllowed( Privilege.EditMaps, m_map.Id )
+                     GuiManager.Instance.PermissionsManager.IsAllowed( Privilege.ManageMaps, m_map.Id )
             };
          }
       }
 
       public Command DeleteMapCommand {
          get {
-            return new Command( Localization.GetString( "MapDeleteMenuText" ), OnDeleteMapCommand_ )
+            return new Command( Localization.GetString( "MapDeleteMenuText" ), OnDeleteMapCommand_, null )
             {
                Available =
                      m_map != null &&
-                     GuiManager.Instance.PermissionsManager.IsAllowed( Privilege.EditMaps, m_map.Id )
+                     GuiManager.Instance.PermissionsManager.IsAllowed( Privilege.ManageMaps, m_map.Id )
             };
          }
       }

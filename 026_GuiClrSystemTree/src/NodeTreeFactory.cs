@@ -15,7 +15,7 @@ namespace GuiClr.SystemTree
             var id = siteObject.Id;
             // Groups are built here and never reach CreateTreeNode, because ShouldCreateTreeNode
             // accepts them but CreateTreeNode has no group branch.
-            if (id.Type == GidType.SiteObjectGroupGid)
+            if (id.Type == GidType.SiteGroup)
             {
                 if (viewState.SiteGroupEditable)
                     return new EditableSiteGroupTreeNode(viewState, siteObject as SiteObjectGroup, this);
@@ -36,10 +36,10 @@ namespace GuiClr.SystemTree
 
             switch (gid.Type)
             {
-            case GidType.SiteObjectGroupGid:
+            case GidType.SiteGroup:
                 return true;
 
-            case GidType.DeviceGid:
+            case GidType.Device:
                 // The Type tag and the runtime class can disagree, so the class is checked before
                 // CreateTreeNode casts with "as".
                 if (!(gid is DeviceGid)) return false;
@@ -48,25 +48,25 @@ namespace GuiClr.SystemTree
                 return viewState.EntitiesToShow.HasFlag(EntityTypes.camera) ||
                     viewState.EntitiesToShow.HasFlag(EntityTypes.presenceDetector);
 
-            case GidType.MapGid:
+            case GidType.Map:
                 if (!(gid is MapGid)) return false;
                 return viewState.EntitiesToShow.HasFlag(EntityTypes.map);
 
-            case GidType.SavedViewGid:
+            case GidType.SavedView:
                 if (!(gid is SavedViewGid)) return false;
                 // Saved views appear when either views or monitors are requested.
                 return viewState.EntitiesToShow.HasFlag(EntityTypes.view) ||
                     viewState.EntitiesToShow.HasFlag(EntityTypes.monitor);
 
-            case GidType.WebLinkGid:
+            case GidType.WebLink:
                 if (!(gid is WebLinkGid)) return false;
                 return viewState.EntitiesToShow.HasFlag(EntityTypes.webLink);
 
-            case GidType.TextSourceGid:
+            case GidType.TextSource:
                 if (!(gid is TextSourceGid)) return false;
                 return viewState.EntitiesToShow.HasFlag(EntityTypes.textSource);
 
-            case GidType.AccessControlRootGid:
+            case GidType.AccessControl:
                 bool shouldCreate = false;
                 AccessControlGid accessControlGid = gid as AccessControlGid;
                 if (accessControlGid != null &&
@@ -93,32 +93,32 @@ namespace GuiClr.SystemTree
             TreeNode treeNode = null;
             if (!ShouldCreateTreeNode(viewState, gid)) return treeNode;
             
-            if (gid.Type == GidType.DeviceGid)
+            if (gid.Type == GidType.Device)
             {
                 DeviceGid deviceGid = gid as DeviceGid;
                 treeNode = new DeviceTreeNode(viewState, deviceGid, this);
             }
-            else if (gid.Type == GidType.MapGid)
+            else if (gid.Type == GidType.Map)
             {
                 MapGid mapGid = gid as MapGid;
                 treeNode = new MapTreeNode(viewState, mapGid, this);
             }
-            else if (gid.Type == GidType.SavedViewGid)
+            else if (gid.Type == GidType.SavedView)
             {
                 SavedViewGid viewGid = gid as SavedViewGid;
                 treeNode = new SavedViewTreeNode(viewState, viewGid, this);
             }
-            else if (gid.Type == GidType.WebLinkGid)
+            else if (gid.Type == GidType.WebLink)
             {
                 WebLinkGid webLinkGid = gid as WebLinkGid;
                 treeNode = new WebLinkTreeNode(viewState, webLinkGid, this);
             }
-            else if (gid.Type == GidType.TextSourceGid)
+            else if (gid.Type == GidType.TextSource)
             {
                 TextSourceGid textSourceGid = gid as TextSourceGid;
                 treeNode = new TextSourceTreeNode(viewState, textSourceGid, this);
             }
-            else if (gid.Type == GidType.AccessControlRootGid)
+            else if (gid.Type == GidType.AccessControl)
             {
                 AccessControlGid rootGid = gid as AccessControlGid;
                 treeNode = new AccessControlRootTreeNode(viewState, rootGid, this, true);

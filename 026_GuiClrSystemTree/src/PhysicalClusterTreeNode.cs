@@ -35,7 +35,7 @@ namespace GuiClr.SystemTree
                 CreateChildren_();
             }
 
-            if (m_viewState.SingleObjectCheckMode == SingleObjectCheckModes.NotSelectable)
+            if (m_viewState.SingleObjectCheckMode == SingleObjectCheckModes.SingleDevice)
                 ShowCheckbox = false;
 
             // Subscribed for the node's lifetime and removed in Dispose; a node that is never

@@ -99,10 +99,10 @@ namespace GuiClr.SystemTree
                 switch (m_savedView.Creator)
                 {
                     case Creator.System:
-                        cmd.Available = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.SavedViewEdit, m_id);
+                        cmd.Available = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ManageSavedViews, m_id);
                         break;
                     case Creator.Sharing:
-                        cmd.Available = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.MonitorEdit, m_id);
+                        cmd.Available = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ManageVirtualMatrixViews, m_id);
                         break;
                 }
                 return cmd;
@@ -117,12 +117,12 @@ namespace GuiClr.SystemTree
                 switch (m_savedView.Creator)
                 {
                     case Creator.System:
-                        cmd.Available = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.SavedViewEdit, m_id);
+                        cmd.Available = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ManageSavedViews, m_id);
                         break;
                     case Creator.Sharing:
                         // A shared monitor can only be deleted while it is not connected to any
                         // collaborator.
-                        cmd.Available = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.MonitorEdit, m_id) &&
+                        cmd.Available = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ManageVirtualMatrixViews, m_id) &&
                                         NodeState != NodeState.Connected;
                         break;
                 }

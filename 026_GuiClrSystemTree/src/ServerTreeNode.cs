@@ -21,7 +21,7 @@ namespace GuiClr.SystemTree
          NodeType = NodeType.Server;
 
          // In views that do not select children, a server checkbox would mean nothing.
-         if ( m_viewState.HierarchicalCheckboxBehaviour == HierarchicalBehaviour.DoNotSelectChildren )
+         if ( m_viewState.HierarchicalCheckboxBehaviour == HierarchicalCheckboxBehaviours.None )
          {
             ShowCheckbox = false;
          }
@@ -79,7 +79,7 @@ namespace GuiClr.SystemTree
             bool available = ( NodeState == NodeState.Connected || NodeState == NodeState.Waiting ) &&
                               m_serverInfo != null &&
                               GuiManager.Instance.PermissionsManager.IsAllowed(
-                                       Privilege.SystemSetup,
+                                       Privilege.SetupServerGeneral,
                                        m_serverInfo.Id.ToClusterGid ) &&
                                GuiManager.Instance.HasCap( AppCaps_t.SetupPanel );
 

@@ -172,7 +172,7 @@ namespace GuiClr.SystemTree
 		{
 			// Editable views show every group; otherwise a group is shown only with config-read
 			// permission on its id.
-			IsVisible				= m_viewState.SiteGroupEditable || GuiManager.Instance.PermissionsManager.IsAllowed( Privilege.ConfigRead, m_siteObject.Id );
+			IsVisible				= m_viewState.SiteGroupEditable || GuiManager.Instance.PermissionsManager.IsAllowed( Privilege.Common, m_siteObject.Id );
 		}
 
 		protected virtual void LoadNodeType_()

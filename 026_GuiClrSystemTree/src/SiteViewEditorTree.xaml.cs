@@ -6,6 +6,7 @@ using GuiClr.App;
 using GuiClr.Containers;
 using GuiClr.Controls;
 using EagleClr;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.SystemTree {
    
@@ -24,10 +25,10 @@ namespace GuiClr.SystemTree {
          // This view state is passed to the root node and to every group node this control
          // creates, so all of them share these settings.
          m_viewState = new ViewState();
-         m_viewState.EntitiesToShow = GuiClr.App.EntityTypes.all;
-         m_viewState.StatesToShow = GuiClr.App.DeviceStates.Assigned | GuiClr.App.DeviceStates.Designed | GuiClr.App.DeviceStates.NonStandard | GuiClr.App.DeviceStates.Orphaned | GuiClr.App.DeviceStates.Online;
+         m_viewState.EntitiesToShow = EntityTypes.all;
+         m_viewState.StatesToShow = DeviceStates.all;
          m_viewState.SiteGroupEditable = true;
-         m_viewState.ViewType = GuiClr.App.Enums.SystemViewType.Logical;
+         m_viewState.ViewType = SystemViewType.Logical;
          m_viewState.AllowMouseDoubleClickActions = false;
          m_viewState.SendSelectionEvents = false;
          m_viewState.AutoSelect = false;

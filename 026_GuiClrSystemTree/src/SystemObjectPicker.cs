@@ -10,6 +10,7 @@ using GuiClr.App;
 using EagleCs;
 using EagleClr;
 using GuiClr.App.Enums;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.SystemTree {
     /// <summary>
@@ -141,7 +142,7 @@ namespace GuiClr.SystemTree {
         #region SingleObjectCheckMode dependency property
 
         public static readonly DependencyProperty SingleObjectCheckModeProperty =
-            DependencyProperty.Register("SingleObjectCheckMode", typeof(SingleObjectCheckModes), typeof(SystemObjectPicker), new PropertyMetadata(SingleObjectCheckModes.Default));
+            DependencyProperty.Register("SingleObjectCheckMode", typeof(SingleObjectCheckModes), typeof(SystemObjectPicker), new PropertyMetadata(SingleObjectCheckModes.None));
 
         public SingleObjectCheckModes SingleObjectCheckMode {
             get { return (SingleObjectCheckModes)GetValue(SingleObjectCheckModeProperty); }

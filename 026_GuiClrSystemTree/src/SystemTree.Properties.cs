@@ -99,7 +99,7 @@ namespace GuiClr.SystemTree
 
 		public static readonly DependencyProperty EntitiesToShowProperty = DependencyProperty.Register("EntitiesToShow", typeof(EntityTypes), typeof(SystemTree), new UIPropertyMetadata(EntityTypes.camera, OnPropertyChanged_));
 
-		public static readonly DependencyProperty MinimumPrivilegesProperty = DependencyProperty.Register("MinimumPrivileges", typeof(Privilege), typeof(SystemTree), new UIPropertyMetadata(Privilege.NoDefinedPrivilege, OnPropertyChanged_));
+		public static readonly DependencyProperty MinimumPrivilegesProperty = DependencyProperty.Register("MinimumPrivileges", typeof(Privilege), typeof(SystemTree), new UIPropertyMetadata(Privilege.None, OnPropertyChanged_));
 
 		public static readonly DependencyProperty IsCheckboxEditableProperty = DependencyProperty.Register("IsCheckboxEditable", typeof(bool), typeof(SystemTree), new PropertyMetadata(true));
 		#endregion
@@ -148,7 +148,7 @@ namespace GuiClr.SystemTree
 
 		#region TrackingType for automatically selecting objects
 
-		public static readonly DependencyProperty ObjectActivationTypeProperty = DependencyProperty.Register("ObjectActivationType", typeof(TrackingType), typeof(SystemTree), new UIPropertyMetadata(TrackingType.autoRevertTimed, OnObjectActivationTypeChanged_));
+		public static readonly DependencyProperty ObjectActivationTypeProperty = DependencyProperty.Register("ObjectActivationType", typeof(TrackingType), typeof(SystemTree), new UIPropertyMetadata(TrackingType.general, OnObjectActivationTypeChanged_));
 		#endregion
 
 		#region CheckedObjects

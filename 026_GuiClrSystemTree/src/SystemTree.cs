@@ -270,12 +270,12 @@ namespace GuiClr.SystemTree
 
 			// With mode None or Storage, any kept object passes regardless of its type.
 			var bCheckedGidIsOfCorrectType =
-				((selectedOrCheckedGid is DeviceGid && systemTree.m_viewState.SingleObjectCheckMode == SingleObjectCheckModes.Device) ||
-				(selectedOrCheckedGid is ClusterGid && systemTree.m_viewState.SingleObjectCheckMode == SingleObjectCheckModes.Cluster) ||
-				(selectedOrCheckedGid is ServerGid && systemTree.m_viewState.SingleObjectCheckMode == SingleObjectCheckModes.Server) ||
-				(selectedOrCheckedGid is AccessControlGid && systemTree.m_viewState.SingleObjectCheckMode == SingleObjectCheckModes.AccessControl) ||
+				((selectedOrCheckedGid is DeviceGid && systemTree.m_viewState.SingleObjectCheckMode == SingleObjectCheckModes.SingleDevice) ||
+				(selectedOrCheckedGid is ClusterGid && systemTree.m_viewState.SingleObjectCheckMode == SingleObjectCheckModes.SingleCluster) ||
+				(selectedOrCheckedGid is ServerGid && systemTree.m_viewState.SingleObjectCheckMode == SingleObjectCheckModes.SingleServer) ||
+				(selectedOrCheckedGid is AccessControlGid && systemTree.m_viewState.SingleObjectCheckMode == SingleObjectCheckModes.SingleAccessControlObject) ||
 				systemTree.m_viewState.SingleObjectCheckMode == SingleObjectCheckModes.None ||
-				systemTree.m_viewState.SingleObjectCheckMode == SingleObjectCheckModes.Storage);
+				systemTree.m_viewState.SingleObjectCheckMode == SingleObjectCheckModes.SingleObject);
 
 			if(bSelectedGidIsChecked && bCheckedGidIsOfCorrectType)
 			{

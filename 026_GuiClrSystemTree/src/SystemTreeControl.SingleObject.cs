@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using Eagle._Attributes;
 
 namespace GuiClr.SystemTree
 {
@@ -11,12 +12,6 @@ namespace GuiClr.SystemTree
         SingleDevice = 1,
         SingleServer = 2,
         SingleCluster = 3,
-        SingleObject = 4,
-        // the members the view state checks (AllowSingle*): one object, device, server, site, or one configurable object
-        AllowSingleObject = 5,
-        AllowSingleDevice = 6,
-        AllowSingleServer = 7,
-        AllowSingleSite = 8,
-        AllowSingleConfigurable = 9
+        SingleObject = 4
     }
 }

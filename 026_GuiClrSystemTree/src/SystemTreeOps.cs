@@ -14,7 +14,7 @@ namespace GuiClr.SystemTree
       public static bool IsRootVisible( this IRootInfo rootInfo, EntityTypes entitiesToShow )
       {
          // For valve controller, should check if it has any of (ioBoard, digitalInput, digitalOutput) to show it on SystemTree
-         if ( rootInfo.RootType == RootType.ValveController )
+         if ( rootInfo.RootType == RootType.IoBoard )
          {
             // A valve controller is visible if any one of these three flags is set.
             return entitiesToShow.HasFlag( EntityTypes.ioBoard ) ||
@@ -22,7 +22,7 @@ namespace GuiClr.SystemTree
                entitiesToShow.HasFlag( EntityTypes.digitalOutput );
          }
          // For IPCamera, should check if it has any of (camera, digitalInput, digitalOutput, speaker) to show it on SystemTree
-         else if ( rootInfo.RootType == RootType.IPCamera )
+         else if ( rootInfo.RootType == RootType.Camera )
          {
             // A camera shows if its video, I/O or speaker entities would be shown.
             return entitiesToShow.HasFlag( EntityTypes.camera ) ||

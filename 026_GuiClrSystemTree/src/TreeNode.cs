@@ -205,7 +205,7 @@ namespace GuiClr.SystemTree
 		    {
 		        // Example: a name "Cam", a logical id suffix "12" and a suffix "offline" give "Cam
 		        // (12) (offline)". Empty parts are left out.
-		        var result = new StringBuilder(m_displayName);
+		        var result = new System.Text.StringBuilder(m_displayName);
 		        if (!string.IsNullOrEmpty(m_logicalIdSuffix))
 		        {
 		            result.AppendFormat(" ({0})", m_logicalIdSuffix);
@@ -971,7 +971,7 @@ namespace GuiClr.SystemTree
 		            continue;
 		        }
 
-		        if (child.IsVisible || (child.Gid != null && child.Gid.Type == GidType.INVALID))
+		        if (child.IsVisible || (child.Gid != null && child.Gid.Type == GidType.None))
 		        {
 		            var cro = child.ClientRefObject;
 		            if (cro != null)
@@ -1208,7 +1208,7 @@ namespace GuiClr.SystemTree
 		/// <param name="bSyncParent">True if the parent state should be synced with this node, False otherwise.</param>
 		/// <param name="bSyncChildren">True if the children state should be synced with this node, False otherwise.</param>
 		/// <param name="bSetByUser">True if the operation came from the UI means this is a manual change done by the user, false otherwise. Default:false</param>
-		public void SetCheckedState(bool? value, bool bSyncParent, bool bSyncChildren, bool bSetByUser)
+		public void SetCheckedState(bool? value, bool bSyncParent, bool bSyncChildren, bool bSetByUser = false)
 		{
 		    // Hidden nodes are never changed, nothing happens while check boxes are switched off,
 		    // and asking for the current state again does nothing, so no events are raised.

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections.Concurrent;
 using EagleCs;
 using GuiClr.App;
+using GuiClr.App.Enums;
 using GuiClr.Configs;
 
 namespace GuiClr.SystemTree
@@ -125,7 +126,7 @@ namespace GuiClr.SystemTree
             {
                 // Nodes take their active flag from View tracking on registration, whatever
                 // ObjectActivationType is.
-                treeNode.IsActive = m_activeObjectTracker.IsActive(id, TrackingType.View);
+                treeNode.IsActive = m_activeObjectTracker.IsActive(id, TrackingType.live);
             }
         }
 
@@ -184,7 +185,7 @@ namespace GuiClr.SystemTree
             }
 
             // These gid types are always viewable once any privilege filter is set.
-            if (objectGid.Type == GidType.BakedSchedule)
+            if (objectGid.Type == GidType.RecordingScheduleTemplate)
             {
                 return true;
             }
@@ -314,7 +315,7 @@ namespace GuiClr.SystemTree
             var rootType = rootInfo.RootType;
 
             // Only these root types can hold devices shown here; any other root is always hidden.
-            if (rootType != RootType.camera && rootType != RootType.pressureSensor && rootType != RootType.soundSensor && rootType != RootType.sensor && rootType != RootType.inputSync)
+            if (rootType != RootType.Camera && rootType != RootType.Encoder && rootType != RootType.Speaker && rootType != RootType.PresenceDetector && rootType != RootType.IoBoard)
             {
                 return false;
             }
@@ -324,7 +325,7 @@ namespace GuiClr.SystemTree
             var nReplayCamCount = 0;
             foreach (var entity in entities)
             {
-                if (entity.EntityType == EntityInfoType.Camera)
+                if (entity.EntityType == EntityInfoType.camera)
                 {
                     nReplayCamCount++;
                 }
@@ -344,7 +345,7 @@ namespace GuiClr.SystemTree
                 var hasLinkedPtz = false;
                 foreach (var entity in entities)
                 {
-                    if (entity.EntityType == EntityInfoType.Camera)
+                    if (entity.EntityType == EntityInfoType.camera)
                     {
                         var camera = entity as EntityInfoCamera;
                         if (camera != null && camera.HasRecordedData)
@@ -352,7 +353,7 @@ namespace GuiClr.SystemTree
                             bIsRootRecordingData = true;
                         }
                     }
-                    else if (entity.EntityType == EntityInfoType.PTZ)
+                    else if (entity.EntityType == EntityInfoType.ptz)
                     {
                         var ptzCam = entity as EntityInfoPtz;
 
@@ -381,7 +382,7 @@ namespace GuiClr.SystemTree
                         || (bIsRootRecordingData && bStateRecording)
                         || (hasLinkedPtz && bStatePtzLinked)
                         || (bRootStateError && bStateHardError)
-                        || (bRootStateActive && bStateConnectedPresenceDetector && rootInfo.RootType == RootType.sensor);
+                        || (bRootStateActive && bStateConnectedPresenceDetector && rootInfo.RootType == RootType.PresenceDetector);
                 }
 
                 return (bRootStateActive && bStateConnected)
@@ -389,7 +390,7 @@ namespace GuiClr.SystemTree
                     || (bRootStateDisconnected && bStateDisconnected)
                     || (bIsRootRecordingData && bStateRecording)
                     || (hasLinkedPtz && bStatePtzLinked)
-                    || (bRootStateActive && bStateConnectedPresenceDetector && rootInfo.RootType == RootType.sensor);
+                    || (bRootStateActive && bStateConnectedPresenceDetector && rootInfo.RootType == RootType.PresenceDetector);
             }
 
             // With a device filter set, an entity is shown only if its own id is listed, whatever
@@ -405,7 +406,7 @@ namespace GuiClr.SystemTree
 
             switch (entityInfo.EntityType)
             {
-                case EntityInfoType.Camera:
+                case EntityInfoType.camera:
                     if (!EntitiesToShow.HasFlag(EntityTypes.camera))
                     {
                         return false;
@@ -419,8 +420,8 @@ namespace GuiClr.SystemTree
                     bEntityRecordsData = camera.HasRecordedData;
                     // The config flags force search support on for every camera. Search states
                     // still also require recorded data below.
-                    bEntityAppearanceSearch = k_shouldForceAppearanceSearch || DeviceOps.CheckCameraSupportsSearchType(camera, AppearanceDataTypeFlags.AppearanceTrack);
-                    bEntityFacetSearch = k_shouldForceFacetSearch || DeviceOps.CheckCameraSupportsSearchType(camera, AppearanceDataTypeFlags.Facets);
+                    bEntityAppearanceSearch = k_shouldForceAppearanceSearch || DeviceOps.CheckCameraSupportsSearchType(camera, AppearanceDataTypeFlags.Person);
+                    bEntityFacetSearch = k_shouldForceFacetSearch || DeviceOps.CheckCameraSupportsSearchType(camera, AppearanceDataTypeFlags.Facet);
 
                     // The PTZ link is looked up only when the ptzLinked state is requested. A
                     // camera counts as linked when an enabled PTZ on the same root names it as the
@@ -442,31 +443,31 @@ namespace GuiClr.SystemTree
                         }
                     }
                     break;
-                case EntityInfoType.DigitalInput:
+                case EntityInfoType.digitalInput:
                     if (!EntitiesToShow.HasFlag(EntityTypes.digitalInput))
                     {
                         return false;
                     }
                     break;
-                case EntityInfoType.DigitalOutput:
+                case EntityInfoType.digitalOutput:
                     if (!EntitiesToShow.HasFlag(EntityTypes.digitalOutput))
                     {
                         return false;
                     }
                     break;
-                case EntityInfoType.Speaker:
+                case EntityInfoType.speaker:
                     if (!EntitiesToShow.HasFlag(EntityTypes.speaker))
                     {
                         return false;
                     }
                     break;
-                case EntityInfoType.AnalyticChannel:
+                case EntityInfoType.analyticChannel:
                     if (!EntitiesToShow.HasFlag(EntityTypes.analyticChannel))
                     {
                         return false;
                     }
                     break;
-                case EntityInfoType.PresenceDetector:
+                case EntityInfoType.presenceDetector:
                     if (!EntitiesToShow.HasFlag(EntityTypes.presenceDetector))
                     {
                         return false;
@@ -486,7 +487,7 @@ namespace GuiClr.SystemTree
                     || (bRootPtzLinked && (bRootStateActive || bRootStateStandby) && bEntityIsEnabled && bStatePtzLinked)
                     || (bEntityAppearanceSearch && bEntityRecordsData && bStateAppearanceSearch)
                     || (bEntityFacetSearch && bEntityRecordsData && bStateFacetSearch)
-                    || (bRootStateActive && bStateConnectedPresenceDetector && entityInfo.EntityType == EntityInfoType.PresenceDetector);
+                    || (bRootStateActive && bStateConnectedPresenceDetector && entityInfo.EntityType == EntityInfoType.presenceDetector);
 
             // With the error state requested, an errored root without shown recorded data displays
             // the entity only when the root has exactly one camera entity. This overrides
@@ -558,19 +559,19 @@ namespace GuiClr.SystemTree
         {
             switch (entityStatus.EntityType)
             {
-                case AccessControlEntityStatusType.Door:
+                case AccessControlEntityStatusType.door:
                     if (!EntitiesToShow.HasFlag(EntityTypes.door))
                     {
                         return false;
                     }
                     break;
-                case AccessControlEntityStatusType.AccessControlInput:
+                case AccessControlEntityStatusType.input:
                     if (!EntitiesToShow.HasFlag(EntityTypes.accessControlInput))
                     {
                         return false;
                     }
                     break;
-                case AccessControlEntityStatusType.AccessControlPanel:
+                case AccessControlEntityStatusType.panel:
                     // In the physical view a panel is a container, so it is shown when doors or
                     // inputs are, not by its own flag.
                     if (!(EntitiesToShow.HasFlag(EntityTypes.door) || EntitiesToShow.HasFlag(EntityTypes.accessControlInput)))
@@ -579,7 +580,7 @@ namespace GuiClr.SystemTree
                     }
                     break;
                 // In the physical view a subpanel is shown only when inputs are shown.
-                case AccessControlEntityStatusType.AccessControlSubpanel:
+                case AccessControlEntityStatusType.subPanel:
                     if (!EntitiesToShow.HasFlag(EntityTypes.accessControlInput))
                     {
                         return false;
@@ -595,26 +596,26 @@ namespace GuiClr.SystemTree
         {
             switch (entityStatus.EntityType)
             {
-                case AccessControlEntityStatusType.Door:
+                case AccessControlEntityStatusType.door:
                     if (!EntitiesToShow.HasFlag(EntityTypes.door))
                     {
                         return false;
                     }
                     break;
-                case AccessControlEntityStatusType.AccessControlInput:
+                case AccessControlEntityStatusType.input:
                     if (!EntitiesToShow.HasFlag(EntityTypes.accessControlInput))
                     {
                         return false;
                     }
 
                     break;
-                case AccessControlEntityStatusType.AccessControlPanel:
+                case AccessControlEntityStatusType.panel:
                     if (!EntitiesToShow.HasFlag(EntityTypes.accessControlPanel))
                     {
                         return false;
                     }
                     break;
-                case AccessControlEntityStatusType.AccessControlSubpanel:
+                case AccessControlEntityStatusType.subPanel:
                     if (!EntitiesToShow.HasFlag(EntityTypes.accessControlSubpanel))
                     {
                         return false;
@@ -658,7 +659,7 @@ namespace GuiClr.SystemTree
             // camera. With no linked cameras it is always hidden.
             foreach (var cameraId in textSource.LinkedCameras)
             {
-                bHasPermissionsToShow = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.viewLiveVideo, cameraId);
+                bHasPermissionsToShow = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ViewLiveVideo, cameraId);
                 if (bHasPermissionsToShow)
                 {
                     break;
@@ -694,9 +695,9 @@ namespace GuiClr.SystemTree
             // In single-object modes only one gid is checked, and bCheckState is ignored.
             // Configurable mode takes the first access-control gid, the other mode takes the first
             // gid.
-            if (SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleObject || SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleConfigurable)
+            if (SingleObjectCheckMode == SingleObjectCheckModes.SingleObject || SingleObjectCheckMode == SingleObjectCheckModes.SingleAccessControlObject)
             {
-                var singleItemToCheck = SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleConfigurable ? checkedObjects.FirstOrDefault(item => item is AccessControlGid) : checkedObjects.FirstOrDefault();
+                var singleItemToCheck = SingleObjectCheckMode == SingleObjectCheckModes.SingleAccessControlObject ? checkedObjects.FirstOrDefault(item => item is AccessControlGid) : checkedObjects.FirstOrDefault();
                 // Nothing happens if no gid qualifies or it is already checked. An unregistered
                 // gid is not remembered in these modes.
                 if (singleItemToCheck == null || m_checkedObjects.Contains(singleItemToCheck))
@@ -730,7 +731,7 @@ namespace GuiClr.SystemTree
 
                                 // In single-device mode with failover, checking one node keeps
                                 // only it and its synced duplicates checked.
-                                if (bSyncDuplicates && SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleDevice)
+                                if (bSyncDuplicates && SingleObjectCheckMode == SingleObjectCheckModes.SingleDevice)
                                 {
                                     // We should uncheck other nodes that were synced by us previously.
                                     var devices = SyncDuplicates_(treeNode.Gid, true, IsExport_());
@@ -751,7 +752,7 @@ namespace GuiClr.SystemTree
                     }
                 }
 
-                if (SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleServer)
+                if (SingleObjectCheckMode == SingleObjectCheckModes.SingleServer)
                 {
                     // Gids with no server, such as clusters, are left out of the grouping, so they
                     // never count toward the single-server rule.
@@ -771,7 +772,7 @@ namespace GuiClr.SystemTree
                     return;
 
                 }
-                else if (SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleSite)
+                else if (SingleObjectCheckMode == SingleObjectCheckModes.SingleCluster)
                 {
                     var groupedCheckedSites = m_checkedObjects.GroupBy(gid => gid.ToClusterGid).Where(item => item.Key != null);
                     if (groupedCheckedSites.Count() > 1)
@@ -881,14 +882,14 @@ namespace GuiClr.SystemTree
 
                 switch (SingleObjectCheckMode)
                 {
-                    case SingleObjectCheckModes.AllowSingleServer:
+                    case SingleObjectCheckModes.SingleServer:
                         if (dupDeviceGid.ToServerGid != deviceGid.ToServerGid)
                         {
                             continue;
                         }
                         syncNodeState(node);
                         continue;
-                    case SingleObjectCheckModes.AllowSingleSite:
+                    case SingleObjectCheckModes.SingleCluster:
                         if (dupDeviceGid.ToClusterGid != deviceGid.ToClusterGid)
                         {
                             continue;
@@ -897,7 +898,7 @@ namespace GuiClr.SystemTree
                         continue;
                     // In single-device mode only hidden duplicates are synced, and only for export
                     // views. Visible duplicates stay independent.
-                    case SingleObjectCheckModes.AllowSingleDevice:
+                    case SingleObjectCheckModes.SingleDevice:
                         // check objects that are not visible if we're checking... uncheck them if explorer/video monitor
                         if (node.IsVisible || !IsExport_())
                         {
@@ -922,7 +923,7 @@ namespace GuiClr.SystemTree
         private bool IsExport_()
         {
             // Export views are identified only by the manageBookmarks privilege.
-            return m_minimumPrivileges == Privilege.manageBookmarks;
+            return m_minimumPrivileges == Privilege.ExportVideo;
         }
 
         /// <summary>
@@ -1053,12 +1054,12 @@ namespace GuiClr.SystemTree
 
             // In single-device, single-object and configurable modes, every other checked gid is
             // unchecked except this one and its synced duplicates.
-            if (SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleDevice)
+            if (SingleObjectCheckMode == SingleObjectCheckModes.SingleDevice)
             {
                 ClearCheckedObjects(devices);
                 return;
             }
-            else if (SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleServer)
+            else if (SingleObjectCheckMode == SingleObjectCheckModes.SingleServer)
             {
                 ServerGid serverGid = null;
                 if (gid is DeviceGid deviceGid)
@@ -1082,7 +1083,7 @@ namespace GuiClr.SystemTree
                     return;
                 }
             }
-            else if (SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleSite)
+            else if (SingleObjectCheckMode == SingleObjectCheckModes.SingleCluster)
             {
                 var clusterGid = gid.ToClusterGid;
                 if (clusterGid != null)
@@ -1091,12 +1092,12 @@ namespace GuiClr.SystemTree
                     return;
                 }
             }
-            else if (SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleObject)
+            else if (SingleObjectCheckMode == SingleObjectCheckModes.SingleObject)
             {
                 ClearCheckedObjects(devices);
                 return;
             }
-            else if (SingleObjectCheckMode == SingleObjectCheckModes.AllowSingleConfigurable)
+            else if (SingleObjectCheckMode == SingleObjectCheckModes.SingleAccessControlObject)
             {
                 ClearCheckedObjects(devices);
                 return;
@@ -2474,7 +2475,7 @@ namespace GuiClr.SystemTree
         /// (Privilege)(-1) is the sentinel IsAllowedToView tests for.
         /// </summary>
         Privilege m_minimumPrivileges = (Privilege)(-1);      // Defaults to we receive everything.
-        TrackingType m_bObjectActivationType = TrackingType.Play;
+        TrackingType m_bObjectActivationType = TrackingType.playback;
 
         ServerGid m_serverToShow;
         AccessControlGid m_accessControlRootToShow;
@@ -2487,7 +2488,7 @@ namespace GuiClr.SystemTree
         readonly SortedSet<DeviceGid> m_uniqueDevicesToShow = new SortedSet<DeviceGid>();
         SortedSet<ClusterGid> m_uniqueClustersToShow = new SortedSet<ClusterGid>();
         ActiveObjectTracker m_activeObjectTracker;
-        GuiClr.App.SingleObjectCheckModes m_singleObjectCheckModes;
+        SingleObjectCheckModes m_singleObjectCheckModes;
         bool m_bItemsDraggable;
         bool m_IsBulkChecking = false;
         bool m_bShowCheckBoxes;
@@ -2511,7 +2512,7 @@ namespace GuiClr.SystemTree
         Gid m_selectedObject;
         TreeNode m_selectedNode;
         HierarchicalCheckboxBehaviours m_bHierarchicalCheckboxBehaviour = HierarchicalCheckboxBehaviours.SyncParentAndChildren;
-        DuplicateDevicesCheckboxBehaviours m_bDuplicateDevicesCheckboxBehaviour = DuplicateDevicesCheckboxBehaviours.SyncDuplicatesOnExport;
+        DuplicateDevicesCheckboxBehaviours m_bDuplicateDevicesCheckboxBehaviour = DuplicateDevicesCheckboxBehaviours.SyncDuplicatesOnCheck;
         bool m_bFilteredDevices = false;
         bool m_bFilteredClusters = false;
         /// <summary>

@@ -52,7 +52,7 @@ namespace GuiClr.SystemTree
             {
                 // Unavailable when the catalog has no info for this link or the user lacks
                 // WebLinkEdit.
-                Boolean available = (m_webLinkInfo != null) && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.WebLinkEdit, m_webLinkInfo.Id);
+                Boolean available = (m_webLinkInfo != null) && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ManageWebLinks, m_webLinkInfo.Id);
                 return new EditWebLinkCommand(m_webLinkInfo.Id) { Available = available };
             }
         }
@@ -61,7 +61,7 @@ namespace GuiClr.SystemTree
         {
             get
             {
-                Boolean available = (m_webLinkInfo != null) && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.WebLinkEdit, m_webLinkInfo.Id);
+                Boolean available = (m_webLinkInfo != null) && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ManageWebLinks, m_webLinkInfo.Id);
                 return new DeleteWebLinkCommand(m_webLinkInfo) { Available = available };
             }
         }

@@ -1,5 +1,6 @@
 using EagleClr;
 using GuiClr.App;
+using GuiClr.Controls;
 using System.Collections.Generic;
 
 namespace GuiClr.SystemTree
@@ -29,7 +30,7 @@ namespace GuiClr.SystemTree
             Localization.GetString( "WebLinkNodeRemoveQuery" ) % m_webLinkInfo.Name,
             Localization.GetString( "MainWindowTitle" ),
             DialogManager.Buttons.YesNo,
-            DialogManager.Icon.Question ) )
+            DialogManager.Icon.Query ) )
          {
             // Aqctually removing the link leaves it in the view somewhere!
             // Logically remove this command, by removing the node

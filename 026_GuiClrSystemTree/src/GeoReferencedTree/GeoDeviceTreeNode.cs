@@ -8,6 +8,7 @@ using GuiClr.Containers;
 using GuiClr.Res;
 using GuiClr.Utils;
 using DialogManager = GuiClr.Controls.DialogManager;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.SystemTree.GeoReferencedTree
 {

@@ -66,7 +66,7 @@ namespace GuiClr.SystemTree.GeoReferencedTree
             var childCameras = GuiManager.Instance.SystemCatalog.GetEntities(deviceGid.ToRootDeviceGid).OfType<IEntityInfoCamera>().ToList();
             // Encoders with many channels and devices with at most one camera get a plain device
             // node; other multi-camera devices get a multi-head root in the map-location view.
-            if (rootInfo.RootType == RootType.MultiChannelVideoEncoder || childCameras.Count <= 1)
+            if (rootInfo.RootType == RootType.Encoder || childCameras.Count <= 1)
             {
               // View types other than these two leave node null, so no node is created.
               if (viewState.ViewType == SystemViewType.GeoReferencedWithMapLocation)
@@ -113,9 +113,9 @@ namespace GuiClr.SystemTree.GeoReferencedTree
     {
       switch (gid.Type)
       {
-        case GidType.MultiServer:
+        case GidType.Cluster:
         case GidType.MapLevel:
-        case GidType.Building:
+        case GidType.MapBuilding:
           return true;
         case GidType.Device:
           return gid is DeviceGid && (viewState.EntitiesToShow.HasFlag(EntityTypes.camera) ||

@@ -55,7 +55,7 @@ namespace GuiClr.SystemTree.GeoReferencedTree
       Text = Localization.GetString("EditMapFromTree"),
       Available = ClusterInfo != null
         && !GuiManager.Instance.MapFacade.IsEditingCluster(ClusterInfo.Id)
-        && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ChangeMapLayout, ClusterInfo.Id)
+        && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ManageMaps, ClusterInfo.Id)
     };
 
     public Command CreateMapCommand => new Command(CreateMap_)
@@ -63,7 +63,7 @@ namespace GuiClr.SystemTree.GeoReferencedTree
       Text = Localization.GetString("EnterMapCreationFromTree"),
       Available = ClusterInfo != null
         && !GuiManager.Instance.MapFacade.IsCreationModeForCluster(ClusterInfo.Id)
-        && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ChangeMapLayout, ClusterInfo.Id)
+        && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ManageMaps, ClusterInfo.Id)
     };
 
     /// <summary>
@@ -121,7 +121,7 @@ namespace GuiClr.SystemTree.GeoReferencedTree
       // The cluster is shown only if every one of its servers has the RemoteView cap; a cluster
       // with no servers passes this check.
       var isVisibleOnClient = guiManager.SystemCatalog.GetServers(ClusterInfo.Id).
-        All(server => guiManager.HasServerCap(ServerCap.RemoteView, server));
+        All(server => guiManager.HasServerCap(ServerCap.GeoMaps, server));
       IsVisible = m_viewState.ShouldShowCluster(m_clusterInfo) && isVisibleOnClient;
     }
 

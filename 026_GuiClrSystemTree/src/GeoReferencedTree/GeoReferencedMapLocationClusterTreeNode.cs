@@ -38,7 +38,7 @@ namespace GuiClr.SystemTree.GeoReferencedTree
                 return false;
             }
 
-            return await RefreshSiteView_(shouldUpdateWorkingState: true, siteView).ConfigureAwait(false);
+            return await RefreshSiteView_(shouldUpdateSpinner: true, siteView).ConfigureAwait(false);
         }
 
         /// <summary>

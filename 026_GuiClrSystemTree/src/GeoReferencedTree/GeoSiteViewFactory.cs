@@ -53,12 +53,12 @@ namespace GuiClr.SystemTree.GeoReferencedTree
             }
 
             // get all entity infos under this cluster
-            var entityInfos = clusterUtils.GetAllEntityInfosUnderCluster(clusterGid).Where(x => x.EntityType == EntityInfoType.Device).ToList();
+            var entityInfos = clusterUtils.GetAllEntityInfosUnderCluster(clusterGid).Where(x => x.EntityType == EntityInfoType.camera).ToList();
 
             // Load Devices from entity infos before we start populating the site view
             // this is to ensure that we always get the latest list of devices in the cluster
             // as well as their properties
-            List<MapEntityWrapper> allDevices = entityInfos.LoadMapEntitiesFromDevices();
+            List<MapEntityWrapper> allDevices = DeviceOps.LoadMapEntitiesFromDevices(entityInfos);
 
             // Add the devices located in buildings to the site view
             List<MapEntityWrapper> devicesInBuildingWithLocation = await AddDevicesInBuildingsToSiteView_(clusterInfo, allDevices, resultSiteView);
@@ -107,7 +107,7 @@ namespace GuiClr.SystemTree.GeoReferencedTree
                         // check if we have any cameras in this lod equal to the entry in the list
                         var matchingDevice = allDevicesInBuilding
                             .FirstOrDefault(item =>
-                                item.ReferenceEntityId.DoesDeviceGidMatchGeoLocatedEntity(entity));
+                                DeviceOps.DoesDeviceGidMatchGeoLocatedEntity(item.ReferenceEntityId, entity));
 
                         // if we have one, remove us from the list
                         // and add tree node to this level tree node
@@ -156,7 +156,7 @@ namespace GuiClr.SystemTree.GeoReferencedTree
                 foreach (var camera in camerasLocated)
                 {
                     var isOutdoorCamera = outdoorDevices.Any(outdoorCamera =>
-                            camera.ReferenceEntityId.DoesDeviceGidMatchGeoLocatedEntity(outdoorCamera)
+                            DeviceOps.DoesDeviceGidMatchGeoLocatedEntity(camera.ReferenceEntityId, outdoorCamera)
                     );
 
                     // check if we have any cameras in this folder equal to the entry in the list
