@@ -15,7 +15,7 @@ namespace GuiClr.SystemTree
     public class DeprecatedLogicalClusterTreeNode : LogicalClusterTreeNodeBase, ISiteViewObserver
     {
         public DeprecatedLogicalClusterTreeNode(ViewState viewState, ClusterGid clusterId, bool useCachedSystemTree = false)
-         : base(viewState, clusterId)
+         : base(viewState, clusterId, new NodeTreeFactory())
         {
             m_UseCachedSystemTree = useCachedSystemTree;
             m_clusterGid = clusterId;
@@ -254,7 +254,7 @@ namespace GuiClr.SystemTree
             // create the children sitenodes
             foreach (var obj in siteObjects)
             {
-                var n = NodeOps.CreateSiteNodeFromSiteObject(obj, m_viewState);
+                var n = NodeFactory.CreateSiteNodeFromSiteObject(obj, m_viewState);
 
                 try
                 {
@@ -300,6 +300,14 @@ namespace GuiClr.SystemTree
             IsWorking = false;
         }
 
+        /// <summary>
+        /// Takes the child nodes out of the tree; their detaching finishes on its own.
+        /// </summary>
+        private void ClearNodesAndNotifyDeprecated()
+        {
+            var clearing = ClearChildrenNodesAsync();
+        }
+
         private void BuildSiteFromSiteNodes_(SiteObject siteObj, Dictionary<Gid, TreeNode> siteNodes)
         {
             if (siteObj == null || siteNodes == null)
@@ -332,7 +340,7 @@ namespace GuiClr.SystemTree
             // 1. Ensure top level of children are built (siteview > servers/site-groups) OR (sitegroup > sitegroup/devices/parameters)
             // 2. Feed building paths down into those recursive calls
 
-            foreach (var child in siteObj.Children)
+            foreach (var child in siteObj.Children.OfType<SiteObject>())
             {
                 TreeNode treeObj;
                 if (siteNodes.TryGetValue(child.Id, out treeObj))

@@ -486,7 +486,7 @@ namespace GuiClr.SystemTree
 			{
 				// Roots of the device API type are named by their converted API type instead of
 				// their own name.
-				if (m_rootInfo.ApiType == DeviceApiType.device)
+				if (m_rootInfo.ApiType == DeviceApiType.LocalDigitalIo)
 				{
 					DisplayName =
 					new DeviceApiTypeConverter().Convert(
