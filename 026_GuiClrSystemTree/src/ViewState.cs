@@ -185,11 +185,11 @@ namespace GuiClr.SystemTree
             }
 
             // These gid types are always viewable once any privilege filter is set.
-            if (objectGid.Type == GidType.RecordingScheduleTemplate)
+            if (objectGid.Type == GidType.SiteView)
             {
                 return true;
             }
-            if (objectGid.Type == GidType.DeltaPoseGroup)
+            if (objectGid.Type == GidType.SiteGroup)
             {
                 return true;
             }
