@@ -32,7 +32,7 @@ namespace GuiClr.SystemTree
         /// </summary>
         public Boolean ShouldCreateTreeNode(IViewState viewState, Gid gid)
         {
-            SystemCatalog systemCatalog = GuiManager.Instance.SystemCatalog;
+            ISystemCatalog systemCatalog = GuiManager.Instance.SystemCatalog;
 
             switch (gid.Type)
             {
