@@ -66,7 +66,7 @@ namespace GuiClr.SystemTree.CompleteLogicalTree
                         if (item != null)
                         {
                             //Only populate the Access Control hierarchy if the user has permissions for the associated root
-                            if (GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.AccessControlListDoor, item.Id))
+                            if (GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.AccessControlListPanel, item.Id))
                             {
                                 AddNode_(new CompleteLogicalAccessControlRootTreeNode(m_viewState, item.Id, NodeFactory, m_clusterInfo.Id, list, m_filterReaderFactory, m_systemCatalog));
                             }
