@@ -1,4 +1,5 @@
 using EagleClr;
+using GuiClr.Base.Helpers;
 using System;
 
 namespace GuiClr.ViewWindow

@@ -783,8 +783,8 @@ namespace GuiClr.ViewWindow
         }
 
         /// <summary>
-        /// The panel a system tree object opens in: a camera's image panel, a map, a web link or a
-        /// door's swipes.
+        /// The panel a system tree object opens in: a camera's image panel, a map, a web link, a
+        /// text source's transactions or a door's swipes.
         /// </summary>
         private IChildPanel CreatePanel_(ClientRefObject obj)
         {
@@ -803,6 +803,12 @@ namespace GuiClr.ViewWindow
                 return new WebPanelUI(obj.pId) { DataContext = new WebPanel { WebLinkGid = (WebLinkGid)obj.pId } };
             if (obj.pId is DeviceGid)
                 return new GuiClr.ImagePanel.ImagePanelFactory().Create((DeviceGid)obj.pId, mode);
+            if (obj.pId is TextSourceGid)
+            {
+                var textParams = obj.pParams as ClientObjectTextSourceParams;
+                return new GuiClr.TextTransact.TransactionView((TextSourceGid)obj.pId)
+                    { StreamMode = textParams != null && textParams.mode != StreamMode.unknown ? textParams.mode : m_viewMode };
+            }
             return null;
         }
 
@@ -826,6 +832,9 @@ namespace GuiClr.ViewWindow
                         var proxy = new WebPanel();
                         panel = new WebPanelUI(proxy.WebLinkGid) { DataContext = proxy };
                     }
+                    break;
+                case ChildPanelType.TransactionPanel:
+                    panel = new GuiClr.TextTransact.TransactionView();
                     break;
                 case ChildPanelType.DoorSwipes:
                     {

@@ -20,6 +20,10 @@ namespace GuiClr.App
         Recorded = Replay,
         unknown = None,
         live = Live,
-        playback = Replay
+        playback = Replay,
+        /// <summary>
+        /// An alarm popup's group: the alarm's live video and its recorded activations.
+        /// </summary>
+        POPUP_ALARM = Mixed
     }
 }
