@@ -1,8 +1,6 @@
 namespace GuiClr.ViewWindow.Export.FormatOptions {
-  using Analytics;
   using App;
   using App.Clips;
-  using App.Collections.Objects;
   using App.Export.Preview;
   using App.Helpers;
   using Directory;

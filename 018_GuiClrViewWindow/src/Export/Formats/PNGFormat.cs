@@ -14,7 +14,6 @@ namespace GuiClr.ViewWindow.Export.Formats
     using GuiClr.App.Export.Helpers;
     using GuiClr.App.Export.Preview;
     using GuiClr.App.Enums;
-    using GuiClr.App.Permissions;
     using GuiClr.App.Helpers;
     using GuiClr.App.Clips;
 

@@ -602,7 +602,57 @@ namespace GuiClr.App
         /// LastPrivilege aliases WeaponDetection (89). A new privilege past 89 must move this
         /// marker as well, or any range ending at LastPrivilege will leave it out.
         /// </summary>
-        LastPrivilege = 89
+        LastPrivilege = 89,
+        /// <summary>
+        /// The names the view window's jobs (018) check, each the privilege it means: live and
+        /// recorded video, export and archive, saved and shared views, alarms (any user), LPR, face,
+        /// weapon and focus-of-attention events, audio, doors, maps, setup, logs and sessions.
+        /// </summary>
+        ViewCamera = ViewLiveVideo,
+        CameraViewLive = ViewLiveVideo,
+        VIEW_LIVE_VIDEO = ViewLiveVideo,
+        Live = ViewLiveVideo,
+        View = ViewLiveVideo,
+        ViewDevice = ViewLiveVideo,
+        ViewAllDevices = ViewLiveVideo,
+        DeviceStreamLive = ViewLiveVideo,
+        Playback = ViewRecordedVideo,
+        Play = ViewRecordedVideo,
+        CrossCameraPlayback = ViewRecordedVideo,
+        Search = ViewRecordedVideo,
+        CamerasSite = ViewRecordedVideo,
+        ExportAllowed = ExportVideo,
+        ExportPrivilege = ExportVideo,
+        BackupAdmin = ExportVideo,
+        ArchiveWrite = Backup,
+        CreateView = ManageSavedViews,
+        SaveView = ManageSavedViews,
+        Location_ModifyLocationTree = ManageSiteViews,
+        Video_AccessShareView = InitiateCollaborationSession,
+        ShareEvent = InitiateCollaborationSession,
+        BasicAccess = Common,
+        SitePermitted = Common,
+        ClearAlarm = Common,
+        SearchAlarm = AlarmSearch,
+        SearchAlarms = AlarmSearch,
+        ViewLpr = Lpr,
+        LprSearch = Lpr,
+        SystemLicensePlateWatchListsRead = Lpr,
+        IdentitySearch = IdentityRelatedSearch,
+        SystemFaceWatchListsRead = FaceMatching,
+        DeviceLive_Interactive = WeaponDetection,
+        ConfigureNotifyOptions = FocusAttention,
+        FocusAttentionIPCameras = FocusAttention,
+        FACTORY = FocusAttention,
+        VIEW_FA_LIST = FocusAttention,
+        XpViewResolution = ViewHiResVideo,
+        TwoWayAudio = UseSpeakers,
+        DoorSwipeSubscribe = AccessControl,
+        MapView = ViewGeoMaps,
+        SiteConfigureAccess = Setup,
+        ViewEventAudit = ViewSystemLog,
+        ViewLoginManagement = ManageUserSessions,
+        SystemHealthServerStatus = ViewServerStatus
     }
 
     /// <summary>
