@@ -24,6 +24,21 @@ namespace GuiClr.App
         /// <summary>
         /// An alarm popup's group: the alarm's live video and its recorded activations.
         /// </summary>
-        POPUP_ALARM = Mixed
+        POPUP_ALARM = Mixed,
+        /// <summary>
+        /// The view window's names (018): a view opened live (View, HighRes), live PTZ control and
+        /// intercom calls, a controller's near-live and scrubbing (close call) modes, a replay of
+        /// both live and recorded video, a paused feed.
+        /// </summary>
+        Unknown = None,
+        LIVE = Live,
+        View = Live,
+        HighRes = Live,
+        Ptz = Live,
+        StreamIntercom = Live,
+        NearLive = Live,
+        CloseCall = Replay,
+        Paused = Replay,
+        PlayBoth = Mixed
     }
 }
