@@ -25,7 +25,7 @@ namespace GuiClr.ViewWindow.Export.Items
     /// and region options are recomputed whenever the Clips collection changes, and a CheckBox
     /// selection-mode format is refused while any clip spans more than one distinct camera.
     /// </summary>
-    public class MultiClipExport : ExportBase, IMultiClipExport, GuiClr.Containers.IDragDropContainerIndexed
+    public class MultiClipExport : ExportBase, IMultiClipExport, GuiClr.Containers.IDragDropContainerIndexed, IExportContainer
     {
         [NotNull]
         private readonly IClipFactory m_clipFactory;

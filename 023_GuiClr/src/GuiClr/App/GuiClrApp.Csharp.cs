@@ -342,7 +342,23 @@ namespace GuiClr.App
         none = 0,
         down = 1,
         repeat = 2,
-        up = 4
+        up = 4,
+        /// <summary>
+        /// The names the view window's shortcuts (018) use.
+        /// </summary>
+        KeyDown = down,
+        Pressed = down,
+        Repeat = repeat,
+        KeyUp = up,
+        Released = up,
+        OnKeyDown = down,
+        OnKeyRepeat = repeat,
+        OnKeyUp = up,
+        None = none,
+        /// <summary>
+        /// Every event: a lookup made with it matches a shortcut of any event.
+        /// </summary>
+        Any = down | repeat | up
     }
 
     public enum LensType : int
