@@ -10,6 +10,24 @@ namespace GuiClr.App.Enums
         InProgress,
         Paused,
         Error,
-        Done
+        Done,
+        Cancelled,
+
+        /// <summary>
+        /// The names the export items, queue and views (018) use: an item not started yet, being
+        /// prepared, exporting, done, failed or cancelled.
+        /// </summary>
+        New = None,
+        NotStarted = None,
+        Idle = None,
+        Preparing = Initializing,
+        Processing = InProgress,
+        Running = InProgress,
+        Exporting = InProgress,
+        Complete = Done,
+        Completed = Done,
+        Succeeded = Done,
+        Failed = Error,
+        Canceled = Cancelled
     }
 }
