@@ -139,5 +139,13 @@ namespace GuiClr.App.Enums
         /// Category used for any tracking events or properties related to the access control panel contents
         /// </summary>
         AccessControl,
+
+        /// <summary>
+        /// The names the task menu, export tab, clip creation and ReachOut messages (018) record under.
+        /// </summary>
+        Product = NewTaskMenu,
+        Exports = Export,
+        ClipExport = ClipCreationPopup,
+        Telemetry = ReachOut
     }
 }

@@ -11,6 +11,14 @@ namespace GuiClr.App.Enums
         /// </summary>
         Jpeg = 1,
         H264 = 2,
-        VC1 = 3
+        VC1 = 3,
+
+        /// <summary>
+        /// The names the export formats (018) use; Hardware is the encoder's own coding, which an
+        /// encoder setting outside the above stands for.
+        /// </summary>
+        AVC = H264,
+        AverRaw = Default,
+        Hardware = 4
     }
 }

@@ -11,6 +11,11 @@ namespace GuiClr.App.Enums
         High = 0,
         Medium = 1,
         Low = 2,
-        None = 3
+        None = 3,
+
+        /// <summary>
+        /// The raw segments the H.264, mosaic and metadata exports (018) write: no compression.
+        /// </summary>
+        RawSeg = None
     }
 }

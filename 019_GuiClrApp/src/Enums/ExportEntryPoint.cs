@@ -41,6 +41,19 @@ namespace GuiClr.App.Enums
         Thumbnail = ThumbnailSearchResult,
         POS = POSSearchResult,
         LPR = LPRSearchResult,
-        FileName = ExportDefaultFileName
+        FileName = ExportDefaultFileName,
+
+        /// <summary>
+        /// The names the export views, items and focus-of-attention cards (018) start exports from.
+        /// </summary>
+        FromTimeline = Timeline,
+        ContextMenu = RightClickMenu,
+        Export = ExportAdd,
+        VideoMenu = ExportAdd,
+        ClipsMenu = ExportAdd,
+        DrawingTool = LiveSnapshot,
+        FocusAndAttention = Alarm,
+        KeyFrameTimelineExport = QuickExportTimeline,
+        KeyframeExport = QuickExportImagePanel
     }
 }

@@ -24,6 +24,32 @@ namespace GuiClr.App.Enums
         Mosaic,
         H264AnnexB,
         AnalyticsMetadata,
-        FrameworkAVI
+        FrameworkAVI,
+
+        /// <summary>
+        /// The names the export views, factories and formats (018) use. The native (database)
+        /// export is the one that holds several clips; a clip made for export goes there.
+        /// </summary>
+        Ave = NATIVE,
+        Database = NATIVE,
+        Aggregate = NATIVE,
+        SSE = NATIVE,
+        Clip = NATIVE,
+        Avi = AVI,
+        Asf = AVI,
+        ClearVideo = AVILegacy,
+        Jpeg = JPEG,
+        MultiJPEGFormat = JPEG,
+        Png = PNG,
+        Tiff = TIFF,
+        Pdf = PDF,
+        Print = PRINT,
+        Wav = WAV,
+        Pam = PGM,
+        Mp4 = MP4,
+        AnnexBMp4 = H264AnnexB,
+        AnnexBRaw = Mosaic,
+        AnalyticMetadata = AnalyticsMetadata,
+        Csv = AnalyticsMetadata
     }
 }

@@ -18,6 +18,30 @@ namespace GuiClr.App.Enums
         Error,
         Warning,
         Done,
-        None
+        None,
+
+        /// <summary>
+        /// The engine job's stages that the export items (018) tell apart: staged, exporting,
+        /// cleaning up, disc errors.
+        /// </summary>
+        NotInProgress,
+        Staging,
+        CleaningUp,
+        DiscWriteErrorCdDriveNotFound,
+        DiscWriteErrorInsufficientMedia,
+
+        /// <summary>
+        /// The names the export job proxy and items (018) use for the states above.
+        /// </summary>
+        Idle = None,
+        NotStarted = None,
+        Exporting = InProgress,
+        Burning = InProgressDiscWritingData,
+        Verifying = InProgressDiscVerifying,
+        Finalizing = InProgressDiscFinalization,
+        Complete = Done,
+        Succeeded = Done,
+        NotComplete = Warning,
+        Failed = Error
     }
 }

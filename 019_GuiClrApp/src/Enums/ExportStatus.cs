@@ -33,5 +33,29 @@ namespace GuiClr.App.Enums
         ServerError,
         PrintError,
         AuthorizationError,
+
+        /// <summary>
+        /// Progress reports that the export job proxy (018) takes apart from the above: the
+        /// encoder starting, ready, information updates, shutting down.
+        /// </summary>
+        InitializingEncoder,
+        Ready,
+        DisplayInfoUpdate,
+        DiscInfoUpdate,
+        ShuttingDown,
+
+        /// <summary>
+        /// The names the export job proxy (018) uses for the reports above.
+        /// </summary>
+        InsufficientSpace = InProgressAwaitingDisc,
+        InitializingDiscWriter = InProgressDiscInitializingRecorder,
+        Burning = InProgressDiscWritingData,
+        FinalizingDisc = InProgressDiscFinalization,
+        VerifyingDisc = InProgressDiscVerifying,
+        Complete = Done,
+        NoFrames = NoFrame,
+        WriteErrorFile = DiscBurnError,
+        SpaceError = DiscSpaceError,
+        ServerStop = ServerError
     }
 }

@@ -32,6 +32,31 @@ namespace GuiClr.App.Enums
         Mp4,
         Analytics,
         Avi2,
-        Invalid
+        Invalid,
+
+        /// <summary>
+        /// The names the export formats (018) give the engine's export job: native, AVI (the older
+        /// and the framework one), images, document, audio, H.264 and the analytics metadata.
+        /// </summary>
+        AVE = Ave,
+        Avx = Ave,
+        AVI = Avi,
+        AVI2 = Avi2,
+        Generic = Avi2,
+        PNG = Png,
+        JPEG = Jpeg,
+        Jp = Jpeg,
+        BMP = Dng,
+        TIFF = Tiff,
+        PDF = Pdf,
+        Print = Printer,
+        WAV = Wav,
+        PGM = Pgm,
+        Video = Pgm,
+        H264 = AnnexB,
+        H264AnnexB = AnnexB,
+        Mosaic = MosaicSplitter,
+        MP4 = Mp4,
+        AnalyticMetadata = Analytics
     }
 }

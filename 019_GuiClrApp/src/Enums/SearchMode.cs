@@ -49,5 +49,17 @@ namespace GuiClr.App.Enums
         /// Used for Appearance Search panel
         /// </summary>
         appearanceSearch,
+
+        /// <summary>
+        /// The names the New Task Menu and the search options menu (018) open searches by.
+        /// </summary>
+        Event = eventQuery,
+        Pixel = pixelQuery,
+        Black = pixelQuery,
+        Lpr = lprQuery,
+        Thumbnail = thumbnailQuery,
+        Pos = posQuery,
+        Alarm = alarmQuery,
+        Bookmark = bookmarkQuery
     }
 }

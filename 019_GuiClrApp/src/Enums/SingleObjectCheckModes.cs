@@ -10,6 +10,19 @@ namespace GuiClr.App.Enums
         SingleServer,
         SingleCluster,
         SingleObject,
-        SingleAccessControlObject
+        SingleAccessControlObject,
+
+        /// <summary>
+        /// An export format's device choice (018): exactly one device, any number, several with
+        /// one clip each, the leftmost only, always offered, and the two forms a multi-clip export
+        /// compares (check boxes against check marks).
+        /// </summary>
+        MustSelectOne = SingleDevice,
+        Multiple = None,
+        MultipleSingleClipsPerDevice = 100,
+        Leftmost,
+        Always,
+        CheckBox,
+        Checkmarks
     }
 }
