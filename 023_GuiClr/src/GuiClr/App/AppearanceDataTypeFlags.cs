@@ -12,6 +12,17 @@ namespace GuiClr.App
         Person = 1 << 0,
         Vehicle = 1 << 1,
         Facet = 1 << 2,
-        FaceBiometricSignature = 1 << 3
+        FaceBiometricSignature = 1 << 3,
+
+        /// <summary>
+        /// The names the search menus and export checks (018) use, and the recorded data kinds
+        /// appearance search runs on (the video's detection summaries).
+        /// </summary>
+        Body = Person,
+        Face = FaceBiometricSignature,
+        Faces = FaceBiometricSignature,
+        SurveillanceVideoV2 = 1 << 4,
+        Buff256DetectionSummaryObject = 1 << 5,
+        DetectionSummaryObject = 1 << 6
     }
 }

@@ -18,6 +18,17 @@ namespace GuiClr.App
         MfgAppDeprecated = 10,
         VirtualMatrix = 11,
         AnalyticsDaemonService = 12,
-        AnalyticsDaemonApp = 13
+        AnalyticsDaemonApp = 13,
+
+        /// <summary>
+        /// The names the view window (018) checks: the client, the player, the admin panel, and the
+        /// local and snapshot tools, which this program is not.
+        /// </summary>
+        Prinolio = Client,
+        StreamReview = Player,
+        SiteController = AdminPanel,
+        Local = 14,
+        Snapshot = 15,
+        SnapshotTool = 16
     }
 }

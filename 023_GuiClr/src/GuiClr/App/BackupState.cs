@@ -15,6 +15,17 @@ namespace GuiClr.App {
         TimedOut = 0x20,
         Error = 0x40,
         MissingVolumes = 0x80,
-        WriteError = 0x100
+        WriteError = 0x100,
+
+        /// <summary>
+        /// The names the archive tab (018) shows a backup's state by; None is no state yet.
+        /// </summary>
+        None = 0,
+        Deferred = Scheduled,
+        Running = Active,
+        AbortedByUser = UserAborted,
+        CriticalTimeout = TimedOut,
+        DatabaseWriteError = WriteError,
+        UnknownError = Error
     }
 }

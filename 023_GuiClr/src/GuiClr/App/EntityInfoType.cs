@@ -13,6 +13,12 @@ namespace GuiClr.App {
         serialPort = 7,
         ptz = 8,
         analyticChannel = 9,
-        presenceDetector = 10
+        presenceDetector = 10,
+
+        /// <summary>
+        /// The names the view window (018) uses.
+        /// </summary>
+        Camera = camera,
+        Ptz = ptz
     }
 }

@@ -25,6 +25,21 @@ namespace GuiClr.App {
 
         EVENT_TYPE_FACET,
 
-        EVENT_TYPE_OBJECT_DESCRIPTION
+        EVENT_TYPE_OBJECT_DESCRIPTION,
+
+        /// <summary>
+        /// The names the focus-of-attention event factory (018) uses; a custom event is the
+        /// alarm-type event.
+        /// </summary>
+        Custom = EVENT_TYPE_ALARM,
+        Anomaly = EVENT_TYPE_ANOMALY,
+        Analytic = EVENT_TYPE_ANALYTIC,
+        Motion = EVENT_TYPE_MOTION,
+        End = EVENT_TYPE_END,
+        ClassifiedObjectAnomaly = EVENT_TYPE_CLASSIFIED_OBJECT_ANOMALY,
+        FaceMatch = EVENT_TYPE_FACE_MATCH,
+        LprMatch = EVENT_TYPE_LPR_MATCH,
+        Facet = EVENT_TYPE_FACET,
+        Object = EVENT_TYPE_OBJECT_DESCRIPTION
     }
 }

@@ -852,7 +852,18 @@ namespace GuiClr.App
         hasPanTiltToFov = 134217728,
         hasZoomToFov = 268435456,
         hasPtzHomeGoto = 536870912,
-        hasPtzHomeSet = 1073741824
+        hasPtzHomeSet = 1073741824,
+        /// <summary>
+        /// The names the view window's PTZ keys (018) test.
+        /// </summary>
+        Iris = hasIrisControl,
+        Focus = hasFocusControl,
+        ContinuousFocus = hasFocusControl,
+        Preset = hasPresets,
+        Pattern = hasPatterns,
+        Tour = hasPresetTours,
+        Aux = hasAux,
+        Menu = hasMenu
     }
 
     /// <summary>

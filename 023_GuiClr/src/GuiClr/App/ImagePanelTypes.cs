@@ -42,8 +42,23 @@ namespace GuiClr.App
     GrantDoorAccess = ( 1 << 13 ),
     NightMode = ( 1 << 14 ),
     BlurDetectionBoxes = ( 1 << 15 ),
-    ArbitraryText = ( 1 << 16 )
-  }
+    ArbitraryText = ( 1 << 16 ),
+
+        /// <summary>
+        /// The names the export overlays, preview, settings and alert panels (018) use; Hot is the
+        /// animation of a panel that needs attention, the retention info the recording's retention.
+        /// </summary>
+        Name = CameraName,
+        Location = CameraLocation,
+        Time = Timestamp,
+        IMAGE_OVERLAY_TIMESTAMP = Timestamp,
+        NewDateTime = LiveTimestamp,
+        Debug = SessionDebugOverlay,
+        Analytics = AnalyticsActivity,
+        BlurringObjects = BlurDetectionBoxes,
+        Hot = ( 1 << 17 ),
+        IMAGE_OVERLAY_NATIVE_RETENTION_INFO = ( 1 << 18 )
+    }
 
   /// <summary>
   /// Overlays arrive as a raw UInt32 carrying ImageOverlayTypes bits.
