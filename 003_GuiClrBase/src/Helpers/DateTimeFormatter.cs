@@ -286,5 +286,23 @@ namespace GuiClr.Base.Helpers
         {
             return m_pDateFormat.TimeSeparator;
         }
+
+        /// <summary>
+        /// A time stamp that can stand in a file name: year to second, digits and hyphens only and
+        /// in any culture, so names sort by time ("2026-05-04_09-30-15").
+        /// </summary>
+        public String FileSystemAwareTimeStamp(ref DateTime dateTime)
+        {
+            return dateTime.ToString("yyyy-MM-dd_HH-mm-ss", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// The file-name time stamp with the milliseconds after it ("2026-05-04_09-30-15-250"), so
+        /// exports started within one second get apart names.
+        /// </summary>
+        public String FileSystemAwareMillisecondTimeStamp(ref DateTime dateTime)
+        {
+            return dateTime.ToString("yyyy-MM-dd_HH-mm-ss-fff", CultureInfo.InvariantCulture);
+        }
     };
 }

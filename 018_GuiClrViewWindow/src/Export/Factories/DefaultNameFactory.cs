@@ -1,5 +1,6 @@
 using System;
 using EagleClr;
+using GuiClr.Base.Helpers;
 
 using GuiClr.App.Enums;
 
