@@ -5,7 +5,7 @@ namespace GuiClr.ViewWindow.Export.Factories
     using GuiClr.App.Clips;
     using GuiClr.App.Export;
 
-    using ExportJob = GuiClr.ViewWindow.Export.ExportJob;
+    using ExportJob = GuiClr.ViewWindow.ExportJob;
 
     /// <summary>
     /// IExportJobFactory Implementation.
