@@ -1,0 +1,23 @@
+// 006's native string plumbing: std.PackedValue and std.MovableBuffer are the 40-byte native
+// strings (an 8-byte header, then the library's string) that 030's Module1 already copies and
+// frees for its own string blocks.
+
+internal unsafe partial class Module1
+{
+    /// <summary>
+    /// Copy-assigns a native string value: the header bytes, then a string of its own.
+    /// </summary>
+    internal static void aktk(std.PackedValue* target, std.PackedValue* source)
+    {
+        CopyString_((byte*)target, (byte*)source, 1);
+    }
+
+    internal static void aktl(std.PackedValue* target) => FreeString_((byte*)target, 1);
+
+    internal static void akuk(std.MovableBuffer* target, std.MovableBuffer* source)
+    {
+        CopyString_((byte*)target, (byte*)source, 1);
+    }
+
+    internal static void akug(std.MovableBuffer* target) => FreeString_((byte*)target, 1);
+}
