@@ -15,7 +15,7 @@ partial class Module1 {
         ccu = jwk();
     }
 
-    internal static unsafe void ReleaseMapGid(CommonSystem.MapGidInterop* self) {
+    internal static unsafe void ReleaseMapGid(CmnSys.MapGidInterop* self) {
         jqo((CommonSystem.kd*)self);
     }
 
@@ -585,7 +585,7 @@ partial class Module1 {
         joq((std._Ref_count_base*)self);
     }
 
-    internal static unsafe void ReleaseDeviceGid(CommonSystem.DeviceGidInterop* self) {
+    internal static unsafe void ReleaseDeviceGid(CmnSys.DeviceGidInterop* self) {
         jzc((CommonSystem.kj*)self);
     }
 
@@ -700,7 +700,7 @@ partial class Module1 {
         eug = jwk();
     }
 
-    internal static unsafe void ReleaseAccessControlGid(CommonSystem.AccessControlGidInterop* self) {
+    internal static unsafe void ReleaseAccessControlGid(CmnSys.AccessControlGidInterop* self) {
         kai((CommonSystem.lg*)self);
     }
 
@@ -804,7 +804,7 @@ partial class Module1 {
         fss = jwk();
     }
 
-    internal static unsafe void ReleaseSavedViewGid(CommonSystem.SavedViewGidInterop* self) {
+    internal static unsafe void ReleaseSavedViewGid(CmnSys.SavedViewGidInterop* self) {
         kbi((CommonSystem.kc*)self);
     }
 

@@ -299,18 +299,6 @@ namespace GuiClr.Maps
         long nativeData;
     }
 
-    /// <summary>
-    /// Numbered to match native values; none = 0 means the map object has no clickable area.
-    /// </summary>
-    enum ClickableAreaType_t
-    {
-        none            = 0,
-        iconAndLabel    = 1,
-        rectangle       = 2,
-        ellipse         = 3,
-        polygon         = 4
-    }
-
     [StructLayout(LayoutKind.Sequential, Size = 64)]
     struct DeviceInfo_t
     {
@@ -326,12 +314,6 @@ namespace GuiClr.Maps
 
     [StructLayout(LayoutKind.Sequential, Size = 48)]
     struct MapAlarmManagerNativeImpl
-    {
-        long nativeData;
-    }
-
-    [StructLayout(LayoutKind.Sequential, Size = 64)]
-    struct MapObjectClickableAreaNativeImpl
     {
         long nativeData;
     }

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Windows;
 using System.Windows.Media;
-using Eagle._Containers.Public;
+using NativeHandles;
 using GuiClr.App;
 using GuiClr.Forms;
 using GuiClr.Maps;

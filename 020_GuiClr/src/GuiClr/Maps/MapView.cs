@@ -13,7 +13,6 @@ using GuiClr.App;
 using GuiClr.SavedViews;
 using GuiClr.Utils;
 using GuiClr.Res;
-using GuiClr.HardwareConfiguration;
 using GuiClr.WpfBase;
 using EagleCs;
 using GuiClr.WpfBase.Enums;
@@ -1639,7 +1638,7 @@ namespace GuiClr.Maps
 
 		private bool HasMap { get { return (Map != null && m_pImage != null ? (true) : (false)); } }
 
-		private unsafe MapViewNativeImpl* NativeImpl
+		private unsafe std.NativeMapData* NativeImpl
 		{
 			get { return m_pNativeImpl.GetRef(); }
 		}
