@@ -2224,3 +2224,22 @@ namespace std
         private long _storage;
     }
 }
+
+namespace CmnSys.ControlInf
+{
+    // The control-set section and info-item ids the setup controls hand to the native side.
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct ControlSetSectionIdent_t
+    {
+        private long _storage;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct UniqueInfoItemIdent_ById_t
+    {
+        private long _storage;
+    }
+}
