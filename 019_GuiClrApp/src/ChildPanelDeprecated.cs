@@ -6,7 +6,7 @@ namespace GuiClr.App
     /// Every member is a no-op or a fixed value: the rectangle is empty and tracker registration
     /// always reads false.
     /// </summary>
-    public class ChildPanelDeprecated : MinMaxSizeNotifyControl
+    public class ChildPanelDeprecated : GuiClr.Base.Controls.MinMaxSizeNotifyControl
     {
         public ChildPanelDeprecated()
             : base()

@@ -10,6 +10,7 @@ using GuiClr;
 using GuiClr.Base.Controls;
 using GuiClr.Base.Helpers;
 using GuiClr.Res;
+using ResourceLoader = GuiClr.Res.ResourceLoader;
 
 namespace GuiClr.App
 {

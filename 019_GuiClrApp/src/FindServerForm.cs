@@ -111,7 +111,7 @@ namespace GuiClr.App
             if (!IsValid_())
             {
                 DialogManager.ShowModalMessageBox(Localization.GetString("ServerAddInvalidIpAddressError"),
-                                                  caption: Localization.GetString("MainWindowTitle"),
+                                                  title: Localization.GetString("MainWindowTitle"),
                                                   buttons: DialogManager.Buttons.OK,
                                                   icon: DialogManager.Icon.Error);
                 return;
@@ -159,14 +159,14 @@ namespace GuiClr.App
             else if (error == Error.e_DUP_CLUSTER)
             {
                 DialogManager.ShowModalMessageBox(Localization.GetString("ServerAddErrorAlreadyExists"),
-                                                  caption: Localization.GetString("MainWindowTitle"),
+                                                  title: Localization.GetString("MainWindowTitle"),
                                                   buttons: DialogManager.Buttons.OK,
                                                   icon: DialogManager.Icon.Error);
             }
             else
             {
                 DialogManager.ShowModalMessageBox(Localization.GetString("ServerAddError"),
-                                                  caption: Localization.GetString("MainWindowTitle"),
+                                                  title: Localization.GetString("MainWindowTitle"),
                                                   buttons: DialogManager.Buttons.OK,
                                                   icon: DialogManager.Icon.Error);
             }

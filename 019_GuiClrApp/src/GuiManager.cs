@@ -347,6 +347,17 @@ namespace GuiClr.App
         public abstract void ShowSiteLogin();
 
         /// <summary>
+        /// Raised when shutdown begins, before the base releases its managers.
+        /// </summary>
+        public event VoidHandler OnShutdown;
+
+        protected override void OnShutdown_()
+        {
+            OnShutdown?.Invoke();
+            base.OnShutdown_();
+        }
+
+        /// <summary>
         /// The factory reference is dropped even on finalizer-style disposal. Instance is cleared
         /// only after base.Dispose, so it remains available while the base class tears down.
         /// </summary>

@@ -133,6 +133,6 @@ namespace GuiClr.App
             get => DetectionClassStringConverter.DetectionClassToLocalizedString((DetectionClass)ObjectClass);
         }
 
-        private DateTimeFormatter m_dateTimeFormatter = new DateTimeFormatter();
+        private GuiClr.Base.Helpers.DateTimeFormatter m_dateTimeFormatter = new GuiClr.Base.Helpers.DateTimeFormatter();
     }
 }

@@ -170,9 +170,9 @@ namespace GuiClr.App
             };
             // Absence and Unknown are only offered when their config flags are on; both default to
             // off.
-            if (ConfigItems.GetBoolConfigItem("GuiClr", "ShowAbsenceUmdFilter", defaultVal: false))
+            if (ConfigItems.GetBoolConfigItem("GuiClr", "ShowAbsenceUmdFilter", defaultValue: false))
                 m_anomalyTypeDisplayMap[k_absenceDisplay] = Enumerable.Repeat(AnomalyType.Absence, 1);
-            if (ConfigItems.GetBoolConfigItem("GuiClr", "ShowUnknownUmdFilter", defaultVal: false))
+            if (ConfigItems.GetBoolConfigItem("GuiClr", "ShowUnknownUmdFilter", defaultValue: false))
                 m_anomalyTypeDisplayMap[k_unknownDisplay] = Enumerable.Repeat(AnomalyType.Unknown, 1);
             // The key order gives the list order.
             return new ObservableCollection<String>(m_anomalyTypeDisplayMap.Keys);

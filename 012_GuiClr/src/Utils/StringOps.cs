@@ -35,7 +35,7 @@ namespace GuiClr.Utils
         /// <param name="searchString">The string to search.</param>
         /// <param name="matchString">The string to find.</param>
         /// <returns>True if the string is found.</returns>
-        public static bool StringCompareIgnoreCase(string searchString, string matchString)
+        public static bool StringCompareIgnoreCase(this string searchString, string matchString)
         {
             // A null argument throws ArgumentNullException. An empty matchString is found at index
             // 0, so it returns true.

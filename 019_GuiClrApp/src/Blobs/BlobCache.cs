@@ -114,7 +114,7 @@ namespace GuiClr.App.Blobs
 
             try
             {
-                Directory.CreateDirectory(roamingAppDomainPath);
+                System.IO.Directory.CreateDirectory(roamingAppDomainPath);
             }
             catch (UnauthorizedAccessException)
             {
@@ -123,7 +123,7 @@ namespace GuiClr.App.Blobs
                 {
                     var localAppDomainPath =
                         Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), k_blobCachePath) + destinationFolder + "\\";
-                    Directory.CreateDirectory(localAppDomainPath);
+                    System.IO.Directory.CreateDirectory(localAppDomainPath);
                     return localAppDomainPath;
                 }
                 catch (UnauthorizedAccessException)

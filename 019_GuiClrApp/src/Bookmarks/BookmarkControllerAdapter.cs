@@ -19,7 +19,7 @@ namespace GuiClr.App.Bookmarks
 		public event BoolHandler EditingBookmarkChanged;
 		public event GidHandler BookmarkModified;
 		public event GidHandler BookmarkRemoved;
-		public event ErrorHandler CommitResult;
+		public event EagleClr.ErrorHandler CommitResult;
 
 		public BookmarkControllerAdapter(IBookmarkController legacyBookmarkController, ITqBookmarkClientProxy tqBookmarkClientProxy)
 		{

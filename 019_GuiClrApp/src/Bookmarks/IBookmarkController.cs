@@ -53,6 +53,6 @@ namespace GuiClr.App.Bookmarks
         event BoolHandler EditingBookmarkChanged;
         event GidHandler BookmarkModified;
         event GidHandler BookmarkRemoved;
-        event ErrorHandler CommitResult;
+        event EagleClr.ErrorHandler CommitResult;
     }
 }

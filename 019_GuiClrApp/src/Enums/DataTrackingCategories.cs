@@ -139,5 +139,10 @@ namespace GuiClr.App.Enums
         /// Category used for any tracking events or properties related to the access control panel contents
         /// </summary>
         AccessControl,
+
+        /// <summary>
+        /// The name the data-tracking entry factory checks for a category not selected.
+        /// </summary>
+        Unknown = Invalid,
     }
 }

@@ -18,6 +18,17 @@ namespace GuiClr.App.Enums
         /// <summary>
         /// User login with Administrator license
         /// </summary>
-        Administrator
+        Administrator,
+
+        /// <summary>
+        /// User login without Administrator license (the data-tracking context's name).
+        /// </summary>
+        User = Standard,
+
+        /// <summary>
+        /// Values of yes/no tags (the site login's VMS tools tag).
+        /// </summary>
+        Yes,
+        No
     }
 }

@@ -9,6 +9,12 @@ namespace GuiClr.App.Enums
         Core,
         Standard,
         ES,
-        Enterprise
+        Enterprise,
+
+        /// <summary>
+        /// The names the data-tracking context gives the two lowest tiers.
+        /// </summary>
+        Lite = Core,
+        Basic = Standard
     }
 }

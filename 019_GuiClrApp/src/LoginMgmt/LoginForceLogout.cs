@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.App.LoginMgmt
 {
