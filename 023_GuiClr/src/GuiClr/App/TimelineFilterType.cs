@@ -6,6 +6,10 @@ namespace GuiClr.App
     public enum TimelineFilterType
     {
         kUnusual,
-        UmdFilter
+        UmdFilter,
+        /// <summary>
+        /// No filter: the timeline shows all of its data (019 AllTimelineFilter).
+        /// </summary>
+        kAll
     }
 }
