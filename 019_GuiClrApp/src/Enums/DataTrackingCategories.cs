@@ -146,6 +146,11 @@ namespace GuiClr.App.Enums
         Product = NewTaskMenu,
         Exports = Export,
         ClipExport = ClipCreationPopup,
-        Telemetry = ReachOut
+        Telemetry = ReachOut,
+
+        /// <summary>
+        /// The name the data-tracking entry factory checks for a category not selected.
+        /// </summary>
+        Unknown = Invalid,
     }
 }
