@@ -12,18 +12,10 @@ namespace GuiClr.Iotas
     public class IotaLocalizedStringArray : Iota
     {
         /// <summary>
-        /// The entries of a list made on this side: each pairs a key with its display text.
+        /// The entries, each its key and its displayed text, of an array made on this side (024's
+        /// enum-options attribute reads them).
         /// </summary>
         private readonly System.Collections.Generic.List<System.Tuple<string, string>> m_values = new System.Collections.Generic.List<System.Tuple<string, string>>();
-
-        public IotaLocalizedStringArray()
-        {
-        }
-
-        public IotaLocalizedStringArray(System.Collections.Generic.IEnumerable<System.Tuple<string, string>> values)
-        {
-            m_values.AddRange(values);
-        }
 
         public System.Collections.Generic.List<System.Tuple<string, string>> Value
         {
