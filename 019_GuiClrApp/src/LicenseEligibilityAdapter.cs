@@ -48,7 +48,7 @@ namespace GuiClr.App
             }
             else
             {
-                return new LicenseLibrary.ServerClass(serverClass.Value);
+                return new LicenseLibrary.ServerClass((LicenseLibrary.LicenseServerEdition)serverClass.Value);
             }
         }
 

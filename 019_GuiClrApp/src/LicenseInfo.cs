@@ -1,4 +1,5 @@
 using EagleClr;
+using GuiClr.Setup;
 using GuiClr.WpfBase;
 using LicensingCs;
 using System;

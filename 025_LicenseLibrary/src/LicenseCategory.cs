@@ -8,5 +8,8 @@ namespace LicenseLibrary
         Regular,
         EditionUpgrade,
         VersionUpgrade,
+
+        // The name 019's eligibility adapter gives a regular licence.
+        Normal = Regular,
     }
 }

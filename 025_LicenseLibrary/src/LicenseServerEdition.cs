@@ -37,5 +37,10 @@ namespace LicenseLibrary
         /// then removed.
         /// </summary>
         Universal = 255,
+
+        /// <summary>
+        /// What 019's eligibility adapter takes for a server whose class is not known: no edition.
+        /// </summary>
+        License_Server_Edition_Local = Invalid,
     }
 }

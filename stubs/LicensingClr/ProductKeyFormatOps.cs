@@ -98,7 +98,7 @@ namespace GuiClr.Setup
         }
 
         /// <summary>The client keeps keys without dashes.</summary>
-        public static string ToClientFormat(string productKey)
+        public static string ToClientFormat(this string productKey)
         {
             return CleanText(productKey, true);
         }

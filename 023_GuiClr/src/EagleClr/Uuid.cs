@@ -14,6 +14,26 @@ namespace EagleClr
             m_value = value;
         }
 
+        /// <summary>
+        /// The all-zero uuid: no id.
+        /// </summary>
+        public static readonly Uuid Empty = new Uuid(Guid.Empty);
+
+        public static Uuid FromByteArray(byte[] bytes)
+        {
+            return new Uuid(new Guid(bytes));
+        }
+
+        public static bool operator ==(Uuid lhs, Uuid rhs)
+        {
+            return ReferenceEquals(lhs, null) ? ReferenceEquals(rhs, null) : lhs.Equals(rhs);
+        }
+
+        public static bool operator !=(Uuid lhs, Uuid rhs)
+        {
+            return !(lhs == rhs);
+        }
+
         public static Uuid Generate()
         {
             return new Uuid(Guid.NewGuid());

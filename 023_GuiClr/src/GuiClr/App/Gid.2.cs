@@ -412,6 +412,15 @@ namespace GuiClr.App
         {
         } 
 
+        /// <summary>
+        /// A device's id as a cluster's catalog names it. Ids here carry no parent part (see
+        /// Module1.Ids.cs), so the new id is a copy of the device's and the cluster adds nothing.
+        /// </summary>
+        public static unsafe DeviceGid Create(DeviceGid device, ClusterGid clusterGid)
+        {
+            return new DeviceGid((CmnSys.DeviceGidInterop*)GidProtoConvert.NewBlock(Guid.Parse(device.GidAsString)));
+        }
+
         #endregion
 
         #region General
