@@ -108,19 +108,4 @@ namespace GuiClr.App
 
         private readonly Logger m_logger = new Logger("GuiClr.App");
     }
-
-    public class AddPanelOptions
-    {
-        public AddPanelOptions()
-        {
-            AddDuplicates = true;
-            Sort = false;
-        }
-
-        public bool AddDuplicates { get; set; }
-
-        public IChildPanel InitialChildPanel { get; set; }
-
-        public bool Sort { get; set; }
-    }
 }
