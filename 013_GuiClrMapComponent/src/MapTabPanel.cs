@@ -81,7 +81,7 @@ namespace GuiClr.MapComponent
 				}
 			}
 
-			m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.ClosedMap, parameters, DataTrackingCategories.DigitalMap);
+			m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.ClosedMap, parameters, DataTrackingCategories.Maps);
 		}
 
 		private void RecordMapOpenedAnalyticsData_()
@@ -95,7 +95,7 @@ namespace GuiClr.MapComponent
 				{DataTrackingTags.MapNumAppWindows.ToString(), numOpenWindows.ToString()}
 			};
 
-			m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.OpenedMap, parameters, DataTrackingCategories.DigitalMap);
+			m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.OpenedMap, parameters, DataTrackingCategories.Maps);
 		}
 
 		/// <summary>

@@ -18,6 +18,7 @@ using GuiClr.MapComponent.Interfaces;
 using GuiClr.MapComponent.Parser.Interfaces.Json;
 using GuiClr.SystemTree.GeoReferencedTree;
 using GuiClr.WpfBase.Enums;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.MapComponent
 {
@@ -161,7 +162,7 @@ namespace GuiClr.MapComponent
                 // Every assignment records a start or stop event, even when the value is
                 // unchanged.
                 var viewAction = m_isSiteViewEnabled ? DataTrackingActions.FloorplansViewStart : DataTrackingActions.FloorplansViewStop;
-                m_guiManager.DataTrackingFacade.RecordEvent(viewAction, DataTrackingCategories.Floorplans_Viewer);
+                m_guiManager.DataTrackingFacade.RecordEvent(viewAction, DataTrackingCategories.Maps);
             }
         }
 
@@ -256,7 +257,7 @@ namespace GuiClr.MapComponent
                     {
                         // On success the tree's drag state is left open and is presumably closed
                         // through another path.
-                        await m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.FloorplansDragAndDrop, DataTrackingCategories.Floorplans_Viewer);
+                        await m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.FloorplansDragAndDrop, DataTrackingCategories.Maps);
                     }
                     else if (draggedDeviceGid != null)
                     {
@@ -277,7 +278,7 @@ namespace GuiClr.MapComponent
             {
                 if (m_dialogService.ShowModalMessageBox(Localization.GetString("MapExitCreateModeConfirmationText"),
                         Localization.GetString("MapExitCreateModeConfirmationHeader"),
-                        DialogManager.Buttons.OkCancel, DialogManager.Icon.QuestionMark))
+                        DialogManager.Buttons.OkCancel, DialogManager.Icon.Query))
                 {
                     // User opted to exit
                     MapMode = MapMode.Monitor;
@@ -306,7 +307,7 @@ namespace GuiClr.MapComponent
         {
             if (m_dialogService.ShowModalMessageBox(Localization.GetString("MapResetMapDialogText"),
                     Localization.GetString("MapResetMapDialogHeader"),
-                    DialogManager.Buttons.OkCancel, DialogManager.Icon.QuestionMark))
+                    DialogManager.Buttons.OkCancel, DialogManager.Icon.Query))
             {
                 // IsLoading is only ever set to true here; the page reload that follows is
                 // expected to end the loading state.
@@ -464,7 +465,7 @@ namespace GuiClr.MapComponent
                 { DataTrackingTags.MapEditModeLoadedTime.ToString(), tagValue.ToString() }
             };
 
-            m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.FloorplansEditStop, analyticData, DataTrackingCategories.Floorplans_Viewer);
+            m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.FloorplansEditStop, analyticData, DataTrackingCategories.Maps);
         }
 
         private async Task RecordMapLoadLevelAnalyticData_(IBuildingLevelInfo targetLevelInfo)
@@ -477,7 +478,7 @@ namespace GuiClr.MapComponent
             };
 
             await m_guiManager.DataTrackingFacade
-                .RecordEvent(DataTrackingActions.FloorplansLevelLoaded, analyticData, DataTrackingCategories.Floorplans_Viewer)
+                .RecordEvent(DataTrackingActions.FloorplansLevelLoaded, analyticData, DataTrackingCategories.Maps)
                 .ConfigureAwait(true);
         }
 
@@ -564,7 +565,7 @@ namespace GuiClr.MapComponent
             {
                 if (m_dialogService.ShowModalMessageBox(Localization.GetString("MapExitCreateModeConfirmationText"),
                         Localization.GetString("MapExitCreateModeConfirmationHeader"),
-                        DialogManager.Buttons.OkCancel, DialogManager.Icon.QuestionMark))
+                        DialogManager.Buttons.OkCancel, DialogManager.Icon.Query))
                 {
                     m_creationModeClusterId = null;
                     m_mapTreeMediator?.NotifyExitCreationMode();
@@ -877,7 +878,7 @@ namespace GuiClr.MapComponent
 
             // The raw JSON strings are passed through; parsing them is left to the controller.
             await m_mapObjectController.RemoveDevicesFromLevel(jsonStrings.ToList()).ConfigureAwait(true);
-            await m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.FloorplansDeleteRequested, DataTrackingCategories.Floorplans_Viewer).ConfigureAwait(true);
+            await m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.FloorplansDeleteRequested, DataTrackingCategories.Maps).ConfigureAwait(true);
         }
 
         public async Task HandleObjectClick(string deviceId)
@@ -891,7 +892,7 @@ namespace GuiClr.MapComponent
             }
 
             CameraPreviewProxy.HandleCameraPreview(device);
-            await m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.FloorplansObjectClicked, DataTrackingCategories.Floorplans_Viewer).ConfigureAwait(true);
+            await m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.FloorplansObjectClicked, DataTrackingCategories.Maps).ConfigureAwait(true);
         }
 
         public async Task HandleObjectDoubleClick(string deviceId)
@@ -904,7 +905,7 @@ namespace GuiClr.MapComponent
 
             // A double click also activates remote access for the device shown in the panel.
             m_cameraInPanelHelper.ShowDeviceInPanel(device, activateRemoteAccessOnSelect:true);
-            await m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.FloorplansObjectDbClicked, DataTrackingCategories.Floorplans_Viewer).ConfigureAwait(true);
+            await m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.FloorplansObjectDbClicked, DataTrackingCategories.Maps).ConfigureAwait(true);
         }
 
         public async Task<bool> RemoveBuilding(string buildingId)
@@ -919,7 +920,7 @@ namespace GuiClr.MapComponent
                     !m_dispatcherService.ExecuteWithDispatcher(() => m_dialogService.ShowModalMessageBox(
                         Localization.GetString("MapDeleteBuildingDialogText") % building.Name,
                         Localization.GetString("MapDeleteBuildingDialogHeader"),
-                        DialogManager.Buttons.OkCancel, DialogManager.Icon.Question)))
+                        DialogManager.Buttons.OkCancel, DialogManager.Icon.Query)))
                 {
                     return false;
                 }
@@ -995,7 +996,7 @@ namespace GuiClr.MapComponent
             var isSuccessful = await m_mapQueriesProxy?.OnShowInMap(showInMapData);
             if (isSuccessful)
             {
-                await m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.FloorplansShowOnMap, DataTrackingCategories.Floorplans_Viewer).ConfigureAwait(true);
+                await m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.FloorplansShowOnMap, DataTrackingCategories.Maps).ConfigureAwait(true);
             }
         }
 
@@ -1019,7 +1020,7 @@ namespace GuiClr.MapComponent
                 var isSuccessful = await m_mapQueriesProxy.OnShowInMap(showInMapData);
                 if (isSuccessful)
                 {
-                    await m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.FloorplansShowOnMap, DataTrackingCategories.Floorplans_Viewer).ConfigureAwait(true);
+                    await m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.FloorplansShowOnMap, DataTrackingCategories.Maps).ConfigureAwait(true);
                 }
             }
             catch (InvalidOperationException)

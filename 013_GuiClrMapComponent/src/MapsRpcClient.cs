@@ -300,7 +300,7 @@ namespace GuiClr.MapComponent
                 catch (ArgumentException)
                 {
                     m_logger.Error("Unable to create building");
-                    cb?.Invoke(Error.FwApiInvalidArgument, outBuildings);
+                    cb?.Invoke(Error.InvalidArgument, outBuildings);
                     return;
                 }
             }
@@ -355,11 +355,11 @@ namespace GuiClr.MapComponent
                 {
                     // A timeout is kept apart from other transport failures. Every other HTTP
                     // failure becomes FwApiFarEndNotReachable.
-                    error = Error.RpcResponseTimeout;
+                    error = Error.Timeout;
                 }
                 else
                 {
-                    error = Error.FwApiFarEndNotReachable;
+                    error = Error.DestinationUnreachable;
                 }
             
                 return false;

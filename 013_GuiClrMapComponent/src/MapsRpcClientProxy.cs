@@ -49,7 +49,7 @@ namespace GuiClr.MapComponent
             if(!ClusterOps.IsClusterInfoValid(targetCluster) ||
                     !buildings.Any() || DoesBuildingListContainDuplicates_(buildings))
             {
-                completionTask.TrySetResult(Error._EG_INVALID_ARG);
+                completionTask.TrySetResult(Error.InvalidArgument);
                 return completionTask.Task;
             }
 
@@ -57,7 +57,7 @@ namespace GuiClr.MapComponent
             // against the timeout.
             m_mapsRpcProxy.AddBuildings(async err =>
             {
-                if (err != Error._SUCCESS)
+                if (err != Error.Success)
                 {
                     m_logger.Debug("Failed to add buildings to cluster %s", targetCluster.Id.ToString());
                 }
@@ -90,7 +90,7 @@ namespace GuiClr.MapComponent
 
             // Invalid input completes at once and starts no timer.
             if (!ClusterOps.IsClusterInfoValid(targetCluster) || !IsBuildingGidValid_(buildingGid))
-                completionTask.TrySetResult(Error._EG_INVALID_ARG);
+                completionTask.TrySetResult(Error.InvalidArgument);
             else
             {
                 m_mapsRpcProxy.DeleteBuilding(
@@ -117,7 +117,7 @@ namespace GuiClr.MapComponent
 
             // A null entityFovs list throws from Any() instead of returning an error.
             if (targetClusterId == null || !entityFovs.Any())
-                completionTask.TrySetResult(Error._EG_INVALID_ARG);
+                completionTask.TrySetResult(Error.InvalidArgument);
             else
             {
                 m_mapsRpcProxy.SetCamerasFov(
@@ -146,7 +146,7 @@ namespace GuiClr.MapComponent
             if (levelGid == null || 
                  cameraLocations == null ||
                  DoesGeoLocatedEntitiesContainDuplicates_(cameraLocations))
-                completionTask.TrySetResult(Error._EG_INVALID_ARG);
+                completionTask.TrySetResult(Error.InvalidArgument);
             else
             {
                 m_mapsRpcProxy.SetCameraLocations(
@@ -176,7 +176,7 @@ namespace GuiClr.MapComponent
                  cameraLocations == null ||
                  !cameraLocations.Any() ||
                  DoesGeoLocatedEntitiesContainDuplicates_(cameraLocations))
-                completionTask.TrySetResult(Error._EG_INVALID_ARG);
+                completionTask.TrySetResult(Error.InvalidArgument);
             else
             {
                 m_mapsRpcProxy.SetCameraLocationsNoLevel(
@@ -203,7 +203,7 @@ namespace GuiClr.MapComponent
 
             // ensure not null target id, and the cluster has deviceIds to reset, else return the invalid argument error
             if (targetClusterGid == null || targetClusterGid.IsEmpty || resetDeviceIds == null || !resetDeviceIds.Any())
-                completionTask.TrySetResult(Error._EG_INVALID_ARG);
+                completionTask.TrySetResult(Error.InvalidArgument);
             else
             {
                 m_mapsRpcProxy.ResetCameraLocations(

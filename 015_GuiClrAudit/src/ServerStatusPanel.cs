@@ -12,6 +12,7 @@ using EagleCs;
 
 using DialogResult = System.Windows.Forms.DialogResult;
 using MessageBox = System.Windows.MessageBox;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Audit
 {

@@ -12,6 +12,7 @@ using GuiClr.Controls;
 using GuiClr.Directory;
 using GuiClr.Iotas;
 using GuiClr.Res;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Audit
 {

@@ -28,6 +28,9 @@ using EagleClr;
 using WebBrowser = GuiClr.Controls.WebBrowser;
 using LoginResults = GuiClr.App.LoginMgmt.LoginResults;
 using ClusterInfo = GuiClr.App.ClusterInfo;
+using Localization = EagleClr.Localization;
+using RegistryHelper = GuiClr.Base.Helpers.RegistryHelper;
+using ResourceLoader = GuiClr.Res.ResourceLoader;
 
 namespace GuiClr.Audit {
 
@@ -482,7 +485,7 @@ namespace GuiClr.Audit {
             // The prompt appears after the base close. The password is cleared whether or not the
             // settings are saved.
             if( HasUnsavedChanges ) {
-                bool bResult = DialogManager.ShowModalMessageBox( Localization.GetString("LoginSaveSettingsPrompt"), Localization.GetString("MainWindowTitle"), DialogManager.Buttons.OKCancel, DialogManager.Icon.Question );
+                bool bResult = DialogManager.ShowModalMessageBox( Localization.GetString("LoginSaveSettingsPrompt"), Localization.GetString("MainWindowTitle"), DialogManager.Buttons.OKCancel, DialogManager.Icon.Query );
                 if( bResult ) {
                     DoSaveSettings_();
                 }

@@ -263,7 +263,7 @@ namespace GuiClr.Audit
                 args.Add(DataTrackingTags.SiteId.ToString(), m_clusterInfo.DataCollectionId.GidAsString);
             }
 
-            GuiManager.Instance.DataTrackingFacade.RecordEvent(action, args, DataTrackingCategories.SystemExplorer);
+            GuiManager.Instance.DataTrackingFacade.RecordEvent(action, args, DataTrackingCategories.SiteLogin);
         }
 
         /// <summary>

@@ -11,6 +11,7 @@ using EagleClr;
 using GuiClr.App;
 using GuiClr.Controls;
 using GuiClr.Forms;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Audit
 {
@@ -260,7 +261,7 @@ namespace GuiClr.Audit
         /// <summary>
         /// Checked on every call; SortClustersByName reads it at the moment of sorting.
         /// </summary>
-        public bool IsManageUsersAllowed { get { return GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ManageUsers, m_clusterInfo.Id); } }
+        public bool IsManageUsersAllowed { get { return GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ManageUserSessions, m_clusterInfo.Id); } }
 
         //////////////////////////////////////
 
@@ -323,7 +324,7 @@ namespace GuiClr.Audit
             // An empty message means there was no failure to report.
             if (errorMessage.Length > 0)
             {
-                DialogManager.ShowModalMessageBox(errorMessage, null, DialogManager.Buttons.Close, DialogManager.Icon.Warning);
+                DialogManager.ShowModalMessageBox(errorMessage, null, DialogManager.Buttons.CloseWithOk, DialogManager.Icon.Warning);
             }
         }
         #endregion

@@ -73,7 +73,7 @@ namespace GuiClr.MapComponent.Helpers
         /// Retrieves a list of device gids from a list of strings.
         /// </summary>
         public static IEnumerable<DeviceGid> GetDeviceIdsFromStrings(
-            IEnumerable<string> deviceIdStrings)
+            this IEnumerable<string> deviceIdStrings)
         {
             List<DeviceGid> devices = new List<DeviceGid>();
 

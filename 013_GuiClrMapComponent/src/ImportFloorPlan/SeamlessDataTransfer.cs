@@ -182,7 +182,7 @@ namespace GuiClr.MapComponent.ImportFloorPlan
             await m_importHelper.ConstructBuildings(ClusterInfoToUpload, FmtFileContent, m_mapsRpcClient, m_mapsHttpClient, m_mapDataObserver);
             // The success alert is shown only after every building has been constructed without an
             // exception.
-            ReportNotification_(MapAlertType.MapImportInformation);
+            ReportNotification_(MapAlertType.SeamlessUploadSuccess);
          }
          catch (ClusterAddBuildingException error)
          {
@@ -196,7 +196,7 @@ namespace GuiClr.MapComponent.ImportFloorPlan
          k_logger.Error(message);
          // Every error shows the same generic import-error alert with E_FAIL; the detailed message
          // goes only to the log.
-         ReportNotification_(MapAlertType.MapImportError, EagleClr.Error._E_FAIL);
+         ReportNotification_(MapAlertType.SeamlessUploadError, EagleClr.Error.Fail);
       }
 
       private void ReportNotification_(MapAlertType alertType, EagleClr.Error error = default(EagleClr.Error))
@@ -205,7 +205,7 @@ namespace GuiClr.MapComponent.ImportFloorPlan
          // thread after an await.
          m_dispatcherService.BeginInvoke(System.Windows.Threading.DispatcherPriority.Render, () =>
          {
-            m_dialogService.ShowMapAlert(alertType, error: error);
+            m_dialogService.ShowMapAlert(alertType, "", "", "", error);
          });
       }
    }

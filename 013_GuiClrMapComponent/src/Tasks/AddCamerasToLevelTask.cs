@@ -84,7 +84,7 @@ namespace GuiClr.MapComponent.Tasks
 						{
 							// A failure for the whole level drops all entities, though per-camera
 							// results are still reported.
-							DisplayTaskErrorToUser_(MapAlertType.Geolocation, m_buildingName, m_levelName, "", error);
+							DisplayTaskErrorToUser_(MapAlertType.SetCameraLocationFailure, m_buildingName, m_levelName, "", error);
 							addedEntities.Clear();
 						}
 
@@ -96,7 +96,7 @@ namespace GuiClr.MapComponent.Tasks
 							var entity = GeoLocatedEntities.Where(candidate => candidate.Gid == cameraResult.Key).FirstOrDefault();
 							if (!cameraResult.Value.IsSuccess() || entity == null)
 							{
-								DisplayTaskErrorToUser_(MapAlertType.Geolocation, m_buildingName, m_levelName, entity?.Name, cameraResult.Value);
+								DisplayTaskErrorToUser_(MapAlertType.SetCameraLocationFailure, m_buildingName, m_levelName, entity?.Name, cameraResult.Value);
 								// Removing a null or already-cleared entity leaves the list
 								// unchanged.
 								addedEntities.Remove(entity);
@@ -108,7 +108,7 @@ namespace GuiClr.MapComponent.Tasks
 			else
 			{
 				m_logger.Error("Invalid parameters provided when trying to make request to set entity locations.");
-				DisplayTaskErrorToUser_(MapAlertType.Geolocation, "", "", "", Error.InvalidParam);
+				DisplayTaskErrorToUser_(MapAlertType.SetCameraLocationFailure, "", "", "", Error.InvalidArgument);
 				addedEntities.Clear();
 			}
 

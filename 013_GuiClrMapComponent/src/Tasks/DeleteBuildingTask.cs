@@ -82,7 +82,7 @@ namespace GuiClr.MapComponent.Tasks
 				// Only show alert on failure
 				if (error != Error.Success && error != Error.BuildingBeingEditedByOther)
 				{
-					DisplayTaskErrorToUser_(MapAlertType.Building, m_buildingName, "", "", error);
+					DisplayTaskErrorToUser_(MapAlertType.DeleteBuildingFailure, m_buildingName, "", "", error);
 				}
 
 			}, ClusterInfo.Id, BuildingGid);

@@ -63,7 +63,7 @@ namespace GuiClr.MapComponent.Tasks
 				if (error != Error.Success)
 				{
 					// Alerts are reported at cluster level since no building is named.
-					DisplayTaskErrorToUser_(MapAlertType.Cluster, "", "", "", error);
+					DisplayTaskErrorToUser_(MapAlertType.GetBuildingsFailure, "", "", "", error);
 				}
 
 			}, ClusterInfo);

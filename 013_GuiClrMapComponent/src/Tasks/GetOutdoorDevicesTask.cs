@@ -62,7 +62,7 @@ namespace GuiClr.MapComponent.Tasks
 				if (error != Error.Success)
 				{
 					// Failures alert as outdoor errors with no building, level or device name.
-					DisplayTaskErrorToUser_(MapAlertType.Outdoor, "", "", "", error);
+					DisplayTaskErrorToUser_(MapAlertType.GetOutdoorDevicesFailure, "", "", "", error);
 				}
 
 			}, ClusterInfo);

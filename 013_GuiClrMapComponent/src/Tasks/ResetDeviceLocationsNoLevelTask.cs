@@ -59,7 +59,7 @@ namespace GuiClr.MapComponent.Tasks
                 {
                     if (errors.TryGetValue(ClusterGid, out var clusterError) && clusterError != EagleClr.Error.Success)
                     {
-                        DisplayTaskErrorToUser_(App.Alerts.MapAlertType.DeviceResetLocationNoLevel, "", "", "", clusterError);
+                        DisplayTaskErrorToUser_(App.Alerts.MapAlertType.ResetCameraLocationOutsideFailure, "", "", "", clusterError);
                         // We received a response from the server that the cluster was not recognized so we will not reset any cameras/devices as we 
                         // don't know if they are also going to fail
                         removedDevices.Clear();
@@ -75,7 +75,7 @@ namespace GuiClr.MapComponent.Tasks
                         {
                             m_geoLocatedEntityObjectController.TryGetGeoLocatedEntity(device, out var entity);
 
-                            DisplayTaskErrorToUser_(App.Alerts.MapAlertType.DeviceResetLocationNoLevel, "", "", entity?.Name, cameraResult.Value);
+                            DisplayTaskErrorToUser_(App.Alerts.MapAlertType.ResetCameraLocationOutsideFailure, "", "", entity?.Name, cameraResult.Value);
                             // We received a response from the server that the device was not recognized so we will not reset this cameras/device
                             removedDevices.Remove(cameraResult.Key as DeviceGid);
                         }
@@ -85,7 +85,7 @@ namespace GuiClr.MapComponent.Tasks
             else
             {
                 m_logger.Error("Invalid arguments provided when making a request to reset device locations.");
-                DisplayTaskErrorToUser_(App.Alerts.MapAlertType.DeviceResetLocationNoLevel, "", "", "", Error.InvalidArgument);
+                DisplayTaskErrorToUser_(App.Alerts.MapAlertType.ResetCameraLocationOutsideFailure, "", "", "", Error.InvalidArgument);
                 removedDevices.Clear();
             }
 

@@ -66,7 +66,7 @@ namespace GuiClr.MapComponent.Tasks
                     if (errors.TryGetValue(LevelGid.ToClusterGid, out var clusterError) && clusterError != EagleClr.Error.Success)
                     {
                         DisplayTaskErrorToUser_(
-                            App.Alerts.MapAlertType.DeviceResetLocation,
+                            App.Alerts.MapAlertType.ResetCameraLocationFailure,
                             m_buildingName,
                             m_levelName,
                             "",
@@ -87,7 +87,7 @@ namespace GuiClr.MapComponent.Tasks
                             m_geoLocatedEntityObjectController.TryGetGeoLocatedEntity(device, out var entity);
 
                             DisplayTaskErrorToUser_(
-                                App.Alerts.MapAlertType.DeviceResetLocation,
+                                App.Alerts.MapAlertType.ResetCameraLocationFailure,
                                 m_buildingName,
                                 m_levelName,
                                 entity?.Name,
@@ -103,7 +103,7 @@ namespace GuiClr.MapComponent.Tasks
             {
                 m_logger.Error("Invalid arguments provided when making a request to reset device locations.");
                 DisplayTaskErrorToUser_(
-                    App.Alerts.MapAlertType.DeviceResetLocation,
+                    App.Alerts.MapAlertType.ResetCameraLocationFailure,
                     m_buildingName,
                     m_levelName,
                     "",

@@ -56,7 +56,7 @@ namespace GuiClr.MapComponent.Tasks
                 {
                     if (errors.TryGetValue(TargetId, out var clusterError) && clusterError != EagleClr.Error.Success)
                     {
-                        DisplayTaskErrorToUser_(App.Alerts.MapAlertType.DeviceSetLocation, "", "", "", clusterError);
+                        DisplayTaskErrorToUser_(App.Alerts.MapAlertType.SetCameraLocationOutsideFailure, "", "", "", clusterError);
 
                         // We received a response from the server that the cluster was not recognized so we will not set any cameras/devices as we 
                         // don't know if they are also going to fail
@@ -69,7 +69,7 @@ namespace GuiClr.MapComponent.Tasks
                         // tasks, which check IsFailure.
                         if (!ErrorUtil.IsSuccess(cameraResult.Value) || entity == null)
                         {
-                            DisplayTaskErrorToUser_(App.Alerts.MapAlertType.DeviceSetLocation, "", "", entity?.Name, cameraResult.Value);
+                            DisplayTaskErrorToUser_(App.Alerts.MapAlertType.SetCameraLocationOutsideFailure, "", "", entity?.Name, cameraResult.Value);
 
                             // This camera was not set, we don't want to add it to the list of added cameras since it was not added
                             addedEntities.Remove(entity);
@@ -82,7 +82,7 @@ namespace GuiClr.MapComponent.Tasks
             else
             {
                 m_logger.Error("Invalid parameters provided when trying to make request to set entity locations without a level");
-                DisplayTaskErrorToUser_(App.Alerts.MapAlertType.DeviceSetLocation, "", "", "", Error.InvalidArgument);
+                DisplayTaskErrorToUser_(App.Alerts.MapAlertType.SetCameraLocationOutsideFailure, "", "", "", Error.InvalidArgument);
                 addedEntities.Clear();
             }
 

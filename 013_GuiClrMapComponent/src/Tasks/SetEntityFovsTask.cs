@@ -53,7 +53,7 @@ namespace GuiClr.MapComponent.Tasks
                     // A cluster failure only raises an alert; the task result is still true.
                     if (errors.TryGetValue(TargetId, out var clusterError) && clusterError != EagleClr.Error.Success)
                     {
-                        DisplayTaskErrorToUser_(App.Alerts.MapAlertType.DeviceSetViewingAngle, "", "", "", clusterError);
+                        DisplayTaskErrorToUser_(App.Alerts.MapAlertType.SetCameraFovFailure, "", "", "", clusterError);
                     }
                     // Only failed device entries are reported; the cluster key is skipped because
                     // it is not a DeviceGid.
@@ -61,7 +61,7 @@ namespace GuiClr.MapComponent.Tasks
                     {
                         m_geoLocatedEntityObjectController.TryGetGeoLocatedEntity((element.Key as DeviceGid), out var entity);
 
-                        DisplayTaskErrorToUser_(App.Alerts.MapAlertType.DeviceSetViewingAngle, "", "", entity?.Name, element.Value);
+                        DisplayTaskErrorToUser_(App.Alerts.MapAlertType.SetCameraFovFailure, "", "", entity?.Name, element.Value);
                     }
                 },
                 TargetId,
@@ -72,7 +72,7 @@ namespace GuiClr.MapComponent.Tasks
             else
             {
                 m_logger.Error("Invalid parameters provided when trying to make request to set entity fov");
-                DisplayTaskErrorToUser_(App.Alerts.MapAlertType.DeviceSetViewingAngle, "", "", "", Error.InvalidArgument);
+                DisplayTaskErrorToUser_(App.Alerts.MapAlertType.SetCameraFovFailure, "", "", "", Error.InvalidArgument);
                 // False means no request was sent because the cluster was null or the list was
                 // empty.
                 ExecuteTaskCompletionSource.TrySetResult(false);
