@@ -394,7 +394,7 @@ namespace GuiClr.MapComponent
                 {
                     // This is reached when the header or body is missing with no error code to
                     // report, for example after a deserialization failure.
-                    responseError = Error.RpcFarEndException;
+                    responseError = Error.RpcError;
                 }
 
                 m_logger.Error("RPC Request '{0}' on cluster {1} failed due to error: {2}, {3}",

@@ -65,9 +65,9 @@ namespace GuiClr.MapComponent.Tasks
 			await m_rpcClient.DeleteBuilding((errors) =>
 			{
 				// Find by associating errors Dict with IDomain corresponding key
-				var error = Error.Unset;
+				var error = Error.NotFound;
 				// Errors are keyed by domain; only the entry for this cluster decides the result,
-				// and a missing entry yields Error.Unset.
+				// and a missing entry yields Error.NotFound (no answer for the site).
 				if (errors.TryGetValue(ClusterInfo.Id, out var sendError))
 				{
 					error = sendError;
@@ -75,8 +75,8 @@ namespace GuiClr.MapComponent.Tasks
 				}
 				else
 				{
-					error = Error.Unset;
-					ExecuteTaskCompletionSource.TrySetResult(Error.Unset);
+					error = Error.NotFound;
+					ExecuteTaskCompletionSource.TrySetResult(Error.NotFound);
 				}
 
 				// Only show alert on failure

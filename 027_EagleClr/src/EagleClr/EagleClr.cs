@@ -588,6 +588,16 @@ public enum Error
                 UnableToUpdateLicense = -1954,
                 LicenseEditionMismatch = -1955,
                 /// <summary>
+                /// The site map's own codes (013): a generic map failure, a building that still
+                /// holds devices, an item the map does not show, a floor plan file that other
+                /// buildings still name, and a building another user is editing.
+                /// </summary>
+                ErrorMapComponentBase = -1960,
+                ErrorMapComponentDeviceWithinBuilding = -1961,
+                ErrorMapComponentItemNotFoundOnMap = -1962,
+                DeleteBuildingFmtMultipleBuildingReference = -1963,
+                BuildingBeingEditedByOther = -1964,
+                /// <summary>
                 /// Other names the GUI gives existing codes.
                 /// </summary>
                 eSendRequestFailure = SendFailed,
