@@ -903,8 +903,8 @@ namespace GuiClr.MapComponent
                 return;
             }
 
-            // A double click also activates remote access for the device shown in the panel.
-            m_cameraInPanelHelper.ShowDeviceInPanel(device, activateRemoteAccessOnSelect:true);
+            // A double click shows the device in the current window's panel.
+            m_cameraInPanelHelper.ShowDeviceInPanel(device, shouldShowInNewWindow: false);
             await m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.FloorplansObjectDbClicked, DataTrackingCategories.Maps).ConfigureAwait(true);
         }
 

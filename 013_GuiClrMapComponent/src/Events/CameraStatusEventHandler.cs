@@ -67,7 +67,7 @@ namespace GuiClr.MapComponent.Events
 
                 // The status is stored under the root's id, not the camera's gid, because
                 // OnRootInfoChanged_ looks it up by rootInfo.Id.
-                m_deviceEventMap[root.Id] = root.IsRootInfoOffline() ? EntityStatusType.offline : EntityStatusType.online;
+                m_deviceEventMap[root.Id] = DeviceOps.IsRootInfoOffline(root) ? EntityStatusType.offline : EntityStatusType.online;
             }
         }
 
@@ -90,7 +90,7 @@ namespace GuiClr.MapComponent.Events
 
             var rootId = rootInfo.Id;
 
-            var statusType = rootInfo.IsRootInfoOffline() ? EntityStatusType.offline : EntityStatusType.online;
+            var statusType = DeviceOps.IsRootInfoOffline(rootInfo) ? EntityStatusType.offline : EntityStatusType.online;
             // A root with no stored status still goes on to notify; only an unchanged status is
             // swallowed here.
             if (m_deviceEventMap.TryGetValue(rootId, out EntityStatusType previousStatus))
