@@ -16,7 +16,7 @@ namespace GuiClr.Audit
         {
             // Defaults describe a site never claimed or connected, so the panel is consistent
             // before the first update arrives.
-            m_claimingStatus = CloudStatus.NotClaimed;
+            m_claimingStatus = CloudStatus.Claimable;
             m_bIsCloudTalker = false;
             m_bIsReachable = false;
             m_bIsAcsReachable = false;

@@ -1144,12 +1144,13 @@ namespace GuiClr.Audit
 				return false;
 			}
 			// The cloud service only counts as unhealthy when the server is claimed (status
-			// neither Unknown nor Unclaimed) and acts as a cloud talker with a bad link. A Banned
-			// status counts as a bad link, and a Claimed status counts only when not connected.
+			// neither Unknown nor still claimable) and acts as a cloud talker with a bad link. A
+			// refused claim (Unclaimable) counts as a bad link, and a Claimed status counts only
+			// when not connected.
 			var claimed = (proxy.ClaimingStatus != CloudStatus.Unknown) &&
-				(proxy.ClaimingStatus != CloudStatus.Unclaimed);
+				(proxy.ClaimingStatus != CloudStatus.Claimable);
 			var badConnection = (proxy.IsCloudTalker) &&
-				(!proxy.IsReachable || !proxy.IsAcsReachable || (proxy.ClaimingStatus == CloudStatus.Banned) ||
+				(!proxy.IsReachable || !proxy.IsAcsReachable || (proxy.ClaimingStatus == CloudStatus.Unclaimable) ||
 					((proxy.ClaimingStatus == CloudStatus.Claimed) && (!proxy.IsConnected)));
 			return claimed && badConnection;
         }
