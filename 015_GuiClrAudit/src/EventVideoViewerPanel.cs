@@ -196,8 +196,8 @@ namespace GuiClr.Audit
             HasEvents = false;
             m_eventVC.Clear();
 
-            // Only show Recording events for now
-            m_eventVC.FilteredTypes = new ObservableCollection<EventType> { EventType.VMS_P_EV_ALARM_Recording };
+            // Only show recorded-video access events for now
+            m_eventVC.FilteredTypes = new ObservableCollection<EventType> { EventType.UserAccessVideoRecorded };
             if (null != m_selectedSources)
             {
                 List<Gid> rootGids = new List<Gid>();
@@ -294,7 +294,7 @@ namespace GuiClr.Audit
 
             // Uses the GuiManager singleton instead of the injected manager. With nothing ticked
             // an empty list is still queued.
-            await GuiManager.Instance.ExportManager.ExportQueue.AddAsync(clipInfoList, ExportEntryPoint.SearchResults);
+            await GuiManager.Instance.ExportManager.ExportQueue.AddAsync(clipInfoList, ExportEntryPoint.EventSearchResult);
         }
 
         /// <summary>
