@@ -19,6 +19,11 @@ namespace GuiClr.App
         VirtualMatrix = 11,
         AnalyticsDaemonService = 12,
         AnalyticsDaemonApp = 13,
+        /// <summary>
+        /// The report generator, another program on the same login (015's site login shows it no
+        /// licence or device warnings); this program is not it.
+        /// </summary>
+        ReportGenerator = 17,
 
         /// <summary>
         /// The names the view window (018) checks: the client, the player, the admin panel, and the
