@@ -39,6 +39,9 @@ namespace GuiClr.App
         NearLive = Live,
         CloseCall = Replay,
         Paused = Replay,
-        PlayBoth = Mixed
+        PlayBoth = Mixed,
+        // The wire enum's names, as 019's ActiveObjectTracker uses them.
+        STREAM_MODE_LIVE = Live,
+        STREAM_MODE_PLAYBACK = Replay
     }
 }
