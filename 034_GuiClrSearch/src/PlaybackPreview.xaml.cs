@@ -502,7 +502,7 @@ namespace GuiClr.Search
                     {
                         // A left click pauses only in the default zoom state, so clicks used for
                         // zooming do not stop playback. It only ever pauses and never resumes.
-                        if (GuiManager.Instance.GetStateManager().GetZoomState() == ZoomState_t.ZOOM_STATE_DEFAULT)
+                        if (GuiManager.Instance.GetStateManager().GetZoomState() == ZoomState_t.zoomStateNone)
                         {
                             OnPlayPause_(false);
                         }
