@@ -151,7 +151,134 @@ namespace GuiClr.App
         digit8 = 10008,
         digit9 = 10009,
         clear = 10010,
-        enter = 10011
+        enter = 10011,
+        /// <summary>
+        /// The names the view window's input manager and actions (018) use: the native actions
+        /// above under the keyboard and controller names.
+        /// </summary>
+        None = none,
+        Snapshot = snapshot,
+        NextCamera = nextCamera,
+        PreviousCamera = previousCamera,
+        ToggleFullScreen = toggleFullScreen,
+        SetViewLayout1 = layout1,
+        SetViewLayout2 = layout2,
+        SetViewLayout3 = layout3,
+        SetViewLayout4 = layout4,
+        SetViewLayout5 = layout5,
+        SetViewLayout6 = layout6,
+        SetViewLayout7 = layout7,
+        SetViewLayout8 = layout8,
+        SetViewLayout9 = layout9,
+        SetViewLayout10 = layout10,
+        SetViewLayoutRight = layoutNext,
+        SetViewLayoutLeft = layoutPrevious,
+        SetViewPanelLive = goLive,
+        SetViewPanelPlayback = goPlayback,
+        ToggleCycleTabs = toggleCycleTabs,
+        OpenSavedView = loadSavedView,
+        SelectAdjacentWindowNext = nextWindow,
+        SelectAdjacentWindowPrev = previousWindow,
+        SelectAdjacentTabNext = nextTab,
+        SelectAdjacentTabPrev = previousTab,
+        SelectAdjacentChildPanelNext = nextView,
+        SelectAdjacentChildPanelPrev = previousView,
+        CloseChildPanel = closePanel,
+        CloseTabPanel = closeView,
+        ToggleFocusPanel = focusPanel,
+        JumpToPanel = selectPanel,
+        Acknowledge = ackAlarm,
+        Listen = toggleListen,
+        Record = toggleManualRecording,
+        DigitalOutput = triggerDigitalOutput,
+        StartSpeak = speak,
+        StopSpeak = speakStop,
+        StartAudio = audioStart,
+        MidAudio = audioMid,
+        StopAudio = audioStop,
+        TimelineZoomIn = timelineZoomIn,
+        TimelineZoomOut = timelineZoomOut,
+        AdvanceFrame = fwdOneFrame,
+        RewindFrame = backOneFrame,
+        IA_RECORD_INSTANT_REPLAY_30 = replay30Seconds,
+        IA_RECORD_INSTANT_REPLAY_60 = replay60Seconds,
+        IA_RECORD_INSTANT_REPLAY_90 = replay90Seconds,
+        OpenIris = ptzOpenIris,
+        CloseIris = ptzCloseIris,
+        StartFocusNear = ptzFocusNear,
+        StartFocusFar = ptzFocusFar,
+        StopNearFocus = ptzFocusNearStop,
+        StopFarFocus = ptzFocusFarStop,
+        InputPTZ_JogWheelFocusNearStop = ptzFocusNearStop,
+        InputPTZ_JogWheelFocusFarStop = ptzFocusFarStop,
+        InputPTZ_StartAux = auxStart,
+        InputPTZ_StopAux = auxStop,
+        InputPTZ_GenericGoToPreset1 = ptzPresetGo1,
+        InputPTZ_GenericGoToPreset9 = ptzPresetGo9,
+        InputPTZ_GenericRunPattern1 = ptzPatternRun1,
+        InputPTZ_GenericRunTour4 = ptzPatternRun4,
+        InputPTZ_GenericStartAuxAction1 = ptzAuxRun1,
+        InputPTZ_GenericStartAuxAction8 = ptzAuxRun8,
+        InputPTZ_GenericStopAuxAction1 = ptzAuxStop1,
+        InputPTZ_GenericStopAuxAction8 = ptzAuxStop8,
+        IA_PTZ_GO_TO_PRESET = ptzPresetGo,
+        IA_PTZ_RUN_PATTERN_TOURS = ptzPatternRun,
+        /// <summary>
+        /// A controller's dialog navigation, offered to the foreground window before any command;
+        /// the input manager tests the range InIncreaseValue to InXboxKey_Start, so it stays one
+        /// contiguous block.
+        /// </summary>
+        InIncreaseValue = 20000,
+        InDecreaseValue = 20001,
+        InIncreaseValueSlow = 20002,
+        InDecreaseValueSlow = 20003,
+        InIncreaseValueMedium = 20004,
+        InDecreaseValueMedium = 20005,
+        InNextField = 20006,
+        InPreviousField = 20007,
+        InNextPage = 20008,
+        InPreviousPage = 20009,
+        InXboxKey_Back = 20010,
+        InXboxKey_Start = 20011,
+        InTrigger_Left = 20020,
+        InTrigger_Right = 20021,
+        /// <summary>
+        /// A view panel's control-state shortcut, and the controller's camera settings commands
+        /// (auxiliaries, brightness, flicker, temperature, effects, picture, power) that a PTZ
+        /// camera takes by name.
+        /// </summary>
+        ControlStateInputAction = 20100,
+        IA_PTZ_AUX_IRIS = 20200,
+        IA_PTZ_AUX_WIPER = 20201,
+        IA_PTZ_BRIGHTNESS_DAY_ON = 20202,
+        IA_PTZ_BRIGHTNESS_NIGHT_ON = 20203,
+        IA_PTZ_BRIGHTNESS_DAY_IN = 20204,
+        IA_PTZ_BRIGHTNESS_DAY_OUT = 20205,
+        IA_PTZ_BRIGHTNESS_NIGHT_IN = 20206,
+        IA_PTZ_BRIGHTNESS_NIGHT_OUT = 20207,
+        IA_PTZ_BRIGHTNESS_DAY_NIGHT_WIDE_DYNAMIC = 20208,
+        IA_PTZ_BRIGHTNESS_DAY_SB_LC = 20209,
+        IA_PTZ_BRIGHTNESS_NIGHT_SB_LC = 20210,
+        IA_PTZ_FLICKER_OFF = 20211,
+        IA_PTZ_FLICKER_50HZ = 20212,
+        IA_PTZ_FLICKER_60HZ = 20213,
+        IA_PTZ_FLICKER_AUTO = 20214,
+        IA_PTZ_TEMPERATURE_INCREASE = 20215,
+        IA_PTZ_TEMPERATURE_DECREASE = 20216,
+        IA_PTZ_TEMPERATURE_VALUE = 20217,
+        IA_PTZ_VIDEO_EFFECT_NONE = 20218,
+        IA_PTZ_VIDEO_EFFECT_NEG_GRAY = 20219,
+        IA_PTZ_VIDEO_EFFECT_EDGE = 20220,
+        IA_PTZ_VIDEO_EFFECT_POSTERIZE = 20221,
+        IA_PTZ_VIDEO_EFFECT_MOVEMENT_MARK = 20222,
+        IA_PTZ_PICTURE_ROTATION = 20223,
+        IA_PTZ_PICTURE_FLIP = 20224,
+        IA_PTZ_PICTURE_MIRROR = 20225,
+        IA_PTZ_PICTURE_SEPIA = 20226,
+        IA_PTZ_POWER_DOWN = 20227,
+        IA_PTZ_PRESET_EFFECTS_SECOND = 20228,
+        IA_PTZ_PRESET_EFFECTS_TIMES = 20229,
+        IA_PTZ_PRESET_EFFECTS_SUB = 20230
     }
 
     public enum InputFeedback : int
@@ -165,7 +292,20 @@ namespace GuiClr.App
         viewCycleActive = 7,
         viewFullScreen = 8,
         viewLive = 9,
-        viewPlayback = 10
+        viewPlayback = 10,
+        /// <summary>
+        /// The names the view window's input manager (018) sets the controller's lights by.
+        /// </summary>
+        PlayPause = playing,
+        SingleView = panelMaximized,
+        Alarm = panelAlarmActive,
+        Recording = panelRecording,
+        AudioOutput = panelAudioActive,
+        PanZoom = ptzActive,
+        Slideshow = viewCycleActive,
+        FullScreen = viewFullScreen,
+        LiveView = viewLive,
+        TrimMode = viewPlayback
     }
 
 
@@ -202,7 +342,23 @@ namespace GuiClr.App
         none = 0,
         down = 1,
         repeat = 2,
-        up = 4
+        up = 4,
+        /// <summary>
+        /// The names the view window's shortcuts (018) use.
+        /// </summary>
+        KeyDown = down,
+        Pressed = down,
+        Repeat = repeat,
+        KeyUp = up,
+        Released = up,
+        OnKeyDown = down,
+        OnKeyRepeat = repeat,
+        OnKeyUp = up,
+        None = none,
+        /// <summary>
+        /// Every event: a lookup made with it matches a shortcut of any event.
+        /// </summary>
+        Any = down | repeat | up
     }
 
     public enum LensType : int
@@ -602,7 +758,57 @@ namespace GuiClr.App
         /// LastPrivilege aliases WeaponDetection (89). A new privilege past 89 must move this
         /// marker as well, or any range ending at LastPrivilege will leave it out.
         /// </summary>
-        LastPrivilege = 89
+        LastPrivilege = 89,
+        /// <summary>
+        /// The names the view window's jobs (018) check, each the privilege it means: live and
+        /// recorded video, export and archive, saved and shared views, alarms (any user), LPR, face,
+        /// weapon and focus-of-attention events, audio, doors, maps, setup, logs and sessions.
+        /// </summary>
+        ViewCamera = ViewLiveVideo,
+        CameraViewLive = ViewLiveVideo,
+        VIEW_LIVE_VIDEO = ViewLiveVideo,
+        Live = ViewLiveVideo,
+        View = ViewLiveVideo,
+        ViewDevice = ViewLiveVideo,
+        ViewAllDevices = ViewLiveVideo,
+        DeviceStreamLive = ViewLiveVideo,
+        Playback = ViewRecordedVideo,
+        Play = ViewRecordedVideo,
+        CrossCameraPlayback = ViewRecordedVideo,
+        Search = ViewRecordedVideo,
+        CamerasSite = ViewRecordedVideo,
+        ExportAllowed = ExportVideo,
+        ExportPrivilege = ExportVideo,
+        BackupAdmin = ExportVideo,
+        ArchiveWrite = Backup,
+        CreateView = ManageSavedViews,
+        SaveView = ManageSavedViews,
+        Location_ModifyLocationTree = ManageSiteViews,
+        Video_AccessShareView = InitiateCollaborationSession,
+        ShareEvent = InitiateCollaborationSession,
+        BasicAccess = Common,
+        SitePermitted = Common,
+        ClearAlarm = Common,
+        SearchAlarm = AlarmSearch,
+        SearchAlarms = AlarmSearch,
+        ViewLpr = Lpr,
+        LprSearch = Lpr,
+        SystemLicensePlateWatchListsRead = Lpr,
+        IdentitySearch = IdentityRelatedSearch,
+        SystemFaceWatchListsRead = FaceMatching,
+        DeviceLive_Interactive = WeaponDetection,
+        ConfigureNotifyOptions = FocusAttention,
+        FocusAttentionIPCameras = FocusAttention,
+        FACTORY = FocusAttention,
+        VIEW_FA_LIST = FocusAttention,
+        XpViewResolution = ViewHiResVideo,
+        TwoWayAudio = UseSpeakers,
+        DoorSwipeSubscribe = AccessControl,
+        MapView = ViewGeoMaps,
+        SiteConfigureAccess = Setup,
+        ViewEventAudit = ViewSystemLog,
+        ViewLoginManagement = ManageUserSessions,
+        SystemHealthServerStatus = ViewServerStatus
     }
 
     /// <summary>
@@ -646,7 +852,18 @@ namespace GuiClr.App
         hasPanTiltToFov = 134217728,
         hasZoomToFov = 268435456,
         hasPtzHomeGoto = 536870912,
-        hasPtzHomeSet = 1073741824
+        hasPtzHomeSet = 1073741824,
+        /// <summary>
+        /// The names the view window's PTZ keys (018) test.
+        /// </summary>
+        Iris = hasIrisControl,
+        Focus = hasFocusControl,
+        ContinuousFocus = hasFocusControl,
+        Preset = hasPresets,
+        Pattern = hasPatterns,
+        Tour = hasPresetTours,
+        Aux = hasAux,
+        Menu = hasMenu
     }
 
     /// <summary>
