@@ -247,13 +247,13 @@ namespace GuiClr.ImagePanel
         }
 
         /// <summary>
-        /// From canvas to sensor coordinates: the canvas spans the sensor's resolution.
+        /// From canvas to sensor coordinates: the canvas spans the sensor's area.
         /// </summary>
         protected Transform GetToSensorSpaceTransform_()
         {
             double scaleX = m_drawingCanvas.Width > 0 ? m_sensorResolution.Width / m_drawingCanvas.Width : 1;
             double scaleY = m_drawingCanvas.Height > 0 ? m_sensorResolution.Height / m_drawingCanvas.Height : 1;
-            return new ScaleTransform(scaleX, scaleY);
+            return new MatrixTransform(scaleX, 0, 0, scaleY, m_sensorResolution.X, m_sensorResolution.Y);
         }
 
         protected static IEnumerable<Point> Transform_(IEnumerable<Point> points, Transform transform)
@@ -262,14 +262,14 @@ namespace GuiClr.ImagePanel
         }
 
         /// <summary>
-        /// Keeps the corners (in sensor coordinates) inside the sensor.
+        /// Keeps the corners (in sensor coordinates) inside the sensor's area.
         /// </summary>
         protected void LimitPointsToCameraSize_()
         {
             for (int i = 0; i < m_pointList.Count; ++i)
                 m_pointList[i] = new Point(
-                    System.Math.Max(0, System.Math.Min(m_sensorResolution.Width, m_pointList[i].X)),
-                    System.Math.Max(0, System.Math.Min(m_sensorResolution.Height, m_pointList[i].Y)));
+                    System.Math.Max(m_sensorResolution.Left, System.Math.Min(m_sensorResolution.Right, m_pointList[i].X)),
+                    System.Math.Max(m_sensorResolution.Top, System.Math.Min(m_sensorResolution.Bottom, m_pointList[i].Y)));
         }
 
         /// <summary>
@@ -284,9 +284,10 @@ namespace GuiClr.ImagePanel
         /// <summary>
         /// A beam's default line, in sensor coordinates: across the middle third of the image.
         /// </summary>
-        protected static List<Point> GetDefaultLineInCameraCoordinates(double width, double height)
+        protected List<Point> GetDefaultLineInCameraCoordinates(double width, double height)
         {
-            return new List<Point> { new Point(width / 3, height / 2), new Point(2 * width / 3, height / 2) };
+            double x = m_sensorResolution.X, y = m_sensorResolution.Y;
+            return new List<Point> { new Point(x + width / 3, y + height / 2), new Point(x + 2 * width / 3, y + height / 2) };
         }
 
         /// <summary>
