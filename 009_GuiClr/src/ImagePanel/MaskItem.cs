@@ -16,6 +16,15 @@ namespace GuiClr.ImagePanel
         private float m_threshold;
         private float m_sensitivity;
     
+        /// <summary>
+        /// An item with no sensitivity or threshold of its own, such as an area excluded from motion
+        /// detection.
+        /// </summary>
+        public MaskItem(MaskItemType type, string name, System.ValueType rect)
+            : this(type, name, rect, 0f, 0f)
+        {
+        }
+
         public MaskItem(MaskItemType type, string name, System.ValueType rect, float sensitivity, float threshold)
         {
             m_name = name;
