@@ -16,6 +16,88 @@ namespace GuiClr.ImagePanel
     /// </summary>
     public class MotionMaskRect : IDisposable
     {
+        /// <summary>
+        /// An empty mask that may hold the given numbers of rectangles.
+        /// </summary>
+        public MotionMaskRect(int maxIncludeRects, int maxExcludeRects, int maxTotalRects, float sensitivity, float threshold)
+        {
+            m_pNativeImplMotionMaskRect = new MotionMaskRectNativeWrapper(new MotionMaskRectCore
+            {
+                MaxIncludeRects = (byte)maxIncludeRects,
+                MaxExcludeRects = (byte)maxExcludeRects,
+                MaxTotalRects = (byte)maxTotalRects,
+                Sensitivity = sensitivity,
+                Threshold = threshold
+            });
+        }
+
+        /// <summary>
+        /// The mask as the text a device's motion mask setting holds (JSON): its limits, sensitivity
+        /// and threshold, and each included and excluded rectangle with its name and, for the
+        /// included ones, sensitivity and threshold.
+        /// </summary>
+        public static string Serialize(MotionMaskRect mask)
+        {
+            var text = new Newtonsoft.Json.Linq.JObject
+            {
+                ["MaxIncludeRects"] = mask.GetMaxIncludeRect(),
+                ["MaxExcludeRects"] = mask.GetMaxExcludeRect(),
+                ["MaxTotalRects"] = mask.GetMaxTotalRect(),
+                ["Sensitivity"] = mask.Sensitivity,
+                ["Threshold"] = mask.Threshold,
+                ["Include"] = SerializeItems_(mask.IncludeRects),
+                ["Exclude"] = SerializeItems_(mask.ExcludeRects)
+            };
+            return text.ToString(Newtonsoft.Json.Formatting.None);
+        }
+
+        /// <summary>
+        /// Reads what Serialize wrote; null when the text is not such a mask.
+        /// </summary>
+        public static MotionMaskRect Deserialize(string text)
+        {
+            try
+            {
+                var json = Newtonsoft.Json.Linq.JObject.Parse(text);
+                var mask = new MotionMaskRect((int)json["MaxIncludeRects"], (int)json["MaxExcludeRects"], (int)json["MaxTotalRects"],
+                                              (float)json["Sensitivity"], (float)json["Threshold"]);
+                mask.IncludeRects = DeserializeItems_(json["Include"], MaskItemType.Include);
+                mask.ExcludeRects = DeserializeItems_(json["Exclude"], MaskItemType.Exclude);
+                return mask;
+            }
+            catch (System.Exception e) when (e is Newtonsoft.Json.JsonException || e is ArgumentException || e is InvalidCastException || e is NullReferenceException)
+            {
+                return null;
+            }
+        }
+
+        private static Newtonsoft.Json.Linq.JArray SerializeItems_(IList<MaskItem> items)
+        {
+            var array = new Newtonsoft.Json.Linq.JArray();
+            foreach (MaskItem item in items)
+            {
+                var rect = item.Rect is System.Windows.Rect r ? r : System.Windows.Rect.Empty;
+                array.Add(new Newtonsoft.Json.Linq.JObject
+                {
+                    ["Name"] = item.Name,
+                    ["X"] = rect.X, ["Y"] = rect.Y, ["Width"] = rect.Width, ["Height"] = rect.Height,
+                    ["Sensitivity"] = item.Sensitivity,
+                    ["Threshold"] = item.Threshold
+                });
+            }
+            return array;
+        }
+
+        private static List<MaskItem> DeserializeItems_(Newtonsoft.Json.Linq.JToken items, MaskItemType type)
+        {
+            var list = new List<MaskItem>();
+            foreach (var item in items)
+                list.Add(new MaskItem(type, (string)item["Name"],
+                                      new System.Windows.Rect((double)item["X"], (double)item["Y"], (double)item["Width"], (double)item["Height"]),
+                                      (float)item["Sensitivity"], (float)item["Threshold"]));
+            return list;
+        }
+
         private MotionMaskRectChangedHandler naf;
 
         public event MotionMaskRectChangedHandler ValueChanged
