@@ -29,6 +29,10 @@ namespace Tests.ImagePanel
                     Assert.Equal(mask.IsSet(x, y), copy.IsSet(x, y));
             Assert.True(copy.IsSet(0, 0) && copy.IsSet(8, 4) && copy.IsSet(9, 4) && !copy.IsSet(9, 5) && !copy.IsSet(1, 1));
 
+            // The editor resizes the grid to the stream's: the blocks that still fit keep their state.
+            copy.Initialize(9, 8, 0, 0, 16);
+            Assert.True(copy.IsSet(0, 0) && copy.IsSet(8, 4) && !copy.IsSet(9, 4) && !copy.IsSet(8, 6));
+
             Assert.Null(FeatureVector.Deserialize("not a vector"));
             Assert.Null(FeatureVector.Deserialize(""));
         }

@@ -50,17 +50,22 @@ public class FeatureVector
     }
 
     /// <summary>
-    /// Gives the vector a new grid of square blocks, all off.
+    /// Gives the vector a grid of square blocks of the new size: the blocks it had keep their
+    /// state where they still fit, the new ones are off.
     /// </summary>
     public void Initialize(int width, int height, int originX, int originY, int scale)
     {
+        var bits = new bool[Math.Max(0, width) * Math.Max(0, height)];
+        for (int y = 0; y < Math.Min(Height, height); ++y)
+            for (int x = 0; x < Math.Min(Width, width); ++x)
+                bits[y * width + x] = m_bits[y * Width + x];
         Width = Math.Max(0, width);
         Height = Math.Max(0, height);
         OriginX = originX;
         OriginY = originY;
         ScaleX = scale;
         ScaleY = scale;
-        m_bits = new bool[Width * Height];
+        m_bits = bits;
         RaiseChanged_();
     }
 
