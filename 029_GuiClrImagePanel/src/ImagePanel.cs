@@ -20,6 +20,7 @@ using GuiClr.Utils;
 using Point = System.Windows.Point;
 using Rect = System.Windows.Rect;
 using BitmapRotation = System.Windows.Media.Imaging.Rotation;
+using DateTimeFormatter = GuiClr.Base.Helpers.DateTimeFormatter;
 
 namespace GuiClr.ImagePanel
 {

@@ -257,6 +257,31 @@ namespace GuiClr.Base.Helpers
             return dateTime.ToString("tt", m_pDateFormat);
         }
 
+        /// <summary>
+        /// A video frame's time stamp: the short date and the time to the millisecond, labelled
+        /// with the time zone's offset when one is given (a device's own zone).
+        /// </summary>
+        public String Timestamp(DateTime dateTime, TimeZoneInfo timeZone)
+        {
+            return YearMonthDayShort(ref dateTime) + " " + HourMinuteSecondMillisecond(ref dateTime) + ZoneLabel_(dateTime, timeZone);
+        }
+
+        /// <summary>
+        /// The same to the second, as live video shows it.
+        /// </summary>
+        public String TimestampSeconds(DateTime dateTime, TimeZoneInfo timeZone)
+        {
+            return YearMonthDayShort(ref dateTime) + " " + HourMinuteSecond(ref dateTime) + ZoneLabel_(dateTime, timeZone);
+        }
+
+        private static String ZoneLabel_(DateTime dateTime, TimeZoneInfo timeZone)
+        {
+            if (timeZone == null)
+                return String.Empty;
+            TimeSpan offset = timeZone.GetUtcOffset(dateTime);
+            return String.Format(" (UTC{0}{1:hh\\:mm})", offset < TimeSpan.Zero ? "-" : "+", offset);
+        }
+
         public String DayAndTime(ref DateTime dateTime)
         {
             return dateTime.ToString("G", m_pDateFormat);
