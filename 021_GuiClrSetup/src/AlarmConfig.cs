@@ -1,6 +1,7 @@
 using EagleClr;
 using GuiClr.App;
 using GuiClr.Directory;
+using IAlarmConfig = GuiClr.Directory.IAlarmConfig;
 using System;
 
 namespace GuiClr.Setup

@@ -14,6 +14,7 @@ using GuiClr.App;
 using GuiClr.App.Alerts;
 using GuiClr.Controls;
 using GuiClr.Directory;
+using IAlarmConfig = GuiClr.Directory.IAlarmConfig;
 using GuiClr.Utils;
 using GuiClr.WpfBase.Enums;
 

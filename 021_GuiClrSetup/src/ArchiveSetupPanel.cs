@@ -1049,7 +1049,7 @@ namespace GuiClr.Setup
 
         IotaParameterProxy m_devicesProxy;
 
-        DateTimeFormatter m_dateTimeFormatter = new DateTimeFormatter();
+        GuiClr.Base.Helpers.DateTimeFormatter m_dateTimeFormatter = new GuiClr.Base.Helpers.DateTimeFormatter();
         
         /// <summary>
         /// These fixed 00:00 and 23:59 values feed only the active-hours tooltip, so it always

@@ -322,6 +322,6 @@ namespace GuiClr.Setup {
 			0, 0, 0, DateTimeKind.Utc);
 		private static readonly DateTime k_maxDate = new DateTime(3900, 1, 1,
 			0, 0, 0, DateTimeKind.Utc);
-		private DateTimeFormatter m_dateTimeFormatter = new DateTimeFormatter();
+		private GuiClr.Base.Helpers.DateTimeFormatter m_dateTimeFormatter = new GuiClr.Base.Helpers.DateTimeFormatter();
 	}
 }

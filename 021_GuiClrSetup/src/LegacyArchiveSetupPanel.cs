@@ -73,7 +73,7 @@ namespace GuiClr.Setup
 
         BackupInfo m_scheduledBackup;
         bool m_bArchiveEnabled = true;
-        readonly DateTimeFormatter m_dateTimeFormatter = new DateTimeFormatter();
+        readonly GuiClr.Base.Helpers.DateTimeFormatter m_dateTimeFormatter = new GuiClr.Base.Helpers.DateTimeFormatter();
 
         IotaParameterProxy m_devicesProxy;
         bool m_bSettingDevices;

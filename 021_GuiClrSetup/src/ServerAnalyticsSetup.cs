@@ -9,6 +9,8 @@ using GuiClr.Client;
 using GuiClr.Client.SetupWindows;
 using GuiClr.Controls;
 using GuiClr.Directory;
+using IReadOnlyDirectoryView = GuiClr.App.IReadOnlyDirectoryView;
+using String = System.String;
 using GuiClr.Iotas;
 using GuiClr.Res;
 

@@ -456,7 +456,7 @@ namespace GuiClr.Setup
 
         private DeviceGid m_deviceId;
 
-        private ValueChangedHandler m_changedMarkersHandler;
-        private ValueDeletedHandler m_deletedMarkersHandler;
+        private GuiClr.Directory.ValueChangedHandler m_changedMarkersHandler;
+        private GuiClr.Directory.ValueDeletedHandler m_deletedMarkersHandler;
     }
 }

@@ -103,7 +103,7 @@ namespace GuiClr.Setup
         /// A load failure shows a modal error and closes the page. On success the values arrive
         /// through OnValueChanged_.
         /// </summary>
-        private void OnViewOpened_(object o, Eagle.Error error)
+        private void OnViewOpened_(object o, EagleClr.Error error)
         {
             if (ErrorUtil.IsFailure(error))
             {

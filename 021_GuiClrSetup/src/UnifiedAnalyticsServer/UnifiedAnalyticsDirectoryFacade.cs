@@ -6,6 +6,7 @@ using System.Linq;
 using System.Collections.Generic;
 using GuiClr.Iotas;
 using GuiClr.Directory;
+using IReadOnlyDirectoryView = GuiClr.App.IReadOnlyDirectoryView;
 using GuiClr.Client.Forms;
 using GuiClr.Setup.UnifiedAnalyticsServer.Helpers;
 using GuiClr.Setup.UnifiedAnalyticsServer.Interfaces;

@@ -10,6 +10,7 @@ using System.Windows.Input;
 
 using EagleClr;
 using EagleCs;
+using Uuid = EagleCs.Uuid;
 using GuiClr.App;
 using GuiClr.Controls;
 using GuiClr.Directory;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EagleClr;
 using GuiClr.App;
-using GuiClr.Controls.DialogManager;
+using static GuiClr.Controls.DialogManager;
 using GuiClr.App.LoginMgmt;
 
 namespace GuiClr.Setup.UserMgmt

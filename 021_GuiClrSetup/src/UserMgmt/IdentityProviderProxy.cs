@@ -9,7 +9,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using EagleClr;
-using GuiClr.Controls.DialogManager;
+using static GuiClr.Controls.DialogManager;
 
 namespace GuiClr.Setup.UserMgmt
 {

@@ -65,7 +65,7 @@ namespace GuiClr.Setup.UserMgmt
         private bool m_bLdapEnabled;
         private bool m_bLdapUseServiceAccount;
 
-        private static Eagle.Utility.Log.Logger ms_logger = new Eagle.Utility.Log.Logger("GuiClr.Setup.UserMgmt.LdapSettings");
+        private static EagleClr.Logger ms_logger = new EagleClr.Logger("GuiClr.Setup.UserMgmt.LdapSettings");
 
         public LdapSettings(ClusterGid clusterGid, UserManager userManager, 
                             ToggleParentViewHandler toggleParentViewHandler,
@@ -565,7 +565,7 @@ namespace GuiClr.Setup.UserMgmt
             CredentialValidity = credentialValidityState;
         }
 
-        protected override void OnUserManagerLoaded_(Error error, ClusterGid clusterId)
+        protected override void OnUserManagerLoaded_(EagleClr.Error error, ClusterGid clusterId)
         {
             base.OnUserManagerLoaded_(error, clusterId);
 
@@ -644,7 +644,7 @@ namespace GuiClr.Setup.UserMgmt
             RaisePropertyChanged_(() => LdapInfoString);
         }
 
-        void OnViewOpened_(object o, Eagle._Containers.Public.Error error)
+        void OnViewOpened_(object o, EagleClr.Error error)
         {
             // A failed open leaves all settings at defaults, so CanAdd stays false and the
             // administrator is warned.

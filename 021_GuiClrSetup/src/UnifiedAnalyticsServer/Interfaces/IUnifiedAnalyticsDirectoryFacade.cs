@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.Directory;
+using IReadOnlyDirectoryView = GuiClr.App.IReadOnlyDirectoryView;
 
 namespace GuiClr.Setup.UnifiedAnalyticsServer.Interfaces
 {
