@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using GuiClr.Iotas;
 using EagleClr;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Setup
 {
