@@ -17,6 +17,7 @@ using EagleCs;
 using GuiClr.App;
 using GuiClr.App.Enums;
 using GuiClr.Client;
+using SetupWindows = GuiClr.Client.SetupWindows;
 using GuiClr.Controls;
 using GuiClr.Conv;
 using GuiClr.Directory;
