@@ -7,15 +7,13 @@ namespace GuiClr.Setup.ExternalNotification
     /// <summary>
     /// A site's alarm notification settings as the directory stores them (the NotificationCfg
     /// message: target type 1, enabled 3, heartbeat 4, period 5, image 6, clip 7), with the
-    /// e-mail settings (2) or the monitoring station settings (8) as the subtype. Fields this
-    /// model does not name are kept as they came.
+    /// e-mail settings (2) or the monitoring station settings (8) as the subtype.
     /// </summary>
     [ProtoContract]
     [ProtoInclude(2, typeof(GenericXmlEmailCfg))]
     [ProtoInclude(8, typeof(SiaOverIpCfg))]
-    public class NotificationCfg : ProxyBase, IExtensible, IDisposable
+    public class NotificationCfg : ProxyBase, IDisposable
     {
-        private IExtension m_extensionData;
         private ExternalNotificationType m_type;
         private bool m_isEnabled;
         private bool m_isHeartbeatEnabled;
@@ -79,11 +77,6 @@ namespace GuiClr.Setup.ExternalNotification
         public virtual void Dispose()
         {
         }
-
-        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
-        {
-            return Extensible.GetExtensionObject(ref m_extensionData, createIfMissing);
-        }
     }
 
     /// <summary>
@@ -104,7 +97,8 @@ namespace GuiClr.Setup.ExternalNotification
     }
 
     /// <summary>
-    /// The SMTP settings of an e-mail notification (the SmtpSettings message, password 4).
+    /// The SMTP settings of an e-mail notification (the SmtpSettings message, password 4); the
+    /// message's other fields are kept as they came.
     /// </summary>
     [ProtoContract]
     public class SmtpSettings : Extensible
