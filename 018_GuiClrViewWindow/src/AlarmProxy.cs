@@ -24,7 +24,7 @@ namespace GuiClr.ViewWindow
             IAlarmManager alarmManager,
             IBookmarkService bookmarkService,
             IClientSettingsManager clientSettingsManager,
-            Export.IExportManager exportManager,
+            App.Export.IExportManager exportManager,
             IGuiManager guiManager,
             IPermissionsManager permissionsManager,
             IStreamGroupVC streamGroupVC,
@@ -85,7 +85,7 @@ namespace GuiClr.ViewWindow
         public IAlarmManager AlarmManager { get; }
         public IBookmarkService BookmarkService { get; }
         public IClientSettingsManager ClientSettingsManager { get; }
-        public Export.IExportManager ExportManager { get; }
+        public App.Export.IExportManager ExportManager { get; }
         public IGuiManager GuiManager { get; }
         public IPermissionsManager PermissionsManager { get; }
         public IStreamGroupVC StreamGroup { get; }

@@ -6,6 +6,7 @@ using System.Linq.Expressions;
 using EagleClr;
 using EagleCs;
 using GuiClr.App;
+using ExportType = GuiClr.App.Enums.ExportType;
 
 namespace GuiClr.ViewWindow
 {

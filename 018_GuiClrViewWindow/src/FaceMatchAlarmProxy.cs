@@ -30,7 +30,7 @@ namespace GuiClr.ViewWindow
             IFaceWatchListManager faceWatchListManager,
             IBookmarkService bookmarkService,
             IClientSettingsManager clientSettingsManager,
-            Export.IExportManager exportManager,
+            App.Export.IExportManager exportManager,
             IFaceMatchActivationTimeDisplayFactory faceMatchActivationTimeDisplayFactory,
             IGuiManager guiManager,
             IPermissionsManager permissionsManager,

@@ -11,6 +11,7 @@ using GuiClr.Configs;
 using GuiClr.ImagePanel;
 using GuiClr.SavedViews;
 using GuiClr.Utils;
+using CellBounds = Pb.Legacy.CmnClient.SavedViews.CellBounds;
 
 namespace GuiClr.ViewWindow
 {
