@@ -213,7 +213,7 @@ public bool SaveAs()
             // should have location tree add permission in this context, so if command fails its an
             // error - we may defer this alert to later, if this view is shared, and/or if user does not have 
             // a specific property that this locatin tree needs: 
-            if( GuiClr.App.GuiManager.Instance.HasCap( GuiClr.App.AppCaps.LocationTree ) )
+            if( GuiClr.App.GuiManager.Instance.HasCap( GuiClr.App.AppCaps_t.siteView ) )
                DialogManager.ShowModalMessageBox( EagleClr.Localization.GetString( "SaveViewSaveFailureText" ) % m_name, EagleClr.Localization.GetString( "MainWindowTitle" ) );
       } );
 
@@ -262,7 +262,7 @@ public bool Save( bool bShowSavePrompt )
                   m_model.Save();
                else
                {
-                  if( GuiClr.App.GuiManager.Instance.HasCap( GuiClr.App.AppCaps.LocationTree ) )
+                  if( GuiClr.App.GuiManager.Instance.HasCap( GuiClr.App.AppCaps_t.siteView ) )
                      DialogManager.ShowModalMessageBox( EagleClr.Localization.GetString( "SaveViewSaveFailureText" ) % m_name,
                                                         EagleClr.Localization.GetString( "MainWindowTitle" ) );
                }

@@ -60,6 +60,13 @@ namespace GuiClr.App.Enums
         Thumbnail = thumbnailQuery,
         Pos = posQuery,
         Alarm = alarmQuery,
-        Bookmark = bookmarkQuery
+        Bookmark = bookmarkQuery,
+        EventSearch = eventQuery,
+        PixelSearch = pixelQuery,
+        LicensePlateSearch = lprQuery,
+        ThumbnailSearch = thumbnailQuery,
+        PosTxnSearch = posQuery,
+        AlarmSearch = alarmQuery,
+        BookmarkSearch = bookmarkQuery
     }
 }

@@ -615,6 +615,19 @@ public enum Error
                 RestApiInvalidToken = -2004,
                 RestApiSessionExpired = -2005,
                 RestApiRequestTimeout = -2006,
+                /// <summary>
+                /// The LPR channel setup of a program with no server properties to read them from
+                /// (the view window's LPR channels, 018).
+                /// </summary>
+                ARS_PROPERTIES_DISABLED = -2007,
+                /// <summary>
+                /// Names the view window (018) gives existing codes: success, an invalid response, an
+                /// HTTP request the server refused, and the refusal of a user not signed in.
+                /// </summary>
+                Ok = Success,
+                INVALID_RESPONSE = InvalidResponse,
+                RESPONSE_ERROR = InvalidResponse,
+                SRP_INVALID_USER_NAME_PASSWORD = AuthenticationFailed,
             };
 
     /// <summary>

@@ -172,6 +172,7 @@ namespace GuiClr.App
         SetViewLayout9 = layout9,
         SetViewLayout10 = layout10,
         SetViewLayoutRight = layoutNext,
+        SetViewLayoutJoystick = selectLayout,
         SetViewLayoutLeft = layoutPrevious,
         SetViewPanelLive = goLive,
         SetViewPanelPlayback = goPlayback,
@@ -1044,7 +1045,17 @@ namespace GuiClr.App
         NoAnalyticsFeaturesAvailable = 66,
         EnableLdapNestedGroups = 67,
         LdapSecurity = 68,
-        Backup = 256
+        Backup = 256,
+        /// <summary>
+        /// The names the view window (018) tests: a server that places saved views, maps and web
+        /// links in its site tree (and takes them as site-view items first), and one that serves
+        /// its web pages over HTTPS.
+        /// </summary>
+        SiteTree = AddSiteViewItem,
+        ConfigItemSupport = AddSiteViewItem,
+        DomainMapSupport = AddSiteViewItem,
+        SharePointLinkSupport = AddSiteViewItem,
+        HttpsWebServerSupport = HttpsWebApps
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
