@@ -195,6 +195,15 @@ namespace GuiClr.ViewWindow
 
 		public IEnumerable<TaskGroup> TaskGroups => m_taskGroups;
 
+		/// <summary>
+		/// The help, user guide, feedback and bug report commands the menu shows under its groups
+		/// (singletons, so the menu's help completion closes it).
+		/// </summary>
+		public IEnumerable<System.Windows.Input.ICommand> HelpCommands => new System.Windows.Input.ICommand[]
+		{
+			HelpTaskCommand.Instance, UserGuideCommand.Instance, SendFeedbackCommand.Instance, SystemBugReportCommand.Instance
+		};
+
         /// <summary>
         /// Operator precedence makes this (servers support the types and identity search allowed)
         /// or the config flag; when the flag is true the entry shows regardless of server support.
