@@ -56,7 +56,7 @@ namespace GuiClr.ViewWindow
             title.SetValue(TextBlock.MarginProperty, new Thickness(4, 2, 4, 2));
 
             var acknowledge = new FrameworkElementFactory(typeof(Button));
-            acknowledge.SetValue(ContentControl.ContentProperty, Localization.GetString("AlarmPanelAcknowledge"));
+            acknowledge.SetValue(ContentControl.ContentProperty, (string)Localization.GetString("AlarmPanelAcknowledge"));
             acknowledge.SetBinding(Button.CommandProperty, new Binding(nameof(AcknowledgeCommand)));
             acknowledge.SetBinding(UIElement.VisibilityProperty, new Binding(nameof(CanManuallyAcknowledge)) { Converter = new BooleanToVisibilityConverter() });
             acknowledge.SetValue(DockPanel.DockProperty, Dock.Right);

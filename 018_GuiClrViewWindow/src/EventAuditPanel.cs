@@ -54,7 +54,7 @@ namespace GuiClr.ViewWindow
 
         private static Button AddButton_(Panel panel, string textKey, string command)
         {
-            var button = new Button { Content = Localization.GetString(textKey), Margin = new Thickness(2) };
+            var button = new Button { Content = (string)Localization.GetString(textKey), Margin = new Thickness(2) };
             button.SetBinding(Button.CommandProperty, new Binding(command));
             panel.Children.Add(button);
             return button;
@@ -62,7 +62,7 @@ namespace GuiClr.ViewWindow
 
         private static void AddColumn_(GridView grid, string headerKey, string property)
         {
-            grid.Columns.Add(new GridViewColumn { Header = Localization.GetString(headerKey), DisplayMemberBinding = new Binding(property) });
+            grid.Columns.Add(new GridViewColumn { Header = (string)Localization.GetString(headerKey), DisplayMemberBinding = new Binding(property) });
         }
 
         private readonly EventVideoViewerPanel m_viewModel;
