@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using GuiClr;
 using Core = NativeHandles;
-using CmnSys = GuiClrCore__BackEnd__CmnSys;
-using NetSys = GuiClrCore__BackEnd__NetSys;
 
 namespace NativeHandles
 {
@@ -11,6 +9,14 @@ namespace NativeHandles
 	{
 		unsafe CmnSys.DeviceAddress* pNative;
 		unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+		/// <summary>
+		/// Frees the held native object and its deleter once; later calls find nothing to free.
+		/// </summary>
+		private unsafe void Clear()
+		{
+			Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+		}
 
 		private void Destruct_()
 		{

@@ -35,5 +35,13 @@ namespace NativeHandles
     private GuiClr.Client.Controls.DeviceInfoItemComboBoxNativeImpl* pNative;
 
     private IAutoNativePtrDeleter* m_pDeleter;
+
+    /// <summary>
+    /// Frees the held native object and its deleter once; later calls find nothing to free.
+    /// </summary>
+    private unsafe void Clear()
+    {
+        Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+    }
   }
 }

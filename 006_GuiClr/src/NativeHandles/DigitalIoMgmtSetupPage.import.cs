@@ -5,6 +5,14 @@ namespace NativeHandles
         private unsafe Eagle.NativeWordM* pNative;
         private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
         public unsafe Eagle.NativeWordM* op_MemberSelection()
         {
             return pNative;
@@ -38,6 +46,14 @@ namespace NativeHandles
     {
         private unsafe GuiClr.Client.SetupWindows.DigitalIoMgmtSetupPageNativeImpl* pNative;
         private unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
 
         public unsafe GuiClr.Client.SetupWindows.DigitalIoMgmtSetupPageNativeImpl* op_MemberSelection()
         {

@@ -12,6 +12,14 @@ namespace NativeHandles
 		private IAutoNativePtrDeleter*						m_pDeleter;
 
 		/// <summary>
+		/// Frees the held native object and its deleter once; later calls find nothing to free.
+		/// </summary>
+		private unsafe void Clear()
+		{
+			Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+		}
+
+		/// <summary>
 		/// The finalizer and Dispose both end in Clear, so the native object is released whether or
 		/// not Dispose is called.
 		/// </summary>

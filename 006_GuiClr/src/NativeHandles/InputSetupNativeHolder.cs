@@ -17,6 +17,14 @@ internal partial class InputSetupNativeHolder : IDisposable
    unsafe private GuiClr.Client.SetupWindows.InputSetupPageNativeImpl* pNative;
    unsafe private IAutoNativePtrDeleter* m_pDeleter;
 
+   /// <summary>
+   /// Frees the held native object and its deleter once; later calls find nothing to free.
+   /// </summary>
+   private unsafe void Clear()
+   {
+       Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+   }
+
    private void Destruct_() {
       Clear();
    }

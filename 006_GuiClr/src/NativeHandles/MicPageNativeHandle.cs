@@ -7,10 +7,6 @@ using GuiClr.Base.Controls;
 using GuiClr.Base.Helpers;
 using Core = NativeHandles;
 using Log = Eagle.Log;
-using CmnSys = GuiClrCore__BackEnd__CmnSys;
-using Eagle = GuiClrCore__BackEnd__CmnSys.Eagle;
-using ObjectType = GuiClrCore__BackEnd__CmnSys.ObjectType;
-using NetSys = GuiClrCore__BackEnd__NetSys;
 
 namespace NativeHandles
 {
@@ -18,6 +14,14 @@ namespace NativeHandles
 	{
 		unsafe GuiClr.Client.SetupWindows.DeviceMicrophoneSetupPageNativeImpl* pNative;
 		unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+		/// <summary>
+		/// Frees the held native object and its deleter once; later calls find nothing to free.
+		/// </summary>
+		private unsafe void Clear()
+		{
+			Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+		}
 
 		private void Destruct_()
 		{

@@ -7,6 +7,14 @@ namespace NativeHandles
     {
         unsafe GuiClr.Client.SetupWindows.BandwidthSetupDeviceNativeImpl* pNative;
         unsafe IAutoNativePtrDeleter* m_pDeleter; 
+
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
         
         /// <summary>
         /// The finalizer and both Dispose paths all just call Clear, so Clear must cope with being

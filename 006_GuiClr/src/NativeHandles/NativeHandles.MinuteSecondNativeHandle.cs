@@ -21,6 +21,14 @@ namespace NativeHandles
 
 		unsafe private GuiClr.Client.Controls.MinuteSecondInfoItemControlNativeImpl* pNative;
 		unsafe private IAutoNativePtrDeleter* m_pDeleter;
+
+		/// <summary>
+		/// Frees the held native object and its deleter once; later calls find nothing to free.
+		/// </summary>
+		private unsafe void Clear()
+		{
+			Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+		}
 		/// <summary>
 		/// Both dispose paths call Clear, so the native object is released whether disposal is
 		/// explicit or comes from the finalizer.

@@ -11,6 +11,14 @@ namespace NativeHandles
 
 		unsafe private GuiClr.Client.Controls.NumericInfoItemNativeImpl* pNative;
 		unsafe private IAutoNativePtrDeleter* m_pDeleter;
+
+		/// <summary>
+		/// Frees the held native object and its deleter once; later calls find nothing to free.
+		/// </summary>
+		private unsafe void Clear()
+		{
+			Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+		}
 		/// <summary>
 		/// Clear runs on both the disposing and the finalizer path.
 		/// </summary>

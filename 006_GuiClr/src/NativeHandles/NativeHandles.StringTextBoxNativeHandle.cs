@@ -18,6 +18,14 @@ namespace NativeHandles
 
 		unsafe private GuiClr.Client.Controls.StringInfoItemTextBoxNativeImpl* pNative;
 		unsafe private IAutoNativePtrDeleter* m_pDeleter;
+
+		/// <summary>
+		/// Frees the held native object and its deleter once; later calls find nothing to free.
+		/// </summary>
+		private unsafe void Clear()
+		{
+			Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+		}
 		/// <summary>
 		/// Both dispose paths release the native object through Clear.
 		/// </summary>

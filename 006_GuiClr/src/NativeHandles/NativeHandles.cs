@@ -46,6 +46,14 @@ namespace NativeHandles
         private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
         /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
+        /// <summary>
         /// Same pattern as the other handles: both the finalizer and Dispose reach Clear.
         /// </summary>
         ~FindDeviceFormNative()
@@ -74,6 +82,14 @@ namespace NativeHandles
     {
         private unsafe DisconnectedDeviceFormNativeImpl* pNative;
         private unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
 
         /// <summary>
         /// Same pattern as the other handles: both the finalizer and Dispose reach Clear.

@@ -14,6 +14,14 @@ internal unsafe partial class NativePageHandle : IDisposable
     private IAutoNativePtrDeleter* m_pDeleter;
 
     /// <summary>
+    /// Frees the held native object and its deleter once; later calls find nothing to free.
+    /// </summary>
+    private unsafe void Clear()
+    {
+        Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+    }
+
+    /// <summary>
     /// The finalizer still calls Clear so the native object is released when Dispose was never
     /// called.
     /// </summary>

@@ -10,6 +10,14 @@ namespace NativeHandles {
 		/// </summary>
 		private GuiClr.Client.ViewControls.ControlSetSetupVCNativeImpl* pNative;
 		private IAutoNativePtrDeleter* m_pDeleter;
+
+		/// <summary>
+		/// Frees the held native object and its deleter once; later calls find nothing to free.
+		/// </summary>
+		private unsafe void Clear()
+		{
+			Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+		}
 		#region Construction Destruction
 		private void Destruct_() {
 			Clear();

@@ -12,6 +12,14 @@ namespace NativeHandles
         private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
         /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
+        /// <summary>
         /// The returned pointer is valid only until this handle is disposed.
         /// </summary>
         public unsafe GuiClr.Client.RuleMgmt.RuleControlNativeImpl* GetRef()

@@ -10,6 +10,14 @@ namespace NativeHandles
         private unsafe GuiClr.Client.ScheduleMgmt.ScheduleEditControlNativeImpl* pNative;
         private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
         public unsafe GuiClr.Client.ScheduleMgmt.ScheduleEditControlNativeImpl* GetRef()
         {
             return pNative;
@@ -40,6 +48,14 @@ namespace NativeHandles
         private unsafe boost.NativeRecordHeath* pNative;
         private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
         public unsafe boost.NativeRecordHeath* GetRef()
         {
             return pNative;
@@ -61,6 +77,14 @@ namespace NativeHandles
     {
         private unsafe GuiClr.Client.ScheduleMgmt.ScheduleEditFormNativeImpl* pNative;
         private unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
 
         public unsafe GuiClr.Client.ScheduleMgmt.ScheduleEditFormNativeImpl* GetRef()
         {

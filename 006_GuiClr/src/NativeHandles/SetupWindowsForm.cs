@@ -15,6 +15,14 @@ namespace NativeHandles
         unsafe IAutoNativePtrDeleter* m_pDeleter;
 
         /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
+        /// <summary>
         /// The finalizer calls the same Clear as explicit disposal, so the native object is
         /// released even if Dispose is never called.
         /// </summary>

@@ -7,7 +7,6 @@ using GuiClr.Base.Controls;
 using GuiClr.Base.Helpers;
 using Core = NativeHandles;
 using Log = Eagle.Log;
-using ObjectType = GuiClrCore__BackEnd__CmnSys.ObjectType;
 
 namespace NativeHandles
 {
@@ -15,6 +14,14 @@ namespace NativeHandles
 	{
 		unsafe GuiClr.Client.SetupWindows.DeviceSpeakerSetupPageNativeImpl* pNative;
 		unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+		/// <summary>
+		/// Frees the held native object and its deleter once; later calls find nothing to free.
+		/// </summary>
+		private unsafe void Clear()
+		{
+			Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+		}
 
 		private void Destruct_()
 		{

@@ -15,6 +15,14 @@ partial class WatchGroupNativeHandle : IDisposable
 	unsafe WizardPaneWatchGroupNativeImpl*	pNative;
 	unsafe IAutoNativePtrDeleter*			m_pDeleter;
 
+	/// <summary>
+	/// Frees the held native object and its deleter once; later calls find nothing to free.
+	/// </summary>
+	private unsafe void Clear()
+	{
+		Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+	}
+
 	public void Dispose()
 	{
 		this.Dispose(true);

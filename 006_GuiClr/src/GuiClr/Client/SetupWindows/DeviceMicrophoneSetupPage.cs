@@ -10,9 +10,6 @@ using GuiClr.Client.Controls;
 using GuiClr.Forms;
 using GuiClr.ImagePanel;
 using Core = NativeHandles;
-using Dev = GuiClrCore__BackEnd__CmnSys.Device;
-using Eagle = GuiClrCore__BackEnd__CmnSys.Eagle;
-using GI = GuiClrCore__BackEnd__CmnSys.GuiInternal;
 using System.Runtime.InteropServices;
 
 namespace GuiClr.Client.SetupWindows

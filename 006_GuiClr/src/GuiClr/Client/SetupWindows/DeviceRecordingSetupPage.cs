@@ -9,8 +9,6 @@ using GuiClr.Base.Helpers;
 using GuiClr.Client;
 using GuiClr.Client.Controls;
 using GuiClr.Forms;
-using CmnSys = GuiClrCore__BackEnd__CmnSys;
-using Eagle = GuiClrCore__BackEnd__CmnSys.Eagle;
 
 namespace GuiClr.Client.SetupWindows
 {

@@ -8,9 +8,6 @@ using GuiClr.Base.Helpers;
 using GuiClr.Client;
 using GuiClr.Client.Controls;
 using Core = NativeHandles;
-using Dev = GuiClrCore__BackEnd__CmnSys.Device;
-using Eagle = GuiClrCore__BackEnd__CmnSys.Eagle;
-using GI = GuiClrCore__BackEnd__CmnSys.GuiInternal;
 using System.Runtime.InteropServices;
 
 namespace GuiClr.Client.SetupWindows

@@ -245,6 +245,14 @@ internal partial class GroupEditNativeHandle : IDisposable
 
 unsafe private GuiClr.Client.SetupWindows.GroupEditFormNativeImpl* pNative;
 unsafe private IAutoNativePtrDeleter* m_pDeleter;
+
+/// <summary>
+/// Frees the held native object and its deleter once; later calls find nothing to free.
+/// </summary>
+private unsafe void Clear()
+{
+    Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+}
 }
 }
 
@@ -286,6 +294,14 @@ internal partial class ImageAcquisitionNativeHandle : IDisposable
 
 	unsafe private GuiClr.Client.SetupWindows.ImageAcquisitionSetupPageNativeImpl* pNative;
 unsafe private IAutoNativePtrDeleter* m_pDeleter;
+
+/// <summary>
+/// Frees the held native object and its deleter once; later calls find nothing to free.
+/// </summary>
+private unsafe void Clear()
+{
+    Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+}
 }
 
 }

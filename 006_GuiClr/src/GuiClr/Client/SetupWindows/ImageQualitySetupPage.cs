@@ -122,6 +122,14 @@ internal partial class ImportSettingsNativeHolder : IDisposable
    unsafe private GuiClr.Client.SetupWindows.ImportClientSettingsPageNativeImpl* pNative;
    unsafe private IAutoNativePtrDeleter* m_pDeleter;
 
+   /// <summary>
+   /// Frees the held native object and its deleter once; later calls find nothing to free.
+   /// </summary>
+   private unsafe void Clear()
+   {
+       Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+   }
+
    public void Dispose() {
       Dispose( true );
       GC.SuppressFinalize( this );

@@ -2,9 +2,6 @@ using System.Windows.Forms;
 using GuiClr.Base;
 using GuiClr.Client.Controls;
 using GuiClr.Forms;
-using CmnSys = GuiClrCore__BackEnd__CmnSys;
-using Eagle = GuiClrCore__BackEnd__CmnSys.Eagle;
-using NetSys = GuiClrCore__BackEnd__NetSys;
 
 namespace GuiClr.Client.SetupWindows
 {

@@ -164,6 +164,14 @@ partial class SourceProviderNativeHandle : IDisposable
 	unsafe WizardPaneSourceProviderNativeImpl*	pNative;
 	unsafe IAutoNativePtrDeleter*				m_pDeleter;
 
+	/// <summary>
+	/// Frees the held native object and its deleter once; later calls find nothing to free.
+	/// </summary>
+	private unsafe void Clear()
+	{
+		Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+	}
+
 	public void Dispose()
 	{
 		this.Dispose(true);
