@@ -8,6 +8,14 @@ namespace NativeHandles
 		private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
 		/// <summary>
+		/// Frees the held native object and its deleter once; later calls find nothing to free.
+		/// </summary>
+		private unsafe void Clear()
+		{
+			Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+		}
+
+		/// <summary>
 		/// The finalizer still runs Clear when Dispose was never called.
 		/// </summary>
 		~AlarmInfoNativeHolder()
@@ -40,6 +48,14 @@ namespace NativeHandles
 	{
 		private unsafe GuiClr.Alarms.AlarmListItemNativeImpl* pNative;
 		private unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+		/// <summary>
+		/// Frees the held native object and its deleter once; later calls find nothing to free.
+		/// </summary>
+		private unsafe void Clear()
+		{
+			Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+		}
 
 		~AlarmItemNative()
 		{

@@ -11,6 +11,14 @@ namespace NativeHandles
 		private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
 		/// <summary>
+		/// Frees the held native object and its deleter once; later calls find nothing to free.
+		/// </summary>
+		private unsafe void Clear()
+		{
+			Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+		}
+
+		/// <summary>
 		/// Returns the raw native pointer. The caller does not own it, and it is only valid until
 		/// Dispose.
 		/// </summary>

@@ -80,6 +80,14 @@ namespace NativeHandles
         unsafe boost.NativeLongHandle *pNative;
         unsafe IAutoNativePtrDeleter *m_pDeleter;
 
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
         ~NativePtrHolder()
         {
             Dispose(false);
@@ -219,6 +227,14 @@ namespace NativeHandles
     {
         unsafe GuiClr.Panels.WebPanelNativeImpl *pNative;
         unsafe IAutoNativePtrDeleter *m_pDeleter;
+
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
 
         ~WebPanelNativeHolder()
         {
@@ -964,6 +980,14 @@ namespace NativeHandles
     {
         unsafe GuiClr.TextTransact.TextTransactVCNativeImpl *pNative;
         unsafe IAutoNativePtrDeleter *m_pDeleter;
+
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
 
         ~TextTransactNativeHolder()
         {

@@ -125,6 +125,14 @@ namespace NativeHandles
         unsafe IAutoNativePtrDeleter* m_pDeleter;
 
         /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
+        /// <summary>
         /// The finalizer frees the native map view through Clear when Dispose was never called.
         /// </summary>
         ~NativeMapViewPtrHolder()

@@ -9,6 +9,14 @@ namespace NativeHandles
         private GuiClr.Maps.MapAlarmManagerNativeImpl* pNative;
         private IAutoNativePtrDeleter* m_pDeleter;
 
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
         /// <summary>Access the native object</summary>
         public GuiClr.Maps.MapAlarmManagerNativeImpl* GetRef()
         {

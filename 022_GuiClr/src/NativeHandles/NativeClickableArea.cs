@@ -10,6 +10,14 @@ internal partial class NativeClickableArea : IDisposable
 
 	private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
+	/// <summary>
+	/// Frees the held native object and its deleter once; later calls find nothing to free.
+	/// </summary>
+	private unsafe void Clear()
+	{
+		Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+	}
+
 	public unsafe MapObjectClickableAreaNativeImpl* GetRef()
 	{
 		return pNative;

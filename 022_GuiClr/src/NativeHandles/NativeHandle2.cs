@@ -12,6 +12,14 @@ namespace NativeHandles
     private unsafe GuiClr.ViewWindow.PtzTourFormNativeImpl* pNative;
     private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
+    /// <summary>
+    /// Frees the held native object and its deleter once; later calls find nothing to free.
+    /// </summary>
+    private unsafe void Clear()
+    {
+        Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+    }
+
     public unsafe GuiClr.ViewWindow.PtzTourFormNativeImpl* GetRef()
     {
       return pNative;

@@ -14,6 +14,14 @@ namespace NativeHandles
         unsafe private IAutoNativePtrDeleter* m_pDeleter;
 
         /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
+        /// <summary>
         /// Deference this object in native land.
         /// </summary>
         /// <returns>A pointer to this object</returns>

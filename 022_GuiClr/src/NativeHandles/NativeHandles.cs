@@ -94,6 +94,14 @@ internal unsafe partial class NativePointerHolder : IDisposable
 	private TransactionViewNativeImpl* pNative;
 	private IAutoNativePtrDeleter* m_pDeleter;
 
+	/// <summary>
+	/// Frees the held native object and its deleter once; later calls find nothing to free.
+	/// </summary>
+	private unsafe void Clear()
+	{
+		Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+	}
+
 	~NativePointerHolder()
 	{
 		Dispose(false);

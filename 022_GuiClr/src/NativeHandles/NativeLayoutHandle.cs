@@ -12,6 +12,14 @@ namespace NativeHandles
 		private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
 		/// <summary>
+		/// Frees the held native object and its deleter once; later calls find nothing to free.
+		/// </summary>
+		private unsafe void Clear()
+		{
+			Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+		}
+
+		/// <summary>
 		/// All release work goes through Clear, whether or not disposing is set.
 		/// </summary>
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -8,6 +8,14 @@ namespace NativeHandles
         unsafe GuiClr.Panels.ExportNativeImpl* pNative;
         unsafe IAutoNativePtrDeleter* m_pDeleter;
 
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
         void ReleaseOnDispose() {
             Clear();
         }

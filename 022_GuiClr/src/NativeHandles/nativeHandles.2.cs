@@ -140,6 +140,14 @@ namespace NativeHandles
         private UserNotificationManagerNativeImpl* pNative;
         private IAutoNativePtrDeleter* m_pDeleter;
 
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
         ~UserNotificationHandle()
         {
             Dispose(false);

@@ -366,6 +366,14 @@ namespace NativeHandles
 
 		private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
+		/// <summary>
+		/// Frees the held native object and its deleter once; later calls find nothing to free.
+		/// </summary>
+		private unsafe void Clear()
+		{
+			Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+		}
+
 		~BookmarkFormNativeHolder()
 		{
 			this.Dispose(false);
@@ -921,6 +929,14 @@ namespace NativeHandles
 		private unsafe boost.BoostControlBlock* pNative;
 
 		private unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+		/// <summary>
+		/// Frees the held native object and its deleter once; later calls find nothing to free.
+		/// </summary>
+		private unsafe void Clear()
+		{
+			Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+		}
 
 		~BookmarkNativeHolder()
 		{
