@@ -12,6 +12,14 @@ namespace Owl
     private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
     /// <summary>
+    /// Frees the held native object and its deleter once; later calls find nothing to free.
+    /// </summary>
+    private unsafe void Clear()
+    {
+        Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+    }
+
+    /// <summary>
     /// Returns the raw pointer without transferring ownership; it must not be used after Dispose.
     /// </summary>
     public unsafe DeviceTreeDeviceNodeNativeImpl* GetRef()

@@ -13,6 +13,14 @@ namespace Owl
     private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
     /// <summary>
+    /// Frees the held native object and its deleter once; later calls find nothing to free.
+    /// </summary>
+    private unsafe void Clear()
+    {
+        Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+    }
+
+    /// <summary>
     /// Both paths clear the native tab, so it is released even when only the finaliser runs.
     /// </summary>
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)

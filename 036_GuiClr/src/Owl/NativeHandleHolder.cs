@@ -11,6 +11,14 @@ namespace Owl
     private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
     /// <summary>
+    /// Frees the held native object and its deleter once; later calls find nothing to free.
+    /// </summary>
+    private unsafe void Clear()
+    {
+        Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+    }
+
+    /// <summary>
     /// Both paths clear the native coordinates, so they are released even when only the finaliser
     /// runs.
     /// </summary>

@@ -9,6 +9,14 @@ namespace Owl
     private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
     /// <summary>
+    /// Frees the held native object and its deleter once; later calls find nothing to free.
+    /// </summary>
+    private unsafe void Clear()
+    {
+        Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+    }
+
+    /// <summary>
     /// The finalizer releases the native site group if Dispose was never called.
     /// </summary>
     ~NativeSiteGroupHolder()

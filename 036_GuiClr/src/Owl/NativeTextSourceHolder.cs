@@ -9,6 +9,14 @@ namespace Owl
     private unsafe DeviceTreeTextSourceNodeNativeImpl* pNative;
     private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
+    /// <summary>
+    /// Frees the held native object and its deleter once; later calls find nothing to free.
+    /// </summary>
+    private unsafe void Clear()
+    {
+        Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+    }
+
     ~NativeTextSourceHolder()
     {
       // Safety net for when the owning node is collected without being disposed.

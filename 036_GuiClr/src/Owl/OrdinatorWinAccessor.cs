@@ -130,6 +130,14 @@ namespace Owl
 
         unsafe IAutoNativePtrDeleter * m_pDeleter;
 
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
         private void OnDispose()
         {
             Clear();

@@ -38,6 +38,14 @@ internal partial class SiteEditorTreeNativeOwner : IDisposable
 
     private unsafe GuiClr.DeviceTree.SiteEditorTreeNativeImpl * pNative;
     private unsafe IAutoNativePtrDeleter * m_pDeleter;
+
+    /// <summary>
+    /// Frees the held native object and its deleter once; later calls find nothing to free.
+    /// </summary>
+    private unsafe void Clear()
+    {
+        Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+    }
 }
 }
 
