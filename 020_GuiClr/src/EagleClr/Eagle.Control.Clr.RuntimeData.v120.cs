@@ -11,6 +11,14 @@ namespace EagleClr
     unsafe Eagle.Fn.Detail.FnRemover* pNative;
     unsafe IAutoNativePtrDeleter* m_pDeleter;
 
+    /// <summary>
+    /// Frees the held native object and its deleter once; later calls find nothing to free.
+    /// </summary>
+    private unsafe void Clear()
+    {
+        Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+    }
+
     [
     HandleProcessCorruptedStateExceptions
     ]
@@ -42,6 +50,14 @@ namespace EagleClr
   {
     unsafe GuiClr.Maps.MapNativeImpl* pNative;
     unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+    /// <summary>
+    /// Frees the held native object and its deleter once; later calls find nothing to free.
+    /// </summary>
+    private unsafe void Clear()
+    {
+        Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+    }
 
     [
     HandleProcessCorruptedStateExceptions

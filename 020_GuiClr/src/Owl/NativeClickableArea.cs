@@ -12,6 +12,14 @@ namespace Owl
         unsafe GuiClr.Maps.MapObjectClickableAreaNativeImpl* pNative;
         unsafe IAutoNativePtrDeleter* m_pDeleter;
 
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
         private void Finalize_()
         {
             Clear();

@@ -14,6 +14,14 @@ namespace Owl
         private IAutoNativePtrDeleter* m_pDeleter;
 
         /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
+        /// <summary>
         /// Finalize
         /// </summary>
         ~NativeMapHandle() { Dispose(false); }

@@ -63,6 +63,14 @@ namespace Owl
 		}
 		private unsafe std.NativeObject* pNative;
 		private unsafe IAutoNativePtrDeleter* m_pDeleter;
+
+		/// <summary>
+		/// Frees the held native object and its deleter once; later calls find nothing to free.
+		/// </summary>
+		private unsafe void Clear()
+		{
+			Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+		}
 		#endregion
 	}
 }
