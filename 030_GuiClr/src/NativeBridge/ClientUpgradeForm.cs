@@ -129,6 +129,14 @@ internal unsafe partial class ClientUpgradeNativeRef : IDisposable
     private GuiClr.Forms.ClientUpgradeFormNativeImpl* pNative;
     private IAutoNativePtrDeleter* m_pDeleter;
 
+    /// <summary>
+    /// Frees the held native object and its deleter once; later calls find nothing to free.
+    /// </summary>
+    private unsafe void Clear()
+    {
+        Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+    }
+
     ~ClientUpgradeNativeRef()
     {
         Dispose(false);

@@ -247,6 +247,14 @@ namespace ViewerUi
 
         unsafe private er* pNative;
         unsafe private IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
     }
 }
 namespace GuiClr.ControlTemplates
@@ -283,6 +291,14 @@ namespace ViewerUi
 
         unsafe private es* pNative;
         unsafe private IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
     }
 }
 namespace GuiClr.ControlTemplates
@@ -319,6 +335,14 @@ namespace ViewerUi
 
         unsafe private et* pNative;
         unsafe private IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
     }
 }
 namespace GuiClr.ControlTemplates
@@ -355,6 +379,14 @@ namespace ViewerUi
 
         unsafe private eu* pNative;
         unsafe private IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
     }
 }
 namespace GuiClr.ControlTemplates
@@ -386,5 +418,13 @@ namespace ViewerUi
 
         unsafe private ClientSystemVCNativeImpl* pNative;
         unsafe private IAutoNativePtrDeleter* m_pDeleter;
+
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
     }
 }
