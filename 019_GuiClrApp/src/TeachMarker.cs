@@ -1,4 +1,5 @@
 using EagleClr;
+using GuiClr.Base.Helpers;
 using ProtoBuf;
 using System;
 
@@ -133,6 +134,6 @@ namespace GuiClr.App
             get => DetectionClassStringConverter.DetectionClassToLocalizedString((DetectionClass)ObjectClass);
         }
 
-        private DateTimeFormatter m_dateTimeFormatter = new DateTimeFormatter();
+        private GuiClr.Base.Helpers.DateTimeFormatter m_dateTimeFormatter = new GuiClr.Base.Helpers.DateTimeFormatter();
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using EagleClr;
+using Localization = EagleClr.Localization;
 using EagleCs;
 using GuiClr.App;
 using GuiClr.Bookmarks;
@@ -103,7 +104,7 @@ namespace GuiClr.Search
             if (DialogManager.ShowModalMessageBox(
                 this, 
                 Localization.GetString("BookmarkMultiBookmarkSettingsTitle"),
-                DialogManager.Buttons.OKCancel) == true)
+                DialogManager.Buttons.OkCancel) == true)
             {
                 await CreateBookmarks_();
             }
@@ -154,7 +155,7 @@ namespace GuiClr.Search
                         Localization.GetString("BookmarkSaveError"),
                         null,
                         DialogManager.Buttons.OK,
-                        DialogManager.Icon.Failed);
+                        DialogManager.Icon.Error);
                 m_bookmarkVC.CommitResult -= OnCommitResult_;
                 return;
             }
@@ -180,7 +181,7 @@ namespace GuiClr.Search
                             Localization.GetString("BookmarkSaveError"),
                             null,
                             DialogManager.Buttons.OK,
-                            DialogManager.Icon.Failed);
+                            DialogManager.Icon.Error);
                 return;
             }
         }

@@ -182,6 +182,7 @@ public enum Error
                 SUCCESS = Success,
                 eSuccess = Success,
                 e_NONE = Success,
+                None = Success,
                 EV_SUCCESS = Success,
                 /// <summary>
                 /// Generic failure, used when no more specific code applies.
@@ -623,7 +624,8 @@ public enum Error
     
     /// <summary>
     /// Ordered by rising seriousness, with Unknown at 0 below Debug, so "at least Warning" is a
-    /// numeric comparison. Information and Message are the names the GUI gives Info.
+    /// numeric comparison. Information and Message are the names the GUI gives Info; the P_ names
+    /// are the ones the audit's severity filter gives the three levels it offers.
     /// </summary>
     public enum Severity
     {
@@ -632,9 +634,13 @@ public enum Error
         Info = 2,
         Information = Info,
         Message = Info,
+        P_INFO = Info,
+        P_WARNING = Warning,
+        P_ERROR = Error,
         Warning = 3,
         Error = 4,
-        Fatal = 5
+        Fatal = 5,
+        Critical = Fatal
     };
 
     /// <summary>
