@@ -1390,3 +1390,14 @@ namespace NativeHandles
         private long _storage;
     }
 }
+
+namespace GuiClr.Timeline
+{
+    // The native half of a timeline row's data-graphics buffer (NativeHandles.NativeBufferHandle).
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct TimelineDataGraphicsBufferNativeImpl
+    {
+        private long _storage;
+    }
+}

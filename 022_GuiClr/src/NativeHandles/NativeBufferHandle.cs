@@ -20,16 +20,16 @@ namespace NativeHandles
             other.pNative = p;
 
             IAutoNativePtrDeleter* pDel = this.m_pDeleter;
-
-            /// <summary>
-            /// Frees the held native object and its deleter once; later calls find nothing to free.
-            /// </summary>
-            private unsafe void Clear()
-            {
-                Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
-            }
             this.m_pDeleter = other.m_pDeleter;
             other.m_pDeleter = pDel;
+        }
+
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
         }
 
         /// <summary>
