@@ -1393,8 +1393,9 @@ namespace NativeHandles
 
 namespace GuiClr.Timeline
 {
-    // The native half of a timeline row's data-graphics buffer (NativeHandles.NativeBufferHandle).
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    // The native half of a timeline row's data-graphics buffer (NativeHandles.NativeBufferHandle),
+    // moved here from Eagle/GuiClrViewWindow.cs.
+    [StructLayout(LayoutKind.Sequential, Size = 56)]
     [NativeCppClass]
     public struct TimelineDataGraphicsBufferNativeImpl
     {

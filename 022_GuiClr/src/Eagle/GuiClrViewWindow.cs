@@ -489,12 +489,6 @@ namespace GuiClr.Timeline
         long nativeData;
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 56)]
-    public struct TimelineDataGraphicsBufferNativeImpl
-    {
-        long nativeData;
-    }
-
     [StructLayout(LayoutKind.Sequential, Size = 136)]
     [System.Runtime.CompilerServices.UnsafeValueType()]
     struct TimelineDataGraphicsNativeImpl
