@@ -70,6 +70,24 @@ namespace NativeHandles
 
         // ////////////////////////////////////////////////////////////
 
+        /// <summary>
+        /// Detaches the subclass (on Dispose only), then frees the model storage that Initialize
+        /// allocated; the callback list goes with the model (as 010's ViewControlModelBase does).
+        /// </summary>
+        protected virtual unsafe void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                OnDetach_();
+            }
+            if (m_pModel != null)
+            {
+                Marshal.FreeHGlobal((IntPtr)m_pModel);
+                m_pModel = null;
+            }
+            m_pCbList = null;
+        }
+
         public void Dispose()
         {
             Dispose(true);
