@@ -6,6 +6,16 @@ namespace GuiClr.Client.ViewControls
 
     public abstract class SetupViewControl3 : NativeHandles.ControlModelBase, ISetupVC
     {
+        // The setup requests each view control sends to its native model (abstract here, as the
+        // interface leaves them to the concrete controls).
+        public abstract void CommitChanges(bool bIgnoreNonErrorResults);
+
+        public abstract void RevertChanges();
+
+        public abstract void RestoreDefaults();
+
+        public abstract int GetSetupPageError();
+
         public virtual CmnClient.SetupPageState_t GetSetupPageState()
         {
             return m_setupPageState;
