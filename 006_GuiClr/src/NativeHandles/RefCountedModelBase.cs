@@ -50,6 +50,24 @@ namespace NativeHandles
 
 		#region IDisposable Members
 
+		/// <summary>
+		/// Detaches the subclass (on Dispose only), then frees the model storage that Initialize
+		/// allocated; the callback list goes with the model.
+		/// </summary>
+		protected virtual unsafe void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				OnDetach_();
+			}
+			if (m_pModel != null)
+			{
+				Module1.@delete(m_pModel);
+				m_pModel = null;
+			}
+			m_pCbList = null;
+		}
+
 		public void Dispose()
 		{
 			this.Dispose(true);

@@ -99,6 +99,24 @@ namespace NativeHandles
 		///	Clean up any resources being used.
 		///	</summary>
 		///	<remarks>Derived from IDisposable.</remarks>
+		/// <summary>
+		/// Detaches the subclass (on Dispose only), then frees the model storage that Initialize
+		/// allocated; the callback list goes with the model.
+		/// </summary>
+		protected virtual unsafe void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				OnDetach_();
+			}
+			if (m_pModel != null)
+			{
+				Marshal.FreeHGlobal((IntPtr)m_pModel);
+				m_pModel = null;
+			}
+			m_pCbList = null;
+		}
+
 		public void Dispose()
 		{
 			Dispose( true );
