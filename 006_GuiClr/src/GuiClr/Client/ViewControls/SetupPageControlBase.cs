@@ -9,6 +9,16 @@ namespace GuiClr.Client.ViewControls
 	/// </summary>
 	public abstract class SetupPageControlBase : NativeHandles.ReferencedModelBase, ISetupVC
 	{
+		// The setup requests each view control sends to its native model (abstract here, as the
+		// interface leaves them to the concrete controls).
+		public abstract void CommitChanges(bool bIgnoreNonErrorResults);
+
+		public abstract void RevertChanges();
+
+		public abstract void RestoreDefaults();
+
+		public abstract int GetSetupPageError();
+
         private SetupPageState_t m_setupPageState;
 		private bool              m_isPendingCommit;
 		private bool              m_isPendingRevert;

@@ -11,6 +11,16 @@ namespace GuiClr.Client.ViewControls
 
 	public abstract class SetupViewControlBase2 : ViewControlBase3, ISetupVC
 	{
+		// The setup requests each view control sends to its native model (abstract here, as the
+		// interface leaves them to the concrete controls).
+		public abstract void CommitChanges(bool bIgnoreNonErrorResults);
+
+		public abstract void RevertChanges();
+
+		public abstract void RestoreDefaults();
+
+		public abstract int GetSetupPageError();
+
 		#region Events
 
 		public virtual CmnClient.SetupPageState_t GetSetupPageState()

@@ -9,6 +9,16 @@ namespace GuiClr.Client.ViewControls
 	/// </summary>
 	unsafe public abstract class SetupViewControlBase3 : RefCountedModelBase, ISetupVC
 	{
+		// The setup requests each view control sends to its native model (abstract here, as the
+		// interface leaves them to the concrete controls).
+		public abstract void CommitChanges(bool bIgnoreNonErrorResults);
+
+		public abstract void RevertChanges();
+
+		public abstract void RestoreDefaults();
+
+		public abstract int GetSetupPageError();
+
 		private VoidHandler Edited_;
 		private SetupPageStateHandler PageStateChanged_;
 		private ResultIdHandler CommitDone_;
