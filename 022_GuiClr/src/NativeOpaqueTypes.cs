@@ -1390,3 +1390,15 @@ namespace NativeHandles
         private long _storage;
     }
 }
+
+namespace GuiClr.Timeline
+{
+    // The native half of a timeline row's data-graphics buffer (NativeHandles.NativeBufferHandle),
+    // moved here from Eagle/GuiClrViewWindow.cs.
+    [StructLayout(LayoutKind.Sequential, Size = 56)]
+    [NativeCppClass]
+    public struct TimelineDataGraphicsBufferNativeImpl
+    {
+        private long _storage;
+    }
+}

@@ -25,6 +25,14 @@ namespace NativeHandles
         }
 
         /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
+        /// <summary>
         /// Both the finalizer and Dispose route through Clear to release the native object.
         /// </summary>
         protected virtual void Dispose(bool disposing)
