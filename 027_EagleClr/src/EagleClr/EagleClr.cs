@@ -639,7 +639,8 @@ public enum Error
         P_ERROR = Error,
         Warning = 3,
         Error = 4,
-        Fatal = 5
+        Fatal = 5,
+        Critical = Fatal
     };
 
     /// <summary>

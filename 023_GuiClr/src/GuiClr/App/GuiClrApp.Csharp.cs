@@ -808,7 +808,12 @@ namespace GuiClr.App
         SiteConfigureAccess = Setup,
         ViewEventAudit = ViewSystemLog,
         ViewLoginManagement = ManageUserSessions,
-        SystemHealthServerStatus = ViewServerStatus
+        SystemHealthServerStatus = ViewServerStatus,
+        // Other names 019 uses: an ungated command, PTZ control, and the appearance (identity
+        // related) search a watchlist alert opens.
+        INVALID = None,
+        PTZ_CONTROLS = ControlPTZ,
+        AppearanceSearch = IdentityRelatedSearch
     }
 
     /// <summary>
