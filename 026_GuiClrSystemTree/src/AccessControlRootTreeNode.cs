@@ -86,7 +86,7 @@ namespace GuiClr.SystemTree
                 {
                     bool isConnected = AccessControlRootStatus.IsConnected;
                     bool isAvailable = false;
-                    if (GuiManager.Instance.HasCap(AppCaps.Level2LicenseWebInterface))
+                    if (GuiManager.Instance.HasCap(AppCaps_t.SetupPanel))
                     {
                         isAvailable = isConnected && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.AccessControl,
                                    AccessControlRootStatus.Id);
