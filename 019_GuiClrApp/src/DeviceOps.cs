@@ -553,7 +553,7 @@ namespace GuiClr.App
             }
             else
             {
-                return ServerOps.GetAvailableAppearanceSearchCameraList(servers, systemCatalog, permissionsManager);
+                return ServerOps.GetAvailableAppearanceSearchCameraList(servers, systemCatalog, permissionsManager).ToList();
             }
             return availableCameraList;
         }

@@ -74,9 +74,9 @@ namespace GuiClr.App
 		private MenuItem CreateGrandDoorAccessMenuItem()
 		{
 			var grantAccessCommand = new GrantDoorAccessCommand(
-				accessControlId: m_accessControlGid,
+				accessControlGid: m_accessControlGid,
 				accessControlManager: GuiManager.Instance.AccessControlManager,
-				catalog: GuiManager.Instance.SystemCatalog,
+				systemCatalog: GuiManager.Instance.SystemCatalog,
 				alertFactory: new AlertFactory(),
 				alertManager: GuiManager.Instance.AlertManager)
 			{ Available = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ACCESS_CONTROL_DEVICE_CONTROL, m_accessControlGid) };
