@@ -115,6 +115,15 @@ namespace GuiClr.App
         {
         } 
 
+        /// <summary>
+        /// A new id. Ids here are plain 16-byte uuids with no parent part (see Module1.Ids.cs), so a
+        /// new one is a fresh random uuid; the cluster adds nothing to it.
+        /// </summary>
+        public static unsafe SiteGroupGid Generate(ClusterGid clusterGid)
+        {
+            return new SiteGroupGid((CmnSys.SiteGroupGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
+        }
+
         #endregion
 
         #region General
@@ -419,6 +428,15 @@ namespace GuiClr.App
         public static unsafe DeviceGid Create(DeviceGid device, ClusterGid clusterGid)
         {
             return new DeviceGid((CmnSys.DeviceGidInterop*)GidProtoConvert.NewBlock(Guid.Parse(device.GidAsString)));
+        }
+
+        /// <summary>
+        /// A new id: a fresh random uuid (ids here have no parent part, so the cluster, when
+        /// given, adds nothing to it).
+        /// </summary>
+        public static unsafe DeviceGid Generate(ClusterGid clusterGid = null)
+        {
+            return new DeviceGid((CmnSys.DeviceGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
         }
 
         #endregion
@@ -930,6 +948,15 @@ namespace GuiClr.App
         {
         } 
 
+        /// <summary>
+        /// A new id. Ids here are plain 16-byte uuids with no parent part (see Module1.Ids.cs), so a
+        /// new one is a fresh random uuid; the server adds nothing to it.
+        /// </summary>
+        public static unsafe TeachMarkerGid Generate(ServerGid serverGid)
+        {
+            return new TeachMarkerGid((CmnSys.TeachMarkerGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
+        }
+
         #endregion
 
         #region General
@@ -1372,6 +1399,15 @@ namespace GuiClr.App
         {
         } 
 
+        /// <summary>
+        /// A new id. Ids here are plain 16-byte uuids with no parent part (see Module1.Ids.cs), so a
+        /// new one is a fresh random uuid; the cluster adds nothing to it.
+        /// </summary>
+        public static unsafe LinkGid Generate(ClusterGid clusterGid)
+        {
+            return new LinkGid((CmnSys.LinkGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
+        }
+
         #endregion
 
         #region General
@@ -1458,6 +1494,24 @@ namespace GuiClr.App
         public unsafe GroupGid(CmnSys.GroupGidInterop* id): base(id)
         {
         } 
+
+        /// <summary>
+        /// A new id. Ids here are plain 16-byte uuids with no parent part (see Module1.Ids.cs), so a
+        /// new one is a fresh random uuid; the cluster adds nothing to it.
+        /// </summary>
+        public static unsafe GroupGid Generate(ClusterGid clusterGid)
+        {
+            return new GroupGid((CmnSys.GroupGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
+        }
+
+        /// <summary>
+        /// The same group id placed on another cluster: ids here have no cluster part, so it is a
+        /// copy of the group's id.
+        /// </summary>
+        public static unsafe GroupGid CreateGroupOnCluster(GroupGid group, ClusterGid clusterGid)
+        {
+            return new GroupGid((CmnSys.GroupGidInterop*)GidProtoConvert.NewBlock(Guid.Parse(group.GidAsString)));
+        }
 
         #endregion
 

@@ -380,6 +380,15 @@ namespace GuiClr.App
     }
 
     /// <summary>
+    /// A new id. Ids here are plain 16-byte uuids with no parent part (see Module1.Ids.cs), so a
+    /// new one is a fresh random uuid.
+    /// </summary>
+    public static unsafe ClusterGid Generate()
+    {
+      return new ClusterGid((CmnSys.ClusterGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
+    }
+
+    /// <summary>
     /// A cluster id is its own cluster id.
     /// </summary>
     public override unsafe ClusterGid ToClusterGid => this;
@@ -769,6 +778,15 @@ namespace GuiClr.App
     public unsafe LprWatchListGid(CmnSys.LprWatchListGidInterop* id)
     : base(id)
     {
+    }
+
+    /// <summary>
+    /// A new id. Ids here are plain 16-byte uuids with no parent part (see Module1.Ids.cs), so a
+    /// new one is a fresh random uuid; the cluster adds nothing to it.
+    /// </summary>
+    public static unsafe LprWatchListGid Generate(ClusterGid clusterGid)
+    {
+      return new LprWatchListGid((CmnSys.LprWatchListGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
     }
 
     public override GidType Type => GidType.LprWatchList;

@@ -83,6 +83,15 @@ namespace GuiClr.App
         public IdentityProviderGid(CmnSys.IdentityProviderGidInterop* id) : base(id)
         {
         }
+
+        /// <summary>
+        /// A new id: a fresh random uuid (ids here have no parent part, so the cluster, when
+        /// given, adds nothing to it).
+        /// </summary>
+        public static IdentityProviderGid Generate(ClusterGid clusterGid)
+        {
+            return new IdentityProviderGid((CmnSys.IdentityProviderGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
+        }
         public override GidType Type
         {
             get

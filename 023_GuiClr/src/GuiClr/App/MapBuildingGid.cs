@@ -98,6 +98,15 @@ namespace GuiClr.App
         }
 
         /// <summary>
+        /// A new id in a cluster: a fresh random uuid (ids here have no parent part; the id
+        /// knows its cluster).
+        /// </summary>
+        public static MapBuildingGid Generate(ClusterGid clusterGid)
+        {
+            return new MapBuildingGid((CmnSys.MapBuildingGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()), clusterGid);
+        }
+
+        /// <summary>
         /// The id of the building that a floor plan file names fmtId in a cluster: the same file id in
         /// the same cluster always gives the same id, so a re-imported plan updates its building.
         /// </summary>
@@ -137,6 +146,15 @@ namespace GuiClr.App
         {
 
         }
+
+        /// <summary>
+        /// A new id: a fresh random uuid (ids here have no parent part, so the cluster, when
+        /// given, adds nothing to it).
+        /// </summary>
+        public static new MapOutdoorGid Generate(ClusterGid clusterGid)
+        {
+            return new MapOutdoorGid((CmnSys.MapBuildingGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
+        }
     }
 
     /// <summary>
@@ -147,6 +165,15 @@ namespace GuiClr.App
         public MapNonLocatedGid(CmnSys.MapBuildingGidInterop* id) : base(id)
         {
 
+        }
+
+        /// <summary>
+        /// A new id: a fresh random uuid (ids here have no parent part, so the cluster, when
+        /// given, adds nothing to it).
+        /// </summary>
+        public static new MapNonLocatedGid Generate(ClusterGid clusterGid)
+        {
+            return new MapNonLocatedGid((CmnSys.MapBuildingGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
         }
     }
 }

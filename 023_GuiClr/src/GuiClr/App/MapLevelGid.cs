@@ -98,6 +98,15 @@ namespace GuiClr.App
         }
 
         /// <summary>
+        /// A new id in a cluster: a fresh random uuid (ids here have no parent part; the id
+        /// knows its cluster).
+        /// </summary>
+        public static MapLevelGid Generate(ClusterGid clusterGid)
+        {
+            return new MapLevelGid((CmnSys.MapLevelGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()), clusterGid);
+        }
+
+        /// <summary>
         /// The id of the level that a floor plan file names fmtId in a cluster: the same file id in
         /// the same cluster always gives the same id, so a re-imported plan updates its level.
         /// </summary>
