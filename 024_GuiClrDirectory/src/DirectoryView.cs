@@ -33,21 +33,11 @@ namespace GuiClr.Directory
         }
 
         /// <summary>
-        /// As ReadOnlyDirectoryView.Open, but the view is opened for writing.
+        /// The view is opened for writing.
         /// </summary>
-        public override void Open(IEnumerable<string> paths, Action<object, Error> openCompletedDelegate)
+        protected override ViewType OpenViewType_
         {
-            if(Disposed)
-                throw new ObjectDisposedException(GetType().Name);
-
-            string[] pathsArray = paths.ToArray();
-
-            ValidateOpenParameters_(pathsArray);
-
-            m_pathsList = pathsArray;
-            m_openCompletedDelegate = openCompletedDelegate;
-
-            m_directoryViewVC.Open(ViewType.write, m_pathsList.ToList());
+            get { return ViewType.write; }
         }
 
         public void DeleteKey(string key)

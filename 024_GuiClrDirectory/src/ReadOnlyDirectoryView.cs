@@ -108,7 +108,15 @@ namespace GuiClr.Directory
             m_pathsList = pathsArray;
             m_openCompletedDelegate = openCompletedDelegate;
 
-            m_directoryViewVC.Open(ViewType.Flat, m_pathsList.ToList());
+            m_directoryViewVC.Open(OpenViewType_, m_pathsList.ToList());
+        }
+
+        /// <summary>
+        /// The kind of view Open asks for: flat (read only) here; an editable view opens for writing.
+        /// </summary>
+        protected virtual ViewType OpenViewType_
+        {
+            get { return ViewType.Flat; }
         }
 
         public virtual void Close()

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using EagleClr;
 using Pb.CmnSys.Directory;
 
@@ -13,16 +14,9 @@ namespace GuiClr.App
         public ViewRequestResult(Error error, IEnumerable<ViewRequestFeedback> feedback)
         {
             Error = error;
-            var elems = new Dictionary<string, List<ResultElem>>();
-            foreach (ViewRequestFeedback item in feedback)
-            {
-                if (!elems.TryGetValue(item.path, out List<ResultElem> list))
-                    elems[item.path] = list = new List<ResultElem>();
-                list.Add(new ResultElem(item.path, (Severity)item.severity_level, item.message?.key, item.prompt_type != 0));
-            }
-            Results = new Dictionary<string, Result>();
-            foreach (KeyValuePair<string, List<ResultElem>> pair in elems)
-                Results[pair.Key] = new Result(pair.Value);
+            Results = feedback.GroupBy(item => item.path).ToDictionary(
+                group => group.Key,
+                group => new Result(group.Select(item => new ResultElem(item.path, (Severity)item.severity_level, item.message?.key, item.prompt_type != 0))));
         }
 
         public Error Error { get; }
