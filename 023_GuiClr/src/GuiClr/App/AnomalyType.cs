@@ -13,6 +13,22 @@ namespace GuiClr.App
         activityAnomalousSpeed = 1001,
         activityAnomalousDirection = 1002,
         activityObjectPresence = 1003,
-        activityMotionAbsence = 1004
+        activityMotionAbsence = 1004,
+
+        /// <summary>
+        /// The names the timeline filters (019) use: motion anomalies (1 to 4) and the unusual
+        /// activity ones (1001 to 1003).
+        /// </summary>
+        Unknown = unknown,
+        SpeedChange = anomalousSpeed,
+        DirectionChange = anomalousDirection,
+        Presence = objectPresence,
+        Absence = motionAbsence,
+        UnknownUnusual = unknown,
+        UnusualMotionPresence = objectPresence,
+        UnusualMotionAbsence = motionAbsence,
+        UnusualActivitySpeed = activityAnomalousSpeed,
+        UnusualActivityDirection = activityAnomalousDirection,
+        UnexpectedMotion = activityObjectPresence
     }
 }

@@ -23,6 +23,15 @@ namespace GuiClr.App
         Faces = FaceBiometricSignature,
         SurveillanceVideoV2 = 1 << 4,
         Buff256DetectionSummaryObject = 1 << 5,
-        DetectionSummaryObject = 1 << 6
+        DetectionSummaryObject = 1 << 6,
+
+        /// <summary>
+        /// The names DeviceOps (019) uses for plate and identity searches.
+        /// </summary>
+        LicensePlate = 1 << 7,
+        FaceDescriptor = FaceBiometricSignature,
+        IrisDescriptor = 1 << 8,
+        FACE_APPEARANCE_META_DATA = FaceBiometricSignature,
+        VEHICLE_APPEARANCE_META_DATA = Vehicle
     }
 }

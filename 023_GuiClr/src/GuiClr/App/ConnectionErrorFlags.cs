@@ -25,6 +25,22 @@ namespace GuiClr.App
         FactoryDefault = 0x800,
         CertValidationFailed = 0x1000,
         UnsecureConnection = 0x2000,
-        LegacyCameraCustomCertUnsupported = 0x4000
+        LegacyCameraCustomCertUnsupported = 0x4000,
+
+        /// <summary>
+        /// The names DeviceOps (019) uses for a root's connection errors; the login errors that
+        /// have no flag above take the next bits.
+        /// </summary>
+        CepConnectionFailure = Failed,
+        CepAuthenticationFailure = AuthFailed,
+        CepUsernamePasswordError = AuthFailed,
+        CepLicenseDenied = License,
+        CepRealmMismatch = WrongEndpoint,
+        CepCertExpired = CertValidationFailed,
+        CepCertNotYetValid = CertValidationFailed,
+        CepConfirmExpiredCert = CertValidationFailed,
+        ClePinRequired = 0x8000,
+        ClePinRequiredIncorrectPin = 0x10000,
+        CleIpAddressOverLimit = 0x20000
     }
 }

@@ -19,6 +19,7 @@ namespace GuiClr.App {
         /// The names the view window (018) uses.
         /// </summary>
         Camera = camera,
-        Ptz = ptz
+        Ptz = ptz,
+        EtCamera = camera
     }
 }

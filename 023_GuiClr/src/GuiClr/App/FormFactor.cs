@@ -8,6 +8,12 @@ namespace GuiClr.App
         Unknown = 0,
         Camera,
         Encoder,
-        Dome
+        Dome,
+
+        /// <summary>
+        /// The names DeviceOps (019) uses; a mini dome takes a value the wire's form factors (0 to 4) leave free.
+        /// </summary>
+        FfDome = Dome,
+        FfMini = 5
     }
 }

@@ -37,7 +37,9 @@ namespace GuiClr.App
         /// </summary>
         internal static unsafe Gid Create(GidType type, Guid id)
         {
-            Type gidClass = typeof(Gid).Assembly.GetType(typeof(Gid).Namespace + "." + type + "Gid");
+            // The first declared name: later ones (GtRoot, GtServer) are other callers' names for the same kind.
+            string name = typeof(GidType).GetFields(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(f => (GidType)f.GetValue(null) == type)?.Name ?? type.ToString();
+            Type gidClass = typeof(Gid).Assembly.GetType(typeof(Gid).Namespace + "." + name + "Gid");
             ConstructorInfo ctor = gidClass?.GetConstructors().FirstOrDefault(c => c.GetParameters().Length == 1 && c.GetParameters()[0].ParameterType.IsPointer);
             if (ctor == null)
                 throw new NotSupportedException("No id class for " + type);

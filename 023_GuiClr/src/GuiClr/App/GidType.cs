@@ -52,5 +52,11 @@ namespace GuiClr.App {
         MapLevel,
         MapBuilding,
         IdentityProvider,
+
+        /// <summary>
+        /// The names DeviceOps (019) uses: a root is a device.
+        /// </summary>
+        GtServer = Server,
+        GtRoot = Device,
     }
 }

@@ -412,7 +412,10 @@ namespace GuiClr.App
         AnalyticChannel = 6,
         AccessControlDoor = 7,
         AccessControlInput = 8,
-        AudioInputReplay = 9
+        AudioInputReplay = 9,
+        // The server-to-camera analytics link DeviceOps (019) follows.
+        LtAnalyticsDevice = 10,
+        LT_IEL_METADATA_MEDIAPLANE = LtAnalyticsDevice
     }
 
     unsafe delegate void LinksUpdateHandler(OpaqueBlock16_032* pUpdate);
@@ -814,7 +817,12 @@ namespace GuiClr.App
         // related) search a watchlist alert opens.
         INVALID = None,
         PTZ_CONTROLS = ControlPTZ,
-        AppearanceSearch = IdentityRelatedSearch
+        AppearanceSearch = IdentityRelatedSearch,
+        // DeviceOps' names: server analytics and server setup, and the plate snapshots of recorded video.
+        PrivEditAnalytics = SetupServerAnalytics,
+        PrivSetupServer = SetupServerGeneral,
+        PrivViewSnapshots = ViewRecordedVideo,
+        PRIV__META_DATA_APPEARANCE_SEARCH = IdentityRelatedSearch
     }
 
     /// <summary>
@@ -869,7 +877,9 @@ namespace GuiClr.App
         Pattern = hasPatterns,
         Tour = hasPresetTours,
         Aux = hasAux,
-        Menu = hasMenu
+        Menu = hasMenu,
+        PtzctHasPanTilt = hasContinuousPanTilt,
+        PtzctHasZoom = hasContinuousZoom
     }
 
     /// <summary>
@@ -955,7 +965,13 @@ namespace GuiClr.App
         SerialServer = 3,
         IoBoard = 4,
         Speaker = 5,
-        PresenceDetector = 6
+        PresenceDetector = 6,
+        // The names DeviceOps (019) uses; its digital IO roots are the IO boards.
+        RtCamera = Camera,
+        RtEncoder = Encoder,
+        RtSpeaker = Speaker,
+        RtDigitalIO = IoBoard,
+        RtPresenceDetector = PresenceDetector
     }
 
     /// <summary>
@@ -1194,7 +1210,32 @@ namespace GuiClr.App
         RuleObjectsInAreaAutotrack = 1099511627776UL,
         RadiometricTemperatureThreshold = 2199023255552UL,
         RadiometricTemperatureChange = 4398046511104UL,
-        WeaponDetection = 8796093022208UL
+        WeaponDetection = 8796093022208UL,
+        // The hidden capability names that DeviceOps tests. Their capabilities are not known here, so
+        // each gets bits that no named capability uses (44 and up; the last two names a pair of them):
+        // no device reports them until a maintainer gives each its real capability.
+        Dcap1 = 1UL << 44,
+        Dcap2 = 1UL << 45,
+        Dcap5 = 1UL << 46,
+        Dcap6 = 1UL << 47,
+        Dcap7 = 1UL << 48,
+        Dcap8 = 1UL << 49,
+        Dcap9 = 1UL << 50,
+        Dcap10 = 1UL << 51,
+        Dcap11 = 1UL << 52,
+        Dcap12 = 1UL << 53,
+        Dcap13 = 1UL << 54,
+        Dcap14 = 1UL << 55,
+        Dcap15 = 1UL << 56,
+        Dcap16 = 1UL << 57,
+        Dcap27 = 1UL << 58,
+        Dcap30 = 1UL << 59,
+        Dcap33 = 1UL << 60,
+        Dcap34 = 1UL << 61,
+        Dcap36 = 1UL << 62,
+        Dcap37 = 1UL << 63,
+        Dcap38 = (1UL << 44) | (1UL << 45),
+        Dcap39 = (1UL << 46) | (1UL << 47)
     }
 
     /// <summary>
