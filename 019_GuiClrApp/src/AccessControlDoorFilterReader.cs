@@ -10,12 +10,12 @@ namespace GuiClr.App
 	/// </summary>
 	public class AccessControlDoorFilterReader : AccessControlDoorFilterProxy, IAccessControlDoorFilterReader, IDisposable
 	{
-		private readonly Directory.IReadOnlyDirectoryView m_directoryView;
+		private readonly IReadOnlyDirectoryView m_directoryView;
 		private bool disposed = false;
 		private TimeSpan k_timeout = TimeSpan.FromSeconds(60);
 		public event EventHandler<DoorNodeFilterChangedEventArgs> DoorNodeFilterValueChanged;
 
-		public AccessControlDoorFilterReader(ClusterGid clusterGid, Directory.IReadOnlyDirectoryView directoryView)
+		public AccessControlDoorFilterReader(ClusterGid clusterGid, IReadOnlyDirectoryView directoryView)
 		{
 			m_clusterGid = clusterGid;
 			m_directoryView = directoryView;
@@ -69,7 +69,7 @@ namespace GuiClr.App
 			TaskCompletionSource<SystemTreeDoorFilterOption> tcs = new TaskCompletionSource<SystemTreeDoorFilterOption>();
 			System.Threading.CancellationTokenSource cts = new System.Threading.CancellationTokenSource(k_timeout);
 
-			ValueChangedHandler handler = null;
+			Directory.ValueChangedHandler handler = null;
 
 			// The first change seen decides the result: a matching value completes the task, and
 			// any other path or value cancels it.
@@ -79,7 +79,7 @@ namespace GuiClr.App
 				{
 					if (path.Contains(k_systemTreeDoorFilterPath) && value is GuiClr.Iotas.IotaExtended)
 					{
-						var filter = GuiClr.Directory.Serializer.Deserialize<DoorNodeFilter>((value as GuiClr.Iotas.IotaExtended).Value, new EagleClr.SerializationContext(m_clusterGid));
+						var filter = Serializer.Deserialize<DoorNodeFilter>((value as GuiClr.Iotas.IotaExtended).Value, new SerializationContext(m_clusterGid));
 						tcs.TrySetResult(filter.FilterType);
 					}
 					else

@@ -30,6 +30,11 @@ namespace GuiClr.App
   {
     bool Active { get; set; }
     bool Paused { get; }
+    /// <summary>
+    /// Whether the timeline shows the UMD anomaly bars (UmdTimelineFilter sets it in place of the
+    /// motion bars).
+    /// </summary>
+    bool ShowUmdBars { get; set; }
 
     /// <summary>
     /// Playback speed. SpeedChanged fires on any change, and SpeedChangedByUser only on changes the

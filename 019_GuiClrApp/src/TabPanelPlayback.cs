@@ -333,6 +333,8 @@ namespace GuiClr.App
             }
         }
 
+        public bool ShowUmdBars { get; set; }
+
         public bool ShowArchiveData
         {
             get { return m_bShowArchiveData; }

@@ -687,7 +687,9 @@ namespace GuiClr.Controls
 			Error,
 			Success,
 			// The name some callers use for Info.
-			Information = Info
+			Information = Info,
+			// The name TeachMarkerDeviceView (019) uses for Error (the stop sign).
+			Stop = Error
 		};
 
 		#endregion // Attributes

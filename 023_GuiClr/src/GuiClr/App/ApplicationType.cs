@@ -34,6 +34,15 @@ namespace GuiClr.App
         SiteController = AdminPanel,
         Local = 14,
         Snapshot = 15,
-        SnapshotTool = 16
+        SnapshotTool = 16,
+
+        /// <summary>
+        /// The names data tracking and ClusterOps (019) check: this program is the normal,
+        /// standalone client; the two EagleEye applications are other programs.
+        /// </summary>
+        Standalone = Client,
+        NORMAL = Client,
+        IndoorEagleEye = 18,
+        HomeEagleEye = 19
     }
 }

@@ -13,6 +13,9 @@ namespace GuiClr.App
         entity = 0x2,
         // The names 019 uses: a root device, and a device inside one.
         GID_DEVICE_TYPE_ROOT = root,
-        GID_DEVICE_TYPE_CENTRAL = entity
+        GID_DEVICE_TYPE_CENTRAL = entity,
+        // 019's door commands: a camera is a device inside a root; a door is neither.
+        CLIENT_OBJECT_DEVICE_CAMERA = entity,
+        CLIENT_OBJECT_DEVICE_TYPE_ACCESS_CONTROL = 0x4
     }
 }

@@ -16,6 +16,12 @@ namespace GuiClr.App
         Claiming = 6, // Claiming... in progress
         Unknown_Unreachable = 7, // Unknown whether unclaimed or claimed, cannot reach.
         Claimed_Connecting = 8, // Cloud status indicates the node is claimed, but not yet connected.
-        NotSupported = 9 // Cloud capabilities not supported
+        NotSupported = 9, // Cloud capabilities not supported
+        // ClusterOps' (019) names: no cloud service on the site, no server to reach, and two
+        // states with no counterpart here (no cloud talker: an older server, or an error).
+        SiteDoesNotSupportCloudService = NotSupported,
+        HostUnavailable = Unknown_Unreachable,
+        RALVIBEX710Needed = 20,
+        Error = 21
     }
 }

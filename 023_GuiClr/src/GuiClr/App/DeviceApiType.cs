@@ -32,6 +32,28 @@ namespace GuiClr.App
         GalrarelLegacySoap,
 
         // leave gap for more cleanly implemented/built-in drivers as Mfg
-        ExperimentalDriver = 999
+        ExperimentalDriver = 999,
+
+        /// <summary>
+        /// The vendor names 019's DeviceApiTypeConverter shows; Adtec devices are the local
+        /// digital I/O.
+        /// </summary>
+        Galrarel = GalrarelSoap,
+        Axis = AxisVapix,
+        Panasonic = PanasonicHttp,
+        Arecont = ArecontHttp,
+        Sony = SonyHttp,
+        Samsung = SamsungHttp,
+        Sanyo = SanyoHttp,
+        Onvif = OnvifSoap,
+        Mobotix = MobotixHttp,
+        VideoIq = VideoIqHttp,
+        Pelco = PelcoSoap,
+        Iqeye = IqEyeHttp,
+        Moxa = MoxaModbus,
+        BoschCgi = BoschHttp,
+        Adtec = LocalDigitalIo,
+        Lantronix = LantronixTcp,
+        GalrarelLegacy = GalrarelLegacySoap
     }
 }

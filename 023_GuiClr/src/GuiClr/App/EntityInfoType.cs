@@ -20,6 +20,8 @@ namespace GuiClr.App {
         /// </summary>
         Camera = camera,
         Ptz = ptz,
-        EtCamera = camera
+        EtCamera = camera,
+        // ClusterOps (019): the IP devices it searches are the cameras.
+        IpDevice = camera
     }
 }

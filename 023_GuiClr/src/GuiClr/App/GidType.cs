@@ -58,5 +58,7 @@ namespace GuiClr.App {
         /// </summary>
         GtServer = Server,
         GtRoot = Device,
+        // GidNameConverter (019): a door's or panel's status entry has an access control id.
+        AccessControlMemberStatus = AccessControl,
     }
 }

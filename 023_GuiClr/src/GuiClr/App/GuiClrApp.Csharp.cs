@@ -415,7 +415,9 @@ namespace GuiClr.App
         AudioInputReplay = 9,
         // The server-to-camera analytics link DeviceOps (019) follows.
         LtAnalyticsDevice = 10,
-        LT_IEL_METADATA_MEDIAPLANE = LtAnalyticsDevice
+        LT_IEL_METADATA_MEDIAPLANE = LtAnalyticsDevice,
+        // The door's linked devices (019 ViewDoorLinkedDevicesCommand).
+        LINK_USER2_TARGET_ACM = AccessControlDoor
     }
 
     unsafe delegate void LinksUpdateHandler(OpaqueBlock16_032* pUpdate);
@@ -822,7 +824,25 @@ namespace GuiClr.App
         PrivEditAnalytics = SetupServerAnalytics,
         PrivSetupServer = SetupServerGeneral,
         PrivViewSnapshots = ViewRecordedVideo,
-        PRIV__META_DATA_APPEARANCE_SEARCH = IdentityRelatedSearch
+        PRIV__META_DATA_APPEARANCE_SEARCH = IdentityRelatedSearch,
+        // ClusterOps' (019) names: live video, focus of attention, door access and the access
+        // events of local access control, child-site management.
+        Video = ViewLiveVideo,
+        LiveVideo = ViewLiveVideo,
+        FocusOfAttention = FocusAttention,
+        LocalAccessDoorAccess = AccessControlGrantDoor,
+        LocalAccessAccessEvents = AccessControl,
+        ManageSites = CrossSiteManagement,
+        // DataTrackingContext's (019) edition and administrator checks.
+        UseMap = ViewGeoMaps,
+        ManageAlarmList = SetupServerAlarms,
+        ModifyCustomEventDefinitions = SetupServerRules,
+        ManageState = ClusterManagement,
+        // The door and view-mode commands' (019) names.
+        ACCESS_CONTROL_DEVICE_CONTROL = AccessControlGrantDoor,
+        VIEW_LIVE_IMAGES = ViewLiveVideo,
+        PLAY_RECORDED_IMAGES = ViewRecordedVideo,
+        RECORDED_DATA_VCA_SEARCH = ServerAnalytics
     }
 
     /// <summary>
@@ -1076,7 +1096,16 @@ namespace GuiClr.App
         ConfigItemSupport = AddSiteViewItem,
         DomainMapSupport = AddSiteViewItem,
         SharePointLinkSupport = AddSiteViewItem,
-        HttpsWebServerSupport = HttpsWebApps
+        HttpsWebServerSupport = HttpsWebApps,
+        /// <summary>
+        /// ClusterOps' (019) names: cloud claiming through the relay tunnel, child sites; the
+        /// others have no counterpart here, so no server reports them.
+        /// </summary>
+        ClaimAsCloudRelayTunnel = CloudClaiming,
+        ChildSitesSupported = CrossSite,
+        AppearanceSearchMetadataFamily = 69,
+        IdentityGeneralSearchEncrypted = 70,
+        RalvibexAccessControlEventInformation = 71
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
