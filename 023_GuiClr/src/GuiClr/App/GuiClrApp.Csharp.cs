@@ -842,7 +842,24 @@ namespace GuiClr.App
         ACCESS_CONTROL_DEVICE_CONTROL = AccessControlGrantDoor,
         VIEW_LIVE_IMAGES = ViewLiveVideo,
         PLAY_RECORDED_IMAGES = ViewRecordedVideo,
-        RECORDED_DATA_VCA_SEARCH = ServerAnalytics
+        RECORDED_DATA_VCA_SEARCH = ServerAnalytics,
+        // PermissionsOps' (019) camera setup names, each the camera setup page it opens; the
+        // last four have no counterpart here, so no site grants them.
+        CameraSetupReadAllProperties = SetupCameraGeneral,
+        CameraSetupWriteAllProperties = SetupCameraGeneral,
+        CameraSetupReadDeviceListMembership = SetupCameraGeneral,
+        CameraSetupAccessTimeSettings = SetupCameraGeneral,
+        CameraSetupAccessRecordingSelection = SetupCameraManualRecording,
+        CameraSetupAccessOverlaySelection = SetupCameraImageAndDisplay,
+        CameraSetupAccessLinkingSelection = SetupCameraDigitalIO,
+        CameraSetupAccessMetadataSelection = SetupCameraAnalytics,
+        CameraSetupAccessSnapshotSelection = SetupCameraCompressionImageRate,
+        CameraSetupAccessPtz = SetupCameraPTZSettings,
+        CameraSetupAccessPresets = SetupCameraPTZSettings,
+        CameraSetupAccessLrr = 90,
+        CameraSetupAccessInternalDevices = 91,
+        CameraSetupAccessExternalDevices = 92,
+        CameraSetupAccessCameraTape = 93
     }
 
     /// <summary>
