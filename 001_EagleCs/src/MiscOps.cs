@@ -52,6 +52,16 @@ namespace EagleCs
     }
 
     /// <summary>
+    /// Collects all garbage now, finalizers included (018 InputManager's collect-garbage action).
+    /// </summary>
+    public static void ForceGarbageCollection()
+    {
+      GC.Collect();
+      GC.WaitForPendingFinalizers();
+      GC.Collect();
+    }
+
+    /// <summary>
     /// Performs reference equals comparison before uses objects 'Equals()' method
     /// </summary>
     public static bool CompareObject<T>(T a, T b) where T : IEquatable<T>

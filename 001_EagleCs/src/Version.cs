@@ -83,5 +83,20 @@ namespace EagleCs
       return (Major == 0) && (Minor == 0) && (Cycle == 0) && (Release == 0) && (Build == 0)
         ;
     }
+    /// <summary>
+    /// The fields from the least significant to the most; None means two versions are equal.
+    /// </summary>
+    public enum SigLevel { None, Build, Release, Cycle, Minor, Major }
+    /// <summary>
+    /// The most significant field in which the two versions differ.
+    /// </summary>
+    public SigLevel GreatestSigLevelDifference(Version other)
+    {
+      if (Major != other.Major) return SigLevel.Major;
+      if (Minor != other.Minor) return SigLevel.Minor;
+      if (Cycle != other.Cycle) return SigLevel.Cycle;
+      if (Release != other.Release) return SigLevel.Release;
+      return Build != other.Build ? SigLevel.Build : SigLevel.None;
+    }
   }
 }

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using EagleClr;
 using GuiClr.App;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow
 {

@@ -6,6 +6,7 @@ using System.Windows.Media;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.ImagePanel;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow
 {

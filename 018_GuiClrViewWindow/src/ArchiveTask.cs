@@ -15,6 +15,7 @@ using GuiClr.Res;
 using GuiClr.ViewWindow;
 using Point = System.Drawing.Point;
 using String = System.String;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow
 {

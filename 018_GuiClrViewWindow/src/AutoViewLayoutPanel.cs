@@ -11,6 +11,7 @@ using GuiClr.Utils;
 using GuiClr.App;
 using System.Windows;
 using System.Windows.Controls;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow
 {

@@ -4,6 +4,7 @@ using System.Windows.Data;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.Audit;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow
 {

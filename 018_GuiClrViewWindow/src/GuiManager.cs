@@ -44,6 +44,8 @@ using GuiClr.App.DataTracking.Revulytics.ReachOut;
 using GuiClr.App.Prodigy;
 using GuiClr.App.Bookmarks;
 using GuiClr.App.Enums;
+using Localization = EagleClr.Localization;
+using Convert = System.Convert;
 
 namespace GuiClr.ViewWindow
 {
@@ -172,9 +174,9 @@ namespace GuiClr.ViewWindow
                 != ApplicationType.SiteController)
             {
                 m_readOnlyDirectoryViewFactory = new App.ReadOnlyDirectoryViewFactory();
-                m_webBrowserMetadataHandler = new WebBrowserMetadataHandler(apiProvider: App.GuiManager.Instance,
-                        readOnlyDirectoryViewFactory: m_readOnlyDirectoryViewFactory,
-                        ruleActionManager: null);
+                m_webBrowserMetadataHandler = new WebBrowserMetadataHandler(guiManager: App.GuiManager.Instance,
+                        directoryViewFactory: m_readOnlyDirectoryViewFactory,
+                        userManager: null);
                 // m_siteLoginTab is set only by CreateSiteLoginPanel, so this hooks the login
                 // handler only if that panel was created before initialisation.
                 if (m_siteLoginTab != null)
@@ -249,9 +251,32 @@ namespace GuiClr.ViewWindow
         #endregion
 
         #region Public Methods
+        /// <summary>
+        /// The running manager as the view window's: the views and actions of this part reach its
+        /// members through it (the concrete client and Virtual Matrix managers derive from it).
+        /// </summary>
+        public static new GuiManager Instance
+        {
+            get { return App.GuiManager.Instance as GuiManager; }
+        }
+
         public override EagleCs.TaskScheduler TaskScheduler
         {
             get { return m_taskScheduler; }
+        }
+
+        /// <summary>
+        /// The running client's version: the window title shows its major number and DisplayHelp
+        /// matches it against the servers' help files.
+        /// </summary>
+        public System.Version Version
+        {
+            get
+            {
+                int major = 0, minor = 0, cycle = 0, release = 0;
+                new VersionUtils().GetClientVersion(ref major, ref minor, ref cycle, ref release);
+                return new System.Version(major, minor, cycle, release);
+            }
         }
 
         public override App.IViewWindow MainViewWindow
@@ -331,10 +356,10 @@ namespace GuiClr.ViewWindow
 
         protected virtual ViewWindow CreateViewWindow_(bool bMainWindow)
         {
-            var window = new ViewWindow(LoginMode: HasCap(AppCaps_t.InvalidCredentialsSupport)
+            var window = new ViewWindow(loginMode: HasCap(AppCaps_t.InvalidCredentialsSupport)
                                             ? App.Enums.LoginMode.Validate
                                             : App.Enums.LoginMode.Defer,
-                                    bMainWindow: bMainWindow);
+                                    isMainViewWindow: bMainWindow);
             return window;
         }
 
@@ -912,9 +937,9 @@ namespace GuiClr.ViewWindow
 
         public override App.TabPanel CreateMapPanel(App.Gid gid)
         {
-            var newMap = new MapProperties(ClusterGid: App.MapGid.Generate(gid.ToClusterGid),
-                                         Name: Localization.GetString("MapDefaultName"),
-                                         ParentGid: gid);
+            var newMap = new MapProperties(gid: App.MapGid.Generate(gid.ToClusterGid),
+                                         name: Localization.GetString("MapDefaultName"),
+                                         parent: gid);
 
             newMap.ShowLocation = App.GuiManager.Instance.SystemCatalog.GetServers(gid.ToClusterGid)
                                     .Any(s => s.IsAuthenticated && s.IsConnected && s.Caps[App.ServerCap.DomainMapSupport]);
@@ -1054,7 +1079,7 @@ namespace GuiClr.ViewWindow
 
         public override App.Gid GetSiteGroup(App.Gid gid)
         {
-            var siteGroup = gid.ToClusterGid;
+            App.Gid siteGroup = gid.ToClusterGid;
             App.SiteView siteView = null;
             using (var sm = new App.SiteViewM(gid.ToClusterGid))
             {
@@ -1593,10 +1618,10 @@ namespace GuiClr.ViewWindow
             if (tier < k_minTier)
             {
                 using (var window = new GuiClr.Base.Controls.RegistryMessageBox(
-                                        Title: Localization.GetString("MainWindowTitle"),
-                                        Text: Localization.GetString("InvalidVideoCardError"),
-                                        CheckBoxText: Localization.GetString("InvalidVideoCardDontShow"),
-                                        RegKeyName: k_hardwareAvailableRegKey))
+                                        diagTitle: Localization.GetString("MainWindowTitle"),
+                                        diagMessage: Localization.GetString("InvalidVideoCardError"),
+                                        checkBoxMessage: Localization.GetString("InvalidVideoCardDontShow"),
+                                        regKeyName: k_hardwareAvailableRegKey))
                 {
                     window.Show();
                 }

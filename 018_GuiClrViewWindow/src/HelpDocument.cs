@@ -6,6 +6,7 @@ using EagleClr;
 using GuiClr.App;
 using GuiClr.Controls;
 using GuiClr.Commands;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow
 {

@@ -19,6 +19,7 @@ using GuiClr.Base.Forms;
 using GuiClr.Win32;
 
 using IntPtr = System.IntPtr;
+using SetTimeType = GuiClr.SavedViews.SetTimeType;
 
 namespace GuiClr.ViewWindow
 {

@@ -10,6 +10,7 @@ using System.Windows;
 using EagleClr;
 using GuiClr.Utils;
 using IReadOnlyDirectoryView = GuiClr.App.IReadOnlyDirectoryView;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow
 {

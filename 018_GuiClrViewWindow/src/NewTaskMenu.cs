@@ -15,6 +15,8 @@ using GuiClr.Res;
 using GuiClr.Search;
 using GuiClr.ViewWindow.FocusAttention;
 using GuiClr.WpfBase.Enums;
+using Localization = EagleClr.Localization;
+using String = System.String;
 
 namespace GuiClr.ViewWindow
 {

@@ -7,6 +7,7 @@ using EagleClr;
 using GuiClr.App;
 using GuiClr.Base.Forms;
 using GuiClr.ViewLayout;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow
 {

@@ -134,10 +134,10 @@ namespace GuiClr.ViewWindow
 			{
 				switch ((Enums.LoginFailoverReason)reason)
 				{
-					case Enums.LoginFailoverReason.EmergencyOverride:
+					case Enums.LoginFailoverReason.emergencyOverrideFailure:
 						ShowAlert_(Localization.GetString("EmergencyOverrideSessionFailureTitle"), Localization.GetString("EmergencyOverrideSessionFailureMessage") % siteName);
 						break;
-					case Enums.LoginFailoverReason.DualAuthorization:
+					case Enums.LoginFailoverReason.dualAuthFailure:
 						ShowAlert_(Localization.GetString("DualAuthorizationSessionFailureTitle"), Localization.GetString("DualAuthorizationSessionFailureMessage") % siteName);
 						break;
 				}
@@ -931,7 +931,7 @@ namespace GuiClr.ViewWindow
 		{
 			get
 			{
-				return new Command(null, () =>
+				return new Command(null, args =>
 					{
 						FullScreen = !FullScreen;
 					})

@@ -9,6 +9,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
 using ChildPanel = GuiClr.SavedViews.ChildPanel;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow
 {

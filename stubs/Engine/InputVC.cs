@@ -16,5 +16,16 @@ namespace GuiClr.App
         protected override void AttachCbs_()
         {
         }
+
+        /// <summary>
+        /// The lights that are on. The engine lit them on the attached controllers; with none
+        /// attached they are only held.
+        /// </summary>
+        private readonly System.Collections.Generic.HashSet<InputFeedback> m_feedbackOn = new System.Collections.Generic.HashSet<InputFeedback>();
+
+        public void SetInputFeedback(InputFeedback feedback, bool bOn)
+        {
+            if (bOn) m_feedbackOn.Add(feedback); else m_feedbackOn.Remove(feedback);
+        }
     }
 }

@@ -687,7 +687,9 @@ namespace GuiClr.Controls
 			Error,
 			Success,
 			// The name some callers use for Info.
-			Information = Info
+			Information = Info,
+			// 018 GuiManager's name for the query icon (deleting a map, a shared-view request).
+			Question = Query
 		};
 
 		#endregion // Attributes

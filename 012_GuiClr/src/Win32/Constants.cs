@@ -2,6 +2,24 @@ using System;
 
 namespace GuiClr.Win32
 {
+    /// <summary>The window messages 018 InputManager filters: keys and mouse buttons.</summary>
+    public static class Constants
+    {
+        public const int WM_KEYDOWN = 0x0100;
+        public const int WM_KEYUP = 0x0101;
+        public const int WM_SYSKEYDOWN = 0x0104;
+        public const int WM_SYSKEYUP = 0x0105;
+        public const int WM_LBUTTONDOWN = 0x0201;
+        public const int WM_LBUTTONUP = 0x0202;
+        public const int WM_LBUTTONDBLCLK = 0x0203;
+        public const int WM_RBUTTONDOWN = 0x0204;
+        public const int WM_RBUTTONUP = 0x0205;
+        public const int WM_RBUTTONDBLCLK = 0x0206;
+        public const int WM_MBUTTONDOWN = 0x0207;
+        public const int WM_MBUTTONUP = 0x0208;
+        public const int WM_MBUTTONDBLCLK = 0x0209;
+    }
+
     /// <summary>GetAncestor flags.</summary>
     public enum GA { GA_PARENT = 1, ROOT = 2 }
 

@@ -8,6 +8,7 @@ using GuiClr.Commands;
 using GuiClr.ViewWindow.Export;
 using GuiClr.ViewWindow.Export.Items;
 using Image = System.Windows.Controls.Image;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow.Alerts
 {

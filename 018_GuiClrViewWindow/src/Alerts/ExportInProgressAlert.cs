@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using GuiClr.Commands;
 using GuiClr.ViewWindow.Export;
 using Image = System.Windows.Controls.Image;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow.Alerts
 {

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using GuiClr.Commands;
 using Image = System.Windows.Controls.Image;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow.Alerts
 {

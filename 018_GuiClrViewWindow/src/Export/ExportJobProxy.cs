@@ -12,6 +12,7 @@ using GuiClr.App.Export;
 using GuiClr.Utils;
 using GuiClr.ViewWindow.Alerts;
 using GuiClr.WpfBase.Enums;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow.Export
 {

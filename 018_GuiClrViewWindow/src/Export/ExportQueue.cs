@@ -18,6 +18,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using Telerik.Windows.Controls;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow.Export
 {

@@ -75,7 +75,9 @@ public enum ZoomState_t
     ZOOM_STATE_PTZ = zoomStateMechanical,
     Full = zoomStateMechanical,
     Mode_3d = zoomStateMechanical,
-    SwitchToPTZStream = zoomStateMechanical
+    SwitchToPTZStream = zoomStateMechanical,
+    // 018 InputManager: the state that lights the controller's PTZ (PanZoom) light.
+    PanZoom = zoomStateMechanical
 }
 
 namespace CmnClient.Models

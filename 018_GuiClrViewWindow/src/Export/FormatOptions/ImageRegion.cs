@@ -14,6 +14,8 @@ using GuiClr.ImagePanel;
 using GuiClr.SavedViews;
 using GuiClr.Utils;
 using GuiClr.ViewWindow.Export.Enums;
+using Localization = EagleClr.Localization;
+using Convert = System.Convert;
 
 namespace GuiClr.ViewWindow.Export.FormatOptions
 {

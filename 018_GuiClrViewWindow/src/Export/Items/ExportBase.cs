@@ -17,6 +17,7 @@ using GuiClr.ViewWindow.Export.Formats;
 using GuiClr.WpfBase.Enums;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Diagrams.Core;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow.Export.Items
 {

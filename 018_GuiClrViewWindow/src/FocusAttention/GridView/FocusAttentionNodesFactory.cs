@@ -8,6 +8,7 @@ using System.Text;
 using Telerik.Windows.Controls.Diagrams.Extensions.ViewModels;
 using System.Windows;
 using GuiClr.Containers;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow.FocusAttention.GridView
 {

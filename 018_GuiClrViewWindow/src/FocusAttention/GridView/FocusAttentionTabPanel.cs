@@ -7,6 +7,7 @@ using EagleClr;
 using GuiClr.App;
 using GuiClr.App.Enums;
 using GuiClr.ViewWindow;
+using Localization = EagleClr.Localization;
 
 #endregion
 

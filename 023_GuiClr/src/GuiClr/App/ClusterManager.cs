@@ -46,5 +46,39 @@ namespace GuiClr.App
         public virtual void RemoveSiteViewItem(ClusterGid clusterGid, IEnumerable<Gid> items)
         {
         }
+
+        /// <summary>
+        /// Places new items (saved views, maps, web links) in the cluster's site view (018
+        /// GuiManager and ViewPanelSynchronizer, 005 map editor).
+        /// </summary>
+        public virtual void AddSiteViewItem(ClusterGid clusterGid, IEnumerable<AddSiteViewItem_t> items, EagleClr.ErrorHandler resultHandler)
+        {
+            resultHandler?.Invoke(EagleClr.Error.NotSupported);
+        }
+
+        /// <summary>
+        /// Adds a server found by address (019 FindServerForm, 015 SiteLogin), with or without the
+        /// other servers of its cluster.
+        /// </summary>
+        public virtual void AddServer(System.Net.DnsEndPoint endPoint, bool bDiscoverServerPeers, EagleClr.ErrorHandler resultHandler)
+        {
+            resultHandler?.Invoke(EagleClr.Error.NotSupported);
+        }
+
+        /// <summary>
+        /// The server a user typed in (018 FindServerForm): the same request, without its peers.
+        /// </summary>
+        public virtual void AddManualServer(System.Net.DnsEndPoint endPoint, EagleClr.ErrorHandler resultHandler)
+        {
+            AddServer(endPoint, false, resultHandler);
+        }
+
+        /// <summary>
+        /// Forgets a cluster that was added by hand (018 SiteNetworkingSetupPanel).
+        /// </summary>
+        public virtual void ForgetManualCluster(ClusterGid clusterGid, EagleClr.ErrorHandler resultHandler)
+        {
+            resultHandler?.Invoke(EagleClr.Error.NotSupported);
+        }
     }
 }

@@ -959,6 +959,14 @@ namespace GuiClr.App
     }
 
     public override GidType Type => GidType.Map;
+
+    /// <summary>
+    /// A new map id on the cluster (005 MapEditorTabPanel, 018 CreateMapPanel): a fresh uuid.
+    /// </summary>
+    public static unsafe MapGid Generate(ClusterGid clusterGid)
+    {
+      return new MapGid((CmnSys.MapGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
+    }
   }
   public partial class WebLinkGidHandle : Gid
   {
@@ -1011,6 +1019,14 @@ namespace GuiClr.App
     }
 
     public override GidType Type => GidType.WebLink;
+
+    /// <summary>
+    /// A new web link id on the cluster (018 EditWebLink): a fresh uuid.
+    /// </summary>
+    public static unsafe WebLinkGid Generate(ClusterGid clusterGid)
+    {
+      return new WebLinkGid((CmnSys.WebLinkGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
+    }
   }
   public partial class SiteViewGidHandle : Gid
   {
