@@ -4,6 +4,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using GuiClr.App;
 using System.Text;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow
 {

@@ -7,6 +7,7 @@ using ProtoBuf;
 using System;
 using System.IO;
 using System.Net.Http;
+using Serializer = ProtoBuf.Serializer;
 
 namespace GuiClr.ViewWindow
 {

@@ -10,6 +10,7 @@ using System.Windows.Controls;
 using System.Windows.Navigation;
 using ChildPanel = GuiClr.SavedViews.ChildPanel;
 using Localization = EagleClr.Localization;
+using Image = System.Windows.Controls.Image;
 
 namespace GuiClr.ViewWindow
 {

@@ -29,6 +29,7 @@ namespace GuiClr.App
         private bool m_bDisconnectMouseHandlers;
         private string m_labelOverlay;
         private bool m_bDisposed;
+        private Grid m_layers;
 
         public event PropertyChangedEventHandler PropertyChanged;
         public event ChildPanelHandler ArmedChanged;
@@ -41,6 +42,24 @@ namespace GuiClr.App
         public abstract IChildPanel Clone();
         public abstract GuiClr.SavedViews.ChildPanel SaveData();
         public abstract void LoadData(GuiClr.SavedViews.ChildPanel panel);
+
+        /// <summary>
+        /// The panel's layers, drawn one over the other (018 DoorSwipesPanel, 020 MapView): the
+        /// first use makes a grid the panel's content. Panels that set their content themselves
+        /// do not use it.
+        /// </summary>
+        public UIElementCollection Children
+        {
+            get
+            {
+                if (m_layers == null)
+                {
+                    m_layers = new Grid();
+                    Content = m_layers;
+                }
+                return m_layers.Children;
+            }
+        }
 
         public virtual IEnumerable<Gid> Gids
         {

@@ -689,7 +689,10 @@ namespace GuiClr.Controls
 			// The name some callers use for Info.
 			Information = Info,
 			// 018 GuiManager's name for the query icon (deleting a map, a shared-view request).
-			Question = Query
+			Question = Query,
+			// 018's names: a warning (export checks, layout limits) and a failed request.
+			Exclamation = Warning,
+			Important = Error
 		};
 
 		#endregion // Attributes

@@ -25,7 +25,7 @@ namespace GuiClr.ViewWindow.Alerts
 
             if (export != null && export.Status == App.Enums.ExportItemStatus.Succeeded)
             {
-                if (export.Format.FormatEnum == App.Enums.ExportFormats.Printer)
+                if (export.Format.FormatEnum == App.Enums.ExportFormats.PRINT)
                 {
                     // No file for printouts, so we can't open the exported data.
                     // Instead we have a more simple alert for notifying the user.

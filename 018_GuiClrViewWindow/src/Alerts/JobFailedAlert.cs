@@ -7,6 +7,7 @@ using GuiClr.Commands;
 using GuiClr.Res;
 using GuiClr.ViewWindow.Export;
 using Telerik.Windows.Controls;
+using Image = System.Windows.Controls.Image;
 
 namespace GuiClr.ViewWindow.Alerts
 {

@@ -16,6 +16,7 @@ using GuiClr.Utils;
 using GuiClr.ViewWindow.Export.Enums;
 using Localization = EagleClr.Localization;
 using Convert = System.Convert;
+using RotationOps = GuiClr.Utils.RotationOps;
 
 namespace GuiClr.ViewWindow.Export.FormatOptions
 {

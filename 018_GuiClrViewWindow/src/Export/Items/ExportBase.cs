@@ -26,7 +26,7 @@ namespace GuiClr.ViewWindow.Export.Items
     /// export job and reports every change to its observers. Subclasses supply the clips,
     /// drag-and-drop support and the default clip.
     /// </summary>
-    public abstract class ExportBase : ProxyBase, IExport
+    public abstract class ExportBase : ProxyBase, IExport, App.Clips.IClipObserver
     {
         #region Private Variables
         private readonly Guid m_id;

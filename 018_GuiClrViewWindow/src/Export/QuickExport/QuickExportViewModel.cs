@@ -21,6 +21,8 @@ using GuiClr.ViewWindow.Export.Formats;
 using GuiClr.ViewWindow.Export.Helpers;
 using GuiClr.WpfBase.Dialogs;
 using GuiClr.WpfBase.Enums;
+using Exception = System.Exception;
+using DateTimeConverter = GuiClr.Conv.DateTimeConverter;
 
 namespace GuiClr.ViewWindow.Export.QuickExport
 {

@@ -271,6 +271,16 @@ namespace GuiClr.App
 	/// </summary>
 	public class Notification : System.IDisposable
 	{
+		/// <summary>
+		/// A message raised on this machine (018 NotificationTray), stamped with its time.
+		/// </summary>
+		public Notification(System.DateTime timestamp, System.String message, EagleClr.Severity severity)
+		{
+			m_timestamp = timestamp;
+			m_message = message;
+			m_severityLevel = severity;
+		}
+
 		 public System.DateTime TimeStamp
 		{
 			get { return m_timestamp; }
