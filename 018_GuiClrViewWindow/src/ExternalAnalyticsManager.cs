@@ -37,7 +37,7 @@ namespace GuiClr.ViewWindow
         public async void GenerateAppearanceInfo(byte[] rawImageData, ClusterGid clusterGid, GenerateAppearanceInfoResultHandler callback)
         {
             // Appearance data is always requested with the person profile.
-            ProtoBufGenerateAppearanceInfoReq reqObj = new ProtoBufGenerateAppearanceInfoReq(rawImageData, AppearanceProfileType.PERSON);
+            ProtoBufGenerateAppearanceInfoReq reqObj = new ProtoBufGenerateAppearanceInfoReq(rawImageData, AppearanceProfileType.APPEARANCE_PROFILE_TYPE_SEARCH);
             // This is async void, so exceptions here are not observable by the caller; results
             // arrive only through the callback.
             HttpResponseMessage response = await m_rpcClient.SendMessage<ProtoBufGenerateAppearanceInfoReq>(clusterGid, reqObj);

@@ -15,6 +15,12 @@ namespace GuiClr.App
         bool CanLogin { get; }
 
         /// <summary>
+        /// A session the client did not log in itself, whose site login and logout commands are
+        /// hidden (018 LogInCommand, LogOutCommand).
+        /// </summary>
+        bool IsStroomingLogin { get; }
+
+        /// <summary>
         /// sessionsToLogout names existing sessions to end as part of this login; newPassword
         /// changes the password while logging in.
         /// </summary>

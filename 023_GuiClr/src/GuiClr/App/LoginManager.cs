@@ -67,6 +67,10 @@ namespace GuiClr.App
         public Boolean IsLogoutInProgress { get; private set; }
         public LoginType LoginType { get; set; }
         public Boolean IsAutoLoggingIn { get { return false; } }
+        /// <summary>
+        /// Every session here is logged in by this client.
+        /// </summary>
+        public bool IsStroomingLogin { get { return false; } }
         public WeakDelegateMap<ClusterGid, VoidHandler> ClusterLoginRequested { get; }
         public WeakDelegateMap<ClusterGid, LoginResultEnumHandler, LoginResult> ClusterLoginResponse { get; }
 
