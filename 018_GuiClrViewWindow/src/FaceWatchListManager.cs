@@ -39,7 +39,7 @@ namespace GuiClr.ViewWindow
             IDialogService dialogService = null)
         {
             m_dispatcherService = dispatcherService ?? throw new ArgumentNullException("dispatcherService");
-            m_task = task ?? new EagleCs.Task(ms_logger);
+            m_task = task ?? new EagleCs.TaskThread(ms_logger);
             m_task.Initialize();
             // The timer drives SvcWork_ every 250 ms, repeating, to retire finished or expired
             // blob requests from m_pendingRequests.
@@ -265,7 +265,7 @@ namespace GuiClr.ViewWindow
                     {
                         var image = ImageOps.LoadImageFromFile(fileName,
                             GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames
-                                .WatchListImageUploadMaxSize));
+                                .WatchListImageUploadMaxSizePx));
                         face.ReferenceImage = image;
                         // The face is added only after its image loads, so the Remove in the catch
                         // block only guards against a face that was never added.
@@ -491,7 +491,7 @@ namespace GuiClr.ViewWindow
             foreach (IFaceAdditionResult errorHolder in resultCollector.AllCompletedResults)
             {
                 string errorMsg;
-                var iconAlertType = GuiClr.App.Alerts.AlertType.Error;
+                var iconAlertType = GuiClr.App.Alerts.AlertType.AddFaceFailure;
                 switch (errorHolder.Error)
                 {
                     case Error.ModelDBMaxWatchlistSizeExceeded:
@@ -508,7 +508,7 @@ namespace GuiClr.ViewWindow
                         break;
                     case Error.Success:
                         errorMsg = string.Empty;
-                        iconAlertType = GuiClr.App.Alerts.AlertType.Success;
+                        iconAlertType = GuiClr.App.Alerts.AlertType.AddFaceSuccess;
                         break;
                     default:
                         errorMsg = errorHolder.Error.ToString();

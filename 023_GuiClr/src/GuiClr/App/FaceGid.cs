@@ -84,6 +84,14 @@ namespace GuiClr.App
         {
 
         }
+
+        /// <summary>
+        /// A new face id on the cluster (018 FaceWatchListManager): a fresh uuid.
+        /// </summary>
+        public static FaceGid Generate(ClusterGid clusterGid)
+        {
+            return new FaceGid((CmnSys.FaceGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
+        }
         public override GidType Type
         {
             get

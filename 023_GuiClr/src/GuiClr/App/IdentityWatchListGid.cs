@@ -89,6 +89,14 @@ namespace GuiClr.App
         {
 
         }
+
+        /// <summary>
+        /// A new watch list id on the cluster (018 FaceWatchListManager): a fresh uuid.
+        /// </summary>
+        public static IdentityWatchListGid Generate(ClusterGid clusterGid)
+        {
+            return new IdentityWatchListGid((CmnSys.IdentityWatchListGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
+        }
         public override GidType Type
         {
             get
