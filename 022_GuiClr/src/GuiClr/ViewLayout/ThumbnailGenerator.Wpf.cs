@@ -11,6 +11,21 @@ namespace GuiClr.ViewLayout
     {
         private const double k_thumbnailSize = 32;
 
+        /// <summary>
+        /// The plain layout picture, with no cells drawn (018 SelectPanelAction's jump-to-panel
+        /// popup): the "ViewLayout" bitmap, or its copy in the resources folder.
+        /// </summary>
+        public static System.Drawing.Bitmap DefaultBitmap
+        {
+            get
+            {
+                System.Drawing.Bitmap bitmap;
+                bool bCustomized;
+                GuiClr.Base.Helpers.ResourceLoader.GetCustomizableBitmap("ViewLayout", out bitmap, out bCustomized);
+                return bitmap;
+            }
+        }
+
         public static string CreateLabel(GuiClr.Layout layout)
         {
             return layout.Columns + "x" + layout.Rows;
