@@ -12,7 +12,7 @@ using GuiClr.Utils;
 namespace GuiClr.ViewWindow.FocusAttention.Events {
     public class UmdEvent
         : FocusAttentionEventBase {
-        public UmdEvent(FocusAttentionEventId id, DateTime startTime, DeviceGid device, uint priority)
+        public UmdEvent(IFocusAttentionEventId id, DateTime startTime, DeviceGid device, uint priority)
             : base(id, startTime, device, priority) {
         }
 
@@ -39,7 +39,7 @@ namespace GuiClr.ViewWindow.FocusAttention.Events {
             }
 
             // The event is shown only when UMD is enabled and this device is not excluded.
-            return filter.ShowUMD && !filter.GidsToExclude.Contains(DeviceId);
+            return filter.ShowAnomalies && !filter.GidsToExclude.Contains(DeviceId);
         }
         #endregion
     }

@@ -13,6 +13,8 @@ namespace GuiClr.App
         entity = 0x2,
         // The names 019 uses: a root device, and a device inside one.
         GID_DEVICE_TYPE_ROOT = root,
-        GID_DEVICE_TYPE_CENTRAL = entity
+        GID_DEVICE_TYPE_CENTRAL = entity,
+        // 018 FocusAttentionCard: the cameras a card's view panel opens, as root devices.
+        CLIENTOBJ_TYPE_CAMERA = root
     }
 }

@@ -1235,7 +1235,11 @@ namespace GuiClr.App
         Dcap36 = 1UL << 62,
         Dcap37 = 1UL << 63,
         Dcap38 = (1UL << 44) | (1UL << 45),
-        Dcap39 = (1UL << 46) | (1UL << 47)
+        Dcap39 = (1UL << 46) | (1UL << 47),
+        // 018 focus of attention: a camera that runs face matching.
+        Face = FaceMatch,
+        // 018 export overlays: a camera whose analytics are on draws detection boxes.
+        DetectionBoxesEnabled = Enable
     }
 
     /// <summary>
