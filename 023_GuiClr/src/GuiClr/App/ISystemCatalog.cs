@@ -75,6 +75,8 @@ namespace GuiClr.App
 
     IEnumerable<IEntityInfo> Entities { get; }
     IEntityInfo GetEntity( DeviceGid entityId );
+    // Whether the catalog holds the device (018 focus-of-attention nodes).
+    bool IsEntityPresent( DeviceGid entityId );
 
     event EntityInfoListHandler EntitiesChanged;
     WeakDelegateMap<DeviceGid, EntityInfoListHandler, IEnumerable<IEntityInfo>, IEnumerable<DeviceGid>>

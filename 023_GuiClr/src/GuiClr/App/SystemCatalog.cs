@@ -370,6 +370,11 @@ namespace GuiClr.App
             return m_entityInfos.Get(entityId);
         }
 
+        public virtual bool IsEntityPresent(DeviceGid entityId)
+        {
+            return GetEntity(entityId) != null;
+        }
+
         public virtual event EntityInfoListHandler EntitiesChanged
         {
             add { m_entityInfos.AddRemove.Add(value); }
