@@ -15,5 +15,14 @@ namespace GuiClr.App
         {
             return lensType != LensType.None;
         }
+
+        /// <summary>
+        /// An export can be dewarped (018 export's Dewarping option) when the lens is a fisheye
+        /// with a dewarping profile: every fisheye but GenericNone.
+        /// </summary>
+        public static bool LensSupportsExport(LensType lensType)
+        {
+            return LensIsFisheye(lensType) && lensType != LensType.GenericNone;
+        }
     }
 }

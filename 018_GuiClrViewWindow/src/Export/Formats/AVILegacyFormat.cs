@@ -205,7 +205,7 @@ namespace GuiClr.ViewWindow.Export.Formats
 
             ret.Coding = Encoder.Coding;
 
-            ret.Compression = Quality.Quality;
+            ret.Compression = (GuiClr.App.Enums.ExportCompression)Quality.Quality;
 
             return ret;
         }

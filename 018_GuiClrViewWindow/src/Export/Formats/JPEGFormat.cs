@@ -188,7 +188,7 @@ namespace GuiClr.ViewWindow.Export.Formats
             exportParams.WhiteLevel = Adjustments.DisplayAdjustment.WhiteLevel;
             // Replaces the true set in the initializer with the user's choice.
             exportParams.IsAutoContrastEnabled = Adjustments.DisplayAdjustment.EnableAutoContrast;
-            exportParams.Compression = Quality.Quality;
+            exportParams.Compression = (GuiClr.App.Enums.ExportCompression)Quality.Quality;
             return exportParams;
         }
         #endregion

@@ -91,7 +91,7 @@ namespace GuiClr.ViewWindow.Export.Formats
             // The codec is always AVC. Rate, Periodic and image options are left at ExportParams
             // defaults.
             exportParams.Coding = ExportCoding.AVC;
-            exportParams.Compression = Quality.Quality;
+            exportParams.Compression = (GuiClr.App.Enums.ExportCompression)Quality.Quality;
 
             return exportParams;
         }

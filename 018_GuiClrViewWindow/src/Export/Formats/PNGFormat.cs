@@ -207,7 +207,7 @@ namespace GuiClr.ViewWindow.Export.Formats
             // Overrides the auto-contrast default set in the initializer with the user's
             // adjustment.
             exportParams.IsAutoContrastEnabled = Adjustments.DisplayAdjustment.EnableAutoContrast;
-            exportParams.Compression = Quality.Quality;
+            exportParams.Compression = (GuiClr.App.Enums.ExportCompression)Quality.Quality;
             return exportParams;
         }
 
