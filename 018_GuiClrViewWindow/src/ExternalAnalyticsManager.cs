@@ -7,6 +7,7 @@ using ProtoBuf;
 using System;
 using System.IO;
 using System.Net.Http;
+using Serializer = ProtoBuf.Serializer;
 
 namespace GuiClr.ViewWindow
 {
@@ -36,7 +37,7 @@ namespace GuiClr.ViewWindow
         public async void GenerateAppearanceInfo(byte[] rawImageData, ClusterGid clusterGid, GenerateAppearanceInfoResultHandler callback)
         {
             // Appearance data is always requested with the person profile.
-            ProtoBufGenerateAppearanceInfoReq reqObj = new ProtoBufGenerateAppearanceInfoReq(rawImageData, AppearanceProfileType.PERSON);
+            ProtoBufGenerateAppearanceInfoReq reqObj = new ProtoBufGenerateAppearanceInfoReq(rawImageData, AppearanceProfileType.APPEARANCE_PROFILE_TYPE_SEARCH);
             // This is async void, so exceptions here are not observable by the caller; results
             // arrive only through the callback.
             HttpResponseMessage response = await m_rpcClient.SendMessage<ProtoBufGenerateAppearanceInfoReq>(clusterGid, reqObj);

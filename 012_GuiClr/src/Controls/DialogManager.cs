@@ -689,7 +689,12 @@ namespace GuiClr.Controls
 			// The name some callers use for Info.
 			Information = Info,
 			// The name TeachMarkerDeviceView (019) uses for Error (the stop sign).
-			Stop = Error
+			Stop = Error,
+			// 018 GuiManager's name for the query icon (deleting a map, a shared-view request).
+			Question = Query,
+			// 018's names: a warning (export checks, layout limits) and a failed request.
+			Exclamation = Warning,
+			Important = Error
 		};
 
 		#endregion // Attributes

@@ -14,6 +14,9 @@ using GuiClr.ImagePanel;
 using GuiClr.SavedViews;
 using GuiClr.Utils;
 using GuiClr.ViewWindow.Export.Enums;
+using Localization = EagleClr.Localization;
+using Convert = System.Convert;
+using RotationOps = GuiClr.Utils.RotationOps;
 
 namespace GuiClr.ViewWindow.Export.FormatOptions
 {

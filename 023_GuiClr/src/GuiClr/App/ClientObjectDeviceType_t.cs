@@ -16,6 +16,8 @@ namespace GuiClr.App
         GID_DEVICE_TYPE_CENTRAL = entity,
         // 019's door commands: a camera is a device inside a root; a door is neither.
         CLIENT_OBJECT_DEVICE_CAMERA = entity,
-        CLIENT_OBJECT_DEVICE_TYPE_ACCESS_CONTROL = 0x4
+        CLIENT_OBJECT_DEVICE_TYPE_ACCESS_CONTROL = 0x4,
+        // 018 FocusAttentionCard: the cameras a card's view panel opens, as root devices.
+        CLIENTOBJ_TYPE_CAMERA = root
     }
 }
