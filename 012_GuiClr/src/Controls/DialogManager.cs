@@ -312,6 +312,16 @@ namespace GuiClr.Controls
 				panel.Children.Add(cancelButton);
 				break;
 			}
+			case DialogManager.Buttons.CANCEL:
+			{
+				var cancelButton = MakeButton_("CancelButtonText", false, true, commandStyle);
+				if (data is IModalDialogBox)
+				{
+					cancelButton.Command = (data as IModalDialogBox).CancelCommand;
+				}
+				panel.Children.Add(cancelButton);
+				break;
+			}
 			// Buttons.None and any other value leave the command panel empty.
 			default:
 				break;
@@ -675,7 +685,11 @@ namespace GuiClr.Controls
 			// The names some callers use for OkCancel, and (031's save dialog) for a yes-or-no
 			// question whose answer is true only for Yes.
 			OKCancel = OkCancel,
-			YesNoCansel = YesNo
+			YesNoCansel = YesNo,
+			// 021's user setup: OK and Cancel, and a lone Cancel button (a busy spinner the user may
+			// stop waiting for).
+			OK_AND_CANCEL = OkCancel,
+			CANCEL = 6
 		};
 
 		public enum Icon
@@ -687,7 +701,12 @@ namespace GuiClr.Controls
 			Error,
 			Success,
 			// The name some callers use for Info.
-			Information = Info
+			Information = Info,
+			// The names 021's setup pages use.
+			Question = Query,
+			WARNING = Warning,
+			NONE = None,
+			ERROR = Error
 		};
 
 		#endregion // Attributes

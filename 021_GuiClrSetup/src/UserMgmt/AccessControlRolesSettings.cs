@@ -20,6 +20,7 @@ using GuiClr.UserMgmt;
 using GuiClr.ViewWindow.ProtoDefinitions;
 
 using ProtoBuf;
+using SerializationContext = GuiClr.App.SerializationContext;
 
 namespace GuiClr.Setup.UserMgmt
 {
@@ -209,7 +210,7 @@ namespace GuiClr.Setup.UserMgmt
                 return;
 
             // Deletion needs an explicit Yes; any other answer leaves the role untouched.
-            if (!DialogManager.ShowModalMessageBox(Localization.GetString("UserMgmtDeleteGroupConfirm") % (IotaString)m_selectedAccessControlRole.DisplayName, null, DialogManager.Buttons.YesNo, DialogManager.Icon.Question))
+            if (!DialogManager.ShowModalMessageBox(Localization.GetString("UserMgmtDeleteGroupConfirm") % m_selectedAccessControlRole.DisplayName, null, DialogManager.Buttons.YesNo, DialogManager.Icon.Question))
             { return; }
 
             UserManager.Remove(m_selectedAccessControlRole.Group.Id);

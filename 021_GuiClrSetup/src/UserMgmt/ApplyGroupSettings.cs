@@ -73,7 +73,7 @@ namespace GuiClr.Setup.UserMgmt {
 				SelectedGroups.CollectionChanged +=
 					OnSelectionChanged_;
 
-				PermissionsManager permMgr =
+				IPermissionsManager permMgr =
 					GuiManager.Instance.PermissionsManager;
 				// Only sites where the user may update groups are offered, and the group manager's
 				// own cluster is excluded so groups are never copied onto their source site.

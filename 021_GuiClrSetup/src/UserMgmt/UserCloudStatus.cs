@@ -8,6 +8,9 @@ namespace GuiClr.Setup.UserMgmt
 		Disabled = 0,
 		Registering,
 		Registered,
-		RegisteredBlue
+		RegisteredBlue,
+		// The names UserProxy sets: a registered user is confirmed once the cloud marks it blue.
+		RegisteredConfirmed = RegisteredBlue,
+		RegisteredUnconfirmed = Registered
 	}
 };

@@ -5,6 +5,7 @@ using GuiClr.Configs;
 using GuiClr.Controls;
 using GuiClr.UserMgmt;
 using GuiClr.Utils;
+using StringOps = GuiClr.Utils.StringOps;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -822,7 +822,11 @@ namespace GuiClr.App
         PrivEditAnalytics = SetupServerAnalytics,
         PrivSetupServer = SetupServerGeneral,
         PrivViewSnapshots = ViewRecordedVideo,
-        PRIV__META_DATA_APPEARANCE_SEARCH = IdentityRelatedSearch
+        PRIV__META_DATA_APPEARANCE_SEARCH = IdentityRelatedSearch,
+        // The user setup's names (021 UserMgmt): updating groups, and setting the rank hierarchy.
+        GroupUpdate = AdministerUsersGroups,
+        SetUserHierarchy = SetupRankHierarchies,
+        EditRankHierarchy = SetupRankHierarchies
     }
 
     /// <summary>
@@ -1076,7 +1080,20 @@ namespace GuiClr.App
         ConfigItemSupport = AddSiteViewItem,
         DomainMapSupport = AddSiteViewItem,
         SharePointLinkSupport = AddSiteViewItem,
-        HttpsWebServerSupport = HttpsWebApps
+        HttpsWebServerSupport = HttpsWebApps,
+        /// <summary>
+        /// The names the user setup (021 UserMgmt) tests: hierarchical and legacy user ranks, the
+        /// minimum password strength (and the password policies that need it), local dual
+        /// authorization, the TOTP second factor and its emergency override.
+        /// </summary>
+        Vms61 = HierarchyRanks,
+        DsaRanks = HierarchyRanks,
+        Vms51 = UserGroupRanks,
+        PasswordStrength = MinPasswordStrength,
+        Version_5_10_4 = MinPasswordStrength,
+        Vms70LocalDualAuth = DualAuthorization,
+        Vms70TotpSecond = TotpAuthentication,
+        DualAuthOverride = EmergencyOverride
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);

@@ -947,6 +947,24 @@ namespace GuiClr.App
 			// Defined as the exact negation of ==, so both operators always agree.
 			return !(lhs == rhs);
 		}
+
+		/// <summary>
+		/// The privileges both sets hold, and those either holds (021's group setup sums and masks
+		/// privileges this way); a new set, the operands stay as they are.
+		/// </summary>
+		public static GuiClr.App.VmsGroupPrivileges operator &(GuiClr.App.VmsGroupPrivileges lhs, GuiClr.App.VmsGroupPrivileges rhs)
+		{
+			var result = new GuiClr.App.VmsGroupPrivileges(lhs);
+			result.AndWith(rhs);
+			return result;
+		}
+
+		public static GuiClr.App.VmsGroupPrivileges operator |(GuiClr.App.VmsGroupPrivileges lhs, GuiClr.App.VmsGroupPrivileges rhs)
+		{
+			var result = new GuiClr.App.VmsGroupPrivileges(lhs);
+			result.OrWith(rhs);
+			return result;
+		}
 	}
 }
 
