@@ -27,6 +27,17 @@ namespace GuiClr.App
     ChangesPending,
     Committing,
     Reverting,
+    // SetupPage's (021) names: ready means the page holds its lock, and a lock someone else
+    // holds shows as locked; unknown and a failed submit have no counterpart here.
+    s_ready = Locked,
+    s_loading = Loading,
+    s_submitting = Committing,
+    s_pendingCommit = ChangesPending,
+    s_reverting = Reverting,
+    s_readFailed = LoadingFailed,
+    s_locked = LockFailed,
+    s_unknown = 9,
+    s_submitFailed = 10,
   }
 
 

@@ -689,7 +689,8 @@ namespace GuiClr.Controls
 			// 021's user setup: OK and Cancel, and a lone Cancel button (a busy spinner the user may
 			// stop waiting for).
 			OK_AND_CANCEL = OkCancel,
-			CANCEL = 6
+			CANCEL = 6,
+			s_ok = Ok
 		};
 
 		public enum Icon
@@ -706,7 +707,8 @@ namespace GuiClr.Controls
 			Question = Query,
 			WARNING = Warning,
 			NONE = None,
-			ERROR = Error
+			ERROR = Error,
+			s_error = Error
 		};
 
 		#endregion // Attributes
