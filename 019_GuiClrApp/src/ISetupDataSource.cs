@@ -38,6 +38,11 @@ namespace GuiClr.App
     s_locked = LockFailed,
     s_unknown = 9,
     s_submitFailed = 10,
+    // The analytics server setup's (021) names: sending an update, waiting for the user's next
+    // change, and not opened yet.
+    Busy = Committing,
+    Waiting = Locked,
+    Initial = Unlocked,
   }
 
 

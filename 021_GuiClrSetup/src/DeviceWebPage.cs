@@ -7,6 +7,7 @@ using GuiClr.Client;
 using GuiClr.App;
 using GuiClr.Controls;
 using GuiClr.Configs;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Setup
 {

@@ -9,6 +9,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Setup
 {

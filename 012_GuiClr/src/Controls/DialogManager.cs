@@ -690,7 +690,9 @@ namespace GuiClr.Controls
 			// stop waiting for).
 			OK_AND_CANCEL = OkCancel,
 			CANCEL = 6,
-			s_ok = Ok
+			s_ok = Ok,
+			// The device web page's reconnect question (021): its answer is yes or not yes.
+			YesNoCancel = YesNo
 		};
 
 		public enum Icon

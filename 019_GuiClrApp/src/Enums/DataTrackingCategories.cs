@@ -152,5 +152,13 @@ namespace GuiClr.App.Enums
         /// The name the data-tracking entry factory checks for a category not selected.
         /// </summary>
         Unknown = Invalid,
+
+        /// <summary>
+        /// The names the setup pages (021) record under: site setup (the analytics server page
+        /// among them) and the identity (face) watch lists.
+        /// </summary>
+        Setup = SiteSetup,
+        Evs = SiteSetup,
+        IdentityWatchlist = FaceWatchList,
     }
 }

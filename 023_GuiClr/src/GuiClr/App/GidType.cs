@@ -58,5 +58,8 @@ namespace GuiClr.App {
         /// </summary>
         GtServer = Server,
         GtRoot = Device,
+        // SetupPanel's and the site view page's (021) names.
+        ClusterEntity = Cluster,
+        DeviceEntity = Device,
     }
 }

@@ -826,7 +826,13 @@ namespace GuiClr.App
         // The user setup's names (021 UserMgmt): updating groups, and setting the rank hierarchy.
         GroupUpdate = AdministerUsersGroups,
         SetUserHierarchy = SetupRankHierarchies,
-        EditRankHierarchy = SetupRankHierarchies
+        EditRankHierarchy = SetupRankHierarchies,
+        // The setup pages' (021) names: a device's web page, the site view editor's cluster
+        // management, and the server settings (general, its configuration and analytics server).
+        Html = DeviceWebConfiguration,
+        ManageCluster = ClusterManagement,
+        EditServers = SetupServerGeneral,
+        ManageServerSettings = SetupServerGeneral
     }
 
     /// <summary>
@@ -1093,7 +1099,15 @@ namespace GuiClr.App
         Version_5_10_4 = MinPasswordStrength,
         Vms70LocalDualAuth = DualAuthorization,
         Vms70TotpSecond = TotpAuthentication,
-        DualAuthOverride = EmergencyOverride
+        DualAuthOverride = EmergencyOverride,
+        /// <summary>
+        /// The server setup pages' (021) names: the analytics server setup is the analytics
+        /// features' unification; an HTTP redirect setting and the server plugin running as an
+        /// internal service have no counterpart here, so no server reports them.
+        /// </summary>
+        SetupUnifiedAnalyticsServer = AnalyticsFeaturesUnification,
+        AllowHttpRedirect = 72,
+        InternalService = 73
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
@@ -1252,7 +1266,10 @@ namespace GuiClr.App
         Dcap36 = 1UL << 62,
         Dcap37 = 1UL << 63,
         Dcap38 = (1UL << 44) | (1UL << 45),
-        Dcap39 = (1UL << 46) | (1UL << 47)
+        Dcap39 = (1UL << 46) | (1UL << 47),
+        // The device web page's (021) built-in analytics of the maker's own roots: not known
+        // here either, so it gets a pair of the bits above that no device reports.
+        GalrarelAnalytics = (1UL << 45) | (1UL << 46)
     }
 
     /// <summary>
