@@ -40,6 +40,8 @@ namespace GuiClr.App
     {
         None = 0,
         Trial = 1,
-        TechSupport = 2
+        TechSupport = 2,
+        // The licensing dialogs' (021) name for no demo.
+        NotDemo = None
     }
 }

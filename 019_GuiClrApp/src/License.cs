@@ -29,6 +29,14 @@ namespace GuiClr.App {
     ReactivationRequired = 3,
     Invalid = 4,
     Expired = 5,
+    // The licence viewer's (021) names; a released licence (active whatever its expiry) and one
+    // expired within an extended grace period have no counterpart, so they get free values.
+    valid = Valid,
+    upgradeRequired = UpgradeRequired,
+    reactivationRequired = ReactivationRequired,
+    invalid = Invalid,
+    released = 6,
+    expiredWithExtendedGracePeriod = 7,
   }
 
   public enum LicenseType {

@@ -1,4 +1,5 @@
 using GuiClr.App;
+using Localization = EagleClr.Localization;
 using GuiClr.Containers; // For ObservableMap
 
 namespace GuiClr.Setup

@@ -14,6 +14,7 @@ using GuiClr.WpfBase;
 using LicensingClr;
 using LicensingCs;
 using NetCs;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Setup
 {

@@ -692,7 +692,9 @@ namespace GuiClr.Controls
 			CANCEL = 6,
 			s_ok = Ok,
 			// The device web page's reconnect question (021): its answer is yes or not yes.
-			YesNoCancel = YesNo
+			YesNoCancel = YesNo,
+			// The licensing dialogs' (021) plain acknowledgement.
+			Default = Ok
 		};
 
 		public enum Icon

@@ -392,7 +392,13 @@ namespace GuiClr.App
         ralvibexEmbeddedAnalytics = 68,
         oem2 = 129,
         oem1 = 128,
-        universal = 255
+        universal = 255,
+        // The licensing dialogs' (021) names: the default edition of a multi-server site is
+        // enterprise; a group licence block and the demo request's private class have no
+        // counterpart here, so no server sends them.
+        DefaultLicense = enterprise,
+        GroupLicense = 256,
+        Private = 257
     }
 
     unsafe delegate void LicenseUpdateHandler(OpaqueBlock16_038* pUpdate);
@@ -832,7 +838,12 @@ namespace GuiClr.App
         Html = DeviceWebConfiguration,
         ManageCluster = ClusterManagement,
         EditServers = SetupServerGeneral,
-        ManageServerSettings = SetupServerGeneral
+        ManageServerSettings = SetupServerGeneral,
+        // The alarm setup's, and a child site's (021): site definitions are cross-site
+        // management, the user list is the users and groups administration.
+        ClusterAlarm = SetupServerAlarms,
+        ManagerSiteDefinitions = CrossSiteManagement,
+        ViewUserList = AdministerUsersGroups
     }
 
     /// <summary>
@@ -1269,7 +1280,9 @@ namespace GuiClr.App
         Dcap39 = (1UL << 46) | (1UL << 47),
         // The device web page's (021) built-in analytics of the maker's own roots: not known
         // here either, so it gets a pair of the bits above that no device reports.
-        GalrarelAnalytics = (1UL << 45) | (1UL << 46)
+        GalrarelAnalytics = (1UL << 45) | (1UL << 46),
+        // The analytics entity's (021) name for face matching.
+        FaceMatching = FaceMatch
     }
 
     /// <summary>
