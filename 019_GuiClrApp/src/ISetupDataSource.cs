@@ -43,6 +43,10 @@ namespace GuiClr.App
     Busy = Committing,
     Waiting = Locked,
     Initial = Unlocked,
+    // The appearance search devices' (021): ready, sending, and edited.
+    Default = Locked,
+    Submitting = Committing,
+    Dirty = ChangesPending,
   }
 
 

@@ -20,6 +20,8 @@ namespace GuiClr.App {
         /// </summary>
         Camera = camera,
         Ptz = ptz,
-        EtCamera = camera
+        EtCamera = camera,
+        // The appearance search server page (021): its entities are the cameras.
+        AnyCamera = camera
     }
 }

@@ -843,7 +843,11 @@ namespace GuiClr.App
         // management, the user list is the users and groups administration.
         ClusterAlarm = SetupServerAlarms,
         ManagerSiteDefinitions = CrossSiteManagement,
-        ViewUserList = AdministerUsersGroups
+        ViewUserList = AdministerUsersGroups,
+        // The appearance search server page's (021): reading the setup notifications, and the
+        // server analytics setup.
+        SystemReadSetupNotifications = SetupServerEmail,
+        AdvancedReadServerAnalyticsSetup = SetupServerAnalytics
     }
 
     /// <summary>
@@ -1118,7 +1122,12 @@ namespace GuiClr.App
         /// </summary>
         SetupUnifiedAnalyticsServer = AnalyticsFeaturesUnification,
         AllowHttpRedirect = 72,
-        InternalService = 73
+        InternalService = 73,
+        // The appearance search server page's (021): its analytics providers are the appearance
+        // search setup; a site-manager server and a local site have no counterpart here.
+        Providers = AppearanceSearchSetup,
+        SiteManager = 74,
+        LocalSite = 75
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
@@ -1282,7 +1291,8 @@ namespace GuiClr.App
         // here either, so it gets a pair of the bits above that no device reports.
         GalrarelAnalytics = (1UL << 45) | (1UL << 46),
         // The analytics entity's (021) name for face matching.
-        FaceMatching = FaceMatch
+        FaceMatching = FaceMatch,
+        scAppearanceSearchCap = AppearanceSearch
     }
 
     /// <summary>
