@@ -11,6 +11,7 @@ using GuiClr.Controls;
 using GuiClr.Iotas;
 using GuiClr.App;
 using GuiClr.Client.Controls;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Setup
 {

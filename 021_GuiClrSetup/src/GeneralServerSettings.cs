@@ -10,6 +10,7 @@ using Microsoft.Win32;
 using static System.Net.Mime.MediaTypeNames;
 using GuiClr.Controls;
 using EagleClr;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Setup
 {

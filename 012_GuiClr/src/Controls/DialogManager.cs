@@ -694,7 +694,9 @@ namespace GuiClr.Controls
 			// The device web page's reconnect question (021): its answer is yes or not yes.
 			YesNoCancel = YesNo,
 			// The licensing dialogs' (021) plain acknowledgement.
-			Default = Ok
+			Default = Ok,
+			// The directory setup page's (021) application-modal notice.
+			AppModal = Ok
 		};
 
 		public enum Icon

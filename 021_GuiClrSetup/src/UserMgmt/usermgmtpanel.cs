@@ -18,6 +18,7 @@ using GuiClr.Directory;
 using GuiClr.Iotas;
 using GuiClr.Res;
 using GuiClr.UserMgmt;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Setup.UserMgmt
 {
