@@ -27,6 +27,26 @@ namespace GuiClr.App
     ChangesPending,
     Committing,
     Reverting,
+    // SetupPage's (021) names: ready means the page holds its lock, and a lock someone else
+    // holds shows as locked; unknown and a failed submit have no counterpart here.
+    s_ready = Locked,
+    s_loading = Loading,
+    s_submitting = Committing,
+    s_pendingCommit = ChangesPending,
+    s_reverting = Reverting,
+    s_readFailed = LoadingFailed,
+    s_locked = LockFailed,
+    s_unknown = 9,
+    s_submitFailed = 10,
+    // The analytics server setup's (021) names: sending an update, waiting for the user's next
+    // change, and not opened yet.
+    Busy = Committing,
+    Waiting = Locked,
+    Initial = Unlocked,
+    // The appearance search devices' (021): ready, sending, and edited.
+    Default = Locked,
+    Submitting = Committing,
+    Dirty = ChangesPending,
   }
 
 

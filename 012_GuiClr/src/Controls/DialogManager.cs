@@ -312,6 +312,16 @@ namespace GuiClr.Controls
 				panel.Children.Add(cancelButton);
 				break;
 			}
+			case DialogManager.Buttons.CANCEL:
+			{
+				var cancelButton = MakeButton_("CancelButtonText", false, true, commandStyle);
+				if (data is IModalDialogBox)
+				{
+					cancelButton.Command = (data as IModalDialogBox).CancelCommand;
+				}
+				panel.Children.Add(cancelButton);
+				break;
+			}
 			// Buttons.None and any other value leave the command panel empty.
 			default:
 				break;
@@ -675,7 +685,18 @@ namespace GuiClr.Controls
 			// The names some callers use for OkCancel, and (031's save dialog) for a yes-or-no
 			// question whose answer is true only for Yes.
 			OKCancel = OkCancel,
-			YesNoCansel = YesNo
+			YesNoCansel = YesNo,
+			// 021's user setup: OK and Cancel, and a lone Cancel button (a busy spinner the user may
+			// stop waiting for).
+			OK_AND_CANCEL = OkCancel,
+			CANCEL = 6,
+			s_ok = Ok,
+			// The device web page's reconnect question (021): its answer is yes or not yes.
+			YesNoCancel = YesNo,
+			// The licensing dialogs' (021) plain acknowledgement.
+			Default = Ok,
+			// The directory setup page's (021) application-modal notice.
+			AppModal = Ok
 		};
 
 		public enum Icon
@@ -694,7 +715,13 @@ namespace GuiClr.Controls
 			Question = Query,
 			// 018's names: a warning (export checks, layout limits) and a failed request.
 			Exclamation = Warning,
-			Important = Error
+			Important = Error,
+			// The names 021's setup pages use.
+			Question = Query,
+			WARNING = Warning,
+			NONE = None,
+			ERROR = Error,
+			s_error = Error
 		};
 
 		#endregion // Attributes

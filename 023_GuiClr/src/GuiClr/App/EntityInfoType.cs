@@ -22,6 +22,8 @@ namespace GuiClr.App {
         Ptz = ptz,
         EtCamera = camera,
         // ClusterOps (019): the IP devices it searches are the cameras.
-        IpDevice = camera
+        IpDevice = camera,
+        // The appearance search server page (021): its entities are the cameras.
+        AnyCamera = camera
     }
 }

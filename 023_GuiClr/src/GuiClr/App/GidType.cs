@@ -60,5 +60,8 @@ namespace GuiClr.App {
         GtRoot = Device,
         // GidNameConverter (019): a door's or panel's status entry has an access control id.
         AccessControlMemberStatus = AccessControl,
+        // SetupPanel's and the site view page's (021) names.
+        ClusterEntity = Cluster,
+        DeviceEntity = Device,
     }
 }

@@ -392,7 +392,13 @@ namespace GuiClr.App
         ralvibexEmbeddedAnalytics = 68,
         oem2 = 129,
         oem1 = 128,
-        universal = 255
+        universal = 255,
+        // The licensing dialogs' (021) names: the default edition of a multi-server site is
+        // enterprise; a group licence block and the demo request's private class have no
+        // counterpart here, so no server sends them.
+        DefaultLicense = enterprise,
+        GroupLicense = 256,
+        Private = 257
     }
 
     unsafe delegate void LicenseUpdateHandler(OpaqueBlock16_038* pUpdate);
@@ -859,7 +865,26 @@ namespace GuiClr.App
         CameraSetupAccessLrr = 90,
         CameraSetupAccessInternalDevices = 91,
         CameraSetupAccessExternalDevices = 92,
-        CameraSetupAccessCameraTape = 93
+        CameraSetupAccessCameraTape = 93,
+        // The user setup's names (021 UserMgmt): updating groups, and setting the rank hierarchy.
+        GroupUpdate = AdministerUsersGroups,
+        SetUserHierarchy = SetupRankHierarchies,
+        EditRankHierarchy = SetupRankHierarchies,
+        // The setup pages' (021) names: a device's web page, the site view editor's cluster
+        // management, and the server settings (general, its configuration and analytics server).
+        Html = DeviceWebConfiguration,
+        ManageCluster = ClusterManagement,
+        EditServers = SetupServerGeneral,
+        ManageServerSettings = SetupServerGeneral,
+        // The alarm setup's, and a child site's (021): site definitions are cross-site
+        // management, the user list is the users and groups administration.
+        ClusterAlarm = SetupServerAlarms,
+        ManagerSiteDefinitions = CrossSiteManagement,
+        ViewUserList = AdministerUsersGroups,
+        // The appearance search server page's (021): reading the setup notifications, and the
+        // server analytics setup.
+        SystemReadSetupNotifications = SetupServerEmail,
+        AdvancedReadServerAnalyticsSetup = SetupServerAnalytics
     }
 
     /// <summary>
@@ -1122,7 +1147,32 @@ namespace GuiClr.App
         ChildSitesSupported = CrossSite,
         AppearanceSearchMetadataFamily = 69,
         IdentityGeneralSearchEncrypted = 70,
-        RalvibexAccessControlEventInformation = 71
+        RalvibexAccessControlEventInformation = 71,
+        /// The names the user setup (021 UserMgmt) tests: hierarchical and legacy user ranks, the
+        /// minimum password strength (and the password policies that need it), local dual
+        /// authorization, the TOTP second factor and its emergency override.
+        /// </summary>
+        Vms61 = HierarchyRanks,
+        DsaRanks = HierarchyRanks,
+        Vms51 = UserGroupRanks,
+        PasswordStrength = MinPasswordStrength,
+        Version_5_10_4 = MinPasswordStrength,
+        Vms70LocalDualAuth = DualAuthorization,
+        Vms70TotpSecond = TotpAuthentication,
+        DualAuthOverride = EmergencyOverride,
+        /// <summary>
+        /// The server setup pages' (021) names: the analytics server setup is the analytics
+        /// features' unification; an HTTP redirect setting and the server plugin running as an
+        /// internal service have no counterpart here, so no server reports them.
+        /// </summary>
+        SetupUnifiedAnalyticsServer = AnalyticsFeaturesUnification,
+        AllowHttpRedirect = 72,
+        InternalService = 73,
+        // The appearance search server page's (021): its analytics providers are the appearance
+        // search setup; a site-manager server and a local site have no counterpart here.
+        Providers = AppearanceSearchSetup,
+        SiteManager = 74,
+        LocalSite = 75
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
@@ -1285,7 +1335,13 @@ namespace GuiClr.App
         // 018 focus of attention: a camera that runs face matching.
         Face = FaceMatch,
         // 018 export overlays: a camera whose analytics are on draws detection boxes.
-        DetectionBoxesEnabled = Enable
+        DetectionBoxesEnabled = Enable,
+        // The device web page's (021) built-in analytics of the maker's own roots: not known
+        // here either, so it gets a pair of the bits above that no device reports.
+        GalrarelAnalytics = (1UL << 45) | (1UL << 46),
+        // The analytics entity's (021) name for face matching.
+        FaceMatching = FaceMatch,
+        scAppearanceSearchCap = AppearanceSearch
     }
 
     /// <summary>
