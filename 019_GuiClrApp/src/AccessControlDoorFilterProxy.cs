@@ -16,7 +16,7 @@ namespace GuiClr.App
 			DoorNodeFilter filterData = new DoorNodeFilter() { FilterType = filter };
 			// The cluster id goes into the serialization context, so the reader and the writer
 			// must use the same cluster.
-			GuiClr.Directory.Serializer.SerializeAll(stream, filterData, new EagleClr.SerializationContext(m_clusterGid));
+			Serializer.SerializeAll(stream, filterData, new SerializationContext(m_clusterGid));
 
 			return new GuiClr.Iotas.IotaExtended(k_systemTreeDoorFilterPath, stream);
 
@@ -26,7 +26,7 @@ namespace GuiClr.App
 		{
 			// If value is not an IotaExtended, the cast yields null and the call fails. Callers
 			// check the type first.
-			var filter =  GuiClr.Directory.Serializer.Deserialize<DoorNodeFilter>((value as GuiClr.Iotas.IotaExtended).Value, new EagleClr.SerializationContext(m_clusterGid));
+			var filter =  Serializer.Deserialize<DoorNodeFilter>((value as GuiClr.Iotas.IotaExtended).Value, new SerializationContext(m_clusterGid));
 			return filter.FilterType;
 		}
 

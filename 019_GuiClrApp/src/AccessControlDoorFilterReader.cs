@@ -69,7 +69,7 @@ namespace GuiClr.App
 			TaskCompletionSource<SystemTreeDoorFilterOption> tcs = new TaskCompletionSource<SystemTreeDoorFilterOption>();
 			System.Threading.CancellationTokenSource cts = new System.Threading.CancellationTokenSource(k_timeout);
 
-			ValueChangedHandler handler = null;
+			Directory.ValueChangedHandler handler = null;
 
 			// The first change seen decides the result: a matching value completes the task, and
 			// any other path or value cancels it.
@@ -79,7 +79,7 @@ namespace GuiClr.App
 				{
 					if (path.Contains(k_systemTreeDoorFilterPath) && value is GuiClr.Iotas.IotaExtended)
 					{
-						var filter = GuiClr.Directory.Serializer.Deserialize<DoorNodeFilter>((value as GuiClr.Iotas.IotaExtended).Value, new EagleClr.SerializationContext(m_clusterGid));
+						var filter = Serializer.Deserialize<DoorNodeFilter>((value as GuiClr.Iotas.IotaExtended).Value, new SerializationContext(m_clusterGid));
 						tcs.TrySetResult(filter.FilterType);
 					}
 					else

@@ -158,7 +158,7 @@ namespace GuiClr.App
                     // The first supporting camera ends the search. A null DeviceGid is passed so
                     // that no particular device is singled out.
                     if (DeviceOps.CheckCameraSupportsSearchType(
-                        entityInfo, searchDataFlag, (DeviceGid)null))
+                        entityInfo, searchDataFlag, (ISystemCatalog)null))
                     {
                         return true;
                     }
@@ -199,7 +199,7 @@ namespace GuiClr.App
                 foreach (var entityInfo in entityInfos)
                 {
                     if (DeviceOps.CheckCameraSupportsSearchType(
-                        entityInfo, searchDataFlag, (DeviceGid)null))
+                        entityInfo, searchDataFlag, (ISystemCatalog)null))
                     {
                         return true;
                     }

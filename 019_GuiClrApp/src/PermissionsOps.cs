@@ -10,21 +10,21 @@ namespace GuiClr.App
         /// </summary>
         private static readonly List<Privilege> k_cameraSetupPrivileges = new List<Privilege>()
         {
-            Privilege.Enumeration.CameraSetupReadAllProperties,
-            Privilege.Enumeration.CameraSetupWriteAllProperties,
-            Privilege.Enumeration.CameraSetupReadDeviceListMembership,
-            Privilege.Enumeration.CameraSetupAccessRecordingSelection,
-            Privilege.Enumeration.CameraSetupAccessOverlaySelection,
-            Privilege.Enumeration.CameraSetupAccessLinkingSelection,
-            Privilege.Enumeration.CameraSetupAccessMetadataSelection,
-            Privilege.Enumeration.CameraSetupAccessSnapshotSelection,
-            Privilege.Enumeration.CameraSetupAccessTimeSettings,
-            Privilege.Enumeration.CameraSetupAccessLrr,
-            Privilege.Enumeration.CameraSetupAccessPtz,
-            Privilege.Enumeration.CameraSetupAccessPresets,
-            Privilege.Enumeration.CameraSetupAccessInternalDevices,
-            Privilege.Enumeration.CameraSetupAccessExternalDevices,
-            Privilege.Enumeration.CameraSetupAccessCameraTape
+            Privilege.CameraSetupReadAllProperties,
+            Privilege.CameraSetupWriteAllProperties,
+            Privilege.CameraSetupReadDeviceListMembership,
+            Privilege.CameraSetupAccessRecordingSelection,
+            Privilege.CameraSetupAccessOverlaySelection,
+            Privilege.CameraSetupAccessLinkingSelection,
+            Privilege.CameraSetupAccessMetadataSelection,
+            Privilege.CameraSetupAccessSnapshotSelection,
+            Privilege.CameraSetupAccessTimeSettings,
+            Privilege.CameraSetupAccessLrr,
+            Privilege.CameraSetupAccessPtz,
+            Privilege.CameraSetupAccessPresets,
+            Privilege.CameraSetupAccessInternalDevices,
+            Privilege.CameraSetupAccessExternalDevices,
+            Privilege.CameraSetupAccessCameraTape
         };
 
         public static bool HasAnyCameraSetup(IGuiManagerBase guiManager = null)

@@ -20,5 +20,9 @@ namespace GuiClr.Directory
 		/// when it fails.
 		/// </summary>
 		void Open(IEnumerable<string> paths, Action<object, EagleClr.Error> openCompletedDelegate);
+		/// <summary>
+		/// Closes the opened paths (019 AccessControlDoorFilterReader closes its view before disposing it)
+		/// </summary>
+		void Close();
 	}
 }

@@ -16,6 +16,8 @@ namespace GuiClr.App
         inputLink = 1 << 5,
         doorSwipes = 1 << 6,
         identitySearch = 1 << 7,
-        loginScale = 1 << 8
+        loginScale = 1 << 8,
+        // 019 ClusterOps: a server whose access events feed identity search.
+        RalvibexEvents = identitySearch
     }
 }

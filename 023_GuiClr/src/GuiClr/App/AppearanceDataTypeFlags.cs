@@ -32,6 +32,9 @@ namespace GuiClr.App
         FaceDescriptor = FaceBiometricSignature,
         IrisDescriptor = 1 << 8,
         FACE_APPEARANCE_META_DATA = FaceBiometricSignature,
-        VEHICLE_APPEARANCE_META_DATA = Vehicle
+        VEHICLE_APPEARANCE_META_DATA = Vehicle,
+        // 019 ClusterOps: the body appearance search and the face search.
+        StandardAppearanceSearch = Person,
+        FaceSearch = FaceBiometricSignature
     }
 }

@@ -34,6 +34,10 @@ namespace GuiClr.App
         SiteController = AdminPanel,
         Local = 14,
         Snapshot = 15,
-        SnapshotTool = 16
+        SnapshotTool = 16,
+        // 019 ClusterOps: the client, which searches a cluster's own cameras, and the player,
+        // which searches every camera it holds.
+        IndoorEagleEye = Client,
+        HomeEagleEye = Player
     }
 }

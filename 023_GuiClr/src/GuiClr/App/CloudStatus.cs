@@ -16,6 +16,12 @@ namespace GuiClr.App
         Claiming = 6, // Claiming... in progress
         Unknown_Unreachable = 7, // Unknown whether unclaimed or claimed, cannot reach.
         Claimed_Connecting = 8, // Cloud status indicates the node is claimed, but not yet connected.
-        NotSupported = 9 // Cloud capabilities not supported
+        NotSupported = 9, // Cloud capabilities not supported
+        // 019 ClusterOps: a site without cloud support, and the states it finds itself (no relay
+        // server, no server new enough, an error) on numbers the server does not send.
+        SiteDoesNotSupportCloudService = NotSupported,
+        Error = 10,
+        HostUnavailable = 11,
+        RALVIBEX710Needed = 12
     }
 }

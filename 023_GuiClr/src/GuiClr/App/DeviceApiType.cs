@@ -32,6 +32,25 @@ namespace GuiClr.App
         GalrarelLegacySoap,
 
         // leave gap for more cleanly implemented/built-in drivers as Mfg
-        ExperimentalDriver = 999
+        ExperimentalDriver = 999,
+
+        // The vendor names 019 DeviceApiTypeConverter shows (Adtec is the local digital I/O driver).
+        Galrarel = GalrarelSoap,
+        Axis = AxisVapix,
+        Panasonic = PanasonicHttp,
+        Arecont = ArecontHttp,
+        Sony = SonyHttp,
+        Samsung = SamsungHttp,
+        Sanyo = SanyoHttp,
+        Onvif = OnvifSoap,
+        Mobotix = MobotixHttp,
+        VideoIq = VideoIqHttp,
+        Pelco = PelcoSoap,
+        Iqeye = IqEyeHttp,
+        Moxa = MoxaModbus,
+        BoschCgi = BoschHttp,
+        Adtec = LocalDigitalIo,
+        Lantronix = LantronixTcp,
+        GalrarelLegacy = GalrarelLegacySoap
     }
 }

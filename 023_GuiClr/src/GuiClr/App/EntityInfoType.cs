@@ -20,6 +20,8 @@ namespace GuiClr.App {
         /// </summary>
         Camera = camera,
         Ptz = ptz,
-        EtCamera = camera
+        EtCamera = camera,
+        // 019 ClusterOps: the cameras a root holds.
+        IpDevice = camera
     }
 }

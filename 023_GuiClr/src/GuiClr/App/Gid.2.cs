@@ -463,6 +463,12 @@ namespace GuiClr.App
         private DeviceGid m_universalDeviceGid;
 
         /// <summary>
+        /// The live device a replay device stands for (026 ViewState, 019 Clip, 018 export). Ids
+        /// here carry no replay part, so a device is its own.
+        /// </summary>
+        public DeviceGid ToNonReplayDeviceGid { get { return this; } }
+
+        /// <summary>
         /// Reads the root flag straight from the native identifier each time the property is
         /// accessed.
         /// </summary>

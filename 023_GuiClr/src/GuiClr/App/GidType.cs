@@ -58,5 +58,7 @@ namespace GuiClr.App {
         /// </summary>
         GtServer = Server,
         GtRoot = Device,
+        // 019 GidNameConverter: a door or other access-control member is named by its access-control id.
+        AccessControlMemberStatus = AccessControl,
     }
 }

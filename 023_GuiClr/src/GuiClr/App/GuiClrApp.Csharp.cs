@@ -415,7 +415,9 @@ namespace GuiClr.App
         AudioInputReplay = 9,
         // The server-to-camera analytics link DeviceOps (019) follows.
         LtAnalyticsDevice = 10,
-        LT_IEL_METADATA_MEDIAPLANE = LtAnalyticsDevice
+        LT_IEL_METADATA_MEDIAPLANE = LtAnalyticsDevice,
+        // 019 ViewDoorLinkedDevicesCommand: the door's links to its cameras (the door is the source).
+        LINK_USER2_TARGET_ACM = AccessControlDoor
     }
 
     unsafe delegate void LinksUpdateHandler(OpaqueBlock16_032* pUpdate);
@@ -822,7 +824,31 @@ namespace GuiClr.App
         PrivEditAnalytics = SetupServerAnalytics,
         PrivSetupServer = SetupServerGeneral,
         PrivViewSnapshots = ViewRecordedVideo,
-        PRIV__META_DATA_APPEARANCE_SEARCH = IdentityRelatedSearch
+        PRIV__META_DATA_APPEARANCE_SEARCH = IdentityRelatedSearch,
+        // The camera-setup privileges 019 PermissionsOps checks (any one grants camera setup, as
+        // the 026 tree's setup command asks), each the camera setup page it opens.
+        CameraSetupReadAllProperties = SetupCameraGeneral,
+        CameraSetupWriteAllProperties = SetupCameraGeneral,
+        CameraSetupReadDeviceListMembership = SetupCameraGeneral,
+        CameraSetupAccessRecordingSelection = SetupCameraManualRecording,
+        CameraSetupAccessOverlaySelection = SetupCameraImageAndDisplay,
+        CameraSetupAccessLinkingSelection = SetupCameraDigitalIO,
+        CameraSetupAccessMetadataSelection = SetupCameraAnalytics,
+        CameraSetupAccessSnapshotSelection = SetupCameraImageAndDisplay,
+        CameraSetupAccessTimeSettings = SetupCameraGeneral,
+        CameraSetupAccessLrr = SetupCameraCompressionImageRate,
+        CameraSetupAccessPtz = SetupCameraPTZSettings,
+        CameraSetupAccessPresets = SetupCameraPTZSettings,
+        CameraSetupAccessInternalDevices = SetupCameraDigitalIO,
+        CameraSetupAccessExternalDevices = SetupCameraDigitalIO,
+        CameraSetupAccessCameraTape = SetupCameraManualRecording,
+        // 019 ClusterOps: video, focus of attention, doors and access events, and child sites.
+        Video = ViewLiveVideo,
+        LiveVideo = ViewLiveVideo,
+        FocusOfAttention = FocusAttention,
+        LocalAccessDoorAccess = AccessControl,
+        LocalAccessAccessEvents = AccessControlAndIdentitySearch,
+        ManageSites = CrossSiteManagement
     }
 
     /// <summary>
@@ -879,7 +905,13 @@ namespace GuiClr.App
         Aux = hasAux,
         Menu = hasMenu,
         PtzctHasPanTilt = hasContinuousPanTilt,
-        PtzctHasZoom = hasContinuousZoom
+        PtzctHasZoom = hasContinuousZoom,
+        // The dome tests of the system tree (026 DeviceTreeNode, DraggableTreeNode): names with no
+        // counterpart above, on bits no other member uses.
+        logicalControl = 1,
+        magnification = 16,
+        CAP_DOME_COMM_CONFIG = 32,
+        CAP_MASTER_PTZ_CONTROL = 64
     }
 
     /// <summary>
@@ -1076,7 +1108,15 @@ namespace GuiClr.App
         ConfigItemSupport = AddSiteViewItem,
         DomainMapSupport = AddSiteViewItem,
         SharePointLinkSupport = AddSiteViewItem,
-        HttpsWebServerSupport = HttpsWebApps
+        HttpsWebServerSupport = HttpsWebApps,
+        // 019 ClusterOps: a server that relays the cloud claim, and one that takes child sites;
+        // the metadata family, encrypted identity search and access-event caps have no
+        // counterpart and take free numbers.
+        ClaimAsCloudRelayTunnel = CloudClaiming,
+        ChildSitesSupported = CrossSite,
+        AppearanceSearchMetadataFamily = 69,
+        IdentityGeneralSearchEncrypted = 70,
+        RalvibexAccessControlEventInformation = 71
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);

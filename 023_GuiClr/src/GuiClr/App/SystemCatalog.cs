@@ -562,6 +562,9 @@ namespace GuiClr.App
             return m_webLinks.Get(pId);
         }
 
+        /// <summary>The store WebLinksManager hands its changes to.</summary>
+        internal WebLinkInfoStore WebLinkStore { get { return m_webLinks; } }
+
         public virtual IEnumerable<WebLinkInfo> GetWebLinks(ClusterGid cluster)
         {
             return m_clusterWebLinkIndex.Get(cluster);

@@ -85,6 +85,19 @@ namespace GuiClr.App
         }
 
         /// <summary>
+        /// One change from WebLinksManager: a link added or updated, or removed by id.
+        /// </summary>
+        internal void Apply (WebLinkInfo addedOrUpdated, WebLinkGid removed)
+        {
+            var changed = new List<WebLinkInfo> ();
+            if (addedOrUpdated != null)
+                changed.Add (addedOrUpdated);
+            bool bKnown = addedOrUpdated != null && m_uiObjectMap.ContainsKey (addedOrUpdated.Id);
+            ProcessUi_ (changed, bKnown ? new List<WebLinkInfo> () : changed, bKnown ? changed : new List<WebLinkInfo> (),
+                removed != null && m_uiObjectMap.ContainsKey (removed) ? new List<WebLinkGid> { removed } : new List<WebLinkGid> ());
+        }
+
+        /// <summary>
         /// create a managed WLI after returning from native code
         /// </summary>
         unsafe private WebLinkInfo CreateManaged_ (NativeLayouts.NativeBlockNinetySix* nativeInfo)

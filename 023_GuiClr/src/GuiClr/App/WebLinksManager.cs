@@ -16,6 +16,31 @@ namespace GuiClr.App
     {
         // Fields
         private readonly NativeObjectHandle m_nativeImpl;
+
+        /// <summary>
+        /// The web links of one cluster (018 GuiManager edits them, 026's delete command removes
+        /// one). No native object stands behind it: changes go to the catalog's web link store,
+        /// which tells the tree and the other listeners.
+        /// </summary>
+        public WebLinksManager(ClusterGid clusterGid)
+        {
+            // The store holds every cluster's links, and each link's id names its cluster.
+        }
+
+        public void AddUpdate(WebLinkInfo webLinkInfo)
+        {
+            Store_?.Apply(webLinkInfo, null);
+        }
+
+        public void Remove(WebLinkGid webLinkGid)
+        {
+            Store_?.Apply(null, webLinkGid);
+        }
+
+        private static WebLinkInfoStore Store_
+        {
+            get { return (GuiManagerBase.Instance?.SystemCatalog as SystemCatalog)?.WebLinkStore; }
+        }
         
         // Methods
         [HandleProcessCorruptedStateExceptions]
@@ -32,7 +57,7 @@ namespace GuiClr.App
                 }
                 finally
                 {
-                    this.m_nativeImpl.Dispose();
+                    this.m_nativeImpl?.Dispose();
                 }
             }
             // Reached only when finalizing; the handle is then left to its own finalizer.
