@@ -10,12 +10,12 @@ namespace GuiClr.App
 	/// </summary>
 	public class AccessControlDoorFilterReader : AccessControlDoorFilterProxy, IAccessControlDoorFilterReader, IDisposable
 	{
-		private readonly Directory.IReadOnlyDirectoryView m_directoryView;
+		private readonly IReadOnlyDirectoryView m_directoryView;
 		private bool disposed = false;
 		private TimeSpan k_timeout = TimeSpan.FromSeconds(60);
 		public event EventHandler<DoorNodeFilterChangedEventArgs> DoorNodeFilterValueChanged;
 
-		public AccessControlDoorFilterReader(ClusterGid clusterGid, Directory.IReadOnlyDirectoryView directoryView)
+		public AccessControlDoorFilterReader(ClusterGid clusterGid, IReadOnlyDirectoryView directoryView)
 		{
 			m_clusterGid = clusterGid;
 			m_directoryView = directoryView;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using GuiClr.App;
 using GuiClr.Directory;
+using IReadOnlyDirectoryView = GuiClr.App.IReadOnlyDirectoryView;
 using GuiClr.Iotas;
 using Xunit;
 
@@ -14,7 +15,7 @@ namespace Tests.SystemTree
     public class DoorFilterTests
     {
         /// <summary>A directory that keeps staged values and reports them on commit.</summary>
-        private class Directory : IDirectoryView, GuiClr.Directory.IReadOnlyDirectoryView
+        private class Directory : IDirectoryView, IReadOnlyDirectoryView
         {
             private readonly List<KeyValuePair<string, Iota>> m_staged = new List<KeyValuePair<string, Iota>>();
 

@@ -17,7 +17,7 @@ namespace GuiClr.App
         doorSwipes = 1 << 6,
         identitySearch = 1 << 7,
         loginScale = 1 << 8,
-        // 019 ClusterOps: a server whose access events feed identity search.
-        RalvibexEvents = identitySearch
+        // ClusterOps (019): a server that reports the access control events (no counterpart here).
+        RalvibexEvents = 1 << 9
     }
 }

@@ -10,7 +10,7 @@ namespace GuiClr.App
         panel = 2,
         subPanel = 3,
         input = 4,
-        // 019 ClusterOps' name for a door.
+        // ClusterOps (019): the door entities.
         AccessControlDoor = door
     }
 }

@@ -33,7 +33,7 @@ namespace GuiClr.App
         IrisDescriptor = 1 << 8,
         FACE_APPEARANCE_META_DATA = FaceBiometricSignature,
         VEHICLE_APPEARANCE_META_DATA = Vehicle,
-        // 019 ClusterOps: the body appearance search and the face search.
+        // ClusterOps (019): the standard (body) appearance search and the face search.
         StandardAppearanceSearch = Person,
         FaceSearch = FaceBiometricSignature
     }

@@ -35,9 +35,14 @@ namespace GuiClr.App
         Local = 14,
         Snapshot = 15,
         SnapshotTool = 16,
-        // 019 ClusterOps: the client, which searches a cluster's own cameras, and the player,
-        // which searches every camera it holds.
-        IndoorEagleEye = Client,
-        HomeEagleEye = Player
+
+        /// <summary>
+        /// The names data tracking and ClusterOps (019) check: this program is the normal,
+        /// standalone client; the two EagleEye applications are other programs.
+        /// </summary>
+        Standalone = Client,
+        NORMAL = Client,
+        IndoorEagleEye = 18,
+        HomeEagleEye = 19
     }
 }

@@ -14,7 +14,8 @@ namespace GuiClr.App
         // The names 019 uses: a root device, and a device inside one.
         GID_DEVICE_TYPE_ROOT = root,
         GID_DEVICE_TYPE_CENTRAL = entity,
-        // 019 ViewDoorLinkedDevicesCommand: a camera linked to a door, opened as a root device.
-        CLIENT_OBJECT_DEVICE_CAMERA = root
+        // 019's door commands: a camera is a device inside a root; a door is neither.
+        CLIENT_OBJECT_DEVICE_CAMERA = entity,
+        CLIENT_OBJECT_DEVICE_TYPE_ACCESS_CONTROL = 0x4
     }
 }

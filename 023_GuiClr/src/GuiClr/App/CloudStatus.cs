@@ -17,11 +17,11 @@ namespace GuiClr.App
         Unknown_Unreachable = 7, // Unknown whether unclaimed or claimed, cannot reach.
         Claimed_Connecting = 8, // Cloud status indicates the node is claimed, but not yet connected.
         NotSupported = 9, // Cloud capabilities not supported
-        // 019 ClusterOps: a site without cloud support, and the states it finds itself (no relay
-        // server, no server new enough, an error) on numbers the server does not send.
+        // ClusterOps' (019) names: no cloud service on the site, no server to reach, and two
+        // states with no counterpart here (no cloud talker: an older server, or an error).
         SiteDoesNotSupportCloudService = NotSupported,
-        Error = 10,
-        HostUnavailable = 11,
-        RALVIBEX710Needed = 12
+        HostUnavailable = Unknown_Unreachable,
+        RALVIBEX710Needed = 20,
+        Error = 21
     }
 }

@@ -34,7 +34,10 @@ namespace GuiClr.App
         // leave gap for more cleanly implemented/built-in drivers as Mfg
         ExperimentalDriver = 999,
 
-        // The vendor names 019 DeviceApiTypeConverter shows (Adtec is the local digital I/O driver).
+        /// <summary>
+        /// The vendor names 019's DeviceApiTypeConverter shows; Adtec devices are the local
+        /// digital I/O.
+        /// </summary>
         Galrarel = GalrarelSoap,
         Axis = AxisVapix,
         Panasonic = PanasonicHttp,

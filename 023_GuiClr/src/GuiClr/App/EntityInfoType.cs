@@ -21,7 +21,7 @@ namespace GuiClr.App {
         Camera = camera,
         Ptz = ptz,
         EtCamera = camera,
-        // 019 ClusterOps: the cameras a root holds.
+        // ClusterOps (019): the IP devices it searches are the cameras.
         IpDevice = camera
     }
 }

@@ -58,7 +58,7 @@ namespace GuiClr.App {
         /// </summary>
         GtServer = Server,
         GtRoot = Device,
-        // 019 GidNameConverter: a door or other access-control member is named by its access-control id.
+        // GidNameConverter (019): a door's or panel's status entry has an access control id.
         AccessControlMemberStatus = AccessControl,
     }
 }

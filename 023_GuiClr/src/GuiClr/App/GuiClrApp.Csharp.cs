@@ -416,7 +416,7 @@ namespace GuiClr.App
         // The server-to-camera analytics link DeviceOps (019) follows.
         LtAnalyticsDevice = 10,
         LT_IEL_METADATA_MEDIAPLANE = LtAnalyticsDevice,
-        // 019 ViewDoorLinkedDevicesCommand: the door's links to its cameras (the door is the source).
+        // The door's linked devices (019 ViewDoorLinkedDevicesCommand).
         LINK_USER2_TARGET_ACM = AccessControlDoor
     }
 
@@ -825,30 +825,41 @@ namespace GuiClr.App
         PrivSetupServer = SetupServerGeneral,
         PrivViewSnapshots = ViewRecordedVideo,
         PRIV__META_DATA_APPEARANCE_SEARCH = IdentityRelatedSearch,
-        // The camera-setup privileges 019 PermissionsOps checks (any one grants camera setup, as
-        // the 026 tree's setup command asks), each the camera setup page it opens.
+        // ClusterOps' (019) names: live video, focus of attention, door access and the access
+        // events of local access control, child-site management.
+        Video = ViewLiveVideo,
+        LiveVideo = ViewLiveVideo,
+        FocusOfAttention = FocusAttention,
+        LocalAccessDoorAccess = AccessControlGrantDoor,
+        LocalAccessAccessEvents = AccessControl,
+        ManageSites = CrossSiteManagement,
+        // DataTrackingContext's (019) edition and administrator checks.
+        UseMap = ViewGeoMaps,
+        ManageAlarmList = SetupServerAlarms,
+        ModifyCustomEventDefinitions = SetupServerRules,
+        ManageState = ClusterManagement,
+        // The door and view-mode commands' (019) names.
+        ACCESS_CONTROL_DEVICE_CONTROL = AccessControlGrantDoor,
+        VIEW_LIVE_IMAGES = ViewLiveVideo,
+        PLAY_RECORDED_IMAGES = ViewRecordedVideo,
+        RECORDED_DATA_VCA_SEARCH = ServerAnalytics,
+        // PermissionsOps' (019) camera setup names, each the camera setup page it opens; the
+        // last four have no counterpart here, so no site grants them.
         CameraSetupReadAllProperties = SetupCameraGeneral,
         CameraSetupWriteAllProperties = SetupCameraGeneral,
         CameraSetupReadDeviceListMembership = SetupCameraGeneral,
+        CameraSetupAccessTimeSettings = SetupCameraGeneral,
         CameraSetupAccessRecordingSelection = SetupCameraManualRecording,
         CameraSetupAccessOverlaySelection = SetupCameraImageAndDisplay,
         CameraSetupAccessLinkingSelection = SetupCameraDigitalIO,
         CameraSetupAccessMetadataSelection = SetupCameraAnalytics,
-        CameraSetupAccessSnapshotSelection = SetupCameraImageAndDisplay,
-        CameraSetupAccessTimeSettings = SetupCameraGeneral,
-        CameraSetupAccessLrr = SetupCameraCompressionImageRate,
+        CameraSetupAccessSnapshotSelection = SetupCameraCompressionImageRate,
         CameraSetupAccessPtz = SetupCameraPTZSettings,
         CameraSetupAccessPresets = SetupCameraPTZSettings,
-        CameraSetupAccessInternalDevices = SetupCameraDigitalIO,
-        CameraSetupAccessExternalDevices = SetupCameraDigitalIO,
-        CameraSetupAccessCameraTape = SetupCameraManualRecording,
-        // 019 ClusterOps: video, focus of attention, doors and access events, and child sites.
-        Video = ViewLiveVideo,
-        LiveVideo = ViewLiveVideo,
-        FocusOfAttention = FocusAttention,
-        LocalAccessDoorAccess = AccessControl,
-        LocalAccessAccessEvents = AccessControlAndIdentitySearch,
-        ManageSites = CrossSiteManagement
+        CameraSetupAccessLrr = 90,
+        CameraSetupAccessInternalDevices = 91,
+        CameraSetupAccessExternalDevices = 92,
+        CameraSetupAccessCameraTape = 93
     }
 
     /// <summary>
@@ -1109,9 +1120,10 @@ namespace GuiClr.App
         DomainMapSupport = AddSiteViewItem,
         SharePointLinkSupport = AddSiteViewItem,
         HttpsWebServerSupport = HttpsWebApps,
-        // 019 ClusterOps: a server that relays the cloud claim, and one that takes child sites;
-        // the metadata family, encrypted identity search and access-event caps have no
-        // counterpart and take free numbers.
+        /// <summary>
+        /// ClusterOps' (019) names: cloud claiming through the relay tunnel, child sites; the
+        /// others have no counterpart here, so no server reports them.
+        /// </summary>
         ClaimAsCloudRelayTunnel = CloudClaiming,
         ChildSitesSupported = CrossSite,
         AppearanceSearchMetadataFamily = 69,
