@@ -941,7 +941,13 @@ namespace GuiClr.App
         Aux = hasAux,
         Menu = hasMenu,
         PtzctHasPanTilt = hasContinuousPanTilt,
-        PtzctHasZoom = hasContinuousZoom
+        PtzctHasZoom = hasContinuousZoom,
+        // The dome tests of the system tree (026 DeviceTreeNode, DraggableTreeNode): names with no
+        // counterpart above, on bits no other member uses.
+        logicalControl = 1,
+        magnification = 16,
+        CAP_DOME_COMM_CONFIG = 32,
+        CAP_MASTER_PTZ_CONTROL = 64
     }
 
     /// <summary>
