@@ -111,8 +111,18 @@ namespace GuiClr.App
         {
             CancelEventArgs args = new CancelEventArgs();
             PreviewClosed?.Invoke(this, args);
-            if (!args.Cancel)
-                Closed?.Invoke(this, EventArgs.Empty);
+            if (args.Cancel)
+                return;
+            OnClose_();
+            Closed?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Runs once the close is not cancelled, before the owner is told (029's focus-of-attention
+        /// panel goes back to live here).
+        /// </summary>
+        protected virtual void OnClose_()
+        {
         }
 
         public virtual bool IsEmpty => false;

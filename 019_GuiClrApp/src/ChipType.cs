@@ -6,6 +6,8 @@ namespace GuiClr.App
     public enum ChipType
     {
         body = 0,
-        face = 1
+        face = 1,
+        // The name 029's chip boxes use.
+        Face = face
     }
 }

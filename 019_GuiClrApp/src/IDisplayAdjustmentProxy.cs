@@ -11,7 +11,13 @@ namespace GuiClr.App
         ShowHistogram = 0x01,
         RestoreDefaults = 0x02,
         SaveDefaults = 0x04,
-        RestoreFactorySettings = 0x08
+        RestoreFactorySettings = 0x08,
+        // The names 029's image panel and display adjustments use: no options, the histogram, and the gamma, black and white controls as options of their own.
+        None = 0,
+        Histogram = ShowHistogram,
+        GammaTrap = 0x10,
+        BlackClip = 0x20,
+        WhiteClip = 0x40
     }
 
     /// <summary>

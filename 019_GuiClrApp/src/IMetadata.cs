@@ -29,6 +29,13 @@ namespace GuiClr.App
         /// Fallback for a state that was not recognised.
         /// </summary>
         UnknownState = 10,
+        // The names 029's image panel and metadata properties use.
+        NextLongExporsureWait = NextLongExpWait,
+        LongExporsure = LongExposure,
+        PreviousLongExposureWait = PrevLongExpWait,
+        NightVisibilityCheck = NightVisCheck,
+        Unknown = UnknownState,
+        None = UnknownState
     }
 
     /// <summary>

@@ -33,6 +33,8 @@ namespace GuiClr.App
     Before,
     After,
     Advanced,
+    // The name 029's bounding box menu uses.
+    Custom = Advanced
   }
 
   public interface ISearchTask : IDisposable

@@ -14,6 +14,7 @@ using GuiClr.App.DataTracking;
 using GuiClr.App.Enums;
 using GuiClr.WpfBase.Enums;
 using GuiClr.Controls;
+using Cursors = System.Windows.Input.Cursors;
 
 namespace GuiClr.ImagePanel
 {

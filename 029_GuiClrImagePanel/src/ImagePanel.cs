@@ -21,6 +21,7 @@ using Point = System.Windows.Point;
 using Rect = System.Windows.Rect;
 using BitmapRotation = System.Windows.Media.Imaging.Rotation;
 using DateTimeFormatter = GuiClr.Base.Helpers.DateTimeFormatter;
+using DateTimeOps = EagleClr.DateTimeOps;
 
 namespace GuiClr.ImagePanel
 {

@@ -11,6 +11,7 @@ using GuiClr.Utils;
 using GuiClr.Win32;
 
 using AppPtzCaps = GuiClr.App.PtzCaps;
+using Cursors = System.Windows.Input.Cursors;
 
 namespace GuiClr.ImagePanel
 {

@@ -7,6 +7,7 @@ using System.Windows.Media;
 
 namespace GuiClr.ImagePanel
 {
+    using Geometry = System.Windows.Media.Geometry;
     /// <summary>
     /// Draws the union of the camera's motion detection regions as a translucent red shape over the
     /// image.

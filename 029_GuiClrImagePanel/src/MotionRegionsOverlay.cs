@@ -18,6 +18,7 @@ using System.Windows.Markup;
 using System.Windows.Resources;
 namespace GuiClr.ImagePanel
 {
+    using Geometry = System.Windows.Media.Geometry;
 	/// <summary>
 	/// This class uses Canvas to render a visual representation of motion regions.
 	/// </summary>

@@ -6,6 +6,7 @@ using EagleClr;
 using GuiClr.App;
 using GuiClr.Controls;
 using Gui = GuiClr.App;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ImagePanel
 {

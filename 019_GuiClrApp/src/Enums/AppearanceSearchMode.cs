@@ -14,6 +14,9 @@ namespace GuiClr.App.Enums
 
         identity        = 2,
 
-        uploadedImage   = 3
+        uploadedImage   = 3,
+        // The names 029's bounding box menu uses.
+        People = person,
+        Vehicles = vehicle
     }
 }

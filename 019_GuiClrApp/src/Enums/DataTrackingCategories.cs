@@ -152,5 +152,8 @@ namespace GuiClr.App.Enums
         /// The name the data-tracking entry factory checks for a category not selected.
         /// </summary>
         Unknown = Invalid,
+        // The names 029's digital PTZ and bounding box menu use; analytics has a value of its own.
+        IntelligentFindCategory = AppearanceSearch,
+        Analytics = 27
     }
 }

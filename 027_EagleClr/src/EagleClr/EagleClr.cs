@@ -638,6 +638,9 @@ public enum Error
                 INVALID_RESPONSE = InvalidResponse,
                 RESPONSE_ERROR = InvalidResponse,
                 SRP_INVALID_USER_NAME_PASSWORD = AuthenticationFailed,
+                // The names 029's PTZ panel uses: success, and the server's refusal of a preset it does not hold.
+                NONE = Success,
+                SERVER_CMD_BAD_PRESET = -2201
             };
 
     /// <summary>

@@ -12,6 +12,9 @@ using EagleClr;
 using EagleCs;
 using DataTrackingActions = GuiClr.WpfBase.Enums.DataTrackingActions;
 using DataTrackingTags = GuiClr.WpfBase.Enums.DataTrackingTags;
+using Localization = EagleClr.Localization;
+using Buttons = GuiClr.Controls.DialogManager.Buttons;
+using Icon = GuiClr.Controls.DialogManager.Icon;
 
 namespace GuiClr.ImagePanel.Analytics
 {

@@ -11,6 +11,7 @@ using GuiClr.Controls;
 using GuiClr.Res;
 using EagleClr;
 using String = System.String;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ImagePanel.Analytics
 {

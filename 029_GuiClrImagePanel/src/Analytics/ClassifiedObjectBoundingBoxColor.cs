@@ -9,5 +9,8 @@ namespace GuiClr.ImagePanel.Analytics
 		Blue = 0,
 		/// <summary> Yellow color. </summary>
 		Yellow,
+		// The names the render info uses: anomalous boxes stand out in yellow.
+		Default = Blue,
+		Anomalous = Yellow
 	}
 }

@@ -4,6 +4,7 @@ using System.Windows;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.Geometry;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ImagePanel.Analytics
 {

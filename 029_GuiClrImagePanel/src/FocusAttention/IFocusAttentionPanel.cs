@@ -1,4 +1,5 @@
 using GuiClr.App;
+using GuiClr.App.FocusAttention;
 using System;
 using System.ComponentModel;
 

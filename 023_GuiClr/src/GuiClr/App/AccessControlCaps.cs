@@ -16,6 +16,9 @@ namespace GuiClr.App
         inputLink = 1 << 5,
         doorSwipes = 1 << 6,
         identitySearch = 1 << 7,
-        loginScale = 1 << 8
+        loginScale = 1 << 8,
+        // The names 029's image panel uses: monitoring is the door swipes, commands grant door access.
+        AlmMonitoring = doorSwipes,
+        AlmCommandIO = grantDoorAccess
     }
 }

@@ -29,6 +29,9 @@ namespace GuiClr.App
         UnusualMotionAbsence = motionAbsence,
         UnusualActivitySpeed = activityAnomalousSpeed,
         UnusualActivityDirection = activityAnomalousDirection,
-        UnexpectedMotion = activityObjectPresence
+        UnexpectedMotion = activityObjectPresence,
+        // The names 029's unusual motion boxes use.
+        Direction = anomalousDirection,
+        Speed = anomalousSpeed
     }
 }

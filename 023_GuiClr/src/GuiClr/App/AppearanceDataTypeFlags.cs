@@ -32,6 +32,9 @@ namespace GuiClr.App
         FaceDescriptor = FaceBiometricSignature,
         IrisDescriptor = 1 << 8,
         FACE_APPEARANCE_META_DATA = FaceBiometricSignature,
-        VEHICLE_APPEARANCE_META_DATA = Vehicle
+        VEHICLE_APPEARANCE_META_DATA = Vehicle,
+        // The names 029's image panel and bounding box menu use.
+        Appearance = Person,
+        Pedestrian = Person
     }
 }

@@ -34,6 +34,8 @@ namespace GuiClr.App
         SiteController = AdminPanel,
         Local = 14,
         Snapshot = 15,
-        SnapshotTool = 16
+        SnapshotTool = 16,
+        // The name 029's context menu uses for the player of exported video.
+        Export = Player
     }
 }

@@ -19,6 +19,9 @@ namespace GuiClr.App {
         ZoomControl = 0x20,
         ManualFocus = 0x40,
         RestrictZoomToCenter = 0x80,
-        HideVideoAnalyticsActivity = 0x100
+        HideVideoAnalyticsActivity = 0x100,
+        // The names 029's image panel and analytics overlay use; a camera with no live stream has a cap of its own.
+        ZoomToCenterOnly = RestrictZoomToCenter,
+        NO_LIVE_STREAM = 0x200
     }
 }

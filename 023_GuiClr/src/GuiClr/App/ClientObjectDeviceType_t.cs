@@ -13,6 +13,8 @@ namespace GuiClr.App
         entity = 0x2,
         // The names 019 uses: a root device, and a device inside one.
         GID_DEVICE_TYPE_ROOT = root,
-        GID_DEVICE_TYPE_CENTRAL = entity
+        GID_DEVICE_TYPE_CENTRAL = entity,
+        // The name 029's image panel uses for a camera it opens.
+        Camera = entity
     }
 }

@@ -13,5 +13,12 @@ namespace GuiClr.App
         face = 7,
         /// <summary>One past the highest class, as the native enum's MaxValue.</summary>
         MaxValue = 8,
+        // The names 029's overlays, menus and object type picker use; a non-target detection has a value of its own.
+        Person = person,
+        Vehicle = vehicle,
+        MrdcPerson = person,
+        MrdcVehicle = vehicle,
+        Unclassified = unknown,
+        NonTarget = 5
     }
 }

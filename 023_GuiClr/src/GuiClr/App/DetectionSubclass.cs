@@ -27,6 +27,25 @@ namespace GuiClr.App
         /// <summary>
         /// This end marker is the exclusive upper bound of the vehicle range.
         /// </summary>
-        endOfVehicle = 2007
+        endOfVehicle = 2007,
+        // The names 029's overlays and object type picker use.
+        Bicycle = vehicleBicycle,
+        Motorcycle = vehicleMotorcycle,
+        Car = vehicleCar,
+        Truck = vehicleTruck,
+        Bus = vehicleBus,
+        Boat = vehicleBoat,
+        VehicleBicycle = vehicleBicycle,
+        VehicleMotorcycle = vehicleMotorcycle,
+        VehicleCar = vehicleCar,
+        VehicleTruck = vehicleTruck,
+        VehicleBus = vehicleBus,
+        VehicleBoat = vehicleBoat,
+        MrdsVehicleBicycle = vehicleBicycle,
+        MrdsVehicleMotorcycle = vehicleMotorcycle,
+        MrdsVehicleCar = vehicleCar,
+        MrdsVehicleTruck = vehicleTruck,
+        MrdsVehicleBus = vehicleBus,
+        MrdsVehicleBoat = vehicleBoat
     }
 }

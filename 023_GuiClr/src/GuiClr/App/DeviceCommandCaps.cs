@@ -38,6 +38,8 @@ namespace GuiClr.App
         FlashLeds = 1 << 24,
         Defogging = 1 << 25,
         UntriggerDigitalOutput = 1 << 26,
-        NightMode = 1 << 27
+        NightMode = 1 << 27,
+        // Direct PTZ commands (029's night mode): a cap of their own.
+        ExtendedCommandDirectPtz = 1 << 28
     }
 }

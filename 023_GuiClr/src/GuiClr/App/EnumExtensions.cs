@@ -37,7 +37,7 @@ namespace GuiClr.App
         /// the native unknown subclass.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        public static bool IsDetectionSubclassUnknownType(DetectionSubclass detectionSubclass)
+        public static bool IsDetectionSubclassUnknownType(this DetectionSubclass detectionSubclass)
         {
             return Module1.bkar(DetectionSubclassToNative(detectionSubclass));
         }

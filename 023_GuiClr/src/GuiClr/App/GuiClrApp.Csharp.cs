@@ -415,7 +415,11 @@ namespace GuiClr.App
         AudioInputReplay = 9,
         // The server-to-camera analytics link DeviceOps (019) follows.
         LtAnalyticsDevice = 10,
-        LT_IEL_METADATA_MEDIAPLANE = LtAnalyticsDevice
+        LT_IEL_METADATA_MEDIAPLANE = LtAnalyticsDevice,
+        // The names 029 uses for the door links whose target is a camera.
+        CameraToAccessControl = AccessControlDoor,
+        AccessControlDoorNotificationLink = AccessControlDoor,
+        CanShowDoorSwipesFor = AccessControlDoor
     }
 
     unsafe delegate void LinksUpdateHandler(OpaqueBlock16_032* pUpdate);
@@ -575,7 +579,9 @@ namespace GuiClr.App
     {
         unknown = 0,
         moving = 1,
-        stopped = 2
+        stopped = 2,
+        // The name 029's bounding box overlay uses.
+        Stationary = stopped
     }
 
     /// <summary>
@@ -822,7 +828,29 @@ namespace GuiClr.App
         PrivEditAnalytics = SetupServerAnalytics,
         PrivSetupServer = SetupServerGeneral,
         PrivViewSnapshots = ViewRecordedVideo,
-        PRIV__META_DATA_APPEARANCE_SEARCH = IdentityRelatedSearch
+        PRIV__META_DATA_APPEARANCE_SEARCH = IdentityRelatedSearch,
+        // The names 029's image panel, PTZ panels, overlays and menus use (snapshots are exported images; aux ports are digital outputs; teach markers customize ROIs and objects).
+        SdkReviewLive = ViewLiveVideo,
+        SdkReviewRecorded = ViewRecordedVideo,
+        SdkControlPtz = ControlPTZ,
+        ViewLiveVideoStream = ViewLiveVideo,
+        ViewRecordedVideoStream = ViewRecordedVideo,
+        BasicUseAllCameras = ViewLiveVideo,
+        ptzControl = ControlPTZ,
+        PtzControlAllowed = ControlPTZ,
+        PtzSettingsModifyAllowed = SetupCameraPTZSettings,
+        CaptureSnapshot = ExportVideo,
+        ReadAuxPortInfo = UseDigitalOutputs,
+        IncludeUnrankedUserMgmt = AdministerUsersGroups,
+        AccessControlMonitoring = AccessControl,
+        CanTriggerDoorAction = AccessControlGrantDoor,
+        UseAppearanceSearch = IdentityRelatedSearch,
+        ManageWatchlists = AddFaceWatchlist,
+        EditWatchlists = ModifyFaceWatchlist,
+        ViewWatchlistImages = FaceMatching,
+        TeachByExample = CameraAnalyticsSetupTeach,
+        RoiCustomize = CameraAnalyticsCreateTeachMarkers,
+        AnalyticObjectCustomize = CameraAnalyticsCreateTeachMarkers
     }
 
     /// <summary>
@@ -879,7 +907,28 @@ namespace GuiClr.App
         Aux = hasAux,
         Menu = hasMenu,
         PtzctHasPanTilt = hasContinuousPanTilt,
-        PtzctHasZoom = hasContinuousZoom
+        PtzctHasZoom = hasContinuousZoom,
+        // The names 029's PTZ overlay, PTZ panel and context menus use.
+        ContinuousPanTilt = hasContinuousPanTilt,
+        ContinuousZoom = hasContinuousZoom,
+        ContinuousOptical = hasContinuousZoom,
+        ContinuousIris = hasIrisControl,
+        RelativeMove = hasRelativePanTilt,
+        Mechanical = hasRelativePanTilt,
+        RelativeFovMove = hasPanTiltToFov,
+        ModifyFovMechanical = hasPanTiltToFov,
+        LocalViewTarget = hasPanTiltToFov,
+        LocalViewTargetZoom = hasZoomToFov,
+        AbsoluteMove = hasAbsolutePanTilt,
+        ModifyPosition = hasAbsolutePanTilt,
+        Auxiliary = hasAux,
+        PtzMenu = hasMenu,
+        PtzHoming = hasPtzHomeGoto,
+        PresetHomeSupport = hasPtzHomeSet,
+        PresetQuickPosition = hasPresets,
+        PresetNamedPosition = hasNamedPresets,
+        Tours = hasPresetTours,
+        PatternRecording = hasPatternsRecord
     }
 
     /// <summary>
@@ -1076,7 +1125,12 @@ namespace GuiClr.App
         ConfigItemSupport = AddSiteViewItem,
         DomainMapSupport = AddSiteViewItem,
         SharePointLinkSupport = AddSiteViewItem,
-        HttpsWebServerSupport = HttpsWebApps
+        HttpsWebServerSupport = HttpsWebApps,
+        // The names 029's image panel and PTZ panel use; a directory-supporting server has a cap of its own.
+        SearchSimilarAppearances = AppearanceSearch,
+        AppearanceSearchPrivilege = RestrictIdentitySearch,
+        PtzModifyAuditLog = RestrictPTZSettingsModification,
+        SupportDirectory = 69
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
@@ -1156,7 +1210,13 @@ namespace GuiClr.App
         Perspective = 536870912UL,
         DayNightThreshold = 1073741824UL,
         RestoreDefaults = 2147483648UL,
-        NightDayThreshold = 4294967296UL
+        NightDayThreshold = 4294967296UL,
+        // The names 029's image panel and night mode use (night mode is the IR-cut filter, the defog modes the defog mode); auto IQ and the UVC I-frame have caps of their own.
+        NightMode = IrCutFilter,
+        DefogMaxContrast = DefogMode,
+        DefogMax_DistantOption = DefogMode,
+        AutoIq = 131072UL,
+        UvcIFrame = 262144UL
     }
 
     /// <summary>
@@ -1235,7 +1295,9 @@ namespace GuiClr.App
         Dcap36 = 1UL << 62,
         Dcap37 = 1UL << 63,
         Dcap38 = (1UL << 44) | (1UL << 45),
-        Dcap39 = (1UL << 46) | (1UL << 47)
+        Dcap39 = (1UL << 46) | (1UL << 47),
+        // The name 029's bounding box menu uses.
+        Teach = TeachByExample
     }
 
     /// <summary>
@@ -1350,7 +1412,9 @@ namespace GuiClr.App
         LocalCamera = 256,
         EnabledModules = 512,
         ControlIRLeds = 1024,
-        Dewarp = 2048
+        Dewarp = 2048,
+        // The name 029's context menu uses for the infrared LEDs.
+        Infrared = ControlIRLeds
     }
 
     /// <summary>

@@ -57,7 +57,21 @@ namespace GuiClr.App
         Analytics = AnalyticsActivity,
         BlurringObjects = BlurDetectionBoxes,
         Hot = ( 1 << 17 ),
-        IMAGE_OVERLAY_NATIVE_RETENTION_INFO = ( 1 << 18 )
+        IMAGE_OVERLAY_NATIVE_RETENTION_INFO = ( 1 << 18 ),
+        /// <summary>
+        /// The names 029's image panel and overlays use: the live clock, the analytics and blurring
+        /// overlays and the debug distance; the others are overlays of their own.
+        /// </summary>
+        Clock = LiveTimestamp,
+        ANALYTICS_OVERLAY = AnalyticsActivity,
+        BoundingBoxBlurring = BlurDetectionBoxes,
+        DebugOverlay = SessionDebugOverlay,
+        AnalyticObjectDebugInfo = ( 1 << 25 ),
+        BackgroundModel = ( 1 << 26 ),
+        LightLevel = ( 1 << 27 ),
+        MotionDetectionRegion = ( 1 << 28 ),
+        POI_VECTORS = ( 1 << 29 ),
+        RasData = ( 1 << 30 )
     }
 
   /// <summary>

@@ -42,6 +42,10 @@ namespace GuiClr.App
         PlayBoth = Mixed,
         // The wire enum's names, as 019's ActiveObjectTracker uses them.
         STREAM_MODE_LIVE = Live,
-        STREAM_MODE_PLAYBACK = Replay
+        STREAM_MODE_PLAYBACK = Replay,
+        // The names 029's context menu and PTZ overlay use.
+        LiveVideo = Live,
+        ReplayVideo = Replay,
+        recorded = Replay
     }
 }
