@@ -266,7 +266,7 @@ namespace GuiClr.App
         /// </summary>
         protected virtual StreamMode AllowedStreamModes_ => StreamMode.Live;
 
-        protected void NotifyPropertyChanged_(string propertyName)
+        protected void NotifyPropertyChanged_([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }

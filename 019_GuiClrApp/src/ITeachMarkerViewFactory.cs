@@ -30,6 +30,6 @@ namespace GuiClr.App
     /// <param name="deviceGid">The GID of the device being viewed.</param>
     /// <param name="changedHandler">Callback during view change events.</param>
     /// <param name="deletedHandler">Callback during view delete events.</param>
-    void ViewClose(DeviceGid deviceGid, ValueChangedHandler changedHandler, ValueDeletedHandler deletedHandler);
+    void ViewClose(DeviceGid deviceGid, ValueChangedHandler changedHandler = null, ValueDeletedHandler deletedHandler = null);
   }
 }

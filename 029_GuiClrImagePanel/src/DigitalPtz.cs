@@ -330,7 +330,7 @@ namespace GuiClr.ImagePanel
 
                                 IDataTrackingFacade dataTrackingFacade = GuiManager.Instance.DataTrackingFacade;
                                 DataTrackingActions action;
-                                IDictionary<string, string> eventProperties;
+                                Dictionary<string, string> eventProperties;
                                 DataTrackingCategories category;
 
                                 action = DataTrackingActions.CreateFaceTracker;

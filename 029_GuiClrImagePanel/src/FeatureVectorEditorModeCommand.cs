@@ -7,9 +7,9 @@ namespace GuiClr.ImagePanel
         /// <summary>
         /// Running the command sets the overlay's mode.
         /// </summary>
-        public FeatureVectorEditorModeCommand(FeatureVectorEditorMode mode, FeatureVectorEditorOverlay overlay, DrawingGroup vector) : base(handler: () => overlay.Mode = mode, vector: vector)
+        public FeatureVectorEditorModeCommand(FeatureVectorEditorMode mode, FeatureVectorEditorOverlay overlay, DrawingGroup vector) : base(action: () => overlay.Mode = mode, vector: vector)
         {
-            m_notifier = new PropertyChangeNotifier(dependencyObject: overlay, dependencyProperty: FeatureVectorEditorOverlay.ModeProperty);
+            m_notifier = new PropertyChangeNotifier(propertySource: overlay, property: FeatureVectorEditorOverlay.ModeProperty);
             // Selected is updated whenever the overlay's mode changes, including changes made
             // elsewhere. The notifier is kept in a field so this subscription is not lost while
             // the command exists.

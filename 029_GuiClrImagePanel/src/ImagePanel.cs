@@ -1300,6 +1300,30 @@ namespace GuiClr.ImagePanel
 
         public event GuiClr.VoidHandler DeviceChanged;
 
+        /// <summary>
+        /// The stream group recorded video plays in: the one a layout or a focus-of-attention
+        /// panel hands in, else the tab's playback. Handing one in restarts a recorded stream in it.
+        /// </summary>
+        public IStreamGroupSource StreamGroup
+        {
+            get { return m_streamGroup ?? ParentTabPanel?.Playback; }
+            set
+            {
+                m_streamGroup = value;
+                OnPlaybackChanged_();
+            }
+        }
+
+        private IStreamGroupSource m_streamGroup;
+
+        /// <summary>
+        /// Lights the tile while the pointer is over it (the Hot overlay), as the alert panels ask.
+        /// </summary>
+        protected void AnimateHot(bool hot)
+        {
+            Overlays = hot ? Overlays | ImageOverlayTypes.Hot : Overlays & ~ImageOverlayTypes.Hot;
+        }
+
         public void PlaybackChanged()
         {
             OnPlaybackChanged_();
@@ -2230,7 +2254,13 @@ namespace GuiClr.ImagePanel
             base.OnSelectedChanged_();
             m_vc.FocusedPanel = Selected;
             UpdateFocusedStream_();
+            SelectedChanged?.Invoke();
         }
+
+        /// <summary>
+        /// Raised after the panel is selected or deselected (the PTZ overlay follows it).
+        /// </summary>
+        public event GuiClr.VoidHandler SelectedChanged;
 
         protected override void OnIsMaximizedChanged_()
         {

@@ -25,6 +25,6 @@ namespace GuiClr.ImagePanel
             this.ItemsSource = ContextMenuBehaviours.JoinMenuGroups(menuGroupDefinitions.Select(menuGroupDefinition => menuGroupDefinition.MenuItems.Select(menuItemDefinition => CreateMenuItem_(menuItemDefinition))).ToArray());
         }
 
-        private MenuItem CreateMenuItem_(GuiClr.Controls.MenuItemDefinition menuItemDefinition) => ContextMenuBehaviours.CreateMenuItem(text: menuItemDefinition.Text, action: menuItemDefinition.Action, menuLayoutTag: "", selected: menuItemDefinition.Selected, title: "", styleKey: "DropMenuTruncatedItemStyle", isDynamic: false, isEnabled: menuItemDefinition.IsEnabled);
+        private MenuItem CreateMenuItem_(GuiClr.Controls.MenuItemDefinition menuItemDefinition) => ContextMenuBehaviours.CreateMenuItem(menuItemDefinition.Text, menuItemDefinition.Action, bChecked: menuItemDefinition.Selected, styleId: "DropMenuTruncatedItemStyle", bTranslated: false, isEnabled: menuItemDefinition.IsEnabled);
     }
 }

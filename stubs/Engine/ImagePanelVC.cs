@@ -129,6 +129,20 @@ namespace GuiClr.ImagePanel
             }
         }
 
+        /// <summary>
+        /// The display settings an export of the tile takes (the snapshot): the pipeline's levels,
+        /// auto contrast, the part shown and the saved ROI.
+        /// </summary>
+        public ImageParams ImageParams => new ImageParams
+        {
+            blackLevel = GetPipelineColour(StreamPipelineColour.Black),
+            whiteLevel = GetPipelineColour(StreamPipelineColour.White),
+            gammaLevel = GetPipelineColour(StreamPipelineColour.Gamma),
+            enableAutoContrast = AutoContrast,
+            roi = OutputRoi,
+            panelRoi = m_roi
+        };
+
         public RecordingMode RecordingMode => m_bManualRecording ? RecordingMode.ForceRecord : RecordingMode.NoRecording;
 
         public void ToggleManualRecording()

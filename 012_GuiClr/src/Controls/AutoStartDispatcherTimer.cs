@@ -26,6 +26,16 @@ namespace GuiClr.Controls
             m_timer.Stop();
         }
 
+        /// <summary>
+        /// The tick as an event (029's render panel): adding and removing a handler start and stop
+        /// the timer as the operators do.
+        /// </summary>
+        public event EventHandler Tick
+        {
+            add { _ = this + value; }
+            remove { _ = this - value; }
+        }
+
         public static AutoStartDispatcherTimer operator +(AutoStartDispatcherTimer timer, EventHandler handler)
         {
             timer.m_timer.Tick += handler;

@@ -364,10 +364,10 @@ namespace GuiClr.Utils
     /// </summary>
     /// <param name="rect">The rectangle to rotate.</param>
     /// <param name="degree">The amount to rotate (in degrees).</param>
-    /// <param name="ctrX">The axis point X value to rotate around.</param>
+    /// <param name="ctrX">The axis point X value to rotate around (by default the centre of the unit square, as the image panel's ROIs).</param>
     /// <param name="ctrY">The axis point Y value to rotate around.</param>
     /// <returns></returns>
-    public static Rect RotateAroundPoint(this Rect rect, int degree, double ctrX, double ctrY)
+    public static Rect RotateAroundPoint(this Rect rect, int degree, double ctrX = 0.5, double ctrY = 0.5)
     {
       // TransformBounds returns the axis-aligned box around the rotated rect, so any rotation
       // other than a multiple of 90 degrees grows the rect.

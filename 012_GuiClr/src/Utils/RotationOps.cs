@@ -58,7 +58,7 @@ namespace GuiClr.Utils
         /// <param name="roi">ROI to rotate</param>
         /// <param name="rotation">Rotation to rotate with</param>
         /// <returns>The rotated ROI</returns>
-        public static Rect RotateRoi(Rect roi, Rotation rotation)
+        public static Rect RotateRoi(this Rect roi, Rotation rotation)
         {
             Matrix tempMatrix = Matrix.Identity;
             // The ROI is in unit coordinates, so it is rotated about (0.5, 0.5) to stay within the

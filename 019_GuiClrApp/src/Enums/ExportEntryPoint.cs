@@ -54,6 +54,8 @@ namespace GuiClr.App.Enums
         DrawingTool = LiveSnapshot,
         FocusAndAttention = Alarm,
         KeyFrameTimelineExport = QuickExportTimeline,
-        KeyframeExport = QuickExportImagePanel
+        KeyframeExport = QuickExportImagePanel,
+        // The name 029's focus-of-attention export uses.
+        ExportFromFocus_Attention = Alarm
     }
 }

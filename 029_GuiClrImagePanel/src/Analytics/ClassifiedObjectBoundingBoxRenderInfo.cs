@@ -115,7 +115,7 @@ namespace GuiClr.ImagePanel.Analytics
             // The class confidence is tried before the subclass; float.MinValue marks no match,
             // which gives null text.
             float confidence = float.MinValue;
-            if (ImagePanel.Analytics.AnalyticsPanelHelper.MatchesSelectedDetectionClasses(DerivedBoxInfo.ObjectClass, m_overlay.ClassifiedObjectSelectedTypes))
+            if (AnalyticsPanelHelper.MatchesSelectedDetectionClasses(DerivedBoxInfo.ObjectClass, m_overlay.ClassifiedObjectSelectedTypes))
                 confidence = DerivedBoxInfo.ClassConfidence;
             else if (AnalyticsPanelHelper.MatchesSelectedDetectionSubclasses(DerivedBoxInfo.ObjectSubclass, m_overlay.ClassifiedObjectSelectedSubtypes))
                 confidence = DerivedBoxInfo.SubclassConfidence;

@@ -9,13 +9,14 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using Enums = GuiClr.App.Enums;
 
 namespace GuiClr.ImagePanel.FocusAttention
 {
    /// <summary>
    /// Represents image panels display in the Focus and attention view.
    /// </summary>
-   public class FocusAttentionImagePanel : ImagePanel, IFocusAttentionLogEntry
+   public class FocusAttentionImagePanel : ImagePanel, IFocusAttentionLogEntry, IFocusAttentionCard
    {
       /// <summary>
       /// Constructor.

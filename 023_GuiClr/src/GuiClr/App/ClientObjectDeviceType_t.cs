@@ -15,6 +15,8 @@ namespace GuiClr.App
         GID_DEVICE_TYPE_ROOT = root,
         GID_DEVICE_TYPE_CENTRAL = entity,
         // The name 029's image panel uses for a camera it opens.
-        Camera = entity
+        Camera = entity,
+        // The name 029's focus-of-attention panel uses for the devices it opens.
+        DEVICE = entity
     }
 }

@@ -457,6 +457,12 @@ namespace GuiClr.App
         /// </summary>
         public DeviceGid ToRootDeviceGid { get { return m_rootDeviceGid ?? this; } internal set { m_rootDeviceGid = value; } }
 
+        /// <summary>
+        /// The id string of the root device, under which its root-wide settings sit (029's IR LED
+        /// adjustment).
+        /// </summary>
+        public string RootString { get { return ToRootDeviceGid.DeviceIdString; } }
+
         public DeviceGid ToUniversalDeviceGid { get { return m_universalDeviceGid ?? this; } internal set { m_universalDeviceGid = value; } }
 
         private DeviceGid m_rootDeviceGid;

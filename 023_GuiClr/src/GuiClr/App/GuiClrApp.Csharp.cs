@@ -850,7 +850,11 @@ namespace GuiClr.App
         ViewWatchlistImages = FaceMatching,
         TeachByExample = CameraAnalyticsSetupTeach,
         RoiCustomize = CameraAnalyticsCreateTeachMarkers,
-        AnalyticObjectCustomize = CameraAnalyticsCreateTeachMarkers
+        AnalyticObjectCustomize = CameraAnalyticsCreateTeachMarkers,
+        // The names 029's focus-of-attention panels use.
+        EXPORT = ExportVideo,
+        PERMISSION_SHARING = InitiateCollaborationSession,
+        PLAYBACK_ACCESS = ViewRecordedVideo
     }
 
     /// <summary>

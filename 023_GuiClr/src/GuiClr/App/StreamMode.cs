@@ -46,6 +46,8 @@ namespace GuiClr.App
         // The names 029's context menu and PTZ overlay use.
         LiveVideo = Live,
         ReplayVideo = Replay,
-        recorded = Replay
+        recorded = Replay,
+        // The name 029's focus-of-attention panel uses.
+        PLAYBACK = Replay
     }
 }

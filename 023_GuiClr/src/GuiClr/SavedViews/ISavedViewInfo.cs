@@ -55,6 +55,8 @@ namespace GuiClr.SavedViews
         MoveToCenter,
         SetCacheTime,
         FirstImage,
-        ExactTime
+        ExactTime,
+        // The name 029's focus-of-attention replay uses for the start of its clip.
+        StreamStart = FirstImage
     }
 }
