@@ -190,7 +190,7 @@ namespace GuiClr.ControlTemplates
         pItem = pItemEach;
         // Each entry is released through Owl.Delete because the entry owns a value allocated with
         // Owl.New.
-        Owl.Delete(ref pItem);
+        Module1.Delete(ref pItem);
       }
       m_items.Clear();
     }

@@ -69,7 +69,7 @@ namespace GuiClr.ControlTemplates
       m_pString = pString;
       // Copies the caller's byte into new storage; the pointer passed in is not kept.
       m_pValue =
-        Owl.New<byte>(*value);
+        Module1.New<byte>(*value);
       // New entries start visible.
       m_bVisible = true;
     }

@@ -201,7 +201,7 @@ namespace GuiClr.ControlTemplates
       foreach (IntMappedEntry pItemEach in m_items)
       {
         pItem = pItemEach;
-        Owl.Delete(ref pItem);
+        Module1.Delete(ref pItem);
       }
       m_items.Clear();
     }

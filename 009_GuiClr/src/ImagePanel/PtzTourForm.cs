@@ -6,6 +6,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using Button = GuiClr.Base.Controls.Button;
+using CheckBox = GuiClr.Base.Controls.CheckBox;
+using Label = GuiClr.Base.Controls.Label;
 
 namespace GuiClr.ImagePanel
 {
@@ -52,6 +55,105 @@ namespace GuiClr.ImagePanel
     readonly Button m_cancelButton;
 
     EntityInfoPtz m_ptzInfo;
+    int m_tourLogicalId;
+
+    /// <summary>
+    /// Builds the dialog for a tour of the camera: name, pause (seconds), mode, idle start time
+    /// (hours) and the default flag above the list of stops and its buttons; the stop columns
+    /// follow what the camera can do.
+    /// </summary>
+    unsafe public PtzTourForm(EntityInfoPtz ptzInfo)
+    {
+      m_ptzInfo = ptzInfo;
+      m_spots = new List<PtzTourSpot>();
+      GetColumnWidths_(ptzInfo.Capabilities, ref m_presetColumnWidth, ref m_speedColumnWidth, ref m_dwellTimeColumnWidth);
+      Text = Owl.Localization.GetString("PTZTourAction");
+
+      m_nameLabel = new Label { Text = Owl.Localization.GetString("PTZTourNameLabel"), Bounds = new Rectangle(8, 12, 120, 20) };
+      m_name = new TextBox { Bounds = new Rectangle(136, 8, 232, 20) };
+      m_pauseDurationLabel = new Label { Text = Owl.Localization.GetString("PTZTourPauseDurationLabel"), Bounds = new Rectangle(8, 40, 120, 20) };
+      m_pauseDuration = new DelegateDisplayUpDown(GetPauseDurationString_) { Bounds = new Rectangle(136, 36, 232, 20), Maximum = 3600 };
+      m_modeLabel = new Label { Text = Owl.Localization.GetString("PTZTourModeLabel"), Bounds = new Rectangle(8, 68, 120, 20) };
+      m_mode = new ControlTemplates.IntMappedComboBox { Bounds = new Rectangle(136, 64, 232, 20) };
+      foreach (PtzTourMode mode in new[] { PtzTourMode.Sequential, PtzTourMode.Random })
+      {
+        int value = (int)mode;
+        m_mode.AddMappedValue(Owl.Localization.GetString("PTZTourMode" + mode), &value);
+      }
+      m_mode.SelectedMappedValue = (int)PtzTourMode.Sequential;
+      m_idleStartTimeLabel = new Label { Text = Owl.Localization.GetString("PTZTourIdleStartTimeLabel"), Bounds = new Rectangle(8, 96, 120, 20) };
+      m_idleStartTime = new DelegateDisplayUpDown(GetIdleStartTimeString_) { Bounds = new Rectangle(136, 92, 232, 20), Maximum = 24, Enabled = false };
+      m_defaultTour = new CheckBox { Text = Owl.Localization.GetString("PTZTourDefaultTourLabel"), Bounds = new Rectangle(8, 120, 360, 20) };
+      m_defaultTour.CheckedChanged += () => OnDefaultTourCheckedChanged_(null, null);
+
+      m_spotsPanelBorder = new Panel { Bounds = new Rectangle(8, 148, PtzTourSpot.HeaderWidth, PtzTourSpot.HeaderHeight + 6 * PtzTourSpot.SpotHeight) };
+      m_spotsPanelBorder.Paint += OnSpotGridPaint_;
+      m_spotsPanel = new Panel { Bounds = new Rectangle(1, PtzTourSpot.HeaderHeight, PtzTourSpot.HeaderWidth - 2, 6 * PtzTourSpot.SpotHeight - 1), AutoScroll = true };
+      m_spotsPanelBorder.Controls.Add(m_spotsPanel);
+      GuiManager.Instance.AddMouseWheelHandler(m_spotsPanel);
+
+      m_addButton = new Button { Text = Owl.Localization.GetString("PTZTourAddButton"), Bounds = new Rectangle(8, 304, 80, 24) };
+      m_removeButton = new Button { Text = Owl.Localization.GetString("PTZTourRemoveButton"), Bounds = new Rectangle(96, 304, 80, 24), Enabled = false };
+      m_upButton = new Button { Text = Owl.Localization.GetString("PTZTourUpButton"), Bounds = new Rectangle(184, 304, 80, 24), Enabled = false };
+      m_downButton = new Button { Text = Owl.Localization.GetString("PTZTourDownButton"), Bounds = new Rectangle(272, 304, 80, 24), Enabled = false };
+      m_okButton = new Button { Text = Owl.Localization.GetString("OK"), Bounds = new Rectangle(200, 340, 80, 24) };
+      m_cancelButton = new Button { Text = Owl.Localization.GetString("Cancel"), Bounds = new Rectangle(288, 340, 80, 24), DialogResult = System.Windows.Forms.DialogResult.Cancel };
+      m_addButton.Click += OnAddButtonClick_;
+      m_removeButton.Click += OnRemoveButtonClick_;
+      m_upButton.Click += OnUpButtonClick_;
+      m_downButton.Click += OnDownButtonClick_;
+      m_okButton.Click += OnOkButtonClick_;
+      AcceptButton = m_okButton;
+      CancelButton = m_cancelButton;
+
+      Controls.AddRange(new Control[] { m_nameLabel, m_name, m_pauseDurationLabel, m_pauseDuration, m_modeLabel, m_mode,
+        m_idleStartTimeLabel, m_idleStartTime, m_defaultTour, m_spotsPanelBorder, m_addButton, m_removeButton, m_upButton,
+        m_downButton, m_okButton, m_cancelButton });
+      ClientSize = new Size(376, 372);
+    }
+
+    /// <summary>
+    /// The tour as edited: its id, name, pause, mode and stops in order; setting it fills the
+    /// dialog with a tour's values.
+    /// </summary>
+    public PtzPresetTour Tour
+    {
+      get
+      {
+        var tour = new PtzPresetTour(m_tourLogicalId, m_name.Text, new DateTime(0).AddSeconds((double)m_pauseDuration.Value), (PtzTourMode)m_mode.SelectedMappedValue);
+        var spots = new List<PtzPresetTourSpot>();
+        foreach (PtzTourSpot pSpot in m_spots)
+          spots.Add(pSpot.Spot);
+        tour.TourSpots = spots;
+        return tour;
+      }
+      set
+      {
+        m_tourLogicalId = value.LogicalId;
+        m_name.Text = value.Name;
+        m_pauseDuration.Value = Math.Min(m_pauseDuration.Maximum, (decimal)value.PauseDuration.TimeOfDay.TotalSeconds);
+        m_mode.SelectedMappedValue = (int)value.Mode;
+        while (m_spots.Count > 0)
+          RemoveSpot_(m_spots[0]);
+        if (value.TourSpots != null)
+        {
+          foreach (PtzPresetTourSpot spot in value.TourSpots)
+            AddSpot_().Spot = spot;
+        }
+        LayoutSpots_();
+      }
+    }
+
+    /// <summary>
+    /// How long the camera waits idle before it starts its default tour, in whole hours (a
+    /// duration kept as DateTime).
+    /// </summary>
+    public DateTime IdleStartTime
+    {
+      get { return new DateTime(0).AddHours((double)m_idleStartTime.Value); }
+      set { m_idleStartTime.Value = Math.Min(m_idleStartTime.Maximum, (decimal)Math.Floor(value.TimeOfDay.TotalHours)); }
+    }
+
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
     protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
     {

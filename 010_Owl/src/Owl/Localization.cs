@@ -11,5 +11,13 @@ namespace Owl
         {
             return new LocalizationHelper(key);
         }
+
+        /// <summary>
+        /// A key looked up by its managed name, as the WinForms forms (009's PTZ tour dialog) ask.
+        /// </summary>
+        public static EagleClr.Detail.ScopedFmt GetString(string key)
+        {
+            return EagleClr.Localization.GetString(key);
+        }
     }
 }

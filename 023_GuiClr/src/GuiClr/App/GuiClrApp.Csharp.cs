@@ -932,7 +932,10 @@ namespace GuiClr.App
         PresetQuickPosition = hasPresets,
         PresetNamedPosition = hasNamedPresets,
         Tours = hasPresetTours,
-        PatternRecording = hasPatternsRecord
+        PatternRecording = hasPatternsRecord,
+        // The names 009's PTZ tour dialog uses for a stop's speed and dwell time.
+        RelativePanTiltSpeed = hasPresetTourSpotSpeed,
+        TourSpotDwellTime = hasPresetTourSpotDwellTime
     }
 
     /// <summary>
