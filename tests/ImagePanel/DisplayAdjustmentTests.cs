@@ -1,0 +1,41 @@
+using GuiClr;
+using GuiClr.App;
+using GuiClr.ImagePanel;
+using Xunit;
+
+namespace Tests.ImagePanel
+{
+    /// <summary>
+    /// Adjusting a tile's display (the image panel's adjustment popup): the saved defaults reach
+    /// the tile's pipeline when the adjustments open, factory settings and a reset move it, and
+    /// closing them gives histogram delivery back to what it was.
+    /// </summary>
+    public class DisplayAdjustmentTests
+    {
+        [Fact]
+        public void The_saved_levels_reach_the_pipeline_and_closing_restores_the_histograms()
+        {
+            var settings = new ClientSettingsManager(null)
+            {
+                DisplayAdjustments = new DisplayAdjustmentSettings(1.5f, 0.9f, 0.1f, false)
+            };
+            var vc = new ImagePanelVC();
+            vc.SendHistograms = false;
+
+            using (var proxy = new DisplayAdjustmentProxy(settings, vc))
+            {
+                Assert.True(vc.SendHistograms);
+                Assert.Equal(1.5f, vc.GetPipelineColour(StreamPipelineColour.Gamma));
+                Assert.Equal(0.1f, vc.GetPipelineColour(StreamPipelineColour.Black));
+
+                proxy.RestoreFactorySettings();
+                Assert.Equal(0.98f, vc.GetPipelineColour(StreamPipelineColour.White));
+
+                proxy.Reset();
+                Assert.Equal(0.9f, vc.GetPipelineColour(StreamPipelineColour.White));
+            }
+
+            Assert.False(vc.SendHistograms);
+        }
+    }
+}
