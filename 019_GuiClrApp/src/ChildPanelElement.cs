@@ -130,8 +130,18 @@ namespace GuiClr.App
         {
             CancelEventArgs args = new CancelEventArgs();
             PreviewClosed?.Invoke(this, args);
-            if (!args.Cancel)
-                Closed?.Invoke(this, EventArgs.Empty);
+            if (args.Cancel)
+                return;
+            OnClose_();
+            Closed?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Runs once the close is not cancelled, before the owner is told (029's focus-of-attention
+        /// panel goes back to live here).
+        /// </summary>
+        protected virtual void OnClose_()
+        {
         }
 
         public virtual bool IsEmpty => false;
@@ -275,7 +285,7 @@ namespace GuiClr.App
         /// </summary>
         protected virtual StreamMode AllowedStreamModes_ => StreamMode.Live;
 
-        protected void NotifyPropertyChanged_(string propertyName)
+        protected void NotifyPropertyChanged_([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }

@@ -14,6 +14,7 @@ using GuiClr.App.DataTracking;
 using GuiClr.App.Enums;
 using GuiClr.WpfBase.Enums;
 using GuiClr.Controls;
+using Cursors = System.Windows.Input.Cursors;
 
 namespace GuiClr.ImagePanel
 {
@@ -329,7 +330,7 @@ namespace GuiClr.ImagePanel
 
                                 IDataTrackingFacade dataTrackingFacade = GuiManager.Instance.DataTrackingFacade;
                                 DataTrackingActions action;
-                                IDictionary<string, string> eventProperties;
+                                Dictionary<string, string> eventProperties;
                                 DataTrackingCategories category;
 
                                 action = DataTrackingActions.CreateFaceTracker;

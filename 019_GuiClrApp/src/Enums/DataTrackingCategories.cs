@@ -160,5 +160,8 @@ namespace GuiClr.App.Enums
         Setup = SiteSetup,
         Evs = SiteSetup,
         IdentityWatchlist = FaceWatchList,
+        // The names 029's digital PTZ and bounding box menu use; analytics has a value of its own.
+        IntelligentFindCategory = AppearanceSearch,
+        Analytics = 27
     }
 }

@@ -18,6 +18,9 @@ namespace GuiClr.App
         identitySearch = 1 << 7,
         loginScale = 1 << 8,
         // ClusterOps (019): a server that reports the access control events (no counterpart here).
-        RalvibexEvents = 1 << 9
+        RalvibexEvents = 1 << 9,
+        // The names 029's image panel uses: monitoring is the door swipes, commands grant door access.
+        AlmMonitoring = doorSwipes,
+        AlmCommandIO = grantDoorAccess
     }
 }

@@ -35,6 +35,9 @@ namespace GuiClr.App
         VEHICLE_APPEARANCE_META_DATA = Vehicle,
         // ClusterOps (019): the standard (body) appearance search and the face search.
         StandardAppearanceSearch = Person,
-        FaceSearch = FaceBiometricSignature
+        FaceSearch = FaceBiometricSignature,
+        // The names 029's image panel and bounding box menu use.
+        Appearance = Person,
+        Pedestrian = Person
     }
 }

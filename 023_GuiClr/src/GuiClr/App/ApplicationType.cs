@@ -43,6 +43,8 @@ namespace GuiClr.App
         Standalone = Client,
         NORMAL = Client,
         IndoorEagleEye = 18,
-        HomeEagleEye = 19
+        HomeEagleEye = 19,
+        // The name 029's context menu uses for the player of exported video.
+        Export = Player
     }
 }

@@ -18,6 +18,10 @@ namespace GuiClr.App
         CLIENT_OBJECT_DEVICE_CAMERA = entity,
         CLIENT_OBJECT_DEVICE_TYPE_ACCESS_CONTROL = 0x4,
         // 018 FocusAttentionCard: the cameras a card's view panel opens, as root devices.
-        CLIENTOBJ_TYPE_CAMERA = root
+        CLIENTOBJ_TYPE_CAMERA = root,
+        // The name 029's image panel uses for a camera it opens.
+        Camera = entity,
+        // The name 029's focus-of-attention panel uses for the devices it opens.
+        DEVICE = entity
     }
 }

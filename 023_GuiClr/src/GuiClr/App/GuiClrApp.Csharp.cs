@@ -423,7 +423,11 @@ namespace GuiClr.App
         LtAnalyticsDevice = 10,
         LT_IEL_METADATA_MEDIAPLANE = LtAnalyticsDevice,
         // The door's linked devices (019 ViewDoorLinkedDevicesCommand).
-        LINK_USER2_TARGET_ACM = AccessControlDoor
+        LINK_USER2_TARGET_ACM = AccessControlDoor,
+        // The names 029 uses for the door links whose target is a camera.
+        CameraToAccessControl = AccessControlDoor,
+        AccessControlDoorNotificationLink = AccessControlDoor,
+        CanShowDoorSwipesFor = AccessControlDoor
     }
 
     unsafe delegate void LinksUpdateHandler(OpaqueBlock16_032* pUpdate);
@@ -583,7 +587,9 @@ namespace GuiClr.App
     {
         unknown = 0,
         moving = 1,
-        stopped = 2
+        stopped = 2,
+        // The name 029's bounding box overlay uses.
+        Stationary = stopped
     }
 
     /// <summary>
@@ -884,7 +890,33 @@ namespace GuiClr.App
         // The appearance search server page's (021): reading the setup notifications, and the
         // server analytics setup.
         SystemReadSetupNotifications = SetupServerEmail,
-        AdvancedReadServerAnalyticsSetup = SetupServerAnalytics
+        AdvancedReadServerAnalyticsSetup = SetupServerAnalytics,
+        // The names 029's image panel, PTZ panels, overlays and menus use (snapshots are exported images; aux ports are digital outputs; teach markers customize ROIs and objects).
+        SdkReviewLive = ViewLiveVideo,
+        SdkReviewRecorded = ViewRecordedVideo,
+        SdkControlPtz = ControlPTZ,
+        ViewLiveVideoStream = ViewLiveVideo,
+        ViewRecordedVideoStream = ViewRecordedVideo,
+        BasicUseAllCameras = ViewLiveVideo,
+        ptzControl = ControlPTZ,
+        PtzControlAllowed = ControlPTZ,
+        PtzSettingsModifyAllowed = SetupCameraPTZSettings,
+        CaptureSnapshot = ExportVideo,
+        ReadAuxPortInfo = UseDigitalOutputs,
+        IncludeUnrankedUserMgmt = AdministerUsersGroups,
+        AccessControlMonitoring = AccessControl,
+        CanTriggerDoorAction = AccessControlGrantDoor,
+        UseAppearanceSearch = IdentityRelatedSearch,
+        ManageWatchlists = AddFaceWatchlist,
+        EditWatchlists = ModifyFaceWatchlist,
+        ViewWatchlistImages = FaceMatching,
+        TeachByExample = CameraAnalyticsSetupTeach,
+        RoiCustomize = CameraAnalyticsCreateTeachMarkers,
+        AnalyticObjectCustomize = CameraAnalyticsCreateTeachMarkers,
+        // The names 029's focus-of-attention panels use.
+        EXPORT = ExportVideo,
+        PERMISSION_SHARING = InitiateCollaborationSession,
+        PLAYBACK_ACCESS = ViewRecordedVideo
     }
 
     /// <summary>
@@ -947,7 +979,31 @@ namespace GuiClr.App
         logicalControl = 1,
         magnification = 16,
         CAP_DOME_COMM_CONFIG = 32,
-        CAP_MASTER_PTZ_CONTROL = 64
+        CAP_MASTER_PTZ_CONTROL = 64,
+        // The names 029's PTZ overlay, PTZ panel and context menus use.
+        ContinuousPanTilt = hasContinuousPanTilt,
+        ContinuousZoom = hasContinuousZoom,
+        ContinuousOptical = hasContinuousZoom,
+        ContinuousIris = hasIrisControl,
+        RelativeMove = hasRelativePanTilt,
+        Mechanical = hasRelativePanTilt,
+        RelativeFovMove = hasPanTiltToFov,
+        ModifyFovMechanical = hasPanTiltToFov,
+        LocalViewTarget = hasPanTiltToFov,
+        LocalViewTargetZoom = hasZoomToFov,
+        AbsoluteMove = hasAbsolutePanTilt,
+        ModifyPosition = hasAbsolutePanTilt,
+        Auxiliary = hasAux,
+        PtzMenu = hasMenu,
+        PtzHoming = hasPtzHomeGoto,
+        PresetHomeSupport = hasPtzHomeSet,
+        PresetQuickPosition = hasPresets,
+        PresetNamedPosition = hasNamedPresets,
+        Tours = hasPresetTours,
+        PatternRecording = hasPatternsRecord,
+        // The names 009's PTZ tour dialog uses for a stop's speed and dwell time.
+        RelativePanTiltSpeed = hasPresetTourSpotSpeed,
+        TourSpotDwellTime = hasPresetTourSpotDwellTime
     }
 
     /// <summary>
@@ -1178,7 +1234,12 @@ namespace GuiClr.App
         // search setup; a site-manager server and a local site have no counterpart here.
         Providers = AppearanceSearchSetup,
         SiteManager = 74,
-        LocalSite = 75
+        LocalSite = 75,
+        // The names 029's image panel and PTZ panel use; a directory-supporting server has a cap of its own.
+        SearchSimilarAppearances = AppearanceSearch,
+        AppearanceSearchPrivilege = RestrictIdentitySearch,
+        PtzModifyAuditLog = RestrictPTZSettingsModification,
+        SupportDirectory = 69
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
@@ -1258,7 +1319,13 @@ namespace GuiClr.App
         Perspective = 536870912UL,
         DayNightThreshold = 1073741824UL,
         RestoreDefaults = 2147483648UL,
-        NightDayThreshold = 4294967296UL
+        NightDayThreshold = 4294967296UL,
+        // The names 029's image panel and night mode use (night mode is the IR-cut filter, the defog modes the defog mode); auto IQ and the UVC I-frame have caps of their own.
+        NightMode = IrCutFilter,
+        DefogMaxContrast = DefogMode,
+        DefogMax_DistantOption = DefogMode,
+        AutoIq = 131072UL,
+        UvcIFrame = 262144UL
     }
 
     /// <summary>
@@ -1347,7 +1414,9 @@ namespace GuiClr.App
         GalrarelAnalytics = (1UL << 45) | (1UL << 46),
         // The analytics entity's (021) name for face matching.
         FaceMatching = FaceMatch,
-        scAppearanceSearchCap = AppearanceSearch
+        scAppearanceSearchCap = AppearanceSearch,
+        // The name 029's bounding box menu uses.
+        Teach = TeachByExample
     }
 
     /// <summary>
@@ -1462,7 +1531,9 @@ namespace GuiClr.App
         LocalCamera = 256,
         EnabledModules = 512,
         ControlIRLeds = 1024,
-        Dewarp = 2048
+        Dewarp = 2048,
+        // The name 029's context menu uses for the infrared LEDs.
+        Infrared = ControlIRLeds
     }
 
     /// <summary>

@@ -44,6 +44,12 @@ namespace GuiClr.App
         STREAM_MODE_LIVE = Live,
         STREAM_MODE_PLAYBACK = Replay,
         // ViewPanelStreamModeCommand's (019) name for replay.
-        RECORDED = Replay
+        RECORDED = Replay,
+        // The names 029's context menu and PTZ overlay use.
+        LiveVideo = Live,
+        ReplayVideo = Replay,
+        recorded = Replay,
+        // The name 029's focus-of-attention panel uses.
+        PLAYBACK = Replay
     }
 }
