@@ -9,6 +9,9 @@ namespace GuiClr.App
         door = 1,
         panel = 2,
         subPanel = 3,
-        input = 4
+        input = 4,
+        // The names 034's door and identity search filter by.
+        Door = door,
+        Device = door
     }
 }

@@ -32,6 +32,8 @@ namespace GuiClr.App
         FaceDescriptor = FaceBiometricSignature,
         IrisDescriptor = 1 << 8,
         FACE_APPEARANCE_META_DATA = FaceBiometricSignature,
-        VEHICLE_APPEARANCE_META_DATA = Vehicle
+        VEHICLE_APPEARANCE_META_DATA = Vehicle,
+        // The flag 034's facet and device regions ask a site for: video (body) appearance search.
+        VideoAppearance = Person
     }
 }

@@ -34,6 +34,17 @@ namespace GuiClr.App
         SiteController = AdminPanel,
         Local = 14,
         Snapshot = 15,
-        SnapshotTool = 16
+        SnapshotTool = 16,
+        /// <summary>
+        /// The names 034's search checks: the multi-site client (this program) and the player that
+        /// reviews imported exports; the single-system clients and the face-watch program are others.
+        /// </summary>
+        EnterpriseClient = Client,
+        CrossCut = Client,
+        Viewer = Client,
+        Analyst = Player,
+        StandaloneClient = 18,
+        Stcss = 19,
+        FaceWatch = 20
     }
 }

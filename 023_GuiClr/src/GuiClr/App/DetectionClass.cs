@@ -13,5 +13,9 @@ namespace GuiClr.App
         face = 7,
         /// <summary>One past the highest class, as the native enum's MaxValue.</summary>
         MaxValue = 8,
+        // The names 034's facet search compares an uploaded image's object class with.
+        Human = person,
+        Car = vehicle,
+        Face = face,
     }
 }

@@ -15,6 +15,8 @@ namespace GuiClr.App
         ObjectGeneration = 1 << 4,
         FaceMatching = 1 << 5,
         FaceMaskDetection = 1 << 6,
-        AppearanceSearchFromImage = 1 << 7
+        AppearanceSearchFromImage = 1 << 7,
+        // The capability 034's custom faceted search asks a site for; no named capability means it.
+        HumanFaceMappingInspectionProcess = 1 << 8
     }
 }

@@ -58,5 +58,7 @@ namespace GuiClr.App {
         /// </summary>
         GtServer = Server,
         GtRoot = Device,
+        /// <summary>The name 034's bookmark panel checks.</summary>
+        BOOKMARK = Bookmark,
     }
 }

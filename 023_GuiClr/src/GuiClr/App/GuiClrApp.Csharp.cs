@@ -822,7 +822,24 @@ namespace GuiClr.App
         PrivEditAnalytics = SetupServerAnalytics,
         PrivSetupServer = SetupServerGeneral,
         PrivViewSnapshots = ViewRecordedVideo,
-        PRIV__META_DATA_APPEARANCE_SEARCH = IdentityRelatedSearch
+        PRIV__META_DATA_APPEARANCE_SEARCH = IdentityRelatedSearch,
+        // 034's names (search panels, image requests, identity and appearance search): export,
+        // recorded video, alarm setup, face images, door cameras and the access-control identity search.
+        ExportFiles = ExportVideo,
+        Export = ExportVideo,
+        VideoExport = ExportVideo,
+        ViewVideo = ViewRecordedVideo,
+        ManageAlarmConfiguration = SetupServerAlarms,
+        ViewFaceImage = FaceMatching,
+        Facial = FaceMatching,
+        FacialRecognitionConfig = FaceMatching,
+        FacialAlertsPerRecorder = FaceMatching,
+        Preview = ViewLiveVideo,
+        MAY_VIEW_LIVE = ViewLiveVideo,
+        MAY_VIEW_PLAYBACK = ViewRecordedVideo,
+        MAY_VIEW_VIDEO_CLIPS = ViewRecordedVideo,
+        DevicesAnalyticFinger = IdentityRelatedSearch,
+        AccessControlFilterCredentialView = AccessControlAndIdentitySearch
     }
 
     /// <summary>

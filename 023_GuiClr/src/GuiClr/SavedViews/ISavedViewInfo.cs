@@ -55,6 +55,13 @@ namespace GuiClr.SavedViews
         MoveToCenter,
         SetCacheTime,
         FirstImage,
-        ExactTime
+        ExactTime,
+        // 034's names: jump to an event's or a given time, skip by seconds, seek fast to the
+        // nearest image, and a time from the video's offset.
+        EventTime = exact,
+        JOG_TO_SPECIFIC_TIME = exact,
+        Relative = Manual,
+        Fast = closest,
+        VideoOffsetTime = Absolute
     }
 }
