@@ -14,7 +14,7 @@ namespace GuiClr.Search
     /// Base for result commands that carry the result's device, time range and owning tab panel,
     /// shown with the task arrow image.
     /// </summary>
-    public class AwaitableResultCommand : AwaitableDelegateCommand
+    public class AwaitableResultCommand : AwaitableDelegateCommand, GuiClr.WpfBase.IViewCommand
     {
         protected AwaitableResultCommand(Func<Task> executeMethod,
                                          Gid gid,

@@ -27,6 +27,8 @@ using System.Threading.Tasks;
 using System.Windows.Data;
 using System.Windows.Media;
 
+using String = System.String;
+
 namespace GuiClr.Search
 {
     /// <summary>

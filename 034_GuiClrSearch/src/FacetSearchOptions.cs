@@ -13,6 +13,10 @@ using GuiClr.Search.SearchProviders;
 using GuiClr.WpfBase.Dialogs;
 using GuiClr.WpfBase.Enums;
 
+using Enums = GuiClr.App.Enums;
+
+using DateTimeConverter = GuiClr.Conv.DateTimeConverter;
+
 namespace GuiClr.Search
 {
     using GuiClr.App;

@@ -10,6 +10,10 @@ using GuiClr.ImagePanel;
 using EagleClr;
 using EagleCs;
 
+using Enums = GuiClr.App.Enums;
+
+using Exception = System.Exception;
+
 namespace GuiClr.Search
 {
     /// <summary>

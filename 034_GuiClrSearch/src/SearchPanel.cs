@@ -24,6 +24,8 @@ using GuiClr.App;
 using GuiClr.App.Enums;
 using GuiClr.WpfBase.Enums;
 
+using ResourceLoader = GuiClr.Res.ResourceLoader;
+
 namespace GuiClr.Search
 {
   // ====================================================================================================

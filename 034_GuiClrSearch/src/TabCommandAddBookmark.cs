@@ -19,6 +19,11 @@ using System.ComponentModel;
 using GuiClr.Bookmarks;
 using DateTime = System.DateTime;
 
+using Enums = GuiClr.App.Enums;
+using String = System.String;
+using StringBuilder = System.Text.StringBuilder;
+using Exception = System.Exception;
+
 namespace GuiClr.Search
 {
     /// <summary>
@@ -148,7 +153,7 @@ namespace GuiClr.Search
         }
     }
 
-    public class ResultCommandExportBookmark : AwaitableDelegateCommand
+    public class ResultCommandExportBookmark : AwaitableDelegateCommand, GuiClr.WpfBase.IViewCommand
     {
         public ResultCommandExportBookmark(GuiClr.App.Bookmarks.IBookmarkController bookmarkVC, Func<bool> canExecuteMethod) : base(Execute_, canExecuteMethod)
         {

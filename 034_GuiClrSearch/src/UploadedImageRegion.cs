@@ -20,6 +20,8 @@ using GuiClr.Search;
 using GuiClr.Controls;
 using Logger = EagleClr.Logger;
 
+using Exception = System.Exception;
+
 namespace GuiClr.Search
 {
     /// <summary>

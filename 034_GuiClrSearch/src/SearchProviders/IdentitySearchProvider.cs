@@ -13,6 +13,8 @@ using System.ComponentModel;
 using GuiClr.Bookmarks;
 
 
+using Enums = GuiClr.App.Enums;
+
 namespace GuiClr.Search.SearchProviders
 {
     /// <summary>Transforms the data into the expected types for Identity Search results view</summary>

@@ -5,6 +5,13 @@ namespace GuiClr.Search.Thumbnails
 {
     public partial class AnalyticIdentityItem : StarringResultItem, IAnalyticIdentityItem
     {
+        public AnalyticIdentityItem(ISearchResultAppearance searchResult, IDoorEventInfo doorEventInfo, ISearchFacade searchFacade,
+            ISearchImageRequestor imageRequestor, System.Windows.Media.ImageSource cachedImage = null)
+            : base(searchResult, searchFacade, imageRequestor, new DialogService(), cachedImage)
+        {
+            DoorEventInfo = doorEventInfo;
+        }
+
         /// <summary>
         /// The star command always stars; it never unstars or resets the search.
         /// </summary>

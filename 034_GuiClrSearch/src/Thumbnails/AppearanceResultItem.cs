@@ -5,6 +5,19 @@ namespace GuiClr.Search.Thumbnails
 {
     public partial class AppearanceResultItem : StarringResultItem, IAppearanceResultItem
     {
+        /// <summary>
+        /// Follows the server of the result's device, so IsServerOffline is refreshed for bindings.
+        /// </summary>
+        public AppearanceResultItem(ISearchFacade searchFacade, SearchResultAppearance searchResult,
+            ISearchImageRequestor imageRequestor, System.Windows.Media.ImageSource cachedImage = null)
+            : base(searchResult, searchFacade, imageRequestor, new DialogService(), cachedImage)
+        {
+            if (m_guiManager != null && DeviceId != (Gid) null)
+            {
+                m_guiManager.SystemCatalog.ServerInfoChanged[DeviceId.ToServerGid] += OnServerInfoChanged_;
+            }
+        }
+
         public float Confidence => SearchResult.Confidence;
 
         public string Description => SearchResult.Description;
