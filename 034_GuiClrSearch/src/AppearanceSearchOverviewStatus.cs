@@ -12,6 +12,8 @@ namespace GuiClr.Search
         Done,
         Error,
         TimedOut,
-        Canceled
+        Canceled,
+        // The search can run and none has started yet (AppearanceSearchTask, once its servers are online).
+        Idle
     }
 }

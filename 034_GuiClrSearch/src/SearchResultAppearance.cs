@@ -20,7 +20,7 @@ namespace GuiClr.Search
         /// Builds a populated result; IsEmpty is false. Snapshots is stored as given, and the
         /// snapshot-derived properties enumerate it, so it must not be null.
         /// </summary>
-        public SearchResultAppearance(App.DeviceGid device, DateTime startTime, DateTime endTime, uint objectId, float confidence, bool bIsSourceResult, uint generatorId, List<AppearanceSearchSnapshotInfo> snapshots, bool bIsFromImage)
+        public SearchResultAppearance(App.DeviceGid device, DateTime startTime, DateTime endTime, uint objectId, float confidence, bool bIsSourceResult, uint generatorId, List<AppearanceSearchSnapshotInfo> snapshots, bool bIsFromImage = false)
             : base(device, startTime, endTime)
         {
             ObjectId = objectId;

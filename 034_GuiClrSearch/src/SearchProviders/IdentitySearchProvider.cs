@@ -176,12 +176,12 @@ namespace GuiClr.Search.SearchProviders
                 mode: Enums.AppearanceSearchMode.Instant,
                 sourceDevice: selectedCamera.DeviceId,
                 targetDevices: cameraList,
-                timeMode: SearchTimeRangeType.Advanced,
-                timeStamp: selectedCamera.Timestamp,
-                objectId: selectedCamera.ObjectId,
-                objectTimestamp: selectedCamera.Timestamp,
+                rangeType: SearchTimeRangeType.Advanced,
+                sourceTime: selectedCamera.Timestamp,
+                sourceId: selectedCamera.ObjectId,
+                objectTime: selectedCamera.Timestamp,
                 roi: selectedCamera.Roi,
-                initialTimeRange: new TimeRange(StartTime, EndTime));
+                selectedTimeRange: new TimeRange(StartTime, EndTime));
 
             m_guiManager.ActiveWindow.AddPanelWithFocus(appearanceSearchTask.TabPanel);
             return appearanceSearchTask.SearchAsync(addedItemsList);
