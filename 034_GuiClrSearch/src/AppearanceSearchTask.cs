@@ -621,7 +621,7 @@ namespace GuiClr.Search {
 
     // IDisposable
     public override void Dispose() {
-      GuiManager.Instance.DataTrackingFacade.RecordEvent(DataTrackingActions.ClosedAppearanceSearch, category: DataTrackingCategories.AppearanceSearch);
+      GuiManager.Instance.DataTrackingFacade.RecordEvent(DataTrackingActions.ClosedAppearanceSearch, eventCategory: DataTrackingCategories.AppearanceSearch);
       m_clipsPlaybackManager.ClipChanged -= OnClipsPlaybackManagerClipChanged_;
       m_clipsPlaybackManager.IsPlayingChanged -= OnIsPlayingChanged_;
       m_guiManager.SystemCatalog.AuthenticatedClustersChanged -= UpdateChangeDevicesCommand_;

@@ -8,6 +8,7 @@ namespace GuiClr.Search
     using Configs;
     using App;
     using System.Linq.Expressions;
+    using DeviceInfoList = System.Collections.Generic.List<GuiClr.App.DeviceGid>;
     using System;
 
     public class DevicesRegion : DevicesRegionBase

@@ -45,6 +45,7 @@ namespace GuiClr.App
         Analyst = Player,
         StandaloneClient = 18,
         Stcss = 19,
-        FaceWatch = 20
+        FaceWatch = 20,
+        FaceTrack = 21
     }
 }

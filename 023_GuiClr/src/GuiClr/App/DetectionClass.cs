@@ -17,5 +17,8 @@ namespace GuiClr.App
         Human = person,
         Car = vehicle,
         Face = face,
+        // The native names 034's classified-object search uses.
+        eClass_Person = person,
+        eClass_Vehicle = vehicle,
     }
 }

@@ -27,6 +27,13 @@ namespace GuiClr.App
         /// <summary>
         /// This end marker is the exclusive upper bound of the vehicle range.
         /// </summary>
-        endOfVehicle = 2007
+        endOfVehicle = 2007,
+        // The native names 034's classified-object search uses.
+        eSubclass_CivilianVehicle_Bicycle = vehicleBicycle,
+        eSubclass_CivilianVehicle_Motorcycle = vehicleMotorcycle,
+        eSubclass_CivilianVehicle_Car = vehicleCar,
+        eSubclass_CivilianVehicle_Boat = vehicleBoat,
+        eSubclass_CivilianVehicle_Truck = vehicleTruck,
+        eSubclass_CommercialVehicle_Bus = vehicleBus
     }
 }

@@ -1093,7 +1093,9 @@ namespace GuiClr.App
         ConfigItemSupport = AddSiteViewItem,
         DomainMapSupport = AddSiteViewItem,
         SharePointLinkSupport = AddSiteViewItem,
-        HttpsWebServerSupport = HttpsWebApps
+        HttpsWebServerSupport = HttpsWebApps,
+        // 034's classified-object search asks for a server that queries detection boxes.
+        SmartBoxes = QueryDetectionBoxes
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
@@ -1252,7 +1254,9 @@ namespace GuiClr.App
         Dcap36 = 1UL << 62,
         Dcap37 = 1UL << 63,
         Dcap38 = (1UL << 44) | (1UL << 45),
-        Dcap39 = (1UL << 46) | (1UL << 47)
+        Dcap39 = (1UL << 46) | (1UL << 47),
+        // The native name 034's classified-object search checks.
+        eSetupAnalytic_SmartMotion = SmartMotion
     }
 
     /// <summary>

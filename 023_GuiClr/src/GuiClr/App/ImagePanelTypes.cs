@@ -57,7 +57,17 @@ namespace GuiClr.App
         Analytics = AnalyticsActivity,
         BlurringObjects = BlurDetectionBoxes,
         Hot = ( 1 << 17 ),
-        IMAGE_OVERLAY_NATIVE_RETENTION_INFO = ( 1 << 18 )
+        IMAGE_OVERLAY_NATIVE_RETENTION_INFO = ( 1 << 18 ),
+        /// <summary>
+        /// The names 034's search panels use: motion activity, and overlays of their own for the
+        /// searched event region, the appearance ROIs, forensic search boxes and highlighted-only
+        /// detections.
+        /// </summary>
+        MotionActivityOverlay = MotionActivity,
+        EventRegion = ( 1 << 20 ),
+        Rois = ( 1 << 21 ),
+        ForensicSearch = ( 1 << 22 ),
+        HighlightedDetectionsOnlyOverlay = ( 1 << 23 )
     }
 
   /// <summary>

@@ -62,6 +62,7 @@ namespace GuiClr.SavedViews
         JOG_TO_SPECIFIC_TIME = exact,
         Relative = Manual,
         Fast = closest,
-        VideoOffsetTime = Absolute
+        VideoOffsetTime = Absolute,
+        Precise = exact
     }
 }
