@@ -25,6 +25,7 @@ namespace GuiClr.Search
 		void StartEventSearch(List<DeviceGid> devices, EventSearchType eventType, DateTime startTime, DateTime endTime);
 		void StartLprSearch(List<DeviceGid> devices, string searchString, float confidence, DateTime startTime, DateTime endTime);
 		void StartAlarmSearch(SortedSet<AlarmGid> alarms, DateTime startTime, DateTime endTime);
+		void StartPosSearch(List<TextSourceGid> textSources, SearchString searchString, DateTime startTime, DateTime endTime);
 		void CancelSearch();
 		void SetSort(SearchSort sort, bool isAscending);
 		void ExportResults(string fileName);

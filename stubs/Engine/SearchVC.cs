@@ -1,7 +1,7 @@
 // Stand-in for the native client engine's half of GuiClr.Search.SearchVC (the engine is a host
-// program that is not rebuilt here; see README). The engine ran event, plate and alarm searches over
-// the servers' recordings; this stand-in has no recordings, so a search reports that it runs and
-// ends with no results. It keeps the result list the panels page through, sorts it and exports it.
+// program that is not rebuilt here; see README). The engine ran event, plate, alarm and POS searches
+// over the servers' recordings and transactions; this stand-in has no recordings, so a search reports
+// that it runs and ends with no results. It keeps the result list the panels page through, sorts it and exports it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -63,6 +63,11 @@ namespace GuiClr.Search
         }
 
         public void StartAlarmSearch(SortedSet<AlarmGid> alarms, DateTime startTime, DateTime endTime)
+        {
+            RunSearch_();
+        }
+
+        public void StartPosSearch(List<TextSourceGid> textSources, SearchString searchString, DateTime startTime, DateTime endTime)
         {
             RunSearch_();
         }
