@@ -21,6 +21,8 @@ namespace GuiClr.App
         RalvibexEvents = 1 << 9,
         // The names 029's image panel uses: monitoring is the door swipes, commands grant door access.
         AlmMonitoring = doorSwipes,
-        AlmCommandIO = grantDoorAccess
+        AlmCommandIO = grantDoorAccess,
+        // The name 034's identity search checks.
+        FacialRecognition = identitySearch
     }
 }

@@ -11,6 +11,9 @@ namespace GuiClr.App
         subPanel = 3,
         input = 4,
         // ClusterOps (019): the door entities.
-        AccessControlDoor = door
+        AccessControlDoor = door,
+        // The names 034's door and identity search filter by.
+        Door = door,
+        Device = door
     }
 }

@@ -38,6 +38,8 @@ namespace GuiClr.App
         FaceSearch = FaceBiometricSignature,
         // The names 029's image panel and bounding box menu use.
         Appearance = Person,
-        Pedestrian = Person
+        Pedestrian = Person,
+        // The flag 034's facet and device regions ask a site for: video (body) appearance search.
+        VideoAppearance = Person
     }
 }

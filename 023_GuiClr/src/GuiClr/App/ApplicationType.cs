@@ -45,6 +45,18 @@ namespace GuiClr.App
         IndoorEagleEye = 18,
         HomeEagleEye = 19,
         // The name 029's context menu uses for the player of exported video.
-        Export = Player
+        Export = Player,
+        /// <summary>
+        /// The names 034's search checks: the multi-site client (this program) and the player that
+        /// reviews imported exports; the single-system clients and the face-watch program are others.
+        /// </summary>
+        EnterpriseClient = Client,
+        CrossCut = Client,
+        Viewer = Client,
+        Analyst = Player,
+        StandaloneClient = 18,
+        Stcss = 19,
+        FaceWatch = 20,
+        FaceTrack = 21
     }
 }

@@ -19,6 +19,13 @@ namespace GuiClr.App
         MrdcPerson = person,
         MrdcVehicle = vehicle,
         Unclassified = unknown,
-        NonTarget = 5
+        NonTarget = 5,
+        // The names 034's facet search compares an uploaded image's object class with.
+        Human = person,
+        Car = vehicle,
+        Face = face,
+        // The native names 034's classified-object search uses.
+        eClass_Person = person,
+        eClass_Vehicle = vehicle,
     }
 }

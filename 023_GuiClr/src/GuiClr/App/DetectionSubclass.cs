@@ -46,6 +46,13 @@ namespace GuiClr.App
         MrdsVehicleCar = vehicleCar,
         MrdsVehicleTruck = vehicleTruck,
         MrdsVehicleBus = vehicleBus,
-        MrdsVehicleBoat = vehicleBoat
+        MrdsVehicleBoat = vehicleBoat,
+        // The native names 034's classified-object search uses.
+        eSubclass_CivilianVehicle_Bicycle = vehicleBicycle,
+        eSubclass_CivilianVehicle_Motorcycle = vehicleMotorcycle,
+        eSubclass_CivilianVehicle_Car = vehicleCar,
+        eSubclass_CivilianVehicle_Boat = vehicleBoat,
+        eSubclass_CivilianVehicle_Truck = vehicleTruck,
+        eSubclass_CommercialVehicle_Bus = vehicleBus
     }
 }

@@ -63,5 +63,7 @@ namespace GuiClr.App {
         // SetupPanel's and the site view page's (021) names.
         ClusterEntity = Cluster,
         DeviceEntity = Device,
+        /// <summary>The name 034's bookmark panel checks.</summary>
+        BOOKMARK = Bookmark,
     }
 }

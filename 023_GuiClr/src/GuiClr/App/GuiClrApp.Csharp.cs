@@ -916,7 +916,24 @@ namespace GuiClr.App
         // The names 029's focus-of-attention panels use.
         EXPORT = ExportVideo,
         PERMISSION_SHARING = InitiateCollaborationSession,
-        PLAYBACK_ACCESS = ViewRecordedVideo
+        PLAYBACK_ACCESS = ViewRecordedVideo,
+        // 034's names (search panels, image requests, identity and appearance search): export,
+        // recorded video, alarm setup, face images, door cameras and the access-control identity search.
+        ExportFiles = ExportVideo,
+        Export = ExportVideo,
+        VideoExport = ExportVideo,
+        ViewVideo = ViewRecordedVideo,
+        ManageAlarmConfiguration = SetupServerAlarms,
+        ViewFaceImage = FaceMatching,
+        Facial = FaceMatching,
+        FacialRecognitionConfig = FaceMatching,
+        FacialAlertsPerRecorder = FaceMatching,
+        Preview = ViewLiveVideo,
+        MAY_VIEW_LIVE = ViewLiveVideo,
+        MAY_VIEW_PLAYBACK = ViewRecordedVideo,
+        MAY_VIEW_VIDEO_CLIPS = ViewRecordedVideo,
+        DevicesAnalyticFinger = IdentityRelatedSearch,
+        AccessControlFilterCredentialView = AccessControlAndIdentitySearch
     }
 
     /// <summary>
@@ -1239,7 +1256,9 @@ namespace GuiClr.App
         SearchSimilarAppearances = AppearanceSearch,
         AppearanceSearchPrivilege = RestrictIdentitySearch,
         PtzModifyAuditLog = RestrictPTZSettingsModification,
-        SupportDirectory = 69
+        SupportDirectory = 69,
+        // 034's classified-object search asks for a server that queries detection boxes.
+        SmartBoxes = QueryDetectionBoxes
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
@@ -1416,7 +1435,9 @@ namespace GuiClr.App
         FaceMatching = FaceMatch,
         scAppearanceSearchCap = AppearanceSearch,
         // The name 029's bounding box menu uses.
-        Teach = TeachByExample
+        Teach = TeachByExample,
+        // The native name 034's classified-object search checks.
+        eSetupAnalytic_SmartMotion = SmartMotion
     }
 
     /// <summary>

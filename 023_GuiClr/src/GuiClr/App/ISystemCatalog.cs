@@ -19,7 +19,8 @@ namespace GuiClr.App
     /// <summary>
     /// The flag chooses between authenticated and unauthenticated clusters.
     /// </summary>
-    IEnumerable<ClusterInfo> GetAuthenticatedClusters( [MarshalAs( UnmanagedType.U1 )] bool bAuthenticated = true ); // ClusterOps (019) omits it
+    IEnumerable<ClusterInfo> GetAuthenticatedClusters( [MarshalAs( UnmanagedType.U1 )] bool bAuthenticated = true ); // ClusterOps (019) omits it,
+    IEnumerable<ClusterInfo> GetAuthenticatedClusters( [MarshalAs( UnmanagedType.U1 )] bool bAuthenticated = true );
 
     event ClusterInfoListHandler AuthenticatedClustersChanged;
 

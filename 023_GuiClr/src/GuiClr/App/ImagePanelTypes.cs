@@ -71,7 +71,16 @@ namespace GuiClr.App
         LightLevel = ( 1 << 27 ),
         MotionDetectionRegion = ( 1 << 28 ),
         POI_VECTORS = ( 1 << 29 ),
-        RasData = ( 1 << 30 )
+        RasData = ( 1 << 30 ),
+        /// The names 034's search panels use: motion activity, and overlays of their own for the
+        /// searched event region, the appearance ROIs, forensic search boxes and highlighted-only
+        /// detections.
+        /// </summary>
+        MotionActivityOverlay = MotionActivity,
+        EventRegion = ( 1 << 20 ),
+        Rois = ( 1 << 21 ),
+        ForensicSearch = ( 1 << 22 ),
+        HighlightedDetectionsOnlyOverlay = ( 1 << 23 )
     }
 
   /// <summary>

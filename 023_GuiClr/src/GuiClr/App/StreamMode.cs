@@ -50,6 +50,8 @@ namespace GuiClr.App
         ReplayVideo = Replay,
         recorded = Replay,
         // The name 029's focus-of-attention panel uses.
-        PLAYBACK = Replay
+        PLAYBACK = Replay,
+        // 034's POS search marks the grid's cameras active as live tiles.
+        Grid = Live
     }
 }

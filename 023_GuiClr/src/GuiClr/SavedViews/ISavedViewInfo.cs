@@ -57,6 +57,14 @@ namespace GuiClr.SavedViews
         FirstImage,
         ExactTime,
         // The name 029's focus-of-attention replay uses for the start of its clip.
-        StreamStart = FirstImage
+        StreamStart = FirstImage,
+        // 034's names: jump to an event's or a given time, skip by seconds, seek fast to the
+        // nearest image, and a time from the video's offset.
+        EventTime = exact,
+        JOG_TO_SPECIFIC_TIME = exact,
+        Relative = Manual,
+        Fast = closest,
+        VideoOffsetTime = Absolute,
+        Precise = exact
     }
 }
