@@ -55,8 +55,9 @@ namespace GuiClr.MapComponent
 
             // The task completes only after the level uploads finish, so the upload time counts
             // against the timeout.
-            m_mapsRpcProxy.AddBuildings(async err =>
+            m_mapsRpcProxy.AddBuildings(async errors =>
             {
+                var err = FirstError_(errors);
                 if (err != Error.Success)
                 {
                     m_logger.Debug("Failed to add buildings to cluster %s", targetCluster.Id.ToString());
@@ -94,9 +95,9 @@ namespace GuiClr.MapComponent
             else
             {
                 m_mapsRpcProxy.DeleteBuilding(
-                    err =>
+                    errors =>
                     {
-                        completionTask.TrySetResult(err);
+                        completionTask.TrySetResult(FirstError_(errors));
                     },
                     targetCluster.Id,
                     buildingGid);
@@ -121,9 +122,9 @@ namespace GuiClr.MapComponent
             else
             {
                 m_mapsRpcProxy.SetCamerasFov(
-                    err =>
+                    errors =>
                     {
-                        completionTask.TrySetResult(err);
+                        completionTask.TrySetResult(FirstError_(errors));
                     },
                     targetClusterId,
                     entityFovs);
@@ -150,9 +151,9 @@ namespace GuiClr.MapComponent
             else
             {
                 m_mapsRpcProxy.SetCameraLocations(
-                    err =>
+                    errors =>
                     {
-                        completionTask.TrySetResult(err);
+                        completionTask.TrySetResult(FirstError_(errors));
                     },
                     levelGid,
                     cameraLocations);
@@ -180,9 +181,9 @@ namespace GuiClr.MapComponent
             else
             {
                 m_mapsRpcProxy.SetCameraLocationsNoLevel(
-                    err =>
+                    errors =>
                     {
-                        completionTask.TrySetResult(err);
+                        completionTask.TrySetResult(FirstError_(errors));
                     },
                     targetClusterId,
                     cameraLocations);
@@ -206,10 +207,10 @@ namespace GuiClr.MapComponent
                 completionTask.TrySetResult(Error.InvalidArgument);
             else
             {
-                m_mapsRpcProxy.ResetCameraLocations(
-                    err =>
+                m_mapsRpcProxy.ResetCameraLocationsNoLevel(
+                    errors =>
                     {
-                        completionTask.TrySetResult(err);
+                        completionTask.TrySetResult(FirstError_(errors));
                     },
                     targetClusterGid,
                     resetDeviceIds);
@@ -259,6 +260,15 @@ namespace GuiClr.MapComponent
         /// Reports true on the first repeated BuildingGid or FmtId, so both must be unique across
         /// the list.
         /// </summary>
+        /// <summary>
+        /// The RPC client answers with the cluster's result and any device's own; a command
+        /// fails with the first failure among them.
+        /// </summary>
+        private static Error FirstError_(Dictionary<Gid, Error> errors)
+        {
+            return errors.Values.FirstOrDefault(error => error.IsFailure());
+        }
+
         private bool DoesBuildingListContainDuplicates_(IEnumerable<IBuilding> buildings)
         {
             HashSet<MapBuildingGid> addedBuildings = new HashSet<MapBuildingGid>();
@@ -315,7 +325,7 @@ namespace GuiClr.MapComponent
             var postGeoJsonTasks = new List<Task<HttpResponseMessage>>();
             foreach (var item in levels)
             {
-                postGeoJsonTasks.Add(m_mapHttpClient.PostLevelGeoJson(targetCluster, item));
+                postGeoJsonTasks.Add(m_mapHttpClient.PostLevelFloorplanData(targetCluster, item));
             }
 
             var responses = await Task.WhenAll(postGeoJsonTasks);

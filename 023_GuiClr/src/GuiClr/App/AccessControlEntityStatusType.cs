@@ -9,6 +9,8 @@ namespace GuiClr.App
         door = 1,
         panel = 2,
         subPanel = 3,
-        input = 4
+        input = 4,
+        // ClusterOps' (019) name.
+        AccessControlDoor = door
     }
 }

@@ -32,6 +32,9 @@ namespace GuiClr.App
         FaceDescriptor = FaceBiometricSignature,
         IrisDescriptor = 1 << 8,
         FACE_APPEARANCE_META_DATA = FaceBiometricSignature,
-        VEHICLE_APPEARANCE_META_DATA = Vehicle
+        VEHICLE_APPEARANCE_META_DATA = Vehicle,
+        // ClusterOps' (019) names: the person appearance search and the face search.
+        StandardAppearanceSearch = Person,
+        FaceSearch = FaceBiometricSignature
     }
 }

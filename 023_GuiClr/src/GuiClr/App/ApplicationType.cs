@@ -34,6 +34,12 @@ namespace GuiClr.App
         SiteController = AdminPanel,
         Local = 14,
         Snapshot = 15,
-        SnapshotTool = 16
+        SnapshotTool = 16,
+        /// <summary>
+        /// ClusterOps' (019) names: the client, which walks the cameras of its sites, and the
+        /// player, which walks every root its catalog holds.
+        /// </summary>
+        IndoorEagleEye = Client,
+        HomeEagleEye = Player
     }
 }

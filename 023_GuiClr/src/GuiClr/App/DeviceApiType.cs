@@ -32,6 +32,8 @@ namespace GuiClr.App
         GalrarelLegacySoap,
 
         // leave gap for more cleanly implemented/built-in drivers as Mfg
-        ExperimentalDriver = 999
+        ExperimentalDriver = 999,
+        /// <summary>The site health's (015) feature server driver, whose roots it leaves out; a value of its own.</summary>
+        IcrFeatureServer = 23
     }
 }

@@ -20,6 +20,9 @@ namespace GuiClr.App {
         /// </summary>
         Camera = camera,
         Ptz = ptz,
-        EtCamera = camera
+        EtCamera = camera,
+        // ClusterOps' (019) and the map's device placer (013): the camera devices.
+        IpDevice = camera,
+        Device = camera
     }
 }

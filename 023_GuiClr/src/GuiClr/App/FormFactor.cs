@@ -14,6 +14,8 @@ namespace GuiClr.App
         /// The names DeviceOps (019) uses; a mini dome takes a value the wire's form factors (0 to 4) leave free.
         /// </summary>
         FfDome = Dome,
-        FfMini = 5
+        FfMini = 5,
+        /// <summary>The map's (013) recorder with several camera heads, which it places as one device; a value no other kind uses.</summary>
+        MultipleHeadNvr = 6
     }
 }

@@ -822,7 +822,19 @@ namespace GuiClr.App
         PrivEditAnalytics = SetupServerAnalytics,
         PrivSetupServer = SetupServerGeneral,
         PrivViewSnapshots = ViewRecordedVideo,
-        PRIV__META_DATA_APPEARANCE_SEARCH = IdentityRelatedSearch
+        PRIV__META_DATA_APPEARANCE_SEARCH = IdentityRelatedSearch,
+        // ClusterOps' (019) and the audit's (015) names: video on the site, live video, focus of
+        // attention, the doors and access events of an access-control panel, site management and
+        // the server status (site health) panel.
+        Video = ViewLiveVideo,
+        LiveVideo = ViewLiveVideo,
+        FocusOfAttention = FocusAttention,
+        LocalAccessDoorAccess = AccessControlListDoor,
+        LocalAccessAccessEvents = AccessControlAndIdentitySearch,
+        ManageSites = CrossSiteManagement,
+        ServerAuditPanel = ViewServerStatus,
+        /// <summary>The site login's (015) usage record of the VMS tools login; no other privilege means it.</summary>
+        AxisAdminLogin = 90
     }
 
     /// <summary>
@@ -879,7 +891,10 @@ namespace GuiClr.App
         Aux = hasAux,
         Menu = hasMenu,
         PtzctHasPanTilt = hasContinuousPanTilt,
-        PtzctHasZoom = hasContinuousZoom
+        PtzctHasZoom = hasContinuousZoom,
+        // The device list's (031) endless pan and tilt, on bits no other capability uses.
+        Pan360 = 16,
+        Tilt360 = 32
     }
 
     /// <summary>
@@ -971,7 +986,15 @@ namespace GuiClr.App
         RtEncoder = Encoder,
         RtSpeaker = Speaker,
         RtDigitalIO = IoBoard,
-        RtPresenceDetector = PresenceDetector
+        RtPresenceDetector = PresenceDetector,
+        // The site health's (015) names: a device root, and analog cameras behind an encoder; the
+        // recorder, non-camera, virtual-camera and analog-server roots have no kind here.
+        Device = Camera,
+        Analog = Encoder,
+        Nvr = 7,
+        NonCameraType = 8,
+        VirtualCamerasMotionHawk = 9,
+        BlackServerAnalog = 10
     }
 
     /// <summary>
@@ -1076,7 +1099,19 @@ namespace GuiClr.App
         ConfigItemSupport = AddSiteViewItem,
         DomainMapSupport = AddSiteViewItem,
         SharePointLinkSupport = AddSiteViewItem,
-        HttpsWebServerSupport = HttpsWebApps
+        HttpsWebServerSupport = HttpsWebApps,
+        // ClusterOps' (019) names: a server that claims the site in the cloud, one that hosts
+        // child sites, one with the access-control identity search, and the caps a child and its
+        // parent must share; the audit's (015) unified analytics. Encrypted connections and the
+        // device encryption mode have no cap here and take values the enum leaves free.
+        ClaimAsCloudRelayTunnel = CloudClaiming,
+        ChildSitesSupported = CrossSite,
+        Exchange132_UnifiedAnalyticsEnabled = AnalyticsFeaturesUnification,
+        AppearanceSearchMetadataFamily = 69,
+        IdentityGeneralSearchEncrypted = 70,
+        RalvibexAccessControlEventInformation = 71,
+        EncryptedConnections = 72,
+        EncryptionMode = 73
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);

@@ -57,7 +57,9 @@ namespace GuiClr.App
         Analytics = AnalyticsActivity,
         BlurringObjects = BlurDetectionBoxes,
         Hot = ( 1 << 17 ),
-        IMAGE_OVERLAY_NATIVE_RETENTION_INFO = ( 1 << 18 )
+        IMAGE_OVERLAY_NATIVE_RETENTION_INFO = ( 1 << 18 ),
+        /// <summary>The site health's (015) frame rate overlay (actual over requested rate), a bit of its own.</summary>
+        ImageFrameRate = ( 1 << 19 )
     }
 
   /// <summary>

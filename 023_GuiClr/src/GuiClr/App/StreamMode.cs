@@ -42,6 +42,8 @@ namespace GuiClr.App
         PlayBoth = Mixed,
         // The wire enum's names, as 019's ActiveObjectTracker uses them.
         STREAM_MODE_LIVE = Live,
-        STREAM_MODE_PLAYBACK = Replay
+        STREAM_MODE_PLAYBACK = Replay,
+        // The camera region form's (031) default: the full live stream.
+        Full = Live
     }
 }
