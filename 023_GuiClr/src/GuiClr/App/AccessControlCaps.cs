@@ -16,8 +16,6 @@ namespace GuiClr.App
         inputLink = 1 << 5,
         doorSwipes = 1 << 6,
         identitySearch = 1 << 7,
-        loginScale = 1 << 8,
-        // ClusterOps' (019) name: the identity search over access-control events.
-        RalvibexEvents = identitySearch
+        loginScale = 1 << 8
     }
 }

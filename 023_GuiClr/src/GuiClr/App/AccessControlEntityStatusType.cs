@@ -9,8 +9,6 @@ namespace GuiClr.App
         door = 1,
         panel = 2,
         subPanel = 3,
-        input = 4,
-        // ClusterOps' (019) name.
-        AccessControlDoor = door
+        input = 4
     }
 }

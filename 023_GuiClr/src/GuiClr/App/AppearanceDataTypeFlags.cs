@@ -32,9 +32,6 @@ namespace GuiClr.App
         FaceDescriptor = FaceBiometricSignature,
         IrisDescriptor = 1 << 8,
         FACE_APPEARANCE_META_DATA = FaceBiometricSignature,
-        VEHICLE_APPEARANCE_META_DATA = Vehicle,
-        // ClusterOps' (019) names: the person appearance search and the face search.
-        StandardAppearanceSearch = Person,
-        FaceSearch = FaceBiometricSignature
+        VEHICLE_APPEARANCE_META_DATA = Vehicle
     }
 }

@@ -34,12 +34,6 @@ namespace GuiClr.App
         SiteController = AdminPanel,
         Local = 14,
         Snapshot = 15,
-        SnapshotTool = 16,
-        /// <summary>
-        /// ClusterOps' (019) names: the client, which walks the cameras of its sites, and the
-        /// player, which walks every root its catalog holds.
-        /// </summary>
-        IndoorEagleEye = Client,
-        HomeEagleEye = Player
+        SnapshotTool = 16
     }
 }

@@ -16,12 +16,6 @@ namespace GuiClr.App
         Claiming = 6, // Claiming... in progress
         Unknown_Unreachable = 7, // Unknown whether unclaimed or claimed, cannot reach.
         Claimed_Connecting = 8, // Cloud status indicates the node is claimed, but not yet connected.
-        NotSupported = 9, // Cloud capabilities not supported
-        // ClusterOps' (019) names: a site without cloud capabilities; no server hosts the cloud
-        // link; the site's servers are too old for it; the cloud status could not be read.
-        SiteDoesNotSupportCloudService = NotSupported,
-        HostUnavailable = 10,
-        RALVIBEX710Needed = 11,
-        Error = 12
+        NotSupported = 9 // Cloud capabilities not supported
     }
 }

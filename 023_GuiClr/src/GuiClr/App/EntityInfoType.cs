@@ -21,8 +21,7 @@ namespace GuiClr.App {
         Camera = camera,
         Ptz = ptz,
         EtCamera = camera,
-        // ClusterOps' (019) and the map's device placer (013): the camera devices.
-        IpDevice = camera,
+        // The map's device placer (013): the camera devices.
         Device = camera
     }
 }

@@ -823,18 +823,10 @@ namespace GuiClr.App
         PrivSetupServer = SetupServerGeneral,
         PrivViewSnapshots = ViewRecordedVideo,
         PRIV__META_DATA_APPEARANCE_SEARCH = IdentityRelatedSearch,
-        // ClusterOps' (019) and the audit's (015) names: video on the site, live video, focus of
-        // attention, the doors and access events of an access-control panel, site management and
-        // the server status (site health) panel.
-        Video = ViewLiveVideo,
-        LiveVideo = ViewLiveVideo,
-        FocusOfAttention = FocusAttention,
-        LocalAccessDoorAccess = AccessControlListDoor,
-        LocalAccessAccessEvents = AccessControlAndIdentitySearch,
-        ManageSites = CrossSiteManagement,
+        // The audit's (015) names: the server status (site health) panel, and the usage record of
+        // the VMS tools login, which no other privilege means (a value past the others' names).
         ServerAuditPanel = ViewServerStatus,
-        /// <summary>The site login's (015) usage record of the VMS tools login; no other privilege means it.</summary>
-        AxisAdminLogin = 90
+        AxisAdminLogin = 94
     }
 
     /// <summary>
@@ -892,9 +884,9 @@ namespace GuiClr.App
         Menu = hasMenu,
         PtzctHasPanTilt = hasContinuousPanTilt,
         PtzctHasZoom = hasContinuousZoom,
-        // The device list's (031) endless pan and tilt, on bits no other capability uses.
-        Pan360 = 16,
-        Tilt360 = 32
+        // The device list's (031) test whether a PTZ moves continuously.
+        Pan360 = hasContinuousPanTilt,
+        Tilt360 = hasContinuousPanTilt
     }
 
     /// <summary>
@@ -1100,16 +1092,9 @@ namespace GuiClr.App
         DomainMapSupport = AddSiteViewItem,
         SharePointLinkSupport = AddSiteViewItem,
         HttpsWebServerSupport = HttpsWebApps,
-        // ClusterOps' (019) names: a server that claims the site in the cloud, one that hosts
-        // child sites, one with the access-control identity search, and the caps a child and its
-        // parent must share; the audit's (015) unified analytics. Encrypted connections and the
-        // device encryption mode have no cap here and take values the enum leaves free.
-        ClaimAsCloudRelayTunnel = CloudClaiming,
-        ChildSitesSupported = CrossSite,
+        // The audit's (015) names: unified analytics; encrypted connections and the device
+        // encryption mode have no cap here and take values the enum leaves free.
         Exchange132_UnifiedAnalyticsEnabled = AnalyticsFeaturesUnification,
-        AppearanceSearchMetadataFamily = 69,
-        IdentityGeneralSearchEncrypted = 70,
-        RalvibexAccessControlEventInformation = 71,
         EncryptedConnections = 72,
         EncryptionMode = 73
     }

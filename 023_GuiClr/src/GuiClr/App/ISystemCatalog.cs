@@ -19,7 +19,7 @@ namespace GuiClr.App
     /// <summary>
     /// The flag chooses between authenticated and unauthenticated clusters.
     /// </summary>
-    IEnumerable<ClusterInfo> GetAuthenticatedClusters( [MarshalAs( UnmanagedType.U1 )] bool bAuthenticated = true );
+    IEnumerable<ClusterInfo> GetAuthenticatedClusters( [MarshalAs( UnmanagedType.U1 )] bool bAuthenticated );
 
     event ClusterInfoListHandler AuthenticatedClustersChanged;
 
