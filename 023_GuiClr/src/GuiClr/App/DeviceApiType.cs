@@ -54,6 +54,8 @@ namespace GuiClr.App
         BoschCgi = BoschHttp,
         Adtec = LocalDigitalIo,
         Lantronix = LantronixTcp,
-        GalrarelLegacy = GalrarelLegacySoap
+        GalrarelLegacy = GalrarelLegacySoap,
+        /// <summary>The site health's (015) feature server driver, whose roots it leaves out; a value of its own.</summary>
+        IcrFeatureServer = 23
     }
 }

@@ -24,6 +24,8 @@ namespace GuiClr.App {
         // ClusterOps (019): the IP devices it searches are the cameras.
         IpDevice = camera,
         // The appearance search server page (021): its entities are the cameras.
-        AnyCamera = camera
+        AnyCamera = camera,
+        // The map's device placer (013): the camera devices.
+        Device = camera
     }
 }

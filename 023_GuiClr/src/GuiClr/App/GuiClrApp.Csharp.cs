@@ -933,7 +933,11 @@ namespace GuiClr.App
         MAY_VIEW_PLAYBACK = ViewRecordedVideo,
         MAY_VIEW_VIDEO_CLIPS = ViewRecordedVideo,
         DevicesAnalyticFinger = IdentityRelatedSearch,
-        AccessControlFilterCredentialView = AccessControlAndIdentitySearch
+        AccessControlFilterCredentialView = AccessControlAndIdentitySearch,
+        // The audit's (015) names: the server status (site health) panel, and the usage record of
+        // the VMS tools login, which no other privilege means (a value past the others' names).
+        ServerAuditPanel = ViewServerStatus,
+        AxisAdminLogin = 94
     }
 
     /// <summary>
@@ -1020,7 +1024,10 @@ namespace GuiClr.App
         PatternRecording = hasPatternsRecord,
         // The names 009's PTZ tour dialog uses for a stop's speed and dwell time.
         RelativePanTiltSpeed = hasPresetTourSpotSpeed,
-        TourSpotDwellTime = hasPresetTourSpotDwellTime
+        TourSpotDwellTime = hasPresetTourSpotDwellTime,
+        // The device list's (031) test whether a PTZ moves continuously.
+        Pan360 = hasContinuousPanTilt,
+        Tilt360 = hasContinuousPanTilt
     }
 
     /// <summary>
@@ -1112,7 +1119,15 @@ namespace GuiClr.App
         RtEncoder = Encoder,
         RtSpeaker = Speaker,
         RtDigitalIO = IoBoard,
-        RtPresenceDetector = PresenceDetector
+        RtPresenceDetector = PresenceDetector,
+        // The site health's (015) names: a device root, and analog cameras behind an encoder; the
+        // recorder, non-camera, virtual-camera and analog-server roots have no kind here.
+        Device = Camera,
+        Analog = Encoder,
+        Nvr = 7,
+        NonCameraType = 8,
+        VirtualCamerasMotionHawk = 9,
+        BlackServerAnalog = 10
     }
 
     /// <summary>
@@ -1258,7 +1273,12 @@ namespace GuiClr.App
         PtzModifyAuditLog = RestrictPTZSettingsModification,
         SupportDirectory = 69,
         // 034's classified-object search asks for a server that queries detection boxes.
-        SmartBoxes = QueryDetectionBoxes
+        SmartBoxes = QueryDetectionBoxes,
+        // The audit's (015) names: unified analytics; encrypted connections and the device
+        // encryption mode have no cap here and take values the enum leaves free.
+        Exchange132_UnifiedAnalyticsEnabled = AnalyticsFeaturesUnification,
+        EncryptedConnections = 72,
+        EncryptionMode = 73
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);

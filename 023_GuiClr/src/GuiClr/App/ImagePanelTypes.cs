@@ -80,7 +80,9 @@ namespace GuiClr.App
         EventRegion = ( 1 << 20 ),
         Rois = ( 1 << 21 ),
         ForensicSearch = ( 1 << 22 ),
-        HighlightedDetectionsOnlyOverlay = ( 1 << 23 )
+        HighlightedDetectionsOnlyOverlay = ( 1 << 23 ),
+        /// <summary>The site health's (015) frame rate overlay (actual over requested rate), a bit of its own.</summary>
+        ImageFrameRate = ( 1 << 19 )
     }
 
   /// <summary>

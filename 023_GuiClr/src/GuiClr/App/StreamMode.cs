@@ -52,6 +52,8 @@ namespace GuiClr.App
         // The name 029's focus-of-attention panel uses.
         PLAYBACK = Replay,
         // 034's POS search marks the grid's cameras active as live tiles.
-        Grid = Live
+        Grid = Live,
+        // The camera region form's (031) default: the full live stream.
+        Full = Live
     }
 }
