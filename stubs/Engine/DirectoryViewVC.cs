@@ -41,7 +41,13 @@ namespace GuiClr.App
         /// Opens the view on the given paths (an entry lies under a path when its path starts with
         /// it); the open result comes first, then the entries already there as one change.
         /// </summary>
-        public virtual void Open(ViewType viewType, IList<string> paths)
+        public void Open(ViewType viewType, IList<string> paths)
+        {
+            Open(viewType, paths as List<string> ?? new List<string>(paths));
+        }
+
+        /// <summary>The form a derived view (006 DirectorySetupVC) overrides.</summary>
+        public virtual void Open(ViewType viewType, List<string> paths)
         {
             if (m_disposed)
                 throw new ObjectDisposedException(GetType().Name);
@@ -49,7 +55,7 @@ namespace GuiClr.App
             m_paths = new List<string>(paths);
             lock (ms_openViews)
                 ms_openViews.Add(this);
-            _handler_ViewOpenResult?.Invoke(this, EagleClr.Error.Success);
+            ViewOpenResultCb_((int)EagleClr.Error.Success);
 
             var change = new ViewChanged();
             foreach (DirectoryEntry entry in Directory_().Values.Where(e => Covers_(e.Path)))
@@ -78,7 +84,24 @@ namespace GuiClr.App
         /// set entries are stored (their attributes merged into what is there), the removed ones
         /// dropped, and the open views on the directory hear of it. The handler gets the result.
         /// </summary>
-        public virtual void Request(bool bRevert, IList<DirectoryEntry> setList, IList<DirectoryEntry> removeList, IList<string> revertPaths, ViewRequestResultHandler handler)
+        public void Request(bool bRevert, IList<DirectoryEntry> setList, IList<DirectoryEntry> removeList, IList<string> revertPaths, ViewRequestResultHandler handler)
+        {
+            Request(bRevert, setList?.ToList(), removeList?.ToList(), revertPaths?.ToList(), handler);
+        }
+
+        /// <summary>Sends the entries under the open paths again, as they stand.</summary>
+        public virtual void Revert()
+        {
+            Request(true, null, null, m_paths, null);
+        }
+
+        /// <summary>The engine's answer to Open: raises ViewOpenResult.</summary>
+        protected virtual void ViewOpenResultCb_(int error)
+        {
+            _handler_ViewOpenResult?.Invoke(this, (EagleClr.Error)error);
+        }
+
+        public virtual void Request(bool bRevert, List<DirectoryEntry> setList, List<DirectoryEntry> removeList, List<string> revertPaths, ViewRequestResultHandler handler)
         {
             EagleClr.Error refusal = m_paths == null ? EagleClr.Error.InvalidState
                 : !bRevert && m_viewType != ViewType.write && (setList?.Count > 0 || removeList?.Count > 0) ? EagleClr.Error.ReadOnly

@@ -44,3 +44,42 @@ namespace CmnClient
         SetupPageState_On
     }
 }
+
+namespace CmnSys.Schedule
+{
+    // The native schedule enums the 006 schedule edit controls switch on (the engine's copies of
+    // Pb.CmnSys.Schedule's RecurrenceType and MonthlyRecurrecnceType, same values). ScheduleEditControl
+    // names them RT_*, RecurrenceEditControl RECURRENCE_TYPE_*_.
+    public enum RecurrenceType_t
+    {
+        RT_Unknown = 1000,
+        RT_Daily = 1001,
+        RT_Weekly = 1002,
+        RT_Monthly = 1003,
+        RT_Yearly = 1004,
+        RECURRENCE_TYPE_DAILY_ = RT_Daily,
+        RECURRENCE_TYPE_WEEKLY_ = RT_Weekly,
+        RECURRENCE_TYPE_MONTHLY_ = RT_Monthly,
+        RECURRENCE_TYPE_YEARLY_ = RT_Yearly
+    }
+
+    // The mapped values of the recurrence radio buttons (same two namings).
+    public enum RecurrenceTypeRadioButtonValue_t
+    {
+        RbValue_Unknown,
+        RbValue_Daily,
+        RbValue_Weekly,
+        RbValue_Monthly,
+        RbValue_Yearly,
+        RECURRENCE_TYPE_RADIO_BUTTON_VALUE_DAILY_ = RbValue_Daily,
+        RECURRENCE_TYPE_RADIO_BUTTON_VALUE_WEEKLY_ = RbValue_Weekly,
+        RECURRENCE_TYPE_RADIO_BUTTON_VALUE_MONTHLY_ = RbValue_Monthly,
+        RECURRENCE_TYPE_RADIO_BUTTON_VALUE_YEARLY_ = RbValue_Yearly
+    }
+
+    public enum MonthlyRecurrecnceType_t
+    {
+        mrtDayOfMonth = 1000,
+        mrtWeekNumber = 1001
+    }
+}

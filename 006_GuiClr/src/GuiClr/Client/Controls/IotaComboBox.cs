@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 using EagleClr;
 using EagleCs;
-using EagleCs.Win32;
+using static EagleCs.Win32;
 
 namespace GuiClr.Client.Controls
 {

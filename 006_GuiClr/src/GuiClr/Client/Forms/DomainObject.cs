@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using GuiClr.Controls;
 
-using Owl = Eagle._Containers.Public.Owl;
 
 namespace GuiClr.Client.Forms
 {

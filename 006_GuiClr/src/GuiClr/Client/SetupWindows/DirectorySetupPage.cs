@@ -7,7 +7,7 @@ using CmnClient;
 
 using EagleClr;
 using EagleCs;
-using EagleCs.Win32;
+using static EagleCs.Win32;
 
 using GuiClr.App;
 using GuiClr.Client.Controls;
@@ -19,7 +19,6 @@ using GuiClr.Controls;
 using WT = GuiClr.Controls.WindowManager;
 using DM = GuiClr.Controls.DialogManager;
 
-using Owl = Eagle._Containers.Public.Owl;
 
 namespace GuiClr.Client.SetupWindows
 {

@@ -91,6 +91,14 @@ namespace GuiClr.Client.ViewControls
     {
     }
 
+    /// <summary>
+    /// ISetupDataSource.Initialize (021 SetupPage.AddVC_ calls it): nothing to prepare, the view
+    /// starts on Open.
+    /// </summary>
+    public virtual void Initialize()
+    {
+    }
+
     public virtual void SubmitChanges([MarshalAs(UnmanagedType.U1)] bool
       bIgnoreNonErrorResults)
     {

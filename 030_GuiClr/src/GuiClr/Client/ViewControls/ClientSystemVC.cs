@@ -64,6 +64,17 @@ namespace GuiClr.Client.ViewControls
         }
 
         /// <summary>
+        /// The same for 006's setup pages, which hold the instance as NativeHandles.ClientSystemHandle.
+        /// </summary>
+        internal static void get_Instance(ref NativeHandles.ClientSystemHandle e)
+        {
+            ClientSystemVcHolder holder = null;
+            get_Instance(ref holder);
+            e = new NativeHandles.ClientSystemHandle(holder.Get());
+            holder.Dispose();
+        }
+
+        /// <summary>
         /// Event accessors are marked Synchronized so concurrent add and remove calls on the same
         /// instance cannot lose a subscriber when the delegate chain is rebuilt.
         /// </summary>
