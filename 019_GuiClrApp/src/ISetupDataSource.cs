@@ -27,6 +27,14 @@ namespace GuiClr.App
     ChangesPending,
     Committing,
     Reverting,
+    // The names 006 DirectorySetupVC gives the states: loaded and unchanged, opening, edited,
+    // reverting, failed to open or revert; ValidationFailed has no counterpart (a free value).
+    New = Locked,
+    Open = Loading,
+    Edited = ChangesPending,
+    RevertPending = Reverting,
+    Error = LoadingFailed,
+    ValidationFailed = 9,
   }
 
 

@@ -14,7 +14,9 @@ namespace GuiClr.App
         Read = readOnly,
         ReadOnly = readOnly,
         Get = readOnly,
-        Flat = readOnly
+        Flat = readOnly,
+        // 006 DirectorySetupVC: no view opened yet (no counterpart, a free value)
+        Invalid = 2
     }
 
     /// <summary>

@@ -333,6 +333,15 @@ namespace GuiClr.Client.ViewControls
       public PendingCalls()
       {
       }
+
+      // The opens, sets and reverts sent and not yet answered.
+      public int openCalls;
+      public int setCalls;
+      public int revertCalls;
     }
+
+    private SetupDataSourceState m_state;
+    private PendingCalls m_pendingCalls;
+    private bool m_bChangesPending;
   }
 }
