@@ -7,7 +7,7 @@ namespace GuiClr.Client.ViewControls
     /// <summary>
     /// Represents the class that is used to handle rule setup.
     /// </summary>
-    public class RulesVC : SetupViewControlBase5
+    public partial class RulesVC : SetupViewControlBase5
     {
         /// <summary>
         /// Backing delegate for RulesChanged. It is null while nobody is subscribed.
