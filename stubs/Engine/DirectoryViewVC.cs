@@ -92,7 +92,8 @@ namespace GuiClr.App
         /// <summary>Sends the entries under the open paths again, as they stand.</summary>
         public virtual void Revert()
         {
-            Request(true, null, null, m_paths, null);
+            if (m_paths != null)
+                Revert_(m_paths, null);
         }
 
         /// <summary>The engine's answer to Open: raises ViewOpenResult.</summary>
@@ -112,17 +113,14 @@ namespace GuiClr.App
                 return;
             }
 
-            Dictionary<string, DirectoryEntry> directory = Directory_();
-            var change = new ViewChanged();
             if (bRevert)
             {
-                foreach (DirectoryEntry entry in directory.Values.Where(e => revertPaths == null || revertPaths.Any(p => e.Path.StartsWith(p, StringComparison.Ordinal))))
-                    change.AddModified.Add(entry);
-                ViewRevertResultCb_((int)EagleClr.Error.Success);
-                raise_ViewChanged(this, change);
-                handler?.Invoke(this, Result_(null, null, EagleClr.Error.Success));
+                Revert_(revertPaths, handler);
                 return;
             }
+
+            Dictionary<string, DirectoryEntry> directory = Directory_();
+            var change = new ViewChanged();
 
             foreach (DirectoryEntry entry in setList ?? new List<DirectoryEntry>())
             {
@@ -144,6 +142,16 @@ namespace GuiClr.App
                 views = ms_openViews.Where(v => v.m_gid.Equals(m_gid)).ToList();
             foreach (DirectoryViewVC view in views)
                 view.OnChanged_(change);
+        }
+
+        private void Revert_(IList<string> revertPaths, ViewRequestResultHandler handler)
+        {
+            var change = new ViewChanged();
+            foreach (DirectoryEntry entry in Directory_().Values.Where(e => revertPaths == null || revertPaths.Any(p => e.Path.StartsWith(p, StringComparison.Ordinal))))
+                change.AddModified.Add(entry);
+            ViewRevertResultCb_((int)EagleClr.Error.Success);
+            raise_ViewChanged(this, change);
+            handler?.Invoke(this, Result_(null, null, EagleClr.Error.Success));
         }
 
         protected void raise_ViewRevertResult(object sender, EagleClr.Error error)
