@@ -24,6 +24,13 @@ namespace GuiClr.Panels
         {
         }
 
+        /// <summary>
+        /// AttachCbs_ hooks nothing on the engine stand-in, so there is nothing to detach.
+        /// </summary>
+        void Destruct_()
+        {
+        }
+
         void DestructManaged_()
         {
             Destruct_();
@@ -141,7 +148,7 @@ namespace GuiClr.Panels
         /// value0 is passed through unchanged, so handlers must not keep the pointer beyond the
         /// call.
         /// </summary>
-        protected unsafe void raise_Error(Uuid* value0, int value1)
+        protected unsafe void raise_Error(Eagle.Uuid* value0, int value1)
         {
             UuidErrorHandler pHandler = m_delegate2;
             if (pHandler != null)
