@@ -9,13 +9,13 @@ namespace NativeHandles
     /// An auto-reference-counting pointer wrapper for handling reference
     /// counted ClientSystemVC's.
     /// </summary>
-    public class ViewControlHandle : IDisposable
+    internal class ViewControlHandle : IDisposable
     {
         private GuiClr.Client.ViewControls.ClientSystemVC m_pVC;
         /// <summary>
         /// Holds the same object as m_pVC, typed as the interface used to release the reference.
         /// </summary>
-        private IViewControlBase m_pIVC;
+        private Owl.IViewControlBase m_pIVC;
         /// <summary>
         /// Destruct the object, if it exists.
         /// </summary>
@@ -67,7 +67,7 @@ namespace NativeHandles
             GuiClr.Client.ViewControls.ClientSystemVC temp;
             // The old reference is saved and released only after the new one is taken, so
             // assigning a handle to itself never lets the count drop to zero in between.
-            IViewControlBase m_ptempIVC = m_pIVC;
+            Owl.IViewControlBase m_ptempIVC = m_pIVC;
 
             temp = other.m_pVC;
             if (temp != null)
