@@ -12,6 +12,7 @@ namespace GuiClr.Client.ScheduleMgmt
 	using GuiClr.Client.Controls;
 	using CmnSys;
 	using CmnSys.Schedule;
+	using VoidHandler = GuiClr.VoidHandler;
 
 
 	using Eagle;
