@@ -91,6 +91,14 @@ namespace GuiClr.Client.ViewControls
     {
     }
 
+    /// <summary>
+    /// ISetupDataSource.Initialize (021 SetupPage.AddVC_ calls it): nothing to prepare, the view
+    /// starts on Open.
+    /// </summary>
+    public virtual void Initialize()
+    {
+    }
+
     public virtual void SubmitChanges([MarshalAs(UnmanagedType.U1)] bool
       bIgnoreNonErrorResults)
     {
@@ -325,6 +333,15 @@ namespace GuiClr.Client.ViewControls
       public PendingCalls()
       {
       }
+
+      // The opens, sets and reverts sent and not yet answered.
+      public int openCalls;
+      public int setCalls;
+      public int revertCalls;
     }
+
+    private SetupDataSourceState m_state;
+    private PendingCalls m_pendingCalls;
+    private bool m_bChangesPending;
   }
 }
