@@ -716,8 +716,7 @@ namespace GuiClr.Controls
 			// 018's names: a warning (export checks, layout limits) and a failed request.
 			Exclamation = Warning,
 			Important = Error,
-			// The names 021's setup pages use.
-			Question = Query,
+			// The names 021's setup pages use (and Question above).
 			WARNING = Warning,
 			NONE = None,
 			ERROR = Error,

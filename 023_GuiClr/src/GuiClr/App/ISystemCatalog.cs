@@ -19,8 +19,7 @@ namespace GuiClr.App
     /// <summary>
     /// The flag chooses between authenticated and unauthenticated clusters.
     /// </summary>
-    IEnumerable<ClusterInfo> GetAuthenticatedClusters( [MarshalAs( UnmanagedType.U1 )] bool bAuthenticated = true ); // ClusterOps (019) omits it,
-    IEnumerable<ClusterInfo> GetAuthenticatedClusters( [MarshalAs( UnmanagedType.U1 )] bool bAuthenticated = true );
+    IEnumerable<ClusterInfo> GetAuthenticatedClusters( [MarshalAs( UnmanagedType.U1 )] bool bAuthenticated = true ); // ClusterOps (019) omits it
 
     event ClusterInfoListHandler AuthenticatedClustersChanged;
 
