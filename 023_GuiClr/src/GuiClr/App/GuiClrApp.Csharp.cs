@@ -1242,6 +1242,7 @@ namespace GuiClr.App
         AppearanceSearchMetadataFamily = 69,
         IdentityGeneralSearchEncrypted = 70,
         RalvibexAccessControlEventInformation = 71,
+        /// <summary>
         /// The names the user setup (021 UserMgmt) tests: hierarchical and legacy user ranks, the
         /// minimum password strength (and the password policies that need it), local dual
         /// authorization, the TOTP second factor and its emergency override.
@@ -1271,14 +1272,14 @@ namespace GuiClr.App
         SearchSimilarAppearances = AppearanceSearch,
         AppearanceSearchPrivilege = RestrictIdentitySearch,
         PtzModifyAuditLog = RestrictPTZSettingsModification,
-        SupportDirectory = 69,
+        SupportDirectory = 76,
         // 034's classified-object search asks for a server that queries detection boxes.
         SmartBoxes = QueryDetectionBoxes,
         // The audit's (015) names: unified analytics; encrypted connections and the device
         // encryption mode have no cap here and take values the enum leaves free.
         Exchange132_UnifiedAnalyticsEnabled = AnalyticsFeaturesUnification,
-        EncryptedConnections = 72,
-        EncryptionMode = 73
+        EncryptedConnections = 77,
+        EncryptionMode = 78
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
