@@ -36,7 +36,7 @@ namespace GuiClr.App
     s_reverting = Reverting,
     s_readFailed = LoadingFailed,
     s_locked = LockFailed,
-    s_unknown = 9,
+    s_unknown = 11,
     s_submitFailed = 10,
     // The analytics server setup's (021) names: sending an update, waiting for the user's next
     // change, and not opened yet.

@@ -16,7 +16,9 @@ namespace GuiClr.App
         Get = readOnly,
         Flat = readOnly,
         // 006 DirectorySetupVC: no view opened yet (no counterpart, a free value)
-        Invalid = 2
+        Invalid = 2,
+        // 021 DirectorySetupPage: the page's own view, which it edits
+        SingleView = write
     }
 
     /// <summary>
