@@ -427,7 +427,9 @@ namespace GuiClr.App
         // The names 029 uses for the door links whose target is a camera.
         CameraToAccessControl = AccessControlDoor,
         AccessControlDoorNotificationLink = AccessControlDoor,
-        CanShowDoorSwipesFor = AccessControlDoor
+        CanShowDoorSwipesFor = AccessControlDoor,
+        // The access control link proxies' (021) base: no link type chosen.
+        None = Undefined
     }
 
     unsafe delegate void LinksUpdateHandler(OpaqueBlock16_032* pUpdate);
