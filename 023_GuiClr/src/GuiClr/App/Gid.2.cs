@@ -422,6 +422,14 @@ namespace GuiClr.App
         } 
 
         /// <summary>
+        /// A device's id over its uuid (GidFactory): ids here have no parent part, so the name,
+        /// server, data store and cluster add nothing to it.
+        /// </summary>
+        public unsafe DeviceGid(EagleClr.Uuid id, string deviceName, EagleClr.Uuid serverId, EagleClr.Uuid dataStoreId, EagleClr.Uuid clusterId) : this((CmnSys.DeviceGidInterop*)GidProtoConvert.NewBlock(new Guid(id.ToByteArray())))
+        {
+        }
+
+        /// <summary>
         /// A device's id as a cluster's catalog names it. Ids here carry no parent part (see
         /// Module1.Ids.cs), so the new id is a copy of the device's and the cluster adds nothing.
         /// </summary>
@@ -868,6 +876,14 @@ namespace GuiClr.App
         {
         } 
 
+        /// <summary>
+        /// An id over the given uuid (GidFactory, the bookmark adapter): ids here have no parent
+        /// part, so the cluster adds nothing to it.
+        /// </summary>
+        public unsafe BookmarkGid(EagleClr.Uuid id, ClusterGid clusterGid) : this((CmnSys.BookmarkGidInterop*)GidProtoConvert.NewBlock(new Guid(id.ToByteArray())))
+        {
+        }
+
         #endregion
 
         #region General
@@ -1055,6 +1071,14 @@ namespace GuiClr.App
         public unsafe UserGid(CmnSys.UserGidInterop* id): base(id)
         {
         } 
+
+        /// <summary>
+        /// An id over the given uuid (GidFactory, the bookmark adapter): ids here have no parent
+        /// part, so the cluster adds nothing to it.
+        /// </summary>
+        public unsafe UserGid(EagleClr.Uuid id, ClusterGid clusterGid) : this((CmnSys.UserGidInterop*)GidProtoConvert.NewBlock(new Guid(id.ToByteArray())))
+        {
+        }
 
         #endregion
 

@@ -380,6 +380,13 @@ namespace GuiClr.App
     }
 
     /// <summary>
+    /// A cluster's id over its uuid (GidFactory).
+    /// </summary>
+    public unsafe ClusterGid(EagleClr.Uuid id) : this((CmnSys.ClusterGidInterop*)GidProtoConvert.NewBlock(new System.Guid(id.ToByteArray())))
+    {
+    }
+
+    /// <summary>
     /// A new id. Ids here are plain 16-byte uuids with no parent part (see Module1.Ids.cs), so a
     /// new one is a fresh random uuid.
     /// </summary>

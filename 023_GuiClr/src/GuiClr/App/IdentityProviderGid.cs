@@ -85,6 +85,14 @@ namespace GuiClr.App
         }
 
         /// <summary>
+        /// An id over the given uuid (the identity provider manager): ids here have no parent
+        /// part, so the cluster adds nothing to it.
+        /// </summary>
+        public IdentityProviderGid(EagleClr.Uuid id, ClusterGid clusterGid) : this((CmnSys.IdentityProviderGidInterop*)GidProtoConvert.NewBlock(new Guid(id.ToByteArray())))
+        {
+        }
+
+        /// <summary>
         /// A new id: a fresh random uuid (ids here have no parent part, so the cluster, when
         /// given, adds nothing to it).
         /// </summary>
