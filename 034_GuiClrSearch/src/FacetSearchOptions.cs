@@ -14,6 +14,7 @@ using GuiClr.WpfBase.Dialogs;
 using GuiClr.WpfBase.Enums;
 
 using Enums = GuiClr.App.Enums;
+using DataTrackingCategories = GuiClr.App.Enums.DataTrackingCategories;
 
 using DateTimeConverter = GuiClr.Conv.DateTimeConverter;
 

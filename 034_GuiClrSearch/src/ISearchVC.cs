@@ -26,6 +26,9 @@ namespace GuiClr.Search
 		void StartLprSearch(List<DeviceGid> devices, string searchString, float confidence, DateTime startTime, DateTime endTime);
 		void StartAlarmSearch(SortedSet<AlarmGid> alarms, DateTime startTime, DateTime endTime);
 		void StartPosSearch(List<TextSourceGid> textSources, SearchString searchString, DateTime startTime, DateTime endTime);
+		void StartPixelSearch(DeviceGid device, ImagePanel.FeatureVector featureVector, float threshold, TimeSpan joinThreshold, DateTime startTime, DateTime endTime);
+		void StartDetectionBoxSearch(DeviceGid device, DateTime startTime, DateTime endTime, ImagePanel.AnalyticROI region, uint dwellTime, float certainty,
+			DetectionClasses detectionClasses, DetectionSubclasses detectionSubclasses, bool joinResults, uint joinThreshold);
 		void CancelSearch();
 		void SetSort(SearchSort sort, bool isAscending);
 		void ExportResults(string fileName);

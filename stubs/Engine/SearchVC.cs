@@ -1,6 +1,6 @@
 // Stand-in for the native client engine's half of GuiClr.Search.SearchVC (the engine is a host
-// program that is not rebuilt here; see README). The engine ran event, plate, alarm and POS searches
-// over the servers' recordings and transactions; this stand-in has no recordings, so a search reports
+// program that is not rebuilt here; see README). The engine ran event, pixel, object, plate, alarm and POS
+// searches over the servers' recordings and transactions; this stand-in has no recordings, so a search reports
 // that it runs and ends with no results. It keeps the result list the panels page through, sorts it and exports it.
 using System;
 using System.Collections.Generic;
@@ -68,6 +68,17 @@ namespace GuiClr.Search
         }
 
         public void StartPosSearch(List<TextSourceGid> textSources, SearchString searchString, DateTime startTime, DateTime endTime)
+        {
+            RunSearch_();
+        }
+
+        public void StartPixelSearch(DeviceGid device, ImagePanel.FeatureVector featureVector, float threshold, TimeSpan joinThreshold, DateTime startTime, DateTime endTime)
+        {
+            RunSearch_();
+        }
+
+        public void StartDetectionBoxSearch(DeviceGid device, DateTime startTime, DateTime endTime, ImagePanel.AnalyticROI region, uint dwellTime, float certainty,
+            DetectionClasses detectionClasses, DetectionSubclasses detectionSubclasses, bool joinResults, uint joinThreshold)
         {
             RunSearch_();
         }
