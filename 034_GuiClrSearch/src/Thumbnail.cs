@@ -30,6 +30,11 @@ namespace GuiClr.Search
 
         public int Index { get; }
 
+        /// <summary>
+        /// The label of the thumbnail's timeline marker: its number in arrival order, from 1.
+        /// </summary>
+        public string MarkerText => (Index + 1).ToString();
+
         public uint ImageWidth
         {
             get { return m_imageWidth; }

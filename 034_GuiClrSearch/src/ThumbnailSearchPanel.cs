@@ -116,17 +116,20 @@ namespace GuiClr.Search
 
       m_thumbnailLargeCommand = new Command(
         (string) Localization.GetString( "SearchThumbnailLargeSizeText" ),
-        SetThumbnailSizeLarge );
+        SetThumbnailSizeLarge,
+        null );
 
       m_thumbnailMediumCommand = new Command(
         (string) Localization.GetString( "SearchThumbnailMidSizeText" ),
-        SetThumbnailSizeMedium );
+        SetThumbnailSizeMedium,
+        null );
       // Medium is the starting size, matching the initial value of m_currentThumbSize.
       m_thumbnailMediumCommand.Selected = true;
 
       m_thumbnailSmallCommand = new Command(
         (string) Localization.GetString( "SearchThumbnailSmallSizeText" ),
-        SetThumbnailSizeSmall );
+        SetThumbnailSizeSmall,
+        null );
 
       m_checkedObjects.CollectionChanged += OnCheckedObjectsChanged_;
 
