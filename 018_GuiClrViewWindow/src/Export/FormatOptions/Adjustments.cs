@@ -52,7 +52,7 @@ namespace GuiClr.ViewWindow.Export.FormatOptions
             {
                 return;
             }
-            imagePanel.ShowDisplayAdjustments(previewOnly: false);
+            imagePanel.ShowDisplayAdjustments(isPopup: false);
             // After the dialog, the option and the preview share the panel's image properties,
             // replacing the initial proxy.
             DisplayAdjustment = imagePanel.ImageProperties;

@@ -5,7 +5,6 @@ using EagleClr;
 using GuiClr.App;
 using GuiClr.App.Helpers;
 using GuiClr.Configs;
-using Directory = System.IO.Directory;
 
 namespace GuiClr.ViewWindow.Export.FormatOptions
 {

@@ -54,7 +54,7 @@ namespace GuiClr.ViewWindow.Export.Preview
 			get
 			{
 				// Created on first read so the getter never returns null.
-				return m_displayAdjustment ?? (m_displayAdjustment = new ImagePanel.DisplayAdjustmentProxy());
+				return m_displayAdjustment ?? (m_displayAdjustment = new global::GuiClr.DisplayAdjustmentProxy());
 			}
 			set { SetValue_(ref m_displayAdjustment, value, () => DisplayAdjustment); }
 		}

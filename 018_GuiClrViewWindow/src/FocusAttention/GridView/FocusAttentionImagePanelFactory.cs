@@ -97,7 +97,7 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView
                 if (!isSidebarCard && imagePanel is ImagePanel.ImagePanel panel && foaEvent is IFocusAttentionAnalyticEvent analyticEvent)
                 {
                     var objectBoundingBoxColors = new Dictionary<uint, ClassifiedObjectBoundingBoxColor> {
-                        [analyticEvent.ObjectId] = ClassifiedObjectBoundingBoxColor.Selected
+                        [analyticEvent.ObjectId] = ClassifiedObjectBoundingBoxColor.Yellow
                     };
 
                     panel.SetHighlightedObjectIds(objectBoundingBoxColors);
