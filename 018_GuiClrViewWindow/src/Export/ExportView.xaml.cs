@@ -23,6 +23,7 @@ using System.Windows.Media.Imaging;
 using Telerik.Windows.Controls.Diagrams;
 using Telerik.Windows.Diagrams.Core;
 using DragEventArgs = Telerik.Windows.DragDrop.DragEventArgs;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.ViewWindow.Export
 {
