@@ -265,20 +265,6 @@ namespace GuiClr.ViewWindow
             get { return m_taskScheduler; }
         }
 
-        /// <summary>
-        /// The running client's version: the window title shows its major number and DisplayHelp
-        /// matches it against the servers' help files.
-        /// </summary>
-        public System.Version Version
-        {
-            get
-            {
-                int major = 0, minor = 0, cycle = 0, release = 0;
-                new VersionUtils().GetClientVersion(ref major, ref minor, ref cycle, ref release);
-                return new System.Version(major, minor, cycle, release);
-            }
-        }
-
         public override App.IViewWindow MainViewWindow
         {
             get

@@ -58,6 +58,21 @@ namespace GuiClr.App
             }
         }
 
+        /// <summary>
+        /// The running client's version: the window title shows its major number and DisplayHelp
+        /// matches it against the servers' help files (018), and 013's map server finder prefers a server of
+        /// the same major and minor version.
+        /// </summary>
+        public System.Version Version
+        {
+            get
+            {
+                int major = 0, minor = 0, cycle = 0, release = 0;
+                new EagleClr.VersionUtils().GetClientVersion(ref major, ref minor, ref cycle, ref release);
+                return new System.Version(major, minor, cycle, release);
+            }
+        }
+
         public static GuiManager Instance
         {
             get
