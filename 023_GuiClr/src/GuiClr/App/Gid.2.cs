@@ -425,7 +425,7 @@ namespace GuiClr.App
         /// A device's id over its uuid (GidFactory): ids here have no parent part, so the name,
         /// server, data store and cluster add nothing to it.
         /// </summary>
-        public unsafe DeviceGid(EagleClr.Uuid id, string deviceName, EagleClr.Uuid serverId, EagleClr.Uuid dataStoreId, EagleClr.Uuid clusterId) : this((CmnSys.DeviceGidInterop*)GidProtoConvert.NewBlock(new Guid(id.ToByteArray())))
+        public unsafe DeviceGid(EagleClr.Uuid id, string deviceName, EagleClr.Uuid serverId, EagleClr.Uuid dataStoreId, EagleClr.Uuid clusterId) : this((CmnSys.DeviceGidInterop*)GidProtoConvert.NewBlock(id))
         {
         }
 
@@ -880,7 +880,7 @@ namespace GuiClr.App
         /// An id over the given uuid (GidFactory, the bookmark adapter): ids here have no parent
         /// part, so the cluster adds nothing to it.
         /// </summary>
-        public unsafe BookmarkGid(EagleClr.Uuid id, ClusterGid clusterGid) : this((CmnSys.BookmarkGidInterop*)GidProtoConvert.NewBlock(new Guid(id.ToByteArray())))
+        public unsafe BookmarkGid(EagleClr.Uuid id, ClusterGid clusterGid) : this((CmnSys.BookmarkGidInterop*)GidProtoConvert.NewBlock(id))
         {
         }
 
@@ -1076,7 +1076,7 @@ namespace GuiClr.App
         /// An id over the given uuid (GidFactory, the bookmark adapter): ids here have no parent
         /// part, so the cluster adds nothing to it.
         /// </summary>
-        public unsafe UserGid(EagleClr.Uuid id, ClusterGid clusterGid) : this((CmnSys.UserGidInterop*)GidProtoConvert.NewBlock(new Guid(id.ToByteArray())))
+        public unsafe UserGid(EagleClr.Uuid id, ClusterGid clusterGid) : this((CmnSys.UserGidInterop*)GidProtoConvert.NewBlock(id))
         {
         }
 

@@ -382,7 +382,7 @@ namespace GuiClr.App
     /// <summary>
     /// A cluster's id over its uuid (GidFactory).
     /// </summary>
-    public unsafe ClusterGid(EagleClr.Uuid id) : this((CmnSys.ClusterGidInterop*)GidProtoConvert.NewBlock(new System.Guid(id.ToByteArray())))
+    public unsafe ClusterGid(EagleClr.Uuid id) : this((CmnSys.ClusterGidInterop*)GidProtoConvert.NewBlock(id))
     {
     }
 

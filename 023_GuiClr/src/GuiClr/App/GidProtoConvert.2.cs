@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -35,10 +36,20 @@ namespace GuiClr.App
         /// The Gid of the given kind for an id; the class of a kind is named after it (Cluster is
         /// ClusterGid) and takes the native id block in its constructor.
         /// </summary>
+        /// <summary>
+        /// Each kind's first declared name: later ones (GtRoot, GtServer) are other callers' names
+        /// for the same kind, and the id classes carry the first.
+        /// </summary>
+        private static readonly Dictionary<GidType, string> ms_kindNames = typeof(GidType)
+            .GetFields(BindingFlags.Public | BindingFlags.Static)
+            .GroupBy(f => (GidType)f.GetValue(null))
+            .ToDictionary(g => g.Key, g => g.First().Name);
+
         internal static unsafe Gid Create(GidType type, Guid id)
         {
-            // The first declared name: later ones (GtRoot, GtServer) are other callers' names for the same kind.
-            string name = typeof(GidType).GetFields(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(f => (GidType)f.GetValue(null) == type)?.Name ?? type.ToString();
+            string name;
+            if (!ms_kindNames.TryGetValue(type, out name))
+                name = type.ToString();
             Type gidClass = typeof(Gid).Assembly.GetType(typeof(Gid).Namespace + "." + name + "Gid");
             ConstructorInfo ctor = gidClass?.GetConstructors().FirstOrDefault(c => c.GetParameters().Length == 1 && c.GetParameters()[0].ParameterType.IsPointer);
             if (ctor == null)
@@ -76,6 +87,11 @@ namespace GuiClr.App
         /// <summary>
         /// A new native id block (process heap, as the ids' finalizers free it) holding the id.
         /// </summary>
+        internal static unsafe void* NewBlock(EagleClr.Uuid id)
+        {
+            return NewBlock(new Guid(id.ToByteArray()));
+        }
+
         internal static unsafe void* NewBlock(Guid id)
         {
             byte[] bytes = id.ToByteArray();

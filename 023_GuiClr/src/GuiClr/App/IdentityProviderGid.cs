@@ -88,7 +88,7 @@ namespace GuiClr.App
         /// An id over the given uuid (the identity provider manager): ids here have no parent
         /// part, so the cluster adds nothing to it.
         /// </summary>
-        public IdentityProviderGid(EagleClr.Uuid id, ClusterGid clusterGid) : this((CmnSys.IdentityProviderGidInterop*)GidProtoConvert.NewBlock(new Guid(id.ToByteArray())))
+        public IdentityProviderGid(EagleClr.Uuid id, ClusterGid clusterGid) : this((CmnSys.IdentityProviderGidInterop*)GidProtoConvert.NewBlock(id))
         {
         }
 

@@ -72,6 +72,7 @@ namespace GuiClr.App
         MotionDetectionRegion = ( 1 << 28 ),
         POI_VECTORS = ( 1 << 29 ),
         RasData = ( 1 << 30 ),
+        /// <summary>
         /// The names 034's search panels use: motion activity, and overlays of their own for the
         /// searched event region, the appearance ROIs, forensic search boxes and highlighted-only
         /// detections.
