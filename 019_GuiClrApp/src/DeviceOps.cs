@@ -891,7 +891,7 @@ namespace GuiClr.App
         /// True only for a non-root gid whose root has more than one camera entity. A root gid
         /// itself is never counted. GetRoot must not return null.
         /// </summary>
-        public static bool IsMultiHead(DeviceGid deviceGid, ISystemCatalog systemCatalog)
+        public static bool IsMultiHead(this DeviceGid deviceGid, ISystemCatalog systemCatalog)
         {
             IRootInfo rootInfo = systemCatalog.GetRoot(deviceGid);
             IEnumerable<IEntityInfo> entities = systemCatalog.GetEntities(rootInfo.Id).Where(e => e.EntityType == EntityInfoType.EtCamera);

@@ -55,6 +55,9 @@ namespace GuiClr.App
     RevertPending = Reverting,
     Error = LoadingFailed,
     ValidationFailed = 9,
+    // The camera network page's (021): saved settings that take effect once the server reboots
+    // (a free value).
+    PageStateServerRebootRequired = 12,
   }
 
 

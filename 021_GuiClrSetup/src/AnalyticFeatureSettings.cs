@@ -9,6 +9,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 
 using EagleClr;
+using Localization = EagleClr.Localization;
 
 using GuiClr.Client.SetupWindows;
 using GuiClr.Collections;

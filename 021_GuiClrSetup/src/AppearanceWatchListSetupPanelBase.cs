@@ -13,6 +13,7 @@ using System.Windows.Data;
 using System.Windows.Forms;
 using System.Windows.Input;
 using EagleClr;
+using Localization = EagleClr.Localization;
 using EagleCs;
 using GuiClr.App;
 using GuiClr.App.Enums;

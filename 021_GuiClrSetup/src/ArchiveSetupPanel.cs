@@ -8,6 +8,7 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 
 using EagleClr;
+using Localization = EagleClr.Localization;
 using GuiClr.App;
 using GuiClr.Res;
 using GuiClr.Client;

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Windows;
 
 using EagleClr;
+using Localization = EagleClr.Localization;
 
 using GuiClr.Client.SetupWindows;
 using GuiClr.ControlTemplates;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Timers;
 using System.Windows;
 using EagleClr;
+using Localization = EagleClr.Localization;
 using GuiClr.App;
 using GuiClr.Client.SetupWindows;
 using GuiClr.Configs;

@@ -12,6 +12,7 @@ namespace GuiClr.Setup
   using System.Linq;
   using System.Security.Authentication;
   using System.Windows;
+  using Localization = EagleClr.Localization;
 
   /// <summary>
   /// A panel to allow a user to manage the clusters of the current system

@@ -11,6 +11,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media;
 using EagleClr;
+using Localization = EagleClr.Localization;
 using EagleCs;
 using System.Windows.Controls.Primitives;
 

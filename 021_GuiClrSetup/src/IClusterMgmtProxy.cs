@@ -11,5 +11,7 @@ namespace GuiClr.Setup
         Gid Gid { get; }
         bool IsDisconnected { get; }
         bool IsErrored { get; }
+        string Name { get; }
+        bool IsSelected { get; set; }
     }
 }

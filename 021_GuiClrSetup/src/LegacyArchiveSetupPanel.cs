@@ -17,6 +17,7 @@ namespace GuiClr.Setup
     using GuiClr.Res;
 
     using EagleClr;
+    using Localization = EagleClr.Localization;
 
     /// <summary>
     /// Setup page for scheduled archive backups on one server: binds the backup schedule settings,

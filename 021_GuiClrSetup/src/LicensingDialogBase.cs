@@ -17,6 +17,9 @@ using NetCs;
 
 namespace GuiClr.Setup
 {
+    using Exception = System.Exception;
+    using Directory = System.IO.Directory;
+
     /// <summary>
     /// Shared logic for site licensing dialogs: online activation, refresh and deactivation in
     /// batches behind a busy dialog, offline request files, license parsing and confirmation, and

@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using EagleClr;
+using Localization = EagleClr.Localization;
 using EagleClr.Detail;
 using GuiClr;
 using GuiClr.App;

@@ -8,6 +8,7 @@ using System.Windows;
 
 using GuiClr;
 using EagleClr;
+using Localization = EagleClr.Localization;
 using EagleCs;
 
 using GuiClr.App;

@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using EagleClr;
+using Localization = EagleClr.Localization;
 using GuiClr;
 using GuiClr.App;
 using GuiClr.Behaviours;

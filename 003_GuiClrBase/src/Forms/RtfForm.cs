@@ -38,6 +38,22 @@ namespace GuiClr.Base.Forms
       }
     }
 
+    /// <summary>
+    /// Shows the rich text file at path (the licensing dialogs' policy, 021) under the title, with
+    /// a Close button.
+    /// </summary>
+    public RtfForm( string path, string title )
+    {
+      m_closeButton = new Button();
+      m_okButton = new Button();
+      m_cancelButton = new Button();
+      m_caption = new Label();
+      m_textBox = new RichTextBox();
+      Construct_( title, null, false );
+      m_textBox.ReadOnly = true;
+      m_textBox.LoadFile( path );
+    }
+
     #region Support Methods
       
     /// <summary>

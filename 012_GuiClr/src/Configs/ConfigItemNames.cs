@@ -257,5 +257,7 @@ namespace GuiClr.Configs
     find_server_port_k,
     k_webBrowserDebug,
     k_webBrowserGPUDisabled,
+    // The vendor's support phone number the licensing dialogs (021) show (Customization).
+    VendorSupportPhoneNumber,
   }
 }

@@ -696,7 +696,12 @@ namespace GuiClr.Controls
 			// The licensing dialogs' (021) plain acknowledgement.
 			Default = Ok,
 			// The directory setup page's (021) application-modal notice.
-			AppModal = Ok
+			AppModal = Ok,
+			// The setup pages' (021) other names: a busy notice with no buttons, OK and Cancel, and
+			// a yes-or-cancel question whose answer is true only for Yes.
+			Empty = None,
+			Ok_Cancel = OkCancel,
+			YesCancel = YesNo
 		};
 
 		public enum Icon

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Input;
 using System.Windows;
+using Localization = EagleClr.Localization;
 
 
 

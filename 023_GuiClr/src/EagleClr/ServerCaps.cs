@@ -9,5 +9,11 @@ namespace GuiClr.App
         {
             return !(lhs == rhs);
         }
+
+        /// <summary>Whether the server has the cap (the LDAP setup page's, 021, form of the indexer).</summary>
+        public bool IsSet(ServerCap cap)
+        {
+            return this[cap];
+        }
     }
 }

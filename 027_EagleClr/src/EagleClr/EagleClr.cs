@@ -640,7 +640,9 @@ public enum Error
                 SRP_INVALID_USER_NAME_PASSWORD = AuthenticationFailed,
                 // The names 029's PTZ panel uses: success, and the server's refusal of a preset it does not hold.
                 NONE = Success,
-                SERVER_CMD_BAD_PRESET = -2201
+                SERVER_CMD_BAD_PRESET = -2201,
+                // The user setup's (021) name: a sync from the parent site already running.
+                ConcurrentRequest = InProgress
             };
 
     /// <summary>

@@ -23,6 +23,8 @@ namespace GuiClr.App
         AlmMonitoring = doorSwipes,
         AlmCommandIO = grantDoorAccess,
         // The name 034's identity search checks.
-        FacialRecognition = identitySearch
+        FacialRecognition = identitySearch,
+        // The user setup's (021) sync of users and groups from the parent site (no counterpart here).
+        SyncParent = 1 << 10
     }
 }

@@ -11,6 +11,8 @@ namespace GuiClr.App
         ContinuousArchive = 1 << 0,
         ResetCursor = 1 << 1,
         ServerWideRetention = 1 << 2,
-        StartCursor = 1 << 3
+        StartCursor = 1 << 3,
+        // The legacy archive page's (021) request agent sync, which no bit here means.
+        syncRequestAgent = 1 << 4
     }
 }

@@ -26,6 +26,9 @@ namespace GuiClr.App {
         AbortedByUser = UserAborted,
         CriticalTimeout = TimedOut,
         DatabaseWriteError = WriteError,
-        UnknownError = Error
+        UnknownError = Error,
+        // The legacy archive page's (021) names.
+        scheduled = Scheduled,
+        running = Active
     }
 }

@@ -41,6 +41,36 @@ namespace GuiClr.App
         CepConfirmExpiredCert = CertValidationFailed,
         ClePinRequired = 0x8000,
         ClePinRequiredIncorrectPin = 0x10000,
-        CleIpAddressOverLimit = 0x20000
+        CleIpAddressOverLimit = 0x20000,
+
+        // The setup pages' (021) names for the same errors (device connections, cluster servers,
+        // device replacement); a forbidden operation has no counterpart here (a free bit).
+        NoError = None,
+        NoErrors = None,
+        kNoErrors = None,
+        NONE = None,
+        kNotPresent = NotPresent,
+        DeviceNetworkNotPresent = NotPresent,
+        TimeOut = TimedOut,
+        kIncompatibleApi = Incompatible,
+        FeatureMismatch = Incompatible,
+        kNetworkError = Network,
+        NetworkError = Network,
+        kFailed = Failed,
+        GeneralInternalError = Failed,
+        kNoLicense = License,
+        UnsupportedServerLicense = License,
+        kInUse = ResourceInUse,
+        TooManyConnections = ResourceInUse,
+        kAuthenticationFailed = AuthFailed,
+        InvalidUserNameOrPassword = AuthFailed,
+        kWrongEndpoint = WrongEndpoint,
+        FACTORY_DEFAULT = FactoryDefault,
+        kRemoteCertValidationFailed = CertValidationFailed,
+        ClientCertValidationError = CertValidationFailed,
+        kInsecureConnectionNotAllowed = UnsecureConnection,
+        InvalidSetupSecurityEnithoutAuth = UnsecureConnection,
+        kSslCustomCertUnsupported = LegacyCameraCustomCertUnsupported,
+        OperationForbidden = 0x40000
     }
 }

@@ -56,6 +56,11 @@ namespace GuiClr.App
         Lantronix = LantronixTcp,
         GalrarelLegacy = GalrarelLegacySoap,
         /// <summary>The site health's (015) feature server driver, whose roots it leaves out; a value of its own.</summary>
-        IcrFeatureServer = 23
+        IcrFeatureServer = 23,
+        // The setup pages' (021) API types that no member here names (free values): the two
+        // device replacement refuses, and the roots SetupPanel names by their API type.
+        CREE_API = 24,
+        CREE_INTAKE_8RU_PRODUCTION_VMD_1804_API = 25,
+        EagleMediaSystem = 26
     }
 }

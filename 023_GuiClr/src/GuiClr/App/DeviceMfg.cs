@@ -35,6 +35,8 @@ namespace GuiClr.App
         /// Data read back may hold a value above this, so unknown manufacturers must still be
         /// handled.
         /// </summary>
-        ToaCorporation = 20
+        ToaCorporation = 20,
+        // The arbitrary events page's (021) maker, which no member here names (a free value).
+        Natus = 21
     }
 }

@@ -26,6 +26,10 @@ namespace GuiClr.App {
         // The appearance search server page (021): its entities are the cameras.
         AnyCamera = camera,
         // The map's device placer (013): the camera devices.
-        Device = camera
+        Device = camera,
+        // The unified analytics server page (021): its source devices are the cameras; the
+        // network page counts encoders apart from cameras, which no member here names (a free value).
+        SourceDevice = camera,
+        Encoder = 11
     }
 }

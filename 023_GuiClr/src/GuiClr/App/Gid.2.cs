@@ -447,6 +447,15 @@ namespace GuiClr.App
             return new DeviceGid((CmnSys.DeviceGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
         }
 
+        /// <summary>
+        /// A device's id from its id string (DeviceIdString), as the setup pages' device lists
+        /// (021) hold them; ids here have no parent part, so the server or site adds nothing.
+        /// </summary>
+        public static unsafe DeviceGid DeviceGidFromString(string deviceId, Gid context)
+        {
+            return new DeviceGid((CmnSys.DeviceGidInterop*)GidProtoConvert.NewBlock(Guid.Parse(deviceId)));
+        }
+
         #endregion
 
         #region General
@@ -470,6 +479,9 @@ namespace GuiClr.App
         /// adjustment).
         /// </summary>
         public string RootString { get { return ToRootDeviceGid.DeviceIdString; } }
+
+        /// <summary>The entity's own id string, as the arbitrary events page (021) keys heads by.</summary>
+        public string EntityString { get { return DeviceIdString; } }
 
         public DeviceGid ToUniversalDeviceGid { get { return m_universalDeviceGid ?? this; } internal set { m_universalDeviceGid = value; } }
 

@@ -219,6 +219,12 @@ namespace GuiClr.App
     public string UuidString() => GidAsString;
 
     /// <summary>
+    /// The access control id this id stands for (the access control roles page, 021, matches a
+    /// group's third-party id to an access control group by it); null for any other kind of id.
+    /// </summary>
+    public AccessControlGid BaseAccessControlGid => this as AccessControlGid;
+
+    /// <summary>
     /// No id. The operators treat two null ids as equal, so `gid == Gid.Null` tests for none.
     /// </summary>
     public static readonly Gid Null = null;

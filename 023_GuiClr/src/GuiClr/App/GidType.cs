@@ -65,5 +65,12 @@ namespace GuiClr.App {
         DeviceEntity = Device,
         /// <summary>The name 034's bookmark panel checks.</summary>
         BOOKMARK = Bookmark,
+        // The setup pages' (021) other names: a site, a server, and a device (or camera).
+        CLUSTER = Cluster,
+        server = Server,
+        device_camera = Device,
+        Camera = Device,
+        DeviceGid = Device,
+        GT_DEVICE = Device,
     }
 }

@@ -371,7 +371,10 @@ namespace GuiClr.App
         Oncam1 = 4,
         Vivotek = 5,
         Generic = 6,
-        GenericNone = 7
+        GenericNone = 7,
+        // The dewarp page's (021) names: no lens, and a lens no member here names (a free value).
+        LensTypeNone = None,
+        LensTypeEagleCy3220 = 8
     }
 
     public delegate void LicenseAttentionHandler();
@@ -398,7 +401,20 @@ namespace GuiClr.App
         // counterpart here, so no server sends them.
         DefaultLicense = enterprise,
         GroupLicense = 256,
-        Private = 257
+        Private = 257,
+        // The licensing pages' (021) names for the same classes; a cluster's licence block is the
+        // group licence.
+        Enterprise = enterprise,
+        Standard = standard,
+        ClusterLicenses = GroupLicense,
+        k_Enterprise = enterprise,
+        k_Standard = standard,
+        k_Core = core,
+        k_EmbeddedEnterprise = ralvibexEmbeddedEnterprise,
+        k_EmbeddedCore = ralvibexEmbeddedCore,
+        k_H4 = ralvibexEmbeddedH4,
+        k_OEM1 = oem1,
+        k_OEM2 = oem2
     }
 
     unsafe delegate void LicenseUpdateHandler(OpaqueBlock16_038* pUpdate);
@@ -582,7 +598,13 @@ namespace GuiClr.App
         lpr = 1,
         appearance = 2,
         face = 4,
-        appearanceAudit = 8
+        appearanceAudit = 8,
+        // The privacy page's (021) names: plate reads, appearance and face events; the appearance
+        // metadata's own retention has no counterpart here (a free bit).
+        LprMain = lpr,
+        BodyZonesAppearance = appearance,
+        FaceEvent = face,
+        BodyZonesMetadata = 16
     }
 
     public enum MotionState : int
@@ -939,7 +961,48 @@ namespace GuiClr.App
         // The audit's (015) names: the server status (site health) panel, and the usage record of
         // the VMS tools login, which no other privilege means (a value past the others' names).
         ServerAuditPanel = ViewServerStatus,
-        AxisAdminLogin = 94
+        AxisAdminLogin = 94,
+        // The setup pages' (021) names, each the setup privilege of its page: server, cluster,
+        // camera (network, compression, ROI, dewarp, analytics, teach), recovery, users, LDAP,
+        // access control, licences, archive, backup, cloud, privacy and device connections.
+        SessionConfig = SetupServerGeneral,
+        editServerSettings = SetupServerGeneral,
+        SetServerState = SetupServerRecordingAndBW,
+        ServerUpdate = SetupServerScheduledBackup,
+        EditSystemItems = SetupServerRecoveryConfiguration,
+        EventConfig = SetupServerRecoveryConfiguration,
+        CameraNetwork = SetupCameraNetwork,
+        CameraCompressionConfiguration = SetupCameraCompressionImageRate,
+        UpdateCameraOptions = SetupCameraImageDimensions,
+        ConfigureCamera = SetupCameraDewarping,
+        ChangeDeviceSettings = SetupCameraAnalytics,
+        ViewPlugins = SetupCameraAnalytics,
+        Tesou = SetupCameraAnalytics,
+        ManagementUpdate = CameraAnalyticsSetupTeach,
+        ViewAnalyticsConfigAndStatus = SetupServerAnalytics,
+        SERVER_SIM_VEHICLE_ANALYTICS_METADATA_GENERATION = SetupServerAnalytics,
+        ViewSecuritySettings = AdministerUsersGroups,
+        ViewLdapSettings = SetupLdap,
+        ViewAccessControlSettings = AccessControl,
+        ACCESS_CONTROL_EDIT = AccessControl,
+        ACCESS_CONTROL_READ = AccessControl,
+        AccessControlManage = AccessControl,
+        SystemManage = SetupClusterGeneral,
+        ViewLicenseInfo = SetupClusterGeneral,
+        AddRemoveCameras = SetupClusterGeneral,
+        EditCluster = ClusterManagement,
+        SetClusterParent = ClusterManagement,
+        ManageClusterSetup = ClusterManagement,
+        CanBeJoinedToCluster = ClusterManagement,
+        JoinSitesWithConfiguration = ClusterManagement,
+        MoveSite = CrossSiteManagement,
+        kModifyPhysicalSetup = SetupConnectFailover,
+        CloudEnroll = SetupClusterGeneral,
+        CloudUnEnroll = SetupClusterGeneral,
+        ActiveMode = ModifyFaceWatchlist,
+        admin_PropertiesConfiguration = SetupClusterGeneral,
+        appearance_FaceEventsControl = FaceMatching,
+        metadata_ConfigPrivacyLpr = SetupServerLPR
     }
 
     /// <summary>
@@ -1129,7 +1192,17 @@ namespace GuiClr.App
         Nvr = 7,
         NonCameraType = 8,
         VirtualCamerasMotionHawk = 9,
-        BlackServerAnalog = 10
+        BlackServerAnalog = 10,
+        // The device connection pages' (021) names: encoders, IO boards and presence detectors;
+        // the client, server, generic and the two makers' roots have no kind here (free values).
+        kEncoder = Encoder,
+        kIoBoard = IoBoard,
+        kApd = PresenceDetector,
+        Client = 11,
+        Server = 12,
+        Generic = 13,
+        Server7000 = 14,
+        Sentry360 = 15
     }
 
     /// <summary>
@@ -1281,7 +1354,34 @@ namespace GuiClr.App
         // encryption mode have no cap here and take values the enum leaves free.
         Exchange132_UnifiedAnalyticsEnabled = AnalyticsFeaturesUnification,
         EncryptedConnections = 77,
-        EncryptionMode = 78
+        EncryptionMode = 78,
+        // The setup pages' (021) names for the same caps: LDAP over TLS and its on-demand sync,
+        // nested groups, rank hierarchy, certificate stores, device replacement and licensing.
+        LdapSupportsEnableLdaps = LdapSecurity,
+        Ldaps = LdapSecurity,
+        LdapsOndemandSync = LdapOnDemandSync,
+        LdapSupportsNestedGroupsQuery = EnableLdapNestedGroups,
+        LdapSupportsNestedGroupQueryType = EnableLdapNestedGroups,
+        SecurityHierarchy = HierarchyRanks,
+        ShowCertificatePage = CertificateStoreAccess,
+        ShowDeviceCertificatePage = DeviceCertificateStoreAccess,
+        kReplaceableDevicesSupported = DeviceReplacement,
+        UseSiteLicensing = Licensing,
+        // Their caps with no counterpart here take values the enum leaves free.
+        LdapImprovedBind = 79,
+        LdapBindPasswordSecurity = 80,
+        LdapMultipleServers = 81,
+        ExternalAdLogin = 82,
+        ClusterCont = 83,
+        SecuritySupportBasic = 84,
+        ShowSecureTokenPage = 85,
+        ShowSecuritySetupPages = 86,
+        CanGetLicensingClusters = 87,
+        License_RALVIBEX_Server = 88,
+        DecodingSupported = 89,
+        FeatureVehicleSearch = 90,
+        RemoteOps = 91,
+        ServerSideAnalytics = 92
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
@@ -1460,7 +1560,32 @@ namespace GuiClr.App
         // The name 029's bounding box menu uses.
         Teach = TeachByExample,
         // The native name 034's classified-object search checks.
-        eSetupAnalytic_SmartMotion = SmartMotion
+        eSetupAnalytic_SmartMotion = SmartMotion,
+        // The analytics setup pages' (021) names for the same capabilities; the temperature page's
+        // spot and boundary line measurements are the radiometric threshold and change.
+        AnalyticsModeSupported = AnalyticsMode,
+        AppearanceSearchSupported = AppearanceSearch,
+        CameraTypeSupported = CameraType,
+        NoiseFilterSupported = NoiseFilter,
+        PresenceDwellTimeSupported = PresenceDwellTime,
+        PresenceMaxRangeSupported = PresenceRangeEnd,
+        PresenceSensitivitySupported = PresenceSensitivity,
+        SelfLearningSupported = SelfLearning,
+        ResumeReenableSelfLearning = SelfLearningSuspend,
+        SupportsTeachByExample = TeachByExample,
+        TeachByExampleSupported = TeachByExample,
+        TamperingSupported = TamperingEnable,
+        UnusualActivityLearningSupported = UnusualActivityDetection,
+        UnusualMotionLearningSupported = UnusualMotionDetection,
+        SpotTemperatureMeasurements = RadiometricTemperatureThreshold,
+        BoundaryLineTemperatureMeasurements = RadiometricTemperatureChange,
+        // Their names with no counterpart here: like the hidden ones above, each gets a pair of
+        // bits that no device reports.
+        HotSpotTemperatureMeasurements = (1UL << 47) | (1UL << 48),
+        TamperingSupportedInverted = (1UL << 48) | (1UL << 49),
+        DisplayClassifiedObjects = (1UL << 49) | (1UL << 50),
+        LegacyAnalyticSupported = (1UL << 50) | (1UL << 51),
+        SAC_DEVICE_ONBOARD = (1UL << 51) | (1UL << 52)
     }
 
     /// <summary>
@@ -1577,7 +1702,12 @@ namespace GuiClr.App
         ControlIRLeds = 1024,
         Dewarp = 2048,
         // The name 029's context menu uses for the infrared LEDs.
-        Infrared = ControlIRLeds
+        Infrared = ControlIRLeds,
+        // The setup pages' (021) names: the dewarp page, and the ROI page's tracking and the
+        // device connection's temporary user, which no bit here means (bits left free).
+        SetupGeneralCapsDewarpSettings = Dewarp,
+        Tracking = 4096,
+        TemporaryUser = 8192
     }
 
     /// <summary>

@@ -1,0 +1,39 @@
+using System.Linq;
+using GuiClr.App;
+using GuiClr.Client.SetupWindows;
+using GuiClr.Res;
+using Localization = EagleClr.Localization;
+
+namespace GuiClr.Setup
+{
+    /// <summary>
+    /// A setup panel page: the site's general settings page, offered for a site to users who may set up
+    /// the site's general settings. SetupPanel lists it; no file held it, so it is written in its
+    /// plainest form from what the panel expects: its Info and the rule that offers it. It holds no
+    /// settings of its own.
+    /// </summary>
+    public class GeneralClusterSetupPage : SetupPage
+    {
+        public GeneralClusterSetupPage()
+        {
+            SetupButtons = SetupButtonType.Close;
+        }
+
+        public static ISetupPageInfo Info
+        {
+            get
+            {
+                return new SetupPageInfo<GeneralClusterSetupPage>(Localization.GetString("GeneralClusterSetupText"), ResourceLoader.GetSvgSource("SvgIconsSetupGeneral"), Localization.GetString("SetupCategoryClusterGeneral"), OnSetupAvailabilityChanged_);
+            }
+        }
+
+        protected static bool OnSetupAvailabilityChanged_(ref SetupAvailabilityInfo info)
+        {
+            if (info.gid == null || info.gid.Type != GidType.Cluster)
+            {
+                return false;
+            }
+            return GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.SetupClusterGeneral, info.gid);
+        }
+    }
+}
