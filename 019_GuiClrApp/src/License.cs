@@ -37,6 +37,8 @@ namespace GuiClr.App {
     invalid = Invalid,
     released = 6,
     expiredWithExtendedGracePeriod = 7,
+    // The licensing page's (021) name for a licence that needs an upgrade.
+    Upgrade = UpgradeRequired,
   }
 
   public enum LicenseType {

@@ -632,7 +632,7 @@ namespace GuiClr.Setup
                                 features.Features.NumIntegrationWEPClients,
                                 loadedLicense.Key.Info.Version),
                         IsInGracePeriod = false,
-                        Type = (LicenseType)features.LicenseType
+                        Type = (GuiClr.App.LicenseType)features.LicenseType
                     };
                 }).Concat(invalidLicenses),
                 SelectedEdition = (int)m_selectedEdition == byte.MaxValue

@@ -106,7 +106,7 @@ namespace GuiClr.Setup
         public string AppVersion { get; set; }
         public bool IsInGracePeriod { get; set; }
         public int IntendedAppVersionNumber { get; set; }
-        public LicenseType Type { get; set; }
+        public GuiClr.App.LicenseType Type { get; set; }
         #endregion
 
         #region Convenience Calculations

@@ -15,5 +15,11 @@ namespace GuiClr.App
         {
             return this[cap];
         }
+
+        /// <summary>The caps as flags read by index (the licensing page's, 021, form).</summary>
+        public static explicit operator EagleClr.Flags<ServerCap>(ServerCaps caps)
+        {
+            return new EagleClr.Flags<ServerCap>(cap => caps[cap]);
+        }
     }
 }

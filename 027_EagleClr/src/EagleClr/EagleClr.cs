@@ -642,7 +642,42 @@ public enum Error
                 NONE = Success,
                 SERVER_CMD_BAD_PRESET = -2201,
                 // The user setup's (021) name: a sync from the parent site already running.
-                ConcurrentRequest = InProgress
+                ConcurrentRequest = InProgress,
+                // The licensing pages' (021) names for the licence server's answers: success and
+                // failure, a message that would not decode, a failed sign-in, and each refusal of
+                // a licence file or key (the limit it would pass, the channels a deactivation
+                // would leave over, a wrong fingerprint, mixed editions, an older licence).
+                k_None = Success,
+                k_Fail = Error,
+                e_Protobuf_Deserialization = DecodeFailed,
+                k_LicenseAuthenticationError = AuthenticationFailed,
+                k_BulkLicenseMaxScpChannels = LicenseOverMaxWeaponDetection,
+                k_BulkLicenseScpChannelsExceeded = LicenseDeactivationWeaponDetectionChannelsExceeded,
+                k_BulkLicenseMaxFaceMatch = LicenseOverMaxFaceMatch,
+                k_BulkLicenseFaceMatchChannelsExceeded = LicenseDeactivationFaceMatchChannelsExceeded,
+                k_BulkLicenseMaxAnalytics = LicenseOverMaxAnalytics,
+                k_BulkLicenseAnalyticsChannelsExceeded = LicenseDeactivationAnalyticsChannelsExceeded,
+                k_BulkLicenseMaxCameras = LicenseDecreaseMaxDevices,
+                k_BulkLicenseReappliedOldLicense = LicenseCausalityViolation,
+                k_BulkLicenseMaxClusters = LicenseDoesNotSupportClustering,
+                k_BulkLicenseMaxDevices = LicenseOverMaxDevices,
+                k_BulkLicenseMaxRules = LicenseOverMaxRules,
+                k_BulkLicenseRulesExceeded = LicenseDeactivationRulesExceeded,
+                k_BulkLicensePosChannelsExceeded = LicenseDeactivationPosConnectionsExceeded,
+                k_BulkLicenseLprChannelsExceeded = LicenseDeactivationLprChannelsExceeded,
+                k_BulkLicenseCameraChannelsExceeded = LicenseDeactivationCameraConnectionsExceeded,
+                k_BulkLicensePartialDeactivation = LicensePartialDeactivationNotAllowed,
+                k_BulkLicenseInvalidFile = InvalidLicense,
+                k_BulkLicenseMixedLicenseClass = LicenseServerClassConflict,
+                k_BulkLicenseSiteFingerprintError = LicenseKeyWrongSiteIdFingerprint,
+                k_BulkLicenseBoundFingerprintError = LicenseKeyInvalidServerBoundFingerprint,
+                LicensingDisallowedByMaxRules = LicenseOverMaxRules,
+                LicensingDisallowedByMaxDevices = LicenseOverMaxDevices,
+                LicensingDisallowedByMaxAnalytics = LicenseOverMaxAnalytics,
+                LicensingDisallowedByMaxFaceMatch = LicenseOverMaxFaceMatch,
+                LicensingDisallowedByMaxWeaponDetection = LicenseOverMaxWeaponDetection,
+                LicensingDisallowedByClusterNotes = LicenseDoesNotSupportClustering,
+                LicensingDisallowedByCurrentMaxDevices = LicenseDecreaseMaxDevices
             };
 
     /// <summary>

@@ -5,6 +5,8 @@ namespace EagleClr {
     /// </summary>
     public enum InstallerType : int
     {
-        installer_unknown, installer_windows, installer_edge, installer_camera, installer_universal
+        installer_unknown, installer_windows, installer_edge, installer_camera, installer_universal,
+        // The licensing manager's (021) factory-installed servers, which no member here names (a free value).
+        Factory = 5
     }
 }
