@@ -104,7 +104,7 @@ namespace GuiClr.Setup
 
         private void OnViewOpened_(object o, Error error)
         {
-            if (error.IsFailure)
+            if (error.IsFailure())
             {
                 ms_logger.Error("Failed to open view: " + error);
                 DialogManager.ShowModalMessageBox(

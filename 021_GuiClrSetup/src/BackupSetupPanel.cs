@@ -22,7 +22,7 @@ namespace GuiClr.Setup {
 			get {
 				return new SetupPageInfo<BackupSetupPanel>(
 					Localization.GetString("BackupSetupPageText"),
-					ResourceLoader.GetImageSource("ScheduledBackups"),
+					ResourceLoader.GetSvgSource("SvgIconsSetupScheduledBackups"),
 					Localization.GetString("SetupCategoryServerGeneral"),
 					OnSetupAvailabilityChanged_);
 			}
@@ -90,7 +90,7 @@ namespace GuiClr.Setup {
 			// old directory bindings open.
 			this.CloseView_();
 			if (serverGid != null) {
-				ServerInfo si = GuiManager.Instance.SystemCatalog.GetServer(
+				IServerInfo si = GuiManager.Instance.SystemCatalog.GetServer(
 					serverGid);
 				// A server with backup disabled gets no bindings; the message box and close are
 				// deferred through the dispatcher so they run after selection handling returns.

@@ -17,6 +17,8 @@ using EagleCs;
 
 namespace GuiClr.Setup
 {
+    using Exception = System.Exception;
+
     /// <summary>
     /// Cluster-level security page. FIPS mode and two certificate options are bound to directory
     /// paths.

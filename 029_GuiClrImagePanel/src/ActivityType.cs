@@ -149,5 +149,27 @@ namespace GuiClr.ImagePanel
 		/// Radiometric temperature change activity.
 		/// </summary>
 		RadiometricTemperatureChange,
+		// The analytics setup pages' (021) names for the same activities; occupancy (an object present
+		// repeatedly) and presence determination have no counterpart here, so they take the next values.
+		AT_OBJECT_PRESENT = ObjectPresent,
+		AT_OBJECT_NOT_PRESENT = ObjectNotPresent,
+		AT_OBJECT_LOITERING = ObjectLoitering,
+		AT_OBJECT_CROSSES = ObjectCrossesBeam,
+		AT_OBJECT_ENTERS = ObjectEnters,
+		AT_OBJECT_LEAVES = ObjectLeaves,
+		AT_OBJECT_STOPS = ObjectStopped,
+		AT_OBJECT_APPEARS = ObjectAppears,
+		AT_OBJECT_DISAPPEARS = ObjectDisappears,
+		AT_PROHIBITED_DIRECTION = ProhibitedDirection,
+		AT_OBJECT_COUNTING_ENTER = ObjectCountingEnter,
+		AT_OBJECT_COUNTING_EXIT = ObjectCountingExit,
+		AT_SOCIAL_DISTANCING = ObjectsTooClose,
+		AT_LOW_TEMPERATURE_SCREENING_PERSON = PersonAbnormallyLowTemperature,
+		AT_ELEVATED_TEMPERATURE_SCREENING_PERSON = PersonElevatedTemperature,
+		AT_REGULAR_TEMPERATURE_SCREENING_PERSON = PersonNormalTemperature,
+		AT_TOUR_GUIDE = ObjectsInAreaAutotrack,
+		AT_TEMPERATURE_LIMIT = RadiometricTemperatureThreshold,
+		AT_OCCUPANCY = RadiometricTemperatureChange + 1,
+		AT_VCA_DETERMINE_PRESENCE = RadiometricTemperatureChange + 2,
 	}
 }

@@ -677,7 +677,26 @@ public enum Error
                 LicensingDisallowedByMaxFaceMatch = LicenseOverMaxFaceMatch,
                 LicensingDisallowedByMaxWeaponDetection = LicenseOverMaxWeaponDetection,
                 LicensingDisallowedByClusterNotes = LicenseDoesNotSupportClustering,
-                LicensingDisallowedByCurrentMaxDevices = LicenseDecreaseMaxDevices
+                LicensingDisallowedByCurrentMaxDevices = LicenseDecreaseMaxDevices,
+                // The access control connection page's (021): the server's certificate is not
+                // trusted yet.
+                CM_ERR_ACCESS_CONTROL_SERVER_CERT_UNTRUSTED = CertValidationFailed,
+                // The cluster management pages' (021) names for the cluster manager's answers; a
+                // nonce that was never set or does not match, and a service not available, have no
+                // counterpart here (free values).
+                DatabaseInUse = NotPossible,
+                IllegalOperation = NotAllowed,
+                VersionMismatch = Incompatible,
+                CatalogEntityRemoved = Removed,
+                IllegalConfiguration = InvalidConfiguration,
+                ServerUnavailable = NotReadyUnavailableServers,
+                ConflictingDomains = ConflictingLdapDomains,
+                NoRoute = NoRouteToDestination,
+                HostNotFound = DestinationUnreachable,
+                ServerRequirementsUnsatisfied = RequirementsUnsatisfied,
+                MismatchedNonceOrId = -2202,
+                NonceValueNotSet = -2203,
+                NotAvailable = -2204
             };
 
     /// <summary>

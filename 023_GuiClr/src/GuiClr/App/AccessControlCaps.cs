@@ -25,6 +25,10 @@ namespace GuiClr.App
         // The name 034's identity search checks.
         FacialRecognition = identitySearch,
         // The user setup's (021) sync of users and groups from the parent site (no counterpart here).
-        SyncParent = 1 << 10
+        SyncParent = 1 << 10,
+        // The access control connection page's (021): creating and editing the connection are the
+        // access control setup.
+        CREATE_CONNECTION = setup,
+        EDIT_CONNECTIONS = setup
     }
 }

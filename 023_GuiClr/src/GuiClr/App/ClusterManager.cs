@@ -80,5 +80,59 @@ namespace GuiClr.App
         {
             resultHandler?.Invoke(EagleClr.Error.NotSupported);
         }
+
+        /// <summary>
+        /// Moves a server into a site (021 cluster management: a server dropped on a site).
+        /// </summary>
+        public virtual void JoinServer(ServerGid serverGid, ClusterGid clusterGid, EagleClr.ErrorHandler resultHandler)
+        {
+            resultHandler?.Invoke(EagleClr.Error.NotSupported);
+        }
+
+        /// <summary>
+        /// Takes a server out of its site into a site of its own (021 cluster management).
+        /// </summary>
+        public virtual void DetachServer(ServerGid serverGid, EagleClr.ErrorHandler resultHandler)
+        {
+            resultHandler?.Invoke(EagleClr.Error.NotSupported);
+        }
+
+        /// <summary>
+        /// Whether the site may take the server; when not, error holds the text to show (021
+        /// cluster management checks it before a join). With no cluster to reach, no join can go
+        /// ahead.
+        /// </summary>
+        public virtual bool CheckClusterSize(ClusterInfo cluster, IServerInfo server, out string error)
+        {
+            error = EagleClr.Error.NotSupported.ToString();
+            return false;
+        }
+
+        /// <summary>
+        /// Makes a site the child of another at the given rank, reaching the parent at the given
+        /// addresses when they are known (021 cluster management); options is passed on as given.
+        /// </summary>
+        public virtual void JoinParentSite(ClusterInfo childCluster, ClusterInfo parentCluster, RankProxy rank,
+            List<System.Net.DnsEndPoint> addresses, object options, EagleClr.ErrorHandler resultHandler)
+        {
+            resultHandler?.Invoke(EagleClr.Error.NotSupported);
+        }
+
+        /// <summary>
+        /// Ends a site's membership of its parent site (021 cluster management).
+        /// </summary>
+        public virtual void LeaveParentSite(ClusterGid childClusterGid, ClusterGid parentClusterGid, EagleClr.ErrorHandler resultHandler)
+        {
+            resultHandler?.Invoke(EagleClr.Error.NotSupported);
+        }
+
+        /// <summary>
+        /// Has a server check its devices' certificates and hands back the devices that fail (021
+        /// security settings' report).
+        /// </summary>
+        public virtual void ValidateDeviceCertificates(ServerGid serverGid, System.Action<EagleClr.Error, List<DeviceGid>> resultHandler)
+        {
+            resultHandler?.Invoke(EagleClr.Error.NotSupported, new List<DeviceGid>());
+        }
     }
 }

@@ -445,7 +445,11 @@ namespace GuiClr.App
         AccessControlDoorNotificationLink = AccessControlDoor,
         CanShowDoorSwipesFor = AccessControlDoor,
         // The access control link proxies' (021) base: no link type chosen.
-        None = Undefined
+        None = Undefined,
+        // The analytics pages' (021): a server's source devices are its analytics devices; the
+        // link to a device connection's destination has no counterpart here (a free value).
+        LT_SOURCE_DEVICES = LtAnalyticsDevice,
+        DeviceConnectionDestination = 11
     }
 
     unsafe delegate void LinksUpdateHandler(OpaqueBlock16_032* pUpdate);
