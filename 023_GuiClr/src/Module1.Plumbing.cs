@@ -106,4 +106,12 @@ internal unsafe partial class Module1
     internal static void* NewArray(ulong size) => Owl.Native.AllocateArray(size);
 
     internal static void DeleteArray(void* p) => Owl.Native.DeleteArray(p);
+
+    // A native optional value (the optional's flag, then its value), as the device events hold
+    // their object id: no state at all reads as no value.
+    internal static bool HasOptionalValue(NativeLayouts.OpaqueBlock16_130* optional) => optional != null && *(byte*)optional != 0;
+
+    internal static uint* GetOptionalValue(NativeLayouts.OpaqueBlock16_130* optional) => (uint*)((byte*)optional + sizeof(uint));
+
+    internal static uint GetUInt32Value(uint* value) => *value;
 }

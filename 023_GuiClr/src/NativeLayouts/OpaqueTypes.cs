@@ -1216,6 +1216,8 @@ namespace NativeLayouts
     public struct OpaqueBlock16_109 { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
     public struct OpaqueBlock16_111 { }
+    [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16)]
+    public struct OpaqueBlock16_130 { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 24)]
     public struct OpaqueBlock24_016 { }
     [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 24)]

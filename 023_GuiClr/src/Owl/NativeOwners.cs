@@ -103,3 +103,44 @@ namespace Owl
         }
     }
 }
+
+namespace Owl
+{
+    /// <summary>
+    /// The holders of the device events' native state as the events keep them (023 gzb.cs, gzh.cs):
+    /// Dispose reaches the holder's own Dispose, which clears what it owns.
+    /// </summary>
+    public abstract class EventCategoryDeviceHandleBase
+    {
+        public void Dispose() { Release_(); }
+
+        protected abstract void Release_();
+    }
+
+    public abstract class EventDeviceFaceMatchStartHandleBase
+    {
+        public void Dispose() { Release_(); }
+
+        protected abstract void Release_();
+    }
+
+    public partial class EventCategoryDeviceHandle : EventCategoryDeviceHandleBase
+    {
+        protected override void Release_() { ((System.IDisposable)this).Dispose(); }
+
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+    }
+
+    public partial class EventDeviceFaceMatchStartHandle : EventDeviceFaceMatchStartHandleBase
+    {
+        protected override void Release_() { ((System.IDisposable)this).Dispose(); }
+
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+    }
+}

@@ -52,7 +52,7 @@ public partial class EventCategoryDeviceHandle : IDisposable
 
 namespace GuiClr.App
 {
-public abstract class EventCategoryDevice : Event, IEventCategoryDevice
+public abstract partial class EventCategoryDevice : Event, IEventCategoryDevice
 {
 	public void ReleaseDeviceHandle()
 	{

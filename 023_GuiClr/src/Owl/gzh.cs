@@ -52,7 +52,7 @@ public partial class EventDeviceFaceMatchStartHandle : IDisposable
 
 namespace GuiClr.App
 {
-public class EventDeviceFaceMatchStart : EventCategoryDevice, IEventDeviceFaceMatchStart
+public partial class EventDeviceFaceMatchStart : EventCategoryDevice, IEventDeviceFaceMatchStart
 {
 	public void ReleaseFaceMatchStart()
 	{
