@@ -5,7 +5,7 @@ namespace GuiClr.App
 
     using EagleCs;
 
-    public class ClusterInfo
+    public partial class ClusterInfo
     {
 
         /// <summary>

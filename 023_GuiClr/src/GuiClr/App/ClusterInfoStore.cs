@@ -44,6 +44,10 @@ namespace GuiClr.App
             List<ClusterGid>  removed
         );
 
+        /// <summary>
+        /// The batch callback the engine reports the store's changes through.
+        /// </summary>
+        internal InfoStoreNotificationCb Notify => ProcessUi_;
         public WeakDelegateMap<ClusterGid, ClusterInfoHandler, ClusterInfo> DelegateMap { get { return m_delegateMap; } }
         /// <summary>
         /// This is a live view of the dictionary values, not a copy. Enumerating it while

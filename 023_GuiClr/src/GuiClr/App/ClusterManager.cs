@@ -4,11 +4,11 @@ namespace GuiClr.App
 {
     /// <summary>
     /// The client's side of the cluster manager (servers added by hand, site view items, peer info).
-    /// Its native glue is EagleClr.NativeHandleGuard. Without the native engine there is no cluster
-    /// to reach: requests with a handler answer NotSupported, the others do nothing.
-    /// GuiManagerBase.ClusterManager returns null until the engine stand-in provides one.
+    /// Its native glue is EagleClr.NativeHandleGuard. Adding a server by address is the engine
+    /// stand-in's (stubs/Engine/ClusterManager.cs); of the other requests, those with a handler
+    /// answer NotSupported, the others do nothing.
     /// </summary>
-    public class ClusterManager
+    public partial class ClusterManager
     {
         /// <summary>
         /// Raised while a join, merge or leave request is being handled (true) and when it ends.
@@ -52,15 +52,6 @@ namespace GuiClr.App
         /// GuiManager and ViewPanelSynchronizer, 005 map editor).
         /// </summary>
         public virtual void AddSiteViewItem(ClusterGid clusterGid, IEnumerable<AddSiteViewItem_t> items, EagleClr.ErrorHandler resultHandler)
-        {
-            resultHandler?.Invoke(EagleClr.Error.NotSupported);
-        }
-
-        /// <summary>
-        /// Adds a server found by address (019 FindServerForm, 015 SiteLogin), with or without the
-        /// other servers of its cluster.
-        /// </summary>
-        public virtual void AddServer(System.Net.DnsEndPoint endPoint, bool bDiscoverServerPeers, EagleClr.ErrorHandler resultHandler)
         {
             resultHandler?.Invoke(EagleClr.Error.NotSupported);
         }

@@ -55,6 +55,10 @@ namespace GuiClr.App
             List<DeviceGid> removed
         );
 
+        /// <summary>
+        /// The batch callback the engine reports the store's changes through.
+        /// </summary>
+        internal InfoStoreNotificationCb Notify => ProcessUi_;
         public EntityStore()
         {
             m_objectMap = new Dictionary<DeviceGid, IEntityInfo>();

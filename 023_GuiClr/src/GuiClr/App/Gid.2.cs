@@ -393,6 +393,13 @@ namespace GuiClr.App
         {
         }
 
+        protected unsafe DeviceGidBase(CmnSys.DeviceGidInterop* id, DataStoreGid dataStoreGid, ServerGid serverGid, ClusterGid clusterGid): base(id)
+        {
+            ToDataStoreGid = dataStoreGid;
+            ToServerGid = serverGid;
+            ToClusterGid = clusterGid;
+        }
+
         #endregion
 
         #region General
@@ -422,10 +429,13 @@ namespace GuiClr.App
         } 
 
         /// <summary>
-        /// A device's id over its uuid (GidFactory): ids here have no parent part, so the name,
-        /// server, data store and cluster add nothing to it.
+        /// A device's id over its uuid (GidFactory): the id's value is the device's uuid alone; the
+        /// data store, server and cluster are kept as its parents (the catalog groups devices by
+        /// them). The name adds nothing to it.
         /// </summary>
-        public unsafe DeviceGid(EagleClr.Uuid id, string deviceName, EagleClr.Uuid serverId, EagleClr.Uuid dataStoreId, EagleClr.Uuid clusterId) : this((CmnSys.DeviceGidInterop*)GidProtoConvert.NewBlock(id))
+        public unsafe DeviceGid(EagleClr.Uuid id, string deviceName, EagleClr.Uuid serverId, EagleClr.Uuid dataStoreId, EagleClr.Uuid clusterId)
+            : base((CmnSys.DeviceGidInterop*)GidProtoConvert.NewBlock(id), (DataStoreGid)GidProtoConvert.Create(GidType.DataStore, new Guid(dataStoreId.ToByteArray())),
+                new ServerGid(serverId, new ClusterGid(clusterId)), new ClusterGid(clusterId))
         {
         }
 

@@ -455,11 +455,28 @@ namespace GuiClr.App
     : base(id)
     {
     }
+
+    /// <summary>
+    /// A server id that knows the cluster it belongs to.
+    /// </summary>
+    protected unsafe ServerGidBridge(CmnSys.ServerGidInterop* id, ClusterGid clusterGid)
+    : base(id)
+    {
+      ToClusterGid = clusterGid;
+    }
   }
   public class ServerGid : ServerGidBridge
   {
     public unsafe ServerGid(CmnSys.ServerGidInterop* id)
     : base(id)
+    {
+    }
+
+    /// <summary>
+    /// A server's id over its uuid, in its cluster (the catalog groups servers by it).
+    /// </summary>
+    public unsafe ServerGid(EagleClr.Uuid id, ClusterGid clusterGid)
+    : base((CmnSys.ServerGidInterop*)GidProtoConvert.NewBlock(id), clusterGid)
     {
     }
 

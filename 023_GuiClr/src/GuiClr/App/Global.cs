@@ -397,7 +397,7 @@ namespace GuiClr.App
 
     ///////////////////////////////////////////////////////////////////////////
 
-    public class RootInfo : ConnectionInfoObject, IRootInfo
+    public partial class RootInfo : ConnectionInfoObject, IRootInfo
     {
 
         /// <summary>

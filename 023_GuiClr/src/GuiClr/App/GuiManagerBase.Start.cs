@@ -88,6 +88,7 @@ namespace GuiClr.App
 			m_catalog = new SystemCatalog();
 			m_pFavouritesVC = new FavouritesVC();
 			m_loginManager = new LoginManager();
+			m_clusterManager = new ClusterManager();
 			m_notificationManager = new NotificationManager();
 			m_accessControlManager = new AccessControlManager();
 			m_permissionsManager = CreatePermissionsManager_();

@@ -132,7 +132,7 @@ namespace GuiClr.App
 		public virtual ApplicationType ApplicationType { get { return m_applicationType; } }
 
 		public virtual ISystemCatalog SystemCatalog { get { return Module1.GetSystemCatalog(ref m_catalog); } }
-		public virtual ClusterManager ClusterManager { get { return null; } }
+		public virtual ClusterManager ClusterManager { get { return m_clusterManager; } }
 		public virtual IDeviceCmdManager DeviceCmdManager { get { return m_deviceCmdManager; } }
 		public virtual IPermissionsManager PermissionsManager { get { return m_permissionsManager; } }
 		public EmailRpcManager EmailRpcManager { get { return m_emailRpcManager; } }
@@ -348,6 +348,7 @@ namespace GuiClr.App
 		IInputManager m_pInputManager;
 		ImportManager m_importManager;
 		ILoginManager m_loginManager;
+		ClusterManager m_clusterManager;
 		IClientSettingsManager m_clientSettingsManager;
 		ApplicationType m_applicationType;
 		INotificationManager m_notificationManager;

@@ -117,6 +117,10 @@ namespace GuiClr.App
 
         public delegate void InfoStoreNotificationCb(List<IRootInfo> addedOrUpdated, List<IRootInfo> added, List<IRootInfo> updated, List<DeviceGid> removed);
 
+        /// <summary>
+        /// The batch callback the engine reports the store's changes through.
+        /// </summary>
+        internal InfoStoreNotificationCb Notify => ProcessUi_;
         public interface IIndex
         {
             void Process(IEnumerable<IRootInfo> infos, IEnumerable<DeviceGid> ids);

@@ -235,7 +235,7 @@ namespace GuiClr.App
     /// IsEdgeSolutionCamera, NoDeviceConnection and IsStorageless are derived from Caps and have no
     /// fields of their own.
     /// </summary>
-    public class ServerInfo : ConnectionInfoObject, IServerInfo
+    public partial class ServerInfo : ConnectionInfoObject, IServerInfo
     {
         /// <summary>
         /// Built from the native record as its store passes it. The record's layout is not known on

@@ -10,7 +10,7 @@ namespace GuiClr.App
     /// those items by a parent key such as a cluster, server, device or data store. Per-key change
     /// notifications are exposed as weak delegate maps.
     /// </summary>
-    public class SystemCatalog : ISystemCatalog, IDisposable
+    public partial class SystemCatalog : ISystemCatalog, IDisposable
     {
         readonly EagleClr.NativeResourceRemover m_fnRemover;
 

@@ -1,0 +1,200 @@
+// Stand-in for the native client engine's site sync behind GuiClr.App.ClusterManager and the
+// SystemCatalog (the engine is a host program that is not rebuilt here; see README). The engine
+// found a site's servers at an address, kept the catalog's clusters, servers, devices and site
+// views in step with the logged-in sites and reported each change to the catalog's stores. No
+// managed code asks the server for them, so the stand-in reads the site from the same data file the
+// server stand-in serves (stubs/Server/site.json; the appSettings item GuiClr/Engine/SiteFile names
+// another, relative to the program): a server added by address brings in its cluster and servers,
+// unauthenticated; a login to the cluster brings in its cameras and its site view, and a logout
+// takes them out again.
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Net;
+using EagleClr;
+using Newtonsoft.Json.Linq;
+
+namespace GuiClr.App
+{
+    public partial class ClusterManager
+    {
+        private readonly Dictionary<ClusterGid, JObject> m_sites = new Dictionary<ClusterGid, JObject>();
+        private readonly Dictionary<ClusterGid, List<ServerInfo>> m_servers = new Dictionary<ClusterGid, List<ServerInfo>>();
+        private ILoginManager m_loginManager;
+
+        /// <summary>
+        /// Adds the site whose server answers at the address (019 FindServerForm, 015 SiteLogin):
+        /// the server at that address, and with bDiscoverServerPeers the other servers of its
+        /// cluster at their own addresses. An address no server of the site file has is NotFound.
+        /// </summary>
+        public virtual void AddServer(DnsEndPoint endPoint, bool bDiscoverServerPeers, EagleClr.ErrorHandler resultHandler)
+        {
+            JObject site = LoadSite_();
+            JToken typed = site?["servers"]?.FirstOrDefault(s => SameHost_((string)s["address"], endPoint.Host));
+            if (typed == null)
+            {
+                resultHandler?.Invoke(Error.NotFound);
+                return;
+            }
+
+            ClusterGid clusterGid = new ClusterGid(new Uuid((Guid)site["cluster"]["id"]));
+            var servers = new List<ServerInfo> { new ServerInfo(ServerGid_(typed, clusterGid), (string)typed["name"], new AppEndpoint("http://" + endPoint.Host + ":" + endPoint.Port)) };
+            if (bDiscoverServerPeers)
+            {
+                servers.AddRange(site["servers"].Where(s => s != typed).Select(s => new ServerInfo(ServerGid_(s, clusterGid), (string)s["name"], new AppEndpoint("http://" + s["address"] + ":" + s["port"]))));
+            }
+
+            lock (m_sites)
+            {
+                m_sites[clusterGid] = site;
+                m_servers[clusterGid] = servers;
+                if (m_loginManager == null)
+                {
+                    m_loginManager = GuiManagerBase.Instance.LoginManager;
+                    m_loginManager.ClusterLoginStateChanged += OnClusterLoginStateChanged_;
+                }
+            }
+            Catalog_.ReportSite_(new ClusterInfo(clusterGid, (string)site["cluster"]["name"], false), servers, null, null);
+            resultHandler?.Invoke(Error.Success);
+        }
+
+        /// <summary>
+        /// After a login the cluster and its servers are authenticated and the cameras of its
+        /// servers come in as root devices with their camera entities, in the cluster's primary
+        /// site view; after a logout they go again.
+        /// </summary>
+        private void OnClusterLoginStateChanged_(ClusterGid clusterGid, bool bIsLoggedIn, ClusterLoginState state, bool bIsLoggedInToAnySite)
+        {
+            JObject site;
+            List<ServerInfo> servers;
+            lock (m_sites)
+            {
+                if (!m_sites.TryGetValue(clusterGid, out site) || !m_servers.TryGetValue(clusterGid, out servers))
+                    return;
+            }
+
+            string clusterName = (string)site["cluster"]["name"];
+            servers = servers.Select(s => new ServerInfo(s.Id, s.Name, s.SecureEndpoints.First(), bIsLoggedIn)).ToList();
+            var roots = new List<IRootInfo>();
+            var view = new SiteView(SiteViewGid.CreatePrimary(clusterGid), clusterName);
+            foreach (JToken camera in site["cameras"])
+            {
+                ServerInfo server = servers.FirstOrDefault(s => s.Id.Equals((Gid)ServerGid_(camera["server"], clusterGid)));
+                if (server == null)
+                    continue;
+                DeviceGid deviceGid = new DeviceGid(new Uuid((Guid)camera["id"]), (string)camera["name"], new Uuid((Guid)camera["server"]), new Uuid((Guid)camera["server"]), new Uuid((Guid)site["cluster"]["id"]));
+                roots.Add(new RootInfo(deviceGid, (string)camera["name"], RootType.Camera));
+                view.Children.Add(new SiteObject(deviceGid, (string)camera["name"]));
+            }
+            var entities = roots.Select(r => (IEntityInfo)new EntityInfoCamera(r.Id, r.Name, string.Empty, string.Empty, true, 0)).ToList();
+
+            if (bIsLoggedIn)
+            {
+                Catalog_.ReportSite_(new ClusterInfo(clusterGid, clusterName, true), servers, roots, entities);
+                SiteViewDispatcher.Instance.Update(view);
+            }
+            else
+            {
+                SiteViewDispatcher.Instance.Remove(view.SiteViewId);
+                Catalog_.RemoveDevices_(roots.Select(r => r.Id));
+                Catalog_.ReportSite_(new ClusterInfo(clusterGid, clusterName, false), servers, null, null);
+            }
+        }
+
+        private static SystemCatalog Catalog_ => (SystemCatalog)GuiManagerBase.Instance.SystemCatalog;
+
+        private static ServerGid ServerGid_(JToken server, ClusterGid clusterGid)
+        {
+            return new ServerGid(new Uuid((Guid)(server is JObject ? server["id"] : server)), clusterGid);
+        }
+
+        /// <summary>
+        /// The same host, or both this machine.
+        /// </summary>
+        private static bool SameHost_(string a, string b)
+        {
+            return string.Equals(a, b, StringComparison.OrdinalIgnoreCase) || (IsLoopback_(a) && IsLoopback_(b));
+        }
+
+        private static bool IsLoopback_(string host)
+        {
+            IPAddress address;
+            return string.Equals(host, "localhost", StringComparison.OrdinalIgnoreCase) || (IPAddress.TryParse(host, out address) && IPAddress.IsLoopback(address));
+        }
+
+        private static JObject LoadSite_()
+        {
+            string file = ConfigurationManager.AppSettings["GuiClr/Engine/SiteFile"] ?? "site.json";
+            string path = Path.Combine(Path.GetDirectoryName(typeof(ClusterManager).Assembly.Location), file);
+            return File.Exists(path) ? JObject.Parse(File.ReadAllText(path)) : null;
+        }
+    }
+
+    public partial class SystemCatalog
+    {
+        /// <summary>
+        /// Reports a cluster, its servers and, when given, its root devices and their entities to
+        /// the stores as the engine's batches: new ones as added, known ones as updated.
+        /// </summary>
+        internal void ReportSite_(ClusterInfo cluster, IEnumerable<ServerInfo> servers, IEnumerable<IRootInfo> roots, IEnumerable<IEntityInfo> entities)
+        {
+            Report_(m_clusterInfos.Notify.Invoke, new[] { cluster }, c => m_clusterInfos.Get(c.Id) != null, new List<ClusterGid>());
+            Report_(m_serverInfos.Notify.Invoke, servers.Cast<IServerInfo>(), s => GetServer(s.Id) != null, new List<ServerGid>());
+            if (roots != null)
+                Report_(m_rootInfos.Notify.Invoke, roots, r => GetRoot(r.Id) != null, new List<DeviceGid>());
+            if (entities != null)
+                Report_(m_entityInfos.Notify.Invoke, entities, e => GetEntity(e.Id) != null, new List<DeviceGid>());
+        }
+
+        /// <summary>
+        /// Takes root devices and their entities out of the stores.
+        /// </summary>
+        internal void RemoveDevices_(IEnumerable<DeviceGid> devices)
+        {
+            List<DeviceGid> removed = devices.ToList();
+            m_entityInfos.Notify(new List<IEntityInfo>(), new List<IEntityInfo>(), new List<IEntityInfo>(), removed);
+            m_rootInfos.Notify(new List<IRootInfo>(), new List<IRootInfo>(), new List<IRootInfo>(), removed);
+        }
+
+        private static void Report_<T, TId>(Action<List<T>, List<T>, List<T>, List<TId>> notify, IEnumerable<T> infos, Func<T, bool> isKnown, List<TId> removed)
+        {
+            List<T> all = infos.ToList();
+            notify(all, all.Where(i => !isKnown(i)).ToList(), all.Where(isKnown).ToList(), removed);
+        }
+    }
+
+    public partial class ClusterInfo
+    {
+        internal ClusterInfo(ClusterGid clusterGid, string name, bool bIsAuthenticated) : this(clusterGid, bIsAuthenticated, bIsAuthenticated)
+        {
+            m_name = name;
+        }
+    }
+
+    public partial class ServerInfo
+    {
+        internal unsafe ServerInfo(ServerGid serverId, string name, IAppEndpoint endpoint, bool bIsAuthenticated = false) : this((NativeLayouts.NativeBlockNinetyTwo*)null)
+        {
+            m_serverId = serverId;
+            m_name = name;
+            m_secureEndpoints.Add(endpoint);
+            m_bIsAuthenticated = bIsAuthenticated;
+            m_connectionState = bIsAuthenticated ? ConnectionState.Connected : ConnectionState.Initializing;
+        }
+    }
+
+    public partial class RootInfo
+    {
+        internal RootInfo(DeviceGid deviceId, string name, RootType type)
+        {
+            m_deviceId = deviceId;
+            m_name = name;
+            m_type = type;
+            m_bIsActive = true;
+            m_bIsConnectable = true;
+            m_connectionState = ConnectionState.Connected;
+        }
+    }
+}
