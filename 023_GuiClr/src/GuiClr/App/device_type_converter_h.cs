@@ -17,6 +17,40 @@ namespace GuiClr.App
 	public class FirmwareVersionsInfo
 	{
 		public string minimumVersion;
+
+		/// <summary>
+		/// Whether the minimum version is newer than the given one (015's site health: the device
+		/// needs a firmware upgrade). Versions compare part by part as numbers ("1.10" is newer
+		/// than "1.9"); a missing part counts as 0, and a version that is not numeric is never
+		/// older.
+		/// </summary>
+		public bool IsNewerThan(string version)
+		{
+			int[] minimum = Parts_(minimumVersion), current = Parts_(version);
+			if (minimum == null || current == null)
+				return false;
+			for (int i = 0; i < Math.Max(minimum.Length, current.Length); ++i)
+			{
+				int m = i < minimum.Length ? minimum[i] : 0, c = i < current.Length ? current[i] : 0;
+				if (m != c)
+					return m > c;
+			}
+			return false;
+		}
+
+		private static int[] Parts_(string version)
+		{
+			int part;
+			string[] parts = (version ?? string.Empty).Trim().Split('.');
+			int[] numbers = new int[parts.Length];
+			for (int i = 0; i < parts.Length; ++i)
+			{
+				if (!int.TryParse(parts[i], out part))
+					return null;
+				numbers[i] = part;
+			}
+			return numbers;
+		}
 	}
 
 	/// <summary>
@@ -32,6 +66,21 @@ namespace GuiClr.App
     /// The enum conversions cast the numeric value directly, so the managed and native enums must
     /// keep the same underlying values.
     /// </summary>
+    /// <summary>
+    /// The localization key of an encryption mode's name (015's site health, 021's device
+    /// connection), as the camera network setup's options name them.
+    /// </summary>
+    public static string ConvertToLocalizationKey(DeviceEncryptionMode mode)
+    {
+      switch (mode)
+      {
+        case DeviceEncryptionMode.openSSL: return "CameraNetworkEncryptionOptionOpenSsl";
+        case DeviceEncryptionMode.fips1402: return "CameraNetworkEncryptionOptionFips";
+        case DeviceEncryptionMode.cryptrMicro: return "CameraNetworkEncryptionOptionCryptrMicro";
+        case DeviceEncryptionMode.nxpTPM: return "CameraNetworkEncryptionOptionNxpTpm";
+        default: return "CameraNetworkEncryptionOptionUnknown";
+      }
+    }
     public static Dev.DeviceEncryptionMode_t Convert (DeviceEncryptionMode mode)
     {
       return (Dev.DeviceEncryptionMode_t)mode;

@@ -43,6 +43,26 @@ namespace GuiClr.Iotas
             GC.SuppressFinalize(this);
         }
 
+        /// <summary>
+        /// The kind of value this is (015's site health and server status read values by it); an
+        /// array, bytes, an extended or a native value is Unknown to its callers.
+        /// </summary>
+        public IotaType Type
+        {
+            get
+            {
+                if (this is IotaBool) return IotaType.Bool;
+                if (this is IotaU32) return IotaType.U32;
+                if (this is IotaS32) return IotaType.S32;
+                if (this is IotaU64) return IotaType.U64;
+                if (this is IotaS64) return IotaType.S64;
+                if (this is IotaFloat) return IotaType.Float;
+                if (this is IotaDouble) return IotaType.Double;
+                if (this is IotaString) return IotaType.String;
+                return IotaType.Unknown;
+            }
+        }
+
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
         {
             if (m_bOwnsIota && m_pIota != null)
@@ -51,6 +71,22 @@ namespace GuiClr.Iotas
                 m_pIota = null;
             }
         }
+    }
+
+    /// <summary>
+    /// The kinds of setting value, numbered as the wire's CmnSys IotaType.
+    /// </summary>
+    public enum IotaType
+    {
+        Unknown = 0,
+        Bool = 2,
+        U32 = 4,
+        S32 = 6,
+        U64 = 8,
+        S64 = 10,
+        Float = 12,
+        Double = 14,
+        String = 16
     }
 
     /// <summary>
