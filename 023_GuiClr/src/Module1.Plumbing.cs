@@ -114,4 +114,70 @@ internal unsafe partial class Module1
     internal static uint* GetOptionalValue(NativeLayouts.OpaqueBlock16_130* optional) => (uint*)((byte*)optional + sizeof(uint));
 
     internal static uint GetUInt32Value(uint* value) => *value;
+
+    // The GC handle slots (EagleStructs.cs): a copy holds its own handle to the same target, and
+    // each slot frees its own and is left empty.
+    private static T* CopyGcHandleSlot_<T>(T* target, T* source) where T : unmanaged
+    {
+        long handle = *(long*)source;
+        *(long*)target = handle == 0 ? 0 : GCHandle.ToIntPtr(GCHandle.Alloc(GCHandle.FromIntPtr(new IntPtr(handle)).Target)).ToInt64();
+        return target;
+    }
+
+    private static void FreeGcHandleSlot_<T>(T* slot) where T : unmanaged
+    {
+        long handle = *(long*)slot;
+        if (handle != 0)
+            GCHandle.FromIntPtr(new IntPtr(handle)).Free();
+        *(long*)slot = 0;
+    }
+
+    internal static GetUsersByQueryHandlerRoot* CopyGcHandleA(GetUsersByQueryHandlerRoot* target, GetUsersByQueryHandlerRoot* source) => CopyGcHandleSlot_(target, source);
+
+    internal static void FreeGcHandleA(GetUsersByQueryHandlerRoot* slot) => FreeGcHandleSlot_(slot);
+
+    internal static GetIdentityPhotoHandlerRoot* CopyGcHandleB(GetIdentityPhotoHandlerRoot* target, GetIdentityPhotoHandlerRoot* source) => CopyGcHandleSlot_(target, source);
+
+    internal static void FreeGcHandleB(GetIdentityPhotoHandlerRoot* slot) => FreeGcHandleSlot_(slot);
+
+    internal static UnsubscribeDoorEventsHandlerRoot* CopyGcHandleC(UnsubscribeDoorEventsHandlerRoot* target, UnsubscribeDoorEventsHandlerRoot* source) => CopyGcHandleSlot_(target, source);
+
+    internal static void FreeGcHandleC(UnsubscribeDoorEventsHandlerRoot* slot) => FreeGcHandleSlot_(slot);
+
+    internal static SubscribeDoorEventsHandlerRoot* CopyGcHandleD(SubscribeDoorEventsHandlerRoot* target, SubscribeDoorEventsHandlerRoot* source) => CopyGcHandleSlot_(target, source);
+
+    internal static void FreeGcHandleD(SubscribeDoorEventsHandlerRoot* slot) => FreeGcHandleSlot_(slot);
+
+    internal static UpdateConnectionHandlerRoot* CopyGcHandleE(UpdateConnectionHandlerRoot* target, UpdateConnectionHandlerRoot* source) => CopyGcHandleSlot_(target, source);
+
+    internal static void FreeGcHandleE(UpdateConnectionHandlerRoot* slot) => FreeGcHandleSlot_(slot);
+
+    internal static GetGroupsHandlerRoot* CopyGcHandleF(GetGroupsHandlerRoot* target, GetGroupsHandlerRoot* source) => CopyGcHandleSlot_(target, source);
+
+    internal static void FreeGcHandleF(GetGroupsHandlerRoot* slot) => FreeGcHandleSlot_(slot);
+
+    internal static GrantDoorAccessHandlerRoot* CopyGcHandleG(GrantDoorAccessHandlerRoot* target, GrantDoorAccessHandlerRoot* source) => CopyGcHandleSlot_(target, source);
+
+    internal static void FreeGcHandleG(GrantDoorAccessHandlerRoot* slot) => FreeGcHandleSlot_(slot);
+
+    // The firmware versions record (Dev.FirmwareVersionsInfo_t) is copied and cleared as its bytes.
+    internal static void CopyFirmwareVersionsInfo(Dev.FirmwareVersionsInfo_t* target, Dev.FirmwareVersionsInfo_t* source) => *target = *source;
+
+    internal static void DestroyFirmwareVersionsInfo(Dev.FirmwareVersionsInfo_t* target) => *target = default(Dev.FirmwareVersionsInfo_t);
+
+    // The directory view arguments the invoke proxies copy (LprWatchlistManagerNativeImpl.cs): the
+    // blocks as bksb/bksc copy them, freed as native blocks; a proxy's handler is let go.
+    internal static NativeLayouts.OpaqueBlock16_103* CopyViewChangedParam(NativeLayouts.OpaqueBlock16_103* target, NativeLayouts.OpaqueBlock16_103* source) => bksc(target, source);
+
+    internal static NativeLayouts.OpaqueBlock16_104* CopyViewClosedParam(NativeLayouts.OpaqueBlock16_104* target, NativeLayouts.OpaqueBlock16_104* source) => bksb(target, source);
+
+    internal static NativeLayouts.OpaqueBlock16_109* CopyOpaqueBlock(NativeLayouts.OpaqueBlock16_109* target, NativeLayouts.OpaqueBlock16_109* source) => bldh(target, source);
+
+    internal static void DeleteViewChangedParam(ref NativeLayouts.OpaqueBlock16_103* p) => ReleaseNative(ref p);
+
+    internal static void DeleteViewClosedParam(ref NativeLayouts.OpaqueBlock16_104* p) => ReleaseNative(ref p);
+
+    internal static void ClearViewChangedHandler<T>(ref T handler) where T : class => handler = null;
+
+    internal static void ClearViewClosedHandler<T>(ref T handler) where T : class => handler = null;
 }

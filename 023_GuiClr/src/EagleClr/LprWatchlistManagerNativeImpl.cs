@@ -225,7 +225,8 @@ namespace EagleClr
 		// Some virtual functions.
 		protected sealed override unsafe void DoInvoke_()
 		{
-			m_pDelegate(*m_pParam1);
+			// The handler takes the error code as EagleClr.Error.
+			m_pDelegate((Error)(*m_pParam1));
 		}
 
 		[HandleProcessCorruptedStateExceptions]
@@ -257,6 +258,15 @@ namespace EagleClr
 					base.Dispose(false);
 				}
 			}
+		}
+
+		/// <summary>
+		/// Frees the copied error code and lets the handler go, on both dispose paths.
+		/// </summary>
+		private unsafe void Destruct_()
+		{
+			Module1.ReleaseNative(ref m_pParam1);
+			m_pDelegate = null;
 		}
 
 		// instance variables

@@ -91,6 +91,16 @@ internal sealed class ViewRequestResultInvoker : InvokeProxyBase
 
 #endregion
 
+	/// <summary>
+	/// Frees both owned copies and lets the handler go, on both dispose paths.
+	/// </summary>
+	private unsafe void Destruct_()
+	{
+		Module1.ReleaseNative(ref m_pParam1);
+		Module1.ReleaseNative(ref m_pParam2);
+		m_pDelegate = null;
+	}
+
 #region Private Data
 	private GuiClr.App.InteropViewRequestResultHandler m_pDelegate;
 	private unsafe int* m_pParam1;
