@@ -5,7 +5,7 @@
 // managed code asks the server for them, so the stand-in reads the site from the same data file the
 // server stand-in serves (stubs/Server/site.json; the appSettings item GuiClr/Engine/SiteFile names
 // another, relative to the program): a server added by address brings in its cluster and servers,
-// unauthenticated; a login to the cluster brings in its cameras and its site view, and a logout
+// available and unauthenticated; a login to the cluster brings in its cameras and its site view, and a logout
 // takes them out again.
 using System;
 using System.Collections.Generic;
@@ -167,7 +167,11 @@ namespace GuiClr.App
 
     public partial class ClusterInfo
     {
-        internal ClusterInfo(ClusterGid clusterGid, string name, bool bIsAuthenticated) : this(clusterGid, bIsAuthenticated, bIsAuthenticated)
+        /// <summary>
+        /// A site whose server was found is available (the login lists offer it) whether or not
+        /// it is logged in.
+        /// </summary>
+        internal ClusterInfo(ClusterGid clusterGid, string name, bool bIsAuthenticated) : this(clusterGid, bIsAuthenticated, true)
         {
             m_name = name;
         }
