@@ -212,9 +212,9 @@ namespace GuiClr
         private Histogram m_histogram;
         private ImagePanelVC m_vc;
         private DisplayAdjustmentOptions m_options;
-        private const float k_factoryWhiteLevel = 0.98f;
-        private const float k_factoryBlackLevel = 0.005f;
-        private const float k_factoryGamma = 0.55f;
-        private const bool  k_factoryAutoContrast = true;
+        internal const float k_factoryWhiteLevel = 0.98f;
+        internal const float k_factoryBlackLevel = 0.005f;
+        internal const float k_factoryGamma = 0.55f;
+        internal const bool  k_factoryAutoContrast = true;
     }
 }

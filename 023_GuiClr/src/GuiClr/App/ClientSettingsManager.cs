@@ -125,7 +125,15 @@ namespace GuiClr.App
         public virtual AutoLoginParams_t AutoLoginParams { get { return m_autoLoginParams; } set { m_autoLoginParams = value; AutoLoginChanged(); } }
         public virtual ClusterGid AutoLoginCluster { get { return m_autoLoginCluster; } set { m_autoLoginCluster = value; AutoLoginChanged(); } }
         public virtual List<AdditionalSiteLogin_t> AdditionalSites { get { return m_additionalSites; } set { m_additionalSites = value ?? new List<AdditionalSiteLogin_t>(); AdditionalSitesChanged(); } }
-        public virtual DisplayAdjustmentSettings DisplayAdjustments { get; set; }
+        /// <summary>
+        /// Kept as four values; until the setup page saves them they read as the image panel's factory values.
+        /// </summary>
+        public virtual DisplayAdjustmentSettings DisplayAdjustments
+        {
+            get { return new DisplayAdjustmentSettings( Get_( "DisplayGamma", DisplayAdjustmentProxy.k_factoryGamma ), Get_( "DisplayWhiteLevel", DisplayAdjustmentProxy.k_factoryWhiteLevel ),
+                Get_( "DisplayBlackLevel", DisplayAdjustmentProxy.k_factoryBlackLevel ), Get_( "DisplayAutoContrast", DisplayAdjustmentProxy.k_factoryAutoContrast ) ); }
+            set { Set_( "DisplayGamma", value.Gamma ); Set_( "DisplayWhiteLevel", value.WhiteLevel ); Set_( "DisplayBlackLevel", value.BlackLevel ); Set_( "DisplayAutoContrast", value.EnableAutoContrast ); }
+        }
 
         private AutoLoginParams_t m_autoLoginParams;
         private ClusterGid m_autoLoginCluster;
