@@ -1,6 +1,7 @@
 using EagleClr;
 using GuiClr.App;
 using GuiClr.Forms;
+using GuiClr.Player;
 using GuiClr.Res;
 using System.Collections.Generic;
 using System.Linq;

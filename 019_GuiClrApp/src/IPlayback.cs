@@ -50,7 +50,8 @@ namespace GuiClr.App
     /// The type argument records how the time was set, and bEnsureVisible keeps the new time inside
     /// the visible view.
     /// </summary>
-    void SetCurrentTime(DateTime time, SetTimeType type, bool bEnsureVisible);
+    // 018's export views give the time alone (or with its type): a plain set that shows it.
+    void SetCurrentTime(DateTime time, SetTimeType type = SetTimeType.Default, bool bEnsureVisible = true);
     /// <summary>
     /// Jumps to the next or previous event on the given device.
     /// </summary>

@@ -82,7 +82,8 @@ namespace GuiClr.App
     void SetView(TimeRange range, bool bZoom);
 
     TimeRange? Selection { get; set; }
-    void SetSelection(TimeRange? range, bool bZoom);
+    // 018's export view gives the range alone: zoomed, as the Selection setter sets it.
+    void SetSelection(TimeRange? range, bool bZoom = true);
     TimeRange? DefaultSelection { get; }
     event NullableTimeRangeHandler SelectionChanged;
     event NullableTimeRangeHandler ViewChanged;

@@ -300,6 +300,26 @@ namespace Telerik.Windows.Controls
             m_containerGenerator.ClearCache();
         }
 
+        /// <summary>Takes back the last item added (the drawing tool's undo); Redo puts it back.</summary>
+        public void Undo()
+        {
+            if (Items.Count > 0)
+            {
+                m_undone.Push(Items[Items.Count - 1]);
+                Items.RemoveAt(Items.Count - 1);
+            }
+        }
+
+        public void Redo()
+        {
+            if (m_undone.Count > 0)
+            {
+                Items.Add(m_undone.Pop());
+            }
+        }
+
+        private readonly Stack<object> m_undone = new Stack<object>();
+
         /// <summary>Nothing is laid out here, so the layout is complete at once.</summary>
         public Task AutoFitAsync(Thickness padding, bool useAnimation)
         {

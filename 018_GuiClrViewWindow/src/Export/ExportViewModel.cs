@@ -32,6 +32,7 @@ using GuiClr.ViewWindow.Export.Helpers;
 using GuiClr.ViewWindow.Export.Items;
 using GuiClr.WpfBase.Dialogs;
 using GuiClr.WpfBase.Enums;
+using Exception = System.Exception;
 
 namespace GuiClr.ViewWindow.Export
 {

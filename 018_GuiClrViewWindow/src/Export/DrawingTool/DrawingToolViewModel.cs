@@ -4,6 +4,8 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Diagrams;
+// The commands take the bound parameter: 012's command over an object parameter.
+using DelegateCommand = GuiClr.Commands.DelegateCommand<object>;
 
 namespace GuiClr.ViewWindow.Export.DrawingTool
 {

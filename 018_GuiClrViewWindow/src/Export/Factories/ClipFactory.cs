@@ -9,6 +9,9 @@ using GuiClr.ViewWindow.Export.Clips;
 
 namespace GuiClr.ViewWindow.Export.Factories
 {
+    // The export's clip, not 022's older GuiClr.ViewWindow.ExportClip that the enclosing namespace finds first.
+    using ExportClip = GuiClr.ViewWindow.Export.Clips.ExportClip;
+
     public class ClipFactory
         : IClipFactory
     {

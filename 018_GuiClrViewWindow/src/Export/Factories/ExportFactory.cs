@@ -196,14 +196,14 @@ namespace GuiClr.ViewWindow.Export.Factories
             // The default name is assigned after construction, overriding any name the ClipInfo
             // carried.
             var exportTask = new SingleClipExport(
-                launchClip: clip.Devices,
-                launchTimeRange: clip.TimeRange,
+                devices: clip.Devices,
+                timeRange: clip.TimeRange,
                 alertManager: GuiManager.Instance.AlertManager,
                 clipFactory: clipFactory,
-                preferredFormat: format,
+                initialFormat: format,
                 entryPoint: entryPoint,
-                defaultNameFactory: m_defaultNameFactory,
-                alertFactory: alertFactory,
+                nameFactory: m_defaultNameFactory,
+                exportAlertFactory: alertFactory,
                 exportJobProxy: exportJobProxy,
                 supportedFormatsFactory: supportedFormatsFactory,
                 exportJobFactory: new ExportJobFactory(),

@@ -8,6 +8,9 @@ using GuiClr.Configs;
 
 namespace GuiClr.ViewWindow.Export.FormatOptions
 {
+    // System.IO's, not the GuiClr.Directory namespace that the enclosing namespace finds first.
+    using Directory = System.IO.Directory;
+
     /// <summary>
     /// This class is used to determine whether or not a standalone player should be
     /// included as part of an export.

@@ -17,6 +17,7 @@ using GuiClr.ViewWindow.Export.Factories;
 using GuiClr.ViewWindow.Export.Formats;
 using GuiClr.ViewWindow.Export.Items;
 using GuiClr.WpfBase.Dialogs;
+using Exception = System.Exception;
 
 namespace GuiClr.ViewWindow.Export.LiveSnapshot
 {

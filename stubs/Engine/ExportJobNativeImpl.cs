@@ -1,0 +1,90 @@
+// Stand-in for the native client engine's export job (the engine is a host program that is not
+// rebuilt here; see README): the native half of 018's GuiClr.ViewWindow.ExportJob. It takes the
+// job's parameters and clips and its start, stop, pause, resume and snapshot calls, keeps the job's
+// state and reports progress on its own thread, as the engine does. It decodes no video, so a started
+// job finds no frames in its clips and ends with NoFrames; a job stopped before then ends with
+// ShuttingDown. It writes no file.
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using GuiClr.App.Clips;
+using GuiClr.App.Enums;
+using GuiClr.App.Export;
+
+namespace GuiClr.ViewWindow
+{
+    public class ExportJobNativeImpl : IDisposable
+    {
+        private readonly List<IClip> m_clips;
+        private readonly ManualResetEvent m_resumed = new ManualResetEvent(true);
+        private ExportParams m_params;
+        private bool m_bStarted;
+        private bool m_bStopped;
+
+        public ExportJobNativeImpl(List<IClip> clips)
+        {
+            m_clips = clips;
+        }
+
+        public event ExportProgressUpdateHandler ProgressChanged;
+
+        public void SetParams(ExportParams exportParams)
+        {
+            m_params = exportParams;
+        }
+
+        /// <summary>
+        /// A snapshot job keeps the frame at its clip's start; with no video there is none to keep.
+        /// </summary>
+        public void Snapshot()
+        {
+        }
+
+        public void Start()
+        {
+            if (m_bStarted)
+            {
+                return;
+            }
+
+            m_bStarted = true;
+            m_bStopped = false;
+            new Thread(Run_) { IsBackground = true, Name = "Export job" }.Start();
+        }
+
+        public void Stop()
+        {
+            m_bStopped = true;
+            m_resumed.Set();
+        }
+
+        public void Pause()
+        {
+            m_resumed.Reset();
+        }
+
+        public void Resume()
+        {
+            m_resumed.Set();
+        }
+
+        public void Dispose()
+        {
+            Stop();
+        }
+
+        private void Run_()
+        {
+            Report_(ExportStatus.InitializingEncoder);
+            m_resumed.WaitOne();
+            // Each clip's devices over its range would be read here; no stream delivers a frame.
+            Report_(m_bStopped ? ExportStatus.ShuttingDown : ExportStatus.NoFrames);
+            m_bStarted = false;
+        }
+
+        private void Report_(ExportStatus status)
+        {
+            ProgressChanged?.Invoke(new ExportProgress(0.0, 0, 0, status));
+        }
+    }
+}
