@@ -11,7 +11,7 @@ namespace GuiClr.Panels
     /// <summary>
     /// Holds no resources, and its disposal does nothing.
     /// </summary>
-    public class BackupManager : IDisposable
+    public partial class BackupManager : IDisposable
     {
         public BackupManager()
         {
