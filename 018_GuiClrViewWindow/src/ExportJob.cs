@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using EagleClr;
+using GuiClr.App;
 using GuiClr.App.Clips;
 using GuiClr.App.Export;
 
@@ -15,16 +16,27 @@ namespace GuiClr.ViewWindow
     /// </summary>
     public class ExportJob : IExportJob
     {
-        private readonly List<IClip> m_clips;
         private readonly ExportJobNativeImpl m_nativeImpl;
         private ExportProgressUpdateHandler m_updateProgressChanged;
         private ExportParams m_params;
 
         public ExportJob(ExportParams exportParams, IEnumerable<IExportClip> clips)
+            : this(exportParams, clips.Select(clip => new ClipInfo(clip.Devices, clip.TimeRange)))
+        {
+        }
+
+        /// <summary>
+        /// The older export task's clips (018 ExportTask's ExportClipProxy).
+        /// </summary>
+        public ExportJob(ExportParams exportParams, IEnumerable<GuiClr.App.Clip> clips)
+            : this(exportParams, clips.Select(clip => new ClipInfo(clip.Devices, clip.TimeRange)))
+        {
+        }
+
+        private ExportJob(ExportParams exportParams, IEnumerable<ClipInfo> clips)
         {
             Uuid = Uuid.Generate();
-            m_clips = clips.Cast<IClip>().ToList();
-            m_nativeImpl = new ExportJobNativeImpl(m_clips);
+            m_nativeImpl = new ExportJobNativeImpl(clips.ToList());
             m_nativeImpl.ProgressChanged += raise_UpdateProgressChanged;
             SetParams(exportParams);
         }

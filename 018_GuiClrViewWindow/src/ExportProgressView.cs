@@ -3,6 +3,9 @@ using System.Timers;
 using System.Windows;
 using EagleClr;
 using GuiClr.App;
+using GuiClr.App.Enums;
+using GuiClr.App.Export;
+using Localization = EagleClr.Localization;
 using GuiClr.ImagePanel;
 
 namespace GuiClr.ViewWindow
@@ -159,19 +162,19 @@ namespace GuiClr.ViewWindow
 
     private void OnUpdateProgressChanged_(ExportProgress progress)
     {
-      // progress.percent is a fraction, so 0.425 gives 43 after rounding to the nearest integer.
-      Percentage = Convert.ToInt32(progress.percent * 100);
-      Frames = (string) (Localization.GetString("ExportProgressFrames") % progress.count);
+      // progress.Percent is a fraction, so 0.425 gives 43 after rounding to the nearest integer.
+      Percentage = Convert.ToInt32(progress.Percent * 100);
+      Frames = (string) (Localization.GetString("ExportProgressFrames") % progress.Count);
       // Bytes are shifted down to KB and divided by 1024, e.g. 5,242,880 bytes >> 10 = 5120 KB, /
       // 1024 = 5.0 MB.
-      var dataMegabytes = (progress.written >> 10)/k_kbPerMb;
+      var dataMegabytes = (progress.Written >> 10)/k_kbPerMb;
       Data = (string) (Localization.GetString("ExportProgressData") % dataMegabytes);
 
       // Skipped at zero to avoid dividing by zero; 5.0 MB written at 0.25 gives an estimated total
       // of 20 MB.
-      if (progress.percent > 0)
+      if (progress.Percent > 0)
       {
-        var estimatedMegabytes = dataMegabytes/progress.percent;
+        var estimatedMegabytes = dataMegabytes/progress.Percent;
         Estimate = (string) (Localization.GetString("ExportProgressDataEstimate") % estimatedMegabytes);
       }
 
@@ -189,14 +192,14 @@ namespace GuiClr.ViewWindow
         // inactivity timeout.
         m_guiManager.ResetInactivityTimer();
 
-        switch (progress.status)
+        switch (progress.Status)
         {
-          case ExportStatus.Exporting:
+          case ExportStatus.InProgress:
             Status = ExportState.InProgress;
             StatusMessage = (string) Localization.GetString(String.Empty);
             break;
 
-          case ExportStatus.Interrupted:
+          case ExportStatus.InProgressAwaitingDisc:
             // Note: The Paused status is only updated in the UI (it doesn't exist in the
             // native code) so we need to fake this status in our view model for the view 
             // to determine how to display the "Paused" UI state (i.e. enable/disable buttons).
@@ -204,35 +207,35 @@ namespace GuiClr.ViewWindow
             StatusMessage = (string) Localization.GetString("ExportInterruptedAwaitingDiscMsg");
             break;
 
-          case ExportStatus.DiscInitializing:
-          case ExportStatus.DiscPreparing:
+          case ExportStatus.InProgressDiscInitializingRecorder:
+          case ExportStatus.InProgressDiscCalibratingPower:
             Status = ExportState.InProgress;
             StatusMessage = (string) Localization.GetString("ExportProgressInitializingDiscWriter");
             break;
 
-          case ExportStatus.DiscWritingData:
+          case ExportStatus.InProgressDiscWritingData:
             Status = ExportState.InProgressDiscWritingData;
             StatusMessage = (string) Localization.GetString("ExportProgressBurning");
             break;
 
-          case ExportStatus.DiscFinalizing:
+          case ExportStatus.InProgressDiscFinalization:
             Status = ExportState.InProgressDiscFinalization;
             StatusMessage = (string) Localization.GetString("ExportProgressFinalizingDisc");
             break;
 
-          case ExportStatus.DiscVerifying:
+          case ExportStatus.InProgressDiscVerifying:
             Status = ExportState.InProgressDiscVerifying;
             StatusMessage = (string) Localization.GetString("ExportProgressVerifyingDisc");
             break;
 
-          case ExportStatus.DiscComplete:
+          case ExportStatus.InProgressDiscFileComplete:
             Status = ExportState.InProgress;
             StatusMessage = String.Empty;
             break;
 
           case ExportStatus.Done:
-          case ExportStatus.DonePartial:
-          case ExportStatus.DoneFramesDropped:
+          case ExportStatus.IncompleteRange:
+          case ExportStatus.IncompleteFrameCount:
             Status = ExportState.Done;
             StatusMessage = (string) Localization.GetString("ExportSuccessMsg");
             break;
@@ -242,48 +245,48 @@ namespace GuiClr.ViewWindow
             StatusMessage = (string) Localization.GetString("ExportNoFrameMsg");
             break;
 
-          case ExportStatus.InterruptedEos:
+          case ExportStatus.Interrupted:
             Status = ExportState.Warning;
             StatusMessage = (string) Localization.GetString("ExportInterruptedMsg");
             break;
 
-          case ExportStatus.DiscWritingError:
+          case ExportStatus.DiscBurnError:
             Status = ExportState.Warning;
             StatusMessage = (string) Localization.GetString("ExportDiscBurnError");
             break;
 
-          case ExportStatus.ErrConnect:
+          case ExportStatus.ConnectionError:
             Status = ExportState.Error;
             StatusMessage = (string) Localization.GetString("ExportConnectionErrorMsg");
             break;
 
-          case ExportStatus.ErrOut:
+          case ExportStatus.WriteError:
             Status = ExportState.Error;
             StatusMessage = (string) Localization.GetString("ExportWriteErrorMsg");
             break;
 
-          case ExportStatus.ErrOutSpace:
+          case ExportStatus.DiscSpaceError:
             // More specific error message for disk space issues
             StatusMessage = (string) Localization.GetString("ExportSpaceErrorMsg");
             Status = ExportState.Error;
             break;
 
-          case ExportStatus.ErrEncoding:
+          case ExportStatus.EncoderError:
             Status = ExportState.Error;
             StatusMessage = (string) Localization.GetString("ExportEncoderErrorMsg");
             break;
 
-          case ExportStatus.ErrServer:
+          case ExportStatus.ServerError:
             Status = ExportState.Error;
             StatusMessage = (string) Localization.GetString("ExportServerErrorMsg");
             break;
 
-          case ExportStatus.ErrPrint:
+          case ExportStatus.PrintError:
             Status = ExportState.Error;
             StatusMessage = (string) Localization.GetString("ExportPrintErrorMsg");
             break;
 
-          case ExportStatus.ErrAuthorization:
+          case ExportStatus.AuthorizationError:
             Status = ExportState.Error;
             StatusMessage = (string) Localization.GetString("ExportAuthorizationErrorMsg");
             break;
@@ -313,7 +316,7 @@ namespace GuiClr.ViewWindow
 
       // Non-file exports, such as disc writing, never show a time estimate. The handler is also
       // detached, so only a later Start attaches it again.
-      if (!m_bIsFileExport || progress.status == ExportStatus.Interrupted || m_status == ExportState.Done)
+      if (!m_bIsFileExport || progress.Status == ExportStatus.Interrupted || m_status == ExportState.Done)
       {
         // We should always stop the timer when the status isn't in progress (for cases where we 
         // pause or for cases where we're done.. in which the progress json won't have any more status changes)

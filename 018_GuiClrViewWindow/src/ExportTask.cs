@@ -11,6 +11,7 @@ using EagleClr;
 using GuiClr.Search.Thumbnails;
 using GuiClr.App;
 using GuiClr.App.Enums;
+using GuiClr.App.Export;
 using GuiClr.Base.Helpers;
 using GuiClr.Controls;
 using GuiClr.ImagePanel;
@@ -1091,8 +1092,8 @@ namespace GuiClr.ViewWindow
                 snapshotEnd = startTime.AddSeconds(1);
             }
 
-            exportParams.startTime = snapshotStart;
-            exportParams.endTime = snapshotEnd;
+            exportParams.StartTime = snapshotStart;
+            exportParams.EndTime = snapshotEnd;
 
             if (m_selectedClip != null)
             {
@@ -1641,7 +1642,7 @@ namespace GuiClr.ViewWindow
 
             // This starts empty so a file export never targets a disc recorder. ValidateCdParams_
             // fills it in for disc burns.
-            exportParams.discRecorderId = "";
+            exportParams.DiscRecorderId = "";
 
             // Printer-friendly output needs neither a file name nor a disc, so both steps are
             // skipped for Image.
@@ -1655,7 +1656,7 @@ namespace GuiClr.ViewWindow
                         return;
                     }
 
-                    exportParams.filename = selectedDir;
+                    exportParams.Filename = selectedDir;
 
                     // Remembers the chosen folder so the next save dialog opens in the same place.
                     RegistryHelper.SetRegistryValue(RegistryHelper.s_lastExportImportPath, Path.GetDirectoryName(selectedDir));
@@ -1674,7 +1675,7 @@ namespace GuiClr.ViewWindow
                     DialogManager.ShowModalMessageBox(Localization.GetString("ExportErrorPlayerExeInvalid"), Localization.GetString("ExportErrorPlayerExeInvalid"), DialogManager.Buttons.Ok, DialogManager.Icon.Error);
                     return;
                 }
-                exportParams.accompanyFile = playerFile;
+                exportParams.AccompanyFile = playerFile;
             }
 
             // Settings are saved only once every check has passed and a target was chosen, so a
@@ -1740,7 +1741,7 @@ namespace GuiClr.ViewWindow
             // Without a preview panel, default display adjustments are used for the progress
             // proxy.
             DisplayAdjustmentProxy displayAdjustments = imagePanel !=  null ? imagePanel.ImageProperties : new DisplayAdjustmentProxy();
-            m_exportJobProxy = new ExportJobProxy(isFileExport, m_exportJob, exportParams.roi, displayAdjustments, AspectRatio);
+            m_exportJobProxy = new ExportJobProxy(isFileExport, m_exportJob, exportParams.Roi, displayAdjustments, AspectRatio);
 
             RaisePropertyChanged_(() => ExportJobProxy);
             m_exportJobProxy.PercentChanged += OnPercentChanged_;
@@ -1796,18 +1797,18 @@ namespace GuiClr.ViewWindow
 
             ExportParams exportParams = new ExportParams
             {
-                aspectRatio = false,
-                bOutputReadOnly = true,
-                deinterlacing = true,
-                bAutoContrast = true,
-                cyclic = false,
-                channels = 3,
-                cutoff = 0
+                ShouldPreserveAspectRatio = false,
+                IsOutputReadOnly = true,
+                IsDeinterlacingEnabled = true,
+                IsAutoContrastEnabled = true,
+                IsCyclic = false,
+                Channels = 3,
+                Cutoff = 0
             };
 
             // Live implies snapshot. Any non-default mode is exported as a snapshot.
-            exportParams.live = (m_mode == ExportMode.Live) ? true : false;
-            exportParams.snapshot = (m_mode != ExportMode.Default) ? true : false;
+            exportParams.IsLive = (m_mode == ExportMode.Live) ? true : false;
+            exportParams.IsSnapshot = (m_mode != ExportMode.Default) ? true : false;
 
             if (m_mode == ExportMode.Default)
             {
@@ -1815,14 +1816,14 @@ namespace GuiClr.ViewWindow
                 {
                     // A multi-clip export covers the span from the earliest clip start to the
                     // latest clip end. Per-clip ranges travel separately with the clip list.
-                    exportParams.startTime = m_clips.Select(c => c.StartTime).Min();
-                    exportParams.endTime = m_clips.Select(c => c.EndTime).Max();
+                    exportParams.StartTime = m_clips.Select(c => c.StartTime).Min();
+                    exportParams.EndTime = m_clips.Select(c => c.EndTime).Max();
                 }
                 else
                 {
                     // Single-time formats export a one-second window starting at the playhead.
-                    exportParams.startTime = Playback.CurrentTime;
-                    exportParams.endTime =  exportParams.startTime.AddSeconds(1);
+                    exportParams.StartTime = Playback.CurrentTime;
+                    exportParams.EndTime =  exportParams.StartTime.AddSeconds(1);
                 }
             }
 
@@ -1878,102 +1879,102 @@ namespace GuiClr.ViewWindow
 
             // The ushort casts truncate fractional pixels. Values above 65535 would wrap around,
             // so the width and height must already be within that range here.
-            exportParams.width = (ushort)width;
-            exportParams.height = (ushort)height;
+            exportParams.Width = (ushort)width;
+            exportParams.Height = (ushort)height;
             // The ROI is kept in rotated display space while editing. The native export expects
             // unrotated, unit-clamped coordinates, so it is converted here.
-            exportParams.roi = m_roi.ToUnrotatedSpace(m_rotation).ClipToUnit();
+            exportParams.Roi = m_roi.ToUnrotatedSpace(m_rotation).ClipToUnit();
 
             if(m_imagePanel != null)
             {
-                exportParams.absolutePan = m_imagePanel.Roi.Nx;
-                exportParams.absoluteTilt = m_imagePanel.Roi.Ny;
-                exportParams.absoluteZoom = m_imagePanel.Roi.Nz;
+                exportParams.AbsolutePan = m_imagePanel.Roi.Nx;
+                exportParams.AbsoluteTilt = m_imagePanel.Roi.Ny;
+                exportParams.AbsoluteZoom = m_imagePanel.Roi.Nz;
             }
 
-            exportParams.overTime = m_bShowOverlayTime;
-            exportParams.overCamera = m_bShowOverlayName;
-            exportParams.overLocation = m_bShowOverlayLocation;
-            exportParams.isOverlayAnalyticsEnabled = m_bShowOverlayAnalytics;
-            exportParams.isOverlaySessionDebugEnabled = GuiManager.Instance.ClientSettingsManager.ImagePanelOverlays.HasFlag(ImageOverlayTypes.SessionId);
+            exportParams.IsTimestampOverlayEnabled = m_bShowOverlayTime;
+            exportParams.IsCameraNameOverlayEnabled = m_bShowOverlayName;
+            exportParams.IsLocationOverlayEnabled = m_bShowOverlayLocation;
+            exportParams.IsAnalyticsOverlayEnabled = m_bShowOverlayAnalytics;
+            exportParams.IsSessionDebugOverlayEnabled = GuiManager.Instance.ClientSettingsManager.ImagePanelOverlays.HasFlag(ImageOverlayTypes.SessionId);
 
             // Raw and GIF output never carries burned-in text or analytics overlays, whatever the
             // checkboxes say.
             if (type == ExportType.Raw || type == ExportType.Gif)
             {
-                exportParams.overTime = false;
-                exportParams.overCamera = false;
-                exportParams.overLocation = false;
-                exportParams.isOverlayAnalyticsEnabled = false;
+                exportParams.IsTimestampOverlayEnabled = false;
+                exportParams.IsCameraNameOverlayEnabled = false;
+                exportParams.IsLocationOverlayEnabled = false;
+                exportParams.IsAnalyticsOverlayEnabled = false;
             }
 
-            exportParams.skipGaps = m_bSkipGaps;
+            exportParams.ShouldSkipGaps = m_bSkipGaps;
 
             var imagePanel = GetCurrentImagePanel_();
             if (imagePanel != null)
             {
-                exportParams.gammaLevel = imagePanel.ImageProperties.Gamma;
-                exportParams.blackLevel = imagePanel.ImageProperties.BlackLevel;
-                exportParams.whiteLevel = imagePanel.ImageProperties.WhiteLevel;
-                exportParams.bAutoContrast = imagePanel.ImageProperties.EnableAutoContrast; 
+                exportParams.GammaLevel = imagePanel.ImageProperties.Gamma;
+                exportParams.BlackLevel = imagePanel.ImageProperties.BlackLevel;
+                exportParams.WhiteLevel = imagePanel.ImageProperties.WhiteLevel;
+                exportParams.IsAutoContrastEnabled = imagePanel.ImageProperties.EnableAutoContrast; 
             }
 
-            exportParams.bBlurredExport = IsBlurringChecked;
-            exportParams.blurredObjectIds = GetBlurredObjectIdsForSelectedClip_();
+            exportParams.IsBlurredExport = IsBlurringChecked;
+            exportParams.BlurredObjectIds = GetBlurredObjectIdsForSelectedClip_();
 
             if (type == ExportType.Avi)
             {
                 // AVI exports from the timeline pass 0. Snapshot and live AVI exports pass 1,
                 // which requests a single image.
-                exportParams.number = (ushort)((m_mode == ExportMode.Default)? 0 : 1);
+                exportParams.Number = (ushort)((m_mode == ExportMode.Default)? 0 : 1);
             }
             else if (type == ExportType.Jpg || type == ExportType.Wmp || type == ExportType.Raw ||
                      type == ExportType.Mp4 || type == ExportType.Gif)
             {
                 if(IsSnapshotExport_)
                 {
-                    exportParams.number = 1;
+                    exportParams.Number = 1;
                 }
                 else
                 {
                     // Convert.ToUInt16 throws if the remembered image count is negative or above
                     // 65535.
-                    exportParams.number = Convert.ToUInt16(m_imageCount);
+                    exportParams.Number = Convert.ToUInt16(m_imageCount);
 				}
             }
             else if(type == ExportType.Pdf || type == ExportType.Image)
             {
-                exportParams.number = 1;
+                exportParams.Number = 1;
             }
             else
             {
-                exportParams.number = 0;
+                exportParams.Number = 0;
             }
 
             if (type == ExportType.Avi || type == ExportType.EncodedMp4 || type == ExportType.Wav)
             {
-                exportParams.rate = 1;
+                exportParams.Rate = 1;
             }
             // The rate is reset to 1 for every type before the switch. The switch below may then
             // raise it to 2, 4 or 8, or set a periodic interval instead.
-            exportParams.rate = 1;
-            exportParams.periodic = 0;
+            exportParams.Rate = 1;
+            exportParams.Periodic = 0;
 
             switch (m_exportRate)
             {
                 case ExportImageRate.Periodic:
                     // The period is given in seconds. For example, 2 minutes 30 seconds gives 150.
                     // Convert.ToUInt16 throws above 65535 seconds or on negative input.
-                    exportParams.periodic = Convert.ToUInt16(m_periodicMinutes * 60 + m_periodicSeconds);
+                    exportParams.Periodic = Convert.ToUInt16(m_periodicMinutes * 60 + m_periodicSeconds);
                     break;
                 case ExportImageRate.Half:
-                    exportParams.rate = 2;
+                    exportParams.Rate = 2;
                     break;
                 case ExportImageRate.Quarter:
-                    exportParams.rate = 4;
+                    exportParams.Rate = 4;
                     break;
                 case ExportImageRate.Eighth:
-                    exportParams.rate = 8;
+                    exportParams.Rate = 8;
                     break;
             }
             if (type == ExportType.Avi || type == ExportType.EncodedMp4)
@@ -1983,45 +1984,45 @@ namespace GuiClr.ViewWindow
                     // The split size is stored in MB and converted to bytes. For example, 20 MB
                     // gives 20 * 1048576 = 20971520. A value of 0 means unlimited, so cutoff keeps
                     // its default of 0.
-                    exportParams.cutoff = Convert.ToUInt64(m_splitFileAmount * k_bytesPerMb);
+                    exportParams.Cutoff = Convert.ToUInt64(m_splitFileAmount * k_bytesPerMb);
                 }
             }
 
-            exportParams.type = m_selectedFormat.Type;
+            exportParams.Type = m_selectedFormat.Type;
             if (type == ExportType.EncodedMp4)
             {
                 // The encoder index is cast directly to ExportCoding. The registry default of 3
                 // and the filtered choices (0 and 3) must therefore stay valid values of that
                 // enum.
-                exportParams.coding = (ExportCoding)m_encoder;
+                exportParams.Coding = (ExportCoding)m_encoder;
             }
             else if (type == ExportType.Avi)
             {
-                exportParams.coding = ExportCoding.Unknown;
+                exportParams.Coding = ExportCoding.Unknown;
             }
 
             if (type == ExportType.Avi && IsPasswordProtectionChecked)
             {
                 // The password is only passed to the native export for AVI. Other formats ignore
                 // the checkbox.
-                exportParams.password = ExportPassword;
+                exportParams.Password = ExportPassword;
             }
 
             if (type == ExportType.EncodedMp4 || type == ExportType.Wmp)
             {
-                exportParams.compression = (ExportCompression)m_compression;
+                exportParams.Compression = (ExportCompression)m_compression;
             }
             else if (type == ExportType.Jpg)
             {
-                exportParams.compression = ExportCompression.Excellent;
+                exportParams.Compression = ExportCompression.Excellent;
             }
             else if (type == ExportType.Raw || type == ExportType.Mp4 || 
                     type == ExportType.Gif || type == ExportType.Wav)
             {
-                exportParams.compression = ExportCompression.High;
+                exportParams.Compression = ExportCompression.High;
             }
 
-            exportParams.pageUserText = m_note;
+            exportParams.PageUserText = m_note;
 
             if (type == ExportType.Image)
             {
@@ -2040,8 +2041,8 @@ namespace GuiClr.ViewWindow
                         return null;
                     }
 
-                    exportParams.hDevMode = hDevMode;
-                    exportParams.hDevNames = hDevNames;
+                    exportParams.DevMode = hDevMode;
+                    exportParams.DevNames = hDevNames;
 
                 }
 
@@ -2050,14 +2051,14 @@ namespace GuiClr.ViewWindow
                     // Page bounds and hard margins come in hundredths of an inch and are converted
                     // to millimetres. For example, 850 becomes 850 * 0.254 = 215.9 mm, and
                     // Convert.ToUInt16 rounds that to 216.
-                    exportParams.pageWidth = Convert.ToUInt16(m_pageSettings.Bounds.Width * k_mmPerHundredthInch);
-                    exportParams.pageHeight = Convert.ToUInt16(m_pageSettings.Bounds.Height * k_mmPerHundredthInch);
-                    exportParams.pageLeftMargin = Convert.ToUInt16(m_pageSettings.HardMarginX * k_mmPerHundredthInch);
-                    exportParams.pageTopMargin = Convert.ToUInt16(m_pageSettings.HardMarginY * k_mmPerHundredthInch);
+                    exportParams.PageWidth = Convert.ToUInt16(m_pageSettings.Bounds.Width * k_mmPerHundredthInch);
+                    exportParams.PageHeight = Convert.ToUInt16(m_pageSettings.Bounds.Height * k_mmPerHundredthInch);
+                    exportParams.PageLeftMargin = Convert.ToUInt16(m_pageSettings.HardMarginX * k_mmPerHundredthInch);
+                    exportParams.PageTopMargin = Convert.ToUInt16(m_pageSettings.HardMarginY * k_mmPerHundredthInch);
                     // The right and bottom margins reuse the left and top hard margins, so the
                     // page margins are symmetric.
-                    exportParams.pageRightMargin = Convert.ToUInt16(m_pageSettings.HardMarginX * k_mmPerHundredthInch);
-                    exportParams.pageBottomMargin = Convert.ToUInt16(m_pageSettings.HardMarginY * k_mmPerHundredthInch);
+                    exportParams.PageRightMargin = Convert.ToUInt16(m_pageSettings.HardMarginX * k_mmPerHundredthInch);
+                    exportParams.PageBottomMargin = Convert.ToUInt16(m_pageSettings.HardMarginY * k_mmPerHundredthInch);
                 }
             }
 
@@ -2065,12 +2066,12 @@ namespace GuiClr.ViewWindow
             {
                 // The fixed PDF page is 215.9 x 279.4 mm with 12.7 mm margins. Convert.ToUInt16
                 // rounds these to 216, 279 and 13 mm.
-                exportParams.pageWidth = Convert.ToUInt16(k_pdfWidth);
-                exportParams.pageHeight = Convert.ToUInt16(k_pdfHeight);
-                exportParams.pageLeftMargin = Convert.ToUInt16(k_pdfLeftMargin);
-                exportParams.pageTopMargin = Convert.ToUInt16(k_pdfTopMargin);
-                exportParams.pageRightMargin = Convert.ToUInt16(k_pdfRightMargin);
-                exportParams.pageBottomMargin = Convert.ToUInt16(k_pdfBottomMargin);
+                exportParams.PageWidth = Convert.ToUInt16(k_pdfWidth);
+                exportParams.PageHeight = Convert.ToUInt16(k_pdfHeight);
+                exportParams.PageLeftMargin = Convert.ToUInt16(k_pdfLeftMargin);
+                exportParams.PageTopMargin = Convert.ToUInt16(k_pdfTopMargin);
+                exportParams.PageRightMargin = Convert.ToUInt16(k_pdfRightMargin);
+                exportParams.PageBottomMargin = Convert.ToUInt16(k_pdfBottomMargin);
             }
 
             return exportParams;
@@ -2148,8 +2149,8 @@ namespace GuiClr.ViewWindow
                 fileName += m_selectedFormat.Extension;
             }
 
-            exportParams.filename = fileName;
-            exportParams.discRecorderId = discRecorderId;
+            exportParams.Filename = fileName;
+            exportParams.DiscRecorderId = discRecorderId;
 
             return true;
         }

@@ -7,7 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using GuiClr.App.Clips;
+using GuiClr.App;
 using GuiClr.App.Enums;
 using GuiClr.App.Export;
 
@@ -15,13 +15,13 @@ namespace GuiClr.ViewWindow
 {
     public class ExportJobNativeImpl : IDisposable
     {
-        private readonly List<IClip> m_clips;
+        private readonly List<ClipInfo> m_clips;
         private readonly ManualResetEvent m_resumed = new ManualResetEvent(true);
         private ExportParams m_params;
         private bool m_bStarted;
         private bool m_bStopped;
 
-        public ExportJobNativeImpl(List<IClip> clips)
+        public ExportJobNativeImpl(List<ClipInfo> clips)
         {
             m_clips = clips;
         }
