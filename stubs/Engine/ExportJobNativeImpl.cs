@@ -1,7 +1,8 @@
 // Stand-in for the native client engine's export job (the engine is a host program that is not
 // rebuilt here; see README): the native half of 018's GuiClr.ViewWindow.ExportJob. It takes the
 // job's parameters and clips and its start, stop, pause, resume and snapshot calls, keeps the job's
-// state and reports progress on its own thread, as the engine does. It decodes no video, so a started
+// state and runs on its own thread, reporting progress on the thread that started it (the GUI's, when
+// it has a synchronization context), as the engine does. It decodes no video, so a started
 // job finds no frames in its clips and ends with NoFrames; a job stopped before then ends with
 // ShuttingDown. It writes no file.
 using System;
@@ -18,6 +19,7 @@ namespace GuiClr.ViewWindow
         private readonly List<ClipInfo> m_clips;
         private readonly ManualResetEvent m_resumed = new ManualResetEvent(true);
         private ExportParams m_params;
+        private SynchronizationContext m_startContext;
         private bool m_bStarted;
         private bool m_bStopped;
 
@@ -49,6 +51,7 @@ namespace GuiClr.ViewWindow
 
             m_bStarted = true;
             m_bStopped = false;
+            m_startContext = SynchronizationContext.Current;
             new Thread(Run_) { IsBackground = true, Name = "Export job" }.Start();
         }
 
@@ -84,7 +87,15 @@ namespace GuiClr.ViewWindow
 
         private void Report_(ExportStatus status)
         {
-            ProgressChanged?.Invoke(new ExportProgress(0.0, 0, 0, status));
+            var progress = new ExportProgress(0.0, 0, 0, status);
+            if (m_startContext != null)
+            {
+                m_startContext.Post(_ => ProgressChanged?.Invoke(progress), null);
+            }
+            else
+            {
+                ProgressChanged?.Invoke(progress);
+            }
         }
     }
 }
