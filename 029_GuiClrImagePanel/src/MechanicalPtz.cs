@@ -50,6 +50,8 @@ namespace GuiClr.ImagePanel
    continuousZoom			= 0x02,
    discretePanTilt			= 0x04,
    discretePanTiltZoom	= 0x08,
+   PanTilt = continuousPanTilt, // 018 ImagePanelStartPanAction/StopPanAction: continuous pan at a fixed speed
+   Zoom = continuousZoom, // 018 ImagePanelStartZoomAction/StopZoomAction
   };
 
   #endregion

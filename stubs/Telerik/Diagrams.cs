@@ -92,6 +92,29 @@ namespace Telerik.Windows.Diagrams.Core
 
 namespace Telerik.Windows.Controls.Diagrams
 {
+    // In this namespace: 018's FocusAttentionView reaches it through its Diagrams using.
+    public class RadDiagramItem : ContentControl, IDiagramItem
+    {
+        public static readonly DependencyProperty PositionProperty =
+            DependencyProperty.Register(nameof(Position), typeof(Point), typeof(RadDiagramItem));
+
+        public Point Position
+        {
+            get => (Point)GetValue(PositionProperty);
+            set => SetValue(PositionProperty, value);
+        }
+
+        public Rect ActualBounds => new Rect(Position, new Size(ActualWidth, ActualHeight));
+
+        public bool IsEditable { get; set; } = true;
+        public bool IsDraggingEnabled { get; set; } = true;
+        public bool IsResizingEnabled { get; set; } = true;
+        public bool IsRotationEnabled { get; set; } = true;
+        public bool AllowDelete { get; set; } = true;
+        public bool AllowCopy { get; set; } = true;
+        public bool AllowCut { get; set; } = true;
+    }
+
     public enum CommonShapeType
     {
         RectangleShape,
@@ -192,28 +215,6 @@ namespace Telerik.Windows.Controls
 
     public class DiagramItemCollection : ObservableCollection<object>
     {
-    }
-
-    public class RadDiagramItem : ContentControl, IDiagramItem
-    {
-        public static readonly DependencyProperty PositionProperty =
-            DependencyProperty.Register(nameof(Position), typeof(Point), typeof(RadDiagramItem));
-
-        public Point Position
-        {
-            get => (Point)GetValue(PositionProperty);
-            set => SetValue(PositionProperty, value);
-        }
-
-        public Rect ActualBounds => new Rect(Position, new Size(ActualWidth, ActualHeight));
-
-        public bool IsEditable { get; set; } = true;
-        public bool IsDraggingEnabled { get; set; } = true;
-        public bool IsResizingEnabled { get; set; } = true;
-        public bool IsRotationEnabled { get; set; } = true;
-        public bool AllowDelete { get; set; } = true;
-        public bool AllowCopy { get; set; } = true;
-        public bool AllowCut { get; set; } = true;
     }
 
     public abstract class RadDiagramShapeBase : RadDiagramItem, IShape
