@@ -36,6 +36,18 @@ public struct GcHandleMapLoadPointer
 
 namespace CommonSystem
 {
+    /// <summary>
+    /// A point on a map as fractions (0..1) of the map image, the pair the map view's BitmapToMap
+    /// writes and MapToBitmap reads (020's CommonSystem/NativeFloatPair.cs declares the same block
+    /// with a copy through a hidden native name, and stays out).
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    public struct NativeFloatPair
+    {
+        public float nX;
+        public float nY;
+    }
+
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     public struct kj

@@ -16,6 +16,10 @@ namespace GuiClr
         public static int s_groupBoxBufferTopSmall;
         public static int s_groupBoxBufferBottomSmall;
         public static int s_tabPageHeaderHeight;
+        // Where a child panel draws its title (020's map view): inset from the left, height of the
+        // band above the bottom edge.
+        public static int s_titlePadding;
+        public static int s_titleHeight;
         public static int s_formBuffer;
         public static int s_formBufferLarge;
         public static System.Drawing.Size s_defaultButtonSize;
@@ -752,6 +756,8 @@ namespace GuiClr
             s_groupBoxBufferTopSmall = ScaleX(15);
             s_groupBoxBufferBottomSmall = ScaleX(7);
             s_tabPageHeaderHeight = ScaleX(25);
+            s_titlePadding = ScaleX(8);
+            s_titleHeight = ScaleX(25);
 
             s_formBuffer = ScaleX(10);
             s_formBufferLarge = ScaleX(20);

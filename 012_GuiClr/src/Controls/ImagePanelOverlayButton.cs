@@ -13,6 +13,10 @@ namespace GuiClr.Controls
         public static readonly DependencyProperty VectorColorProperty =
             DependencyProperty.Register("VectorColor", typeof(System.Windows.Media.Color), typeof(ImagePanelOverlayButton), new UIPropertyMetadata());
 
+        // The vector icon the button shows (020's map view sets it on its overlay buttons).
+        public static readonly DependencyProperty VectorSourceProperty =
+            DependencyProperty.Register("VectorSource", typeof(DrawingGroup), typeof(ImagePanelOverlayButton), new UIPropertyMetadata(null));
+
         static ImagePanelOverlayButton()
         {
             DefaultStyleKeyProperty.OverrideMetadata(typeof(ImagePanelOverlayButton),
@@ -36,6 +40,12 @@ namespace GuiClr.Controls
         {
             get { return (System.Windows.Media.Color)GetValue(VectorColorProperty); }
             set { SetValue(VectorColorProperty, value); }
+        }
+
+        public DrawingGroup VectorSource
+        {
+            get { return (DrawingGroup)GetValue(VectorSourceProperty); }
+            set { SetValue(VectorSourceProperty, value); }
         }
 
         protected override void OnMouseDown(System.Windows.Input.MouseButtonEventArgs e)

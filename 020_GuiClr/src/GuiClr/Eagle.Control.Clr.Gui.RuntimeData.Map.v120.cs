@@ -95,7 +95,9 @@ namespace GuiClr
       {
         // Read from the native map on every call, so it follows renames. Unlike Id, nothing is
         // cached here.
-        get { unsafe { return Owl.StringOps.StdStringToSystemString(Module1.ToStdString(Module1.GetMapName((std.cu*)m_pNative.op_MemberSelection()))); } }
+        // The native map is the engine's; this map keeps the name it loaded or was given (Map.cs).
+        get { return m_name ?? ""; }
+        set { m_name = value; }
       }
 
       ///////////////////////////////////////////////////////////////////////////
@@ -162,7 +164,7 @@ namespace GuiClr
           }
           finally
           {
-            m_pNative.Dispose();
+            m_pNative?.Dispose();
           }
         }
       }

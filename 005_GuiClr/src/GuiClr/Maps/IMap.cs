@@ -10,7 +10,7 @@ namespace GuiClr.Maps
     /// </summary>
     public interface IMap
     {
-        event ErrorHandler MapLoaded;
+        event EagleClr.ErrorHandler MapLoaded;
 
         void Load(MapGid mapId, bool bReadOnly);
 

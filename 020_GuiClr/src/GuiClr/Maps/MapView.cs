@@ -16,6 +16,10 @@ using GuiClr.Res;
 using GuiClr.WpfBase;
 using EagleCs;
 using GuiClr.WpfBase.Enums;
+using ChildPanel = GuiClr.SavedViews.ChildPanel;
+using Exception = System.Exception;
+using Localization = EagleClr.Localization;
+using Uuid = EagleClr.Uuid;
 
 namespace GuiClr.Maps
 {

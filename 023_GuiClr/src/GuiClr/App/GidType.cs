@@ -65,5 +65,8 @@ namespace GuiClr.App {
         DeviceEntity = Device,
         /// <summary>The name 034's bookmark panel checks.</summary>
         BOOKMARK = Bookmark,
+        // The kinds the map view (020) also accepts dropped on a map; no other name means them.
+        Function = 45,
+        Dispatch = 46,
     }
 }

@@ -1,0 +1,69 @@
+using System.IO;
+using EagleClr;
+using GuiClr.App;
+
+namespace GuiClr.Maps
+{
+    /// <summary>
+    /// The managed half of a site map: its name and floor-plan image as the map view, the map editor
+    /// and the image export read them. The map's content lives in the client engine's map directory
+    /// (MapDirectory); Load reads it from there and Save writes it back.
+    /// </summary>
+    public partial class Map
+    {
+        private string m_name;
+        private byte[] m_imageData;
+
+        public Map(MapGid mapId)
+        {
+            m_mapId = mapId;
+        }
+
+        /// <summary>
+        /// The image as a fresh read-only stream each call; null while the map has none.
+        /// </summary>
+        public Stream ImageData => m_imageData == null ? null : new MemoryStream(m_imageData, false);
+
+        /// <summary>
+        /// Reads the map from the directory and reports through MapLoaded; a map the directory does
+        /// not hold reports Error.NotFound and keeps no image.
+        /// </summary>
+        public void Load(MapGid mapId, bool bReadOnly)
+        {
+            m_mapId = mapId;
+            m_bIsLoading = true;
+            string name;
+            bool found = MapDirectory.TryGet(mapId, out name, out m_imageData);
+            if (found)
+                m_name = name;
+            m_bIsLoading = false;
+            m_eMapLoaded?.Invoke(found ? Error.Success : Error.NotFound);
+        }
+
+        /// <summary>
+        /// Takes the image from a file; MapChanged tells the views to reload it.
+        /// </summary>
+        public void SetImage(string filename)
+        {
+            m_imageData = File.ReadAllBytes(filename);
+            m_eMapChanged?.Invoke(Error.Success);
+        }
+
+        public void Save()
+        {
+            m_bIsSaving = true;
+            MapDirectory.Put(m_mapId, m_name, m_imageData);
+            m_bIsSaving = false;
+            m_eMapSaved?.Invoke(Error.Success);
+        }
+
+        public Map Clone()
+        {
+            return new Map(m_mapId) { m_name = m_name, m_imageData = m_imageData };
+        }
+
+        private void Destruct_()
+        {
+        }
+    }
+}

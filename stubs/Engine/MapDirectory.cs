@@ -1,0 +1,49 @@
+// Stand-in for the native client engine's map directory, the host behind 020's MapNativeImpl (the
+// engine is a host program that is not rebuilt here; see README). The engine kept each site map's
+// name and floor-plan image and stored the map on save; this stand-in keeps them in memory for the
+// session, so a map saved by the editor opens again in a map view until the client exits.
+using System.Collections.Generic;
+using GuiClr.App;
+
+namespace GuiClr.Maps
+{
+    internal static class MapDirectory
+    {
+        private sealed class Entry
+        {
+            public string Name;
+            public byte[] Image;
+        }
+
+        private static readonly Dictionary<string, Entry> s_maps = new Dictionary<string, Entry>();
+
+        public static bool TryGet(MapGid mapId, out string name, out byte[] image)
+        {
+            lock (s_maps)
+            {
+                Entry entry;
+                bool found = s_maps.TryGetValue(mapId.GidAsString, out entry);
+                name = found ? entry.Name : null;
+                image = found ? entry.Image : null;
+                return found;
+            }
+        }
+
+        public static void Put(MapGid mapId, string name, byte[] image)
+        {
+            lock (s_maps)
+                s_maps[mapId.GidAsString] = new Entry { Name = name, Image = image };
+        }
+    }
+}
+
+partial class Module1
+{
+    /// <summary>
+    /// Runs a remover the engine handed out, which detaches a native callback (020's
+    /// MapNativeOwner). This stand-in attaches no native callbacks, so there is nothing to detach.
+    /// </summary>
+    internal static unsafe void InvokeRemover(Eagle.Fn.Detail.FnRemover* remover)
+    {
+    }
+}
