@@ -696,7 +696,9 @@ namespace GuiClr.Controls
 			// The licensing dialogs' (021) plain acknowledgement.
 			Default = Ok,
 			// The directory setup page's (021) application-modal notice.
-			AppModal = Ok
+			AppModal = Ok,
+			// 020's map polygon editor.
+			ok = Ok
 		};
 
 		public enum Icon
@@ -718,6 +720,8 @@ namespace GuiClr.Controls
 			Important = Error,
 			// The names 021's setup pages use (and Question above).
 			WARNING = Warning,
+			// 020's map polygon editor.
+			warning = Warning,
 			NONE = None,
 			ERROR = Error,
 			s_error = Error

@@ -14,6 +14,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using static Module1;
 using Point = System.Drawing.Point;
+using Localization = Owl.Localization;
 
 namespace @GuiClr.Maps
 {

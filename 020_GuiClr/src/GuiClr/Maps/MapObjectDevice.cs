@@ -93,6 +93,13 @@ namespace GuiClr.Maps
         public DeviceType_t DeviceType
         {
             get { return m_deviceType; }
+            // The map editor's camera icon choice (005).
+            set
+            {
+                m_deviceType = value;
+                UpdateImage_();
+                View_.SetEdited();
+            }
         }
 
         /// <summary>

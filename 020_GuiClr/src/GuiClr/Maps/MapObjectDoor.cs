@@ -16,6 +16,13 @@ namespace GuiClr.Maps
         private DrawingGroup m_pVector = null;
         private readonly Owl.NativeDoorHandle m_pNativeDoorObject;
 
+        public MapObjectDoor(MapView pView)
+            : base(pView)
+        {
+            m_pNativeDoorObject = new Owl.NativeDoorHandle();
+            LoadVectorSources_();
+        }
+
 		/// <summary>
 		/// Call a class destructor if we know we're in finalizer thread.
 		/// </summary>

@@ -18,6 +18,19 @@ namespace GuiClr.Maps
         private DrawingGroup m_pVector = null;        
         private readonly Owl.NativeMapHandle m_pNativeMapObject;
 
+        /// <summary>
+        /// A linked map in a read-only view reports to the alarm tracker, which flashes it while
+        /// the map it opens has a device in alarm.
+        /// </summary>
+        public MapObjectMap(MapView pView)
+            : base(pView)
+        {
+            m_pNativeMapObject = new Owl.NativeMapHandle();
+            LoadVectorSources_();
+            if (pView.ReadOnly)
+                MapAlarmTracker.Instance?.AddMap(this);
+        }
+
 		/// <summary>
 		/// Call a class destructor if we know we're in finalizer thread.
 		/// </summary>

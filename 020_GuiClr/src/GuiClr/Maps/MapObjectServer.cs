@@ -21,6 +21,11 @@ namespace GuiClr.Maps {
         // Native server object
         private readonly NativeServerHandle mr_NativeServerObject;
     #region Construction
+        public MapObjectServer(MapView pView)
+            : base(pView) {
+            mr_NativeServerObject = new NativeServerHandle();
+            GuiManager.Instance.SystemCatalog.ServerInfoListChanged += OnNewServerList_;
+        }
     #endregion
     #region Destruction
         ///---------------------------------------------------------------------
@@ -52,7 +57,7 @@ namespace GuiClr.Maps {
         /// currently has no effect on this item.
         /// </summary>
         private void OnNewServerList_(
-                IEnumerable<ServerInfo> pAddedServers,
+                IEnumerable<IServerInfo> pAddedServers,
                 IEnumerable<ServerGid> pRemovedServers) {
         }
 
