@@ -162,6 +162,8 @@ namespace GuiClr.App.Enums
         IdentityWatchlist = FaceWatchList,
         // The names 029's digital PTZ and bounding box menu use; analytics has a value of its own.
         IntelligentFindCategory = AppearanceSearch,
-        Analytics = 27
+        Analytics = 27,
+        // The map editor and map image export (005).
+        Map = Maps
     }
 }

@@ -6,6 +6,7 @@ using GuiClr.App.Enums;
 using GuiClr.Controls;
 using GuiClr.Res;
 using GuiClr.WpfBase.Enums;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Maps
 {

@@ -11,6 +11,7 @@ using GuiClr.App;
 using GuiClr.Controls;
 using GuiClr.Forms;
 using GuiClr.Utils;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Maps
 {

@@ -74,7 +74,7 @@ namespace GuiClr.Maps
             {
                 if (type != ClickableAreaType_t.iconAndLabel && (bounds.Width <= 0 || bounds.Height <= 0))
                     bounds = new Rectangle(bounds.X - 50, bounds.Y - 50, 100, 100);
-                m_pChild.Label = Label;
+                m_pChild.Label = m_bShowLabel ? Label : "";
                 m_pChild.Size = Size;
                 m_pChild.Colour = Colour;
                 m_pChild.Hot = Hot;
@@ -97,10 +97,29 @@ namespace GuiClr.Maps
             View_.Invalidate(false);
         }
 
+        private bool m_bShowLabel = true;
+
+        /// <summary>
+        /// Whether the geometry child draws the label (the editor's "show label").
+        /// </summary>
+        public bool ShowLabel
+        {
+            get { return m_bShowLabel; }
+            set
+            {
+                if (m_bShowLabel != value)
+                {
+                    m_bShowLabel = value;
+                    UpdateLabel_();
+                    View_.SetEdited();
+                }
+            }
+        }
+
         private void UpdateLabel_()
         {
             if (m_pChild != null)
-                m_pChild.Label = Label;
+                m_pChild.Label = m_bShowLabel ? Label : "";
         }
 
         private void UpdateSize_()

@@ -11,16 +11,19 @@ namespace GuiClr.Maps
     /// </summary>
     public partial class MapObjectDevice
     {
+        private readonly DeviceGid m_id;
         private bool m_bIsMouseOver;
         private bool m_bShowViewCone;
+        private System.Windows.Rect m_rectRoi = new System.Windows.Rect(0.0, 0.0, 1.0, 1.0);
 
         /// <summary>
         /// A device in a read-only view reports to the alarm tracker, which flashes it while its
         /// camera is in alarm; hovering it for half a second shows a preview of its picture.
         /// </summary>
-        public MapObjectDevice(MapView pView)
+        public MapObjectDevice(MapView pView, DeviceGid id)
             : base(pView)
         {
+            m_id = id;
             m_pNativeDeviceObject = new Owl.NativeHandleWrapper();
             m_mouseOverTimer = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(500) };
             m_mouseOverTimer.Tick += OnMouseOverTimerElapsed_;
@@ -40,6 +43,28 @@ namespace GuiClr.Maps
             SetHandlePositions_();
             if (pView.ReadOnly)
                 MapAlarmTracker.Instance?.AddDevice(this);
+        }
+
+        /// <summary>
+        /// The camera the object stands for.
+        /// </summary>
+        public DeviceGid Id
+        {
+            get { return m_id; }
+        }
+
+        /// <summary>
+        /// The part of the camera's picture the map shows for it (fractions of the frame, the whole
+        /// frame by default); the preview asks for this part.
+        /// </summary>
+        public System.Windows.Rect RectROI
+        {
+            get { return m_rectRoi; }
+            set
+            {
+                m_rectRoi = value;
+                View_.SetEdited();
+            }
         }
 
         /// <summary>
@@ -88,7 +113,7 @@ namespace GuiClr.Maps
         {
             m_mouseOverTimer.Stop();
             if (m_bIsMouseOver)
-                SetupDevicePreviewPopup_(m_pPreviewPopup, null, BoundingRectangle, new System.Windows.Rect(0.0, 0.0, 1.0, 1.0), true);
+                SetupDevicePreviewPopup_(m_pPreviewPopup, null, BoundingRectangle, m_rectRoi, true);
         }
     }
 }

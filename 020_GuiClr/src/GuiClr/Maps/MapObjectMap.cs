@@ -19,12 +19,18 @@ namespace GuiClr.Maps
         private readonly Owl.NativeMapHandle m_pNativeMapObject;
 
         /// <summary>
+        /// The map the object opens.
+        /// </summary>
+        public GuiClr.App.MapGid Id { get; }
+
+        /// <summary>
         /// A linked map in a read-only view reports to the alarm tracker, which flashes it while
         /// the map it opens has a device in alarm.
         /// </summary>
-        public MapObjectMap(MapView pView)
+        public MapObjectMap(MapView pView, GuiClr.App.MapGid id)
             : base(pView)
         {
+            Id = id;
             m_pNativeMapObject = new Owl.NativeMapHandle();
             LoadVectorSources_();
             if (pView.ReadOnly)

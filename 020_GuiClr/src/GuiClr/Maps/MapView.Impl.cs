@@ -56,6 +56,25 @@ namespace GuiClr.Maps
         }
 
         /// <summary>
+        /// Takes an object off the map (the editor's delete): it is unselected, disposed, and the
+        /// map is marked edited.
+        /// </summary>
+        public void RemoveObject(MapObject pObject)
+        {
+            if (pObject == null || !m_objects.Remove(pObject))
+                return;
+            if (m_pSelectedObject == pObject)
+                SelectObject_(null);
+            if (m_pHotObject == pObject)
+                m_pHotObject = null;
+            if (m_pCaptureObject == pObject)
+                EndCapture();
+            Module1.DisposeMapObject(ref pObject);
+            SetEdited();
+            Invalidate(true);
+        }
+
+        /// <summary>
         /// Decodes the image; data that is missing or does not decode shows the default image.
         /// </summary>
         private void LoadImage_(Stream imageData)

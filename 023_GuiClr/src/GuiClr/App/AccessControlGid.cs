@@ -13,6 +13,14 @@ namespace GuiClr.App
 
         }
 
+        /// <summary>
+        /// The door as a plain id (019's map door menu looks links up and adds the door to a view by it).
+        /// </summary>
+        public Gid ToGid()
+        {
+            return this;
+        }
+
         public override GidType Type
         {
             get

@@ -28,6 +28,10 @@ namespace GuiClr.App
         InProgress = Assigned,
         ALARM_Assigned = Assigned,
         ALARM_Purged = Purged,
-        Deleted = Purged
+        Deleted = Purged,
+        // The map alarm tracker's (005) names: an alarm that starts video for everyone (active)
+        // and one a user has taken up (assigned), which flashes only for that user.
+        StartVideoCommand = Active,
+        StartUI = Assigned
     }
 }

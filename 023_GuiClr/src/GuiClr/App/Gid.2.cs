@@ -1436,6 +1436,11 @@ namespace GuiClr.App
         } 
 
         /// <summary>
+        /// The link's segment in a directory path ("/Setup/Links/Active/<uuid>", 019 LinksManager).
+        /// </summary>
+        public string PathString => GidAsString;
+
+        /// <summary>
         /// A new id. Ids here are plain 16-byte uuids with no parent part (see Module1.Ids.cs), so a
         /// new one is a fresh random uuid; the cluster adds nothing to it.
         /// </summary>

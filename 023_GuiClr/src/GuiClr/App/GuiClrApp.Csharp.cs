@@ -1281,7 +1281,10 @@ namespace GuiClr.App
         // encryption mode have no cap here and take values the enum leaves free.
         Exchange132_UnifiedAnalyticsEnabled = AnalyticsFeaturesUnification,
         EncryptedConnections = 77,
-        EncryptionMode = 78
+        EncryptionMode = 78,
+        // The map editor (005) offers a map's location only with a server that has this cap; no
+        // other name means it.
+        eFeatureByReference = 79
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
