@@ -1,6 +1,6 @@
 // Stand-in for the native client engine's map directory, the host behind 020's MapNativeImpl (the
 // engine is a host program that is not rebuilt here; see README). The engine kept each site map's
-// name and floor-plan image and stored the map on save; this stand-in keeps them in memory for the
+// name, floor-plan image and placed objects and stored the map on save; this stand-in keeps them in memory for the
 // session, so a map saved by the editor opens again in a map view until the client exits.
 using System.Collections.Generic;
 using GuiClr.App;
@@ -13,11 +13,12 @@ namespace GuiClr.Maps
         {
             public string Name;
             public byte[] Image;
+            public List<Map.PlacedObject> Objects;
         }
 
         private static readonly Dictionary<string, Entry> s_maps = new Dictionary<string, Entry>();
 
-        public static bool TryGet(MapGid mapId, out string name, out byte[] image)
+        public static bool TryGet(MapGid mapId, out string name, out byte[] image, out List<Map.PlacedObject> objects)
         {
             lock (s_maps)
             {
@@ -25,14 +26,15 @@ namespace GuiClr.Maps
                 bool found = s_maps.TryGetValue(mapId.GidAsString, out entry);
                 name = found ? entry.Name : null;
                 image = found ? entry.Image : null;
+                objects = found ? new List<Map.PlacedObject>(entry.Objects) : new List<Map.PlacedObject>();
                 return found;
             }
         }
 
-        public static void Put(MapGid mapId, string name, byte[] image)
+        public static void Put(MapGid mapId, string name, byte[] image, IEnumerable<Map.PlacedObject> objects)
         {
             lock (s_maps)
-                s_maps[mapId.GidAsString] = new Entry { Name = name, Image = image };
+                s_maps[mapId.GidAsString] = new Entry { Name = name, Image = image, Objects = new List<Map.PlacedObject>(objects) };
         }
     }
 }

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using EagleClr;
 using GuiClr.App;
 
@@ -13,6 +15,37 @@ namespace GuiClr.Maps
     {
         private string m_name;
         private byte[] m_imageData;
+        private List<PlacedObject> m_objects = new List<PlacedObject>();
+
+        /// <summary>
+        /// What stands on the map: a camera or a linked map, where (fractions of the image) and
+        /// under which label.
+        /// </summary>
+        public sealed class PlacedObject
+        {
+            public PlacedObject(Gid id, float x, float y, string label)
+            {
+                Id = id;
+                X = x;
+                Y = y;
+                Label = label;
+            }
+
+            public Gid Id { get; }
+            public float X { get; }
+            public float Y { get; }
+            public string Label { get; }
+        }
+
+        public IReadOnlyList<PlacedObject> Objects => m_objects;
+
+        /// <summary>
+        /// The map view hands its objects over after each edit, so Save stores them.
+        /// </summary>
+        public void SetObjects(IEnumerable<PlacedObject> objects)
+        {
+            m_objects = objects.ToList();
+        }
 
         public Map(MapGid mapId)
         {
@@ -33,9 +66,13 @@ namespace GuiClr.Maps
             m_mapId = mapId;
             m_bIsLoading = true;
             string name;
-            bool found = MapDirectory.TryGet(mapId, out name, out m_imageData);
+            List<PlacedObject> objects;
+            bool found = MapDirectory.TryGet(mapId, out name, out m_imageData, out objects);
             if (found)
+            {
                 m_name = name;
+                m_objects = objects;
+            }
             m_bIsLoading = false;
             m_eMapLoaded?.Invoke(found ? Error.Success : Error.NotFound);
         }
@@ -52,14 +89,14 @@ namespace GuiClr.Maps
         public void Save()
         {
             m_bIsSaving = true;
-            MapDirectory.Put(m_mapId, m_name, m_imageData);
+            MapDirectory.Put(m_mapId, m_name, m_imageData, m_objects);
             m_bIsSaving = false;
             m_eMapSaved?.Invoke(Error.Success);
         }
 
         public Map Clone()
         {
-            return new Map(m_mapId) { m_name = m_name, m_imageData = m_imageData };
+            return new Map(m_mapId) { m_name = m_name, m_imageData = m_imageData, m_objects = m_objects.ToList() };
         }
 
         private void Destruct_()

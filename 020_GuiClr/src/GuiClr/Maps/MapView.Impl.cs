@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
@@ -38,6 +40,7 @@ namespace GuiClr.Maps
             m_mapOpenRoi = PanelRoi.TotalArea();
             ResetZoom_();
             Construct_();
+            Edited += StoreObjects_;
         }
 
         /// <summary>
@@ -106,7 +109,7 @@ namespace GuiClr.Maps
         }
 
         /// <summary>
-        /// The old objects go; the map's objects are those its engine map holds.
+        /// The old objects go and the map's placed objects are built again on the (new) image.
         /// </summary>
         private void RecreateMapObjects_()
         {
@@ -120,8 +123,99 @@ namespace GuiClr.Maps
             m_pCaptureObject = null;
             m_pSelectedObject = null;
             ResetDataTrackingVariables_();
+            if (m_pMap != null)
+            {
+                foreach (Map.PlacedObject placed in m_pMap.Objects)
+                {
+                    unsafe
+                    {
+                        CommonSystem.NativeFloatPair fraction = new CommonSystem.NativeFloatPair { nX = placed.X, nY = placed.Y };
+                        PlaceObject_(placed.Id, MapToBitmap(&fraction), placed.Label);
+                    }
+                }
+            }
             if (m_bReadOnly)
                 RecordMapLoadedAnalyticsData_();
+        }
+
+        /// <summary>
+        /// Puts a camera or a linked map on the map at a bitmap point; other kinds of id have no
+        /// map object.
+        /// </summary>
+        private MapObjectClickableArea PlaceObject_(Gid id, System.Drawing.Point location, string label)
+        {
+            MapObjectClickableArea pObject;
+            if (id is DeviceGid)
+            {
+                pObject = new MapObjectDevice(this, (DeviceGid)id);
+                m_deviceCount++;
+            }
+            else if (id is MapGid)
+            {
+                pObject = new MapObjectMap(this, (MapGid)id);
+                m_linkedMapCount++;
+            }
+            else
+            {
+                return null;
+            }
+            pObject.Label = label;
+            pObject.Location = location;
+            m_objects.Add(pObject);
+            return pObject;
+        }
+
+        /// <summary>
+        /// Hands the objects to the map after each edit, so saving the map stores them.
+        /// </summary>
+        private void StoreObjects_()
+        {
+            if (m_pMap == null || m_pImage == null)
+                return;
+            List<Map.PlacedObject> placed = new List<Map.PlacedObject>();
+            foreach (MapObject o in m_objects)
+            {
+                Gid id = (o as MapObjectDevice)?.Id ?? (Gid)(o as MapObjectMap)?.Id;
+                if (id == null)
+                    continue;
+                System.Drawing.Point location = o.Location;
+                unsafe
+                {
+                    CommonSystem.NativeFloatPair fraction;
+                    BitmapToMap(&fraction, ref location);
+                    placed.Add(new Map.PlacedObject(id, fraction.nX, fraction.nY, o.Label));
+                }
+            }
+            m_pMap.SetObjects(placed);
+        }
+
+        /// <summary>
+        /// Cameras and maps dropped on an editable map are placed where they are dropped, named as
+        /// the system catalog names them.
+        /// </summary>
+        protected override void OnDrop(DragEventArgs e)
+        {
+            base.OnDrop(e);
+            if (!HasMap || m_bReadOnly || !e.Data.GetDataPresent(typeof(ClientRefObjects)))
+                return;
+            ClientRefObjects refObjs = e.Data.GetData(typeof(ClientRefObjects)) as ClientRefObjects;
+            System.Drawing.Point ptDlg = WPFToWinFormsPoint_(e.GetPosition(this));
+            System.Drawing.Point ptBmp = ClientToBitmap(ref ptDlg);
+            bool bPlaced = false;
+            foreach (ClientRefObject refObject in refObjs.objects)
+            {
+                Gid id = refObject.pId;
+                ISystemCatalog catalog = GuiManager.Instance.SystemCatalog;
+                string label = (id is DeviceGid) ? catalog.GetEntity((DeviceGid)id)?.Name
+                    : (id is MapGid) ? catalog.GetMap((MapGid)id)?.Name : null;
+                bPlaced |= PlaceObject_(id, ptBmp, label) != null;
+            }
+            if (bPlaced)
+            {
+                e.Handled = true;
+                SetEdited();
+                Invalidate(true);
+            }
         }
 
         /// <summary>
