@@ -46,6 +46,17 @@ namespace GuiClr.Maps
         }
 
         /// <summary>
+        /// In a read-only view a click on a flashing camera acknowledges its first alarm through
+        /// the alarm tracker.
+        /// </summary>
+        public override bool OnMouseClick(ref Point point)
+        {
+            if (View_.ReadOnly && Flashing && MapAlarmTracker.Instance != null)
+                return MapAlarmTracker.Instance.Activate(this, View_);
+            return base.OnMouseClick(ref point);
+        }
+
+        /// <summary>
         /// The camera the object stands for.
         /// </summary>
         public DeviceGid Id

@@ -24,6 +24,18 @@ namespace GuiClr.Maps
         public GuiClr.App.MapGid Id { get; }
 
         /// <summary>
+        /// In a read-only view a click opens the linked map in its place (the view's back button
+        /// returns to this one).
+        /// </summary>
+        public override bool OnMouseClick(ref System.Drawing.Point point)
+        {
+            if (!View_.ReadOnly)
+                return base.OnMouseClick(ref point);
+            View_.OpenMap(Id, GuiClr.SavedViews.PanelRoi.TotalArea());
+            return true;
+        }
+
+        /// <summary>
         /// A linked map in a read-only view reports to the alarm tracker, which flashes it while
         /// the map it opens has a device in alarm.
         /// </summary>
