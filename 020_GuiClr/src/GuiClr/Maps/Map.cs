@@ -18,7 +18,7 @@ namespace GuiClr.Maps
         private List<PlacedObject> m_objects = new List<PlacedObject>();
 
         /// <summary>
-        /// What stands on the map: a camera or a linked map, where (fractions of the image) and
+        /// What stands on the map: a camera, a linked map or a door, where (fractions of the image) and
         /// under which label.
         /// </summary>
         public sealed class PlacedObject

@@ -16,11 +16,28 @@ namespace GuiClr.Maps
         private DrawingGroup m_pVector = null;
         private readonly Owl.NativeDoorHandle m_pNativeDoorObject;
 
-        public MapObjectDoor(MapView pView)
+        public MapObjectDoor(MapView pView, AccessControlGid id)
             : base(pView)
         {
+            Id = id;
             m_pNativeDoorObject = new Owl.NativeDoorHandle();
             LoadVectorSources_();
+        }
+
+        /// <summary>
+        /// The door the object stands for.
+        /// </summary>
+        public AccessControlGid Id { get; }
+
+        /// <summary>
+        /// In a read-only view the door's menu opens (its linked cameras, add to view).
+        /// </summary>
+        public override bool OnContextMenu(ref System.Drawing.Point point)
+        {
+            if (!View_.ReadOnly)
+                return base.OnContextMenu(ref point);
+            new MapDoorContextMenu(Id);
+            return true;
         }
 
 		/// <summary>

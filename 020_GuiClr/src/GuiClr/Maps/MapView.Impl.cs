@@ -139,8 +139,8 @@ namespace GuiClr.Maps
         }
 
         /// <summary>
-        /// Puts a camera or a linked map on the map at a bitmap point; other kinds of id have no
-        /// map object.
+        /// Puts a camera, a linked map or a door on the map at a bitmap point; other kinds of id have
+        /// no map object.
         /// </summary>
         private MapObjectClickableArea PlaceObject_(Gid id, System.Drawing.Point location, string label)
         {
@@ -154,6 +154,11 @@ namespace GuiClr.Maps
             {
                 pObject = new MapObjectMap(this, (MapGid)id);
                 m_linkedMapCount++;
+            }
+            else if (id is AccessControlGid)
+            {
+                pObject = new MapObjectDoor(this, (AccessControlGid)id);
+                m_doorCount++;
             }
             else
             {
@@ -175,7 +180,7 @@ namespace GuiClr.Maps
             List<Map.PlacedObject> placed = new List<Map.PlacedObject>();
             foreach (MapObject o in m_objects)
             {
-                Gid id = (o as MapObjectDevice)?.Id ?? (Gid)(o as MapObjectMap)?.Id;
+                Gid id = (o as MapObjectDevice)?.Id ?? (Gid)(o as MapObjectMap)?.Id ?? (o as MapObjectDoor)?.Id;
                 if (id == null)
                     continue;
                 System.Drawing.Point location = o.Location;
@@ -190,7 +195,7 @@ namespace GuiClr.Maps
         }
 
         /// <summary>
-        /// Cameras and maps dropped on an editable map are placed where they are dropped, named as
+        /// Cameras, maps and doors dropped on an editable map are placed where they are dropped, named as
         /// the system catalog names them.
         /// </summary>
         protected override void OnDrop(DragEventArgs e)
