@@ -107,6 +107,15 @@ namespace EagleCs
             }
         }
 
+        /// <summary>
+        /// Whether the time lies in the range, both ends included (034's searches keep the sources
+        /// and selections that fall in their period).
+        /// </summary>
+        public bool ContainsTime(DateTime time)
+        {
+            return (time >= m_startTime && time <= m_endTime);
+        }
+
         public bool IsEmpty
         {
             get

@@ -82,6 +82,12 @@ namespace GuiClr.App
         }
 
         /// <summary>
+        /// The description popup the searches share (034's SearchBase clears it before bookmarking
+        /// results).
+        /// </summary>
+        public GuiClr.Search.ModifyDescriptionPopup ModifyDescriptionPopup { get; } = new GuiClr.Search.ModifyDescriptionPopup();
+
+        /// <summary>
         /// This and the other fields created in OnInitialize_ stay null until base initialization
         /// has succeeded.
         /// </summary>

@@ -20,6 +20,16 @@ namespace GuiClr.App
     Normal,
     SingleClipPlayback,
     StarredClipPlayback,
+    // The names 034's search tasks and playback preview use: a queue of starred clips, one
+    // thumbnail's clip; managed, static and the preview's own modes have values of their own.
+    Default = Normal,
+    ClipsQueuedPlayback = StarredClipPlayback,
+    Playback = StarredClipPlayback,
+    Thumbnail = SingleClipPlayback,
+    ManagedPlayback = 3,
+    Static = 4,
+    Continuous = 5,
+    DisplayTime = 6
   }
 
   /// <summary>
@@ -48,9 +58,9 @@ namespace GuiClr.App
     IWindowTimeline WindowTimeline { set; }
     /// <summary>
     /// The type argument records how the time was set, and bEnsureVisible keeps the new time inside
-    /// the visible view.
+    /// the visible view. 034's searches jump to a result with the time alone, or with its type.
     /// </summary>
-    void SetCurrentTime(DateTime time, SetTimeType type, bool bEnsureVisible);
+    void SetCurrentTime(DateTime time, SetTimeType type = SetTimeType.Default, bool bEnsureVisible = true);
     /// <summary>
     /// Jumps to the next or previous event on the given device.
     /// </summary>

@@ -11,6 +11,11 @@ namespace GuiClr.App
     IdleWithoutResults,
     IdleWithResults,
     SearchError,
+    // The names 034's SearchBase reports (AwaitingQuery when results are shown).
+    Working = Searching,
+    Error = SearchError,
+    AwaitingQuery = IdleWithResults,
+    NoResults = IdleWithoutResults
   }
 
   public enum SearchGroupType
@@ -25,6 +30,12 @@ namespace GuiClr.App
     None,
     Relevance,
     Device,
+    // The names 034's search tasks and providers group by; results in time order are not grouped.
+    ByRelevance = Relevance,
+    ByDevice = Device,
+    ThumbnailGroupByDevice = Device,
+    ThumbnailGroupByPerson = Relevance,
+    Time = None
   }
 
   public enum SearchTimeRangeType

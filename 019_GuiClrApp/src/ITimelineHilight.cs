@@ -23,6 +23,9 @@ namespace GuiClr.App
     general,
     live,
     playback,
+    // The names 034's search tasks mark a device active under.
+    Device = general,
+    DeviceReport = general
   }
 
   // This sort order is significant, and is from highest precendence (first) to lowest precedence (last)
@@ -79,10 +82,12 @@ namespace GuiClr.App
   {
     TimeRange Range { get; }
     TimeRange View { get; set; }
-    void SetView(TimeRange range, bool bZoom);
+    // 034's searches call it with the range alone: no zoom.
+    void SetView(TimeRange range, bool bZoom = false);
 
     TimeRange? Selection { get; set; }
-    void SetSelection(TimeRange? range, bool bZoom);
+    // 034's searches call it with the range alone: as the Selection setter, with zoom.
+    void SetSelection(TimeRange? range, bool bZoom = true);
     TimeRange? DefaultSelection { get; }
     event NullableTimeRangeHandler SelectionChanged;
     event NullableTimeRangeHandler ViewChanged;
@@ -102,7 +107,7 @@ namespace GuiClr.App
     void AddBookmark(TimeRange timeRange, IEnumerable<DeviceGid> devices);
     void EditBookmark(BookmarkGid id);
 
-    void SetHilight(ITimelineHilight hilight, bool bZoom);
+    void SetHilight(ITimelineHilight hilight, bool bZoom = false);
     void SetMarkers(IEnumerable<BaseMarker> markers);
 
     bool IsScrubbing { get; }

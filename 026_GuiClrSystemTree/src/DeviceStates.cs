@@ -23,5 +23,19 @@ namespace GuiClr.SystemTree
         facetSearch = 0x000100,
         error = 0x00200,
         all = 0x00FFF,
+        // The states 034's search tasks show: recorded data, connected, disconnected and disabled as
+        // named; deleted and archived take the free bits inside all, the other states bits of their own.
+        HasEvents = recordedData,
+        Online = connected,
+        Offline = disconnected,
+        Disabled = disabled,
+        DELETED = 0x00400,
+        ARCHIVED = 0x00800,
+        NotRegistered = 0x01000,
+        Unconfigured = 0x02000,
+        ConfigPending = 0x04000,
+        NotManaged = 0x08000,
+        Unloaded = 0x10000,
+        Unknown = 0x20000
     };
 }

@@ -66,6 +66,11 @@ namespace GuiClr.SystemTree {
         accessControlSubpanel = 0x10000,
         accessControlInput = 0x20000,
         all = 0xFFFF,
+        // The names 034's search tasks pick their tree's entities by: the video domain's cameras, the
+        // access-control root and its door devices.
+        VIDEO_DOMAIN = camera,
+        AccessControlRoot = accessControlRoot,
+        AccessControlDevice = door
     }
 
     public delegate void GidHandler(Gid gid);

@@ -405,6 +405,11 @@ namespace GuiClr.SystemTree
         /// Combined logical view of clusters, devices and access-control doors.
         /// </summary>
         CompleteLogical = 7,
+        // The views 034's device pickers open: the search's and the default picker's logical view, the
+        // identity search's logical view with the doors.
+        SearchSystem = Logical,
+        Optimized = Logical,
+        IdentitySearch = CompleteLogical
     }
 
     public delegate void TextSourceAndBoolHandler(TextSourceGid tsId, bool bParam);

@@ -279,7 +279,9 @@ namespace GuiClr.Audit {
     Device = 4,
     VideoStartTime = 5,
     VideoEndTime = 6,
-    ClientName = 7
+    ClientName = 7,
+    // The name 034's door event search sorts by.
+    TimeStamp = Time
   }
 }
 namespace GuiClr.Audit {
@@ -593,7 +595,19 @@ namespace GuiClr.Audit {
     /// number of possible values 0..65535, which suits a table indexed directly by event value.
     /// </summary>
     Max = 65535,
-    __eventSize = 65536
+    __eventSize = 65536,
+    // The door events 034's identity search asks for: each denial reason is the door's access-denied
+    // event (the reason is in its details), each grant the access-granted one.
+    ACSDenialNoEntryAllowed = AccessControlDoorAccessDenied,
+    ACSDenialNoReEntryAllowed = AccessControlDoorAccessDenied,
+    ACSDenialOutsideAccessHours = AccessControlDoorAccessDenied,
+    ACSTimedEventAccessDenied = AccessControlDoorAccessDenied,
+    ACSDenialExitRequired = AccessControlDoorAccessDenied,
+    ACSDenialCardExpired = AccessControlDoorAccessDenied,
+    ACSDenialPinRejected = AccessControlDoorAccessDenied,
+    ACSTimedEventAccessGranted = AccessControlDoorAccessGranted,
+    ACSAccessGranted = AccessControlDoorAccessGranted,
+    ACSLockdownGrant = AccessControlDoorAccessGranted
   }
 }
 namespace GuiClr.Audit {

@@ -103,6 +103,12 @@ namespace GuiClr.Search
 		public DateTime EndTime { get; set; }
 
 		/// <summary>
+		/// The time of the first source appearance (AppearanceSourceTimespanSorter orders searches
+		/// by how far their start lies from it).
+		/// </summary>
+		public DateTime TimeStamp => SearchSources.First().TimeStamp;
+
+		/// <summary>
 		/// The minimum confidence that was specified in this search.
 		/// </summary>
 		public float MinimumConfidence { get; set; }

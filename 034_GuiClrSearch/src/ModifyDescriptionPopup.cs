@@ -40,6 +40,17 @@ namespace GuiClr.Search
             }
         }
 
+        /// <summary>
+        /// Back to the state a new popup has: closed, with both commands enabled (a search clears it
+        /// before bookmarking its results).
+        /// </summary>
+        public void ClearToDefaults()
+        {
+            IsOpen = false;
+            m_updateCommand.Enabled = true;
+            m_closeCommand.Enabled = true;
+        }
+
         #region Popup Buttons
 
         public ICommand CloseCommand => m_closeCommand;

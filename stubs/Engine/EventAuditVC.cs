@@ -12,12 +12,18 @@ namespace GuiClr.Audit
     public class EventAuditVC : IDisposable
     {
         private readonly List<VideoAccessEvent> m_events = new List<VideoAccessEvent>();
+        private readonly List<DoorEvent> m_doorEvents = new List<DoorEvent>();
         private int m_refCount;
         private bool m_isQuerying;
 
         public event GuiClr.BoolHandler QueryingChanged;
         public event GuiClr.VoidHandler EventCountChanged;
         public event GuiClr.VoidHandler ViewedEventsChanged;
+        /// <summary>
+        /// A query the engine could not run (034's door event search hears it); this stand-in
+        /// runs every query.
+        /// </summary>
+        public event GuiClr.SysStringHandler Error;
 
         public IEnumerable<EventType> FilteredTypes { get; set; }
         public IEnumerable<Gid> FilteredObjects { get; set; }
@@ -31,7 +37,7 @@ namespace GuiClr.Audit
 
         public uint EventCount
         {
-            get { return (uint)m_events.Count; }
+            get { return (uint)(m_events.Count + m_doorEvents.Count); }
         }
 
         public int IncreaseRefCount()
@@ -48,6 +54,7 @@ namespace GuiClr.Audit
         public void Clear()
         {
             m_events.Clear();
+            m_doorEvents.Clear();
             RaiseVoid_(EventCountChanged);
         }
 
@@ -61,6 +68,7 @@ namespace GuiClr.Audit
                 throw new ObjectDisposedException(GetType().Name);
             SetQuerying_(true);
             m_events.Clear();
+            m_doorEvents.Clear();
             RaiseVoid_(EventCountChanged);
             SetQuerying_(false);
         }
@@ -97,6 +105,18 @@ namespace GuiClr.Audit
             return result;
         }
 
+        /// <summary>
+        /// The door events (034's identity search) from first to last, both inclusive, clipped to
+        /// what the query found.
+        /// </summary>
+        public List<DoorEvent> GetDoorEvents(uint first, uint last)
+        {
+            var result = new List<DoorEvent>();
+            for (long i = first; i <= last && i < m_doorEvents.Count; i++)
+                result.Add(m_doorEvents[(int)i]);
+            return result;
+        }
+
         public void Dispose()
         {
             Disposed = true;
@@ -115,5 +135,21 @@ namespace GuiClr.Audit
             if (handler != null)
                 handler();
         }
+    }
+
+    /// <summary>
+    /// One door access event as the engine reports it: the door, the cardholder, the time and
+    /// whether access was granted.
+    /// </summary>
+    public class DoorEvent
+    {
+        public AccessControlGid DoorId { get; set; }
+        public AccessControlGid UserId { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+        public DateTime Timestamp { get; set; }
+        public string CardNumber { get; set; }
+        public string EventDetails { get; set; }
+        public bool WasAccessGranted { get; set; }
     }
 }

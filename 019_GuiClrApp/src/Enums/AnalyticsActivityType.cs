@@ -34,6 +34,8 @@ namespace GuiClr.App.Enums
         ObjectsTooClose,
         PersonAbnormallyLowTemperature,
         PersonElevatedTemperature,
-        PersonNormalTemperature
+        PersonNormalTemperature,
+        // The campus person-on-person activity 034's event search highlights.
+        Campus_PersonOnPerson
     };
 };

@@ -17,6 +17,16 @@ namespace GuiClr.App.Enums
         uploadedImage   = 3,
         // The names 029's bounding box menu uses.
         People = person,
-        Vehicles = vehicle
+        Vehicles = vehicle,
+        // The modes 034's appearance and identity tasks name: a vehicle search, the identity search
+        // through the door devices; the others have values no server search type takes.
+        VehicleSearch = vehicle,
+        DevicesThrough = identity,
+        FaceMatch = 4,
+        CustomFacetedSearch = 5,
+        Basic = 6,
+        TwoStep = 7,
+        Tattle = 8,
+        Instant = 9
     }
 }

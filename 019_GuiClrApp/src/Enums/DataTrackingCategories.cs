@@ -162,6 +162,18 @@ namespace GuiClr.App.Enums
         IdentityWatchlist = FaceWatchList,
         // The names 029's digital PTZ and bounding box menu use; analytics has a value of its own.
         IntelligentFindCategory = AppearanceSearch,
-        Analytics = 27
+        Analytics = 27,
+        // The names 034's search tabs and results record under; a generic search tab, the console,
+        // the face descriptions and "all others" have values of their own.
+        AlarmsPanel = AlarmSearch,
+        Event = EventSearch,
+        LicensePlate = LprSearch,
+        eSearchTab = MotionSearch,
+        SearchPlayIdentity = IdentitySearch,
+        Evidence = AppearanceSearch,
+        Search = 28,
+        Console = 29,
+        AllOthers = 30,
+        Faces = 31
     }
 }

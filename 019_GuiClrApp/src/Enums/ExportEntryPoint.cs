@@ -56,6 +56,15 @@ namespace GuiClr.App.Enums
         KeyFrameTimelineExport = QuickExportTimeline,
         KeyframeExport = QuickExportImagePanel,
         // The name 029's focus-of-attention export uses.
-        ExportFromFocus_Attention = Alarm
+        ExportFromFocus_Attention = Alarm,
+        // The names 034's search panels and tasks start exports from.
+        Alarms = Alarm,
+        AlarmResult = Alarm,
+        SearchResults = SearchResultsMenu,
+        BookmarkSearch = Bookmark,
+        EventSearch = EventSearchResult,
+        LprSearch = LPRSearchResult,
+        eExportSearchResult = MotionSearchResult,
+        Other = Unknown
     }
 }

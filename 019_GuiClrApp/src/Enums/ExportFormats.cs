@@ -50,6 +50,10 @@ namespace GuiClr.App.Enums
         AnnexBMp4 = H264AnnexB,
         AnnexBRaw = Mosaic,
         AnalyticMetadata = AnalyticsMetadata,
-        Csv = AnalyticsMetadata
+        Csv = AnalyticsMetadata,
+        // The names 034's alarm and bookmark exports use: evidence in the native (database) format,
+        // a plain video in the export queue's default format.
+        Evidentiary = NATIVE,
+        Video = FrameworkAVI
     }
 }

@@ -640,7 +640,15 @@ public enum Error
                 SRP_INVALID_USER_NAME_PASSWORD = AuthenticationFailed,
                 // The names 029's PTZ panel uses: success, and the server's refusal of a preset it does not hold.
                 NONE = Success,
-                SERVER_CMD_BAD_PRESET = -2201
+                SERVER_CMD_BAD_PRESET = -2201,
+                // The names 034's uploaded-image search reports: the file could not be read as an
+                // image, the server's detection and session refusals, and a kind it cannot extract.
+                AriaSearchImageLoadFailed = SelectedFileNotAnImage,
+                AriaSearchImageInvalidDetections = InvalidDetections,
+                AriaSearchImageInvalidSession = InvalidSession,
+                AriaSearchImageNoDetections = NoDetections,
+                AriaSearchImageMultipleDetections = MultipleDetections,
+                VisionGenericExtractionNotSupported = NotSupported
             };
 
     /// <summary>

@@ -11,6 +11,10 @@ namespace GuiClr.ImagePanel.Analytics
 		Yellow,
 		// The names the render info uses: anomalous boxes stand out in yellow.
 		Default = Blue,
-		Anomalous = Yellow
+		Anomalous = Yellow,
+		// The names 034's event and pixel searches highlight with; white is a colour of its own.
+		Selected = Yellow,
+		Normal = Blue,
+		eWhite = 2
 	}
 }
