@@ -58,8 +58,9 @@ namespace GuiClr.App
     IWindowTimeline WindowTimeline { set; }
     /// <summary>
     /// The type argument records how the time was set, and bEnsureVisible keeps the new time inside
-    /// the visible view. 034's searches jump to a result with the time alone, or with its type.
+    /// the visible view.
     /// </summary>
+    // 018's export views give the time alone (or with its type): a plain set that shows it.
     void SetCurrentTime(DateTime time, SetTimeType type = SetTimeType.Default, bool bEnsureVisible = true);
     /// <summary>
     /// Jumps to the next or previous event on the given device.

@@ -86,7 +86,7 @@ namespace GuiClr.App
     void SetView(TimeRange range, bool bZoom = false);
 
     TimeRange? Selection { get; set; }
-    // 034's searches call it with the range alone: as the Selection setter, with zoom.
+    // 018's export view gives the range alone: zoomed, as the Selection setter sets it.
     void SetSelection(TimeRange? range, bool bZoom = true);
     TimeRange? DefaultSelection { get; }
     event NullableTimeRangeHandler SelectionChanged;

@@ -1,7 +1,8 @@
-// Stand-in for the native client engine's bookmark view-control, the "legacy" bookmark controller
-// that BookmarkControllerAdapter falls back to (the engine is a host program that is not rebuilt
-// here; see README). It keeps the bookmarks it is handed in memory, answers the queries over them
-// and raises the events the managed code waits for; every commit succeeds.
+// Stand-in for the native client engine's bookmark view controller, the legacy controller behind
+// 019's BookmarkControllerAdapter for sites that do not serve Tranquility (the engine is a host
+// program that is not rebuilt here; see README). The engine kept the site's bookmarks in its
+// directory; this stand-in keeps them in memory for the session, commits an edit at once and
+// raises the controller events the adapter forwards.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,8 +14,8 @@ namespace GuiClr.App.Bookmarks
 {
     public class BookmarkVC : IBookmarkController
     {
-        private readonly List<IBookmark> m_bookmarks = new List<IBookmark>();
-        private IBookmark m_editing;
+        private static readonly Dictionary<BookmarkGid, IBookmark> s_bookmarks = new Dictionary<BookmarkGid, IBookmark>();
+        private IBookmark m_editingBookmark;
 
         public event VoidHandler ViewedRangeChanged;
         public event BoolHandler EditingBookmarkChanged;
@@ -29,118 +30,131 @@ namespace GuiClr.App.Bookmarks
 
         public Task<IEnumerable<IBookmark>> GetBookmarks(DeviceGid id, DateTime startTime, DateTime endTime, bool shouldRefresh)
         {
-            return Task.FromResult<IEnumerable<IBookmark>>(m_bookmarks
-                .Where(b => b.ContainsDevice(id) && b.StartTime <= endTime && b.EndTime >= startTime).ToList());
+            return Task.FromResult(Select_(b => b.ContainsDevice(id) && b.StartTime < endTime && b.EndTime > startTime));
         }
 
         public Task<IEnumerable<IBookmark>> GetBookmarks(string matchString)
         {
-            return Task.FromResult<IEnumerable<IBookmark>>(m_bookmarks.Where(b => Matches_(b.Name, matchString) || Matches_(b.Description, matchString)).ToList());
+            return Task.FromResult(Select_(b => string.IsNullOrEmpty(matchString)
+                || (b.Name ?? "").IndexOf(matchString, StringComparison.CurrentCultureIgnoreCase) >= 0
+                || (b.Description ?? "").IndexOf(matchString, StringComparison.CurrentCultureIgnoreCase) >= 0));
         }
 
         public Task<IBookmark> GetBookmark(BookmarkGid id)
         {
-            return Task.FromResult(Find_(id));
+            lock (s_bookmarks)
+            {
+                IBookmark bookmark;
+                return Task.FromResult(s_bookmarks.TryGetValue(id, out bookmark) ? bookmark.Clone() : null);
+            }
         }
 
         public IBookmark GetEditingBookmark()
         {
-            return m_editing;
+            return m_editingBookmark;
         }
 
         public void BeginEdit(IBookmark bookmark)
         {
-            SetEditing_(bookmark);
+            m_editingBookmark = bookmark;
+            EditingBookmarkChanged?.Invoke(false);
         }
 
         public void EditNewBookmark(IBookmark createdBookmark)
         {
-            SetEditing_(createdBookmark);
+            BeginEdit(createdBookmark);
         }
 
         public void ModifyBookmark(IBookmark bookmark)
         {
-            SetEditing_(bookmark);
+            if (m_editingBookmark != null && m_editingBookmark.Id == bookmark.Id)
+                m_editingBookmark = bookmark;
         }
 
         public Task AddBookmark(IBookmark bookmark)
         {
             Store_(bookmark);
+            CommitResult?.Invoke(Error.Success);
             return Task.CompletedTask;
         }
 
+        /// <summary>
+        /// Stores the bookmark being edited; with none, the commit reports NotFound.
+        /// </summary>
         public Task CommitChanges()
         {
-            if (m_editing != null)
-                Store_(m_editing);
-            SetEditing_(null);
+            IBookmark bookmark = m_editingBookmark;
+            m_editingBookmark = null;
+            if (bookmark == null)
+            {
+                CommitResult?.Invoke(Error.NotFound);
+                return Task.CompletedTask;
+            }
+            Store_(bookmark);
             CommitResult?.Invoke(Error.Success);
+            EditingBookmarkChanged?.Invoke(true);
             return Task.CompletedTask;
         }
 
         public void CancelChanges()
         {
-            SetEditing_(null);
+            m_editingBookmark = null;
+            EditingBookmarkChanged?.Invoke(false);
         }
 
         public Task RemoveBookmark(BookmarkGid id)
         {
-            var bookmark = Find_(id);
-            if (bookmark != null)
-            {
-                m_bookmarks.Remove(bookmark);
+            bool removed;
+            lock (s_bookmarks)
+                removed = s_bookmarks.Remove(id);
+            if (removed)
                 BookmarkRemoved?.Invoke(id);
-            }
+            CommitResult?.Invoke(removed ? Error.Success : Error.NotFound);
             return Task.CompletedTask;
         }
 
         public Task BatchModifyAndCommit(List<IBookmark> bookmarks)
         {
-            bookmarks.ForEach(Store_);
+            foreach (IBookmark bookmark in bookmarks)
+                Store_(bookmark);
             CommitResult?.Invoke(Error.Success);
             return Task.CompletedTask;
         }
 
-        public async Task BatchRemove(List<BookmarkGid> bookmarkIds)
+        public Task BatchRemove(List<BookmarkGid> bookmarkIds)
         {
-            foreach (var id in bookmarkIds)
-                await RemoveBookmark(id);
+            foreach (BookmarkGid id in bookmarkIds)
+            {
+                bool removed;
+                lock (s_bookmarks)
+                    removed = s_bookmarks.Remove(id);
+                if (removed)
+                    BookmarkRemoved?.Invoke(id);
+            }
+            CommitResult?.Invoke(Error.Success);
+            return Task.CompletedTask;
         }
 
         public Task BatchAddBookmarks(List<IBookmark> bookmarks)
         {
-            bookmarks.ForEach(Store_);
-            CommitResult?.Invoke(Error.Success);
-            return Task.CompletedTask;
+            return BatchModifyAndCommit(bookmarks);
         }
 
         public void Dispose()
         {
         }
 
-        private static bool Matches_(string text, string matchString)
-        {
-            return text != null && text.IndexOf(matchString ?? string.Empty, StringComparison.OrdinalIgnoreCase) >= 0;
-        }
-
-        private IBookmark Find_(BookmarkGid id)
-        {
-            return m_bookmarks.FirstOrDefault(b => Equals(b.Id, id));
-        }
-
         private void Store_(IBookmark bookmark)
         {
-            var old = bookmark.Id == null ? null : Find_(bookmark.Id);
-            if (old != null)
-                m_bookmarks.Remove(old);
-            m_bookmarks.Add(bookmark);
+            lock (s_bookmarks)
+                s_bookmarks[bookmark.Id] = bookmark.Clone();
             BookmarkModified?.Invoke(bookmark.Id);
         }
 
-        private void SetEditing_(IBookmark bookmark)
+        private static IEnumerable<IBookmark> Select_(Func<IBookmark, bool> match)
         {
-            m_editing = bookmark;
-            EditingBookmarkChanged?.Invoke(bookmark != null);
+            lock (s_bookmarks)
+                return s_bookmarks.Values.Where(match).Select(b => b.Clone()).ToList();
         }
     }
 }
