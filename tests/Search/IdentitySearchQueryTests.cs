@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Threading;
 using System.Threading.Tasks;
 using EagleCs;
@@ -19,40 +17,12 @@ namespace Tests.Search
     /// </summary>
     public class IdentitySearchQueryTests
     {
-        private static T Id<T>(GidType type) where T : Gid
-        {
-            return (T)(Gid)new GidProtoConvert { Id = Guid.NewGuid().ToByteArray(), Type = type };
-        }
-
-        /// <summary>
-        /// An interface whose calls are answered by functions of their arguments, by method name.
-        /// </summary>
-        private sealed class Fake<T> : RealProxy
-        {
-            private readonly Dictionary<string, Func<object[], object>> m_calls;
-
-            public Fake(Dictionary<string, Func<object[], object>> calls) : base(typeof(T))
-            {
-                m_calls = calls;
-            }
-
-            public T Instance => (T)GetTransparentProxy();
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                if (!m_calls.TryGetValue(call.MethodName, out Func<object[], object> answer))
-                    throw new NotSupportedException(call.MethodName);
-                return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
-            }
-        }
-
         [Fact]
         public async Task Each_camera_gives_the_door_event_and_faces_are_searched_only_where_allowed()
         {
             var swipe = new DateTime(2026, 5, 4, 10, 0, 0, DateTimeKind.Utc);
-            var allowed = Id<DeviceGid>(GidType.Device);
-            var other = Id<DeviceGid>(GidType.Device);
+            var allowed = Gids.New<DeviceGid>(GidType.Device);
+            var other = Gids.New<DeviceGid>(GidType.Device);
             var searched = new List<Tuple<DeviceGid, TimeRange>>();
 
             var door = new Fake<IDoorEventInfo>(new Dictionary<string, Func<object[], object>>

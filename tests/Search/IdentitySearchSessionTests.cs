@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Threading;
 using System.Threading.Tasks;
 using EagleCs;
@@ -19,34 +17,6 @@ namespace Tests.Search
     /// </summary>
     public class IdentitySearchSessionTests
     {
-        private static T Id<T>(GidType type) where T : Gid
-        {
-            return (T)(Gid)new GidProtoConvert { Id = Guid.NewGuid().ToByteArray(), Type = type };
-        }
-
-        /// <summary>
-        /// An interface whose calls are answered by functions of their arguments, by method name.
-        /// </summary>
-        private sealed class Fake<T> : RealProxy
-        {
-            private readonly Dictionary<string, Func<object[], object>> m_calls;
-
-            public Fake(Dictionary<string, Func<object[], object>> calls) : base(typeof(T))
-            {
-                m_calls = calls;
-            }
-
-            public T Instance => (T)GetTransparentProxy();
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                if (!m_calls.TryGetValue(call.MethodName, out Func<object[], object> answer))
-                    throw new NotSupportedException(call.MethodName);
-                return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
-            }
-        }
-
         private static ISearchResultDoorEvent Result(IDoorEventInfo info)
         {
             return new Fake<ISearchResultDoorEvent>(new Dictionary<string, Func<object[], object>> { ["get_DoorEventInfo"] = args => info }).Instance;
@@ -55,8 +25,8 @@ namespace Tests.Search
         [Fact]
         public void A_person_search_at_doors_reports_the_door_event_results_as_complete()
         {
-            var person = Id<AccessControlGid>(GidType.AccessControl);
-            var doors = new List<Gid> { Id<AccessControlGid>(GidType.AccessControl), Id<AccessControlGid>(GidType.AccessControl) };
+            var person = Gids.New<AccessControlGid>(GidType.AccessControl);
+            var doors = new List<Gid> { Gids.New<AccessControlGid>(GidType.AccessControl), Gids.New<AccessControlGid>(GidType.AccessControl) };
             var start = new DateTime(2026, 5, 4, 8, 0, 0, DateTimeKind.Utc);
             var end = start.AddHours(2);
             var swipe = new Fake<IDoorEventInfo>(new Dictionary<string, Func<object[], object>>()).Instance;
