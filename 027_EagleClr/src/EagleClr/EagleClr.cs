@@ -677,7 +677,15 @@ public enum Error
                 LicensingDisallowedByMaxFaceMatch = LicenseOverMaxFaceMatch,
                 LicensingDisallowedByMaxWeaponDetection = LicenseOverMaxWeaponDetection,
                 LicensingDisallowedByClusterNotes = LicenseDoesNotSupportClustering,
-                LicensingDisallowedByCurrentMaxDevices = LicenseDecreaseMaxDevices
+                LicensingDisallowedByCurrentMaxDevices = LicenseDecreaseMaxDevices,
+                // The names 034's uploaded-image search reports: the file could not be read as an
+                // image, the server's detection and session refusals, and a kind it cannot extract.
+                AriaSearchImageLoadFailed = SelectedFileNotAnImage,
+                AriaSearchImageInvalidDetections = InvalidDetections,
+                AriaSearchImageInvalidSession = InvalidSession,
+                AriaSearchImageNoDetections = NoDetections,
+                AriaSearchImageMultipleDetections = MultipleDetections,
+                VisionGenericExtractionNotSupported = NotSupported
             };
 
     /// <summary>

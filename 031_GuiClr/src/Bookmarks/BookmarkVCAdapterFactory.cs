@@ -1,9 +1,10 @@
-namespace GuiClr.App.Bookmarks
+using GuiClr.App.Bookmarks;
+
+namespace GuiClr.Bookmarks
 {
     /// <summary>
-    /// Makes the bookmark controller the bookmark dialogs and the bookmark search use: the
-    /// engine's bookmark controller (for sites without Tranquility) wrapped by the adapter that
-    /// tries Tranquility first.
+    /// Builds the bookmark controller the bookmark proxy, the bookmark search and the multi-bookmark
+    /// dialog use: the engine's bookmark view-control wrapped by BookmarkControllerFactory's adapter.
     /// </summary>
     public class BookmarkVCAdapterFactory
     {
