@@ -21,3 +21,17 @@ internal unsafe partial class Module1
 
     internal static void akug(std.MovableBuffer* target) => FreeString_((byte*)target, 1);
 }
+
+namespace NativeHandles
+{
+    /// <summary>
+    /// The allocation plumbing 006's view-control bases and invokers call: a zeroed native block
+    /// (Module1.@new), freed by delete, as 022's NativeModule does.
+    /// </summary>
+    internal static unsafe class NativeHeap
+    {
+        internal static void* @new(ulong size) => Module1.@new(size);
+
+        internal static void delete(void* p) => NativeMethods.delete(p, 0);
+    }
+}

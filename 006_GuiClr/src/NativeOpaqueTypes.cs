@@ -118,6 +118,14 @@ public struct cor
 
 namespace boost
 {
+    // The model a NativeHandles.ViewControlBase creates and owns.
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct ModelNative
+    {
+        private long _storage;
+    }
+
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     public struct InfoGroupInfo
@@ -2239,6 +2247,31 @@ namespace CmnSys.ControlInf
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     public struct UniqueInfoItemIdent_ById_t
+    {
+        private long _storage;
+    }
+}
+
+namespace CmnSys
+{
+    /// <summary>The native root, entity and server-status records a setup page's availability check points at.</summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct RootInfo
+    {
+        private long _storage;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct EntityInfo
+    {
+        private long _storage;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct ServerStatus
     {
         private long _storage;
     }

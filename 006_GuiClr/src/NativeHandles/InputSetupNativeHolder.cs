@@ -7,7 +7,6 @@ using GuiClr.Client.ViewControls;
 using GuiClr.Maps;
 using GuiClr.Client.SetupWindows;
 using CmnClient.Input;
-using SetupDevice = CmnClient.Devices.Device;
 using Eagle;
 
 namespace NativeHandles

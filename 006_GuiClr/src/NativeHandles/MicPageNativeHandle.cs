@@ -6,7 +6,6 @@ using GuiClr.Base;
 using GuiClr.Base.Controls;
 using GuiClr.Base.Helpers;
 using Core = NativeHandles;
-using Log = Eagle.Log;
 
 namespace NativeHandles
 {

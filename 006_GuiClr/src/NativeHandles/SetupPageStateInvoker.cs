@@ -36,6 +36,29 @@ namespace NativeHandles
 			this.m_pDelegate(*this.m_pParam1);
 		}
 
+		/// <summary>
+		/// Frees the copy of the callback's value the constructor made (once; the base then gives back
+		/// the view-control reference).
+		/// </summary>
+		private void OnDispose_()
+		{
+			this.Destruct_();
+		}
+
+		private void OnFinalize_()
+		{
+			this.Destruct_();
+		}
+
+		private void Destruct_()
+		{
+			if (this.m_pParam1 != null)
+			{
+				NativeHeap.delete((void*)this.m_pParam1);
+				this.m_pParam1 = null;
+			}
+		}
+
 		protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool b)
 		{
 			try

@@ -6,7 +6,6 @@ using GuiClr.Base.Helpers;
 using GuiClr.Client.ViewControls;
 using GuiClr.Maps;
 using GuiClr.Client.SetupWindows;
-using SetupDevice = CmnClient.Devices.Device;
 using Eagle;
 using InputVC = GuiClr.Common.ViewControls.InputVC;
 

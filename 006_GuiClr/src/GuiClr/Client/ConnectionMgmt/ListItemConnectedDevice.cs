@@ -64,7 +64,7 @@ namespace GuiClr.Client.ConnectionMgmt
 		/// <summary>
 		/// Inactive rows always use grey, whatever colour the base would choose.
 		/// </summary>
-		public override Color TextColour_
+		protected override Color TextColour_
 		{
 			get
 			{

@@ -16,7 +16,6 @@ using GuiClr.Client.SetupWindows;
 using GuiClr.ViewWindow;
 using GuiClr.Controls;
 
-using WT = GuiClr.Controls.WindowManager;
 using DM = GuiClr.Controls.DialogManager;
 
 

@@ -96,7 +96,7 @@ namespace GuiClr.Client.ViewControls
 	/// View control for device links; raises query results, added links and removed links as raw
 	/// native pointers.
 	/// </summary>
-	public class LinksSetupVC : SetupViewControlBase
+	public partial class LinksSetupVC : SetupViewControlBase
 	{
 		#region Event
 
