@@ -34,4 +34,14 @@ namespace NativeHandles
 
         internal static void delete(void* p) => NativeMethods.delete(p, 0);
     }
+
+    /// <summary>
+    /// The same allocation plumbing under the name ViewModelHost and OwlClientVC call.
+    /// </summary>
+    internal static unsafe class CrtMemory
+    {
+        internal static void* New(ulong size) => Module1.@new(size);
+
+        internal static void Delete(void* p) => NativeMethods.delete(p, 0);
+    }
 }

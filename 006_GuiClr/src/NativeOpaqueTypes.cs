@@ -2276,3 +2276,14 @@ namespace CmnSys
         private long _storage;
     }
 }
+
+namespace Dev
+{
+    /// <summary>The native device id a text-transaction setup reply carries; only pointed at.</summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct DeviceId
+    {
+        private long _storage;
+    }
+}

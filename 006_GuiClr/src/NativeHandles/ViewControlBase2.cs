@@ -45,6 +45,22 @@ namespace NativeHandles
     protected virtual void OnDetach_()
     { }
 
+    /// <summary>
+    /// Detaches the subclass (on Dispose only), then frees the model storage that Initialize
+    /// allocated; the callback list goes with the model.
+    /// </summary>
+    protected virtual unsafe void Dispose(bool disposing)
+    {
+      if (disposing)
+        OnDetach_();
+      if (m_pModel != null)
+      {
+        global::Module1.delete(m_pModel);
+        m_pModel = null;
+      }
+      m_pCbList = null;
+    }
+
     public void Dispose()
     {
       Dispose(true);

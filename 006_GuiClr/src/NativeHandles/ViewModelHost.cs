@@ -34,6 +34,24 @@ namespace NativeHandles
         #endregion
 
         #region IDisposable Members
+        /// <summary>
+        /// Detaches the subclass (on Dispose only), then frees the model storage that Initialize
+        /// allocated; the callback list goes with the model.
+        /// </summary>
+        protected virtual unsafe void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.OnDetach_();
+            }
+            if (this.m_pModel != null)
+            {
+                CrtMemory.Delete(this.m_pModel);
+                this.m_pModel = null;
+            }
+            this.m_pCbList = null;
+        }
+
         public void Dispose()
         {
             this.Dispose(true);

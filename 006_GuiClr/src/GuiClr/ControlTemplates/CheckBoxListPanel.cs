@@ -274,6 +274,16 @@ namespace GuiClr.ControlTemplates
 		#region	Component Designer generated code
 
 		///	<summary>
+		///	Unhooks the layout handlers Construct_ attached; the panel, the group box and the
+		///	check boxes are child controls, which the base disposes.
+		///	</summary>
+		private void Destruct_()
+		{
+			TextChanged -= new EventHandler(OnTextChanged_);
+			this.SizeChanged -= new EventHandler(OnSizeChanged_);
+		}
+
+		///	<summary>
 		///	Clean up any resources being used.
 		///	</summary>
 		///	<remarks>Overridden from System.ComponentModel.Component.</remarks>

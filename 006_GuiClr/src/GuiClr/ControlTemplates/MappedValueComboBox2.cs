@@ -22,7 +22,7 @@ class MappedValueComboBox2 : ComboBox
       try {
          Construct_();
       }
-      catch( Exception ) {
+      catch( System.Exception ) {
          Dispose( true );
          throw;
       }

@@ -4,7 +4,6 @@ namespace GuiClr.Client.Forms
 	using System.Runtime.InteropServices;
 	using System.Windows.Forms;
 
-	using ExceptionUtils = GuiClrBase.ExceptionUtils;
 
 	/// <summary>
 	/// Sources combine as bits, e.g. localComputer | domain = 0x03.

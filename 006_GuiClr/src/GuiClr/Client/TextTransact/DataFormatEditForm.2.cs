@@ -6,14 +6,12 @@ namespace GuiClr.Client.TextTransact
 	using System.Runtime.InteropServices;
 
 	using Timer = System.Timers.Timer;
-	using EdtBase64TextSource = EagleClr.Client.Data.EdtBase64TextSource;
 
 	using GuiClr.App;
 	using GuiClr.ControlTemplates;
 
 
 	using GuiClrCtlTemplLib = GuiClr.ControlTemplates;
-	using ExceptionUtils = GuiClrBase.ExceptionUtils;
 	using GuiClrDlgCtlTemplLib = GuiClr.ControlTemplates;
 	using GuiClrExtLib = GuiClr.Forms;
 

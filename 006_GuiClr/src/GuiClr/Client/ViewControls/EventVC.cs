@@ -19,6 +19,13 @@ namespace GuiClr.Client.ViewControls
     public EventVC()
     { }
 
+    /// <summary>
+    /// The view holds only its handlers; nothing of its own is left to release.
+    /// </summary>
+    private void Destruct_()
+    {
+    }
+
     private void Destructor_()
     {
       Destruct_();

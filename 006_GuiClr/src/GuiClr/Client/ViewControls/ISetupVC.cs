@@ -9,6 +9,16 @@ namespace GuiClr.Client.ViewControls
     /// </summary>
     public abstract class ITextTransactVcEvents : NativeHandles.ViewModelHost, ISetupVC
     {
+        // The setup requests each view control sends to its native model (abstract here, as the
+        // interface leaves them to the concrete view controls).
+        public abstract void CommitChanges([MarshalAs(UnmanagedType.U1)] bool bIgnoreNonErrorResults);
+
+        public abstract void RevertChanges();
+
+        public abstract void RestoreDefaults();
+
+        public abstract int GetSetupPageError();
+
         public ITextTransactVcEvents()
         {
             m_setupPageState = default(CmnClient.SetupPageState_t);
