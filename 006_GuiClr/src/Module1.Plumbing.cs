@@ -20,6 +20,19 @@ internal unsafe partial class Module1
     }
 
     internal static void akug(std.MovableBuffer* target) => FreeString_((byte*)target, 1);
+
+    /// <summary>
+    /// Frees a native object a holder owns outright (RuleHolder's private part) and clears the
+    /// pointer, so a second call frees nothing.
+    /// </summary>
+    internal static void FreeAuto<T>(ref T* p) where T : unmanaged
+    {
+        if (p != null)
+        {
+            NativeMethods.delete(p, 0);
+            p = null;
+        }
+    }
 }
 
 namespace NativeHandles

@@ -17,6 +17,14 @@ namespace NativeHandles
         GuiClr.Client.RuleMgmt.RuleParamNativeImpl* pNative		    = null;
         IAutoNativePtrDeleter*      m_pDeleter = null;
 
+        /// <summary>
+        /// Frees the held native object and its deleter once; later calls find nothing to free.
+        /// </summary>
+        private unsafe void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
         #endregion
 
         #endregion

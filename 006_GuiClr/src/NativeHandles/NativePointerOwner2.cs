@@ -13,6 +13,14 @@ namespace NativeHandles
     private unsafe AlarmHolderPrivateImpl* pNative;
     private unsafe IAutoNativePtrDeleter* m_pDeleter = null;
 
+    /// <summary>
+    /// Frees the held native object and its deleter once; later calls find nothing to free.
+    /// </summary>
+    private unsafe void Clear()
+    {
+      Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+    }
+
     // NativePointerOwner2 methods //
     public unsafe AlarmHolderPrivateImpl* GetRef()
     {

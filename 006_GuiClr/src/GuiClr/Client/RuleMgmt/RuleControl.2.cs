@@ -14,6 +14,16 @@ namespace GuiClr.Client.RuleMgmt
 	}
 
 	/// <summary>
+	/// The native half of a RuleParam (NativeHandles.NativePointerHolder owns it); only pointed at.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	struct RuleParamNativeImpl
+	{
+		long m_data;
+
+	}
+
+	/// <summary>
 	/// Trigger through ClientBoundParams take 0 to 4 implicitly. A member added before Unknown
 	/// would also get 5.
 	/// </summary>
