@@ -754,6 +754,18 @@ namespace boost.detail
 
 namespace std
 {
+    /// <summary>
+    /// The native UTF-8 string the view window's callbacks hand over (PTZ lock owner names, an
+    /// event's overriding message); 40 bytes, as std/Module1.cs declares it (left out: its
+    /// copy and destroy helpers are hidden native names).
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 40)]
+    [NativeCppClass]
+    public struct NativeUtf8String
+    {
+        private long _storage;
+    }
+
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
     public struct DeviceIdList
