@@ -18,7 +18,7 @@ namespace GuiClr.ViewWindow
     public class BlobsManager : IBlobsManager
     {
         #region Private Data
-        private EagleCs.Task m_task; 
+        private EagleCs.TaskThread m_task; 
         private static readonly EagleClr.Logger ms_logger = new EagleClr.Logger("GuiClr.ViewWindow.BlobsManager");
         #endregion
 
@@ -26,7 +26,7 @@ namespace GuiClr.ViewWindow
         public BlobsManager()
         {
             // The task is given the class logger and the value 5000.
-            EagleCs.Task task = new EagleCs.Task(ms_logger, null, (int)5000);
+            EagleCs.TaskThread task = new EagleCs.TaskThread(ms_logger, null, (int)5000);
             m_task = task;
             // Initialize runs after the field is assigned, so Destruct_ can reach the task even if
             // initialization fails later.
@@ -44,6 +44,29 @@ namespace GuiClr.ViewWindow
             m_task = null;
         }
         #endregion
+
+        /// <summary>
+        /// Posts the blob to the cluster through the engine on the manager's task; the engine's
+        /// result code reaches the handler there.
+        /// </summary>
+        public void Post(ClusterGid cluster, string path, string data, PostHandler handler)
+        {
+            m_task.Invoke(() => HandlePostResponse_((int)BlobStore.Post(cluster, path, data), handler));
+        }
+
+        /// <summary>
+        /// Fetches the blob from the cluster through the engine on the manager's task; the handler
+        /// gets the engine's result and the blob's bytes (null when there are none).
+        /// </summary>
+        public void Fetch(ClusterGid cluster, string path, FetchHandler handler)
+        {
+            m_task.Invoke(() =>
+            {
+                byte[] data;
+                EagleClr.Error error = BlobStore.Fetch(cluster, path, out data);
+                handler(error, data);
+            });
+        }
 
         /// <summary>
         /// Forwards a native integer error code to the callback as an EagleClr.Error.
