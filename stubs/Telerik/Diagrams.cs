@@ -92,6 +92,29 @@ namespace Telerik.Windows.Diagrams.Core
 
 namespace Telerik.Windows.Controls.Diagrams
 {
+    // In this namespace: 018's FocusAttentionView reaches it through its Diagrams using.
+    public class RadDiagramItem : ContentControl, IDiagramItem
+    {
+        public static readonly DependencyProperty PositionProperty =
+            DependencyProperty.Register(nameof(Position), typeof(Point), typeof(RadDiagramItem));
+
+        public Point Position
+        {
+            get => (Point)GetValue(PositionProperty);
+            set => SetValue(PositionProperty, value);
+        }
+
+        public Rect ActualBounds => new Rect(Position, new Size(ActualWidth, ActualHeight));
+
+        public bool IsEditable { get; set; } = true;
+        public bool IsDraggingEnabled { get; set; } = true;
+        public bool IsResizingEnabled { get; set; } = true;
+        public bool IsRotationEnabled { get; set; } = true;
+        public bool AllowDelete { get; set; } = true;
+        public bool AllowCopy { get; set; } = true;
+        public bool AllowCut { get; set; } = true;
+    }
+
     public enum CommonShapeType
     {
         RectangleShape,
@@ -194,28 +217,6 @@ namespace Telerik.Windows.Controls
     {
     }
 
-    public class RadDiagramItem : ContentControl, IDiagramItem
-    {
-        public static readonly DependencyProperty PositionProperty =
-            DependencyProperty.Register(nameof(Position), typeof(Point), typeof(RadDiagramItem));
-
-        public Point Position
-        {
-            get => (Point)GetValue(PositionProperty);
-            set => SetValue(PositionProperty, value);
-        }
-
-        public Rect ActualBounds => new Rect(Position, new Size(ActualWidth, ActualHeight));
-
-        public bool IsEditable { get; set; } = true;
-        public bool IsDraggingEnabled { get; set; } = true;
-        public bool IsResizingEnabled { get; set; } = true;
-        public bool IsRotationEnabled { get; set; } = true;
-        public bool AllowDelete { get; set; } = true;
-        public bool AllowCopy { get; set; } = true;
-        public bool AllowCut { get; set; } = true;
-    }
-
     public abstract class RadDiagramShapeBase : RadDiagramItem, IShape
     {
         public static readonly DependencyProperty StrokeProperty =
@@ -299,6 +300,26 @@ namespace Telerik.Windows.Controls
             Items.Clear();
             m_containerGenerator.ClearCache();
         }
+
+        /// <summary>Takes back the last item added (the drawing tool's undo); Redo puts it back.</summary>
+        public void Undo()
+        {
+            if (Items.Count > 0)
+            {
+                m_undone.Push(Items[Items.Count - 1]);
+                Items.RemoveAt(Items.Count - 1);
+            }
+        }
+
+        public void Redo()
+        {
+            if (m_undone.Count > 0)
+            {
+                Items.Add(m_undone.Pop());
+            }
+        }
+
+        private readonly Stack<object> m_undone = new Stack<object>();
 
         /// <summary>Nothing is laid out here, so the layout is complete at once.</summary>
         public Task AutoFitAsync(Thickness padding, bool useAnimation)

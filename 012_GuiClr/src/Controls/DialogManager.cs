@@ -697,6 +697,8 @@ namespace GuiClr.Controls
 			Default = Ok,
 			// The directory setup page's (021) application-modal notice.
 			AppModal = Ok,
+			// 020's map polygon editor.
+			ok = Ok,
 			// The setup pages' (021) other names: a busy notice with no buttons, OK and Cancel, and
 			// a yes-or-cancel question whose answer is true only for Yes.
 			Empty = None,
@@ -723,6 +725,8 @@ namespace GuiClr.Controls
 			Important = Error,
 			// The names 021's setup pages use (and Question above).
 			WARNING = Warning,
+			// 020's map polygon editor.
+			warning = Warning,
 			NONE = None,
 			ERROR = Error,
 			s_error = Error

@@ -696,7 +696,15 @@ public enum Error
                 ServerRequirementsUnsatisfied = RequirementsUnsatisfied,
                 MismatchedNonceOrId = -2202,
                 NonceValueNotSet = -2203,
-                NotAvailable = -2204
+                NotAvailable = -2204,
+                // The names 034's uploaded-image search reports: the file could not be read as an
+                // image, the server's detection and session refusals, and a kind it cannot extract.
+                AriaSearchImageLoadFailed = SelectedFileNotAnImage,
+                AriaSearchImageInvalidDetections = InvalidDetections,
+                AriaSearchImageInvalidSession = InvalidSession,
+                AriaSearchImageNoDetections = NoDetections,
+                AriaSearchImageMultipleDetections = MultipleDetections,
+                VisionGenericExtractionNotSupported = NotSupported
             };
 
     /// <summary>

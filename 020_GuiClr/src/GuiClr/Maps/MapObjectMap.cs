@@ -18,6 +18,37 @@ namespace GuiClr.Maps
         private DrawingGroup m_pVector = null;        
         private readonly Owl.NativeMapHandle m_pNativeMapObject;
 
+        /// <summary>
+        /// The map the object opens.
+        /// </summary>
+        public GuiClr.App.MapGid Id { get; }
+
+        /// <summary>
+        /// In a read-only view a click opens the linked map in its place (the view's back button
+        /// returns to this one).
+        /// </summary>
+        public override bool OnMouseClick(ref System.Drawing.Point point)
+        {
+            if (!View_.ReadOnly)
+                return base.OnMouseClick(ref point);
+            View_.OpenMap(Id, GuiClr.SavedViews.PanelRoi.TotalArea());
+            return true;
+        }
+
+        /// <summary>
+        /// A linked map in a read-only view reports to the alarm tracker, which flashes it while
+        /// the map it opens has a device in alarm.
+        /// </summary>
+        public MapObjectMap(MapView pView, GuiClr.App.MapGid id)
+            : base(pView)
+        {
+            Id = id;
+            m_pNativeMapObject = new Owl.NativeMapHandle();
+            LoadVectorSources_();
+            if (pView.ReadOnly)
+                MapAlarmTracker.Instance?.AddMap(this);
+        }
+
 		/// <summary>
 		/// Call a class destructor if we know we're in finalizer thread.
 		/// </summary>

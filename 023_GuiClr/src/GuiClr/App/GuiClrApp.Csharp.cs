@@ -1359,6 +1359,9 @@ namespace GuiClr.App
         Exchange132_UnifiedAnalyticsEnabled = AnalyticsFeaturesUnification,
         EncryptedConnections = 77,
         EncryptionMode = 78,
+        // The map editor (005) offers a map's location only with a server that has this cap; no
+        // other name means it.
+        eFeatureByReference = 79,
         // The setup pages' (021) names for the same caps: LDAP over TLS and its on-demand sync,
         // nested groups, rank hierarchy, certificate stores, device replacement and licensing.
         LdapSupportsEnableLdaps = LdapSecurity,
