@@ -27,7 +27,7 @@ namespace GuiClr.Utils
         /// Non-positive input, or a result later than k_maxDate, gives k_dateTimeErrorValue
         /// (DateTime.MinValue) instead of a date.
         /// </summary>
-        public static DateTime NanoSecondsToUtcDateTime(long time)
+        public static DateTime NanoSecondsToUtcDateTime(this long time)
         {
             var utcDateTime = EagleClr.DateTimeOps.NanoSecondsToDateTime(time);
             if (utcDateTime > k_maxDate || time <= 0)
@@ -35,7 +35,7 @@ namespace GuiClr.Utils
             return utcDateTime;
         }
 
-        public static DateTime NanoSecondsToLocalDateTime(long time)
+        public static DateTime NanoSecondsToLocalDateTime(this long time)
         {
             var utcDateTime = NanoSecondsToUtcDateTime(time);
             if (utcDateTime > k_maxDate || time <= 0)
@@ -47,17 +47,17 @@ namespace GuiClr.Utils
         /// Only the sentinel counts as invalid; any other date, including one far in the past,
         /// passes.
         /// </summary>
-        public static bool IsValidDateTime(DateTime dateTime)
+        public static bool IsValidDateTime(this DateTime dateTime)
         {
             return dateTime != k_dateTimeErrorValue;
         }
 
-        public static bool IsValidUtcDateTimeRange(DateTime startTimeUtc, DateTime endTimeUtc)
+        public static bool IsValidUtcDateTimeRange(this DateTime startTimeUtc, DateTime endTimeUtc)
         {
             return IsValidDateTime(startTimeUtc) && IsValidDateTime(endTimeUtc) && endTimeUtc > startTimeUtc;
         }
 
-        public static bool IsUtcTimeInThePast(DateTime utcDateTime)
+        public static bool IsUtcTimeInThePast(this DateTime utcDateTime)
         {
             return utcDateTime < DateTime.UtcNow;
         }

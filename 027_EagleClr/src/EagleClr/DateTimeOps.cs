@@ -15,7 +15,7 @@ namespace EagleClr
         /// <summary>
         /// Nanoseconds since the epoch to a UTC DateTime; sub-tick nanoseconds are dropped.
         /// </summary>
-        public static DateTime NanoSecondsToDateTime(long nanoSeconds)
+        public static DateTime NanoSecondsToDateTime(this long nanoSeconds)
         {
             return Epoch.AddTicks(nanoSeconds / k_nanoSecondsPerTick);
         }

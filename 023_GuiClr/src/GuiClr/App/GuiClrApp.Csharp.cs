@@ -1647,7 +1647,13 @@ namespace GuiClr.App
         H264Dec = 32768,
         H265Dec = 65536,
         StoreSecondaryOnly = 268435456,
-        StorePrimaryOnly = 536870912
+        StorePrimaryOnly = 536870912,
+        // The compression page's (021) names: JPEG is Motion JPEG; with multi-streaming, the
+        // primary-stream cap records only the secondary stream and the secondary-stream cap only
+        // the primary.
+        Jpeg = Mjpeg,
+        MultiStreamingPrimary = StoreSecondaryOnly,
+        MultiStreamingSecondary = StorePrimaryOnly
     }
 
     /// <summary>
@@ -1756,6 +1762,38 @@ namespace GuiClr.App
         HdsmSmartBackgroundImageQuality = 134217728L,
         HdsmSmartBandwidthReduction = 268435456L,
         HdsmTiling = 536870912L,
-        Hdsm10 = 1073741824L
+        Hdsm10 = 1073741824L,
+        // The compression page's (021) names for the same caps, as it maps each to the field it
+        // shows: CBR and VBR (whose support the page reads from ConstKeyFrames) rates, qualities,
+        // bit rates and key frame intervals, the idle scene mode (SCM) fields, recording profiles
+        // (SmartGovernor) and the HDSM modes.
+        BitrateConstCbr = Cbr_constBitRate,
+        BitrateConstVbr = Vbr_constBitRate,
+        BitrateMaxCbr = Cbr_maxBitRate,
+        BitrateMaxVbr = Vbr_maxBitRate,
+        BitrateMaxSCM = IdleSceneModeMaxBitRate,
+        BitratePriorityCbr = Cbr_bitRatePriority,
+        BitratePriorityVbr = Vbr_bitRatePriority,
+        CbrQuality = Cbr_imageQuality,
+        CbrQualityFps = Cbr_imageRate,
+        VbrQuality = Vbr_imageQuality,
+        VbrQualityFps = Vbr_imageRate,
+        ConstKeyFrames = VariableBitRate,
+        FractionalFrameRate = ImageRateFractional,
+        TwoByTwo = Resolution2cif4cif,
+        ResolutionDevice = Resolution,
+        KeyframeIntervalTimeCbr = Cbr_keyFrameIntervalTime,
+        KeyframeIntervalTimeVbr = Vbr_keyFrameIntervalTime,
+        KeyframeIntervalFrameCbr = Cbr_keyFrameIntervalFrames,
+        KeyframeIntervalFrameVbr = Vbr_keyFrameIntervalFrames,
+        KeyframeIntervalFrameSCM = IdleSceneModeKeyFrameIntervalFrames,
+        ImageFormatInSmartEncodingIdleSceneMode = IdleSceneMode,
+        ImageRateSCM = IdleSceneModeImageRate,
+        ImageQualitySCM = IdleSceneModeImageQuality,
+        PostMotionMinDelaySCM = IdleSceneModePostMotionDelay,
+        SmartGovernor = RecordingProfiles,
+        HdsmSmart = HdsmSmartBandwidthReduction,
+        HdsmSmartMotion = HdsmSmartBackgroundImageQuality,
+        Hdsm1 = Hdsm10
     }
 }
