@@ -1,4 +1,5 @@
 using EagleClr;
+using Localization = EagleClr.Localization;
 using EagleCs;
 using GuiClr.App;
 using GuiClr.Client.SetupWindows;

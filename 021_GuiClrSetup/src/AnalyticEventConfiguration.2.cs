@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows;
 
 using EagleClr;
+using Localization = EagleClr.Localization;
 
 using GuiClr.App;
 using GuiClr.Controls;

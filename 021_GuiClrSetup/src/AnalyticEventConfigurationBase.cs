@@ -1,4 +1,5 @@
 using EagleClr;
+using Localization = EagleClr.Localization;
 using GuiClr.App;
 using GuiClr.Containers;
 using GuiClr.Controls;

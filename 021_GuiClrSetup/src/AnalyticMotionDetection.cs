@@ -14,6 +14,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Shapes;
 using EagleClr;
+using Localization = EagleClr.Localization;
 using EagleCs;
 using GuiClr.App;
 using GuiClr.Client.SetupWindows;

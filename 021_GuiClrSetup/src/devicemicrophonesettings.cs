@@ -5,6 +5,7 @@ using System.Windows;
 using System.Diagnostics.CodeAnalysis;
 
 using EagleClr;
+using Localization = EagleClr.Localization;
 using GuiClr.App;
 using GuiClr.Client.SetupWindows;
 using GuiClr.Controls;
