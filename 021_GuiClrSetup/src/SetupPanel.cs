@@ -24,6 +24,8 @@ using GuiClr.Setup.UnifiedAnalyticsServer;
 
 namespace GuiClr.Setup
 {
+    using String = System.String;
+
     /// <summary>
     /// Tab panel that lists the setup pages available for the current selection and tracks that
     /// selection's status. The list is rebuilt whenever the selection or any tracked catalog info
