@@ -449,7 +449,9 @@ namespace GuiClr.App
         // The analytics pages' (021): a server's source devices are its analytics devices; the
         // link to a device connection's destination has no counterpart here (a free value).
         LT_SOURCE_DEVICES = LtAnalyticsDevice,
-        DeviceConnectionDestination = 11
+        DeviceConnectionDestination = 11,
+        // The Rialto analytics page's (021) link from a device to its analytics device.
+        DeviceAnalytic = LtAnalyticsDevice
     }
 
     unsafe delegate void LinksUpdateHandler(OpaqueBlock16_032* pUpdate);
@@ -1006,7 +1008,9 @@ namespace GuiClr.App
         ActiveMode = ModifyFaceWatchlist,
         admin_PropertiesConfiguration = SetupClusterGeneral,
         appearance_FaceEventsControl = FaceMatching,
-        metadata_ConfigPrivacyLpr = SetupServerLPR
+        metadata_ConfigPrivacyLpr = SetupServerLPR,
+        // The Rialto analytics page's (021) configuration privilege.
+        Configuration = SetupCameraAnalytics
     }
 
     /// <summary>
@@ -1592,7 +1596,13 @@ namespace GuiClr.App
         TamperingSupportedInverted = (1UL << 48) | (1UL << 49),
         DisplayClassifiedObjects = (1UL << 49) | (1UL << 50),
         LegacyAnalyticSupported = (1UL << 50) | (1UL << 51),
-        SAC_DEVICE_ONBOARD = (1UL << 51) | (1UL << 52)
+        SAC_DEVICE_ONBOARD = (1UL << 51) | (1UL << 52),
+        // The Rialto analytics page's (021) names: the analytics mode, noise filter and tampering;
+        // its object analytics have no counterpart here (a pair of bits no device reports).
+        DeviceMode = AnalyticsMode,
+        NoiseSuppression = NoiseFilter,
+        Tampering = TamperingEnable,
+        Object = (1UL << 52) | (1UL << 53)
     }
 
     /// <summary>

@@ -83,7 +83,11 @@ namespace GuiClr.App
         ForensicSearch = ( 1 << 22 ),
         HighlightedDetectionsOnlyOverlay = ( 1 << 23 ),
         /// <summary>The site health's (015) frame rate overlay (actual over requested rate), a bit of its own.</summary>
-        ImageFrameRate = ( 1 << 19 )
+        ImageFrameRate = ( 1 << 19 ),
+        // The setup pages' (021) debug overlays: the Rialto analytics' object debug information,
+        // and the session's debugging overlay.
+        RialtoAnalyticOverlay = AnalyticObjectDebugInfo,
+        Debugging = SessionDebugOverlay
     }
 
   /// <summary>
