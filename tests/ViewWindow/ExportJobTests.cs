@@ -1,4 +1,5 @@
 using System.Collections.Concurrent;
+using System.Threading;
 using GuiClr.App.Clips;
 using GuiClr.App.Enums;
 using GuiClr.App.Export;
@@ -18,16 +19,26 @@ namespace Tests.ViewWindow
         public void A_started_job_reports_the_engines_progress_to_its_end()
         {
             var reports = new BlockingCollection<ExportStatus>();
-            using (IExportJob job = new ExportJobFactory().Create(new ExportParams { Filename = "clip.ave" }, new IExportClip[0]))
+            // xunit's context runs each post on any free thread, which would reorder the reports.
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
             {
-                job.UpdateProgressChanged += progress => reports.Add(progress.Status);
-                job.Start();
+                using (IExportJob job = new ExportJobFactory().Create(new ExportParams { Filename = "clip.ave" }, new IExportClip[0]))
+                {
+                    job.UpdateProgressChanged += progress => reports.Add(progress.Status);
+                    job.Start();
 
-                Assert.Equal("clip.ave", job.FileName);
-                Assert.True(reports.TryTake(out ExportStatus first, 5000));
-                Assert.Equal(ExportStatus.InitializingEncoder, first);
-                Assert.True(reports.TryTake(out ExportStatus last, 5000));
-                Assert.Equal(ExportStatus.NoFrames, last);
+                    Assert.Equal("clip.ave", job.FileName);
+                    Assert.True(reports.TryTake(out ExportStatus first, 5000));
+                    Assert.Equal(ExportStatus.InitializingEncoder, first);
+                    Assert.True(reports.TryTake(out ExportStatus last, 5000));
+                    Assert.Equal(ExportStatus.NoFrames, last);
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
             }
         }
     }
