@@ -38,5 +38,7 @@ namespace GuiClr.App
         public DateTime StartTime { get; }
         public DateTime FaceTime { get; }
         public IRoiGeometry FaceRoi { get; }
+        /// <summary>The name the engine gives the event (018's FocusAttentionEventFactory hands it to FaceAlarmEvent).</summary>
+        public string EventName { get; set; }
     }
 }
