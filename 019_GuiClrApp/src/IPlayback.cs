@@ -20,6 +20,16 @@ namespace GuiClr.App
     Normal,
     SingleClipPlayback,
     StarredClipPlayback,
+    // The names 034's search tasks and playback preview use: a queue of starred clips, one
+    // thumbnail's clip; managed, static and the preview's own modes have values of their own.
+    Default = Normal,
+    ClipsQueuedPlayback = StarredClipPlayback,
+    Playback = StarredClipPlayback,
+    Thumbnail = SingleClipPlayback,
+    ManagedPlayback = 3,
+    Static = 4,
+    Continuous = 5,
+    DisplayTime = 6
   }
 
   /// <summary>

@@ -23,6 +23,9 @@ namespace GuiClr.App
     general,
     live,
     playback,
+    // The names 034's search tasks mark a device active under.
+    Device = general,
+    DeviceReport = general
   }
 
   // This sort order is significant, and is from highest precendence (first) to lowest precedence (last)
@@ -79,7 +82,8 @@ namespace GuiClr.App
   {
     TimeRange Range { get; }
     TimeRange View { get; set; }
-    void SetView(TimeRange range, bool bZoom);
+    // 034's searches call it with the range alone: no zoom.
+    void SetView(TimeRange range, bool bZoom = false);
 
     TimeRange? Selection { get; set; }
     // 018's export view gives the range alone: zoomed, as the Selection setter sets it.
@@ -103,7 +107,7 @@ namespace GuiClr.App
     void AddBookmark(TimeRange timeRange, IEnumerable<DeviceGid> devices);
     void EditBookmark(BookmarkGid id);
 
-    void SetHilight(ITimelineHilight hilight, bool bZoom);
+    void SetHilight(ITimelineHilight hilight, bool bZoom = false);
     void SetMarkers(IEnumerable<BaseMarker> markers);
 
     bool IsScrubbing { get; }

@@ -9,5 +9,17 @@ namespace GuiClr.App
         {
             return !(lhs == rhs);
         }
+
+        /// <summary>Whether the server has the cap (the LDAP setup page's, 021, form of the indexer).</summary>
+        public bool IsSet(ServerCap cap)
+        {
+            return this[cap];
+        }
+
+        /// <summary>The caps as flags read by index (the licensing page's, 021, form).</summary>
+        public static explicit operator EagleClr.Flags<ServerCap>(ServerCaps caps)
+        {
+            return new EagleClr.Flags<ServerCap>(cap => caps[cap]);
+        }
     }
 }
