@@ -383,7 +383,7 @@ namespace GuiClr.ViewWindow
         private void OnSearchAppearance_()
         {
             m_guiManager.DataTrackingFacade.RecordEvent(DataTrackingActions.MenuSearchAppearanceClicked, DataTrackingCategories.Product);
-            DialogManager.ShowModalWithStyle(new FacetSearchOptionsFactory().Create(null), ViewConstants.kWindowStyleWithoutMargin);
+            DialogManager.ShowModalWithStyle(new FacetSearchOptionsFactory().Create(), ViewConstants.kWindowStyleWithoutMargin);
         }
 
         private async Task OnSearchBookmark_()
