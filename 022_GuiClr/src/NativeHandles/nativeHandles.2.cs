@@ -9,6 +9,14 @@ namespace NativeHandles
         private IAutoNativePtrDeleter* m_pDeleter;
 
         /// <summary>
+        /// Frees the held native object and its deleter once, as the other handles here do.
+        /// </summary>
+        private void Clear()
+        {
+            Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
+        }
+
+        /// <summary>
         /// Finalizer path releases the native pointer as well, since Clear runs whatever the
         /// disposing flag.
         /// </summary>
