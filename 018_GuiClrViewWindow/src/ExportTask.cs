@@ -12,6 +12,11 @@ using GuiClr.Search.Thumbnails;
 using GuiClr.App;
 using GuiClr.App.Enums;
 using GuiClr.App.Export;
+using Convert = System.Convert;
+using DateTimeOps = EagleClr.DateTimeOps;
+using Exception = System.Exception;
+using IotaBool = GuiClr.Iotas.IotaBool;
+using Localization = EagleClr.Localization;
 using GuiClr.Base.Helpers;
 using GuiClr.Controls;
 using GuiClr.ImagePanel;
@@ -350,7 +355,7 @@ namespace GuiClr.ViewWindow
 
         public bool CanDiscExport
         {
-            get { return DiscBurnManager.GetNumberOfBurners() > 0; }
+            get { return new DiscBurnManager().GetNumberOfBurners() > 0; }
         }
 
         /// <summary>
@@ -1159,7 +1164,7 @@ namespace GuiClr.ViewWindow
             }
 
             imagePanel.ShowDisplayAdjustments(false);
-            m_displayAdjustments = imagePanel.ImageProperties;
+            m_displayAdjustments = imagePanel.ImageProperties as DisplayAdjustmentProxy;
         }
 
         private GuiClr.ImagePanel.ImagePanel GetCurrentImagePanel_(string name = null)
@@ -1740,7 +1745,7 @@ namespace GuiClr.ViewWindow
 
             // Without a preview panel, default display adjustments are used for the progress
             // proxy.
-            DisplayAdjustmentProxy displayAdjustments = imagePanel !=  null ? imagePanel.ImageProperties : new DisplayAdjustmentProxy();
+            DisplayAdjustmentProxy displayAdjustments = imagePanel !=  null ? imagePanel.ImageProperties as DisplayAdjustmentProxy : new DisplayAdjustmentProxy();
             m_exportJobProxy = new ExportJobProxy(isFileExport, m_exportJob, exportParams.Roi, displayAdjustments, AspectRatio);
 
             RaisePropertyChanged_(() => ExportJobProxy);
@@ -2127,7 +2132,7 @@ namespace GuiClr.ViewWindow
                 return false;
             }
 
-            ExportUsingDiscBurn burn = new ExportUsingDiscBurn();
+            ExportUsingDiscBurn burn = new ExportUsingDiscBurn(new DiscBurnManager());
             burn.FileExt = m_selectedFormat.Extension;
             burn.SelectedFileName = GetDefaultFileName_();
 
@@ -2136,7 +2141,7 @@ namespace GuiClr.ViewWindow
                 return false;
             }
 
-            DiscRecorder rec = burn.SelectedRecorder;
+            IDiscRecorder rec = burn.SelectedRecorder;
             if (rec == null)
             {
                 return false;

@@ -25,7 +25,9 @@ namespace GuiClr.App
     playback,
     // The names 034's search tasks mark a device active under.
     Device = general,
-    DeviceReport = general
+    DeviceReport = general,
+    // The older export task's (018 ExportTask) selected devices: no counterpart here.
+    Selection = 5
   }
 
   // This sort order is significant, and is from highest precendence (first) to lowest precedence (last)

@@ -47,7 +47,7 @@ namespace GuiClr.Utils
         /// </summary>
         /// <param name="rotation">The rotation to check</param>
         /// <returns>This method will return true if the rotation is sideways (90 or 270), else false.</returns>
-        public static bool IsSideways(Rotation rotation)
+        public static bool IsSideways(this Rotation rotation)
         {
             return ((rotation == Rotation.Rotate90) || (rotation == Rotation.Rotate270));
         }

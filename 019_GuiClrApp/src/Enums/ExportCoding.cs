@@ -19,6 +19,8 @@ namespace GuiClr.App.Enums
         /// </summary>
         AVC = H264,
         AverRaw = Default,
-        Hardware = 4
+        Hardware = 4,
+        // The older export task (018 ExportTask) leaves the AVI export's coding to the default.
+        Unknown = Default
     }
 }

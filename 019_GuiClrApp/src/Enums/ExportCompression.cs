@@ -16,6 +16,8 @@ namespace GuiClr.App.Enums
         /// <summary>
         /// The raw segments the H.264, mosaic and metadata exports (018) write: no compression.
         /// </summary>
-        RawSeg = None
+        RawSeg = None,
+        // The older export task's (018 ExportTask) best JPEG quality: no counterpart here.
+        Excellent = 4
     }
 }

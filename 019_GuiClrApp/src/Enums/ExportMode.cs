@@ -18,6 +18,10 @@ namespace GuiClr.App.Enums
         /// <summary>
         /// Use the 'live' image snapshot export operation
         /// </summary>
-        liveSnapshot
+        liveSnapshot,
+        // The older export task's (018 ExportTask) names.
+        Default = normal,
+        Snapshot = snapshot,
+        Live = liveSnapshot
     }
 }

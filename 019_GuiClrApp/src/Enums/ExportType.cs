@@ -57,6 +57,18 @@ namespace GuiClr.App.Enums
         H264AnnexB = AnnexB,
         Mosaic = MosaicSplitter,
         MP4 = Mp4,
-        AnalyticMetadata = Analytics
+        AnalyticMetadata = Analytics,
+        // The older export task's (018 ExportTask) format names: its JPEG, BMP and printer-friendly
+        // image are the formats above; its encoded, condensed and multi-clip MP4, Windows Media
+        // player, raw and GIF exports have no counterpart here and take values the enum leaves free.
+        Jpg = Jpeg,
+        Bmp = Dng,
+        Image = Printer,
+        EncodedMp4 = 16,
+        CondensedMp4 = 17,
+        MultiClipMp4 = 18,
+        Wmp = 19,
+        Raw = 20,
+        Gif = 21
     }
 }

@@ -1588,7 +1588,9 @@ namespace GuiClr.App
         TamperingSupportedInverted = (1UL << 48) | (1UL << 49),
         DisplayClassifiedObjects = (1UL << 49) | (1UL << 50),
         LegacyAnalyticSupported = (1UL << 50) | (1UL << 51),
-        SAC_DEVICE_ONBOARD = (1UL << 51) | (1UL << 52)
+        SAC_DEVICE_ONBOARD = (1UL << 51) | (1UL << 52),
+        // The older export task's (018 ExportTask) analytics detection: the analytics enabled.
+        Detection = Enable
     }
 
     /// <summary>

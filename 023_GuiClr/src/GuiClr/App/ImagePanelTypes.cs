@@ -83,7 +83,11 @@ namespace GuiClr.App
         ForensicSearch = ( 1 << 22 ),
         HighlightedDetectionsOnlyOverlay = ( 1 << 23 ),
         /// <summary>The site health's (015) frame rate overlay (actual over requested rate), a bit of its own.</summary>
-        ImageFrameRate = ( 1 << 19 )
+        ImageFrameRate = ( 1 << 19 ),
+        // The older export task's (018 ExportTask) overlay names.
+        SessionId = SessionDebugOverlay,
+        IsPrivacyEnabled = BlurDetectionBoxes,
+        SessionActivityVisualization = AnalyticsActivity
     }
 
   /// <summary>

@@ -54,6 +54,8 @@ namespace GuiClr.App
         // 034's POS search marks the grid's cameras active as live tiles.
         Grid = Live,
         // The camera region form's (031) default: the full live stream.
-        Full = Live
+        Full = Live,
+        // The older export task's (018 ExportTask) snapshot: the export job's stream.
+        Snapshot = Export
     }
 }
