@@ -1602,7 +1602,9 @@ namespace GuiClr.App
         DeviceMode = AnalyticsMode,
         NoiseSuppression = NoiseFilter,
         Tampering = TamperingEnable,
-        Object = (1UL << 52) | (1UL << 53)
+        Object = (1UL << 52) | (1UL << 53),
+        // The older export task's (018 ExportTask) analytics detection: the analytics enabled.
+        Detection = Enable
     }
 
     /// <summary>

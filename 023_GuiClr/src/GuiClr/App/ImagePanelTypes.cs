@@ -87,7 +87,11 @@ namespace GuiClr.App
         // The setup pages' (021) debug overlays: the Rialto analytics' object debug information,
         // and the session's debugging overlay.
         RialtoAnalyticOverlay = AnalyticObjectDebugInfo,
-        Debugging = SessionDebugOverlay
+        Debugging = SessionDebugOverlay,
+        // The older export task's (018 ExportTask) overlay names.
+        SessionId = SessionDebugOverlay,
+        IsPrivacyEnabled = BlurDetectionBoxes,
+        SessionActivityVisualization = AnalyticsActivity
     }
 
   /// <summary>
