@@ -849,7 +849,7 @@ namespace GuiClr.Maps
 						}
 
 						// If we clicked on object ...
-						if (m_state == State_t.panning && e.RightButton == MouseButtonState.Pressed && bSingleClick)
+						if (m_state == State_t.panning && e.ChangedButton == MouseButton.Right && bSingleClick)
 						{
 							System.Drawing.Point ptBmp = ClientToBitmap(ref ptDlg);
 							pChildObject = FindObject_(ref ptDlg, ref ptBmp);
