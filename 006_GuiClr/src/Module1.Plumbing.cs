@@ -20,4 +20,41 @@ internal unsafe partial class Module1
     }
 
     internal static void akug(std.MovableBuffer* target) => FreeString_((byte*)target, 1);
+
+    /// <summary>
+    /// Frees a native object a holder owns outright (RuleHolder's private part) and clears the
+    /// pointer, so a second call frees nothing.
+    /// </summary>
+    internal static void FreeAuto<T>(ref T* p) where T : unmanaged
+    {
+        if (p != null)
+        {
+            NativeMethods.delete(p, 0);
+            p = null;
+        }
+    }
+}
+
+namespace NativeHandles
+{
+    /// <summary>
+    /// The allocation plumbing 006's view-control bases and invokers call: a zeroed native block
+    /// (Module1.@new), freed by delete, as 022's NativeModule does.
+    /// </summary>
+    internal static unsafe class NativeHeap
+    {
+        internal static void* @new(ulong size) => Module1.@new(size);
+
+        internal static void delete(void* p) => NativeMethods.delete(p, 0);
+    }
+
+    /// <summary>
+    /// The same allocation plumbing under the name ViewModelHost and OwlClientVC call.
+    /// </summary>
+    internal static unsafe class CrtMemory
+    {
+        internal static void* New(ulong size) => Module1.@new(size);
+
+        internal static void Delete(void* p) => NativeMethods.delete(p, 0);
+    }
 }

@@ -1,14 +1,17 @@
+using GuiClr.Configs;
+
 namespace GuiClr.App
 {
     /// <summary>
-    /// The names a build of the client ships under (018's export player option and export task).
+    /// The vendor's own details the client shows. Only what its callers read is here: the support
+    /// phone number of the licensing dialogs (021 LicensingDialogBase), a configuration item that
+    /// is empty unless the site's configuration sets it.
     /// </summary>
     public static partial class Customization
     {
-        /// <summary>
-        /// The player installers in the player installer folder begin with this name; the export
-        /// copies the greatest one found beside the export.
-        /// </summary>
-        public static string GetPlayerInstallerExeBaseName => "Player";
+        public static string VendorSupportPhoneNumber
+        {
+            get { return GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.VendorSupportPhoneNumber); }
+        }
     }
 }

@@ -17,6 +17,9 @@ using NetCs;
 
 namespace GuiClr.Setup
 {
+    using Exception = System.Exception;
+    using Directory = System.IO.Directory;
+
     /// <summary>
     /// Shared logic for site licensing dialogs: online activation, refresh and deactivation in
     /// batches behind a busy dialog, offline request files, license parsing and confirmation, and
@@ -629,7 +632,7 @@ namespace GuiClr.Setup
                                 features.Features.NumIntegrationWEPClients,
                                 loadedLicense.Key.Info.Version),
                         IsInGracePeriod = false,
-                        Type = (LicenseType)features.LicenseType
+                        Type = (GuiClr.App.LicenseType)features.LicenseType
                     };
                 }).Concat(invalidLicenses),
                 SelectedEdition = (int)m_selectedEdition == byte.MaxValue

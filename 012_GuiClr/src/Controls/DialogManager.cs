@@ -698,7 +698,12 @@ namespace GuiClr.Controls
 			// The directory setup page's (021) application-modal notice.
 			AppModal = Ok,
 			// 020's map polygon editor.
-			ok = Ok
+			ok = Ok,
+			// The setup pages' (021) other names: a busy notice with no buttons, OK and Cancel, and
+			// a yes-or-cancel question whose answer is true only for Yes.
+			Empty = None,
+			Ok_Cancel = OkCancel,
+			YesCancel = YesNo
 		};
 
 		public enum Icon

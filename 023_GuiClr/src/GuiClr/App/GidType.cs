@@ -68,5 +68,12 @@ namespace GuiClr.App {
         // The kinds the map view (020) also accepts dropped on a map; no other name means them.
         Function = 45,
         Dispatch = 46,
+        // The setup pages' (021) other names: a site, a server, and a device (or camera).
+        CLUSTER = Cluster,
+        server = Server,
+        device_camera = Device,
+        Camera = Device,
+        DeviceGid = Device,
+        GT_DEVICE = Device,
     }
 }
