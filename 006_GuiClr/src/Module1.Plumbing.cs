@@ -22,8 +22,8 @@ internal unsafe partial class Module1
     internal static void akug(std.MovableBuffer* target) => FreeString_((byte*)target, 1);
 
     /// <summary>
-    /// Frees a native object a holder owns outright (RuleHolder's private part) and clears the
-    /// pointer, so a second call frees nothing.
+    /// Frees a native object a holder owns outright (RuleHolder's private part, the value items' and
+    /// invokers' copied values) and clears the pointer, so a second call frees nothing.
     /// </summary>
     internal static void FreeAuto<T>(ref T* p) where T : unmanaged
     {

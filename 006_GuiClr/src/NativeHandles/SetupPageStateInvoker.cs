@@ -52,11 +52,7 @@ namespace NativeHandles
 
 		private void Destruct_()
 		{
-			if (this.m_pParam1 != null)
-			{
-				NativeHeap.delete((void*)this.m_pParam1);
-				this.m_pParam1 = null;
-			}
+			Module1.FreeAuto(ref this.m_pParam1);
 		}
 
 		protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool b)

@@ -19,11 +19,7 @@ namespace GuiClr.ControlTemplates
     {
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (m_pValue != null)
-            {
-                Module1.delete(m_pValue);
-                m_pValue = null;
-            }
+            Module1.FreeAuto(ref m_pValue);
         }
     }
 
@@ -31,11 +27,7 @@ namespace GuiClr.ControlTemplates
     {
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (m_pValue != null)
-            {
-                Module1.delete(m_pValue);
-                m_pValue = null;
-            }
+            Module1.FreeAuto(ref m_pValue);
         }
     }
 
@@ -43,11 +35,7 @@ namespace GuiClr.ControlTemplates
     {
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (m_pValue != null)
-            {
-                Module1.delete(m_pValue);
-                m_pValue = null;
-            }
+            Module1.FreeAuto(ref m_pValue);
         }
     }
 
@@ -55,11 +43,7 @@ namespace GuiClr.ControlTemplates
     {
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (m_pValue != null)
-            {
-                Module1.delete(m_pValue);
-                m_pValue = null;
-            }
+            Module1.FreeAuto(ref m_pValue);
         }
     }
 
@@ -67,11 +51,7 @@ namespace GuiClr.ControlTemplates
     {
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (m_pValue != null)
-            {
-                Module1.delete(m_pValue);
-                m_pValue = null;
-            }
+            Module1.FreeAuto(ref m_pValue);
         }
     }
 
@@ -79,11 +59,7 @@ namespace GuiClr.ControlTemplates
     {
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (m_pValue != null)
-            {
-                Module1.delete(m_pValue);
-                m_pValue = null;
-            }
+            Module1.FreeAuto(ref m_pValue);
         }
     }
 
@@ -91,11 +67,7 @@ namespace GuiClr.ControlTemplates
     {
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (m_pValue != null)
-            {
-                Module1.delete(m_pValue);
-                m_pValue = null;
-            }
+            Module1.FreeAuto(ref m_pValue);
         }
     }
 
@@ -103,11 +75,7 @@ namespace GuiClr.ControlTemplates
     {
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (m_pValue != null)
-            {
-                Module1.delete(m_pValue);
-                m_pValue = null;
-            }
+            Module1.FreeAuto(ref m_pValue);
         }
     }
 
@@ -115,11 +83,7 @@ namespace GuiClr.ControlTemplates
     {
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (m_pValue != null)
-            {
-                Module1.delete(m_pValue);
-                m_pValue = null;
-            }
+            Module1.FreeAuto(ref m_pValue);
         }
     }
 
@@ -127,11 +91,7 @@ namespace GuiClr.ControlTemplates
     {
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (m_pValue != null)
-            {
-                Module1.delete(m_pValue);
-                m_pValue = null;
-            }
+            Module1.FreeAuto(ref m_pValue);
         }
     }
 }
