@@ -19,6 +19,9 @@ using GuiClr.Controls;
 using GuiClr.ImagePanel;
 using GuiClr.WpfBase.Enums;
 using Skin = GuiClr.WpfBase.Enums.Skin;
+using InputSetupPage = GuiClr.Client.SetupWindows.InputSetupPage;
+using Localization = EagleClr.Localization;
+using LocalizationHelper = GuiClr.App.LocalizationHelper;
 
 #endregion
 
@@ -104,7 +107,7 @@ namespace GuiClr.ViewWindow
                 m_bDeviceTimeZones = m_clientSettingsManager.DeviceTimeZones;
                 m_bDisplayLogicalId = m_clientSettingsManager.DisplayLogicalId;
 
-                m_displayAdjustments = new DisplayAdjustmentProxy(m_clientSettingsManager);
+                m_displayAdjustments = new DisplayAdjustmentProxy(m_clientSettingsManager, null);
                 // This page exposes only the colour options of the display adjustments.
                 m_displayAdjustments.Options = DisplayAdjustmentOptions.Color;
                 m_bShowImagePreviewEnabled = m_clientSettingsManager.ImagePreviewEnabled;

@@ -1004,11 +1004,11 @@ namespace GuiClr.ViewWindow
                     var webLinkGid = App.WebLinkGid.Generate(gid.ToClusterGid);
                     var webLinkName = Localization.GetString("WebLinkDefaultName");
                     var location = Localization.GetString("WebLinkPropertiesDefaultLocation");
-                    var webLinkInfo = new App.WebLinkInfo(Id: webLinkGid,
-                        Name: webLinkName,
-                        Location: location,
-                        IsPublic: true,
-                        Timeout: -1f);
+                    var webLinkInfo = new App.WebLinkInfo(pId: webLinkGid,
+                        pName: webLinkName,
+                        pURL: location,
+                        bCanEditUrl: true,
+                        zoomLevel: -1f);
 
                     dataObject.LoadFromWebLinkInfo(webLinkInfo);
                     dataObject.ParentGid = gid;

@@ -17,7 +17,9 @@ namespace GuiClr.App
         Histogram = ShowHistogram,
         GammaTrap = 0x10,
         BlackClip = 0x20,
-        WhiteClip = 0x40
+        WhiteClip = 0x40,
+        // The colour options of the display adjustments (018's client settings page).
+        Color = GammaTrap | BlackClip | WhiteClip
     }
 
     /// <summary>

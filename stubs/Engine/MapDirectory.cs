@@ -36,6 +36,12 @@ namespace GuiClr.Maps
             lock (s_maps)
                 s_maps[mapId.GidAsString] = new Entry { Name = name, Image = image, Objects = new List<Map.PlacedObject>(objects) };
         }
+
+        public static bool Remove(MapGid mapId)
+        {
+            lock (s_maps)
+                return s_maps.Remove(mapId.GidAsString);
+        }
     }
 }
 

@@ -15,7 +15,7 @@ namespace NativeHandles
 internal class SitesViewControlRef : IDisposable
 {
    private SitesVC m_pVC;
-   private IViewControlBase m_pIVC;
+   private Owl.IViewControlBase m_pIVC;
 
    public SitesViewControlRef( SitesVC pVC ) {
       if( pVC!=null ) {
@@ -35,7 +35,7 @@ internal class SitesViewControlRef : IDisposable
    /// </summary>
    public void Clear() {
       if( m_pVC!=null ) {
-         IViewControlBase pIVC = m_pIVC;
+         Owl.IViewControlBase pIVC = m_pIVC;
          if( pIVC!=null ) {
             pIVC.DecreaseRefCount();
             m_pIVC = null;

@@ -94,6 +94,15 @@ namespace GuiClr.Maps
             m_eMapSaved?.Invoke(Error.Success);
         }
 
+        /// <summary>
+        /// Removes the map from the directory; a map the directory does not hold reports
+        /// Error.NotFound.
+        /// </summary>
+        public static Error Delete(MapGid mapId)
+        {
+            return MapDirectory.Remove(mapId) ? Error.Success : Error.NotFound;
+        }
+
         public Map Clone()
         {
             return new Map(m_mapId) { m_name = m_name, m_imageData = m_imageData, m_objects = m_objects.ToList() };

@@ -1,6 +1,6 @@
 namespace GuiClr.App
 {
-    public class LocalizationHelper
+    public partial class LocalizationHelper
     {
         /// <summary>
         /// Maps each client type to its resource key; ctUnknown and any value not listed fall back

@@ -7,7 +7,7 @@ using Eagle;
 
 namespace GuiClr.Client.SetupWindows
 {
-class InputActionPicker : UserControl
+partial class InputActionPicker : UserControl
 {
    private byte m_index;
    private readonly MappedValueComboBox2 m_action;

@@ -11,7 +11,7 @@ using NativeHandles;
 namespace GuiClr.Client.SetupWindows
 {
 
-internal class InputSetupPage : SetupPage
+internal partial class InputSetupPage : SetupPage
 {
    readonly InputViewControlRef    m_pInputVC;
    readonly System.Windows.Forms.Label m_nameLabel;
