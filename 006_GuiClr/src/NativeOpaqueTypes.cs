@@ -2287,3 +2287,14 @@ namespace Dev
         private long _storage;
     }
 }
+
+namespace GuiClr.Client.ViewControls
+{
+    /// <summary>The native half of a ControlSetSetupVC that NativeSetupHandle owns; only pointed at.</summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct ControlSetSetupVCNativeImpl
+    {
+        private long _storage;
+    }
+}

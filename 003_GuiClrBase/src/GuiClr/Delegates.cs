@@ -118,6 +118,8 @@ namespace GuiClr.Base.Controls
         trackBarNearAlign,
         trackBarFarAlign,
         trackBarCenterAlign,
+        // 006's BandwidthSplitBarHost asks for its grippers on both sides of the bar.
+        both,
     }
 
     /// <summary>

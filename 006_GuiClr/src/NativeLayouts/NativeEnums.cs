@@ -43,6 +43,19 @@ namespace CmnClient
         Failed,
         SetupPageState_On
     }
+
+    // The kind of control set a ControlSetSetupVC edits.
+    public enum ControlSetViewType_t
+    {
+    }
+
+    // Whether a ControlSetSetupPage's view on its device is open.
+    public enum ControlSetViewState_t
+    {
+        Uninitialized,
+        Pending,
+        SVS_Success
+    }
 }
 
 namespace CmnSys.Schedule

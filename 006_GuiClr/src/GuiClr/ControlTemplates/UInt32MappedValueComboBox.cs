@@ -133,6 +133,20 @@ namespace GuiClr.ControlTemplates
                 }
                 return 0u;
             }
+            // Selects the first visible item with this value; when nothing matches, the current
+            // selection is kept (as IntMappedComboBox).
+            set
+            {
+                for (int nIndex = 0; nIndex < Items.Count; ++nIndex)
+                {
+                    UIntValueItem pItem = Items[nIndex] as UIntValueItem;
+                    if (pItem != null && pItem.Value == value)
+                    {
+                        SelectedIndex = nIndex;
+                        return;
+                    }
+                }
+            }
         }
         /// <summary>
         /// Each call rebuilds the list; use SuppressUpdates around bulk adds.

@@ -63,7 +63,9 @@ namespace GuiClr.Client.SetupWindows
 
         #endregion
 
-        protected abstract void AddControls_();
+        protected virtual void AddControls_()
+        {
+        }
 
         /// <summary>
         /// Get the a pointer to the selected device information object.
@@ -352,19 +354,19 @@ namespace GuiClr.Client.SetupWindows
 
             if (bApply)
             {
-                minWidth += (m_applyButton.Width + Layout.s_controlBuffer);
+                minWidth += (m_applyButton.Width + GuiClr.Layout.s_controlBuffer);
             }
             if (bCancel)
             {
-                minWidth += (m_cancelButton.Width + Layout.s_controlBuffer);
+                minWidth += (m_cancelButton.Width + GuiClr.Layout.s_controlBuffer);
             }
             if (bRestoreDefaults)
             {
-                minWidth += (m_restoreDefaultsButton.Width + Layout.s_controlBuffer);
+                minWidth += (m_restoreDefaultsButton.Width + GuiClr.Layout.s_controlBuffer);
             }
             if (bApplyToDevices)
             {
-                minWidth += (m_applyToDevicesButton.Width + Layout.s_controlBuffer);
+                minWidth += (m_applyToDevicesButton.Width + GuiClr.Layout.s_controlBuffer);
             }
 
             // The right edge is never less than the total button width. For example, with a width
@@ -377,7 +379,7 @@ namespace GuiClr.Client.SetupWindows
             m_applyButton.Visible = bApply;
             if (bApply)
             {
-                Layout.Position(m_applyButton, x - m_applyButton.Width, y);
+                GuiClr.Layout.Position(m_applyButton, x - m_applyButton.Width, y);
                 // x moves to the left edge of each placed button, so the next button sits directly
                 // to its left.
                 x = m_applyButton.Left;
@@ -388,22 +390,22 @@ namespace GuiClr.Client.SetupWindows
             m_cancelButton.Visible = bCancel;
             if (bCancel)
             {
-                Layout.Position(m_cancelButton, x - m_cancelButton.Width, y);
+                GuiClr.Layout.Position(m_cancelButton, x - m_cancelButton.Width, y);
                 x = m_cancelButton.Left;
             }
 
             // Determine the OK button position, left of the buttons placed so far.
 
-            Layout.Position(m_okButton, x - m_okButton.Width, y);
+            GuiClr.Layout.Position(m_okButton, x - m_okButton.Width, y);
 
             // Determine the Restore Defaults button position.
 
-            x = Layout.s_commandControlOuterBuffer;
+            x = GuiClr.Layout.s_commandControlOuterBuffer;
             m_restoreDefaultsButton.Visible = bRestoreDefaults;
             if (bRestoreDefaults)
             {
-                Layout.Position(m_restoreDefaultsButton, x, y);
-                x = Layout.Beside(m_restoreDefaultsButton);
+                GuiClr.Layout.Position(m_restoreDefaultsButton, x, y);
+                x = GuiClr.Layout.Beside(m_restoreDefaultsButton);
             }
 
             // Determine the Apply To Devices button position.
@@ -411,8 +413,8 @@ namespace GuiClr.Client.SetupWindows
             m_applyToDevicesButton.Visible = bApplyToDevices;
             if (bApplyToDevices)
             {
-                Layout.Position(m_applyToDevicesButton, x, y);
-                x = Layout.Beside(m_applyToDevicesButton);
+                GuiClr.Layout.Position(m_applyToDevicesButton, x, y);
+                x = GuiClr.Layout.Beside(m_applyToDevicesButton);
             }
         }
 

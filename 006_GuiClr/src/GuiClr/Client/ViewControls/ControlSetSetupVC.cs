@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 namespace GuiClr.Client.ViewControls {
-	public class ControlSetSetupVC : SetupViewControlBase2, Controls.IInfoItemParameterProxy {
+	public partial class ControlSetSetupVC : SetupViewControlBase2, Controls.IInfoItemParameterProxy {
 		public event InfoItemGroupHandler InfoItemChanged;
 		/// <summary>
 		/// Raises InfoItemChanged with an explicit sender; the native callback below always passes
