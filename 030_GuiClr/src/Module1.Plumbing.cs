@@ -141,4 +141,12 @@ internal unsafe partial class Module1
     {
         NativeMethods.FormatArgument((EagleClr.Detail.Formatter*)formatter, NativeBridge.StringOps.StdStringToSystemString(arg));
     }
+
+    /// <summary>
+    /// Assigns one std.NativeValue to another (NativeValue.CopyFrom): a plain value copy.
+    /// </summary>
+    internal static void AssignPointer(std.NativeValue* target, std.NativeValue* source)
+    {
+        *target = *source;
+    }
 }

@@ -12,7 +12,7 @@ namespace GuiClr.Behaviours
   /// Context menu helpers: separator cleanup on open, menus built from data templates, and factory
   /// methods for menu items.
   /// </summary>
-  public static class ContextMenuBehaviours
+  public static partial class ContextMenuBehaviours
   {
     public static readonly DependencyProperty AutoCleanProperty = DependencyProperty.RegisterAttached(
         "AutoClean",

@@ -9,7 +9,7 @@ namespace NativeBridge
 	// To Eagle++ ////////////////////////////////////////////////////////
 	#region Synchronization
 
-	internal sealed class FloatCallbackInvoker : RefClassInvoker
+	internal sealed partial class FloatCallbackInvoker : RefClassInvoker
 	{
 
 		#region Constructor
@@ -72,7 +72,7 @@ namespace NativeBridge
 		#endregion
 	}
 
-	internal sealed class DownloadResultCallbackInvoker : RefClassInvoker
+	internal sealed partial class DownloadResultCallbackInvoker : RefClassInvoker
 	{
 
 		#region Constructor
