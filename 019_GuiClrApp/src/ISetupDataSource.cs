@@ -41,6 +41,8 @@ namespace GuiClr.App
     // The analytics server setup's (021) names: sending an update, waiting for the user's next
     // change, and not opened yet.
     Busy = Committing,
+    // The speaker page's (021) spelling.
+    Commiting = Committing,
     Waiting = Locked,
     Initial = Unlocked,
     // The appearance search devices' (021): ready, sending, and edited.

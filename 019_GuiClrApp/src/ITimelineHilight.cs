@@ -26,6 +26,8 @@ namespace GuiClr.App
     // The names 034's search tasks mark a device active under.
     Device = general,
     DeviceReport = general,
+    // The teach page (021) marks its camera active under this name.
+    DeviceAnalytics = general,
     // The older export task's (018 ExportTask) selected devices: no counterpart here.
     Selection = 5
   }

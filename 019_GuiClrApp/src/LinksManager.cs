@@ -13,7 +13,7 @@ namespace GuiClr.App {
     /// Queues link additions and removals and writes them as keys under /Setup/Links/Active in a
     /// directory view, either at once or on commit.
     /// </summary>
-    public class LinksManager : SetupDataSource, System.IDisposable {
+    public partial class LinksManager : SetupDataSource, System.IDisposable {
         #region Constructor/destructor.
 
         public LinksManager(ClusterGid cluster, IDirectoryView directoryView = null) : this(cluster, false, directoryView) {}

@@ -13,6 +13,7 @@ using GuiClr.Directory;
 using GuiClr.Containers;
 using GuiClr.Iotas;
 using GuiClr.ImagePanel;
+using AnalyticsManager = GuiClr.ViewWindow.AnalyticsManager;
 
 namespace GuiClr.Setup
 {

@@ -9,7 +9,6 @@ using GuiClr.Directory;
 using GuiClr.Iotas;
 using System.Collections.Specialized;
 using System.Windows;
-using Eagle = EagleCs.Eagle;
 using System.IO;
 
 namespace GuiClr.Setup

@@ -212,8 +212,8 @@ namespace GuiClr.Setup
             {
                 return new Command
                 (
-                  aVoidHandler: null
-                , anActionWithArgsHandler: BackupEnabledCommand_
+                  action: null
+                , actionWithArgs: BackupEnabledCommand_
                 );
             }
         }
@@ -223,7 +223,7 @@ namespace GuiClr.Setup
             {
                 return new Command
                 (
-                    aVoidHandler: ResetArchiveCursorCommand_
+                    action: ResetArchiveCursorCommand_
                 );
             }
         }

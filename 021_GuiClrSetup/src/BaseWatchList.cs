@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using GuiClr.App;
 using GuiClr.Controls;
 
@@ -14,6 +15,14 @@ namespace GuiClr.Setup
         protected BaseWatchList(Gid gid)
         {
             Gid = gid;
+            Watches.CollectionChanged += OnCollectionChanged_;
+        }
+
+        /// <summary>
+        /// Called when entries are added to or removed from Watches.
+        /// </summary>
+        protected virtual void OnCollectionChanged_(object sender, NotifyCollectionChangedEventArgs eventArgs)
+        {
         }
 
         public Gid Gid { get; }
@@ -22,6 +31,7 @@ namespace GuiClr.Setup
 
         public virtual void Dispose()
         {
+            Watches.CollectionChanged -= OnCollectionChanged_;
             Watches.Clear();
         }
     }

@@ -38,7 +38,7 @@ namespace GuiClr.Setup
 		#endregion //Service Methods
 
 		public DeviceNetworkSettings()
-			: base(so_useDevicesFromViewSetting: false)
+			: base()
 		{
 			SetupButtons = SetupButtonType.SaveButton
 						 | SetupButtonType.ApplyButton
@@ -214,12 +214,12 @@ namespace GuiClr.Setup
 				if (value == true)
 				{
 					m_ipAcquisitionModeDependencyProperty.ValAttribute
-						.SetCurrentValue(mk_dynamicIpAcquisitionModeString, so_bForceValueEquals: true);
+						.SetCurrentValue(mk_dynamicIpAcquisitionModeString);
 				}
 				else
 				{
 					m_ipAcquisitionModeDependencyProperty.ValAttribute
-						.SetCurrentValue(mk_staticIpAcquisitionModeString, so_bForceValueEquals: true);
+						.SetCurrentValue(mk_staticIpAcquisitionModeString);
 				}
 			}
 		}

@@ -15,6 +15,7 @@ using GuiClr.App;
 using GuiClr.Client.SetupWindows;
 using GuiClr.Iotas;
 using EagleClr;
+using Localization = EagleClr.Localization;
 
 namespace GuiClr.Setup
 {

@@ -30,12 +30,9 @@ namespace GuiClr.Setup
 			get
 			{
 				return new Command(
-					so_executeWithArgsHandler: OnDewarpingEnableCommand,
-					so_canExecuteHandler: null,
-					so_toolTip: null,
-					so_icon: null,
-					so_badge: null,
-					so_overlay: null);
+					actionWithArgs: OnDewarpingEnableCommand,
+					isValid: null,
+					toolTip: null);
 			}
 		}
 

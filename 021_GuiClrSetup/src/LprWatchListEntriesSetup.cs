@@ -16,6 +16,7 @@ using System.IO;
 using GuiClr;
 using System.Windows.Forms;
 using System.Threading.Tasks;
+using Exception = System.Exception;
 
 namespace GuiClr.Setup
 {

@@ -15,6 +15,8 @@ namespace GuiClr.ImagePanel.Analytics
 		// The names 034's event and pixel searches highlight with; white is a colour of its own.
 		Selected = Yellow,
 		Normal = Blue,
-		eWhite = 2
+		eWhite = 2,
+		// The teach page (021) highlights the selected marker's object as the selected one.
+		SoftTargetColor = Selected
 	}
 }

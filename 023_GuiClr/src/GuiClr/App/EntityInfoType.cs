@@ -30,6 +30,8 @@ namespace GuiClr.App {
         // The unified analytics server page (021): its source devices are the cameras; the
         // network page counts encoders apart from cameras, which no member here names (a free value).
         SourceDevice = camera,
-        Encoder = 11
+        Encoder = 11,
+        // The speaker page (021).
+        Speaker = speaker
     }
 }

@@ -451,7 +451,11 @@ namespace GuiClr.App
         LT_SOURCE_DEVICES = LtAnalyticsDevice,
         DeviceConnectionDestination = 11,
         // The Rialto analytics page's (021) link from a device to its analytics device.
-        DeviceAnalytic = LtAnalyticsDevice
+        DeviceAnalytic = LtAnalyticsDevice,
+        // The speaker page's (021) audio link of a speaker, and the links tree's (021) type
+        // before one is set.
+        Audio = AudioOutput,
+        Empty = Undefined
     }
 
     unsafe delegate void LinksUpdateHandler(OpaqueBlock16_032* pUpdate);
@@ -1010,7 +1014,15 @@ namespace GuiClr.App
         appearance_FaceEventsControl = FaceMatching,
         metadata_ConfigPrivacyLpr = SetupServerLPR,
         // The Rialto analytics page's (021) configuration privilege.
-        Configuration = SetupCameraAnalytics
+        Configuration = SetupCameraAnalytics,
+        // The settings backup, speaker and plate watch-list pages' (021) names: backing up the
+        // site's settings, reading a camera's speaker setup, and the device, schedule and storage
+        // setup a watch list needs.
+        BackupRestore = BackupSettings,
+        DeviceSetupDirectoryGet = SetupCameraSpeaker,
+        SetupDevices = SetupCameraGeneral,
+        ChangeScheduleSettings = SetupServerSchedule,
+        ChangeStorageSettings = SetupServerRecordingAndBW
     }
 
     /// <summary>
@@ -1392,7 +1404,9 @@ namespace GuiClr.App
         DecodingSupported = 89,
         FeatureVehicleSearch = 90,
         RemoteOps = 91,
-        ServerSideAnalytics = 92
+        ServerSideAnalytics = 92,
+        // The plate watch-list page's (021) name: the site's shared, named watch lists.
+        SiteLprWatchlist = MultipleLprWatchLists
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
