@@ -43,6 +43,8 @@ namespace GuiClr.App
     Busy = Committing,
     // The speaker page's (021) spelling.
     Commiting = Committing,
+    // The microphone page's (021): the links could not be read.
+    FatalError = LoadingFailed,
     Waiting = Locked,
     Initial = Unlocked,
     // The appearance search devices' (021): ready, sending, and edited.

@@ -12,6 +12,10 @@ namespace GuiClr.App {
             return GuiManager.Instance.SystemCatalog.GetLinksWithSource(key);
         }
 
+        public IEnumerable<Link> GetLinksWithTarget(LinkKey key) {
+            return GuiManager.Instance.SystemCatalog.GetLinksWithTarget(key);
+        }
+
         public event LinkHandler LinkAdded {
             add { m_linkAdded += value; TrackLinks_(); }
             remove { m_linkAdded -= value; TrackLinks_(); }

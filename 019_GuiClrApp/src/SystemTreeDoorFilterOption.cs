@@ -17,5 +17,10 @@ namespace GuiClr.App
 
     [ProtoEnum(Value = 2)]
     AllDoors = 2,
+
+    // The door links page's (021) names.
+    Hide = NoDoors,
+    ShowLinked = LinkedDoors,
+    ShowAll = AllDoors,
   }
 }

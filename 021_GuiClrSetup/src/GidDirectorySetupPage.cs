@@ -5,7 +5,7 @@ using GuiClr.App;
 
 namespace GuiClr.Setup
 {
-  public abstract class GidDirectorySetupPage : DirectorySetupPage
+  public abstract partial class GidDirectorySetupPage : DirectorySetupPage
   {
     public GidDirectorySetupPage() : base( false ) { }
 

@@ -12,6 +12,7 @@ using GuiClr.Controls;
 using GuiClr.ImagePanel;
 using GuiClr.Iotas;
 using GuiClr.Res;
+using String = System.String;
 
 namespace GuiClr.Setup
 {

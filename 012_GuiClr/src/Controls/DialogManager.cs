@@ -703,7 +703,10 @@ namespace GuiClr.Controls
 			// a yes-or-cancel question whose answer is true only for Yes.
 			Empty = None,
 			Ok_Cancel = OkCancel,
-			YesCancel = YesNo
+			YesCancel = YesNo,
+			// The microphone page's (021) conflict question, asked as Yes | No.
+			Yes = YesNo,
+			No = YesNo
 		};
 
 		public enum Icon

@@ -176,6 +176,8 @@ namespace GuiClr.App.Enums
         Search = 28,
         Console = 29,
         AllOthers = 30,
-        Faces = 31
+        Faces = 31,
+        // The door links page's (021) system tree door filter: a value of its own.
+        SystemTree = 32
     }
 }

@@ -29,6 +29,8 @@ namespace GuiClr.App
         // The access control connection page's (021): creating and editing the connection are the
         // access control setup.
         CREATE_CONNECTION = setup,
-        EDIT_CONNECTIONS = setup
+        EDIT_CONNECTIONS = setup,
+        // The door links page's (021): access control is set up on the server.
+        Enabled = setup
     }
 }

@@ -10,6 +10,10 @@ namespace GuiClr.App
     {
         noDoors = 1 << 0,
         linkedDoors = 1 << 1,
-        allDoors = 1 << 2
+        allDoors = 1 << 2,
+        // The door links page's (021) names.
+        Hide = noDoors,
+        ShowLinked = linkedDoors,
+        Show = allDoors
     }
 }

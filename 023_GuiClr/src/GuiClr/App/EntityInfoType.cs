@@ -32,6 +32,9 @@ namespace GuiClr.App {
         SourceDevice = camera,
         Encoder = 11,
         // The speaker page (021).
-        Speaker = speaker
+        Speaker = speaker,
+        // The microphone page (021): a device's video channels and its audio inputs.
+        InnerDataStream = camera,
+        AudInput = microphone
     }
 }

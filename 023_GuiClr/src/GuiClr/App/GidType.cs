@@ -75,5 +75,7 @@ namespace GuiClr.App {
         Camera = Device,
         DeviceGid = Device,
         GT_DEVICE = Device,
+        // The door links page's (021) door group: an access control id.
+        DoorGroup = AccessControl,
     }
 }

@@ -455,7 +455,11 @@ namespace GuiClr.App
         // The speaker page's (021) audio link of a speaker, and the links tree's (021) type
         // before one is set.
         Audio = AudioOutput,
-        Empty = Undefined
+        Empty = Undefined,
+        // The microphone page's (021) link from a microphone to the camera it is heard with.
+        InputCompositeAudio = AudioInput,
+        // The door links page's (021) link from a door to a camera.
+        SiteViewCamera = AccessControlDoor
     }
 
     unsafe delegate void LinksUpdateHandler(OpaqueBlock16_032* pUpdate);
@@ -1022,7 +1026,13 @@ namespace GuiClr.App
         DeviceSetupDirectoryGet = SetupCameraSpeaker,
         SetupDevices = SetupCameraGeneral,
         ChangeScheduleSettings = SetupServerSchedule,
-        ChangeStorageSettings = SetupServerRecordingAndBW
+        ChangeStorageSettings = SetupServerRecordingAndBW,
+        // The microphone page's (021).
+        ConfigDevice = SetupCameraMicrophone,
+        // The door links page's (021): access control setup, and changing devices (the door filter).
+        ManageAccessControl = AccessControl,
+        ChangeAccessControl = AccessControl,
+        ChangeDevices = SetupCameraGeneral
     }
 
     /// <summary>
@@ -1406,7 +1416,9 @@ namespace GuiClr.App
         RemoteOps = 91,
         ServerSideAnalytics = 92,
         // The plate watch-list page's (021) name: the site's shared, named watch lists.
-        SiteLprWatchlist = MultipleLprWatchLists
+        SiteLprWatchlist = MultipleLprWatchLists,
+        // The microphone page's (021): the server records the microphones' audio.
+        MediaServerAudioRec = DeviceMicrophoneRecord
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
@@ -1650,7 +1662,9 @@ namespace GuiClr.App
         MicrophoneSource = 1,
         MicrophoneGain = 2,
         MicrophoneLinkage = 4,
-        MicrophoneLinkageDisabled = 8
+        MicrophoneLinkageDisabled = 8,
+        // The microphone page's (021) name: the device links its audio itself, so no manual link.
+        RequiresSystemAudioInputLink = MicrophoneLinkageDisabled
     }
 
     /// <summary>

@@ -56,6 +56,8 @@ namespace GuiClr.App
         // The camera region form's (031) default: the full live stream.
         Full = Live,
         // The older export task's (018 ExportTask) snapshot: the export job's stream.
-        Snapshot = Export
+        Snapshot = Export,
+        // The microphone page's (021) listening stream: the camera's live audio.
+        EchoCancelledNrDevice0 = Live
     }
 }
