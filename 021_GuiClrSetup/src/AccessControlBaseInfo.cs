@@ -12,6 +12,9 @@ namespace GuiClr.Setup
         /// </summary>
         Unknown,
         Galrarel,
+        // The older access control page's (021) record that holds only the connection to the
+        // (Galrarel) access control manager.
+        ConnectionOnly = Galrarel,
     }
 
     //---------------------------------------------------------------------

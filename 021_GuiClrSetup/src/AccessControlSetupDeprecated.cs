@@ -10,6 +10,8 @@ using GuiClr.Res;
 using GuiClr.ViewWindow;
 using GuiClr.ViewWindow.ProtoDefinitions;
 using ProtoBuf;
+using Serializer = GuiClr.App.Serializer;
+using SerializationContext = GuiClr.App.SerializationContext;
 
 namespace GuiClr.Setup
 {
@@ -32,7 +34,7 @@ namespace GuiClr.Setup
         private const string k_accessControlConnectionTypeName = "AccessControlConnectionInfo";
 
         public AccessControlSetupDeprecated()
-            : base(isCreationPage: false)
+            : base()
         {
             SetupButtons = SetupButtonType.Ok | SetupButtonType.Cancel;
         }

@@ -741,6 +741,8 @@ public enum Error
     {
         None = 0,
         Unsecure = 1 << 0,
-        Secure = 1 << 1
+        Secure = 1 << 1,
+        // The device connection page's (021) name: the connection is always secure.
+        Always = Secure
     };
 }

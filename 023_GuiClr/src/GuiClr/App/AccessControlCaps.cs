@@ -31,6 +31,10 @@ namespace GuiClr.App
         CREATE_CONNECTION = setup,
         EDIT_CONNECTIONS = setup,
         // The door links page's (021): access control is set up on the server.
-        Enabled = setup
+        Enabled = setup,
+        // The older access control page's (021): it is offered where access control is set up
+        // and the server has no quick setup (no counterpart here, so no server reports it).
+        AccessControlCaps_System = setup,
+        AccessControlCaps_QuickSetup = 1 << 11
     }
 }

@@ -9,6 +9,8 @@ namespace GuiClr.App
         Initializing = 1,
         Connected = 2,
         LongFailed = 3,
-        FactoryDefault = 4
+        FactoryDefault = 4,
+        // The device connection page's (021) name.
+        NotConnected = Disconnected
     }
 }

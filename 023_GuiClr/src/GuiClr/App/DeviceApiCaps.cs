@@ -17,6 +17,12 @@ namespace GuiClr.App
         AllowsReauthentication = 1 << 5,
         AllowsChangeLoginCredentials = 1 << 6,
         AllowsChangeConnectionSecurity = 1 << 7,
-        AllowsChangeNetworkType = 1 << 8
+        AllowsChangeNetworkType = 1 << 8,
+        // The device connection page's (021) names for the same caps.
+        Failover = AllowsFailover,
+        MediaDeclinableSecurity = AllowsChangeConnectionSecurity,
+        NetworkTypeSupported = AllowsChangeNetworkType,
+        Authenticatable = AllowsReauthentication,
+        HasLocalPermissions = AllowsChangeLoginCredentials
     }
 }

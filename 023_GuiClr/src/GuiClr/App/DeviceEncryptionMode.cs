@@ -4,6 +4,8 @@ namespace GuiClr.App {
         openSSL = 0,
         fips1402 = 1,
         cryptrMicro = 2,
-        nxpTPM = 3
+        nxpTPM = 3,
+        // The device connection page's (021) name.
+        Unknown = unknown
     }
 }

@@ -459,7 +459,8 @@ namespace GuiClr.App
         // The microphone page's (021) link from a microphone to the camera it is heard with.
         InputCompositeAudio = AudioInput,
         // The door links page's (021) link from a door to a camera.
-        SiteViewCamera = AccessControlDoor
+        SiteViewCamera = AccessControlDoor,
+        DoorAccessControlEntity = AccessControlDoor
     }
 
     unsafe delegate void LinksUpdateHandler(OpaqueBlock16_032* pUpdate);
