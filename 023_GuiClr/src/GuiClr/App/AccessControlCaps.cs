@@ -29,6 +29,12 @@ namespace GuiClr.App
         // The access control connection page's (021): creating and editing the connection are the
         // access control setup.
         CREATE_CONNECTION = setup,
-        EDIT_CONNECTIONS = setup
+        EDIT_CONNECTIONS = setup,
+        // The door links page's (021): access control is set up on the server.
+        Enabled = setup,
+        // The older access control page's (021): it is offered where access control is set up
+        // and the server has no quick setup (no counterpart here, so no server reports it).
+        AccessControlCaps_System = setup,
+        AccessControlCaps_QuickSetup = 1 << 11
     }
 }
