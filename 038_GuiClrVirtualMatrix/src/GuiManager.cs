@@ -18,6 +18,7 @@ using Form = GuiClr.ViewWindow.Form;
 using EagleClr;
 using EagleCs;
 using Convert = GuiClr.SavedViews.Convert;
+using Localization = EagleClr.Localization;
 using System.Windows.Threading;
 using WF = System.Windows.Forms;
 using WFCall = System.Windows.Forms.Cursor;

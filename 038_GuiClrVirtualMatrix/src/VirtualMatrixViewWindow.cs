@@ -10,6 +10,7 @@ using GuiClr.App.Enums;
 using GuiClr.Controls;
 using GuiClr.SavedViews;
 using GuiClr.ViewWindow;
+using Localization = EagleClr.Localization;
 
 
 namespace GuiClr.VirtualMatrix

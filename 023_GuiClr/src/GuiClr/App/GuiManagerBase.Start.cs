@@ -42,6 +42,15 @@ namespace GuiClr.App
 		}
 
 		/// <summary>
+		/// This client application's id: the login manager's, which its sessions and saved views
+		/// carry; null before Initialize.
+		/// </summary>
+		public ClientApplicationGid ClientApplicationGid
+		{
+			get { return (m_loginManager as LoginManager)?.ClientApplicationGid; }
+		}
+
+		/// <summary>
 		/// Wheel messages the input manager left: none is consumed, so they reach the control
 		/// under the pointer.
 		/// </summary>

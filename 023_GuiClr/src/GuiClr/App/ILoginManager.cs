@@ -49,7 +49,7 @@ namespace GuiClr.App
         /// </summary>
         void Login(Gid id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition, Boolean bSecondaryLogin);
 
-        void Login(Gid id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition);
+        void Login(Gid id, string userName, string password, LoginResultHandler resultHandler, LoginResultCondition resultCondition = LoginResultCondition.LoginComplete);
 
         /// <summary>
         /// Without an argument, this logs out of every cluster; the overload ends one cluster only.

@@ -125,6 +125,14 @@ namespace GuiClr.App
         }
 
         /// <summary>
+        /// This client application's id, which its sessions and the views it saves carry.
+        /// </summary>
+        public ClientApplicationGid ClientApplicationGid
+        {
+            get { return new ClientApplicationGid(m_clientId); }
+        }
+
+        /// <summary>
         /// Runs the login off the caller's thread, then stores the session and reports the result
         /// back on the caller's context.
         /// </summary>

@@ -1,6 +1,6 @@
 namespace GuiClr.SavedViews
 {
-    public class Convert
+    public partial class Convert
     {
         /// <summary>
         /// Builds the rectangle from left, top, width and height; for example, left 10, top 20,
