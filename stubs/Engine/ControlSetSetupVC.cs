@@ -1,7 +1,7 @@
 // Stand-in for the native client engine's control-set model behind 006
 // GuiClr.Client.ViewControls.ControlSetSetupVC (the engine is a host program that is not rebuilt here;
 // see README). The engine kept a device's control sets (info groups and items) and sent the page's
-// edits to the device; this stand-in holds no control set, so no item changes, there is never an edit
+// edits to the device; this stand-in holds no control set, so a view opens on nothing, no item changes, there is never an edit
 // to send, revert or reset, and no setup error.
 namespace GuiClr.Client.ViewControls
 {
@@ -39,6 +39,14 @@ namespace GuiClr.Client.ViewControls
         }
 
         public unsafe void SetItem(boost.InfoItem* item)
+        {
+        }
+
+        public void OpenView()
+        {
+        }
+
+        public void CloseView()
         {
         }
     }

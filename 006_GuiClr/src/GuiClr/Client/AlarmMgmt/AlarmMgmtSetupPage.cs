@@ -82,7 +82,7 @@ namespace GuiClr.Client.AlarmMgmt
             }
         }
 
-        private readonly NativeHandles.AlarmVC m_pAlarmVC;
+        private readonly NativeHandles.AlarmViewRef m_pAlarmVC;
         private UserMgmtVC m_pUserMgmtVC;
         private ScheduleVC m_pScheduleVC;
         private readonly Label m_alarmListLabel;

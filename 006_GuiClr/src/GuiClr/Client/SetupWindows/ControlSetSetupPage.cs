@@ -212,7 +212,7 @@ namespace GuiClr.Client.SetupWindows
 		///	Define OnApplyToDevices_ instead of overriding the directly event-driven
 		///	method.
 		///	</summary>
-		protected override void OnApplyToDevices_()
+		protected override unsafe void OnApplyToDevices_()
 		{
 			// The form gets the live control list, not a copy; the using block disposes it even if
 			// ShowDialog throws.

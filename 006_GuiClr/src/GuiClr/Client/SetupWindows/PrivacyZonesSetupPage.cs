@@ -40,7 +40,7 @@ namespace GuiClr.Client.SetupWindows
 
         private VoidHandler m_pRunAfterCommit;
 
-        private readonly PrivacyZonesNativeHandle m_pNativeImplPrivacyZonesSetupPage;
+        private readonly PrivacyZonesNativeHolder m_pNativeImplPrivacyZonesSetupPage;
 
         protected override void OnPageStateChanged_(SetupPageState_t oldPageState)
         {

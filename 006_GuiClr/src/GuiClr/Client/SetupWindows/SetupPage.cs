@@ -235,6 +235,10 @@ namespace GuiClr.Client.SetupWindows
             {
                 return m_setupButtons;
             }
+            set
+            {
+                m_setupButtons = value;
+            }
         }
 
         virtual protected void OnSelectDeviceAndServer_()

@@ -1,0 +1,32 @@
+using System.Windows.Forms;
+using GuiClr.Client.ViewControls;
+
+namespace NativeHandles
+{
+    // The construct and invoke half of ResultIdCallbackInvoker, as UInt32CallbackInvoker's: the
+    // result id is copied into its own memory (the caller's value may be gone when the posted call
+    // runs), the callback gets the id and the result on the control's thread, and the copy is freed
+    // once.
+    unsafe sealed partial class ResultIdCallbackInvoker
+    {
+        public ResultIdCallbackInvoker(RefCountedModelBase pRefClass, InteropResultIdCb pDelegate, Control pSynchronizationObject, uint* param1, boost.NativeResultData* param2) : base(pRefClass, pSynchronizationObject)
+        {
+            m_pDelegate = pDelegate;
+            uint* pParamCopy = (uint*)Module1.@new(4);
+            if (pParamCopy != null)
+                *pParamCopy = *param1;
+            m_pParam1 = pParamCopy;
+            m_pParam2 = param2;
+        }
+
+        protected override void DoInvoke_()
+        {
+            m_pDelegate(*m_pParam1, m_pParam2);
+        }
+
+        private void Destruct_()
+        {
+            Module1.FreeAuto(ref m_pParam1);
+        }
+    }
+}
