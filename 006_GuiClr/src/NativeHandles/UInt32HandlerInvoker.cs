@@ -7,7 +7,7 @@ namespace NativeHandles
     /// <summary>
     /// UInt32Handler.Proxy
     /// </summary>
-    sealed class UInt32HandlerInvoker : CallbackInvoker
+    sealed partial class UInt32HandlerInvoker : CallbackInvoker
     {    
         /// <summary>
         /// arg delegate
