@@ -509,7 +509,7 @@ namespace GuiClr.App
         /// <param name="clusterGid">The cluster to check the cloud status on.</param>
         /// <returns>True if the cluster supports the cloud and false otherwise.</returns>
         public static bool IsCloudClaimingSupported(
-            ClusterGid clusterGid, IGuiManagerBase guiManager = null)
+            this ClusterGid clusterGid, IGuiManagerBase guiManager = null)
         {
             if (guiManager == null)
                 guiManager = GuiManager.Instance;
@@ -526,7 +526,7 @@ namespace GuiClr.App
         /// <param name="clusterGid">The cluster to check cloud claiming capabilities on.</param>
         /// <returns>A flag enum of the cloud capabilities supported by the site.</returns>
         public static CloudCapabilities GetSiteCloudClaimingCapabilities(
-            ClusterGid clusterGid, IGuiManagerBase guiManager = null)
+            this ClusterGid clusterGid, IGuiManagerBase guiManager = null)
         {
             if (guiManager == null)
                 guiManager = GuiManager.Instance;
@@ -549,7 +549,7 @@ namespace GuiClr.App
         }
 
         public static CloudStatus GetSiteCloudStatus(
-            ClusterGid clusterGid, IGuiManagerBase guiManager = null)
+            this ClusterGid clusterGid, IGuiManagerBase guiManager = null)
         {
             if (guiManager == null)
                 guiManager = GuiManager.Instance;

@@ -702,7 +702,7 @@ namespace GuiClr.App
                 ).Where(server => devices.All(device => !ServerHasDeviceConnection(server.Id, device))).Distinct();
         }
 
-        public static bool IsNonAnalyticsCameraOrEncoder(IRootInfo rootInfo)
+        public static bool IsNonAnalyticsCameraOrEncoder(this IRootInfo rootInfo)
         {
             if (rootInfo == null)
             {
@@ -726,7 +726,7 @@ namespace GuiClr.App
         /// <summary>
         /// Only root-sourced analytics links count. Links that come from servers are ignored.
         /// </summary>
-        public static bool IsLinkedToRialto(IEntityInfo entityInfo, ISystemCatalog systemCatalog = null)
+        public static bool IsLinkedToRialto(this IEntityInfo entityInfo, ISystemCatalog systemCatalog = null)
         {
             if (entityInfo == null)
             {

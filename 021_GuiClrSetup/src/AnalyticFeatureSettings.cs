@@ -353,41 +353,41 @@ namespace GuiClr.Setup
 			// Legacy analytics is checked before the feature caps, so a device with legacy
 			// analytics hides the page even when it has any feature cap.
 			if ( DeviceOps.HasServerAnalyticsCap( device, SetupAnalyticCaps.LegacyAnalyticSupported,
-				analytics: null ) )
+				systemCatalog: null ) )
 			{
 				return false;
 			}
 
 			// The page is offered if the server reports at least one of these caps.
 			return DeviceOps.HasServerAnalyticsCap( device, SetupAnalyticCaps.AnalyticsModeSupported,
-						analytics: null ) ||
+						systemCatalog: null ) ||
 				DeviceOps.HasServerAnalyticsCap( device, SetupAnalyticCaps.CameraTypeSupported,
-					analytics: null ) ||
+					systemCatalog: null ) ||
 				DeviceOps.HasServerAnalyticsCap( device,
 						SetupAnalyticCaps.TamperingSupportedInverted,
-						analytics: null ) ||
+						systemCatalog: null ) ||
 				DeviceOps.HasServerAnalyticsCap( device,
 						SetupAnalyticCaps.TamperingSupported,
-						analytics: null ) ||
+						systemCatalog: null ) ||
 				DeviceOps.HasServerAnalyticsCap( device,
 						SetupAnalyticCaps.AppearanceSearchSupported,
-						analytics: null ) ||
+						systemCatalog: null ) ||
 				DeviceOps.HasServerAnalyticsCap( device, SetupAnalyticCaps.NoiseFilterSupported,
-						analytics: null ) ||
+						systemCatalog: null ) ||
 				DeviceOps.HasServerAnalyticsCap( device, SetupAnalyticCaps.SelfLearningSupported,
-						analytics: null ) ||
+						systemCatalog: null ) ||
 				DeviceOps.HasServerAnalyticsCap( device,
 						SetupAnalyticCaps.PresenceDwellTimeSupported,
-						analytics: null ) ||
+						systemCatalog: null ) ||
 				DeviceOps.HasServerAnalyticsCap( device,
 						SetupAnalyticCaps.PresenceMaxRangeSupported,
-						analytics: null ) ||
+						systemCatalog: null ) ||
 				DeviceOps.HasServerAnalyticsCap( device,
 						SetupAnalyticCaps.PresenceSensitivitySupported,
-						analytics: null ) ||
+						systemCatalog: null ) ||
 				DeviceOps.HasServerAnalyticsCap( device,
 						SetupAnalyticCaps.UnusualMotionLearningSupported,
-						analytics: null );
+						systemCatalog: null );
 		}
 
 		protected override void OnSelectObject_()
@@ -437,7 +437,7 @@ namespace GuiClr.Setup
 				!isServerSideAnalyticsAvailable
 				&& DeviceOps.HasAnalyticsCap( m_device,
 					SetupAnalyticCaps.DisplayClassifiedObjects,
-					analytics: null );
+					systemCatalog: null );
 			
 			// The device id string selects which directories the settings attach to.
 			string deviceIdString = ( ( DeviceGid )SelectedObject ).DeviceIdString;
@@ -739,7 +739,7 @@ namespace GuiClr.Setup
 				if ( m_analyticsModeDependencyProperty.ValAttribute.HasValue )
 				{
 					// Update attribute
-					m_analyticsModeDependencyProperty.ValAttribute.SetCurrentValue( new EnumOption( m_analyticsModeSelected.ValueString, ( string )m_analyticsModeSelected.LocalizedString ), force: true );
+					m_analyticsModeDependencyProperty.ValAttribute.SetCurrentValue( new EnumOption( m_analyticsModeSelected.ValueString, ( string )m_analyticsModeSelected.LocalizedString ), true );
 				}
 
 				// Self-learning availability follows the mode on every selection, including

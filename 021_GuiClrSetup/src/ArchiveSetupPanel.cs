@@ -159,7 +159,7 @@ namespace GuiClr.Setup
 
         public string ArchiveActiveHoursTooltip
         {
-            get { return Localization.GetString("ArchiveSetupPageArchiveActiveHoursTooltip") % m_dateTimeFormatter.HourMinuteNoSecond(ref m_dayStart) % m_dateTimeFormatter.HourMinuteNoSecond(ref m_dayEnd); }
+            get { return Localization.GetString("ArchiveSetupPageArchiveActiveHoursTooltip") % m_dateTimeFormatter.HourMinute(ref m_dayStart) % m_dateTimeFormatter.HourMinute(ref m_dayEnd); }
         }
 
         public string ContinuousDurationHours

@@ -15,6 +15,8 @@ using GuiClr.Setup.UserMgmt;
 using GuiClr.UserMgmt;
 using GuiClr.Utils;
 using Error = EagleClr.Error;
+using String = System.String;
+using StringOps = GuiClr.Utils.StringOps;
 
 namespace GuiClr.Setup
 {

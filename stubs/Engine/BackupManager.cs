@@ -22,5 +22,17 @@ namespace GuiClr.Panels
         public void Abort(BackupGid backupId)
         {
         }
+
+        /// <summary>
+        /// 021's archive page moves the server's archive cursor back to a start time: with no
+        /// server backup service there is no cursor to move.
+        /// </summary>
+        public void ResetCursor(ServerGid serverId, DateTime startTime)
+        {
+        }
+
+        public void ResetCursor(ServerGid serverId)
+        {
+        }
     }
 }

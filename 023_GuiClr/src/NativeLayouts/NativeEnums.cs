@@ -77,7 +77,10 @@ public enum ZoomState_t
     Mode_3d = zoomStateMechanical,
     SwitchToPTZStream = zoomStateMechanical,
     // 018 InputManager: the state that lights the controller's PTZ (PanZoom) light.
-    PanZoom = zoomStateMechanical
+    PanZoom = zoomStateMechanical,
+    // The analytics setup pages (021) put the panel back to no zoom while they show.
+    VideoAware = zoomStateNone,
+    Auto = zoomStateNone
 }
 
 namespace CmnClient.Models

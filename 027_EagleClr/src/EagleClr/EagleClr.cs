@@ -704,7 +704,9 @@ public enum Error
                 AriaSearchImageInvalidSession = InvalidSession,
                 AriaSearchImageNoDetections = NoDetections,
                 AriaSearchImageMultipleDetections = MultipleDetections,
-                VisionGenericExtractionNotSupported = NotSupported
+                VisionGenericExtractionNotSupported = NotSupported,
+                // The cloud page's (021) answer that the site is not claimed: a value of its own.
+                OsopCloudUnclaimed = -2205
             };
 
     /// <summary>

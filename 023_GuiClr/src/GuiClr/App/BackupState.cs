@@ -29,6 +29,13 @@ namespace GuiClr.App {
         UnknownError = Error,
         // The legacy archive page's (021) names.
         scheduled = Scheduled,
-        running = Active
+        running = Active,
+        // The archive page's (021) names: a scheduled (enabled) backup, and its end states.
+        Enabled = Scheduled,
+        BackupErrorCheckRetentionDB = NoData,
+        BackupErrorOutOfMemory = NoDiskSpace,
+        BackupErrorTimeOut = TimedOut,
+        BackupErrorBadDestinationPermissions = MissingVolumes,
+        BackupErrorWriteError = WriteError
     }
 }

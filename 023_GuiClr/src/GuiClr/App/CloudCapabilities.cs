@@ -10,6 +10,10 @@ namespace GuiClr.App
     {
         None = 0,
         VerifiedClaiming = 1 << 0,
-        AnonymousClaiming = 1 << 1
+        AnonymousClaiming = 1 << 1,
+        // The cloud page's (021) names; unclaiming has no counterpart (a bit of its own).
+        Activation = VerifiedClaiming,
+        Anonymous = AnonymousClaiming,
+        UnClaim = 1 << 2
     }
 }

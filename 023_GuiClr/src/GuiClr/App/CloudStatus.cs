@@ -22,6 +22,13 @@ namespace GuiClr.App
         SiteDoesNotSupportCloudService = NotSupported,
         HostUnavailable = Unknown_Unreachable,
         RALVIBEX710Needed = 20,
-        Error = 21
+        Error = 21,
+        // The cloud page's (021) names; a claimed site in error has no counterpart (a value of
+        // its own).
+        ClaimedConnecting = Claimed_Connecting,
+        ClaimedUnreachable = Claimed_Unreachable,
+        ClaimingUnreachable = Claimable_Unreachable,
+        Unreachable = Unknown_Unreachable,
+        ClaimedError = 22
     }
 }

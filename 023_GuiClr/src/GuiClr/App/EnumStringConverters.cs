@@ -45,5 +45,14 @@ namespace GuiClr.App
         {
             return coding.ToString();
         }
+
+        /// <summary>
+        /// The coding a name stands for (the server analytics page reads the devices' codecs by
+        /// name); a name that is no coding's gives the default coding.
+        /// </summary>
+        public static MediaCoding MediaCodingFromString(string name)
+        {
+            return System.Enum.TryParse(name, true, out MediaCoding coding) ? coding : default(MediaCoding);
+        }
     }
 }

@@ -460,7 +460,9 @@ namespace GuiClr.App
         InputCompositeAudio = AudioInput,
         // The door links page's (021) link from a door to a camera.
         SiteViewCamera = AccessControlDoor,
-        DoorAccessControlEntity = AccessControlDoor
+        DoorAccessControlEntity = AccessControlDoor,
+        // The server analytics page's (021) link from a server to its analytics source devices.
+        AnalyticSource = LtAnalyticsDevice
     }
 
     unsafe delegate void LinksUpdateHandler(OpaqueBlock16_032* pUpdate);
@@ -1033,7 +1035,11 @@ namespace GuiClr.App
         // The door links page's (021): access control setup, and changing devices (the door filter).
         ManageAccessControl = AccessControl,
         ChangeAccessControl = AccessControl,
-        ChangeDevices = SetupCameraGeneral
+        ChangeDevices = SetupCameraGeneral,
+        // The server analytics page's (021): reading the server's settings, and its analytics setup.
+        ReadGeneralSettings = SetupServerGeneral,
+        ReadIndirectConfiguration = SetupServerAnalytics,
+        WriteSensitiveConfiguration = SetupServerAnalytics
     }
 
     /// <summary>
@@ -1419,7 +1425,10 @@ namespace GuiClr.App
         // The plate watch-list page's (021) name: the site's shared, named watch lists.
         SiteLprWatchlist = MultipleLprWatchLists,
         // The microphone page's (021): the server records the microphones' audio.
-        MediaServerAudioRec = DeviceMicrophoneRecord
+        MediaServerAudioRec = DeviceMicrophoneRecord,
+        // The server analytics page's (021): an appliance server, which no other name means (a
+        // value of its own).
+        IsAppliance = 93
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
