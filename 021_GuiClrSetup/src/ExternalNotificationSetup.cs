@@ -14,6 +14,7 @@ using GuiClr.Directory;
 using GuiClr.Iotas;
 using GuiClr.Res;
 using GuiClr.Setup.ExternalNotification;
+using String = System.String;
 
 namespace GuiClr.Setup
 {

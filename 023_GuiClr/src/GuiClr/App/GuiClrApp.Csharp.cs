@@ -1039,7 +1039,9 @@ namespace GuiClr.App
         // The server analytics page's (021): reading the server's settings, and its analytics setup.
         ReadGeneralSettings = SetupServerGeneral,
         ReadIndirectConfiguration = SetupServerAnalytics,
-        WriteSensitiveConfiguration = SetupServerAnalytics
+        WriteSensitiveConfiguration = SetupServerAnalytics,
+        // The external notification (central station) page's (021).
+        CentralStationNonVitalSetupWrite = SetupServerEmail
     }
 
     /// <summary>
@@ -1428,7 +1430,11 @@ namespace GuiClr.App
         MediaServerAudioRec = DeviceMicrophoneRecord,
         // The server analytics page's (021): an appliance server, which no other name means (a
         // value of its own).
-        IsAppliance = 93
+        IsAppliance = 93,
+        // The external notification page's (021): STARTTLS, and the SMTP password kept as a
+        // private directory value.
+        StartTls = ConfigureStartTls,
+        SmtpSettingsPrivate = DirectoryPrivateVal
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
