@@ -12,6 +12,7 @@ using GuiClr.ViewWindow.ProtoDefinitions;
 using ProtoBuf;
 using Serializer = GuiClr.App.Serializer;
 using SerializationContext = GuiClr.App.SerializationContext;
+using GuiManager = GuiClr.App.GuiManager;
 
 namespace GuiClr.Setup
 {
