@@ -337,7 +337,7 @@ namespace GuiClr.Setup {
           // New face added
           if (face == null) {
             var enrollment = new FaceEnrollment(ClusterGid, m_guiManager.LoginManager,
-                m_watchListImageService, ConfidenceOptions, protoBufFace, m_dialogService);
+                m_watchListImageService, ConfidenceOptions, protoBufFace, m_dialogService, false);
 
             enrollment.ChangesPending += OnChangesPending_;
             enrollment.MoveRequested += OnMoveRequested_;

@@ -26,6 +26,8 @@ using GuiClr.Iotas;
 using GuiClr.Res;
 using GuiClr.Utils;
 using GuiClr.WpfBase.Enums;
+using StringBuilder = System.Text.StringBuilder;
+using Exception = System.Exception;
 
 namespace GuiClr.Setup;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Threading;
 using EagleClr;
+using Localization = EagleClr.Localization;
 using GuiClr.App;
 using GuiClr.Controls;
 using GuiClr.Directory;

@@ -151,7 +151,7 @@ namespace GuiClr.Setup
 
 			// Only this protobuf supplies Gid. The other constructors leave it null.
 			Gid = protoBufIdentityWatch.Gid;
-			FaceGid = protoBufIdentityWatch.FaceGid;
+			FaceGid = protoBufIdentityWatch.FaceGid as FaceGid;
 			CreationDate = protoBufIdentityWatch.CreationDate == 0
 				? EagleClr.DateTimeOps.Epoch
 				: EagleClr.DateTimeOps.NanoSecondsToDateTime(protoBufIdentityWatch.CreationDate).ToLocalTime();

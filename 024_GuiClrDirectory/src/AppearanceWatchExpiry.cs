@@ -7,5 +7,7 @@ namespace GuiClr.Directory
     {
         None = 0,
         TimeToLive = 1,
+        // The face watch lists' (021) name: faces expire after a duration.
+        Duration = TimeToLive,
     }
 }

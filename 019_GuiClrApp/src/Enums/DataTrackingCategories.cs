@@ -178,6 +178,8 @@ namespace GuiClr.App.Enums
         AllOthers = 30,
         Faces = 31,
         // The door links page's (021) system tree door filter: a value of its own.
-        SystemTree = 32
+        SystemTree = 32,
+        // The face watch-list setup's (021) category.
+        AlarmsConfiguration = FaceWatchList
     }
 }

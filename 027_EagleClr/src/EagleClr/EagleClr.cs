@@ -706,7 +706,11 @@ public enum Error
                 AriaSearchImageMultipleDetections = MultipleDetections,
                 VisionGenericExtractionNotSupported = NotSupported,
                 // The cloud page's (021) answer that the site is not claimed: a value of its own.
-                OsopCloudUnclaimed = -2205
+                OsopCloudUnclaimed = -2205,
+                // The face watch-list setup's (021) upload errors.
+                Cancelled = OperationCancelled,
+                CorruptData = DecodeFailed,
+                MatcherMatcherCommunicationFailed = CommunicationFailure
             };
 
     /// <summary>

@@ -110,6 +110,13 @@ namespace Pb.CmnSys.IdentityWatch
         IDENTITY_WATCH_STATUS_REJECTED = 3,
             
         [global::ProtoBuf.ProtoEnum(Name=@"IDENTITY_WATCH_STATUS_EXPIRED", Value=4)]
-        IDENTITY_WATCH_STATUS_EXPIRED = 4
+        IDENTITY_WATCH_STATUS_EXPIRED = 4,
+
+        // The face enrollments' (021) names; a face no server has reported on yet is virtual (a
+        // client-side value, never on the wire).
+        Active = IDENTITY_WATCH_STATUS_ACTIVE,
+        Pending = IDENTITY_WATCH_STATUS_PENDING,
+        Rejected = IDENTITY_WATCH_STATUS_REJECTED,
+        Virtual = 5
     }
 }

@@ -304,6 +304,8 @@ namespace Pb.CmnSys.Rules
         
         [ProtoBuf.ProtoEnumAttribute(Name=@"RULE_PARAM_TYPE_FACE_WATCHLIST_LIST", Value=47)]
         RULE_PARAM_TYPE_FACE_WATCHLIST_LIST = 47,
+        // The face watch-list setup's (021) name.
+        FaceWatchListList = RULE_PARAM_TYPE_FACE_WATCHLIST_LIST,
         
         [ProtoBuf.ProtoEnumAttribute(Name=@"RULE_PARAM_TYPE_RENDER_ANALYTICS_ACTIVITY", Value=48)]
         RULE_PARAM_TYPE_RENDER_ANALYTICS_ACTIVITY = 48,

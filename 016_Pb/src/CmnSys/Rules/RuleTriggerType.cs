@@ -475,7 +475,10 @@ namespace Pb.CmnSys.Rules
       /// member here; handling code should not assume every received value matches a name.
       /// </summary>
       [global::ProtoBuf.ProtoEnum(Name = @"RULE_TRIGGER_TYPE_PERSON_WITH_WEAPON_DETECTED", Value = 144)]
-      RULE_TRIGGER_TYPE_PERSON_WITH_WEAPON_DETECTED = 144
+      RULE_TRIGGER_TYPE_PERSON_WITH_WEAPON_DETECTED = 144,
+
+      // The face watch-list setup's (021) name: a face recognized against a watch list.
+      TriggerRecognitionToFaceWatchList = RULE_TRIGGER_TYPE_FACE_MATCH_STARTED
   }
 
 }

@@ -17,6 +17,8 @@ namespace GuiClr.App
         FaceMaskDetection = 1 << 6,
         AppearanceSearchFromImage = 1 << 7,
         // The capability 034's custom faceted search asks a site for; no named capability means it.
-        HumanFaceMappingInspectionProcess = 1 << 8
+        HumanFaceMappingInspectionProcess = 1 << 8,
+        // The face enrollment's (021) appearance search from its images.
+        MultiImageQuery = AppearanceSearchFromImage
     }
 }

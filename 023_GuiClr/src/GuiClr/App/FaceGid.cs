@@ -78,7 +78,7 @@ namespace GuiClr.App
     /// <summary>
     /// Concrete face identifier, tagged as Face.
     /// </summary>
-    public unsafe class FaceGid : ClusterFaceGid
+    public unsafe partial class FaceGid : ClusterFaceGid
     {
         public FaceGid(CmnSys.FaceGidInterop* id) : base(id)
         {

@@ -16,5 +16,13 @@ namespace GuiClr.App
         addFaceWatchList = 1 << 16,
         removeFaceWatchList = 1 << 17,
         modifyFaceWatchList = 1 << 18,
+        // The face watch-list setup's (021) names: deleting a list, modifying one, a bulk add of
+        // images, moving a face, and every cap (the full panel needs them all).
+        NEW_WL_FACADE_DDB_BACKEND = removeFaceWatchList,
+        ModifyFaceWatchList = modifyFaceWatchList,
+        BulkAddRequestImage = addFaceBulk,
+        MoveFace = moveFace,
+        All = addFaceWatchListItem | removeFaceWatchListItem | modifyFace | moveFace | addFaceBulk
+            | addFaceWatchList | removeFaceWatchList | modifyFaceWatchList,
     }
 }
