@@ -2298,3 +2298,32 @@ namespace GuiClr.Client.ViewControls
         private long _storage;
     }
 }
+
+namespace GuiClr.Client.Controls
+{
+    /// <summary>The native half of a numeric info-item control that NativeHandles.NumericNativeHandle owns; only pointed at.</summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct NumericInfoItemNativeImpl
+    {
+        private long _storage;
+    }
+}
+
+namespace GuiClr.Client.TextTransact
+{
+    /// <summary>The native halves of the text-source info panel and the watch-group wizard pane that their NativeHandles holders own; only pointed at.</summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct TextSourceInfoPanelNativeImpl_t
+    {
+        private long _storage;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct WizardPaneWatchGroupNativeImpl
+    {
+        private long _storage;
+    }
+}
