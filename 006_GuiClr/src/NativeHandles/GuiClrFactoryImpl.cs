@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using Eagle;
 using GuiClr;
 using System.Windows.Forms;
+using Exception = System.Exception;
 
 namespace NativeHandles
 {
