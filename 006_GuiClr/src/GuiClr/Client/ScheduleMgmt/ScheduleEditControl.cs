@@ -240,6 +240,6 @@ namespace GuiClr.Client.ScheduleMgmt
         RadioButton m_pMonthlyRecurrenceButton;
         RadioButton m_pYearlyRecurrenceButton;
 
-        readonly NativeHandles.ScheduleEditControlNativeOwner m_pNativeImplScheduleEditControl;
+        readonly NativeHandles.ScheduleEditControlNativeHandle m_pNativeImplScheduleEditControl;
     }
 }

@@ -87,7 +87,7 @@ namespace GuiClr.Client.ScheduleMgmt
         bool m_bScheduleEditedOverride;
         bool m_bFirstTimeScheduleSelect;
 
-        readonly NativeHandles.ScheduleEditFormNativeOwner m_pNativeImplScheduleEditForm;
+        readonly NativeHandles.ScheduleEditFormNativeHandle m_pNativeImplScheduleEditForm;
 
         /// <summary>
         /// Unsubscribes from the view control and the edit control so the shared view control no
