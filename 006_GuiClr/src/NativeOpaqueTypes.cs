@@ -2327,3 +2327,14 @@ namespace GuiClr.Client.TextTransact
         private long _storage;
     }
 }
+
+namespace CmnSys.Rules
+{
+    /// <summary>The native rule-validation result a validation callback points at; only pointed at.</summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct ValidationResult_t
+    {
+        private long _storage;
+    }
+}
