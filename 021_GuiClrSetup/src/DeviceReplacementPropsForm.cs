@@ -198,14 +198,14 @@ namespace GuiClr.Setup
             if (ShowLoginCredentials && Password != ReEnterPassword)
             {
                 DialogManager.ShowModalMessageBox(Localization.GetString("PasswordMismatchErrorText"),
-                    null, DialogManager.Buttons.Ok, DialogManager.Icon.Warning, allowReentrance: false);
+                    null, DialogManager.Buttons.Ok, DialogManager.Icon.Warning);
                 return false;
             }
 
             if (ShowLoginCredentials && String.IsNullOrEmpty(Username))
             {
                 DialogManager.ShowModalMessageBox(Localization.GetString("UsernameEmptyErrorText"),
-                    null, DialogManager.Buttons.Ok, DialogManager.Icon.Warning, allowReentrance: false);
+                    null, DialogManager.Buttons.Ok, DialogManager.Icon.Warning);
                 return false;
             }
 

@@ -749,6 +749,10 @@ public enum Error
         Unsecure = 1 << 0,
         Secure = 1 << 1,
         // The device connection page's (021) name: the connection is always secure.
-        Always = Secure
+        Always = Secure,
+        // The device replacement dialog's (021) names.
+        NEITHER = None,
+        SECURE = Secure,
+        UNSECURE = Unsecure
     };
 }

@@ -61,6 +61,8 @@ namespace GuiClr.App
         // device replacement refuses, and the roots SetupPanel names by their API type.
         CREE_API = 24,
         CREE_INTAKE_8RU_PRODUCTION_VMD_1804_API = 25,
-        EagleMediaSystem = 26
+        EagleMediaSystem = 26,
+        // The device replacement dialog's (021) preferred API: the maker's own.
+        NATIVE_API = GalrarelSoap
     }
 }

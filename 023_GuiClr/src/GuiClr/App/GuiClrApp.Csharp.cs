@@ -1241,7 +1241,14 @@ namespace GuiClr.App
         Server = 12,
         Generic = 13,
         Server7000 = 14,
-        Sentry360 = 15
+        Sentry360 = 15,
+        // The device replacement dialog's (021) candidate kinds, the older product's analog and
+        // camera-line roots: no kind here (free values).
+        ACFAIL = 16,
+        ANALOG_CAMERA = 17,
+        LX_CAMERA = 18,
+        PX_CAMERA = 19,
+        WX_CAMERA = 20
     }
 
     /// <summary>
