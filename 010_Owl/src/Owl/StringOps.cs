@@ -9,7 +9,7 @@ namespace Owl
     /// Static helpers that turn native strings into managed strings and check e-mail text; the
     /// private constructor keeps the class from being instantiated.
     /// </summary>
-    class StringOps
+    partial class StringOps
     {
         public static unsafe string StdStringToSystemString(o* utf8String)
         {

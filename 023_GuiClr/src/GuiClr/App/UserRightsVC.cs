@@ -15,7 +15,7 @@ namespace GuiClr.App
     /// Managed wrapper over the native user rights controller that turns its callbacks into .NET
     /// events keyed by server uuid.
     /// </summary>
-    public class UserRightsVC : NativeUserRightsVC
+    public partial class UserRightsVC : NativeUserRightsVC
     {
         public UserRightsVC()
         {
