@@ -3,24 +3,23 @@
 // engine tracked, per server, the signed-in user's rights and the login state and called back on
 // changes; the stand-in has no server sessions, so it grants no permission, has no server waiting
 // for authentication and raises no callback.
-using System.Collections.Generic;
-
 namespace GuiClr.App
 {
     public class NativeUserRightsVC : System.IDisposable
     {
-        private readonly HashSet<Permission_t> m_granted = new HashSet<Permission_t>();
-
-        public bool IsInitialized { get; private set; }
-
+        /// <summary>
+        /// The engine subscribed to its servers' sessions here; the stand-in has none.
+        /// </summary>
         public void Initialize()
         {
-            IsInitialized = true;
         }
 
+        /// <summary>
+        /// No server session has signed a user in, so no permission is granted.
+        /// </summary>
         public bool IsAllowed(Permission_t permission)
         {
-            return m_granted.Contains(permission);
+            return false;
         }
 
         /// <summary>
@@ -39,7 +38,6 @@ namespace GuiClr.App
 
         protected virtual void Dispose(bool disposing)
         {
-            m_granted.Clear();
         }
 
         /// <summary>
