@@ -1,6 +1,7 @@
 using std;
 using Eagle;
 using System;
+using Exception = System.Exception;
 
 namespace NativeHandles
 {

@@ -4,7 +4,7 @@ using GuiClr.Client.ViewControls;
 
 namespace GuiClr.ControlTemplates
 {
-    public class RootInfoHandlerHolder
+    internal class RootInfoHandlerHolder
     {
         public RootInfoHandler pDelegate;
 
@@ -31,7 +31,7 @@ namespace GuiClr.ControlTemplates
         }
     }
 
-    public class EntityInfoHandlerHolder
+    internal class EntityInfoHandlerHolder
     {
         public EntityInfoHandler pDelegate;
     }
