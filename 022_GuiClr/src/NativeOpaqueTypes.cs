@@ -1414,3 +1414,14 @@ namespace GuiClr.Timeline
         private long _storage;
     }
 }
+
+namespace GuiClr.ViewLayout
+{
+    // The native half of the view-layout edit panel, held by NativeHandles.EditPanelNativeHandle.
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    public struct ViewLayoutEditPanelNativeImpl
+    {
+        private long _storage;
+    }
+}
