@@ -732,7 +732,9 @@ namespace GuiClr.Controls
 			warning = Warning,
 			NONE = None,
 			ERROR = Error,
-			s_error = Error
+			s_error = Error,
+			// The LDAP setup's (021) group choice: a question to the user.
+			Configure = Query
 		};
 
 		#endregion // Attributes

@@ -5,6 +5,7 @@ using System.Collections;
 using System.Windows.Input;
 using System.Windows;
 using Localization = EagleClr.Localization;
+using ErrorUtil = EagleClr.ErrorUtil;
 
 
 
