@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Threading;
 using EagleClr;
+using Localization = EagleClr.Localization;
 using GuiClr.App;
 using GuiClr.Controls;
 using GuiClr.Directory;
 using GuiClr.Iotas;
 using System.Collections.Specialized;
 using System.Windows;
-using Eagle = EagleCs.Eagle;
 using System.IO;
 
 namespace GuiClr.Setup

@@ -159,7 +159,7 @@ namespace GuiClr.Setup
 
         public string ArchiveActiveHoursTooltip
         {
-            get { return Localization.GetString("ArchiveSetupPageArchiveActiveHoursTooltip") % m_dateTimeFormatter.HourMinuteNoSecond(ref m_dayStart) % m_dateTimeFormatter.HourMinuteNoSecond(ref m_dayEnd); }
+            get { return Localization.GetString("ArchiveSetupPageArchiveActiveHoursTooltip") % m_dateTimeFormatter.HourMinute(ref m_dayStart) % m_dateTimeFormatter.HourMinute(ref m_dayEnd); }
         }
 
         public string ContinuousDurationHours
@@ -212,8 +212,8 @@ namespace GuiClr.Setup
             {
                 return new Command
                 (
-                  aVoidHandler: null
-                , anActionWithArgsHandler: BackupEnabledCommand_
+                  action: null
+                , actionWithArgs: BackupEnabledCommand_
                 );
             }
         }
@@ -223,7 +223,7 @@ namespace GuiClr.Setup
             {
                 return new Command
                 (
-                    aVoidHandler: ResetArchiveCursorCommand_
+                    action: ResetArchiveCursorCommand_
                 );
             }
         }

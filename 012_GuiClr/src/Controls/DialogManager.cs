@@ -703,7 +703,10 @@ namespace GuiClr.Controls
 			// a yes-or-cancel question whose answer is true only for Yes.
 			Empty = None,
 			Ok_Cancel = OkCancel,
-			YesCancel = YesNo
+			YesCancel = YesNo,
+			// The microphone page's (021) conflict question, asked as Yes | No.
+			Yes = YesNo,
+			No = YesNo
 		};
 
 		public enum Icon
@@ -729,7 +732,9 @@ namespace GuiClr.Controls
 			warning = Warning,
 			NONE = None,
 			ERROR = Error,
-			s_error = Error
+			s_error = Error,
+			// The LDAP setup's (021) group choice: a question to the user.
+			Configure = Query
 		};
 
 		#endregion // Attributes

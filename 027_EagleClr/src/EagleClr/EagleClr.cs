@@ -704,7 +704,13 @@ public enum Error
                 AriaSearchImageInvalidSession = InvalidSession,
                 AriaSearchImageNoDetections = NoDetections,
                 AriaSearchImageMultipleDetections = MultipleDetections,
-                VisionGenericExtractionNotSupported = NotSupported
+                VisionGenericExtractionNotSupported = NotSupported,
+                // The cloud page's (021) answer that the site is not claimed: a value of its own.
+                OsopCloudUnclaimed = -2205,
+                // The face watch-list setup's (021) upload errors.
+                Cancelled = OperationCancelled,
+                CorruptData = DecodeFailed,
+                MatcherMatcherCommunicationFailed = CommunicationFailure
             };
 
     /// <summary>
@@ -741,6 +747,12 @@ public enum Error
     {
         None = 0,
         Unsecure = 1 << 0,
-        Secure = 1 << 1
+        Secure = 1 << 1,
+        // The device connection page's (021) name: the connection is always secure.
+        Always = Secure,
+        // The device replacement dialog's (021) names.
+        NEITHER = None,
+        SECURE = Secure,
+        UNSECURE = Unsecure
     };
 }

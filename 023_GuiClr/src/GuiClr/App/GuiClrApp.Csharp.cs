@@ -451,7 +451,18 @@ namespace GuiClr.App
         LT_SOURCE_DEVICES = LtAnalyticsDevice,
         DeviceConnectionDestination = 11,
         // The Rialto analytics page's (021) link from a device to its analytics device.
-        DeviceAnalytic = LtAnalyticsDevice
+        DeviceAnalytic = LtAnalyticsDevice,
+        // The speaker page's (021) audio link of a speaker, and the links tree's (021) type
+        // before one is set.
+        Audio = AudioOutput,
+        Empty = Undefined,
+        // The microphone page's (021) link from a microphone to the camera it is heard with.
+        InputCompositeAudio = AudioInput,
+        // The door links page's (021) link from a door to a camera.
+        SiteViewCamera = AccessControlDoor,
+        DoorAccessControlEntity = AccessControlDoor,
+        // The server analytics page's (021) link from a server to its analytics source devices.
+        AnalyticSource = LtAnalyticsDevice
     }
 
     unsafe delegate void LinksUpdateHandler(OpaqueBlock16_032* pUpdate);
@@ -1010,7 +1021,27 @@ namespace GuiClr.App
         appearance_FaceEventsControl = FaceMatching,
         metadata_ConfigPrivacyLpr = SetupServerLPR,
         // The Rialto analytics page's (021) configuration privilege.
-        Configuration = SetupCameraAnalytics
+        Configuration = SetupCameraAnalytics,
+        // The settings backup, speaker and plate watch-list pages' (021) names: backing up the
+        // site's settings, reading a camera's speaker setup, and the device, schedule and storage
+        // setup a watch list needs.
+        BackupRestore = BackupSettings,
+        DeviceSetupDirectoryGet = SetupCameraSpeaker,
+        SetupDevices = SetupCameraGeneral,
+        ChangeScheduleSettings = SetupServerSchedule,
+        ChangeStorageSettings = SetupServerRecordingAndBW,
+        // The microphone page's (021).
+        ConfigDevice = SetupCameraMicrophone,
+        // The door links page's (021): access control setup, and changing devices (the door filter).
+        ManageAccessControl = AccessControl,
+        ChangeAccessControl = AccessControl,
+        ChangeDevices = SetupCameraGeneral,
+        // The server analytics page's (021): reading the server's settings, and its analytics setup.
+        ReadGeneralSettings = SetupServerGeneral,
+        ReadIndirectConfiguration = SetupServerAnalytics,
+        WriteSensitiveConfiguration = SetupServerAnalytics,
+        // The external notification (central station) page's (021).
+        CentralStationNonVitalSetupWrite = SetupServerEmail
     }
 
     /// <summary>
@@ -1210,7 +1241,14 @@ namespace GuiClr.App
         Server = 12,
         Generic = 13,
         Server7000 = 14,
-        Sentry360 = 15
+        Sentry360 = 15,
+        // The device replacement dialog's (021) candidate kinds, the older product's analog and
+        // camera-line roots: no kind here (free values).
+        ACFAIL = 16,
+        ANALOG_CAMERA = 17,
+        LX_CAMERA = 18,
+        PX_CAMERA = 19,
+        WX_CAMERA = 20
     }
 
     /// <summary>
@@ -1392,7 +1430,18 @@ namespace GuiClr.App
         DecodingSupported = 89,
         FeatureVehicleSearch = 90,
         RemoteOps = 91,
-        ServerSideAnalytics = 92
+        ServerSideAnalytics = 92,
+        // The plate watch-list page's (021) name: the site's shared, named watch lists.
+        SiteLprWatchlist = MultipleLprWatchLists,
+        // The microphone page's (021): the server records the microphones' audio.
+        MediaServerAudioRec = DeviceMicrophoneRecord,
+        // The server analytics page's (021): an appliance server, which no other name means (a
+        // value of its own).
+        IsAppliance = 93,
+        // The external notification page's (021): STARTTLS, and the SMTP password kept as a
+        // private directory value.
+        StartTls = ConfigureStartTls,
+        SmtpSettingsPrivate = DirectoryPrivateVal
     }
 
     public delegate void ServerInfoHandler(IServerInfo pServerInfo);
@@ -1636,7 +1685,9 @@ namespace GuiClr.App
         MicrophoneSource = 1,
         MicrophoneGain = 2,
         MicrophoneLinkage = 4,
-        MicrophoneLinkageDisabled = 8
+        MicrophoneLinkageDisabled = 8,
+        // The microphone page's (021) name: the device links its audio itself, so no manual link.
+        RequiresSystemAudioInputLink = MicrophoneLinkageDisabled
     }
 
     /// <summary>
