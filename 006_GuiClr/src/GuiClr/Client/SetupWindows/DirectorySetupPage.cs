@@ -26,7 +26,7 @@ namespace GuiClr.Client.SetupWindows
     /// proxies. Read proxies go to the read-only view, write proxies to the write view, and only
     /// write proxies are committed, cancelled or offered for copying to other devices.
     /// </summary>
-    public abstract class DirectorySetupPage : SetupPage
+    public abstract partial class DirectorySetupPage : SetupPage
     {
         //
         // List of IotaParameterProxy instances created by setup page's implementation.

@@ -670,7 +670,7 @@ namespace GuiClr.Client.SetupWindows
         /// </summary>
         private SetupButton_t m_setupButtons;
 
-        private bool m_bCloseOnCommit;
+        protected bool m_bCloseOnCommit;
         private bool m_bForceChangesPending;
 
         private IInfoItemText m_pInfoItemText;
