@@ -49,7 +49,7 @@ namespace GuiClr.Client.Forms
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 224)]
-	struct DirectoryObjectDialog
+	partial struct DirectoryObjectDialog
 	{
 		long m_data;
 
