@@ -6,6 +6,16 @@ namespace GuiClr.Client.ViewControls
 {
     public partial class RulesVC
     {
+        // The rules' uses and the server the engine model reads them from: only kept.
+        public RuleUsageTypes RuleTypes { get; set; }
+
+        public void SelectServer(GuiClr.App.ServerGid serverId)
+        {
+            m_selectedServer = serverId;
+        }
+
+        private GuiClr.App.ServerGid m_selectedServer;
+
         protected override unsafe boost.NativeModel2* CreateModel_(boost.NativeModel2* p0)
         {
             return p0;

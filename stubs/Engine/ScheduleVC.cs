@@ -7,6 +7,14 @@ namespace GuiClr.Client.ScheduleMgmt
 {
     public partial class ScheduleVC
     {
+        // The server the engine model reads the schedules from: only kept.
+        public void SelectServer(GuiClr.App.ServerGid serverId)
+        {
+            m_selectedServer = serverId;
+        }
+
+        private GuiClr.App.ServerGid m_selectedServer;
+
         protected override unsafe boost.SharedModelPtr* CreateModel_(boost.SharedModelPtr* pStorage)
         {
             return pStorage;
