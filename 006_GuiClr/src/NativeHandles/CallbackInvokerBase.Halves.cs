@@ -23,11 +23,7 @@ namespace NativeHandles
 
         private unsafe void Destruct_()
         {
-            if (m_pParam1 != null)
-            {
-                System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)m_pParam1);
-                m_pParam1 = null;
-            }
+            Module1.FreeAuto(ref m_pParam1);
         }
     }
 
@@ -37,20 +33,12 @@ namespace NativeHandles
     {
         private unsafe void Destructor_()
         {
-            if (m_pParam1 != null)
-            {
-                System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)m_pParam1);
-                m_pParam1 = null;
-            }
+            Module1.FreeAuto(ref m_pParam1);
         }
 
         private unsafe void Finalizer_()
         {
-            if (m_pParam1 != null)
-            {
-                System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)m_pParam1);
-                m_pParam1 = null;
-            }
+            Module1.FreeAuto(ref m_pParam1);
         }
     }
 
@@ -60,20 +48,12 @@ namespace NativeHandles
     {
         private unsafe void Destructor_()
         {
-            if (m_pParam1 != null)
-            {
-                System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)m_pParam1);
-                m_pParam1 = null;
-            }
+            Module1.FreeAuto(ref m_pParam1);
         }
 
         private unsafe void Finalizer_()
         {
-            if (m_pParam1 != null)
-            {
-                System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)m_pParam1);
-                m_pParam1 = null;
-            }
+            Module1.FreeAuto(ref m_pParam1);
         }
     }
 }

@@ -17,10 +17,7 @@ namespace NativeHandles
     }
 
     private unsafe void OnDispose_( ) {
-      if( m_pParam1 != null ) {
-        Marshal.FreeHGlobal( (IntPtr)m_pParam1 );
-        m_pParam1 = null;
-      }
+      Module1.FreeAuto(ref m_pParam1);
     }
 
     private void OnFinalize_( ) {
@@ -31,10 +28,7 @@ namespace NativeHandles
   internal sealed partial class ErrorViewInvoker
   {
     private unsafe void OnDispose_( ) {
-      if( m_pParam1 != null ) {
-        Marshal.FreeHGlobal( (IntPtr)m_pParam1 );
-        m_pParam1 = null;
-      }
+      Module1.FreeAuto(ref m_pParam1);
     }
 
     private void OnFinalize_( ) {

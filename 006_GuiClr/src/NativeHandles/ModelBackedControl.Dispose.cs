@@ -1,6 +1,3 @@
-using System;
-using System.Runtime.InteropServices;
-
 namespace NativeHandles
 {
   // The Dispose(bool) halves of ModelBackedControl and SiteBackedControl, as ViewControlBase3's:
@@ -12,10 +9,7 @@ namespace NativeHandles
       if( disposing ) {
         OnDetach_( );
       }
-      if( m_pModel != null ) {
-        Marshal.FreeHGlobal( (IntPtr)m_pModel );
-        m_pModel = null;
-      }
+      Module1.FreeAuto(ref m_pModel);
       m_pCbList = null;
     }
   }
@@ -26,10 +20,7 @@ namespace NativeHandles
       if( disposing ) {
         OnDetach_( );
       }
-      if( m_pModel != null ) {
-        Marshal.FreeHGlobal( (IntPtr)m_pModel );
-        m_pModel = null;
-      }
+      Module1.FreeAuto(ref m_pModel);
       m_pCbList = null;
     }
   }

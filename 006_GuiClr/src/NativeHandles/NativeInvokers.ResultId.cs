@@ -4,8 +4,8 @@ namespace NativeHandles
 {
 	// The halves NativeInvokers.cs leaves out. ResultIdInvoker4 copies the result id into unmanaged
 	// memory as its siblings copy their value, and passes the id and the result on the control's
-	// thread; each invoker frees its copy once (Marshal.FreeHGlobal, as the constructors'
-	// comments say).
+	// thread; each invoker frees its copy once through Module1.FreeAuto (Marshal.FreeHGlobal, as
+	// the constructors' comments say).
 	sealed partial class ResultIdInvoker4
 	{
 		public unsafe ResultIdInvoker4(ViewModelHost pRefClass, GuiClr.Client.ViewControls.InteropResultIdCb pDelegate, System.Windows.Forms.Control pSynchronizationObject, uint* param1, boost.NativeResultRecord* param2)
@@ -22,30 +22,21 @@ namespace NativeHandles
 		}
 
 		private unsafe void Destruct_() {
-			if (m_pParam1 != null) {
-				Marshal.FreeHGlobal((System.IntPtr)m_pParam1);
-				m_pParam1 = null;
-			}
+			Module1.FreeAuto(ref m_pParam1);
 		}
 	}
 
 	sealed partial class SetupPageStateInvoker4
 	{
 		private unsafe void Destruct_() {
-			if (m_pParam1 != null) {
-				Marshal.FreeHGlobal((System.IntPtr)m_pParam1);
-				m_pParam1 = null;
-			}
+			Module1.FreeAuto(ref m_pParam1);
 		}
 	}
 
 	sealed partial class UInt32Invoker4
 	{
 		private unsafe void Destruct_() {
-			if (m_pParam1 != null) {
-				Marshal.FreeHGlobal((System.IntPtr)m_pParam1);
-				m_pParam1 = null;
-			}
+			Module1.FreeAuto(ref m_pParam1);
 		}
 	}
 }

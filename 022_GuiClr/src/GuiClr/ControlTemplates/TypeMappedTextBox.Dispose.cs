@@ -10,11 +10,7 @@ namespace GuiClr.ControlTemplates
     {
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (m_pValue != null)
-            {
-                Marshal.FreeHGlobal((IntPtr)m_pValue);
-                m_pValue = null;
-            }
+            Module1.FreeAuto(ref m_pValue);
         }
     }
 
@@ -22,11 +18,7 @@ namespace GuiClr.ControlTemplates
     {
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (m_pValue != null)
-            {
-                Marshal.FreeHGlobal((IntPtr)m_pValue);
-                m_pValue = null;
-            }
+            Module1.FreeAuto(ref m_pValue);
         }
     }
 
@@ -34,11 +26,7 @@ namespace GuiClr.ControlTemplates
     {
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (m_pValue != null)
-            {
-                Marshal.FreeHGlobal((IntPtr)m_pValue);
-                m_pValue = null;
-            }
+            Module1.FreeAuto(ref m_pValue);
         }
     }
 
@@ -46,11 +34,7 @@ namespace GuiClr.ControlTemplates
     {
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (m_pValue != null)
-            {
-                Marshal.FreeHGlobal((IntPtr)m_pValue);
-                m_pValue = null;
-            }
+            Module1.FreeAuto(ref m_pValue);
         }
     }
 
@@ -58,11 +42,7 @@ namespace GuiClr.ControlTemplates
     {
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (m_pValue != null)
-            {
-                Marshal.FreeHGlobal((IntPtr)m_pValue);
-                m_pValue = null;
-            }
+            Module1.FreeAuto(ref m_pValue);
         }
     }
 }
