@@ -19,14 +19,14 @@ namespace GuiClr.Client.SetupWindows
 	///	Applies a page's settings to the devices selected in a device tree.
 	///	</summary>
 	///
-	internal class ApplyToDevicesForm : Form
+	internal partial class ApplyToDevicesForm : Form
 	{
-		private readonly NativeHandles.ViewControlHandle m_pVC;
+		private readonly NativeHandles.ViewControlHandle<ControlSetSetupVC> m_pVC;
 		private List<ISetupPageControl> m_pControls;
 		private bool m_bCanCommit;
 		private readonly WaitForm m_waitForm;
 		private readonly Label m_caption;
-		private readonly GuiClr.DeviceTree.DeviceTree m_deviceTree;
+		private readonly GuiClr.SystemTree.SystemTreeWinForms m_deviceTree;
 		private readonly Button m_okButton;
 		private readonly Button m_cancelButton;
 

@@ -94,7 +94,7 @@ internal partial class BandwidthSetupPage : ControlSetSetupPage
         }
     }
 
-    private void Construct_()
+    private unsafe void Construct_()
     {
         ClientSystemHandle clientSystem = default;
         // The system handle is disposed right after subscribing. The subscription is kept by the

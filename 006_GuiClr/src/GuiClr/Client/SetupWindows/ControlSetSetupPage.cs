@@ -16,7 +16,7 @@ namespace GuiClr.Client.SetupWindows
 	///	 which are an important part of the model.
 	///  </summary>
 
-	public abstract class ControlSetSetupPage : SetupPage
+	public abstract partial class ControlSetSetupPage : SetupPage
 	{
 		///  <summary>
 		///  The controls managed by this page.
