@@ -29,6 +29,14 @@ namespace GuiClr.Client.SetupWindows
             Construct_();
         }
 
+        /// <summary>
+        /// The server-list handler the constructor subscribes and Destruct_ unsubscribes; what the
+        /// native half did on a new server list is not known from its callers, so it does nothing.
+        /// </summary>
+        private unsafe void OnNewServerList_(std.iz* servers)
+        {
+        }
+
         public static ISetupPageInfo Info
         {
             get
