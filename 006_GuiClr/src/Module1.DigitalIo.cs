@@ -4,16 +4,17 @@
 
 internal unsafe partial class Module1
 {
-    internal static bool antp(Eagle.NativeWordM* caps, GuiClr.Client.Devices.SetupDigitalIoCap_t cap)
+    internal static bool antp(Eagle.NativeWordM* caps, Dev.SetupDigitalIoCap_t cap)
     {
         return (*(uint*)caps & (1u << (int)cap)) != 0;
     }
 }
 
-namespace GuiClr.Client.Devices
+namespace Dev
 {
     /// <summary>
-    /// The digital output capabilities a device's caps name, one bit each by index: the bits of the
+    /// The digital output capabilities a device's caps name (in the native caps namespace Dev, beside
+    /// 023's SetupStorageCap_t), one bit each by index: the bits of the
     /// current generation's flags for the same caps (023 GuiClr.App.SetupDigitalIoCaps OutputActivate
     /// 1 &lt;&lt; 17, OutputPulse 1 &lt;&lt; 18).
     /// </summary>

@@ -1,4 +1,3 @@
-using Dev = GuiClr.Client.Devices;
 using C = GuiClr.Client.Controls;
 using CB = GuiClr.Base.Controls;
 using H = GuiClr.Base.Helpers;

@@ -10,7 +10,7 @@ namespace GuiClr.Client.SetupWindows
     /// </summary>
     partial class DigitalIoMgmtSetupPage
     {
-        public DigitalIoMgmtSetupPage(Gid selectedObject)
+        public unsafe DigitalIoMgmtSetupPage(Gid selectedObject)
             : base(selectedObject)
         {
             NativeHandles.ClientSystemHandle clientSystem = default;

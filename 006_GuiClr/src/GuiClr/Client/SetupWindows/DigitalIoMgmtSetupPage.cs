@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using Eagle;
-using Dev = GuiClr.Client.Devices;
 using C = GuiClr.Client.Controls;
 using CB = GuiClr.Base.Controls;
 using GuiClr.Base.Controls;
