@@ -38,6 +38,9 @@ namespace GuiClr.App
     s_locked = LockFailed,
     s_unknown = 11,
     s_submitFailed = 10,
+    // The motion page's (021) names: loaded is ready, and a page not yet ready counts as loading.
+    Loaded = Locked,
+    NotLoaded = Loading,
     // The analytics server setup's (021) names: sending an update, waiting for the user's next
     // change, and not opened yet.
     Busy = Committing,

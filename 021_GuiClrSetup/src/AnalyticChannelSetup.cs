@@ -4,6 +4,7 @@ using System.Linq;
 using System.Collections;
 using System.Windows;
 using EagleClr;
+using Localization = EagleClr.Localization;
 using System.IO;
 using GuiClr.App;
 using GuiClr.Bookmarks;
@@ -46,7 +47,7 @@ namespace GuiClr.Setup
             {
                 return new SetupPageInfo<AnalyticChannelSetup>(
                     Localization.GetString("AnalyticChannelSetupPageText"),
-                    GuiClr.Res.ResourceLoader.GetImageSource("SetupAnalyticEventConfiguration"),
+                    GuiClr.Res.ResourceLoader.GetSvgSource("SvgIconsSetupAnalyticsChannel"),
                     Localization.GetString("SetupCategoryDeviceAnalytics"),
                     OnAnalyticsSettingsAvailabilityChanged_)
                     ;
@@ -1101,7 +1102,7 @@ namespace GuiClr.Setup
                     // let the user know they should cancel out as soon as possible
                     // because the changes those attempting to save their settings
                     // expect just got lost
-                    DialogManager.ShowModalMessageBox(Localization.GetString("AnalyticEventConfigurationSaveFailureMessage"), style: DialogManager.Icon.Warning);
+                    DialogManager.ShowModalMessageBox(Localization.GetString("AnalyticEventConfigurationSaveFailureMessage"), icon: DialogManager.Icon.Warning);
                     Cancel_();
                 }
 

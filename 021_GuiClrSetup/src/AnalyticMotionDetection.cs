@@ -25,6 +25,7 @@ using GuiClr.Directory;
 using GuiClr.ImagePanel;
 using GuiClr.Iotas;
 using GuiClr.Res;
+using String = System.String;
 
 #endregion
 

@@ -171,5 +171,45 @@ namespace GuiClr.ImagePanel
 		AT_TEMPERATURE_LIMIT = RadiometricTemperatureThreshold,
 		AT_OCCUPANCY = RadiometricTemperatureChange + 1,
 		AT_VCA_DETERMINE_PRESENCE = RadiometricTemperatureChange + 2,
+		// The analytics event pages' (021 AnalyticChannelSetup*, AnalyticEventConfiguration*) names for
+		// the same activities: no activity chosen, loitering, an object that stops (a stopped vehicle,
+		// a stuck object), appears or vanishes, travels in a direction (traverses the zone), crosses a
+		// line, is counted, is concealed (occluded) or removed (missing), tampering (the scene
+		// changes), occupancy, objects too close, and the elevated and low temperature screenings.
+		None = Unknown,
+		Invalid = Unknown,
+		Loitering = ObjectLoitering,
+		StoppedVehicle = ObjectStopped,
+		ObjectStuck = ObjectStopped,
+		ItemAppears = ObjectAppears,
+		ObjectVanishes = ObjectDisappears,
+		DirectionOfTravel = ProhibitedDirection,
+		ZoneTraversal = ProhibitedDirection,
+		LineCrossing = ObjectCrossesBeam,
+		PeopleAndVehicleCounting = ObjectCounting,
+		ObjectConcealed = MonitoredObjectOccluded,
+		ObjectRemoval = MonitoredObjectMissing,
+		Tampering = SceneChanged,
+		OccupancyCount = AT_OCCUPANCY,
+		ObjectTooClose = ObjectsTooClose,
+		Temperature = PersonElevatedTemperature,
+		ColdTemperature = PersonAbnormallyLowTemperature,
+		// Their names with no counterpart here take the next free values: the region forms of
+		// loitering, appearing and disappearing that older rules are upgraded from, a pending task,
+		// detention, a generic activity, face and any-human detection, an object approaching,
+		// dwelling or scanning, high-density counting, and the temperature alarms (high and low).
+		LoiteringRoi = RadiometricTemperatureChange + 3,
+		AppearRoi = RadiometricTemperatureChange + 4,
+		DisappearRoi = RadiometricTemperatureChange + 5,
+		TaskPending = RadiometricTemperatureChange + 6,
+		Detention = RadiometricTemperatureChange + 7,
+		Generic = RadiometricTemperatureChange + 8,
+		HumanFace = RadiometricTemperatureChange + 9,
+		HumanAny = RadiometricTemperatureChange + 10,
+		ObjectApproaches = RadiometricTemperatureChange + 11,
+		DwellingObject = RadiometricTemperatureChange + 12,
+		ObjectScans = RadiometricTemperatureChange + 13,
+		HighDensityCounting = RadiometricTemperatureChange + 14,
+		TemperatureAlarms = RadiometricTemperatureChange + 15,
 	}
 }

@@ -42,5 +42,16 @@ namespace GuiClr.ImagePanel
 		/// Vehicle bus subtype.
 		/// </summary>
 		VehicleBus =            0x0000000020000000,
+		// The analytics setup pages' (021) names for no subtype ticked and the vehicle subtypes.
+		None = Unknown,
+		Nothing = Unknown,
+		Bicycle = VehicleBicycle,
+		VehicleBicycling = VehicleBicycle,
+		Motorcycle = VehicleMotorcycle,
+		VehicleMotorcycling = VehicleMotorcycle,
+		Car = VehicleCar,
+		Boat = VehicleBoat,
+		Truck = VehicleTruck,
+		Bus = VehicleBus,
 	}
 }

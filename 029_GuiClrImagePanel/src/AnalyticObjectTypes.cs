@@ -30,5 +30,11 @@ namespace GuiClr.ImagePanel
 		/// Face type.
 		/// </summary>
 		Face =          0x00000010,
+		// The analytics setup pages' (021) names: no type ticked, a person (human) and a vehicle.
+		None = Unknown,
+		Nothing = Unknown,
+		person = Person,
+		Human = Person,
+		vehicle = Vehicle,
 	}
 }

@@ -11,5 +11,8 @@ namespace GuiClr.ImagePanel
 		ROI,
 		/// <summary> Beam. </summary>
 		Beam,
+		// The analytics setup pages' (021) names for no region shown (no zone for the activity).
+		Undefined = None,
+		NoSensor = None,
 	}
 }

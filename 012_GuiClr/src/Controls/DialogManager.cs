@@ -734,7 +734,9 @@ namespace GuiClr.Controls
 			ERROR = Error,
 			s_error = Error,
 			// The LDAP setup's (021) group choice: a question to the user.
-			Configure = Query
+			Configure = Query,
+			// The legacy analytics page's (021) save failure.
+			Alert = Error
 		};
 
 		#endregion // Attributes

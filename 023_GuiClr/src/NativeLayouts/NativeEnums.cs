@@ -80,7 +80,14 @@ public enum ZoomState_t
     PanZoom = zoomStateMechanical,
     // The analytics setup pages (021) put the panel back to no zoom while they show.
     VideoAware = zoomStateNone,
-    Auto = zoomStateNone
+    Auto = zoomStateNone,
+    // The analytics event pages (021) open the range of movement while a rule is edited and put
+    // the panel back to no zoom after; the motion page's single-video zoom has no counterpart
+    // here (a free value).
+    NeutralState = zoomStateNone,
+    CancelZoom = zoomStateNone,
+    ZoomedOut = zoomStateNone,
+    SingleVideo = 5
 }
 
 namespace CmnClient.Models

@@ -27,5 +27,8 @@ namespace GuiClr.App
         // The native names 034's classified-object search uses.
         eClass_Person = person,
         eClass_Vehicle = vehicle,
+        // The names the motion detection page (021) builds its object type tree with.
+        HumanType = person,
+        VehicleType = vehicle,
     }
 }

@@ -53,6 +53,13 @@ namespace GuiClr.App
         eSubclass_CivilianVehicle_Car = vehicleCar,
         eSubclass_CivilianVehicle_Boat = vehicleBoat,
         eSubclass_CivilianVehicle_Truck = vehicleTruck,
-        eSubclass_CommercialVehicle_Bus = vehicleBus
+        eSubclass_CommercialVehicle_Bus = vehicleBus,
+        // The names the motion detection page (021) builds its object type tree with.
+        BicyclingType = vehicleBicycle,
+        MotorcyclingType = vehicleMotorcycle,
+        CarType = vehicleCar,
+        BoatType = vehicleBoat,
+        TruckType = vehicleTruck,
+        BusType = vehicleBus
     }
 }

@@ -35,6 +35,9 @@ namespace GuiClr.App {
         Speaker = speaker,
         // The microphone page (021): a device's video channels and its audio inputs.
         InnerDataStream = camera,
-        AudInput = microphone
+        AudInput = microphone,
+        // The analytics pages (021): the PTZ controller entity holding the PTZ capabilities.
+        PtzController = ptz,
+        PtzCapabilities = ptz
     }
 }

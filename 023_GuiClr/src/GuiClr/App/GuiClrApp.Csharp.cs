@@ -462,7 +462,16 @@ namespace GuiClr.App
         SiteViewCamera = AccessControlDoor,
         DoorAccessControlEntity = AccessControlDoor,
         // The server analytics page's (021) link from a server to its analytics source devices.
-        AnalyticSource = LtAnalyticsDevice
+        AnalyticSource = LtAnalyticsDevice,
+        // The motion page's (021) link from a device to the device its analytics are linked to.
+        AssociatedAnalytics = LtAnalyticsDevice,
+        // The analytics event pages' (021) links with no counterpart here (free values): from a PTZ
+        // head to the device it is an alias of (a double-head PTZ's parent), from a channel to the
+        // device overriding its analytics, and to the proxy device holding shared event rules.
+        AliasList = 12,
+        DoubleHeadPtzParent = AliasList,
+        ChannelAnalyticOverride = 13,
+        AnalyticProxyDevice = 14
     }
 
     unsafe delegate void LinksUpdateHandler(OpaqueBlock16_032* pUpdate);
@@ -1041,7 +1050,11 @@ namespace GuiClr.App
         ReadIndirectConfiguration = SetupServerAnalytics,
         WriteSensitiveConfiguration = SetupServerAnalytics,
         // The external notification (central station) page's (021).
-        CentralStationNonVitalSetupWrite = SetupServerEmail
+        CentralStationNonVitalSetupWrite = SetupServerEmail,
+        // The analytics event pages' (021) camera analytics setup, and the motion page's.
+        ChangeDeviceConfig = SetupCameraAnalytics,
+        GlobalAnalyticRules = SetupCameraAnalytics,
+        EditGeneralSettings = SetupCameraMotionDetection
     }
 
     /// <summary>
@@ -1131,7 +1144,10 @@ namespace GuiClr.App
         TourSpotDwellTime = hasPresetTourSpotDwellTime,
         // The device list's (031) test whether a PTZ moves continuously.
         Pan360 = hasContinuousPanTilt,
-        Tilt360 = hasContinuousPanTilt
+        Tilt360 = hasContinuousPanTilt,
+        // The analytics pages' (021) test of a PTZ that returns to its home position.
+        HomeDevice = hasPtzHomeGoto,
+        AutoHoming = hasPtzHomeGoto
     }
 
     /// <summary>
@@ -1653,7 +1669,17 @@ namespace GuiClr.App
         Tampering = TamperingEnable,
         Object = (1UL << 52) | (1UL << 53),
         // The older export task's (018 ExportTask) analytics detection: the analytics enabled.
-        Detection = Enable
+        Detection = Enable,
+        // The analytics event and motion pages' (021): the atomic (new) event configurations, and
+        // analytics linked to another device; smart packs, shared event configurations, rule
+        // support and client-side motion have no counterpart here (a pair of bits no device reports).
+        Atomic = AtomicEventConfigurations,
+        SupportsNewConfiguration = AtomicEventConfigurations,
+        LinkedAnalytics = Linkable,
+        SmartPacks = (1UL << 53) | (1UL << 54),
+        HasSharedEventConfig = (1UL << 54) | (1UL << 55),
+        SupportsRules = (1UL << 55) | (1UL << 56),
+        ClientSideMotionAvailable = (1UL << 56) | (1UL << 57)
     }
 
     /// <summary>

@@ -91,7 +91,14 @@ namespace GuiClr.App
         // The older export task's (018 ExportTask) overlay names.
         SessionId = SessionDebugOverlay,
         IsPrivacyEnabled = BlurDetectionBoxes,
-        SessionActivityVisualization = AnalyticsActivity
+        SessionActivityVisualization = AnalyticsActivity,
+        // The analytics event pages' (021) debug overlays, each of its own: the atomic event
+        // receipts (bit 24), the beams of the legacy page (bit 31), and the sensitivity progress
+        // (confidence) values, which take the pair of those two bits as no third bit is free.
+        EventReceiptOverlay = ( 1 << 24 ),
+        Beams = ( 1 << 31 ),
+        ProgressValues = EventReceiptOverlay | Beams,
+        Confidence = ProgressValues
     }
 
   /// <summary>
