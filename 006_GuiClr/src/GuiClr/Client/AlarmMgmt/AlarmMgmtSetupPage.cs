@@ -10,7 +10,7 @@ using GuiClr.Client.SetupWindows;
 
 namespace GuiClr.Client.AlarmMgmt
 {
-    partial class AlarmMgmtSetupPage : SetupPage
+    unsafe partial class AlarmMgmtSetupPage : SetupPage
     {
         public static Image GetImage()
         {
