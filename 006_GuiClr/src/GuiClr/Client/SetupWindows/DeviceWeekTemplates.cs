@@ -39,7 +39,7 @@ namespace GuiClr.Client.SetupWindows
 		/// Unhooks both event sources before the references are dropped, so no callback reaches a
 		/// disposed control.
 		/// </summary>
-		protected void Destruct_()
+		protected unsafe void Destruct_()
 		{
 			m_pSystemVC.op_MemberSelection().NewServerList -= new InteropServerStatusPtrListCb(this.OnNewServerList_);
 			DateTimeFormatter r0 = m_pDateFormatter;
@@ -53,7 +53,7 @@ namespace GuiClr.Client.SetupWindows
 		{
 			Destruct_();
 		}
-		protected void Construct_()
+		protected unsafe void Construct_()
 		{
 			m_pDateFormatter = new DateTimeFormatter();
 			ClientSystemHandle l = default(ClientSystemHandle);

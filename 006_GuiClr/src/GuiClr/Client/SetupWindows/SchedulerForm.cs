@@ -94,7 +94,7 @@ namespace GuiClr.Client.SetupWindows
         /// The view control and the template control are both pointed at the selected server, so
         /// both show data for the same server.
         /// </summary>
-        protected override void OnSelectDeviceAndServer_()
+        protected override unsafe void OnSelectDeviceAndServer_()
         {
             m_pSchedulerVC.SelectServer(GetSelectedServer());
             m_pTemplateControl.SetServer(GetSelectedServer());
