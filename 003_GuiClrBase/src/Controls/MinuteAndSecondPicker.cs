@@ -9,7 +9,7 @@ namespace GuiClr.Base.Controls
     /// Composite of two NumericUpDown fields, minutes and seconds, that is read and written as one
     /// TimeSpan clamped between Minimum and Maximum.
     /// </summary>
-    public class MinuteAndSecondPicker : UserControl
+    public partial class MinuteAndSecondPicker : UserControl
     {
         #region Construct / Destruct
 

@@ -43,6 +43,8 @@ namespace GuiClr.Client.SetupWindows
             m_clearCheckBox = new GuiClr.Base.Controls.FlatButton();
             m_clearCheckBox.ButtonPaint += OnClearCheckBoxPaint_;
             m_clearCheckBox.Click += OnClearClick_;
+            m_setCheckBox.Size = GuiClr.Layout.s_defaultButtonSize;
+            m_clearCheckBox.Size = GuiClr.Layout.s_defaultButtonSize;
 
             m_refFrameIntervalCheckBox = new CheckBox();
             m_refFrameIntervalCheckBox.AutoSize = true;
