@@ -48,10 +48,10 @@ namespace GuiClr.Client.RuleMgmt
             m_analyticsActivityComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             m_analyticsActivityComboBox.Width = 250;
             m_okButton.Text = Localization.GetString("OkButtonText");
-            m_okButton.DialogResult = DialogResult.OK;
+            m_okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             m_okButton.Size = Layout.s_defaultButtonSize;
             m_cancelButton.Text = Localization.GetString("CancelButtonText");
-            m_cancelButton.DialogResult = DialogResult.Cancel;
+            m_cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             m_cancelButton.Size = Layout.s_defaultButtonSize;
 
             Controls.Add(m_imageCheckbox);
