@@ -21,25 +21,7 @@ namespace GuiClr.ControlTemplates
         public void AddMappedValue(TreeNode pNode, string pCategory, uint value)
         {
             pNode.Tag = value;
-            TreeNodeCollection nodes = (this.m_pRootNode != null) ? this.m_pRootNode.Nodes : base.Nodes;
-            TreeNode categoryNode = null;
-            if (!string.IsNullOrEmpty(pCategory))
-            {
-                if (!this.m_categoryMap.TryGetValue(pCategory, out categoryNode))
-                {
-                    categoryNode = new TreeNode(pCategory);
-                    nodes.Add(categoryNode);
-                    base.SetCheckBoxVisible(categoryNode, this.m_bCategorySelection);
-                    this.m_categoryMap.Add(pCategory, categoryNode);
-                }
-                nodes = categoryNode.Nodes;
-            }
-            nodes.Add(pNode);
-            base.SetCheckBoxVisible(pNode, true);
-            if (categoryNode != null && this.m_bExpandCategories)
-            {
-                categoryNode.Expand();
-            }
+            MappedTreeNodes.Add(this, this.m_categoryMap, this.m_pRootNode, this.m_bCategorySelection, this.m_bExpandCategories, pNode, pCategory);
         }
 
         private unsafe void Finalizer_()
