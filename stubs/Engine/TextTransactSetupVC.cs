@@ -6,6 +6,17 @@ namespace GuiClr.Client.ViewControls
 {
     public partial class TextTransactSetupVC
     {
+        // The server whose text sources the engine model reads (006 TransactMgmtSetupPage points it
+        // at the page's server): only kept; null is no server.
+        public unsafe void SelectServer(Eagle.Uuid* pServerId)
+        {
+            m_hasServer = pServerId != null;
+            m_selectedServer = m_hasServer ? *pServerId : default(Eagle.Uuid);
+        }
+
+        private Eagle.Uuid m_selectedServer;
+        private bool m_hasServer;
+
         protected override unsafe boost.ModelPtr* CreateModel_(boost.ModelPtr* p0)
         {
             return p0;

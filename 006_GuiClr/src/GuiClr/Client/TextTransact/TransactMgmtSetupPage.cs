@@ -6,7 +6,7 @@ using GuiClr.Base.Helpers;
 
 namespace GuiClr.Client.TextTransact
 {
-    partial class TransactMgmtSetupPage : SetupWindows.SetupPage
+    unsafe partial class TransactMgmtSetupPage : SetupWindows.SetupPage
     {
         public static Image GetImage()
         {
