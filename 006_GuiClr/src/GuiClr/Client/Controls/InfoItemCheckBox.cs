@@ -1,4 +1,5 @@
 using System;
+using Permission_t = GuiClr.App.Permission_t;
 using System.Windows.Forms;
 using If;
 using NativeHandles;

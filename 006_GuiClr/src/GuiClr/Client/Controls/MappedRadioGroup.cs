@@ -1,4 +1,5 @@
 using System;
+using Permission_t = GuiClr.App.Permission_t;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

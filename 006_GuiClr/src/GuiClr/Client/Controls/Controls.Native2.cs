@@ -1,0 +1,519 @@
+using System;
+
+// The info-item half of the setup input controls (their native side), as Controls.Native.cs has it
+// for the item holders: a control is mapped to one item of a control set through the page's proxy
+// and unmapped when the page closes its view; an update from the model means the item arrived, so
+// the control checks its flags (enables itself unless forced off); the pointer getters hand back the
+// storage they are given; an edit hands the item to the proxy.
+namespace GuiClr.Client.Controls
+{
+  public partial class InfoItemSetupControl
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+      m_bReceivedItem = false;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      m_bReceivedItem = true;
+      VoidHandler handler = ItemChanged;
+      if (handler != null)
+        handler();
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    protected virtual void Dispose(bool disposing)
+    {
+      m_pProxy = null;
+    }
+  }
+
+  internal partial class CheckedRadioGroupControl
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public CheckedRadioGroupControl()
+    {
+      m_radioButtonList = new System.Collections.Generic.List<System.Windows.Forms.RadioButton>();
+      m_pNativeImpl = new NativeHandles.NativeHandleRef();
+    }
+
+    /// <summary>
+    /// Checks the button the value maps to (the buttons in their mapped order, so the value is the
+    /// button's place in the list) and, when asked, tells the listeners.
+    /// </summary>
+    private void SetValue_(int value, bool bNotify)
+    {
+      m_selectedIdx = value;
+      if (m_selectedIdx >= 0 && m_selectedIdx < m_radioButtonList.Count)
+        m_radioButtonList[m_selectedIdx].Checked = true;
+      if (bNotify)
+        raise_CheckedItemChanged(this, EventArgs.Empty);
+    }
+  }
+
+  internal partial class MappedRadioGroup
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public MappedRadioGroup()
+    {
+      m_radioButtonList = new System.Collections.Generic.List<System.Windows.Forms.RadioButton>();
+      m_pNativeImpl = new NativeHandles.AlarmFormNativeRef();
+      Construct_();
+    }
+
+    /// <summary>
+    /// Checks the button the value maps to (the buttons in their mapped order, so the value is the
+    /// button's place in the list) and, when asked, tells the listeners.
+    /// </summary>
+    private void SetValue_(bool value, bool bNotify)
+    {
+      m_selectedIdx = value ? 1 : 0;
+      if (m_selectedIdx >= 0 && m_selectedIdx < m_radioButtonList.Count)
+        m_radioButtonList[m_selectedIdx].Checked = true;
+      if (bNotify)
+        raise_CheckedItemChanged(this, EventArgs.Empty);
+    }
+  }
+
+  internal partial class StringInfoItemTextBox
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public StringInfoItemTextBox(IInfoItemTextHolder pTextBoxHolder)
+    {
+      m_pTextBoxHolder = pTextBoxHolder;
+      m_pNativeImpl = new NativeHandles.StringTextBoxNativeHandle();
+      Construct_();
+    }
+
+    /// <summary>
+    /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
+    /// no proxy before the control is mapped).
+    /// </summary>
+    private unsafe void SetItemInProxy_()
+    {
+      if (m_pProxy == null)
+        return;
+      boost.InfoItem item = default(boost.InfoItem);
+      m_pProxy.SetItem(&item);
+    }
+  }
+
+  internal partial class MinuteSecondInfoItemControl
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public MinuteSecondInfoItemControl()
+    {
+      m_pNativeImpl = new NativeHandles.MinuteSecondNativeHandle();
+      Construct_();
+    }
+
+    /// <summary>
+    /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
+    /// no proxy before the control is mapped).
+    /// </summary>
+    private unsafe void SetItemInProxy_()
+    {
+      if (m_pProxy == null)
+        return;
+      boost.InfoItem item = default(boost.InfoItem);
+      m_pProxy.SetItem(&item);
+    }
+  }
+
+  public partial class InfoItemFloatUpDownBase
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public InfoItemFloatUpDownBase(IInfoItemTextHolder pTextBoxHolder)
+    {
+      m_pTextBoxHolder = pTextBoxHolder;
+      Construct_();
+    }
+
+    private void Destruct_()
+    {
+    }
+
+    /// <summary>
+    /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
+    /// no proxy before the control is mapped).
+    /// </summary>
+    private unsafe void SetItemInProxy_()
+    {
+      if (m_pProxy == null)
+        return;
+      boost.InfoItem item = default(boost.InfoItem);
+      m_pProxy.SetItem(&item);
+      m_prevValueString = Value.ToString();
+    }
+  }
+
+  public partial class InfoItemU32UpDownBase
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public InfoItemU32UpDownBase(IInfoItemTextHolder pTextBoxHolder)
+    {
+      m_pTextBoxHolder = pTextBoxHolder;
+      Construct_();
+    }
+
+    private void Destruct_()
+    {
+    }
+
+    /// <summary>
+    /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
+    /// no proxy before the control is mapped).
+    /// </summary>
+    private unsafe void SetItemInProxy_()
+    {
+      if (m_pProxy == null)
+        return;
+      boost.InfoItem item = default(boost.InfoItem);
+      m_pProxy.SetItem(&item);
+      m_prevValueString = Value.ToString();
+    }
+  }
+
+  public partial class InfoItemU16UpDownBase
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public InfoItemU16UpDownBase(IInfoItemTextHolder pTextBoxHolder)
+    {
+      m_pTextBoxHolder = pTextBoxHolder;
+      Construct_();
+    }
+
+    private void Destruct_()
+    {
+    }
+
+    /// <summary>
+    /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
+    /// no proxy before the control is mapped).
+    /// </summary>
+    private unsafe void SetItemInProxy_()
+    {
+      if (m_pProxy == null)
+        return;
+      boost.InfoItem item = default(boost.InfoItem);
+      m_pProxy.SetItem(&item);
+      m_prevValueString = Value.ToString();
+    }
+  }
+
+  public partial class InfoItemUpDown
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public InfoItemUpDown(IInfoItemTextHolder pTextBoxHolder)
+    {
+      m_pTextBoxHolder = pTextBoxHolder;
+      Construct_();
+    }
+
+    private void Destruct_()
+    {
+    }
+
+    /// <summary>
+    /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
+    /// no proxy before the control is mapped).
+    /// </summary>
+    private unsafe void SetItemInProxy_()
+    {
+      if (m_pProxy == null)
+        return;
+      boost.InfoItem item = default(boost.InfoItem);
+      m_pProxy.SetItem(&item);
+      m_prevValueString = Value.ToString();
+    }
+  }
+}
