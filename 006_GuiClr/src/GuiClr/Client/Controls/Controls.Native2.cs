@@ -516,4 +516,355 @@ namespace GuiClr.Client.Controls
       m_prevValueString = Value.ToString();
     }
   }
+
+  public partial class IpAddressTextBox
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public IpAddressTextBox(IInfoItemTextHolder pTextBoxHolder)
+    {
+      m_pTextBoxHolder = pTextBoxHolder;
+      m_pNativeImpl = new NativeHandles.IpAddressHandle();
+      Construct_();
+    }
+
+    /// <summary>
+    /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
+    /// no proxy before the control is mapped).
+    /// </summary>
+    private unsafe void SetItemInProxy_()
+    {
+      if (m_pProxy == null)
+        return;
+      boost.InfoItem item = default(boost.InfoItem);
+      m_pProxy.SetItem(&item);
+    }
+  }
+
+  public partial class NumericInfoItemTextBox
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public NumericInfoItemTextBox(IInfoItemTextHolder pTextBoxHolder)
+    {
+      m_pTextBoxHolder = pTextBoxHolder;
+      Construct_();
+    }
+
+    private void Destruct_()
+    {
+    }
+
+    /// <summary>
+    /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
+    /// no proxy before the control is mapped).
+    /// </summary>
+    private unsafe void SetItemInProxy_()
+    {
+      if (m_pProxy == null)
+        return;
+      boost.InfoItem item = default(boost.InfoItem);
+      m_pProxy.SetItem(&item);
+    }
+  }
+
+  public partial class NumericTrackBar
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    private void Destruct_()
+    {
+    }
+  }
+
+  public partial class NumericTrackBar2
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    private void Destruct_()
+    {
+    }
+  }
+
+  internal partial class StringArrayInfoItemTextBox
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public StringArrayInfoItemTextBox(IInfoItemTextHolder pTextBoxHolder)
+    {
+      m_pTextBoxHolder = pTextBoxHolder;
+      m_pNativeImpl = new NativeHandles.StringArrayTextBoxNativeHandle();
+      Construct_();
+    }
+
+    /// <summary>
+    /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
+    /// no proxy before the control is mapped).
+    /// </summary>
+    private unsafe void SetItemInProxy_()
+    {
+      if (m_pProxy == null)
+        return;
+      boost.InfoItem item = default(boost.InfoItem);
+      m_pProxy.SetItem(&item);
+    }
+  }
+
+  public partial class StringInfoItemComboBox
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public StringInfoItemComboBox()
+    {
+      m_pNativeImpl = new NativeHandles.StringComboBoxNativeHandle();
+      Construct_();
+    }
+  }
+
+  public partial class TimeInfoItemControl
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public TimeInfoItemControl()
+    {
+      m_pNativeImpl = new NativeHandles.TimeControlNativeHandle();
+      Construct_();
+    }
+
+    /// <summary>
+    /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
+    /// no proxy before the control is mapped).
+    /// </summary>
+    private unsafe void SetItemInProxy_()
+    {
+      if (m_pProxy == null)
+        return;
+      boost.InfoItem item = default(boost.InfoItem);
+      m_pProxy.SetItem(&item);
+    }
+  }
 }

@@ -150,7 +150,7 @@ namespace GuiClr.Client.Controls
             base.LargeChange = 0.1;
             base.Minimum = 0.0;
             base.Maximum = 0.0;
-            base.Alignment = Base.Controls.TrackBarAlignment_t.TBA_BOTTOM;
+            base.Alignment = Base.Controls.TrackBarAlignment_t.trackBarFarAlign;
         }
 
         private void DrawLabel_(Graphics pGraphics, int yPosition, double value)

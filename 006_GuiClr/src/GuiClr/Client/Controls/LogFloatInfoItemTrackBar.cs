@@ -1,4 +1,5 @@
 using System;
+using Exception = System.Exception;
 using System.Windows.Forms;
 using GuiClr.Base;
 using GuiClr.Base.Helpers;

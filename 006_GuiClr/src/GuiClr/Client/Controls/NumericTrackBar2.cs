@@ -7,7 +7,7 @@ namespace GuiClr.Client.Controls
 	/// Slider control for setup pages that can also be forced off: its enabled state combines the
 	/// item's own enable flag with the force-disable flag.
 	/// </summary>
-	public unsafe class NumericTrackBar2 : GuiClr.Base.Controls.TrackBar, ISetupPageControl, IForceDisableControl
+	public unsafe partial class NumericTrackBar2 : GuiClr.Base.Controls.TrackBar, ISetupPageControl, IForceDisableControl
 	{
 		private IInfoItemParameterProxy m_pProxy;
 		private bool m_bEnabled;

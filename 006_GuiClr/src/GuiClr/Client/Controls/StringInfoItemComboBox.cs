@@ -6,7 +6,7 @@ namespace GuiClr.Client.Controls
 	/// A drop-down-list combo box bound to a string configuration value, with a permission flag and
 	/// a force-disable flag.
 	/// </summary>
-	public class StringInfoItemComboBox : ComboBox, ISetupPageControl, IForceDisableControl
+	public partial class StringInfoItemComboBox : ComboBox, ISetupPageControl, IForceDisableControl
 	{
 		public delegate void SelectionStringChangedHandler(string selectedString);
 
