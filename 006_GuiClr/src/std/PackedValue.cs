@@ -13,7 +13,7 @@ namespace std
 	[NativeCppClass()]
 	[MiscellaneousBits(64)]
 	[DebugInfoInPDB()]
-	public struct PackedValue
+	public partial struct PackedValue
 	{
 		private long data;
 		/// <summary>

@@ -105,6 +105,20 @@ namespace GuiClr.ControlTemplates
         }
         return false;
       }
+      // Selects the first visible item with this value; when nothing matches, the current
+      // selection is kept (as UInt32MappedValueComboBox).
+      set
+      {
+        for (int nIndex = 0; nIndex < Items.Count; ++nIndex)
+        {
+          BoolMappedItem pBoolMappedItem = Items[nIndex] as BoolMappedItem;
+          if (pBoolMappedItem != null && pBoolMappedItem.Value == value)
+          {
+            SelectedIndex = nIndex;
+            return;
+          }
+        }
+      }
     } // SelectedMappedValue
 
     /// <summary>

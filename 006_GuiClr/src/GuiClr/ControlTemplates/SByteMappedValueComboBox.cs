@@ -135,6 +135,20 @@ namespace GuiClr.ControlTemplates
                 }
                 return 0;
             }
+            // Selects the first visible item with this value; when nothing matches, the current
+            // selection is kept (as UInt32MappedValueComboBox).
+            set
+            {
+                for (int nIndex = 0; nIndex < Items.Count; ++nIndex)
+                {
+                    SByteValueItem pItem = Items[nIndex] as SByteValueItem;
+                    if (pItem != null && pItem.Value == value)
+                    {
+                        SelectedIndex = nIndex;
+                        return;
+                    }
+                }
+            }
         }
         /// <summary>
         /// Each call rebuilds the list; set SuppressUpdates around bulk adds to rebuild once at the
