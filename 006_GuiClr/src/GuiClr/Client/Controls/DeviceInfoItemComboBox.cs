@@ -5,7 +5,7 @@ using If;
 namespace GuiClr.Client.Controls
 {
   // ==========================================================================
-  internal class DeviceInfoItemComboBox : InfoItemComboBoxBase
+  internal partial class DeviceInfoItemComboBox : InfoItemComboBoxBase
   {
     private readonly DeviceComboBoxNativeHolder m_pNativeImpl;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using NativeHandles;
+using NativeImplHandle = NativeHandles.MappedValueComboBoxNativeHandle;
 using If;
 
 namespace GuiClr.Client.Controls

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using GuiClr.ControlTemplates;
 using NativeHandles;
+using NativeImplHandle = NativeHandles.MappedValueComboBoxNativeHandle;
 using boost;
 using std;
 
