@@ -1041,4 +1041,224 @@ namespace GuiClr.Client.Controls
       Construct_();
     }
   }
+
+  internal partial class ByteMappedValueInfoItemComboBoxControl
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public ByteMappedValueInfoItemComboBoxControl()
+    {
+      m_pNativeImpl = new NativeHandles.MappedValueComboBoxNativeHandle();
+      Construct_();
+    }
+
+    /// <summary>
+    /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
+    /// no proxy before the control is mapped).
+    /// </summary>
+    private unsafe void SetItem_()
+    {
+      if (m_pProxy == null)
+        return;
+      boost.InfoItem item = default(boost.InfoItem);
+      m_pProxy.SetItem(&item);
+    }
+  }
+
+  internal partial class FloatMappedValueInfoItemComboBoxControl
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public FloatMappedValueInfoItemComboBoxControl()
+    {
+      m_pNativeImpl = new NativeHandles.MappedValueComboBoxNativeHandle();
+      Construct_();
+    }
+
+    /// <summary>
+    /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
+    /// no proxy before the control is mapped).
+    /// </summary>
+    private unsafe void SetItem_()
+    {
+      if (m_pProxy == null)
+        return;
+      boost.InfoItem item = default(boost.InfoItem);
+      m_pProxy.SetItem(&item);
+    }
+  }
+
+  internal partial class Int32MappedValueInfoItemComboBoxControl
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public Int32MappedValueInfoItemComboBoxControl()
+    {
+      m_pNativeImpl = new NativeHandles.MappedValueComboBoxNativeHandle();
+      Construct_();
+    }
+
+    /// <summary>
+    /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
+    /// no proxy before the control is mapped).
+    /// </summary>
+    private unsafe void SetItem_()
+    {
+      if (m_pProxy == null)
+        return;
+      boost.InfoItem item = default(boost.InfoItem);
+      m_pProxy.SetItem(&item);
+    }
+  }
+
+  internal partial class UInt64MappedValueInfoItemComboBoxControl
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    public UInt64MappedValueInfoItemComboBoxControl()
+    {
+      m_pNativeImpl = new NativeHandles.MappedValueComboBoxNativeHandle();
+      Construct_();
+    }
+
+    /// <summary>
+    /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
+    /// no proxy before the control is mapped).
+    /// </summary>
+    private unsafe void SetItem_()
+    {
+      if (m_pProxy == null)
+        return;
+      boost.InfoItem item = default(boost.InfoItem);
+      m_pProxy.SetItem(&item);
+    }
+  }
 }

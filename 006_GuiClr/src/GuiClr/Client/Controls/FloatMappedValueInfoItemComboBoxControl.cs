@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using GuiClr.ControlTemplates;
 using NativeHandles;
 using NativeImplHandle = NativeHandles.MappedValueComboBoxNativeHandle;
+using FloatMappedValueItem = GuiClr.ControlTemplates.MappedValueItem;
 using boost;
 using std;
 

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using GuiClr.ControlTemplates;
 using NativeHandles;
 using NativeImplHandle = NativeHandles.MappedValueComboBoxNativeHandle;
+using Int32MappedValueComboBox = GuiClr.ControlTemplates.IntMappedComboBox;
 using boost;
 using std;
 

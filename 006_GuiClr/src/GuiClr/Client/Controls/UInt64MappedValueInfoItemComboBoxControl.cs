@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using GuiClr.ControlTemplates;
 using NativeHandles;
 using NativeImplHandle = NativeHandles.MappedValueComboBoxNativeHandle;
+using UInt64MappedValueItem = GuiClr.ControlTemplates.UInt64ValueItem;
 using boost;
 using std;
 
