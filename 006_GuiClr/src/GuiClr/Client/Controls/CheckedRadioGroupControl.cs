@@ -7,7 +7,12 @@ namespace GuiClr.Client.Controls
 	internal partial class CheckedRadioGroupControl : ISetupPageControl, IDisposable
 	{
 		// property CheckedMappedValue
-		public int CheckedMappedValue { set { SetValue_((int)value, false); } }
+		public int CheckedMappedValue
+		{
+			// The mapped value last checked (the schedule and network pages read it back).
+			get { return m_selectedIdx; }
+			set { SetValue_((int)value, false); }
+		}
 
 		// property Enabled
 		public bool Enabled

@@ -25,6 +25,11 @@ namespace GuiClr.Client.Controls
 
 		public bool CheckedMappedValue
 		{
+			// The mapped value last checked (the image acquisition page reads it back).
+			get
+			{
+				return this.m_selectedIdx == 1;
+			}
 			set
 			{
 				this.SetValue_(value, false);
