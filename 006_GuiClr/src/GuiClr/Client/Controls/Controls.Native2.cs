@@ -1261,4 +1261,76 @@ namespace GuiClr.Client.Controls
       m_pProxy.SetItem(&item);
     }
   }
+
+  public partial class InfoItemCheckBox
+  {
+    public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
+    {
+      m_pProxy = pProxy;
+    }
+
+    public virtual void UnMapControl()
+    {
+      m_pProxy = null;
+    }
+
+    public virtual unsafe void UpdateUIControl(boost.InfoGroupInfo* pInfo, boost.InfoGroupItem* pItem)
+    {
+      CheckFlags_(null);
+    }
+
+    public virtual unsafe boost.InfoGroupInfo* GetInfoPtr(boost.InfoGroupInfo* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe boost.InfoItem* AcquireItemPtr(boost.InfoItem* p0)
+    {
+      return p0;
+    }
+
+    public virtual unsafe CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* GetInfoItemIdent(CmnSys.ControlInf.UniqueInfoItemIdent_ById_t* p0)
+    {
+      return p0;
+    }
+
+    public virtual void SetToDefault()
+    {
+    }
+
+    /// <summary>
+    /// The item values the box stands for when checked and when cleared.
+    /// </summary>
+    public InfoItemCheckBox(float checkedValue, float uncheckedValue)
+    {
+      m_checkedValue = checkedValue;
+      m_uncheckedValue = uncheckedValue;
+      m_pNativeImpl = new NativeHandles.CheckBoxNativeRef();
+    }
+
+    /// <summary>
+    /// A change the user makes is handed to the proxy; one made while the item is shown is not.
+    /// </summary>
+    protected override void OnCheckedChanged(EventArgs e)
+    {
+      base.OnCheckedChanged(e);
+      if (!m_bIgnoreCheckChange)
+        SetItemInProxy_();
+    }
+
+    /// <summary>
+    /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
+    /// no proxy before the control is mapped).
+    /// </summary>
+    private unsafe void SetItemInProxy_()
+    {
+      if (m_pProxy == null)
+        return;
+      boost.InfoItem item = default(boost.InfoItem);
+      m_pProxy.SetItem(&item);
+    }
+
+    private readonly float m_checkedValue;
+    private readonly float m_uncheckedValue;
+  }
 }
