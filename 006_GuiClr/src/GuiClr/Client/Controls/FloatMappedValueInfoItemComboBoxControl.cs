@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using GuiClr.ControlTemplates;
 using NativeHandles;
+using NativeImplHandle = NativeHandles.MappedValueComboBoxNativeHandle;
+using FloatMappedValueItem = GuiClr.ControlTemplates.MappedValueItem;
 using boost;
 using std;
 

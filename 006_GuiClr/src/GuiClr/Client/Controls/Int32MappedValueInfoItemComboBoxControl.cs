@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using GuiClr.ControlTemplates;
 using NativeHandles;
+using NativeImplHandle = NativeHandles.MappedValueComboBoxNativeHandle;
+using Int32MappedValueComboBox = GuiClr.ControlTemplates.IntMappedComboBox;
 using boost;
 using std;
 

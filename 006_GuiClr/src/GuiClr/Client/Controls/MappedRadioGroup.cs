@@ -1,4 +1,5 @@
 using System;
+using Permission_t = GuiClr.App.Permission_t;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -24,6 +25,11 @@ namespace GuiClr.Client.Controls
 
 		public bool CheckedMappedValue
 		{
+			// The mapped value last checked (the image acquisition page reads it back).
+			get
+			{
+				return this.m_selectedIdx == 1;
+			}
 			set
 			{
 				this.SetValue_(value, false);

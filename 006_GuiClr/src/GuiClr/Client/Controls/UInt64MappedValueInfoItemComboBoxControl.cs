@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using GuiClr.ControlTemplates;
 using NativeHandles;
+using NativeImplHandle = NativeHandles.MappedValueComboBoxNativeHandle;
+using UInt64MappedValueItem = GuiClr.ControlTemplates.UInt64ValueItem;
 using boost;
 using std;
 
