@@ -154,7 +154,7 @@ namespace GuiClr.Client.SetupWindows
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
-	struct SchedulerTemplateControlNativeImpl
+	partial struct SchedulerTemplateControlNativeImpl
 	{
 		long m_data;
 
