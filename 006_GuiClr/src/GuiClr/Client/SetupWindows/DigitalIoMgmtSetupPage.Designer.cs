@@ -28,7 +28,7 @@ namespace GuiClr.Client.SetupWindows
         public System.Windows.Forms.RadioButton m_pPolarityHighButton;
         public System.Windows.Forms.RadioButton m_pPolarityLowButton;
         public System.Windows.Forms.GroupBox m_pDeviceListGroupBox;
-        public C::LinksTree m_pDeviceList;
+        public GuiClr.Setup.LinksTree m_pDeviceList;
 
         protected virtual void Dispose( bool disposing )
         {

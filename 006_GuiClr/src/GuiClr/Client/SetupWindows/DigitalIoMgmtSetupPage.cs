@@ -21,7 +21,7 @@ namespace GuiClr.Client.SetupWindows
         public System.Windows.Forms.RadioButton m_pDigitalOutputNormalCircuitStateOpenButton;
         public System.Windows.Forms.RadioButton m_pDigitalOutputNormalCircuitStateClosedButton;
         public System.Windows.Forms.GroupBox m_pDeviceListGroupBox;
-        public C::LinksTree m_pDeviceList;
+        public GuiClr.Setup.LinksTree m_pDeviceList;
         public System.Windows.Forms.Label m_pManualActivationModeLabel;
         public C::CheckedRadioGroupControl m_pManualActivationModeButtons;
         public System.Windows.Forms.RadioButton m_pManualActivationButton;
