@@ -26,7 +26,7 @@ using DateTimeOps = EagleClr.DateTimeOps;
 namespace GuiClr.ImagePanel
 {
     [ContentProperty("Children")]
-    public class ImagePanel : ChildPanelElement, IImagePanel
+    public partial class ImagePanel : ChildPanelElement, IImagePanel
     {
         private static readonly DateTimeFormatter ms_dateTimeFormatter = new DateTimeFormatter();
         private const double k_contextMenuMoveArea = 5;

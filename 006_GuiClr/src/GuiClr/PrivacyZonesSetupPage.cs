@@ -59,6 +59,7 @@ namespace SetupWindows
         public int Index
         {
             get { return m_index; }
+            set { m_index = value; Text = (value + 1).ToString(); }
         }
 
         /// <summary>

@@ -33,6 +33,7 @@ namespace GuiClr.Client.SetupWindows
             m_imagePanelArrowButton.Click += OnImagePanelArrowButtonClicked_;
             m_imagePanelPtzButton.Click += OnImagePanelPtzButtonClicked_;
 
+            ConstructControls_();
             Construct_();
         }
 

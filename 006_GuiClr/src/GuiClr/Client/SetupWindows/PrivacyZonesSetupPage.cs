@@ -13,6 +13,7 @@ using CmnClient;
 using Button = GuiClr.Base.Controls.Button;
 using ToolBar = GuiClr.Base.Controls.ToolBar;
 using Label = System.Windows.Forms.Label;
+using Localization = EagleClr.Localization;
 namespace GuiClr.Client.SetupWindows
 {
     internal partial class PrivacyZonesSetupPage : ControlSetSetupPage
