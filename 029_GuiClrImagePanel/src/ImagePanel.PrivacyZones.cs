@@ -46,9 +46,9 @@ namespace GuiClr.ImagePanel
         }
 
         /// <summary>
-        /// The drag rectangle in fractions (0..1) of the unrotated image; a negative one
-        /// (-1, -1, -1, -1) hides it. Setting it raises no DragRectangleChanged: that tells of the
-        /// user's drags only.
+        /// The drag rectangle in fractions (0..1) of the unrotated image; one of negative size, as
+        /// (-1, -1, -1, -1), hides it. Setting it raises no DragRectangleChanged: that tells of
+        /// the user's drags only.
         /// </summary>
         public System.Drawing.RectangleF DragRectangle
         {
@@ -63,7 +63,7 @@ namespace GuiClr.ImagePanel
                     m_digitalPtz.Children.Add(m_dragRectangleOverlay);
                 }
 
-                bool bHidden = value.Left < 0 && value.Top < 0 && value.Width < 0 && value.Height < 0;
+                bool bHidden = value.Width < 0 || value.Height < 0;
                 m_dragRectangleOverlay.Visibility = bHidden ? Visibility.Collapsed : Visibility.Visible;
                 if (bHidden)
                     return;
@@ -84,17 +84,22 @@ namespace GuiClr.ImagePanel
         }
 
         /// <summary>
-        /// Raised when the user moves or resizes the drag rectangle.
+        /// Raised when the user moves or resizes the drag rectangle (the overlay also reports its
+        /// own refreshes, which leave the rectangle as it was: those are not passed on).
         /// </summary>
         public event GuiClr.VoidHandler DragRectangleChanged;
 
         private void OnDragRectangleOverlayChanged_()
         {
-            if (m_bSettingDragRectangle)
+            if (m_bSettingDragRectangle || GeometryOps.IsEmptyOrZeroArea(m_dragRectangleOverlay.ROI))
                 return;
 
             Rect rect = GeometryOps.RotateAroundPoint(m_dragRectangleOverlay.ROI, -RotationOps.ToDegree(Rotation));
-            m_dragRectangle = new System.Drawing.RectangleF((float)rect.X, (float)rect.Y, (float)rect.Width, (float)rect.Height);
+            var dragRectangle = new System.Drawing.RectangleF((float)rect.X, (float)rect.Y, (float)rect.Width, (float)rect.Height);
+            if (dragRectangle == m_dragRectangle)
+                return;
+
+            m_dragRectangle = dragRectangle;
             DragRectangleChanged?.Invoke();
         }
     }

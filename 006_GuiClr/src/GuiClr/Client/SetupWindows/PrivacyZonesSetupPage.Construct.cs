@@ -22,6 +22,7 @@ namespace GuiClr.Client.SetupWindows
         {
             m_pImagePanel = new GuiClr.ImagePanel.ImagePanel();
             m_pImagePanel.DeviceId = SelectedObject as DeviceGid;
+            m_pImagePanel.StreamMode = GuiClr.App.StreamMode.Live;
             m_pImagePanel.DragRectangleChanged += OnRoiChanged_;
             m_pImagePanel.SourceRoiChanged += OnImageBoundsChanged_;
 
