@@ -54,11 +54,11 @@ namespace GuiClr.Client.RuleMgmt
          m_analyticsActivityComboBox.Width = 250;
 
          m_okButton.Text = Localization.GetString( "OkButtonText" );
-         m_okButton.DialogResult = DialogResult.OK;
+         m_okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
          m_okButton.Size = RuleMgmt.Layout.s_defaultButtonSize;
 
          m_cancelButton.Text = Localization.GetString( "CancelButtonText" );
-         m_cancelButton.DialogResult = DialogResult.Cancel;
+         m_cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
          m_cancelButton.Size = RuleMgmt.Layout.s_defaultButtonSize;
 
          // The controls are added after setup so each one joins the form already sized and

@@ -67,7 +67,7 @@ internal class LogicalIdTextBox : NumericInfoItemTextBox
 /// Setup page for a single camera: name, location, logical id, option check boxes, pan-tilt-zoom
 /// serial settings and reboot. The m_bShow flags decide which of these are laid out.
 /// </summary>
-internal class GeneralDeviceSetupPage : ControlSetSetupPage
+internal partial class GeneralDeviceSetupPage : ControlSetSetupPage
 {
     private Label m_pDeviceNameLabel;
     private Label m_pLocationStringLabel;
