@@ -89,12 +89,9 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItemInProxy_()
+    private void SetItemInProxy_()
     {
-      if (m_pProxy == null)
-        return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
+      InfoItemProxy.SetItem(m_pProxy);
     }
 
     private IInfoItemParameterProxy m_pProxy;

@@ -7,6 +7,23 @@ using System;
 // storage they are given; an edit hands the item to the proxy.
 namespace GuiClr.Client.Controls
 {
+  /// <summary>
+  /// How an info-item control hands its item to the page's proxy: the value is packed into the
+  /// native item record, which is opaque here, so the proxy gets an empty item. Returns false when
+  /// the control is not mapped yet (no proxy).
+  /// </summary>
+  internal static class InfoItemProxy
+  {
+    public static unsafe bool SetItem(IInfoItemParameterProxy pProxy)
+    {
+      if (pProxy == null)
+        return false;
+      boost.InfoItem item = default(boost.InfoItem);
+      pProxy.SetItem(&item);
+      return true;
+    }
+  }
+
   public partial class InfoItemSetupControl
   {
     public virtual unsafe void MapControlToInfoItem(CmnSys.ControlInf.ControlSetSectionIdent_t* cssIdent, std.PackedValue* itemName, IInfoItemParameterProxy pProxy)
@@ -213,12 +230,9 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItemInProxy_()
+    private void SetItemInProxy_()
     {
-      if (m_pProxy == null)
-        return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
+      InfoItemProxy.SetItem(m_pProxy);
     }
   }
 
@@ -268,12 +282,9 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItemInProxy_()
+    private void SetItemInProxy_()
     {
-      if (m_pProxy == null)
-        return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
+      InfoItemProxy.SetItem(m_pProxy);
     }
   }
 
@@ -327,12 +338,10 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItemInProxy_()
+    private void SetItemInProxy_()
     {
-      if (m_pProxy == null)
+      if (!InfoItemProxy.SetItem(m_pProxy))
         return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
       m_prevValueString = Value.ToString();
     }
   }
@@ -387,12 +396,10 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItemInProxy_()
+    private void SetItemInProxy_()
     {
-      if (m_pProxy == null)
+      if (!InfoItemProxy.SetItem(m_pProxy))
         return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
       m_prevValueString = Value.ToString();
     }
   }
@@ -447,12 +454,10 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItemInProxy_()
+    private void SetItemInProxy_()
     {
-      if (m_pProxy == null)
+      if (!InfoItemProxy.SetItem(m_pProxy))
         return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
       m_prevValueString = Value.ToString();
     }
   }
@@ -507,12 +512,10 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItemInProxy_()
+    private void SetItemInProxy_()
     {
-      if (m_pProxy == null)
+      if (!InfoItemProxy.SetItem(m_pProxy))
         return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
       m_prevValueString = Value.ToString();
     }
   }
@@ -564,12 +567,9 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItemInProxy_()
+    private void SetItemInProxy_()
     {
-      if (m_pProxy == null)
-        return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
+      InfoItemProxy.SetItem(m_pProxy);
     }
   }
 
@@ -623,12 +623,9 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItemInProxy_()
+    private void SetItemInProxy_()
     {
-      if (m_pProxy == null)
-        return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
+      InfoItemProxy.SetItem(m_pProxy);
     }
   }
 
@@ -761,12 +758,9 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItemInProxy_()
+    private void SetItemInProxy_()
     {
-      if (m_pProxy == null)
-        return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
+      InfoItemProxy.SetItem(m_pProxy);
     }
   }
 
@@ -859,12 +853,9 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItemInProxy_()
+    private void SetItemInProxy_()
     {
-      if (m_pProxy == null)
-        return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
+      InfoItemProxy.SetItem(m_pProxy);
     }
   }
 
@@ -914,12 +905,9 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItem_()
+    private void SetItem_()
     {
-      if (m_pProxy == null)
-        return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
+      InfoItemProxy.SetItem(m_pProxy);
     }
   }
 
@@ -969,12 +957,9 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItem_()
+    private void SetItem_()
     {
-      if (m_pProxy == null)
-        return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
+      InfoItemProxy.SetItem(m_pProxy);
     }
   }
 
@@ -1024,12 +1009,9 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItem_()
+    private void SetItem_()
     {
-      if (m_pProxy == null)
-        return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
+      InfoItemProxy.SetItem(m_pProxy);
     }
   }
 
@@ -1088,12 +1070,9 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItem_()
+    private void SetItem_()
     {
-      if (m_pProxy == null)
-        return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
+      InfoItemProxy.SetItem(m_pProxy);
     }
   }
 
@@ -1143,12 +1122,9 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItem_()
+    private void SetItem_()
     {
-      if (m_pProxy == null)
-        return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
+      InfoItemProxy.SetItem(m_pProxy);
     }
   }
 
@@ -1198,12 +1174,9 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItem_()
+    private void SetItem_()
     {
-      if (m_pProxy == null)
-        return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
+      InfoItemProxy.SetItem(m_pProxy);
     }
   }
 
@@ -1253,12 +1226,9 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItem_()
+    private void SetItem_()
     {
-      if (m_pProxy == null)
-        return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
+      InfoItemProxy.SetItem(m_pProxy);
     }
   }
 
@@ -1322,12 +1292,9 @@ namespace GuiClr.Client.Controls
     /// Hands the mapped item to the page's proxy (the value is packed into the native item record;
     /// no proxy before the control is mapped).
     /// </summary>
-    private unsafe void SetItemInProxy_()
+    private void SetItemInProxy_()
     {
-      if (m_pProxy == null)
-        return;
-      boost.InfoItem item = default(boost.InfoItem);
-      m_pProxy.SetItem(&item);
+      InfoItemProxy.SetItem(m_pProxy);
     }
 
     private readonly float m_checkedValue;

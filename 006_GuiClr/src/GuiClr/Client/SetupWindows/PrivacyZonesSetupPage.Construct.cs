@@ -92,15 +92,10 @@ namespace GuiClr.Client.SetupWindows
         /// info-item controls hand theirs (the zones go into the native item record; no proxy
         /// before the holders are mapped); the control set's VC then reports the pending edit.
         /// </summary>
-        private unsafe void SaveValues_()
+        private void SaveValues_()
         {
-            boost.InfoItem item = default(boost.InfoItem);
-            IInfoItemParameterProxy rectProxy = m_privacyZoneRectHolder.GetProxy();
-            if (rectProxy != null)
-                rectProxy.SetItem(&item);
-            IInfoItemParameterProxy stringProxy = m_privacyZoneStringHolder.GetProxy();
-            if (stringProxy != null)
-                stringProxy.SetItem(&item);
+            InfoItemProxy.SetItem(m_privacyZoneRectHolder.GetProxy());
+            InfoItemProxy.SetItem(m_privacyZoneStringHolder.GetProxy());
         }
 
         /// <summary>
