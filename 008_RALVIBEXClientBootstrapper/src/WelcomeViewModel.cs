@@ -1,7 +1,7 @@
 using System;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using System.Windows;
 using System.Windows.Controls;
 using RALVIBEXClientBootstrapper.Dialogue_Services;

@@ -481,6 +481,7 @@ namespace RALVIBEXClientBootstrapper
             {
                 // Closes only the progress window; unlike Exit, no exit code is set here.
                 DialogueService.CloseProgressViewDialog();
+                DialogueService.ShowFinishViewDialog();
 
                 var dialog = new DialogueService();
                 dialog.Dispose();
