@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.Setup;
+using Tests.Search;
 using Xunit;
 
 namespace Tests.Setup
@@ -16,35 +15,12 @@ namespace Tests.Setup
     /// </summary>
     public class LicensingManagerTests
     {
-        /// <summary>
-        /// An interface answered from a table of property values; any other call is not supported.
-        /// </summary>
-        private sealed class Fake<T> : RealProxy
-        {
-            private readonly Dictionary<string, object> m_values;
-
-            public Fake(Dictionary<string, object> values) : base(typeof(T))
-            {
-                m_values = values;
-            }
-
-            public T Instance => (T)GetTransparentProxy();
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                if (!m_values.TryGetValue(call.MethodName, out object value))
-                    throw new NotSupportedException(call.MethodName);
-                return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
         private static ISystemCatalog Site(params InstallerType[] servers)
         {
             var infos = new List<IServerInfo>();
             foreach (InstallerType type in servers)
-                infos.Add(new Fake<IServerInfo>(new Dictionary<string, object> { { "get_InstallerType", type } }).Instance);
-            return new Fake<ISystemCatalog>(new Dictionary<string, object> { { "GetServers", infos } }).Instance;
+                infos.Add(new Fake<IServerInfo>(new Dictionary<string, Func<object[], object>> { { "get_InstallerType", _ => type } }).Instance);
+            return new Fake<ISystemCatalog>(new Dictionary<string, Func<object[], object>> { { "GetServers", _ => infos } }).Instance;
         }
 
         [Fact]
