@@ -160,9 +160,10 @@ public GuiClr.App.SavedViewGid Save( GuiClr.App.ClusterGid clusterId )
     }
 
     m_model.SetView( GetViewForSaving_() );
-    // The name is taken from the panel text rather than m_name, because the user may have renamed
-    // the tab without a model round trip.
+    // The name and logical id are taken from the panel rather than m_name and m_logicalId, because
+    // the user (or the Virtual Matrix) may have set them without a model round trip.
     m_name = m_viewPanel.Text;
+    m_logicalId = m_viewPanel.LogicalId;
     m_model.SetName( m_savedViewGid, m_name );
     m_model.SetLogicalId( m_savedViewGid, m_logicalId );
 

@@ -50,21 +50,20 @@ namespace GuiClr.VirtualMatrix
                     GuiManager.Instance.SystemCatalog.GetClusterSavedViews(GuiManager.Instance
                         .PrimaryClusterGid));
 
-                // uint.MaxValue - 1 marks "no logical ID": the LogicalId setter shows the not-set
-                // text for it. With no saved views in the cluster the loop never runs, so this
-                // value is what gets stored and saved.
-                uint id = uint.MaxValue - 1;
+                // The typed id is checked before the saved views, so it is the one stored even
+                // when the cluster has no saved views yet.
+                uint id;
+                if (!uint.TryParse(m_pendingLogicalId, out id))
+                {
+                    DialogManager.ShowModalMessageBox(Localization.GetString("IllegalLogicalId") %
+                                                      m_pendingLogicalId);
+                    // Drop the rejected input and show the panel's current ID again.
+                    LogicalId = ViewPanels.ElementAt(0).LogicalId.ToString();
+                    return;
+                }
                 foreach (SavedViewInfo savedView in
                     savedViews.Cast<SavedViewInfo>())
-                    if (!uint.TryParse(m_pendingLogicalId, out id))
-                    {
-                        DialogManager.ShowModalMessageBox(Localization.GetString("IllegalLogicalId") %
-                                                          m_pendingLogicalId);
-                        // Drop the rejected input and show the panel's current ID again.
-                        LogicalId = ViewPanels.ElementAt(0).LogicalId.ToString();
-                        return;
-                    }
-                    else if (savedView.LogicalId == id &&
+                    if (savedView.LogicalId == id &&
                              id != ViewPanels.ElementAt(0).LogicalId)
                     {
                         DialogManager.ShowModalMessageBox(Localization.GetString("LogicalIdNotAvailable") %
@@ -73,7 +72,7 @@ namespace GuiClr.VirtualMatrix
                         return;
                     }
 
-                // This is reached only if every saved view passed both checks. Only the first
+                // This is reached only if no other saved view holds the ID. Only the first
                 // panel receives the ID and is saved.
                 ViewPanels.ElementAt(0).LogicalId = id;
                 LogicalId = id.ToString();
