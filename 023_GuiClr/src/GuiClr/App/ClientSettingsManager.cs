@@ -110,6 +110,8 @@ namespace GuiClr.App
         public virtual FipsModeOption FipsMode { get { return Get_( nameof( FipsMode ), default( FipsModeOption ) ); } set { Set_( nameof( FipsMode ), value ); } }
         public virtual bool DefaultCaTrust { get { return Get_( nameof( DefaultCaTrust ), false ); } set { Set_( nameof( DefaultCaTrust ), value ); } }
         public virtual bool DisableDiscovery { get { return Get_( nameof( DisableDiscovery ), false ); } set { Set_( nameof( DisableDiscovery ), value ); } }
+        /// <summary>This client application's id (LoginManager), as text; empty until one is made.</summary>
+        public virtual string ClientApplicationId { get { return Get_( nameof( ClientApplicationId ), "" ); } set { Set_( nameof( ClientApplicationId ), value ); } }
         public virtual bool ImagePreviewEnabled { get { return Get_( nameof( ImagePreviewEnabled ), true ); } set { if( Set_( nameof( ImagePreviewEnabled ), value ) ) m_imagePreviewEnabled.Raise(); } }
         public virtual bool EncryptAllSitesVideo { get { return Get_( nameof( EncryptAllSitesVideo ), false ); } set { Set_( nameof( EncryptAllSitesVideo ), value ); } }
         public virtual ImageOverlayTypes ImagePanelOverlays { get { return Get_( nameof( ImagePanelOverlays ), default( ImageOverlayTypes ) ); } set { if( Set_( nameof( ImagePanelOverlays ), value ) ) OverlaysChanged(); } }

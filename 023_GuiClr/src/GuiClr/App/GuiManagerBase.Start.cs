@@ -96,7 +96,7 @@ namespace GuiClr.App
 			m_configItemManager = new Configs.ConfigItemManager();
 			m_catalog = new SystemCatalog();
 			m_pFavouritesVC = new FavouritesVC();
-			m_loginManager = new LoginManager();
+			m_loginManager = new LoginManager(m_clientSettingsManager as ClientSettingsManager);
 			m_clusterManager = new ClusterManager();
 			m_notificationManager = new NotificationManager();
 			m_accessControlManager = new AccessControlManager();

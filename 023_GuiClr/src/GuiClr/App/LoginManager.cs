@@ -21,7 +21,7 @@ namespace GuiClr.App
     {
         private static readonly Logger m_logger = new Logger("GuiClr.App.LoginManager");
         private readonly Dictionary<ClusterGid, ClusterSession> m_sessions = new Dictionary<ClusterGid, ClusterSession>();
-        private readonly Uuid m_clientId = Uuid.GenerateRandomUuid();
+        private readonly Uuid m_clientId;
 
         /// <summary>
         /// A cluster's session, as the RPC clients (IRpcLoginInfo) and the session lists
@@ -57,8 +57,9 @@ namespace GuiClr.App
             public List<GroupGid> GroupGids { get; } = new List<GroupGid>();
         }
 
-        public LoginManager()
+        public LoginManager(ClientSettingsManager clientSettings)
         {
+            m_clientId = ClientId_(clientSettings);
             ClusterLoginRequested = new WeakDelegateMap<ClusterGid, VoidHandler>();
             ClusterLoginResponse = new WeakDelegateMap<ClusterGid, LoginResultEnumHandler, LoginResult>();
         }
@@ -130,6 +131,26 @@ namespace GuiClr.App
         public ClientApplicationGid ClientApplicationGid
         {
             get { return new ClientApplicationGid(m_clientId); }
+        }
+
+        /// <summary>
+        /// The id kept in this application's settings, so the views it saved are still its own
+        /// after a restart (the Virtual Matrix finds its monitors by it); without one a new id is
+        /// made and saved.
+        /// </summary>
+        private static Uuid ClientId_(ClientSettingsManager clientSettings)
+        {
+            Guid saved;
+            if (clientSettings != null && Guid.TryParse(clientSettings.ClientApplicationId, out saved))
+                return new Uuid(saved);
+
+            Uuid clientId = Uuid.GenerateRandomUuid();
+            if (clientSettings != null)
+            {
+                clientSettings.ClientApplicationId = clientId.ToGuid().ToString();
+                clientSettings.Save();
+            }
+            return clientId;
         }
 
         /// <summary>

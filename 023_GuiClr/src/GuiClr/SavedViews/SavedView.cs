@@ -35,7 +35,7 @@ namespace GuiClr.SavedViews
 
         public SavedViewGid SavedViewGid { get; set; }
         public Creator CreatingApplication { get; private set; }
-        public ClientApplicationGid CreatingClientAppGid { get; private set; }
+        public ClientApplicationGid CreatingClientAppGid { get; internal set; }
         public IEnumerable<ChildPanel> ChildPanels { get; private set; }
         public Layout Layout { get; private set; }
         public TransportSettings TransportSettings { get; private set; }

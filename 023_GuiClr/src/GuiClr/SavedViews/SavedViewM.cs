@@ -128,6 +128,7 @@ namespace GuiClr.SavedViews
             SavedView view = CurrentView_();
             SavedViewGid gid = SavedViewGid.Generate(clusterId);
             m_view = Copy_(view, gid, creator, view.Name, view.LogicalId);
+            m_view.CreatingClientAppGid = GuiManagerBase.Instance?.ClientApplicationGid;
             SetSavedView(m_view);
             return gid;
         }
@@ -311,7 +312,9 @@ namespace GuiClr.SavedViews
                 return Copy_(m_view, DefaultGid, Creator.Client, null, 0);
             if (m_view == null)
                 return current;
-            return Copy_(current, current.SavedViewGid ?? m_view.SavedViewGid, current.CreatingApplication, m_view.Name, m_view.LogicalId);
+            SavedView view = Copy_(current, current.SavedViewGid ?? m_view.SavedViewGid, current.CreatingApplication, m_view.Name, m_view.LogicalId);
+            view.CreatingClientAppGid = view.CreatingClientAppGid ?? m_view.CreatingClientAppGid;
+            return view;
         }
 
         private static SavedView Copy_(SavedView view, SavedViewGid gid, Creator creator, string name, uint logicalId)
