@@ -154,6 +154,7 @@ namespace GuiClr.Audit {
         {
             // need to do some login/logout checks
             RaisePropertyChanged_( "CanLogin" );
+            RaisePropertyChanged_( "CanLogout" );
 
             RaisePropertyChanged_( "HasSelection" );
         }

@@ -750,7 +750,8 @@ namespace GuiClr.ViewWindow
                 m_clientSettingsManager.Save();
             }).ContinueWith((task) =>
             {
-                m_inputSetupPage.CommitSettings();
+                // The input page exists only once its tab has been shown.
+                m_inputSetupPage?.CommitSettings();
                 IsSavingSettings = false;
                 // Close is marshalled to the application dispatcher because this continuation does
                 // not run on the UI thread.

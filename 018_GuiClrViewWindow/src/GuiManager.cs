@@ -976,6 +976,12 @@ namespace GuiClr.ViewWindow
         public override App.ITabPanel CreateSiteLoginPanel()
         {
             m_siteLoginTab = new SiteLogin();
+            // Each login tab hands its credentials to the web browser handler (made in
+            // OnInitialize_, none for the site controller).
+            if (m_webBrowserMetadataHandler != null)
+            {
+                m_siteLoginTab.LoginCompleted += m_webBrowserMetadataHandler.LoginCredentialHandler;
+            }
             return m_siteLoginTab;
         }
 

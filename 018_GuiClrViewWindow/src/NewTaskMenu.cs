@@ -203,8 +203,18 @@ namespace GuiClr.ViewWindow
 		/// </summary>
 		public IEnumerable<System.Windows.Input.ICommand> HelpCommands => new System.Windows.Input.ICommand[]
 		{
+			new Command(Localization.GetString("SettingsClientSettings"), OnClientSettings_, null) { AutomationId = "ClientSettings" },
 			HelpTaskCommand.Instance, UserGuideCommand.Instance, SendFeedbackCommand.Instance, SystemBugReportCommand.Instance
 		};
+
+		/// <summary>
+		/// The client settings dialog (GuiManager.RunClientSettingDialog); the menu closes first.
+		/// </summary>
+		private void OnClientSettings_()
+		{
+			RequestClose?.Invoke(true);
+			m_guiManager.RunClientSettingDialog();
+		}
 
         /// <summary>
         /// Operator precedence makes this (servers support the types and identity search allowed)

@@ -720,7 +720,10 @@ namespace GuiClr.ViewWindow
             panel.Closed += OnChildClosed_;
             panel.ArmedChanged += OnChildArmedChanged_;
             if (panel is UIElement element)
+            {
                 DragBehaviours.SetDropTargetCommand(element, m_dropCommand);
+                element.PreviewMouseDown += OnChildMouseDown_;
+            }
             if (panel.Armed)
                 ArmedManager_?.AddArmedPanel(panel);
         }
@@ -734,6 +737,7 @@ namespace GuiClr.ViewWindow
             if (panel is UIElement element)
             {
                 DragBehaviours.SetDropTargetCommand(element, null);
+                element.PreviewMouseDown -= OnChildMouseDown_;
                 m_grid.Children.Remove(element);
             }
             panel.RegisterWithTracker = false;
@@ -752,6 +756,14 @@ namespace GuiClr.ViewWindow
         /// <summary>
         /// A closed panel leaves an empty one in its place.
         /// </summary>
+        /// <summary>
+        /// A click on a tile selects it, as Tab does.
+        /// </summary>
+        private void OnChildMouseDown_(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            (sender as IChildPanel)?.SelectPanel();
+        }
+
         private void OnChildClosed_(object sender, EventArgs e)
         {
             int index = m_children.IndexOf(sender as IChildPanel);
@@ -862,6 +874,7 @@ namespace GuiClr.ViewWindow
             m_toolbarCommands.Add(new ViewPanelStreamModeCommand(this, StreamMode.Live));
             m_toolbarCommands.Add(new ViewPanelStreamModeCommand(this, StreamMode.Playback));
             m_toolbarCommands.Add(new ClipPlaybackModeCommand(this));
+            m_toolbarCommands.Add(OpenFileCommand.Instance);
 
             var toolbar = new WrapPanel();
             var visibility = new BooleanToVisibilityConverter();

@@ -30,7 +30,7 @@ namespace GuiClr.Timeline
         {
             var now = DateTime.UtcNow;
             m_view = new TimeRange(now.AddHours(-1), now);
-            Content = m_viewText;
+            Content = CreateTransport_();
             TimelineControl = new TimelineControl(this);
             ShowBookmarks = ShowMarkers = ShowMotionBars = true;
             UpdateViewText_();
@@ -44,7 +44,19 @@ namespace GuiClr.Timeline
         public IViewWindow ViewWindow
         {
             get { return m_viewWindow; }
-            set { m_viewWindow = value; }
+            set
+            {
+                if (m_viewWindow != null)
+                {
+                    m_viewWindow.FocusedPanelChanged -= OnFocusedPanelChanged_;
+                }
+                m_viewWindow = value;
+                if (m_viewWindow != null)
+                {
+                    m_viewWindow.FocusedPanelChanged += OnFocusedPanelChanged_;
+                }
+                OnFocusedPanelChanged_();
+            }
         }
 
         public IStreamGroupVC PlaybackVC
@@ -288,7 +300,149 @@ namespace GuiClr.Timeline
         private void UpdateViewText_()
         {
             m_viewText.Text = m_view.StartTime.ToLocalTime() + " - " + m_view.EndTime.ToLocalTime();
+            UpdateSeekBar_();
         }
+
+        #region Transport
+        /// <summary>
+        /// The transport of the focused panel's playback, as the keyboard's transport actions
+        /// drive it: step back, play/pause, step forward, the speed, and a seek bar over the view
+        /// that follows and sets the playback's current time.
+        /// </summary>
+        private System.Windows.FrameworkElement CreateTransport_()
+        {
+            var buttons = new StackPanel { Orientation = Orientation.Horizontal };
+            buttons.Children.Add(CreateTransportButton_("\u23EE", playback => playback.Step(false)));
+            buttons.Children.Add(CreateTransportButton_("\u23EF", playback => playback.TogglePlayPause()));
+            buttons.Children.Add(CreateTransportButton_("\u23ED", playback => playback.Step(true)));
+            foreach (double speed in ms_speeds)
+            {
+                m_speedBox.Items.Add(speed);
+            }
+            m_speedBox.SelectionChanged += (sender, e) =>
+            {
+                var playback = FocusedPlayback_;
+                if (playback != null && m_speedBox.SelectedItem is double speed && playback.Speed != speed)
+                {
+                    playback.Speed = speed;
+                }
+            };
+            buttons.Children.Add(m_speedBox);
+            m_viewText.Margin = new System.Windows.Thickness(8, 0, 8, 0);
+            m_viewText.VerticalAlignment = System.Windows.VerticalAlignment.Center;
+            buttons.Children.Add(m_viewText);
+
+            m_seekBar.Minimum = 0.0;
+            m_seekBar.Maximum = 1.0;
+            m_seekBar.ValueChanged += (sender, e) =>
+            {
+                var playback = FocusedPlayback_;
+                if (m_bUpdatingSeekBar || playback == null)
+                {
+                    return;
+                }
+                playback.SetCurrentTime(m_view.StartTime + TimeSpan.FromTicks((long)(m_view.Duration.Ticks * e.NewValue)));
+            };
+
+            var panel = new DockPanel();
+            DockPanel.SetDock(buttons, Dock.Left);
+            panel.Children.Add(buttons);
+            panel.Children.Add(m_seekBar);
+            return panel;
+        }
+
+        private Button CreateTransportButton_(string text, Action<IPlayback> action)
+        {
+            var button = new Button { Content = text, MinWidth = 28 };
+            button.Click += (sender, e) =>
+            {
+                var playback = FocusedPlayback_;
+                if (playback != null)
+                {
+                    action(playback);
+                }
+            };
+            return button;
+        }
+
+        /// <summary>
+        /// The playback of the window's focused panel, when it has one (as TimelineAction).
+        /// </summary>
+        private IPlayback FocusedPlayback_
+        {
+            get
+            {
+                ITabPanel panel = m_viewWindow?.FocusedPanel;
+                return panel != null && panel.HasPlayback ? panel.Playback : null;
+            }
+        }
+
+        private void OnFocusedPanelChanged_()
+        {
+            if (m_focusedPanel != null)
+            {
+                m_focusedPanel.HasPlaybackChanged -= OnPlaybackChanged_;
+            }
+            m_focusedPanel = m_viewWindow?.FocusedPanel;
+            if (m_focusedPanel != null)
+            {
+                m_focusedPanel.HasPlaybackChanged += OnPlaybackChanged_;
+            }
+            OnPlaybackChanged_();
+        }
+
+        /// <summary>
+        /// Follows the focused panel's playback (made when the panel first plays back).
+        /// </summary>
+        private void OnPlaybackChanged_()
+        {
+            if (m_playback != null)
+            {
+                m_playback.CurrentTimeChanged -= OnPlaybackTimeChanged_;
+                m_playback.SpeedChanged -= OnPlaybackSpeedChanged_;
+            }
+            m_playback = FocusedPlayback_;
+            if (m_playback != null)
+            {
+                m_playback.CurrentTimeChanged += OnPlaybackTimeChanged_;
+                m_playback.SpeedChanged += OnPlaybackSpeedChanged_;
+                OnPlaybackSpeedChanged_(m_playback.Speed);
+            }
+            UpdateSeekBar_();
+        }
+
+        private void OnPlaybackTimeChanged_(DateTime time)
+        {
+            Dispatcher.BeginInvoke((Action)UpdateSeekBar_);
+        }
+
+        private void OnPlaybackSpeedChanged_(double speed)
+        {
+            Dispatcher.BeginInvoke((Action)(() => m_speedBox.SelectedItem = ms_speeds.Contains(speed) ? (object)speed : null));
+        }
+
+        /// <summary>
+        /// Puts the seek bar at the playback's current time within the view.
+        /// </summary>
+        private void UpdateSeekBar_()
+        {
+            var playback = m_playback;
+            if (playback == null || !m_view.HasDuration)
+            {
+                return;
+            }
+            m_bUpdatingSeekBar = true;
+            m_seekBar.Value = Math.Max(0.0, Math.Min(1.0, (double)(playback.CurrentTime - m_view.StartTime).Ticks / m_view.Duration.Ticks));
+            m_bUpdatingSeekBar = false;
+        }
+
+        private static readonly double[] ms_speeds = { -1.0, 0.25, 0.5, 1.0, 2.0, 4.0, 8.0 };
+        private readonly ComboBox m_speedBox = new ComboBox { MinWidth = 56 };
+        private readonly Slider m_seekBar = new Slider { VerticalAlignment = System.Windows.VerticalAlignment.Center };
+        private ITabPanel m_focusedPanel;
+        private IPlayback m_playback;
+        private bool m_bUpdatingSeekBar;
+        #endregion
     }
 
     /// <summary>
