@@ -754,9 +754,6 @@ namespace GuiClr.ViewWindow
         }
 
         /// <summary>
-        /// A closed panel leaves an empty one in its place.
-        /// </summary>
-        /// <summary>
         /// A click on a tile selects it, as Tab does.
         /// </summary>
         private void OnChildMouseDown_(object sender, System.Windows.Input.MouseButtonEventArgs e)
@@ -764,6 +761,9 @@ namespace GuiClr.ViewWindow
             (sender as IChildPanel)?.SelectPanel();
         }
 
+        /// <summary>
+        /// A closed panel leaves an empty one in its place.
+        /// </summary>
         private void OnChildClosed_(object sender, EventArgs e)
         {
             int index = m_children.IndexOf(sender as IChildPanel);
