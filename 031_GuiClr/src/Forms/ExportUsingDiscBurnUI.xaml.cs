@@ -11,7 +11,7 @@ namespace GuiClr.Forms
     public partial class ExportUsingDiscBurnUI : UserControl
     {
         /// <summary>
-        /// Builds the disc export panel from its markup, which holds only an empty name box.
+        /// Builds the disc export panel from its markup: the file name, the recorders to pick from and the free size of the disc in the one picked.
         /// </summary>
         public ExportUsingDiscBurnUI()
         {

@@ -5,7 +5,7 @@ namespace GuiClr.ViewWindow.Export.QuickExport
     public partial class QuickExportView : UserControl
     {
         /// <summary>
-        /// Loads the XAML; the view holds only the telerik GroupBox named TimePicker.
+        /// Loads the XAML: the device, its thumbnail, the time range (the GroupBox named TimePicker), the format and the Export button.
         /// </summary>
         public QuickExportView()
         {
