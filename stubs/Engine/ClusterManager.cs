@@ -89,6 +89,7 @@ namespace GuiClr.App
                 view.Children.Add(new SiteObject(deviceGid, (string)camera["name"]));
             }
             var entities = roots.Select(r => (IEntityInfo)new EntityInfoCamera(r.Id, r.Name, string.Empty, string.Empty, true, 0)).ToList();
+            ReadBackupEnabled_(site, servers);
 
             if (bIsLoggedIn)
             {
@@ -101,6 +102,7 @@ namespace GuiClr.App
                 Catalog_.RemoveDevices_(roots.Select(r => r.Id));
                 Catalog_.ReportSite_(new ClusterInfo(clusterGid, clusterName, false), servers, null, null);
             }
+            SyncAlarms_(clusterGid, site, servers, bIsLoggedIn);
         }
 
         private static SystemCatalog Catalog_ => (SystemCatalog)GuiManagerBase.Instance.SystemCatalog;

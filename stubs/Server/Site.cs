@@ -17,6 +17,7 @@ namespace Server
         public List<Entity> Cameras { get; set; } = new List<Entity>();
         public List<User> Users { get; set; } = new List<User>();
         public List<Group> Groups { get; set; } = new List<Group>();
+        public List<AlarmsService.SiteAlarm> Alarms { get; set; } = new List<AlarmsService.SiteAlarm>();
 
         public static Site Load(string path) => JsonConvert.DeserializeObject<Site>(File.ReadAllText(path));
 

@@ -115,6 +115,8 @@ namespace Server
             {
                 if (ctx.Request.HttpMethod == "POST" && ctx.Request.Url.AbsolutePath == "/rpc")
                     HandleRpc_(ctx);
+                else if (ctx.Request.HttpMethod == "GET" && ctx.Request.Url.AbsolutePath == "/engine/alarms")
+                    Service<AlarmsService>().HandleEngineSync(ctx);
                 else
                     m_tq.Handle(ctx);
             }

@@ -34,6 +34,11 @@ namespace GuiClr.App
         public WeakEvent<AlarmInfoListHandler, IEnumerable<IAlarmInfo>, IEnumerable<AlarmGid>> UpdateRemove { get { return m_updateRemoveEvent; } }
         
 
+        /// <summary>
+        /// The batch callback the engine reports alarm changes through.
+        /// </summary>
+        internal InfoStoreNotificationCb Notify => ProcessUi_;
+
         public AlarmInfoStore ()
         {
             m_objectMap = new Dictionary<AlarmGid, IAlarmInfo> ();

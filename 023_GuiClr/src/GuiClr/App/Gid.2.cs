@@ -691,6 +691,15 @@ namespace GuiClr.App
         {
         }
 
+        /// <summary>
+        /// An alarm id in the cluster the alarm is raised in, which ToClusterGid gives back (the
+        /// alarm manager sends its requests there).
+        /// </summary>
+        public unsafe AlarmGidBase(CmnSys.AlarmGidInterop* id, ClusterGid clusterGid): base(id)
+        {
+            ToClusterGid = clusterGid;
+        }
+
         #endregion
 
         #region General
