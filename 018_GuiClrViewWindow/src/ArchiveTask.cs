@@ -284,10 +284,10 @@ namespace GuiClr.ViewWindow
             ProgressText = "";
             Image = null;
             // Only devices are passed to the backup, not servers. The result arrives in
-            // OnBackupResult_.
+            // OnBackupResult_, which may run before Backup returns.
+            m_bIsArchiving = true;
             m_backupOp = m_backupManager.Backup(m_checkedDevices.ToList(), Playback.Selection.Value.StartTime, 
                 Playback.Selection.Value.EndTime, IsDeleteOldestEnabled, OnBackupResult_);
-            m_bIsArchiving = true;
             RaisePropertyChanged_(() => CanArchive);
         }
 
@@ -299,6 +299,12 @@ namespace GuiClr.ViewWindow
 
             if (backupId == null)
             {
+                // Refused: no backup runs, so the failure is shown and Start is offered again.
+                m_bIsArchiving = false;
+                Image = ResourceLoader.GetImageSource("Error");
+                ProgressText = Localization.GetString("BackupPanelProgressUnknownErrorLabel");
+                BackupState = BackupState.UnknownError;
+                RaisePropertyChanged_(() => CanArchive);
                 return;
             }
 

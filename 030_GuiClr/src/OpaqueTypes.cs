@@ -33,6 +33,14 @@ namespace CmnClient
     public struct StreamingPackageDownloadResult_t
     {
         private int _storage;
+
+        /// <summary>
+        /// 0 (the default) is a finished download; no file names the native enum's other values,
+        /// so any other is taken as a failure, which Failed stands for.
+        /// </summary>
+        public bool IsSuccess => _storage == 0;
+
+        public static StreamingPackageDownloadResult_t Failed => new StreamingPackageDownloadResult_t { _storage = 1 };
     }
 }
 

@@ -3,8 +3,8 @@
 // that ClientUpgradeForm fetches and installs). The engine is a host program that is not rebuilt here
 // (see README): it streamed the package from the server and reported progress and the outcome. No
 // server here serves a package, so a started download is answered at once, on the caller's thread,
-// with full progress and the finish callback carrying the default result; there is then nothing in
-// flight to cancel and no package to install.
+// as a failed download (no progress, the finish callback carrying a failed result); there is then
+// nothing in flight to cancel and no package to install.
 using CmnClient;
 
 namespace GuiClr.Forms
@@ -13,8 +13,7 @@ namespace GuiClr.Forms
     {
         public void StartDownload()
         {
-            raise_SystemBugReportDownloadProgress(1.0f);
-            raise_SystemBugReportDownloadFinished(default(StreamingPackageDownloadResult_t));
+            raise_SystemBugReportDownloadFinished(StreamingPackageDownloadResult_t.Failed);
         }
 
         public void CancelDownload()
@@ -26,8 +25,7 @@ namespace GuiClr.Forms
     {
         public unsafe void StartDownload(Eagle.Uuid* pServer)
         {
-            raise_PackageDownloadProgress(1.0f);
-            raise_PackageDownloadFinished(default(StreamingPackageDownloadResult_t));
+            raise_PackageDownloadFinished(StreamingPackageDownloadResult_t.Failed);
         }
 
         public void CancelDownload()

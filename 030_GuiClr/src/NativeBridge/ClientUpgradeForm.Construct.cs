@@ -117,12 +117,14 @@ internal partial class ClientUpgradeForm
     }
 
     /// <summary>
-    /// The download is over: the package can be installed.
+    /// The download is over: a downloaded package can be installed; a failed download is shown in
+    /// the status line and nothing is offered to install.
     /// </summary>
     private void OnPackageDownloadFinished_(StreamingPackageDownloadResult_t result)
     {
         m_downloadCancelButton.Enabled = false;
-        m_installButton.Enabled = true;
+        m_installButton.Enabled = result.IsSuccess;
+        m_statusLabel.Text = result.IsSuccess ? string.Empty : EagleClr.Localization.GetString("ClientUpgradeDownloadFailedText");
     }
 
     private void OnInstallClick_(Object sender,

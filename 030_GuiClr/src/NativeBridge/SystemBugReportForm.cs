@@ -97,12 +97,14 @@ public partial class SystemBugReportForm
     }
 
     /// <summary>
-    /// The download is over, whatever its result: a new one may be started.
+    /// The download is over, whatever its result: a new one may be started; a failure is shown in
+    /// the status line.
     /// </summary>
     private void OnPackageDownloadFinished_(StreamingPackageDownloadResult_t result)
     {
         m_downloadCancelButton.Enabled = false;
         m_startDownloadButton.Enabled = true;
+        m_statusLabel.Text = result.IsSuccess ? string.Empty : EagleClr.Localization.GetString("SystemBugReportDownloadFailedText");
     }
 } // end of SystemBugReportForm
 } // end of GuiClr.Forms
