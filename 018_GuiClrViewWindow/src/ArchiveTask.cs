@@ -423,6 +423,7 @@ namespace GuiClr.ViewWindow
 
             m_clientSettingsManager.OverlaysChanged -= UpdateOverlays_;
             Playback.SelectionChanged -= OnTimelineSelectionChanged_;
+            m_ui.m_systemTree.Dispose();
         }
     }
 }
