@@ -192,16 +192,16 @@ namespace GuiClr.ImagePanel
         }
 
         /// <summary>
-        /// Zooms about the point (x, y) of the shown part by the factor z (above 1 zooms in); the
-        /// point stays where it is on the screen.
+        /// Zooms about the point (x, y) of the shown part by the factor z, the share of the shown
+        /// part kept (below 1 zooms in, above 1 out); the point stays where it is on the screen.
         /// </summary>
         public void Zoom(float x, float y, float z)
         {
             if (z <= 0)
                 return;
             var roi = m_inputRoi;
-            double width = Math.Max(k_minRoiSize, Math.Min(1, roi.Width / z));
-            double height = Math.Max(k_minRoiSize, Math.Min(1, roi.Height / z));
+            double width = Math.Max(k_minRoiSize, Math.Min(1, roi.Width * z));
+            double height = Math.Max(k_minRoiSize, Math.Min(1, roi.Height * z));
             double pointX = roi.X + x * roi.Width;
             double pointY = roi.Y + y * roi.Height;
             InputRoi = KeepInFrame_(new Rect(pointX - x * width, pointY - y * height, width, height));
