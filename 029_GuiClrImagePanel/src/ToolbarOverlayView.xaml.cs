@@ -1,3 +1,4 @@
+using System.Windows;
 using System.Windows.Controls;
 
 namespace GuiClr.ImagePanel
@@ -10,6 +11,15 @@ namespace GuiClr.ImagePanel
         public ToolbarOverlayView()
         {
             InitializeComponent();
+            // The door menus drop from their buttons, also when the grant menu is opened by its
+            // key (ImagePanel.IsGrantDoorAccessMenuOpen) rather than by the button.
+            m_doorSwipesMenu.PlacementTarget = m_doorSwipesButton;
+            m_grantDoorAccessMenu.PlacementTarget = m_grantDoorAccessButton;
+        }
+
+        private void OnDoorSwipesClick_(object sender, RoutedEventArgs e)
+        {
+            m_doorSwipesMenu.IsOpen = true;
         }
     }
 }
