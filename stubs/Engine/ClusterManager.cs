@@ -101,6 +101,7 @@ namespace GuiClr.App
                 Catalog_.RemoveDevices_(roots.Select(r => r.Id));
                 Catalog_.ReportSite_(new ClusterInfo(clusterGid, clusterName, false), servers, null, null);
             }
+            ReportSavedViews_(clusterGid, site, bIsLoggedIn);
         }
 
         private static SystemCatalog Catalog_ => (SystemCatalog)GuiManagerBase.Instance.SystemCatalog;

@@ -27,7 +27,11 @@ namespace GuiClr.ImagePanel
         private const float k_minRoiSize = 0.01f;
 
         private readonly ImagePanelManagedPtr_t m_model;
-        private readonly float[] m_pipelineColours = { 0.005f, 0.98f, 0.55f };
+        /// <summary>
+        /// Black, white and gamma of a new pipeline.
+        /// </summary>
+        internal static readonly float[] DefaultPipelineColours = { 0.005f, 0.98f, 0.55f };
+        private readonly float[] m_pipelineColours = (float[])DefaultPipelineColours.Clone();
         private RenderTarget m_renderTarget;
         private IStreamGroupSource m_groupSource;
         private DeviceGid m_device;

@@ -922,6 +922,15 @@ namespace GuiClr.App
     : base(id)
     {
     }
+
+    /// <summary>
+    /// A saved view id that knows the cluster it is saved to.
+    /// </summary>
+    protected unsafe SavedViewGidBridge(CmnSys.SavedViewGidInterop* id, ClusterGid clusterGid)
+    : base(id)
+    {
+      ToClusterGid = clusterGid;
+    }
   }
   public partial class SavedViewGid : SavedViewGidBridge
   {

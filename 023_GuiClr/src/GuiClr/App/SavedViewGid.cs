@@ -13,7 +13,7 @@ namespace GuiClr.App
         /// A saved view id over a native id block holding the uuid, in the cluster the view is
         /// saved to.
         /// </summary>
-        public unsafe SavedViewGid(EagleClr.Uuid id, ClusterGid clusterGid) : base(IdBlock.New<CmnSys.SavedViewGidInterop>(id.ToByteArray()))
+        public unsafe SavedViewGid(EagleClr.Uuid id, ClusterGid clusterGid) : base(IdBlock.New<CmnSys.SavedViewGidInterop>(id.ToByteArray()), clusterGid)
         {
         }
 

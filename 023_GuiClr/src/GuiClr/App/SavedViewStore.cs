@@ -55,6 +55,11 @@ namespace GuiClr.App
             List<SavedViewGid> removed
         );
 
+        /// <summary>
+        /// The batch callback the engine reports the store's changes through.
+        /// </summary>
+        internal InfoStoreNotificationCb Notify => ProcessUi_;
+
         public SavedViewStore()
         {
             m_objectMap = new Dictionary<SavedViewGid, GuiClr.SavedViews.ISavedViewInfo>();

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace GuiClr.SavedViews
 {
-    public class SavedViewInfo : ISavedViewInfo
+    public partial class SavedViewInfo : ISavedViewInfo
     {
         /// <summary>
         /// Built from the native record as its store passes it. The record's layout is not known on

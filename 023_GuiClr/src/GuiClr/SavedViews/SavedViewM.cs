@@ -15,13 +15,13 @@ namespace GuiClr.SavedViews
     /// Model of one view panel's saved view and shared session. The view panel's synchronizer
     /// pushes each user change with a Set call; the model keeps the view, and in a shared session
     /// hands the change to every other model in the session through the matching event. Saved
-    /// views are kept for the process by id (the engine stand-in keeps no views of its own).
+    /// views are the engine's: it keeps them by cluster and reports them to the catalog's
+    /// saved-view store (GetSavedViews, GetClusterSavedViews).
     /// </summary>
     public class SavedViewM : IDisposable
     {
         public static SavedViewGid DefaultGid { get { return SavedViewGid.EmptyGid; } }
 
-        private static readonly Dictionary<SavedViewGid, SavedView> ms_savedViews = new Dictionary<SavedViewGid, SavedView>();
         private static readonly Dictionary<SharedViewSessionGid, List<SavedViewM>> ms_sessions = new Dictionary<SharedViewSessionGid, List<SavedViewM>>();
 
         private readonly GetCurrentViewStateHandler m_getCurrentViewState;
@@ -74,31 +74,30 @@ namespace GuiClr.SavedViews
         /// </summary>
         public Uuid ViewStateChangeId { get; private set; }
 
-        #region Saved views of the process
+        #region Saved views of the sites
 
+        /// <summary>
+        /// The view the engine holds under the id, or null.
+        /// </summary>
         public static SavedView GetSavedView(SavedViewGid gid)
         {
-            lock (ms_savedViews)
-            {
-                SavedView view;
-                return gid != null && ms_savedViews.TryGetValue(gid, out view) ? view : null;
-            }
+            return gid != null ? Engine_.GetSavedView_(gid) : null;
         }
 
         /// <summary>
-        /// Stores the view under its own id, replacing what was stored there.
+        /// Stores the view in its cluster under its own id, replacing what was stored there.
         /// </summary>
         public static void SetSavedView(SavedView view)
         {
-            lock (ms_savedViews)
-                ms_savedViews[view.SavedViewGid] = view;
+            Engine_.SetSavedView_(view);
         }
 
         public static void Delete(SavedViewGid gid)
         {
-            lock (ms_savedViews)
-                ms_savedViews.Remove(gid);
+            Engine_.DeleteSavedView_(gid);
         }
+
+        private static ClusterManager Engine_ => GuiManagerBase.Instance.ClusterManager;
 
         #endregion
 
