@@ -69,7 +69,7 @@ namespace GuiClr.ImagePanel
       }
 
       /// <summary>
-      /// Binds the first camera entity of the root device whose controlling camera is this device,
+      /// Binds the first PTZ entity of the root device whose controlling camera is this device,
       /// or whose capabilities are exactly Auxiliary. The break keeps it to one entity. Root info
       /// and zoom speed are refreshed even when no entity matches.
       /// </summary>
@@ -77,7 +77,7 @@ namespace GuiClr.ImagePanel
       {
          var cameraEntities = GuiManager.Instance.SystemCatalog
             .GetEntities(device.ToRootDeviceGid)
-            .Where(item => item.EntityType == EntityInfoType.Camera);
+            .Where(item => item.EntityType == EntityInfoType.Ptz);
 
          foreach (var cameraEntity in cameraEntities)
          {
@@ -97,14 +97,14 @@ namespace GuiClr.ImagePanel
       }
 
       /// <summary>
-      /// Failover path. Binds the first camera entity under the root without matching the
+      /// Failover path. Binds the first PTZ entity under the root without matching the
       /// controlling camera. A null device resets the root and falls back to the 0.5 zoom speed.
       /// </summary>
       static void UpdateEntityInfoUsingFailoverDevice_(PtzSecondaryPanel panel, Gui.DeviceGid device)
       {
          if (device != null)
          {
-            var cameraEntities = GuiManager.Instance.SystemCatalog.GetEntities(device.ToRootDeviceGid).Where(item => item.EntityType == EntityInfoType.Camera);
+            var cameraEntities = GuiManager.Instance.SystemCatalog.GetEntities(device.ToRootDeviceGid).Where(item => item.EntityType == EntityInfoType.Ptz);
             if (cameraEntities.Any())
                panel.UpdateEntityInfo_(cameraEntities.First(), true);
 
@@ -148,15 +148,16 @@ namespace GuiClr.ImagePanel
       /// </summary>
       void OnEntityInfoChanged_(IEntityInfo entityInfo) { UpdateEntityInfo_(entityInfo, false); }
       /// <summary>
-      /// Only camera entities are taken; null and other entity types leave the current binding
-      /// unchanged. The old subscription is dropped only when the id actually changes.
+      /// Only PTZ entities are taken (the image panel finds the PTZ part by the same type); null
+      /// and other entity types leave the current binding unchanged. The old subscription is
+      /// dropped only when the id actually changes.
       /// </summary>
       void UpdateEntityInfo_(Gui.IEntityInfo entityInfo, bool bUpdateCallbacks)
       {
          if (entityInfo == null)
             return;
 
-         if (entityInfo.EntityType == EntityInfoType.Camera)
+         if (entityInfo.EntityType == EntityInfoType.Ptz)
          {
             if (bUpdateCallbacks && m_ptzInfo != null && m_ptzInfo.Id != entityInfo.Id)
                GuiManager.Instance.SystemCatalog.EntityInfoChanged[m_ptzInfo.Id] -= OnEntityInfoChanged_;

@@ -102,6 +102,7 @@ namespace GuiClr.App
                 Catalog_.ReportSite_(new ClusterInfo(clusterGid, clusterName, false), servers, null, null);
             }
             ReportSavedViews_(clusterGid, site, bIsLoggedIn);
+            ReportPtzEntities_(site, bIsLoggedIn);
         }
 
         private static SystemCatalog Catalog_ => (SystemCatalog)GuiManagerBase.Instance.SystemCatalog;

@@ -1,5 +1,5 @@
 // Stand-in for the site's server: the PbRpc services that 017 sends for cameras, besides Alarms:
-// DeviceMgmt (teach and learning resets), FocusAttention and Watchlist, keeping their state in memory.
+// DeviceMgmt (teach and learning resets, device commands), FocusAttention and Watchlist, keeping their state in memory.
 // A response's error is 0, or RpcError.NotFound for a camera, list or face the server does not hold.
 using System;
 using System.Collections.Generic;
@@ -35,6 +35,20 @@ namespace Server
         public SelfLearningResetRsp SelfLearningReset(Call call, SelfLearningResetReq req) => new SelfLearningResetRsp { error = Camera_(call, req.device_gid, id => Resets.Add((id, "SelfLearning"))) };
         public UnusualMotionLearningResetRsp UnusualMotionLearningReset(Call call, UnusualMotionLearningResetReq req) => new UnusualMotionLearningResetRsp { error = Camera_(call, req.device_gid, id => Resets.Add((id, "UnusualMotion"))) };
         public UnusualActivityLearningResetRsp UnusualActivityLearningReset(Call call, UnusualActivityLearningResetReq req) => new UnusualActivityLearningResetRsp { error = Camera_(call, req.device_gid, id => Resets.Add((id, "UnusualActivity"))) };
+
+        /// <summary>The device commands taken, in order: the camera or PTZ part (id in hex) and the command.</summary>
+        public List<(string Device, Pb.CmnSys.DeviceCmds.DeviceCmd Cmd)> Commands { get; } = new List<(string, Pb.CmnSys.DeviceCmds.DeviceCmd)>();
+
+        /// <summary>Commands (PTZ moves, presets, patterns, tours, menu, outputs) for a camera or its PTZ part.</summary>
+        public DeviceCmdRsp DeviceCmd(Call call, DeviceCmdReq req)
+        {
+            call.RequireSession();
+            var id = SiteServer.Hex(req.device_gid?.id);
+            if (!m_server.Site.Cameras.Any(c => SiteServer.Hex(SiteServer.UuidBytes(c.Id)) == id || (c.Ptz != null && SiteServer.Hex(SiteServer.UuidBytes(c.Ptz.Id)) == id)))
+                return new DeviceCmdRsp { error = RpcError.NotFound };
+            lock (this) Commands.AddRange(req.device_cmd.Select(cmd => (id, cmd)));
+            return new DeviceCmdRsp();
+        }
     }
 
     public class FocusAttentionService

@@ -29,6 +29,8 @@ namespace Server
             public string Address { get; set; }
             public int Port { get; set; }
             public Guid Server { get; set; }
+            /// <summary>A camera's PTZ part, when it has one.</summary>
+            public Entity Ptz { get; set; }
         }
 
         public class Group

@@ -13,7 +13,7 @@ namespace GuiClr.App
 	/// PTZ part of a device: lock state, capabilities, ranges for presets, patterns and aux, and
 	/// its presets, patterns and tours.
 	/// </summary>
-	public class EntityInfoPtz : EntityInfo, IEntityInfoPtz
+	public partial class EntityInfoPtz : EntityInfo, IEntityInfoPtz
 	{
 	  private LoginSessionGid m_pControllerLockGid;
 	  private DeviceGid m_pControllingCameraId;
