@@ -76,6 +76,8 @@ namespace GuiClr.App
             }
 
             string clusterName = (string)site["cluster"]["name"];
+            ReportSavedViews_(clusterGid, site, bIsLoggedIn);
+            ReportPtzEntities_(site, bIsLoggedIn);
             servers = servers.Select(s => new ServerInfo(s.Id, s.Name, s.SecureEndpoints.First(), bIsLoggedIn)).ToList();
             var roots = new List<IRootInfo>();
             var view = new SiteView(SiteViewGid.CreatePrimary(clusterGid), clusterName);
@@ -101,8 +103,6 @@ namespace GuiClr.App
                 Catalog_.RemoveDevices_(roots.Select(r => r.Id));
                 Catalog_.ReportSite_(new ClusterInfo(clusterGid, clusterName, false), servers, null, null);
             }
-            ReportSavedViews_(clusterGid, site, bIsLoggedIn);
-            ReportPtzEntities_(site, bIsLoggedIn);
         }
 
         private static SystemCatalog Catalog_ => (SystemCatalog)GuiManagerBase.Instance.SystemCatalog;
