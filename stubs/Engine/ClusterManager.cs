@@ -40,10 +40,10 @@ namespace GuiClr.App
             }
 
             ClusterGid clusterGid = new ClusterGid(new Uuid((Guid)site["cluster"]["id"]));
-            var servers = new List<ServerInfo> { new ServerInfo(ServerGid_(typed, clusterGid), (string)typed["name"], new AppEndpoint("http://" + endPoint.Host + ":" + endPoint.Port)) };
+            var servers = new List<ServerInfo> { new ServerInfo(ServerGid_(typed, clusterGid), (string)typed["name"], new AppEndpoint("http://" + endPoint.Host + ":" + endPoint.Port)).WithCaps_(typed) };
             if (bDiscoverServerPeers)
             {
-                servers.AddRange(site["servers"].Where(s => s != typed).Select(s => new ServerInfo(ServerGid_(s, clusterGid), (string)s["name"], new AppEndpoint("http://" + s["address"] + ":" + s["port"]))));
+                servers.AddRange(site["servers"].Where(s => s != typed).Select(s => new ServerInfo(ServerGid_(s, clusterGid), (string)s["name"], new AppEndpoint("http://" + s["address"] + ":" + s["port"])).WithCaps_(s)));
             }
 
             lock (m_sites)
@@ -76,7 +76,7 @@ namespace GuiClr.App
             }
 
             string clusterName = (string)site["cluster"]["name"];
-            servers = servers.Select(s => new ServerInfo(s.Id, s.Name, s.SecureEndpoints.First(), bIsLoggedIn)).ToList();
+            servers = servers.Select(s => new ServerInfo(s.Id, s.Name, s.SecureEndpoints.First(), bIsLoggedIn).WithCaps_(s)).ToList();
             var roots = new List<IRootInfo>();
             var view = new SiteView(SiteViewGid.CreatePrimary(clusterGid), clusterName);
             foreach (JToken camera in site["cameras"])

@@ -239,10 +239,11 @@ namespace GuiClr.App
     {
         /// <summary>
         /// Built from the native record as its store passes it. The record's layout is not known on
-        /// this side, so the fields keep their defaults (collections start empty).
+        /// this side, so the fields keep their defaults (collections and the caps start empty).
         /// </summary>
         internal unsafe ServerInfo(NativeLayouts.NativeBlockNinetyTwo* nativeInfo)
         {
+            m_caps = new ServerCaps();
             m_analyticRuleDescriptions = new Dictionary<string, SetupAnalyticRuleDescription>();
             m_deviceFirmwareVersions = new Dictionary<uint, EagleCs.Version>();
             m_secureEndpoints = new List<IAppEndpoint>();
