@@ -153,6 +153,14 @@ namespace GuiClr.ViewWindow
 
             var error = base.OnInitialize_();
 
+            // The main window (and with it the site login tab) comes with the managers of the
+            // base: the alert manager anchors to the active window from its constructor on, and
+            // the login tab's handler is hooked below.
+            if (AutoCreateMainWindow)
+            {
+                DoCreateMainWindow_();
+            }
+
             m_alertManager = new DesktopAlertManager();
 
             m_blobsManager = new BlobsManager();

@@ -117,8 +117,9 @@ namespace GuiClr.App
 		}
 
 		/// <summary>
-		/// Shows the main window when the application wants one, runs the message loop until the
-		/// last window closes, then shuts down.
+		/// Shows the main window when the application wants one (018's OnInitialize_ has already
+		/// made it, before the managers that need a window; DoCreateMainWindow_ makes none twice),
+		/// runs the message loop until the last window closes, then shuts down.
 		/// </summary>
 		public Error Run()
 		{
