@@ -25,6 +25,14 @@ namespace GuiClr.ViewWindow
             get { return App.ClientType.Client; }
         }
 
+        /// <summary>
+        /// The client's settings file, as the Virtual Matrix has its own.
+        /// </summary>
+        protected override string ClientSettingsFile_
+        {
+            get { return "ClientSettings.dat"; }
+        }
+
         protected override ViewWindow CreateViewWindow_(bool bMainWindow)
         {
             return new ViewWindow(App.Enums.LoginMode.LoginMenu, bMainWindow);

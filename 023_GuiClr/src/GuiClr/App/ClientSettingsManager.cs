@@ -120,9 +120,42 @@ namespace GuiClr.App
         public virtual GuiClr.WpfBase.Enums.Skin SelectedSkin { get { return Get_( nameof( SelectedSkin ), default( GuiClr.WpfBase.Enums.Skin ) ); } set { Set_( nameof( SelectedSkin ), value ); } }
 
         /// <summary>
-        /// The sign-in details stay in memory only; no password is written to the archive.
+        /// Starts as no auto login (no user: Windows credentials). Kept in the archive with the
+        /// other settings; the password only as data protected for the current Windows user, which
+        /// no other account can read back (an unreadable one reads as empty).
         /// </summary>
-        public virtual AutoLoginParams_t AutoLoginParams { get { return m_autoLoginParams; } set { m_autoLoginParams = value; AutoLoginChanged(); } }
+        public virtual AutoLoginParams_t AutoLoginParams
+        {
+            get { return new AutoLoginParams_t( Get_( "AutoLoginEnabled", false ), Get_( "AutoLoginUser", "" ), Unprotect_( Get_( "AutoLoginPassword", "" ) ) ); }
+            set { Set_( "AutoLoginEnabled", value.Enabled ); Set_( "AutoLoginUser", value.User ?? "" ); Set_( "AutoLoginPassword", Protect_( value.Password ) ); AutoLoginChanged(); }
+        }
+
+        private static string Protect_( string password )
+        {
+            if( string.IsNullOrEmpty( password ) )
+                return "";
+            byte[] data = System.Text.Encoding.UTF8.GetBytes( password );
+            return Convert.ToBase64String( System.Security.Cryptography.ProtectedData.Protect( data, null, System.Security.Cryptography.DataProtectionScope.CurrentUser ) );
+        }
+
+        private static string Unprotect_( string text )
+        {
+            if( string.IsNullOrEmpty( text ) )
+                return "";
+            try
+            {
+                byte[] data = System.Security.Cryptography.ProtectedData.Unprotect( Convert.FromBase64String( text ), null, System.Security.Cryptography.DataProtectionScope.CurrentUser );
+                return System.Text.Encoding.UTF8.GetString( data );
+            }
+            catch( FormatException )
+            {
+                return "";
+            }
+            catch( System.Security.Cryptography.CryptographicException )
+            {
+                return "";
+            }
+        }
         public virtual ClusterGid AutoLoginCluster { get { return m_autoLoginCluster; } set { m_autoLoginCluster = value; AutoLoginChanged(); } }
         public virtual List<AdditionalSiteLogin_t> AdditionalSites { get { return m_additionalSites; } set { m_additionalSites = value ?? new List<AdditionalSiteLogin_t>(); AdditionalSitesChanged(); } }
         /// <summary>
@@ -135,7 +168,6 @@ namespace GuiClr.App
             set { Set_( "DisplayGamma", value.Gamma ); Set_( "DisplayWhiteLevel", value.WhiteLevel ); Set_( "DisplayBlackLevel", value.BlackLevel ); Set_( "DisplayAutoContrast", value.EnableAutoContrast ); }
         }
 
-        private AutoLoginParams_t m_autoLoginParams;
         private ClusterGid m_autoLoginCluster;
         private List<AdditionalSiteLogin_t> m_additionalSites = new List<AdditionalSiteLogin_t>();
         public virtual event VoidHandler AutoLoginChanged = delegate { };
