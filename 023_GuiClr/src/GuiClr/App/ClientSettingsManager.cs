@@ -156,6 +156,7 @@ namespace GuiClr.App
                 return "";
             }
         }
+
         public virtual ClusterGid AutoLoginCluster { get { return m_autoLoginCluster; } set { m_autoLoginCluster = value; AutoLoginChanged(); } }
         public virtual List<AdditionalSiteLogin_t> AdditionalSites { get { return m_additionalSites; } set { m_additionalSites = value ?? new List<AdditionalSiteLogin_t>(); AdditionalSitesChanged(); } }
         /// <summary>
