@@ -55,6 +55,12 @@ namespace CmnClient.Login {
       mr_transportRpcClient.Request(method, req, fnRsp);
     }
 
+    public void ForceLogout(ForceLogoutReq req,
+      Net.RpcClient.ResponseFn<ForceLogoutRsp> fnRsp) {
+      var method = System.Reflection.MethodBase.GetCurrentMethod().Name;
+      mr_transportRpcClient.Request(method, req, fnRsp);
+    }
+
     /// <summary>
     /// Settings handed once to the transport client; changing them after construction has no effect
     /// on it.

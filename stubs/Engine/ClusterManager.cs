@@ -89,6 +89,7 @@ namespace GuiClr.App
                 view.Children.Add(new SiteObject(deviceGid, (string)camera["name"]));
             }
             var entities = roots.Select(r => (IEntityInfo)new EntityInfoCamera(r.Id, r.Name, string.Empty, string.Empty, true, 0)).ToList();
+            OnSiteItemsLoginChanged_(clusterGid, site, view, bIsLoggedIn);
 
             if (bIsLoggedIn)
             {

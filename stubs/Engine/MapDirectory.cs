@@ -1,7 +1,8 @@
 // Stand-in for the native client engine's map directory, the host behind 020's MapNativeImpl (the
 // engine is a host program that is not rebuilt here; see README). The engine kept each site map's
 // name, floor-plan image and placed objects and stored the map on save; this stand-in keeps them in memory for the
-// session, so a map saved by the editor opens again in a map view until the client exits.
+// session, so a map saved by the editor opens again in a map view until the client exits; a saved
+// map joins its site's map list (ClusterManager.Maps.cs).
 using System.Collections.Generic;
 using GuiClr.App;
 
@@ -35,6 +36,7 @@ namespace GuiClr.Maps
         {
             lock (s_maps)
                 s_maps[mapId.GidAsString] = new Entry { Name = name, Image = image, Objects = new List<Map.PlacedObject>(objects) };
+            ClusterManager.OnMapSaved_(mapId, name);
         }
 
         public static bool Remove(MapGid mapId)

@@ -1,5 +1,5 @@
-// Stand-in for the site's server: the PbRpc "Login" service (Initiate, Authenticate, Finalize, Logout)
-// over the users of site.json.
+// Stand-in for the site's server: the PbRpc "Login" service (Initiate, Authenticate, Finalize, Logout,
+// ForceLogout) over the users of site.json; the site file's other clients' sessions are live from the start.
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
@@ -21,7 +21,12 @@ namespace Server
             public bool Authenticated;
         }
 
-        public LoginService(SiteServer server) { m_server = server; }
+        public LoginService(SiteServer server)
+        {
+            m_server = server;
+            foreach (var s in server.Site.LoginSessions)
+                server.Sessions[SiteServer.Hex(SiteServer.RandomBytes(16))] = new Session { Token = SiteServer.RandomBytes(16), Id = s.Id, User = server.Site.FindUser(s.User), ClientInfo = new ClientInfo { client_machine_name = s.Computer }, LoginTime = s.LoginTime };
+        }
 
         /// <summary>Hands out a login token and the user's scheme with a fresh nonce (legacy for an unknown name).</summary>
         public InitiateRsp Initiate(Call call, InitiateReq req)
@@ -81,6 +86,19 @@ namespace Server
                     user_info = new UserInfo { user_id = SiteServer.UuidBytes(session.User.Id), username = session.User.Name }
                 }
             };
+        }
+
+        /// <summary>
+        /// A logged-in caller ends another session, named by its id; an id no live session has is
+        /// NotFound.
+        /// </summary>
+        public ForceLogoutRsp ForceLogout(Call call, ForceLogoutReq req)
+        {
+            call.RequireSession();
+            var key = m_server.Sessions.FirstOrDefault(s => SiteServer.UuidBytes(s.Value.Id).SequenceEqual(req.session_to_logout ?? new byte[0])).Key;
+            if (key == null || !m_server.Sessions.TryRemove(key, out _))
+                throw new RpcError(RpcError.NotFound, "no such session");
+            return new ForceLogoutRsp();
         }
 
         /// <summary>Ends the session that the request header names.</summary>

@@ -1,4 +1,5 @@
-// Stand-in for the site's server: the site it serves (cluster, servers, cameras, users, groups), read
+// Stand-in for the site's server: the site it serves (cluster, servers, cameras, users, groups, the
+// sessions of other clients), read
 // from site.json, and the password checks of the login service.
 using System;
 using System.Collections.Generic;
@@ -17,6 +18,8 @@ namespace Server
         public List<Entity> Cameras { get; set; } = new List<Entity>();
         public List<User> Users { get; set; } = new List<User>();
         public List<Group> Groups { get; set; } = new List<Group>();
+        /// <summary>Sessions of other clients already logged in when the server starts.</summary>
+        public List<LoginSession> LoginSessions { get; set; } = new List<LoginSession>();
 
         public static Site Load(string path) => JsonConvert.DeserializeObject<Site>(File.ReadAllText(path));
 
@@ -29,6 +32,19 @@ namespace Server
             public string Address { get; set; }
             public int Port { get; set; }
             public Guid Server { get; set; }
+        }
+
+        /// <summary>
+        /// A session of another client: its id, user, machine, client type (ClientType's name,
+        /// e.g. "WebClient") and login time.
+        /// </summary>
+        public class LoginSession
+        {
+            public Guid Id { get; set; }
+            public string User { get; set; }
+            public string Computer { get; set; }
+            public string ClientType { get; set; }
+            public DateTime LoginTime { get; set; }
         }
 
         public class Group

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using EagleClr;
 using GuiClr.App;
 
@@ -58,23 +59,30 @@ namespace GuiClr.Maps
         public Stream ImageData => m_imageData == null ? null : new MemoryStream(m_imageData, false);
 
         /// <summary>
-        /// Reads the map from the directory and reports through MapLoaded; a map the directory does
-        /// not hold reports Error.NotFound and keeps no image.
+        /// Starts reading the map from the directory and returns while it IsLoading; MapLoaded
+        /// reports the end later, on the caller's context (a pool thread when it has none), as
+        /// the engine's load did: callers subscribe, call Load, then keep the map the handler reads
+        /// (005 MapEditorTabPanel). A map the directory does not hold reports Error.NotFound and
+        /// keeps no image.
         /// </summary>
         public void Load(MapGid mapId, bool bReadOnly)
         {
             m_mapId = mapId;
             m_bIsLoading = true;
-            string name;
-            List<PlacedObject> objects;
-            bool found = MapDirectory.TryGet(mapId, out name, out m_imageData, out objects);
-            if (found)
+            SynchronizationContext context = SynchronizationContext.Current ?? new SynchronizationContext();
+            context.Post(_ =>
             {
-                m_name = name;
-                m_objects = objects;
-            }
-            m_bIsLoading = false;
-            m_eMapLoaded?.Invoke(found ? Error.Success : Error.NotFound);
+                string name;
+                List<PlacedObject> objects;
+                bool found = MapDirectory.TryGet(mapId, out name, out m_imageData, out objects);
+                if (found)
+                {
+                    m_name = name;
+                    m_objects = objects;
+                }
+                m_bIsLoading = false;
+                m_eMapLoaded?.Invoke(found ? Error.Success : Error.NotFound);
+            }, null);
         }
 
         /// <summary>

@@ -4,9 +4,9 @@ namespace GuiClr.App
 {
     /// <summary>
     /// The client's side of the cluster manager (servers added by hand, site view items, peer info).
-    /// Its native glue is EagleClr.NativeHandleGuard. Adding a server by address is the engine
-    /// stand-in's (stubs/Engine/ClusterManager.cs); of the other requests, those with a handler
-    /// answer NotSupported, the others do nothing.
+    /// Its native glue is EagleClr.NativeHandleGuard. Adding a server by address and placing site
+    /// view items are the engine stand-in's (stubs/Engine/ClusterManager.cs, .Maps.cs); of the
+    /// other requests, those with a handler answer NotSupported, the others do nothing.
     /// </summary>
     public partial class ClusterManager
     {
@@ -45,15 +45,6 @@ namespace GuiClr.App
 
         public virtual void RemoveSiteViewItem(ClusterGid clusterGid, IEnumerable<Gid> items)
         {
-        }
-
-        /// <summary>
-        /// Places new items (saved views, maps, web links) in the cluster's site view (018
-        /// GuiManager and ViewPanelSynchronizer, 005 map editor).
-        /// </summary>
-        public virtual void AddSiteViewItem(ClusterGid clusterGid, IEnumerable<AddSiteViewItem_t> items, EagleClr.ErrorHandler resultHandler)
-        {
-            resultHandler?.Invoke(EagleClr.Error.NotSupported);
         }
 
         /// <summary>

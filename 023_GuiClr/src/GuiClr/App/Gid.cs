@@ -980,6 +980,15 @@ namespace GuiClr.App
     : base(id)
     {
     }
+
+    /// <summary>
+    /// A map id that knows the cluster it belongs to.
+    /// </summary>
+    protected unsafe MapGidBridge(CmnSys.MapGidInterop* id, ClusterGid clusterGid)
+    : base(id)
+    {
+      ToClusterGid = clusterGid;
+    }
   }
   public class MapGid : MapGidBridge
   {
@@ -988,14 +997,20 @@ namespace GuiClr.App
     {
     }
 
+    internal unsafe MapGid(Guid id, ClusterGid clusterGid)
+    : base((CmnSys.MapGidInterop*)GidProtoConvert.NewBlock(id), clusterGid)
+    {
+    }
+
     public override GidType Type => GidType.Map;
 
     /// <summary>
-    /// A new map id on the cluster (005 MapEditorTabPanel, 018 CreateMapPanel): a fresh uuid.
+    /// A new map id on the cluster (005 MapEditorTabPanel, 018 CreateMapPanel): a fresh uuid in
+    /// that cluster (its map list and servers are looked up by it).
     /// </summary>
     public static unsafe MapGid Generate(ClusterGid clusterGid)
     {
-      return new MapGid((CmnSys.MapGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
+      return new MapGid(Guid.NewGuid(), clusterGid);
     }
   }
   public partial class WebLinkGidHandle : Gid

@@ -286,10 +286,33 @@ namespace GuiClr.App
             IsLoggedInChanged?.Invoke();
         }
 
-        /// <summary>The Login service this client speaks has no force-logout call: it is refused.</summary>
+        /// <summary>
+        /// Has the cluster's login server end another session (the Login service's ForceLogout, as
+        /// this client's session); the result comes back on the caller's context: Success (the
+        /// session leaves the catalog's list), ForcedLogoutFailure when the server refuses or can't
+        /// be reached, ForcedLogoutAccessDenied with no session to the cluster.
+        /// </summary>
         public void ForceLogout(ClusterGid clusterGid, LoginSessionGid sessionToLogout, ForceLogoutResultHandler resultHandler)
         {
-            resultHandler?.Invoke(clusterGid, LoginResult.AccessDenied);
+            ClusterSession session;
+            lock (m_sessions) m_sessions.TryGetValue(clusterGid, out session);
+            if (session == null)
+            {
+                resultHandler?.Invoke(clusterGid, LoginResult.ForcedLogoutAccessDenied);
+                return;
+            }
+            SynchronizationContext context = SynchronizationContext.Current;
+            var req = new Pb.Rpc.SvcLogin.ForceLogoutReq { session_to_logout = Uuid.Parse(sessionToLogout.UuidString()).ToByteArray() };
+            session.Proxy(session.SessionTokenBytes).RpcClient.ForceLogout(req, (rpcResult, rspHdr, rsp) =>
+            {
+                LoginResult result = rpcResult.IsOk && null == rspHdr.application_error ? LoginResult.Success : LoginResult.ForcedLogoutFailure;
+                Post_(context, () =>
+                {
+                    if (result == LoginResult.Success)
+                        ClusterManager.OnSessionLoggedOut_(sessionToLogout);
+                    resultHandler?.Invoke(clusterGid, result);
+                });
+            });
         }
 
         /// <summary>The Login service this client speaks has no reauthentication call: it fails.</summary>

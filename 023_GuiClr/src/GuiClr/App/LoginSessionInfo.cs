@@ -6,7 +6,7 @@ namespace GuiClr.App
     /// <summary>
     /// Read-only snapshot of one login session; every member is virtual so it can be overridden.
     /// </summary>
-    public class LoginSessionInfo: ILoginSessionInfo
+    public partial class LoginSessionInfo: ILoginSessionInfo
     {
         /// <summary>
         /// Built from the native record as its store passes it. The record's layout is not known on

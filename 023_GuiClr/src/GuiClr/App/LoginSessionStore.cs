@@ -30,6 +30,11 @@ namespace GuiClr.App
         }
 
         /// <summary>
+        /// The batch callback the engine reports the store's changes through.
+        /// </summary>
+        internal InfoStoreNotificationCb Notify => ProcessUi_;
+
+        /// <summary>
         /// Indexes are run in the order they were added, each time ProcessUi_ runs.
         /// </summary>
         public void AddIndex(IIndex index)

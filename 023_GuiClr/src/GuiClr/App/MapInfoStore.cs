@@ -50,6 +50,11 @@ namespace GuiClr.App
             m_uiObjectMap = new Dictionary<MapGid, MapInfo>();
         }
 
+        /// <summary>
+        /// The batch callback the engine reports the store's changes through.
+        /// </summary>
+        internal InfoStoreNotificationCb Notify => ProcessUi_;
+
         public void AddIndex(IIndex index)
         {
             m_indexes.Add(index);

@@ -874,7 +874,7 @@ namespace GuiClr.App
         private FovInfo m_fovInfo;
     }
 
-    public class MapInfo
+    public partial class MapInfo
     {
 
         /// <summary>

@@ -1,0 +1,180 @@
+// Stand-in for the native client engine's site-view items and map list (the engine is a host
+// program that is not rebuilt here; see README and ClusterManager.cs). The engine placed the items
+// the client added (maps, saved views, web links) in the cluster's site view and reported the
+// site's maps to the catalog's map store. This stand-in keeps them with the site it read from the
+// site file: the file's "maps" list ({ "id", "name" } each) and what the client adds or saves
+// during the session. A login brings them into the cluster's primary site view and the map store,
+// a logout takes the maps out again; a map the editor saves (MapDirectory.Put) is reported at once.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using EagleClr;
+using GuiClr.Containers;
+using Newtonsoft.Json.Linq;
+
+namespace GuiClr.App
+{
+    public partial class ClusterManager
+    {
+        private readonly Dictionary<ClusterGid, List<AddSiteViewItem_t>> m_siteViewItems = new Dictionary<ClusterGid, List<AddSiteViewItem_t>>();
+
+        /// <summary>
+        /// Places new items (saved views, maps, web links) in the cluster's site view (018
+        /// GuiManager and ViewPanelSynchronizer, 005 map editor): under their parent when the view
+        /// holds it (else at its top), after their sibling when it is there. The maps among them
+        /// join the catalog's map list. A cluster whose server was never found is NotFound.
+        /// </summary>
+        public virtual void AddSiteViewItem(ClusterGid clusterGid, IEnumerable<AddSiteViewItem_t> items, EagleClr.ErrorHandler resultHandler)
+        {
+            List<AddSiteViewItem_t> added = items.ToList();
+            lock (m_sites)
+            {
+                if (!m_sites.ContainsKey(clusterGid))
+                {
+                    resultHandler?.Invoke(Error.NotFound);
+                    return;
+                }
+                if (!m_siteViewItems.ContainsKey(clusterGid))
+                    m_siteViewItems[clusterGid] = new List<AddSiteViewItem_t>();
+                m_siteViewItems[clusterGid].AddRange(added);
+            }
+
+            SiteView view = SiteViewDispatcher.Instance.GetSiteViews(clusterGid).FirstOrDefault(v => v.SiteViewId == SiteViewGid.CreatePrimary(clusterGid));
+            if (view != null)
+            {
+                var copy = (SiteView)view.DeepCopy();
+                Place_(copy, added);
+                SiteViewDispatcher.Instance.Update(copy);
+            }
+            Catalog_.ReportMaps_(added.Where(i => i.Id is MapGid).Select(i => new MapInfo((MapGid)i.Id, i.Name)));
+            resultHandler?.Invoke(Error.Success);
+        }
+
+        /// <summary>
+        /// On a login (from OnClusterLoginStateChanged_) the site's maps and the items added this
+        /// session go into the view about to be handed out, and the maps into the catalog; on a
+        /// logout the maps leave the catalog. Then the site's login sessions follow (Sessions.cs).
+        /// </summary>
+        private void OnSiteItemsLoginChanged_(ClusterGid clusterGid, JObject site, SiteView view, bool bIsLoggedIn)
+        {
+            List<AddSiteViewItem_t> items = SiteMaps_(clusterGid, site);
+            lock (m_sites)
+            {
+                List<AddSiteViewItem_t> added;
+                if (m_siteViewItems.TryGetValue(clusterGid, out added))
+                    items.AddRange(added.Where(a => !items.Any(i => i.Id == a.Id)));
+            }
+            List<MapInfo> maps = items.Where(i => i.Id is MapGid).Select(i => new MapInfo((MapGid)i.Id, i.Name)).ToList();
+            if (bIsLoggedIn)
+            {
+                Place_(view, items);
+                Catalog_.ReportMaps_(maps);
+            }
+            else
+            {
+                Catalog_.RemoveMaps_(maps.Select(m => m.Id));
+            }
+            OnSiteSessionsLoginChanged_(clusterGid, site, bIsLoggedIn);
+        }
+
+        /// <summary>
+        /// A map the editor saved (020 Map.Save through the map directory): it is kept in the
+        /// site's map list and reported to the catalog, new or renamed.
+        /// </summary>
+        internal static void OnMapSaved_(MapGid mapId, string name)
+        {
+            ClusterManager manager = GuiManagerBase.Instance?.ClusterManager;
+            JObject site;
+            if (manager == null || ReferenceEquals(mapId.ToClusterGid, null))
+                return;
+            lock (manager.m_sites)
+            {
+                if (!manager.m_sites.TryGetValue(mapId.ToClusterGid, out site))
+                    return;
+                var maps = site["maps"] as JArray;
+                if (maps == null)
+                    site["maps"] = maps = new JArray();
+                JToken known = maps.FirstOrDefault(m => string.Equals((string)m["id"], mapId.UuidString(), StringComparison.OrdinalIgnoreCase));
+                if (known != null)
+                    known["name"] = name;
+                else
+                    maps.Add(new JObject { ["id"] = mapId.UuidString(), ["name"] = name });
+            }
+            Catalog_.ReportMaps_(new[] { new MapInfo(mapId, name) });
+        }
+
+        private static List<AddSiteViewItem_t> SiteMaps_(ClusterGid clusterGid, JObject site)
+        {
+            lock (site)
+            {
+                return ((site["maps"] as JArray) ?? new JArray())
+                    .Select(m => new AddSiteViewItem_t(new MapGid((Guid)m["id"], clusterGid), (string)m["name"], null, null))
+                    .ToList();
+            }
+        }
+
+        /// <summary>
+        /// Puts each item under its parent in the view (the view itself when the parent is not in
+        /// it), after its sibling when that is there; an item already in the view keeps its place.
+        /// </summary>
+        private static void Place_(SiteView view, IEnumerable<AddSiteViewItem_t> items)
+        {
+            foreach (AddSiteViewItem_t item in items)
+            {
+                if (Find_(view, item.Id) != null)
+                    continue;
+                SiteObject parent = (ReferenceEquals(item.Parent, null) ? null : Find_(view, item.Parent)) ?? view;
+                if (!parent.AllowChildren)
+                    parent = view;
+                SiteObject child = item.Id.Type == GidType.SiteGroup ? new SiteObjectGroup(item.Id, item.Name, false) : new SiteObject(item.Id, item.Name);
+                child.Parent = parent;
+                SiteObject sibling = ReferenceEquals(item.Sibling, null) ? null : parent.Children.OfType<SiteObject>().FirstOrDefault(c => c.Id == item.Sibling);
+                if (sibling != null)
+                    parent.Children.Insert(parent.Children.IndexOf(sibling) + 1, child);
+                else
+                    parent.Children.Add(child);
+            }
+        }
+
+        private static SiteObject Find_(SiteObject siteObject, Gid id)
+        {
+            if (siteObject == null)
+                return null;
+            if (!ReferenceEquals(siteObject.Id, null) && siteObject.Id.Equals(id))
+                return siteObject;
+            foreach (IHierarchicalObject child in siteObject.Children)
+            {
+                SiteObject found = Find_(child as SiteObject, id);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+    }
+
+    public partial class SystemCatalog
+    {
+        /// <summary>
+        /// Reports maps to the map store: new ones as added, known ones as updated.
+        /// </summary>
+        internal void ReportMaps_(IEnumerable<MapInfo> maps)
+        {
+            Report_(m_maps.Notify.Invoke, maps, m => GetMap(m.Id) != null, new List<MapGid>());
+        }
+
+        internal void RemoveMaps_(IEnumerable<MapGid> maps)
+        {
+            m_maps.Notify(new List<MapInfo>(), new List<MapInfo>(), new List<MapInfo>(), maps.ToList());
+        }
+    }
+
+    public partial class MapInfo
+    {
+        internal MapInfo(MapGid id, string name)
+        {
+            m_id = id;
+            m_name = name;
+            m_children = new HashSet<Gid>();
+        }
+    }
+}
