@@ -45,12 +45,11 @@ namespace GuiClr.App
         internal static void OnSessionLoggedOut_(LoginSessionGid sessionId)
         {
             ClusterManager manager = GuiManagerBase.Instance?.ClusterManager;
-            JObject site = null;
-            if (manager != null)
-            {
-                lock (manager.m_sites)
-                    manager.m_sites.TryGetValue(sessionId.ToClusterGid, out site);
-            }
+            JObject site;
+            if (manager == null)
+                return;
+            lock (manager.m_sites)
+                manager.m_sites.TryGetValue(sessionId.ToClusterGid, out site);
             if (site != null)
             {
                 lock (site)

@@ -1,5 +1,5 @@
 // Stand-in for the site's server: the PbRpc "Login" service (Initiate, Authenticate, Finalize, Logout,
-// ForceLogout) over the users of site.json; the site file's other clients' sessions are live from the start.
+// ForceLogout) over the users of site.json; ForceLogout also ends the site file's other clients' sessions.
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
@@ -21,12 +21,7 @@ namespace Server
             public bool Authenticated;
         }
 
-        public LoginService(SiteServer server)
-        {
-            m_server = server;
-            foreach (var s in server.Site.LoginSessions)
-                server.Sessions[SiteServer.Hex(SiteServer.RandomBytes(16))] = new Session { Token = SiteServer.RandomBytes(16), Id = s.Id, User = server.Site.FindUser(s.User), ClientInfo = new ClientInfo { client_machine_name = s.Computer }, LoginTime = s.LoginTime };
-        }
+        public LoginService(SiteServer server) { m_server = server; }
 
         /// <summary>Hands out a login token and the user's scheme with a fresh nonce (legacy for an unknown name).</summary>
         public InitiateRsp Initiate(Call call, InitiateReq req)
@@ -89,15 +84,21 @@ namespace Server
         }
 
         /// <summary>
-        /// A logged-in caller ends another session, named by its id; an id no live session has is
-        /// NotFound.
+        /// A logged-in caller ends another session, named by its id: one made here or one of the
+        /// site's other clients; an id neither has is NotFound.
         /// </summary>
         public ForceLogoutRsp ForceLogout(Call call, ForceLogoutReq req)
         {
             call.RequireSession();
-            var key = m_server.Sessions.FirstOrDefault(s => SiteServer.UuidBytes(s.Value.Id).SequenceEqual(req.session_to_logout ?? new byte[0])).Key;
-            if (key == null || !m_server.Sessions.TryRemove(key, out _))
-                throw new RpcError(RpcError.NotFound, "no such session");
+            byte[] id = req.session_to_logout ?? new byte[0];
+            var key = m_server.Sessions.FirstOrDefault(s => SiteServer.UuidBytes(s.Value.Id).SequenceEqual(id)).Key;
+            if (key != null && m_server.Sessions.TryRemove(key, out _))
+                return new ForceLogoutRsp();
+            lock (m_server.Site.LoginSessions)
+            {
+                if (m_server.Site.LoginSessions.RemoveAll(s => SiteServer.UuidBytes(s.Id).SequenceEqual(id)) == 0)
+                    throw new RpcError(RpcError.NotFound, "no such session");
+            }
             return new ForceLogoutRsp();
         }
 
