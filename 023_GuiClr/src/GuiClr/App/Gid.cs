@@ -1055,6 +1055,15 @@ namespace GuiClr.App
     : base(id)
     {
     }
+
+    /// <summary>
+    /// A web link id that knows the cluster it belongs to.
+    /// </summary>
+    protected unsafe WebLinkGidBridge(CmnSys.WebLinkGidInterop* id, ClusterGid clusterGid)
+    : base(id)
+    {
+      ToClusterGid = clusterGid;
+    }
   }
   public class WebLinkGid : WebLinkGidBridge
   {
@@ -1065,12 +1074,18 @@ namespace GuiClr.App
 
     public override GidType Type => GidType.WebLink;
 
+    private unsafe WebLinkGid(Guid id, ClusterGid clusterGid)
+    : base((CmnSys.WebLinkGidInterop*)GidProtoConvert.NewBlock(id), clusterGid)
+    {
+    }
+
     /// <summary>
-    /// A new web link id on the cluster (018 EditWebLink): a fresh uuid.
+    /// A new web link id on the cluster (018 EditWebLink): a fresh uuid in that cluster (its
+    /// cluster's link list is found by it).
     /// </summary>
     public static unsafe WebLinkGid Generate(ClusterGid clusterGid)
     {
-      return new WebLinkGid((CmnSys.WebLinkGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
+      return new WebLinkGid(Guid.NewGuid(), clusterGid);
     }
   }
   public partial class SiteViewGidHandle : Gid
