@@ -39,6 +39,8 @@ namespace GuiClr.App
                 m_siteViewItems[clusterGid].AddRange(added);
             }
 
+            // The maps reach the catalog first, so the tree's nodes for them find their map.
+            Catalog_.ReportMaps_(added.Where(i => i.Id is MapGid).Select(i => new MapInfo((MapGid)i.Id, i.Name)));
             SiteView view = SiteViewDispatcher.Instance.GetSiteViews(clusterGid).FirstOrDefault(v => v.SiteViewId == SiteViewGid.CreatePrimary(clusterGid));
             if (view != null)
             {
@@ -46,7 +48,6 @@ namespace GuiClr.App
                 Place_(copy, added);
                 SiteViewDispatcher.Instance.Update(copy);
             }
-            Catalog_.ReportMaps_(added.Where(i => i.Id is MapGid).Select(i => new MapInfo((MapGid)i.Id, i.Name)));
             resultHandler?.Invoke(Error.Success);
         }
 
@@ -57,13 +58,15 @@ namespace GuiClr.App
         /// </summary>
         private void OnSiteItemsLoginChanged_(ClusterGid clusterGid, JObject site, SiteView view, bool bIsLoggedIn)
         {
-            List<AddSiteViewItem_t> items = SiteMaps_(clusterGid, site);
+            // The items added this session keep their place; the site's other maps go at the top.
+            var items = new List<AddSiteViewItem_t>();
             lock (m_sites)
             {
                 List<AddSiteViewItem_t> added;
                 if (m_siteViewItems.TryGetValue(clusterGid, out added))
-                    items.AddRange(added.Where(a => !items.Any(i => i.Id == a.Id)));
+                    items.AddRange(added);
             }
+            items.AddRange(SiteMaps_(clusterGid, site).Where(m => !items.Any(i => i.Id == m.Id)));
             List<MapInfo> maps = items.Where(i => i.Id is MapGid).Select(i => new MapInfo((MapGid)i.Id, i.Name)).ToList();
             if (bIsLoggedIn)
             {
