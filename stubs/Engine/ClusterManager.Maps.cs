@@ -94,6 +94,9 @@ namespace GuiClr.App
             {
                 if (!manager.m_sites.TryGetValue(mapId.ToClusterGid, out site))
                     return;
+            }
+            lock (site)
+            {
                 var maps = site["maps"] as JArray;
                 if (maps == null)
                     site["maps"] = maps = new JArray();
