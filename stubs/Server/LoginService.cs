@@ -1,5 +1,5 @@
-// Stand-in for the site's server: the PbRpc "Login" service (Initiate, Authenticate, Finalize, Logout)
-// over the users of site.json.
+// Stand-in for the site's server: the PbRpc "Login" service (Initiate, Authenticate, Finalize, Logout,
+// ForceLogout) over the users of site.json; ForceLogout also ends the site file's other clients' sessions.
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
@@ -81,6 +81,25 @@ namespace Server
                     user_info = new UserInfo { user_id = SiteServer.UuidBytes(session.User.Id), username = session.User.Name }
                 }
             };
+        }
+
+        /// <summary>
+        /// A logged-in caller ends another session, named by its id: one made here or one of the
+        /// site's other clients; an id neither has is NotFound.
+        /// </summary>
+        public ForceLogoutRsp ForceLogout(Call call, ForceLogoutReq req)
+        {
+            call.RequireSession();
+            byte[] id = req.session_to_logout ?? new byte[0];
+            var key = m_server.Sessions.FirstOrDefault(s => SiteServer.UuidBytes(s.Value.Id).SequenceEqual(id)).Key;
+            if (key != null && m_server.Sessions.TryRemove(key, out _))
+                return new ForceLogoutRsp();
+            lock (m_server.Site.LoginSessions)
+            {
+                if (m_server.Site.LoginSessions.RemoveAll(s => SiteServer.UuidBytes(s.Id).SequenceEqual(id)) == 0)
+                    throw new RpcError(RpcError.NotFound, "no such session");
+            }
+            return new ForceLogoutRsp();
         }
 
         /// <summary>Ends the session that the request header names.</summary>

@@ -1,4 +1,5 @@
-// Stand-in for the site's server: the site it serves (cluster, servers, cameras, users, groups), read
+// Stand-in for the site's server: the site it serves (cluster, servers, cameras, users, groups, the
+// sessions of other clients), read
 // from site.json, and the password checks of the login service.
 using System;
 using System.Collections.Generic;
@@ -18,6 +19,8 @@ namespace Server
         public List<User> Users { get; set; } = new List<User>();
         public List<Group> Groups { get; set; } = new List<Group>();
         public List<AlarmsService.SiteAlarm> Alarms { get; set; } = new List<AlarmsService.SiteAlarm>();
+        /// <summary>Sessions of other clients already logged in when the server starts.</summary>
+        public List<LoginSession> LoginSessions { get; set; } = new List<LoginSession>();
 
         public static Site Load(string path) => JsonConvert.DeserializeObject<Site>(File.ReadAllText(path));
 
@@ -32,6 +35,19 @@ namespace Server
             public Guid Server { get; set; }
             /// <summary>A camera's PTZ part, when it has one.</summary>
             public Entity Ptz { get; set; }
+        }
+
+        /// <summary>
+        /// A session of another client: its id, user, machine, client type (ClientType's name,
+        /// e.g. "WebClient") and login time.
+        /// </summary>
+        public class LoginSession
+        {
+            public Guid Id { get; set; }
+            public string User { get; set; }
+            public string Computer { get; set; }
+            public string ClientType { get; set; }
+            public DateTime LoginTime { get; set; }
         }
 
         public class Group

@@ -989,6 +989,15 @@ namespace GuiClr.App
     : base(id)
     {
     }
+
+    /// <summary>
+    /// A map id that knows the cluster it belongs to.
+    /// </summary>
+    protected unsafe MapGidBridge(CmnSys.MapGidInterop* id, ClusterGid clusterGid)
+    : base(id)
+    {
+      ToClusterGid = clusterGid;
+    }
   }
   public class MapGid : MapGidBridge
   {
@@ -997,14 +1006,20 @@ namespace GuiClr.App
     {
     }
 
+    internal unsafe MapGid(Guid id, ClusterGid clusterGid)
+    : base((CmnSys.MapGidInterop*)GidProtoConvert.NewBlock(id), clusterGid)
+    {
+    }
+
     public override GidType Type => GidType.Map;
 
     /// <summary>
-    /// A new map id on the cluster (005 MapEditorTabPanel, 018 CreateMapPanel): a fresh uuid.
+    /// A new map id on the cluster (005 MapEditorTabPanel, 018 CreateMapPanel): a fresh uuid in
+    /// that cluster (its map list and servers are looked up by it).
     /// </summary>
     public static unsafe MapGid Generate(ClusterGid clusterGid)
     {
-      return new MapGid((CmnSys.MapGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
+      return new MapGid(Guid.NewGuid(), clusterGid);
     }
   }
   public partial class WebLinkGidHandle : Gid
@@ -1049,6 +1064,15 @@ namespace GuiClr.App
     : base(id)
     {
     }
+
+    /// <summary>
+    /// A web link id that knows the cluster it belongs to.
+    /// </summary>
+    protected unsafe WebLinkGidBridge(CmnSys.WebLinkGidInterop* id, ClusterGid clusterGid)
+    : base(id)
+    {
+      ToClusterGid = clusterGid;
+    }
   }
   public class WebLinkGid : WebLinkGidBridge
   {
@@ -1059,12 +1083,18 @@ namespace GuiClr.App
 
     public override GidType Type => GidType.WebLink;
 
+    private unsafe WebLinkGid(Guid id, ClusterGid clusterGid)
+    : base((CmnSys.WebLinkGidInterop*)GidProtoConvert.NewBlock(id), clusterGid)
+    {
+    }
+
     /// <summary>
-    /// A new web link id on the cluster (018 EditWebLink): a fresh uuid.
+    /// A new web link id on the cluster (018 EditWebLink): a fresh uuid in that cluster (its
+    /// cluster's link list is found by it).
     /// </summary>
     public static unsafe WebLinkGid Generate(ClusterGid clusterGid)
     {
-      return new WebLinkGid((CmnSys.WebLinkGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
+      return new WebLinkGid(Guid.NewGuid(), clusterGid);
     }
   }
   public partial class SiteViewGidHandle : Gid
