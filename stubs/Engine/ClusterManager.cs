@@ -92,6 +92,7 @@ namespace GuiClr.App
             }
             var entities = roots.Select(r => (IEntityInfo)new EntityInfoCamera(r.Id, r.Name, string.Empty, string.Empty, true, 0)).ToList();
             ReadBackupEnabled_(site, servers);
+            ReportDoors_(clusterGid, site, servers, bIsLoggedIn);
 
             if (bIsLoggedIn)
             {

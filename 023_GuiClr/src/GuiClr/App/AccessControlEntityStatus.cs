@@ -96,7 +96,7 @@ namespace GuiClr.App
     /// <summary>
     /// Encapsulate Door status information
     /// </summary>
-    public class AccessControlEntityStatusDoor : AccessControlEntityStatus, IAccessControlEntityStatusDoor
+    public partial class AccessControlEntityStatusDoor : AccessControlEntityStatus, IAccessControlEntityStatusDoor
     {
         public virtual AccessControlGid PanelId { get { return m_panelId; } }
         public virtual DoorState_t DoorState { get { return m_doorState; } }

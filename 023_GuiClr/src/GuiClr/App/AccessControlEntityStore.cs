@@ -30,6 +30,11 @@ namespace GuiClr.App {
         private readonly WeakEvent<AccessControlEntityStatusListHandler, IEnumerable<IAccessControlEntityStatus>, IEnumerable<AccessControlGid>> m_updateRemoveEvent =
             new WeakEvent<AccessControlEntityStatusListHandler, IEnumerable<IAccessControlEntityStatus>, IEnumerable<AccessControlGid>>();
 
+        /// <summary>
+        /// The batch callback the engine reports entity status changes through.
+        /// </summary>
+        internal InfoStoreNotificationCb Notify => ProcessUi_;
+
         public AccessControlEntityStore() {
             m_objectMap = new Dictionary<AccessControlGid, IAccessControlEntityStatus>();
             m_uiObjectMap = new Dictionary<AccessControlGid, IAccessControlEntityStatus>();

@@ -14,6 +14,16 @@ namespace GuiClr.App
         }
 
         /// <summary>
+        /// An access control id over a native id block holding the uuid, in its site's cluster and
+        /// under its root (none for a root itself).
+        /// </summary>
+        public AccessControlGid(EagleClr.Uuid id, ClusterGid clusterGid, AccessControlGid rootGid) : base((CmnSys.AccessControlGidInterop*)GidProtoConvert.NewBlock(id), clusterGid)
+        {
+            if (rootGid != null)
+                ToAccessControlRootGid = rootGid;
+        }
+
+        /// <summary>
         /// The door as a plain id (019's map door menu looks links up and adds the door to a view by it).
         /// </summary>
         public Gid ToGid()

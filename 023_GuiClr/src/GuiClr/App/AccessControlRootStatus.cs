@@ -1,6 +1,6 @@
 namespace GuiClr.App
 {
-    public class AccessControlRootStatus : ConnectionInfoObject, IAccessControlRootStatus
+    public partial class AccessControlRootStatus : ConnectionInfoObject, IAccessControlRootStatus
     {
         /// <summary>
         /// The status for a native record as its store passes it: none for a missing record. The

@@ -49,6 +49,11 @@ UpdateRemove { get {return m_updateRemoveEvent;} }
 public delegate void InfoStoreNotificationCb(List<IAccessControlRootStatus> addedOrUpdated,
 List<IAccessControlRootStatus> added, List<IAccessControlRootStatus> updated, List<AccessControlGid> removed);
 
+/// <summary>
+/// The batch callback the engine reports root status changes through.
+/// </summary>
+internal InfoStoreNotificationCb Notify => ProcessUi_;
+
 public AccessControlRootStatusStore()
 {
 m_objectMap = new Dictionary<AccessControlGid, IAccessControlRootStatus>();

@@ -2103,6 +2103,15 @@ namespace GuiClr.App
         {
         }
 
+        /// <summary>
+        /// An access control id in the cluster whose site reports it, which ToClusterGid gives back
+        /// (the catalog files roots by it, and the permission checks look there).
+        /// </summary>
+        public unsafe AccessControlGidBase(CmnSys.AccessControlGidInterop* id, ClusterGid clusterGid): base(id)
+        {
+            ToClusterGid = clusterGid;
+        }
+
         #endregion
 
         #region General

@@ -57,6 +57,11 @@ namespace GuiClr.App
             get { return m_updateRemoveEvent; }
         }
 
+        /// <summary>
+        /// The batch callback the engine reports link changes through.
+        /// </summary>
+        internal InfoStoreNotificationCb Notify => ProcessUi_;
+
         private readonly List<IIndex> m_indexes = new List<IIndex>();
 
         private readonly WeakDelegateMap<LinkGid, LinkHandler, Link> m_delegateMap = new WeakDelegateMap<LinkGid, LinkHandler, Link>();
