@@ -6,8 +6,15 @@
 // read when the cluster's site is added) and the ones the client saves or deletes (SavedViewM's
 // SetSavedView, SaveAs, Save, Delete). A login to the cluster brings its views into the catalog, a
 // logout takes them out; a view saved or deleted while logged in is reported at once.
+// As the site kept them, they outlast the program: once the client saves or deletes a view, the
+// cluster's views are written to SavedViews.json in the user's data folder (EagleClr.FileSystem.
+// UserAppPath), keyed by cluster id, in the site file's form (id, name, logicalId, rows, columns,
+// the camera of each image panel by position, null where a panel shows none) plus the creating
+// client application ("clientApp") and "creator"; the first login to the cluster after a start reads
+// them back from there instead of the site file's list.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using EagleClr;
 using GuiClr.SavedViews;
@@ -45,6 +52,7 @@ namespace GuiClr.App
             {
                 ClusterViews_(clusterGid)[view.SavedViewGid] = view;
                 bIsLoggedIn = m_savedViewClusters.Contains(clusterGid);
+                WriteSavedViews_(clusterGid);
             }
             if (bIsLoggedIn)
                 Catalog_.ReportSavedViews_(new[] { view }, new List<SavedViewGid>());
@@ -57,14 +65,17 @@ namespace GuiClr.App
             {
                 Dictionary<SavedViewGid, SavedView> views;
                 bWasReported = m_savedViews.TryGetValue(gid.ToClusterGid, out views) && views.Remove(gid) && m_savedViewClusters.Contains(gid.ToClusterGid);
+                WriteSavedViews_(gid.ToClusterGid);
             }
             if (bWasReported)
                 Catalog_.ReportSavedViews_(new SavedView[0], new List<SavedViewGid> { gid });
         }
 
         /// <summary>
-        /// Takes in the site file's views of the cluster, the first time it is logged in to: their
-        /// name, logical id, rows and columns, and the cameras shown live in turn.
+        /// Takes in the cluster's views the first time it is logged in to, from the views file when
+        /// the client changed them in an earlier run, else from the site file: their name, logical
+        /// id, rows and columns, the cameras shown live by position (a camera the site no longer
+        /// has is left out), and who created them.
         /// </summary>
         private void ReadSiteSavedViews_(ClusterGid clusterGid, JObject site)
         {
@@ -73,21 +84,56 @@ namespace GuiClr.App
                 if (!m_siteSavedViewsRead.Add(clusterGid))
                     return;
                 Dictionary<SavedViewGid, SavedView> views = ClusterViews_(clusterGid);
-                foreach (JToken saved in site["savedViews"] ?? new JArray())
+                foreach (JToken saved in ReadSavedViewsFile_()[clusterGid.GidAsString] ?? site["savedViews"] ?? new JArray())
                 {
                     var gid = new SavedViewGid(new Uuid((Guid)saved["id"]), clusterGid);
-                    uint position = 0;
-                    var panels = (saved["cameras"] ?? new JArray()).Select(camera => (SavedViews.ChildPanel)new SavedViews.ImagePanel(
-                        CameraGid_(site, (Guid)camera), StreamMode.Live, PanelRoi.TotalArea(), null,
+                    var panels = (saved["cameras"] ?? new JArray()).Select((camera, position) => new { camera, position })
+                        .Where(p => p.camera.Type != JTokenType.Null && site["cameras"].Any(c => (Guid)c["id"] == (Guid)p.camera))
+                        .Select(p => (SavedViews.ChildPanel)new SavedViews.ImagePanel(
+                        CameraGid_(site, (Guid)p.camera), StreamMode.Live, PanelRoi.TotalArea(), null,
                         GuiClr.ImagePanel.ImagePanelVC.DefaultPipelineColours[(int)GuiClr.ImagePanel.StreamPipelineColour.Gamma],
                         GuiClr.ImagePanel.ImagePanelVC.DefaultPipelineColours[(int)GuiClr.ImagePanel.StreamPipelineColour.Black],
                         GuiClr.ImagePanel.ImagePanelVC.DefaultPipelineColours[(int)GuiClr.ImagePanel.StreamPipelineColour.White],
-                        false, 0, Uuid.Generate(), position++)).ToList();
-                    views[gid] = new SavedView(gid, Creator.Client, null, panels,
+                        false, 0, Uuid.Generate(), (uint)p.position)).ToList();
+                    var clientApp = saved["clientApp"] == null || saved["clientApp"].Type == JTokenType.Null ? null
+                        : (ClientApplicationGid)GidProtoConvert.Create(GidType.ClientApplication, (Guid)saved["clientApp"]);
+                    views[gid] = new SavedView(gid, saved["creator"] == null ? Creator.Client : (Creator)Enum.Parse(typeof(Creator), (string)saved["creator"]), clientApp, panels,
                         new GuiClr.Layout((uint?)saved["rows"] ?? 1, (uint?)saved["columns"] ?? 1), TransportSettings.Default(), -1,
                         (string)saved["name"], null, null, Uuid.Generate(), 0, null, (uint?)saved["logicalId"] ?? 0);
                 }
             }
+        }
+
+        private static string SavedViewsFile_ => Path.Combine(FileSystem.UserAppPath, "SavedViews.json");
+
+        private static JObject ReadSavedViewsFile_()
+        {
+            return File.Exists(SavedViewsFile_) ? JObject.Parse(File.ReadAllText(SavedViewsFile_)) : new JObject();
+        }
+
+        /// <summary>
+        /// Writes the cluster's views, as they are now, over its entry in the views file; a cluster
+        /// whose views were never read in this run keeps its entry.
+        /// </summary>
+        private void WriteSavedViews_(ClusterGid clusterGid)
+        {
+            Dictionary<SavedViewGid, SavedView> views;
+            if (!m_siteSavedViewsRead.Contains(clusterGid) || !m_savedViews.TryGetValue(clusterGid, out views))
+                return;
+            JObject file = ReadSavedViewsFile_();
+            file[clusterGid.GidAsString] = new JArray(views.Values.Select(view =>
+            {
+                var panels = view.ChildPanels.OfType<SavedViews.ImagePanel>().Where(p => p.Device != null).ToList();
+                var cameras = new JArray(Enumerable.Range(0, panels.Count == 0 ? 0 : (int)panels.Max(p => p.Position) + 1)
+                    .Select(position => panels.FirstOrDefault(p => p.Position == position)?.Device.GidAsString));
+                return new JObject
+                {
+                    ["id"] = view.SavedViewGid.GidAsString, ["name"] = view.Name, ["logicalId"] = view.LogicalId,
+                    ["rows"] = view.Layout?.Rows ?? 1, ["columns"] = view.Layout?.Columns ?? 1, ["cameras"] = cameras,
+                    ["clientApp"] = view.CreatingClientAppGid?.GidAsString, ["creator"] = view.CreatingApplication.ToString()
+                };
+            }));
+            File.WriteAllText(SavedViewsFile_, file.ToString());
         }
 
         /// <summary>
