@@ -93,6 +93,7 @@ namespace GuiClr.App
             var entities = roots.Select(r => (IEntityInfo)new EntityInfoCamera(r.Id, r.Name, string.Empty, string.Empty, true, 0)).ToList();
             ReadBackupEnabled_(site, servers);
             OnSiteItemsLoginChanged_(clusterGid, site, view, bIsLoggedIn);
+            ReportDoors_(clusterGid, site, servers, bIsLoggedIn);
 
             if (bIsLoggedIn)
             {
