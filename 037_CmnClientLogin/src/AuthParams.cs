@@ -14,6 +14,8 @@ namespace CmnClient.Login {
     public byte[] sessionToken;
     public Uuid sessionId;
     public CmnSys.ClientInfo clientInfo;
+    /// <summary>The signed-in user, as the server names it (empty when it names none).</summary>
+    public Uuid userId;
   }
 
   /// <summary>The legacy scheme: the key is SHA1 of the password.</summary>

@@ -135,6 +135,8 @@ namespace CmnClient.Login {
           rsp.session.client_info.client_version.release,
           rsp.session.client_info.client_version.build);
         session.clientInfo.clientMachineName = rsp.session.client_info.client_machine_name;
+        if (null != rsp.session.user_info)
+          session.userId = new Uuid(rsp.session.user_info.user_id);
       }
       InitiateResult res = new InitiateResult(rpcResult, rspHdr, loginToken, pars, session);
 
@@ -276,6 +278,8 @@ namespace CmnClient.Login {
           rsp.session.client_info.client_version.release,
           rsp.session.client_info.client_version.build);
         session.clientInfo.clientMachineName = rsp.session.client_info.client_machine_name;
+        if (null != rsp.session.user_info)
+          session.userId = new Uuid(rsp.session.user_info.user_id);
       }
       var result = new FinalizeResult(rpcResult, rspHdr, session);
 

@@ -94,6 +94,7 @@ namespace GuiClr.App
             {
                 Catalog_.ReportSite_(new ClusterInfo(clusterGid, clusterName, true), servers, roots, entities);
                 SiteViewDispatcher.Instance.Update(view);
+                OnUsersLoginStateChanged_(clusterGid, bIsLoggedIn);
             }
             else
             {

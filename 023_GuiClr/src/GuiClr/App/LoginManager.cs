@@ -229,6 +229,7 @@ namespace GuiClr.App
                 Password = password,
                 LoginTime = DateTime.Now,
                 Id = new LoginSessionGid(finalize.Session.sessionId, clusterGid),
+                UserId = new UserGid(new EagleClr.Uuid(finalize.Session.userId.ToGuid()), clusterGid),
                 ClientId = new ClientApplicationGid(m_clientId)
             };
             return LoginResult.Success;

@@ -58,6 +58,15 @@ namespace GuiClr.UserMgmt
             }
             else
                 m_bHierarchyLoaded = true;
+            Directory_?.AttachUserManager_(this);
+        }
+
+        /// <summary>
+        /// The engine that hands in the cluster's directory and takes the edits.
+        /// </summary>
+        private static ClusterManager Directory_
+        {
+            get { return GuiManagerBase.Instance?.ClusterManager; }
         }
 
         /// <summary>
@@ -130,6 +139,7 @@ namespace GuiClr.UserMgmt
                 return;
             }
             m_users[user.Id] = user;
+            Directory_?.StoreUser_(m_clusterId, user);
             raise_UsersChanged(new[] { user }, Enumerable.Empty<UserGid>());
             UserChangedHandler changed = m_userChangedHandlers.GetDelegate(user.Id);
             if (changed != null)
@@ -150,6 +160,7 @@ namespace GuiClr.UserMgmt
                 return;
             }
             m_groups[group.Id] = group;
+            Directory_?.StoreGroup_(m_clusterId, group);
             raise_GroupsChanged(new[] { group }, Enumerable.Empty<GroupGid>());
             GroupChangedHandler changed = m_groupChangedHandlers.GetDelegate(group.Id);
             if (changed != null)
@@ -174,6 +185,7 @@ namespace GuiClr.UserMgmt
             }
             foreach (Group group in m_groups.Values)
                 group.Users.Remove(id);
+            Directory_?.RemoveUser_(m_clusterId, id);
             raise_UsersChanged(Enumerable.Empty<User>(), new[] { id });
             Report_(resultHandler, Error.Success);
         }
@@ -195,6 +207,7 @@ namespace GuiClr.UserMgmt
             }
             foreach (AccessInfo info in m_accessInfos.GetOverridesForSubject(id))
                 m_accessInfos.Remove(info.ObjectId, id);
+            Directory_?.RemoveGroup_(m_clusterId, id);
             raise_GroupsChanged(Enumerable.Empty<Group>(), new[] { id });
             Report_(resultHandler, Error.Success);
         }
@@ -333,6 +346,7 @@ namespace GuiClr.UserMgmt
                 m_accessInfos.Remove(info.ObjectId, id);
             foreach (AccessInfo info in toUpdate)
                 m_accessInfos.Set(info);
+            Directory_?.StoreAccess_(m_clusterId, id, m_accessInfos.GetOverridesForSubject(id));
             RaiseGroupPrivilegesChanged_(id);
             Report_(resultHandler, Error.Success);
         }

@@ -37,6 +37,7 @@ namespace GuiClr.UserMgmt{
     private IAsyncOperation m_accessUpdateOp;
     private static VmsGroupPrivileges k_groupPrivilegesAll;
     private void DisposeManaged_(){
+      Directory_?.DetachUserManager_(this);
       // Pending operations are cancelled first so their callbacks do not land on a site view or
       // rank manager that is being released below.
       IAsyncOperation b0=m_viewChangedOp;
