@@ -16,7 +16,7 @@ namespace GuiClr.Setup
   public partial class GeneralServerSettingsView : UserControl
   {
     /// <summary>
-    /// Only loads the XAML. The DisableCloudTalkerCheckbox it declares gets no handlers here.
+    /// Only loads the XAML; the DisableCloudTalkerCheckbox runs the page's warning command.
     /// </summary>
     public GeneralServerSettingsView()
     {

@@ -315,6 +315,16 @@ namespace GuiClr.Setup
 
         public ICommand MultiPasteCommand { get; set; }
 
+        // The dialog's buttons: key rows, the rejected keys, the offline activation files and the
+        // online activation.
+        public ICommand AddKeyCommand => new Command(OnAddKey_);
+        public ICommand RemoveLastKeyCommand => new Command(OnRemoveLastKey_);
+        public ICommand ClearCommand => new Command(OnClear_);
+        public ICommand CopyToClipboardCommand => new Command(OnCopyToClipboard_);
+        public ICommand GenerateActivationFileCommand => new Command(OnGenerateActivationFile_);
+        public ICommand UploadLicenseFileCommand => new Command(OnUploadLicenseFile_);
+        public ICommand ActivateAndLicenseSiteCommand => new Command(OnActivateAndLicenseSite_);
+
         public event BoolHandler RequestClose;
         public void Closed()
         {

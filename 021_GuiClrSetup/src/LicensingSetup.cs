@@ -675,6 +675,15 @@ namespace GuiClr.Setup
 
         public ICommand ApplyEditionChangesCommand { get; set; }
 
+        // The licence operations of the page's buttons.
+        public ICommand AddLicensesCommand => new Command(OnAddLicenses_);
+        public ICommand RemoveLicensesCommand => new Command(OnRemoveLicenses_);
+        public ICommand RefreshLicensesCommand => new Command(OnRefreshLicenses_);
+        public ICommand ReactivateLicensesCommand => new Command(OnReactivateLicenses_);
+        public ICommand UpgradeLicensesCommand => new Command(OnUpgradeLicenses_);
+        public ICommand CheckLicenseEligibilityCommand => new Command(OnCheckLicenseEligibility_);
+        public ICommand RequestDemoLicenseCommand => new Command(OnRequestDemoLicense_);
+
         private void OnEditionSelectorChanged_()
         {
             RaisePropertyChanged_(() => EditionTypes);

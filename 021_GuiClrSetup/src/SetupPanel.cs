@@ -120,6 +120,22 @@ namespace GuiClr.Setup
             // state is computed and the page list is built. The field is still null here, so there
             // is nothing to stop tracking.
             Selection = selection;
+
+            // The pages follow what is selected in the system tree beside the panel.
+            GuiManager.Instance.SelectionManager.SelectionChanged += OnSelectionChanged_;
+        }
+
+        private void OnSelectionChanged_()
+        {
+            Selection = GuiManager.Instance.SelectionManager.SelectedObject;
+        }
+
+        /// <summary>
+        /// The system tree is shown beside the panel: its selection picks the pages.
+        /// </summary>
+        public override bool ShowSystemTree
+        {
+            get { return true; }
         }
 
 
@@ -128,6 +144,7 @@ namespace GuiClr.Setup
         /// </summary>
         public override void Dispose()
         {
+            GuiManager.Instance.SelectionManager.SelectionChanged -= OnSelectionChanged_;
             m_groups.Dispose();
             // Removes the catalog handlers so catalog events stop calling into a disposed panel.
             StopTrackingSelection_( m_selectedObject );

@@ -13,7 +13,7 @@ namespace GuiClr.Setup
     public partial class SetupPanelUI : UserControl
     {
         /// <summary>
-        /// The markup defines no content. SetupPanel sets DataContext to itself.
+        /// The markup lists the pages; SetupPanel sets DataContext to itself.
         /// </summary>
         public SetupPanelUI()
         {

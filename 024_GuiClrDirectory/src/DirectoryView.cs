@@ -84,15 +84,15 @@ namespace GuiClr.Directory
         public void Revert()
         {
             CancelChanges();
-            m_directoryViewVC.Request(true, null, null, m_pathsList, null);
+            m_directoryViewVC.Revert();
         }
 
         private void Send_(DirectoryRequestHandler cb)
         {
             List<DirectoryEntry> setList = m_staged.Values.ToList();
-            List<DirectoryEntry> removeList = m_deleted.Select(path => new DirectoryEntry { Path = path }).ToList();
+            List<string> deletes = m_deleted.ToList();
             CancelChanges();
-            m_directoryViewVC.Request(false, setList, removeList, null, (sender, result) => cb?.Invoke(result));
+            m_directoryViewVC.Request(false, setList, null, deletes, (sender, result) => cb?.Invoke(result));
         }
 
         private readonly Dictionary<string, DirectoryEntry> m_staged = new Dictionary<string, DirectoryEntry>();

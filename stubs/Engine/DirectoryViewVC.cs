@@ -74,19 +74,23 @@ namespace GuiClr.App
             raise_ViewClosed(this, new ViewClosed(EagleClr.Error.Success));
         }
 
-        public void Request(bool bRevert, IList<DirectoryEntry> setList, IList<DirectoryEntry> removeList)
+        public void Request(bool bCommit, IList<DirectoryEntry> modifies, IList<DirectoryEntry> creates)
         {
-            Request(bRevert, setList, removeList, null, null);
+            Request(bCommit, modifies, creates, null, null);
         }
 
         /// <summary>
-        /// A revert sends the entries under the given paths again, as they stand; otherwise the
-        /// set entries are stored (their attributes merged into what is there), the removed ones
-        /// dropped, and the open views on the directory hear of it. The handler gets the result.
+        /// The request as the pages send it (006 DirectorySetupVC names the parts): the entries to
+        /// modify and the entries to create (those the page never received) are stored, their
+        /// attributes merged into what is there, and the entries under the paths to delete are
+        /// dropped; the open views on the directory hear of it. The stand-in keeps no staged state,
+        /// so a commit (bCommit) and a submit store alike. The handler gets the result, then the
+        /// engine answers the request (ViewRequestResultCb_), on the caller's context when it has
+        /// one.
         /// </summary>
-        public void Request(bool bRevert, IList<DirectoryEntry> setList, IList<DirectoryEntry> removeList, IList<string> revertPaths, ViewRequestResultHandler handler)
+        public void Request(bool bCommit, IList<DirectoryEntry> modifies, IList<DirectoryEntry> creates, IList<string> deletes, ViewRequestResultHandler handler)
         {
-            Request(bRevert, setList?.ToList(), removeList?.ToList(), revertPaths?.ToList(), handler);
+            Request(bCommit, modifies?.ToList(), creates?.ToList(), deletes?.ToList(), handler);
         }
 
         /// <summary>Sends the entries under the open paths again, as they stand.</summary>
@@ -102,46 +106,61 @@ namespace GuiClr.App
             _handler_ViewOpenResult?.Invoke(this, (EagleClr.Error)error);
         }
 
-        public virtual void Request(bool bRevert, List<DirectoryEntry> setList, List<DirectoryEntry> removeList, List<string> revertPaths, ViewRequestResultHandler handler)
+        /// <summary>The engine's answer to a request, after its handler; a derived view (006
+        /// DirectorySetupVC) counts it.</summary>
+        protected virtual void ViewRequestResultCb_(int error)
         {
+        }
+
+        public virtual void Request(bool bCommit, List<DirectoryEntry> modifies, List<DirectoryEntry> creates, List<string> deletes, ViewRequestResultHandler handler)
+        {
+            List<DirectoryEntry> stored = (modifies ?? new List<DirectoryEntry>()).Concat(creates ?? new List<DirectoryEntry>()).ToList();
             EagleClr.Error refusal = m_paths == null ? EagleClr.Error.InvalidState
-                : !bRevert && m_viewType != ViewType.write && (setList?.Count > 0 || removeList?.Count > 0) ? EagleClr.Error.ReadOnly
+                : m_viewType != ViewType.write && (stored.Count > 0 || deletes?.Count > 0) ? EagleClr.Error.ReadOnly
                 : EagleClr.Error.Success;
             if (refusal != EagleClr.Error.Success)
             {
-                handler?.Invoke(this, Result_(setList, removeList, refusal));
-                return;
-            }
-
-            if (bRevert)
-            {
-                Revert_(revertPaths, handler);
+                handler?.Invoke(this, Result_(stored, deletes, refusal));
+                Answer_(refusal);
                 return;
             }
 
             Dictionary<string, DirectoryEntry> directory = Directory_();
             var change = new ViewChanged();
 
-            foreach (DirectoryEntry entry in setList ?? new List<DirectoryEntry>())
+            foreach (DirectoryEntry entry in stored)
             {
-                if (!directory.TryGetValue(entry.Path, out DirectoryEntry stored))
-                    directory[entry.Path] = stored = new DirectoryEntry { Path = entry.Path };
+                if (!directory.TryGetValue(entry.Path, out DirectoryEntry kept))
+                    directory[entry.Path] = kept = new DirectoryEntry { Path = entry.Path };
                 foreach (KeyValuePair<string, GuiClr.Iotas.Iota> attribute in entry.Attributes)
-                    stored.Attributes[attribute.Key] = attribute.Value;
-                change.AddModified.Add(stored);
+                    kept.Attributes[attribute.Key] = attribute.Value;
+                change.AddModified.Add(kept);
             }
-            foreach (DirectoryEntry entry in removeList ?? new List<DirectoryEntry>())
+            foreach (string path in deletes ?? new List<string>())
             {
-                if (directory.Remove(entry.Path))
-                    change.Deleted.Add(entry.Path);
+                foreach (string key in directory.Keys.Where(k => k.StartsWith(path, StringComparison.Ordinal)).ToList())
+                {
+                    directory.Remove(key);
+                    change.Deleted.Add(key);
+                }
             }
 
-            handler?.Invoke(this, Result_(setList, removeList, EagleClr.Error.Success));
+            handler?.Invoke(this, Result_(stored, deletes, EagleClr.Error.Success));
             List<DirectoryViewVC> views;
             lock (ms_openViews)
                 views = ms_openViews.Where(v => v.m_gid.Equals(m_gid)).ToList();
             foreach (DirectoryViewVC view in views)
                 view.OnChanged_(change);
+            Answer_(EagleClr.Error.Success);
+        }
+
+        private void Answer_(EagleClr.Error error)
+        {
+            System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
+            if (context != null)
+                context.Post(_ => ViewRequestResultCb_((int)error), null);
+            else
+                ViewRequestResultCb_((int)error);
         }
 
         private void Revert_(IList<string> revertPaths, ViewRequestResultHandler handler)
@@ -163,13 +182,13 @@ namespace GuiClr.App
         /// One feedback per requested path: accepted, or, when the request is refused, rejected
         /// with an error severity.
         /// </summary>
-        private static ViewRequestResult Result_(IList<DirectoryEntry> setList, IList<DirectoryEntry> removeList, EagleClr.Error error)
+        private static ViewRequestResult Result_(IList<DirectoryEntry> stored, IList<string> deletes, EagleClr.Error error)
         {
-            IEnumerable<DirectoryEntry> entries = (setList ?? new List<DirectoryEntry>()).Concat(removeList ?? new List<DirectoryEntry>());
+            IEnumerable<string> paths = stored.Select(e => e.Path).Concat(deletes ?? new List<string>());
             var feedback = new List<Pb.CmnSys.Directory.ViewRequestFeedback>();
-            foreach (DirectoryEntry entry in entries)
+            foreach (string path in paths)
             {
-                var item = new Pb.CmnSys.Directory.ViewRequestFeedback { path = entry.Path };
+                var item = new Pb.CmnSys.Directory.ViewRequestFeedback { path = path };
                 if (error != EagleClr.Error.Success)
                     item.severity_level = (uint)EagleClr.Severity.Error;
                 feedback.Add(item);

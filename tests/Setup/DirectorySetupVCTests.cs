@@ -9,8 +9,8 @@ namespace Tests.Setup
 {
     /// <summary>
     /// The older setup pages' directory source (006 DirectorySetupVC) as a page drives it: opened, it
-    /// reports Open then New once the engine answers; a change makes it Edited; a revert goes through
-    /// RevertPending back to New.
+    /// reports Open then New once the engine answers; a change makes it Edited until the engine
+    /// answers the request (back to New); a revert goes through RevertPending back to New.
     /// </summary>
     public class DirectorySetupVCTests
     {
@@ -31,13 +31,14 @@ namespace Tests.Setup
                 var entry = new DirectoryEntry { Path = k_path + "Name" };
                 entry.Attributes["val"] = new IotaString("door");
                 source.Request(false, new List<DirectoryEntry> { entry }, null, null, null);
-                Assert.Equal(SetupDataSourceState.Edited, source.State);
+                Assert.Equal(SetupDataSourceState.New, source.State);
+                Assert.False(source.IsPendingCommit);
 
                 source.RevertChanges();
                 Assert.Equal(SetupDataSourceState.New, source.State);
             }
             Assert.Equal(new List<SetupDataSourceState> { SetupDataSourceState.Open, SetupDataSourceState.New, SetupDataSourceState.Edited,
-                SetupDataSourceState.RevertPending, SetupDataSourceState.New }, states);
+                SetupDataSourceState.New, SetupDataSourceState.RevertPending, SetupDataSourceState.New }, states);
         }
     }
 }

@@ -105,6 +105,40 @@ namespace GuiClr.Setup.UserMgmt
         }
 
         /// <summary>
+        /// The cluster's user manager, which the users and the groups lists share (a user's groups
+        /// change with it), and the cluster's directory view of the sign-in settings.
+        /// </summary>
+        protected override void OnSelectObject_()
+        {
+            m_clusterId = SelectedObject as ClusterGid;
+            if (m_clusterId == null)
+            {
+                return;
+            }
+
+            m_userMgr = new UserManager(m_clusterId, false);
+            UsersSettings = new UsersSettings(m_clusterId, m_userMgr);
+            GroupsSettings = new GroupsSettings(m_clusterId, m_userMgr);
+            AccessControlSyncInfo = new AccessControlSync();
+
+            m_setupDirectoryView = new DirectoryView(m_clusterId);
+            m_setupDirectoryView.ValueChanged += OnValueChanged_;
+            m_setupDirectoryView.Open(new[] { k_ldapEnabled, k_accessControlEnabled }, OnViewOpened_);
+        }
+
+        public override void Dispose()
+        {
+            if (m_setupDirectoryView != null)
+            {
+                m_setupDirectoryView.ValueChanged -= OnValueChanged_;
+                m_setupDirectoryView.Dispose();
+            }
+            m_usersSettings?.Dispose();
+            m_groupsSettings?.Dispose();
+            base.Dispose();
+        }
+
+        /// <summary>
         /// Picks the active sign-in type only once both the directory and access-control flags have
         /// been read. The directory check runs second, so when both are set, directory sign-in
         /// wins.

@@ -178,12 +178,15 @@ namespace GuiClr.Client.ViewControls
       return 0;
     }
 
+    /// <summary>
+    /// A request (a page's values, a submit or a commit) the engine has not answered yet.
+    /// </summary>
     public virtual bool IsPendingCommit
     {
       [return: MarshalAs(UnmanagedType.U1)]
       get
       {
-        return false;
+        return m_pendingCalls.setCalls > 0;
       }
     }
 
@@ -281,6 +284,31 @@ namespace GuiClr.Client.ViewControls
       m_bChangesPending = false;
       base.ViewOpenResultCb_(error);
       // Raised even when the state did not change, after the base has handled the result.
+      raise_PageStateChanged(m_state);
+    }
+    /// <summary>
+    /// The engine's answer to a request: once the last one is answered the changes are no longer
+    /// pending and the source is back to New, as after a revert; a refused one is an Error.
+    /// </summary>
+    protected override void ViewRequestResultCb_(int error)
+    {
+      m_pendingCalls.setCalls--;
+      if(0 == error)
+      {
+        if(m_pendingCalls.setCalls == 0)
+        {
+          m_bChangesPending = false;
+          if(m_state != SetupDataSourceState.Error)
+          {
+            m_state = SetupDataSourceState.New;
+          }
+        }
+      }
+      else
+      {
+        m_state = SetupDataSourceState.Error;
+      }
+      base.ViewRequestResultCb_(error);
       raise_PageStateChanged(m_state);
     }
     protected override void ViewRevertResultCb_(int error)
