@@ -85,8 +85,7 @@ namespace GuiClr.App
         /// attributes merged into what is there, and the entries under the paths to delete are
         /// dropped; the open views on the directory hear of it. The stand-in keeps no staged state,
         /// so a commit (bCommit) and a submit store alike. The handler gets the result, then the
-        /// engine answers the request (ViewRequestResultCb_), on the caller's context when it has
-        /// one.
+        /// engine answers the request (ViewRequestResultCb_) before the call returns.
         /// </summary>
         public void Request(bool bCommit, IList<DirectoryEntry> modifies, IList<DirectoryEntry> creates, IList<string> deletes, ViewRequestResultHandler handler)
         {
@@ -156,11 +155,7 @@ namespace GuiClr.App
 
         private void Answer_(EagleClr.Error error)
         {
-            System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
-            if (context != null)
-                context.Post(_ => ViewRequestResultCb_((int)error), null);
-            else
-                ViewRequestResultCb_((int)error);
+            ViewRequestResultCb_((int)error);
         }
 
         private void Revert_(IList<string> revertPaths, ViewRequestResultHandler handler)

@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using GuiClr.App;
+using GuiClr.Client.ViewControls;
+using GuiClr.Directory;
+using GuiClr.Iotas;
+using Xunit;
+
+namespace Tests.Setup
+{
+    /// <summary>
+    /// A setup page's save through its directory source (006 DirectorySetupVC), as 021
+    /// DirectorySetupPage.OnCommit_ sends it: an entry the page never received goes in the second
+    /// list and is created on the site (another view hears it); the submit that follows is answered
+    /// and the source is back to New, which lets the page close.
+    /// </summary>
+    public class DirectoryCommitTests
+    {
+        private const string k_path = "/Setup/Server/General/";
+
+        [Fact]
+        public void AnUnreceivedEntryIsCreatedAndTheSubmitEndsBackAtNew()
+        {
+            var site = (ClusterGid)(Gid)new GidProtoConvert { Id = new Guid("5d0c1e7a-2b44-4c61-8f3e-7a9b0c1d2e04").ToByteArray(), Type = GidType.Cluster };
+            var states = new List<SetupDataSourceState>();
+            using (var source = new DirectorySetupVC(site))
+            using (var reader = new ReadOnlyDirectoryView(site))
+            {
+                source.Open(ViewType.write, new List<string> { k_path });
+                reader.Open(new[] { k_path }, null);
+                Iota heard = null;
+                reader.ValueChanged += (path, value, bIsLast) => heard = value;
+                source.PageStateChanged += state => states.Add(state);
+
+                var created = new DirectoryEntry { Path = k_path + "ServerName" };
+                created.Attributes["val"] = new IotaString("north");
+                source.Request(false, new List<DirectoryEntry>(), new List<DirectoryEntry> { created }, null, null);
+                source.SubmitChanges(false);
+
+                Assert.Equal("north", ((IotaString)heard).Value);
+                Assert.Equal(SetupDataSourceState.New, source.State);
+                Assert.False(source.IsPendingCommit);
+                Assert.Equal(new List<SetupDataSourceState> { SetupDataSourceState.Edited, SetupDataSourceState.New,
+                    SetupDataSourceState.ValidationFailed, SetupDataSourceState.New }, states);
+            }
+        }
+    }
+}
