@@ -17,9 +17,10 @@ namespace GuiClr.UserMgmt
 
     /// <summary>
     /// The users, groups, access overrides and rank hierarchy of one cluster, as the setup pages and
-    /// the permissions manager read and edit them. The cluster's directory (the native engine) hands
-    /// them in through SetUsersGroups and UpdateAccess; edits are kept here and told to the
-    /// subscribers as the directory's change notices would. A read-only manager refuses edits.
+    /// the permissions manager read and edit them. The cluster's directory (the native engine, which
+    /// each manager registers with) hands them in through SetUsersGroups and UpdateAccess; edits are
+    /// kept here, sent to the directory and told to the subscribers as the directory's change
+    /// notices would. A read-only manager refuses edits.
     /// </summary>
     public partial class UserManager
     {
