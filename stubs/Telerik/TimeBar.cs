@@ -1,5 +1,6 @@
 // Stand-in for Telerik UI for WPF's time bar (not served): the intervals and formatters that 034's search
-// time bar sets up, and the selection range that 012 converts to and from a time range.
+// time bar sets up, and the selection range that 012 converts to and from a time range (the time bar's
+// Selection, which the search views bind to their TimeRange).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -57,6 +58,17 @@ namespace Telerik.Windows.Controls
         public Collection<IntervalBase> Intervals { get; } = new Collection<IntervalBase>();
 
         public TimeSpan MinZoomRange { get; set; }
+
+        /// <summary>The selected range, two-way by default as the search views bind it.</summary>
+        public static readonly System.Windows.DependencyProperty SelectionProperty = System.Windows.DependencyProperty.Register(
+            "Selection", typeof(SelectionRange<DateTime>), typeof(RadTimeBar),
+            new System.Windows.FrameworkPropertyMetadata(default(SelectionRange<DateTime>), System.Windows.FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
+        public SelectionRange<DateTime> Selection
+        {
+            get { return (SelectionRange<DateTime>)GetValue(SelectionProperty); }
+            set { SetValue(SelectionProperty, value); }
+        }
     }
 
     public struct SelectionRange<T>

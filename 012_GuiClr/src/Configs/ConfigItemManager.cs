@@ -67,6 +67,7 @@ namespace GuiClr.Configs
             { ConfigItemNames.WatchListImageUploadMaxSizePx, new ConfigItem(k_cmnClientGuiPath, ConfigItemNames.WatchListImageUploadMaxSizePx.ToString(), 512) },
             { ConfigItemNames.EnableTranquilityLogin, new ConfigItem(k_cmnClientLoginPath, ConfigItemNames.EnableTranquilityLogin.ToString(), false) },
             { ConfigItemNames.DefaultTranquilityLoginPort, new ConfigItem(k_cmnClientLoginPath, ConfigItemNames.DefaultTranquilityLoginPort.ToString(), "443") },
+            { ConfigItemNames.KEY_TQ_PORT, new ConfigItem(k_cmnClientLoginPath, ConfigItemNames.KEY_TQ_PORT.ToString(), "443") },
             { ConfigItemNames.EnableArbitraryTextOverlayPrototype, new ConfigItem(k_cmnClientMediaPath, ConfigItemNames.EnableArbitraryTextOverlayPrototype.ToString(), true) },
             { ConfigItemNames.IsFeatureWeaponDetectionEnabled, new ConfigItem(k_cmnSysPath, ConfigItemNames.IsFeatureWeaponDetectionEnabled.ToString(), false) },
             { ConfigItemNames.IsAdvancedConnectionSettingsEnabled, new ConfigItem(k_cmnSysPath, ConfigItemNames.IsAdvancedConnectionSettingsEnabled.ToString(), false) },

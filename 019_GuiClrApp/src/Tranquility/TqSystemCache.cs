@@ -22,7 +22,7 @@ namespace GuiClr.App.Tranquility
             loginManager.LoginSuccessSessionTokenExchange += LoginSuccessSessionTokenExchangeAsync_;
 
             m_guiManager = guiManager;
-            m_enableTranquilityLogin = m_guiManager.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableTqLogin);
+            m_enableTranquilityLogin = m_guiManager.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableTranquilityLogin);
         }
 
         public ITqAuthenticationInfo AuthenticationInfo { get; private set; }

@@ -189,11 +189,31 @@ namespace GuiClr.Timeline
         }
 
         /// <summary>
-        /// The bookmark dialog that edits one (BookmarkSettings) is not in the sources, so the
-        /// timeline has nothing to open yet.
+        /// A bookmark opens in the bookmark dialog (BookmarkSettings). No bookmark (the add-bookmark
+        /// key) bookmarks the selection, or the marker padded by BookmarkTimePaddingSeconds, on the
+        /// devices the window plays back.
         /// </summary>
         public void EditBookmark(BookmarkGid id)
         {
+            if (id != null)
+            {
+                GuiClr.Bookmarks.BookmarkSettings.EditBookmark(id);
+                return;
+            }
+            if (m_viewWindow == null)
+            {
+                return;
+            }
+            var range = m_selection;
+            if (range == null && m_playbackVC != null)
+            {
+                var padding = TimeSpan.FromSeconds(GuiClr.App.GuiManager.Instance.ConfigItemManager.GetIntConfigItem(GuiClr.Configs.ConfigItemNames.BookmarkTimePaddingSeconds));
+                range = new TimeRange(m_playbackVC.CurrentTime - padding, m_playbackVC.CurrentTime + padding);
+            }
+            if (range != null)
+            {
+                AddBookmark(range.Value, m_viewWindow.ActiveObjectTracker.GetActive(TrackingType.playback).OfType<DeviceGid>());
+            }
         }
 
         public void SetHilight(ITimelineHilight hilight, bool bZoom)
