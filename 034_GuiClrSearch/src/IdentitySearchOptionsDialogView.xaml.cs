@@ -14,5 +14,15 @@ namespace GuiClr.Search
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// The search opens its own tab (IdentitySearchOptions.SearchCommand), so the dialog closes.
+        /// </summary>
+        private void OnSearchClick_(object sender, RoutedEventArgs e)
+        {
+            var window = Window.GetWindow(this);
+            if (window != null)
+                window.DialogResult = true;
+        }
     }
 }
