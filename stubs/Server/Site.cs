@@ -17,6 +17,8 @@ namespace Server
         public List<Entity> Cameras { get; set; } = new List<Entity>();
         public List<User> Users { get; set; } = new List<User>();
         public List<Group> Groups { get; set; } = new List<Group>();
+        /// <summary>The port of the Tranquility API over TLS (the client's KEY_TQ_PORT); 0 for none.</summary>
+        public int TranquilityPort { get; set; }
 
         public static Site Load(string path) => JsonConvert.DeserializeObject<Site>(File.ReadAllText(path));
 

@@ -1,5 +1,6 @@
 // Stand-in for the site's server: an HTTP listener on 127.0.0.1 that answers PbRpc (POST /rpc) with
-// the *Service classes of this folder and the Tranquility REST API with TqApi. State is in memory.
+// the *Service classes of this folder and the Tranquility REST API with TqApi (also over TLS on the
+// site's Tranquility port, TlsFront). State is in memory.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -47,12 +48,19 @@ namespace Server
         private readonly HttpListener m_listener = new HttpListener();
         private readonly Dictionary<string, object> m_services = new Dictionary<string, object>();
         private readonly TqApi m_tq;
+        private readonly TlsFront m_tlsFront;
 
-        public SiteServer(Site site, int port)
+        /// <summary>
+        /// Listens for HTTP on the port and, when tqPort is given, for the Tranquility API over TLS
+        /// on tqPort (TlsFront, which hands the requests to the same listener).
+        /// </summary>
+        public SiteServer(Site site, int port, int tqPort = 0)
         {
             Site = site;
             BaseAddress = $"http://127.0.0.1:{port}/";
             m_listener.Prefixes.Add(BaseAddress);
+            if (tqPort > 0)
+                m_tlsFront = new TlsFront(tqPort, port);
             // Each FooService class with a (SiteServer) constructor answers the PbRpc service "Foo";
             // its public methods named as the RPC methods take (Call, request) and return the response.
             foreach (var type in GetType().Assembly.GetTypes().Where(t => t.Name.EndsWith("Service") && t.GetConstructor(new[] { typeof(SiteServer) }) != null))
@@ -91,6 +99,7 @@ namespace Server
         public void Start()
         {
             m_listener.Start();
+            m_tlsFront?.Start();
             Task.Run(async () =>
             {
                 while (m_listener.IsListening)
@@ -105,6 +114,7 @@ namespace Server
 
         public void Dispose()
         {
+            m_tlsFront?.Dispose();
             if (m_listener.IsListening) m_listener.Stop();
             m_listener.Close();
         }

@@ -27,21 +27,28 @@ namespace Server
 
         public TqApi(SiteServer server) { m_server = server; }
 
-        private string Issuer => m_server.BaseAddress.TrimEnd('/');
+        /// <summary>
+        /// A request that came in over TLS (TlsFront) names the Tranquility port in its Host header:
+        /// the issuer is then https on that port, else the plain HTTP address.
+        /// </summary>
+        private string Issuer_(HttpListenerRequest req) =>
+            m_server.Site.TranquilityPort > 0 && new Uri("http://" + req.UserHostName).Port == m_server.Site.TranquilityPort
+                ? "https://" + req.UserHostName : m_server.BaseAddress.TrimEnd('/');
 
         public void Handle(HttpListenerContext ctx)
         {
             var req = ctx.Request;
             var path = req.Url.AbsolutePath.TrimEnd('/');
+            var issuer = Issuer_(req);
             switch (path)
             {
                 case "/.well-known/openid-configuration":
                     Reply_(ctx, 200, new JObject
                     {
-                        ["issuer"] = Issuer,
-                        ["jwks_uri"] = Issuer + "/.well-known/openid-configuration/jwks",
-                        ["token_endpoint"] = Issuer + "/connect/token",
-                        ["revocation_endpoint"] = Issuer + "/connect/revocation",
+                        ["issuer"] = issuer,
+                        ["jwks_uri"] = issuer + "/.well-known/openid-configuration/jwks",
+                        ["token_endpoint"] = issuer + "/connect/token",
+                        ["revocation_endpoint"] = issuer + "/connect/revocation",
                         ["grant_types_supported"] = new JArray("password", "refresh_token", "urn:ietf:params:oauth:grant-type:token-exchange")
                     });
                     return;
@@ -180,19 +187,19 @@ namespace Server
                 Reply_(ctx, 400, new JObject { ["error"] = "invalid_grant" });
                 return;
             }
-            var access = Jwt_(user);
+            var access = Jwt_(user, ctx.Request);
             var refresh = SiteServer.Hex(SiteServer.RandomBytes(16));
             m_accessTokens[access] = user;
             m_refreshTokens[refresh] = user;
             Reply_(ctx, 200, new JObject { ["access_token"] = access, ["token_type"] = "Bearer", ["expires_in"] = 3600, ["refresh_token"] = refresh, ["scope"] = form["scope"] });
         }
 
-        private string Jwt_(Site.User user)
+        private string Jwt_(Site.User user, HttpListenerRequest req)
         {
             long now = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
             string Part(JObject o) => Base64Url_(Encoding.UTF8.GetBytes(o.ToString(Formatting.None)));
             var unsigned = Part(new JObject { ["alg"] = "HS256", ["typ"] = "JWT" }) + "." +
-                Part(new JObject { ["iss"] = Issuer, ["sub"] = user.Id.ToString(), ["name"] = user.Name, ["iat"] = now, ["exp"] = now + 3600, ["jti"] = Guid.NewGuid().ToString() });
+                Part(new JObject { ["iss"] = Issuer_(req), ["sub"] = user.Id.ToString(), ["name"] = user.Name, ["iat"] = now, ["exp"] = now + 3600, ["jti"] = Guid.NewGuid().ToString() });
             using (var hmac = new HMACSHA256(m_signingKey))
                 return unsigned + "." + Base64Url_(hmac.ComputeHash(Encoding.ASCII.GetBytes(unsigned)));
         }

@@ -77,7 +77,11 @@ namespace GuiClr.App.Tranquility
                 return;
             }
 
-            TqLogin tqLogin = new TqLogin(this, m_guiManager);
+            // The client that accepts any server certificate only where the config item allows it.
+            var client = m_guiManager.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.HttpDisableServerCertificateValidation)
+                ? GuiManager.Instance.HttpClientFactory.GetHttpClient(NetCs.Http.HttpClientType.NoCertificateValidation)
+                : null;
+            TqLogin tqLogin = new TqLogin(this, m_guiManager, client);
             TqAuthResult tqAuthResult = await tqLogin.TokenExchangeLoginAsync(clusterGid, resultSessionToken);
 
             // Replaced on every token exchange, whichever cluster it came from.
