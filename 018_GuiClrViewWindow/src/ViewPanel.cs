@@ -873,6 +873,10 @@ namespace GuiClr.ViewWindow
                 button.SetBinding(UIElement.VisibilityProperty, new System.Windows.Data.Binding(nameof(Command.Available)) { Converter = visibility });
                 toolbar.Children.Add(button);
             }
+            // The searches of this view's cameras and time (SearchOptionsMenu), dropped under the button.
+            var searchButton = new Button { Content = EagleClr.Localization.GetString("NewTaskPanelSearchGroup").ToString() };
+            searchButton.Click += (sender, e) => new SearchOptionsMenu { PlacementTarget = searchButton, IsOpen = true };
+            toolbar.Children.Add(searchButton);
             return toolbar;
         }
 

@@ -14,5 +14,15 @@ namespace GuiClr.Search
 			// Builds the visual tree declared in the XAML.
 			InitializeComponent();
 		}
+
+		/// <summary>
+		/// The search opens its own tab (AppearanceSearchOptions.SearchCommand), so the dialog closes.
+		/// </summary>
+		private void OnSearchClick_( object sender, System.Windows.RoutedEventArgs e )
+		{
+			var window = System.Windows.Window.GetWindow( this );
+			if( window != null )
+				window.DialogResult = true;
+		}
 	}
 }
