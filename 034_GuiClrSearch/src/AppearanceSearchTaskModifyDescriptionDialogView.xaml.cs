@@ -15,5 +15,12 @@ namespace GuiClr.Search
 		{
 			this.InitializeComponent();
 		}
+
+		private void OnOkClick_(object sender, System.Windows.RoutedEventArgs e)
+		{
+			var window = System.Windows.Window.GetWindow(this);
+			if (window != null)
+				window.DialogResult = true;
+		}
 	}
 }
