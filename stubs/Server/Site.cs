@@ -21,6 +21,8 @@ namespace Server
         public List<AlarmsService.SiteAlarm> Alarms { get; set; } = new List<AlarmsService.SiteAlarm>();
         /// <summary>Sessions of other clients already logged in when the server starts.</summary>
         public List<LoginSession> LoginSessions { get; set; } = new List<LoginSession>();
+        /// <summary>The port of the Tranquility API over TLS (the client's KEY_TQ_PORT); 0 for none.</summary>
+        public int TranquilityPort { get; set; }
 
         public static Site Load(string path) => JsonConvert.DeserializeObject<Site>(File.ReadAllText(path));
 

@@ -22,7 +22,7 @@ namespace GuiClr.App.Tranquility
             loginManager.LoginSuccessSessionTokenExchange += LoginSuccessSessionTokenExchangeAsync_;
 
             m_guiManager = guiManager;
-            m_enableTranquilityLogin = m_guiManager.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableTqLogin);
+            m_enableTranquilityLogin = m_guiManager.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableTranquilityLogin);
         }
 
         public ITqAuthenticationInfo AuthenticationInfo { get; private set; }
@@ -77,7 +77,11 @@ namespace GuiClr.App.Tranquility
                 return;
             }
 
-            TqLogin tqLogin = new TqLogin(this, m_guiManager);
+            // The client that accepts any server certificate only where the config item allows it.
+            var client = m_guiManager.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.HttpDisableServerCertificateValidation)
+                ? GuiManager.Instance.HttpClientFactory.GetHttpClient(NetCs.Http.HttpClientType.NoCertificateValidation)
+                : null;
+            TqLogin tqLogin = new TqLogin(this, m_guiManager, client);
             TqAuthResult tqAuthResult = await tqLogin.TokenExchangeLoginAsync(clusterGid, resultSessionToken);
 
             // Replaced on every token exchange, whichever cluster it came from.
