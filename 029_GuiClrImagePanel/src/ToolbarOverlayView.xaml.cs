@@ -15,11 +15,20 @@ namespace GuiClr.ImagePanel
             // key (ImagePanel.IsGrantDoorAccessMenuOpen) rather than by the button.
             m_doorSwipesMenu.PlacementTarget = m_doorSwipesButton;
             m_grantDoorAccessMenu.PlacementTarget = m_grantDoorAccessButton;
+            m_searchMenu.PlacementTarget = m_searchButton;
         }
 
         private void OnDoorSwipesClick_(object sender, RoutedEventArgs e)
         {
             m_doorSwipesMenu.IsOpen = true;
+        }
+
+        /// <summary>
+        /// The motion and thumbnail searches of the focused view (DeviceSearchMenu).
+        /// </summary>
+        private void OnSearchClick_(object sender, RoutedEventArgs e)
+        {
+            m_searchMenu.IsOpen = true;
         }
     }
 }
