@@ -57,6 +57,7 @@ namespace GuiClr.App
                 }
             }
             Catalog_.ReportSite_(new ClusterInfo(clusterGid, (string)site["cluster"]["name"], false), servers, null, null);
+            KeepLocalPeer_(endPoint, bDiscoverServerPeers);
             resultHandler?.Invoke(Error.Success);
         }
 

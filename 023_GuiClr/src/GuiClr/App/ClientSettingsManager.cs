@@ -159,7 +159,7 @@ namespace GuiClr.App
             }
         }
 
-        public virtual ClusterGid AutoLoginCluster { get { return m_autoLoginCluster; } set { m_autoLoginCluster = value; AutoLoginChanged(); } }
+        public virtual ClusterGid AutoLoginCluster { get { string id = Get_( nameof( AutoLoginCluster ), "" ); return id == "" ? null : new ClusterGid( Uuid.FromUuidString( id ) ); } set { Set_( nameof( AutoLoginCluster ), value?.GidAsString ?? "" ); AutoLoginChanged(); } }
         public virtual List<AdditionalSiteLogin_t> AdditionalSites { get { return m_additionalSites; } set { m_additionalSites = value ?? new List<AdditionalSiteLogin_t>(); AdditionalSitesChanged(); } }
         /// <summary>
         /// Kept as four values; until the setup page saves them they read as the image panel's factory values.
@@ -171,7 +171,6 @@ namespace GuiClr.App
             set { Set_( "DisplayGamma", value.Gamma ); Set_( "DisplayWhiteLevel", value.WhiteLevel ); Set_( "DisplayBlackLevel", value.BlackLevel ); Set_( "DisplayAutoContrast", value.EnableAutoContrast ); }
         }
 
-        private ClusterGid m_autoLoginCluster;
         private List<AdditionalSiteLogin_t> m_additionalSites = new List<AdditionalSiteLogin_t>();
         public virtual event VoidHandler AutoLoginChanged = delegate { };
 

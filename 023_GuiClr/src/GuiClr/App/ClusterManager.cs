@@ -5,7 +5,8 @@ namespace GuiClr.App
     /// <summary>
     /// The client's side of the cluster manager (servers added by hand, site view items, peer info).
     /// Its native glue is EagleClr.NativeHandleGuard. Adding a server by address and placing site
-    /// view items are the engine stand-in's (stubs/Engine/ClusterManager.cs, .Maps.cs); of the
+    /// view items are the engine stand-in's (stubs/Engine/ClusterManager.cs, .Maps.cs), and so is
+    /// keeping the servers so added (SaveLocalPeerInfo, .Peers.cs); of the
     /// other requests, those with a handler answer NotSupported, the others do nothing.
     /// </summary>
     public partial class ClusterManager
@@ -31,10 +32,6 @@ namespace GuiClr.App
         /// Runs the macro with this logical id on the logged-in sites.
         /// </summary>
         public virtual void TriggerMacro(uint logicalId)
-        {
-        }
-
-        public virtual void SaveLocalPeerInfo()
         {
         }
 

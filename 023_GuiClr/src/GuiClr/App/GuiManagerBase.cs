@@ -58,7 +58,10 @@ namespace GuiClr.App
 			}
 
 			m_state = State.Initializing;
-			return OnInitialize_();
+			Error e = OnInitialize_();
+			// The engine adds again the servers it kept (SaveLocalPeerInfo) to the cluster manager the program uses.
+			ClusterManager?.AddLocalPeers_();
+			return e;
 		}
 
 		public virtual Error Shutdown()
