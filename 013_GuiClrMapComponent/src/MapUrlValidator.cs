@@ -28,7 +28,7 @@ public class MapUrlValidator : IMapUrlValidator, IDisposable {
     ///     server's endpoint url.
     /// </remarks>
     public MapUrlValidator() {
-        m_shouldOverrideEndpoint = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.OVERRIDE_MAP_URL);
+        m_shouldOverrideEndpoint = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.OverrideGeoMapUrl);
     }
     
     /// <summary>
@@ -43,7 +43,7 @@ public class MapUrlValidator : IMapUrlValidator, IDisposable {
             // With the override on, the configured endpoint is used as is and never checked for
             // validity.
             return new ValidUrlResult(GuiManager.Instance.ConfigItemManager.
-                GetStringConfigItem(ConfigItemNames.MAP_URL_ENDPOINT) + @"/map/" + k_defaultMapIndex);
+                GetStringConfigItem(ConfigItemNames.CustomGeoMapUrl) + @"/map/" + k_defaultMapIndex);
         }
 
         IAppEndpoint endpoint = GetServerEndpoint_(server);

@@ -125,7 +125,7 @@ namespace GuiClr.MapComponent
             ShowLogCommand = new DelegateCommand(ShowLog_);
             PlaceAllDevicesCommand = new AwaitableDelegateCommand(PlaceAllDevices_);
             RemoveAllDevicesCommand = new AwaitableDelegateCommand(RemoveAllDevices_);
-            ShouldShowDevToolsButton = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.ShowDevToolsButton);
+            ShouldShowDevToolsButton = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.ShowMapDevToolsButton);
 
             m_mapObjectController = mapObjectController;
 

@@ -91,7 +91,7 @@ namespace GuiClr.Audit
             m_firmwareVersionsInfo = info.FirmwareVersionsInfo;
 
             m_bSupportsDeviceLongFailed = bSupportsDeviceLongFailed;
-            m_bIncreaseRetentionResolution = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.SiteHealthDeviceRetentionTimeRangeEnabled);
+            m_bIncreaseRetentionResolution = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.SiteHealthIncreaseRetentionResolution);
             m_encryptionMode = info.EncryptionMode;
             m_bSupportsEncryptionMode = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.SiteHealthDeviceEncryptionModeEnabled);
             UpdateDeviceStatus();
@@ -158,7 +158,7 @@ namespace GuiClr.Audit
             IsDisconnected = rootInfo.IsDisconnected;
             IsError = rootInfo.IsError;
             m_bSupportsDeviceLongFailed = bSupportsDeviceLongFailed;
-            m_bIncreaseRetentionResolution = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.SiteHealthDeviceRetentionTimeRangeEnabled);
+            m_bIncreaseRetentionResolution = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.SiteHealthIncreaseRetentionResolution);
             m_encryptionMode = rootInfo.EncryptionMode;
             m_bSupportsEncryptionMode = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.SiteHealthDeviceEncryptionModeEnabled);
             UpdateDeviceStatus();

@@ -356,7 +356,7 @@ namespace GuiClr.Audit {
 
                 // With server selection on, the user picks a login server for each site.
                 // Cancelling skips only that site, and the loop continues with the next one.
-                if( GuiManager.Instance.ConfigItemManager.GetBoolConfigItem( ConfigItemNames.ShowLoginSelection ) ) {
+                if( GuiManager.Instance.ConfigItemManager.GetBoolConfigItem( ConfigItemNames.SelectLoginServer ) ) {
                     List<IServerInfo> servers = GuiManager.Instance.SystemCatalog.GetServers( node.Info.Id ).ToList();
 
                     if( servers.Any() ) {
@@ -774,7 +774,7 @@ namespace GuiClr.Audit {
 
                 // The configured port is clamped to 1..65534. For example, 0 becomes 1 and 70000
                 // becomes 65534.
-                int port = LimitOperations.LimitTo(Convert.ToInt32(GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.SiteAppPort)), 1,
+                int port = LimitOperations.LimitTo(Convert.ToInt32(GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.ServerBasePort)), 1,
                     65534);
 
                 // Add servers for each hostname/IP

@@ -241,7 +241,7 @@ namespace GuiClr.ViewWindow
                 return;
 
             // Batch size comes from configuration on every batch.
-            int batchSize = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.WatchListBulkLoadBatchSize);
+            int batchSize = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.WatchListBulkImageUploadBatchSize);
             List<IdentityFace> faces = new List<IdentityFace>();
             // The end index is clamped to the file count. With 10 files and a batch size of 4, the
             // batches cover 0–3, 4–7 and 8–9.

@@ -15,7 +15,7 @@ namespace GuiClr.ViewWindow
             // Read once at construction, so a change to the config item affects only requestors
             // created afterwards.
             PaddingPercent = GuiManager.Instance.ConfigItemManager.GetFloatConfigItem(
-                 GuiClr.Configs.ConfigItemNames.LprRoiPaddingPercent);
+                 GuiClr.Configs.ConfigItemNames.LprImageRequestPadding);
         }
 
         //----------------------------------------------------------------------------------------------------------------

@@ -229,7 +229,7 @@ namespace GuiClr.ViewWindow
 				null
 			) && 
 			ClusterOps.IsGeneralIdentitySearchAllowed()  ||
-		    GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.ShouldHideFacetedSearchConfigItem);
+		    GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.ShowFacetSearch);
         }
 
 		/// <summary>
@@ -311,7 +311,7 @@ namespace GuiClr.ViewWindow
 	        // Saved bounds are expected as four comma-separated numbers: left, top, width, height,
 	        // e.g. "100,50,800,600" gives position (100,50) and size 800x600. Anything else leaves
 	        // the window's default bounds.
-	        string windowBounds = m_guiManager.ConfigItemManager.GetStringConfigItem(ConfigItemNames.ProdigyWindowBoundsForFeature1);
+	        string windowBounds = m_guiManager.ConfigItemManager.GetStringConfigItem(ConfigItemNames.ProdigyPlatformFeature1WindowBounds);
 	        if (!String.IsNullOrEmpty(windowBounds))
 	        {
 		        string[] bounds = windowBounds.Split(new char[] { ',' });
@@ -344,7 +344,7 @@ namespace GuiClr.ViewWindow
 		/// </summary>
 		private string GetProdigyFeature1Name_()
 		{
-			string name = m_guiManager.ConfigItemManager.GetStringConfigItem(ConfigItemNames.ProdigyFeature1Name);
+			string name = m_guiManager.ConfigItemManager.GetStringConfigItem(ConfigItemNames.ProdigyPlatformFeature1Name);
 			if (String.IsNullOrEmpty(name))
 			{
 				name = Localization.GetString("NewTaskPanelViewProdigyFeature1Launch");
@@ -363,7 +363,7 @@ namespace GuiClr.ViewWindow
 
 		private string GetProdigyFeature2Name_()
 		{
-			string name = m_guiManager.ConfigItemManager.GetStringConfigItem(ConfigItemNames.ProdigyFeature2Name);
+			string name = m_guiManager.ConfigItemManager.GetStringConfigItem(ConfigItemNames.ProdigyPlatformFeature2Name);
 			if (String.IsNullOrEmpty(name))
 			{
 				name = Localization.GetString("NewTaskPanelViewProdigyFeature2Launch");

@@ -194,7 +194,7 @@ namespace GuiClr.ViewWindow
             if (ClusterOps.CheckIfAnyAuthenticatedServersSupportSearchType(AppearanceDataTypeFlags.Face))
                 return true;
             else
-                return (bool)GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.ToggleAppearanceSearchOptionsOnContextMenu);
+                return (bool)GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.ShowFacetSearch);
 
         }
 

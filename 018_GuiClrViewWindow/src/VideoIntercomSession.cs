@@ -49,7 +49,7 @@ namespace GuiClr.ViewWindow
         /// <summary>
         /// Read once when the session is built; the ring timeout in seconds.
         /// </summary>
-        private int m_timeOut = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.SipCallTimeoutSeconds);
+        private int m_timeOut = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.VideoIntercomTimeOut_s);
         private const string k_timerFormat = "mm\\:ss";
 
         public VideoIntercomSession(IVideoIntercomController controller, DeviceGid device, IVideoIntercomFactory factory)

@@ -21,7 +21,7 @@ namespace GuiClr.App
         /// Read from the config once, at construction, so GuiManager.Instance must already exist
         /// when this form is created.
         /// </summary>
-        private decimal m_port = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.find_server_port_k);
+        private decimal m_port = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.ServerBasePort);
         private bool m_bIsAddingServer = false;
         private const int k_mkMinPort = 1;
         private const int k_mkMaxPort = 65534;

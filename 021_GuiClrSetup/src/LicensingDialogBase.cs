@@ -96,9 +96,9 @@ namespace GuiClr.Setup
                 // temporarily use original URL for 6.X sites
                 if (m_bUseLegacyLicensing)
                 {
-                    return GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.LicensingLegacyActivationUrl);
+                    return GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.ActivationUrlLegacy);
                 }
-                return GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.LicensingActivationUrl);
+                return GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.ActivationUrl);
             }
         }
 
@@ -1155,7 +1155,7 @@ namespace GuiClr.Setup
                 return new List<IEnumerable<string>>() { workItems };
             }
 
-            var batchSize = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.LicensingServerBatchSize);
+            var batchSize = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.ActivationBatchMaxSize);
             var splittedList = new List<List<string>>();
             var index = -1;
             foreach (var key in workItems)

@@ -392,7 +392,7 @@ namespace GuiClr.Setup
                 systemCatalog = GuiManager.Instance.SystemCatalog;
             }
 
-            if (GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.UseLegacyLicensing_Overrride) == true)
+            if (GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.ForceLegacyLicensing) == true)
             {
                 return true;
             }

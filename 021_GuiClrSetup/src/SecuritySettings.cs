@@ -79,7 +79,7 @@ namespace GuiClr.Setup
         {
             get
             {
-                return GuiManager.Instance.ConfigItemManager.GetBoolConfigItem( ConfigItemNames.ShowSecurityBeta );
+                return GuiManager.Instance.ConfigItemManager.GetBoolConfigItem( ConfigItemNames.SecurityBetaFeatures );
             }
         }
 

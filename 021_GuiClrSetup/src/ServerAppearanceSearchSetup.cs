@@ -257,7 +257,7 @@ namespace GuiClr.Setup
             }
         }
         private static readonly bool ms_bServerAnalyticsSiteMode = GuiManager.Instance.
-            ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.ServerAnalyticsSiteMode);
+            ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.ServerAppearanceSearchSetup);
         /// <summary>
         /// Any object that is not a server disposes the controller and closes the page.
         /// </summary>

@@ -11,7 +11,7 @@ namespace GuiClr.Setup
 {
     internal class InternalWebClient : WebClient
     {
-        private int m_timeout = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.LicensingHttpTimeoutSeconds);
+        private int m_timeout = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.LicensingServerUploadTimeout_ms);
         public int Timeout { get => m_timeout; set => m_timeout = value; }
         /// <summary>
         /// The same timeout covers the whole request and each read or write. The cast means the

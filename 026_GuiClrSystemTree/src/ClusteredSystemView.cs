@@ -69,7 +69,7 @@ namespace GuiClr.SystemTree
 
             // Wait applied before loading queued cluster nodes; see AsyncLoadFromQueue.
             m_treeCreationDelayMs = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(
-                ConfigItemNames.NodeTreeCreationThreadDelayInMs);
+                ConfigItemNames.TreeCreationDelayMs);
             m_nodeCreaterHandler = nodeCreator;
             // Nodes are built before subscribing to catalog changes.
             CreateChildNodes_(); // Includes cluster nodes and player nodes

@@ -281,9 +281,9 @@ namespace GuiClr.SystemTree
         /// <summary>
         /// These config values are read once, when the object is created.
         /// </summary>
-        private readonly bool k_shouldForceFacetSearch = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.ShouldForceFacetSearch);
-        private readonly bool k_shouldForceAppearanceSearch = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.ShouldForceAppearanceSearch);
-        private readonly bool k_isSeamlessFailoverEnabled = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.IsSeamlessFailoverEnabled);
+        private readonly bool k_shouldForceFacetSearch = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.ForceFacetSearch);
+        private readonly bool k_shouldForceAppearanceSearch = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.ForceAppearanceSearch);
+        private readonly bool k_isSeamlessFailoverEnabled = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.SeamlessFailoverEnabled);
         public bool ShouldShowDevice(IRootInfo rootInfo, IEntityInfo entityInfo)
         {
             var systemCatalog = GuiManager.Instance.SystemCatalog;
@@ -716,7 +716,7 @@ namespace GuiClr.SystemTree
             try
             {
                 // The config item is read on every call, unlike the fields cached at construction.
-                var bSyncDuplicates = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.IsSeamlessFailoverEnabled);
+                var bSyncDuplicates = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.SeamlessFailoverEnabled);
 
                 foreach (var gid in checkedObjects.ToList())
                 {
@@ -1047,7 +1047,7 @@ namespace GuiClr.SystemTree
             IEnumerable<Gid> devices = new List<Gid> { gid };
             // Duplicates are synced only for user-initiated checks with seamless failover enabled.
             // Otherwise only the gid itself is kept.
-            if (GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.IsSeamlessFailoverEnabled) && bCheckedByUser)
+            if (GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.SeamlessFailoverEnabled) && bCheckedByUser)
             {
                 devices = SyncDuplicates_(treeNode.Gid, true, IsExport_());
             }

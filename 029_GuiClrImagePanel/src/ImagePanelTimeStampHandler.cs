@@ -18,7 +18,7 @@ namespace GuiClr.ImagePanel
         {
             m_dateTimeService = dateTimeService;
 
-            m_liveTimestampOverlayRefreshRate = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(Configs.ConfigItemNames.LiveTimestampOverlayRefreshRate);
+            m_liveTimestampOverlayRefreshRate = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(Configs.ConfigItemNames.LiveTimestampOverlayRefreshRate_ms);
             m_liveTimestampPrevRefresh = m_dateTimeService.UtcNow;
         }
 

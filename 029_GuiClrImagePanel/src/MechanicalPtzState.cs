@@ -211,7 +211,7 @@ namespace GuiClr.ImagePanel
         /// restart.
         /// </summary>
         private static readonly bool ms_bPrintPtCommandsToConsole =
-            GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.PrintPtCommandsToConsole);
+            GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.PrintPanTiltCommandsToConsole);
 
         private bool m_bActive = false;
         private bool m_bResponsePending = false; 

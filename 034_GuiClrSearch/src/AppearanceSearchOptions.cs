@@ -218,8 +218,8 @@ namespace GuiClr.Search
 		/// Read from configuration when each instance is created, so a config change applies only
 		/// to new options.
 		/// </summary>
-		readonly int k_timeBeforeMinutes = GuiManager.Instance.ConfigItemManager.GetIntConfigItem( Configs.ConfigItemNames.TimeLineMinusInMinutes );
-		readonly int k_timeAfterMinutes = GuiManager.Instance.ConfigItemManager.GetIntConfigItem( Configs.ConfigItemNames.TimeLinePlusInMinutes );
+		readonly int k_timeBeforeMinutes = GuiManager.Instance.ConfigItemManager.GetIntConfigItem( Configs.ConfigItemNames.DefaultSearchPreviousTimeMins );
+		readonly int k_timeAfterMinutes = GuiManager.Instance.ConfigItemManager.GetIntConfigItem( Configs.ConfigItemNames.DefaultSearchSubsequentTimeMins );
 
 		#endregion
 

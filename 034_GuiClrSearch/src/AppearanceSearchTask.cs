@@ -47,8 +47,8 @@ namespace GuiClr.Search {
     protected DateTime m_sourceTime; // The source time is the mutable object time for search
     private uint m_sourceId;
     private const int k_timeOldMessageHours = 24;
-    private readonly int k_timeBeforeMinutes = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.SearchTimeRange);
-    private readonly int k_timeAfterMinutes = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.SearchTimeRangeFuture);
+    private readonly int k_timeBeforeMinutes = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.DefaultSearchPreviousTimeMins);
+    private readonly int k_timeAfterMinutes = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.DefaultSearchSubsequentTimeMins);
     private readonly int k_maxTimeWindowRangeMinutes = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.SearchMaxTimeRange);
     #endregion
 

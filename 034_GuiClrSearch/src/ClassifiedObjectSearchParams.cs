@@ -29,7 +29,7 @@ namespace GuiClr.Search
 
     public bool DisplaySubtypes
     {
-      get { return GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.VehicleSearchSubtype); }
+      get { return GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.ClassifiedObjectSearchShowSubtypes); }
     }
 
     public AnalyticROI DetectionRegion { get; set; }

@@ -35,7 +35,7 @@ namespace GuiClr.Search
 
         public bool IsEnabled
         {
-            get { return ((GuiManager)GuiManager.Instance).ConfigItemManager.GetBoolConfigItem(ConfigItemNames.SearchRequireReasonForSearch); }
+            get { return ((GuiManager)GuiManager.Instance).ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableReasonForSearch); }
         }
 
         public int MaxCharacters { get { return k_maxCharacters; } }

@@ -32,7 +32,7 @@ namespace GuiClr.Search
         private const int k_numSimultaneousImageRequests = 8;
         private static readonly Logger ms_logger = new Logger("GuiClr.Search.SearchImageRequestor");
         // Time bounds for the SearchImageRequestor should only ever be defined once on instantiation of SearchImageRequestor
-        private readonly int k_imageRequestTimeBounds_ms = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.ImageRequestTimeBounds_ms);
+        private readonly int k_imageRequestTimeBounds_ms = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.SearchImageRequestTimeBounds_ms);
         // Size for the face thumbnail
         private readonly uint k_imageRequestFaceWidth = (uint)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.ImageRequestFaceWidth);
         private readonly uint k_imageRequestFaceHeight = (uint)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.ImageRequestFaceHeight);

@@ -141,7 +141,23 @@ namespace GuiClr.Configs
             { ConfigItemNames.RALVIBEXAnnouncedVersionsUrl, new ConfigItem(k_guiClrSetupPath, ConfigItemNames.RALVIBEXAnnouncedVersionsUrl.ToString(), k_defaultRALVIBEXAnnouncedVersionsUrl) },
             { ConfigItemNames.DisableCefSharpGpuAcceleration, new ConfigItem(k_guiClrViewWindowPath, ConfigItemNames.DisableCefSharpGpuAcceleration.ToString(), false) },
             { ConfigItemNames.EnableCefSharpDebugPort, new ConfigItem(k_guiClrViewWindowPath, ConfigItemNames.EnableCefSharpDebugPort.ToString(), false) },
-            { ConfigItemNames.SecurityBetaFeatures, new ConfigItem(k_netPath, ConfigItemNames.SecurityBetaFeatures.ToString(), false) }
+            { ConfigItemNames.SecurityBetaFeatures, new ConfigItem(k_netPath, ConfigItemNames.SecurityBetaFeatures.ToString(), false) },
+            // #33 item 8 (config_B): names read by the code with no counterpart above, at the defaults their use implies
+            { ConfigItemNames.IsEncryptionModeDecoding, new ConfigItem(k_cmnSysPath, ConfigItemNames.IsEncryptionModeDecoding.ToString(), false) },
+            { ConfigItemNames.SiteHealthDeviceEncryptionModeEnabled, new ConfigItem(k_guiClrPath, ConfigItemNames.SiteHealthDeviceEncryptionModeEnabled.ToString(), false) },
+            { ConfigItemNames.SearchMaxTimeRange, new ConfigItem(k_cmnClientGuiPath, ConfigItemNames.SearchMaxTimeRange.ToString(), 12 * 60) },
+            { ConfigItemNames.TeachMarkersAllowedMax, new ConfigItem(k_cmnSysAnalyticsPath, ConfigItemNames.TeachMarkersAllowedMax.ToString(), 200) },
+            { ConfigItemNames.TeachMarkersAllowedMin, new ConfigItem(k_cmnSysAnalyticsPath, ConfigItemNames.TeachMarkersAllowedMin.ToString(), 30) },
+            { ConfigItemNames.TeachMarkersRequiredMax, new ConfigItem(k_cmnSysAnalyticsPath, ConfigItemNames.TeachMarkersRequiredMax.ToString(), 200) },
+            { ConfigItemNames.TeachMarkersRequiredMin, new ConfigItem(k_cmnSysAnalyticsPath, ConfigItemNames.TeachMarkersRequiredMin.ToString(), 30) },
+            { ConfigItemNames.enableV2aHumanDetectionPlus, new ConfigItem(k_cmnSysAnalyticsPath, ConfigItemNames.enableV2aHumanDetectionPlus.ToString(), false) },
+            { ConfigItemNames.Ralvibex8AnnouncedEnabled, new ConfigItem(k_guiClrSetupPath, ConfigItemNames.Ralvibex8AnnouncedEnabled.ToString(), false) },
+            { ConfigItemNames.ShowLicenseTypeInfoOnly, new ConfigItem(k_guiClrPath, ConfigItemNames.ShowLicenseTypeInfoOnly.ToString(), false) },
+            { ConfigItemNames.ShowLicensingCancelInSettings, new ConfigItem(k_guiClrPath, ConfigItemNames.ShowLicensingCancelInSettings.ToString(), false) },
+            { ConfigItemNames.RevulyticsProductionUrl, new ConfigItem(k_guiClrAppPath, ConfigItemNames.RevulyticsProductionUrl.ToString(), "") },
+            { ConfigItemNames.RevulyticsTestUrl, new ConfigItem(k_guiClrAppPath, ConfigItemNames.RevulyticsTestUrl.ToString(), "") },
+            { ConfigItemNames.UsingScreenReader, new ConfigItem(k_guiClrAppPath, ConfigItemNames.UsingScreenReader.ToString(), false) },
+            { ConfigItemNames.VendorSupportPhoneNumber, new ConfigItem(k_eaglePath, ConfigItemNames.VendorSupportPhoneNumber.ToString(), "") }
         };
 
         // For each section name, the string must be unique across all Clr components to avoid issues at startup 

@@ -290,7 +290,7 @@ namespace GuiClr.ViewWindow.Export
             // method is called. Each enumeration re-reads it and rebuilds the clips. For example,
             // with a padding of 5, a result from 10:00:05 to 10:00:20 becomes 10:00:00 to
             // 10:00:25.
-            var exportTimePaddingSeconds = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.SearchResultsExportPadding);
+            var exportTimePaddingSeconds = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.ExportTimePaddingSeconds);
             // Clips are produced in start-time order whatever order the results were selected in.
             // Each clip covers one device.
             var orderedResults = results.OrderBy(result => result.StartTime);

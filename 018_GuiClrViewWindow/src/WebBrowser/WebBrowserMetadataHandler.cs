@@ -183,13 +183,13 @@ namespace GuiClr.ViewWindow.WebBrowser
                     string cachePath = FileSystem.UserAppPath + "\\WebCache";
                     browserSettings.CachePath = cachePath;
                     browserSettings.RootCachePath = cachePath;
-                    bool disableGpu = m_guiManager.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.k_webBrowserGPUDisabled);
+                    bool disableGpu = m_guiManager.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.DisableCefSharpGpuAcceleration);
                     if (disableGpu)
                     {
                         browserSettings.DisableGpuAcceleration();
                     }
 
-                    bool debugWebBrowser = m_guiManager.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.k_webBrowserDebug);
+                    bool debugWebBrowser = m_guiManager.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableCefSharpDebugPort);
                     if (debugWebBrowser)
                     {
                         // The remote debugging port is only opened when the debug config item is

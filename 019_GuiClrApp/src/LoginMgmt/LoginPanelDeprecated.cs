@@ -333,7 +333,7 @@ namespace GuiClr.App.LoginMgmt
 
                 // When set and the site has more than one server, the user picks which server to
                 // sign in to.
-                if (GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(GuiClr.Configs.ConfigItemNames.VcsPromptForServerOnLogin))
+                if (GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(GuiClr.Configs.ConfigItemNames.SelectLoginServer))
                 {
                     IEnumerable<IServerInfo> servers =
                     GuiManager.Instance.SystemCatalog.GetServers(m_selectedCluster.Id)

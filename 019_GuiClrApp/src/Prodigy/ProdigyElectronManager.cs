@@ -33,7 +33,7 @@ namespace GuiClr.App.Prodigy
                 OnTranquilityAuthenticationInfoChanged_;
 
             string electronPath = GuiManager.Instance.ConfigItemManager?.GetStringConfigItem(
-                ConfigItemNames.ProdigyApplicationPath
+                ConfigItemNames.ProdigyPlatformElectronExePath
             );
 
             // With no configured path no launcher is created here, and LaunchFeatureAsync then

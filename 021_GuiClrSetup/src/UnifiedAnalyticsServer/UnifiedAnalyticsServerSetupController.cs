@@ -52,7 +52,7 @@ namespace GuiClr.Setup.UnifiedAnalyticsServer
 
             // Demo features are added only after the loadbars exist, since the dummy data also
             // receives the loadbar collection.
-            bool showDummyFeatures = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.ShowDummyFeaturesOnLoadbarAndDirectoryViewForDemoPurposes);
+            bool showDummyFeatures = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.ShowUnifiedAnalyticsDummyData);
             if (showDummyFeatures)
             {
                 UnifiedAnalyticsDummyData.CreateDummyFeatures(this, FeatureViewModels, LoadbarViewModels);

@@ -79,7 +79,7 @@ namespace GuiClr.Setup.UserMgmt
         {
             get
             {
-                var settingVisible = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem( ConfigItemNames.UserManagement_IdpSettingsVisible );
+                var settingVisible = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem( ConfigItemNames.EnableFederatedAuthentication );
                 return settingVisible;
             }
         }

@@ -311,7 +311,7 @@ namespace GuiClr.Setup.UserMgmt
         return false;
       }
 
-      int minInactivityTimeout = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.UIDisableInactiveUserMinutes);
+      int minInactivityTimeout = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.MinimumInactivityTimeout_m);
       // The inactivity minimum applies only when the timeout is enabled; e.g. with a 15-minute
       // minimum, 0:10 is rejected.
       if (EnableInactivityTimeout && m_user.InactivityTimeout < TimeSpan.FromMinutes(minInactivityTimeout))

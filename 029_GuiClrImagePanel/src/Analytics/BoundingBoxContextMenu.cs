@@ -318,8 +318,8 @@ namespace GuiClr.ImagePanel.Analytics
         /// The limits are read from configuration once per menu instance; a negative setting would
         /// wrap to a large unsigned value.
         /// </summary>
-        private readonly UInt32 k_maxMarkersTrue = (UInt32)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(Configs.ConfigItemNames.MaxTeachMarkersTrue);
-        private readonly UInt32 k_maxMarkersFalse = (UInt32)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(Configs.ConfigItemNames.MaxTeachMarkersFalse);
+        private readonly UInt32 k_maxMarkersTrue = (UInt32)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(Configs.ConfigItemNames.MaxNumOfTrueTeachMarkers);
+        private readonly UInt32 k_maxMarkersFalse = (UInt32)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(Configs.ConfigItemNames.MaxNumOfFalseTeachMarkers);
         private IImagePanel m_parentImagePanel;
         private ITeachMarkerDeviceView m_teachMarkerDeviceView;
         private ISystemCatalog m_systemCatalog;

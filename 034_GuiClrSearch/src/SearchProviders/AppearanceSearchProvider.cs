@@ -24,7 +24,7 @@ namespace GuiClr.Search.SearchProviders
         private IFacetSearchOptions m_facetSearchOptions;
         private readonly DeviceGid m_sourceDeviceGid;
         protected readonly List<IStarringResultItem> m_starredThumbnails;
-        protected readonly int k_numberOfResultsCap = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.MaxResultsToGet);
+        protected readonly int k_numberOfResultsCap = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.AppearanceSearchResultsCap);
 
         private bool m_bShouldShowOnlyStarredResults;
         private bool m_bSourceIsNotVrlProcessed;

@@ -52,7 +52,7 @@ namespace GuiClr.Search.SearchProviders
         /// Read from config when the object is built. A value of 0 is replaced by 100 in the
         /// constructor.
         /// </summary>
-        protected readonly uint k_numberOfResultsCap = (uint)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.NumberIdentitySearchResultsCap);
+        protected readonly uint k_numberOfResultsCap = (uint)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.IdentitySearchResultsCap);
 
         /// <summary>Transforms the data into the expected types for Identity Search results view</summary>
         public IdentitySearchProvider(

@@ -102,7 +102,7 @@ namespace GuiClr.ViewWindow.Export.FormatOptions
                 if (binariesFolder != null)
                 {
                     var playerInstallerFolder =
-                        System.IO.Path.Combine(binariesFolder, m_guiManager.ConfigItemManager.GetStringConfigItem(ConfigItemNames.PlayerInstallerInBinariesFolder));
+                        System.IO.Path.Combine(binariesFolder, m_guiManager.ConfigItemManager.GetStringConfigItem(ConfigItemNames.DefaultUpgradePlayerPkgDir));
                     var baseInstallerNameWildcard = Customization.GetPlayerInstallerExeBaseName + "*";
                     var playerPackages = Directory.GetFiles(playerInstallerFolder, baseInstallerNameWildcard);
 
