@@ -32,7 +32,7 @@ namespace GuiClr.App
         public virtual void AddServer(DnsEndPoint endPoint, bool bDiscoverServerPeers, EagleClr.ErrorHandler resultHandler)
         {
             JObject site = LoadSite_();
-            JToken typed = site?["servers"]?.FirstOrDefault(s => SameHost_((string)s["address"], endPoint.Host));
+            JToken typed = site?["servers"]?.FirstOrDefault(s => SameHost_((string)s["address"], endPoint.Host) && (int)s["port"] == endPoint.Port);
             if (typed == null)
             {
                 resultHandler?.Invoke(Error.NotFound);
