@@ -549,7 +549,7 @@ namespace GuiClr.Audit {
             }
         }
 
-        public bool CloudLoginEnabled => GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.CloudLoginEnabled);
+        public bool CloudLoginEnabled => GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableCloudLogin);
 
         public bool FedAuthLogin
         {
@@ -570,7 +570,7 @@ namespace GuiClr.Audit {
             }
         }
 
-        public bool FedAuthLoginEnabled => GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.FedAuthLoginEnabled);
+        public bool FedAuthLoginEnabled => GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableFederatedAuthentication);
 
 
         public bool AcsAuthLoginEnabled
@@ -686,7 +686,7 @@ namespace GuiClr.Audit {
             {
                 // The location config value is resolved relative to the host config value. If
                 // either cannot be parsed, nothing is shown and no cloud token can arrive.
-                var authority = new Uri (new Uri(GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.AuthHost)), GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.AuthLocation));
+                var authority = new Uri (new Uri(GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.DefaultACSBaseUrl)), GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.DefaultACSLoginEndpoint));
                 cloudLoginUrl = authority.AbsoluteUri;
             }
             catch(UriFormatException)
@@ -848,7 +848,7 @@ namespace GuiClr.Audit {
         /// The cookie name is read once, when the panel is constructed. A later change to the
         /// configuration is not seen.
         /// </summary>
-        private string k_acsTokenCookieName = GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.AcsTokenCookieName);
+        private string k_acsTokenCookieName = GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.DefaultACSCookieTokenName);
     }
 
 }

@@ -280,7 +280,7 @@ namespace GuiClr.ViewWindow
             {
                 // The config item is read on every get, so the overlay option follows the current
                 // configuration.
-                return m_guiManager.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.FEATURE_SHOW_DEBUG_OVERLAY) ?
+                return m_guiManager.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.AllowSessionDebugOverlay) ?
                     Visibility.Visible : Visibility.Collapsed;
             }
         }
@@ -289,7 +289,7 @@ namespace GuiClr.ViewWindow
         {
             get
             {
-                return m_guiManager.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.FEATURE_ARBITRARY_TEXT_OVERLAY) ?
+                return m_guiManager.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableArbitraryTextOverlayPrototype) ?
                     Visibility.Visible : Visibility.Collapsed; ;
             }
         }
@@ -298,7 +298,7 @@ namespace GuiClr.ViewWindow
         {
             get
             {
-                return m_guiManager.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.FEATURE_SHOW_TRADESHOW_OVERLAY) ?
+                return m_guiManager.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.AllowTradeShowOverlay) ?
                     Visibility.Visible : Visibility.Collapsed; ;
             }
         }

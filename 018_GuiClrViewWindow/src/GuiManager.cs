@@ -1671,7 +1671,7 @@ namespace GuiClr.ViewWindow
 
         private bool IsProdigyPlatformLaunchEnabled_()
         {
-            return GuiClr.App.GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.Client_FEATURE_F_PLATFORM);
+            return GuiClr.App.GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableProdigyPlatformLaunch);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace GuiClr.ViewWindow
     {
         private const double k_interPanelBorder = 2.0;
 
-        private int k_animationDurationMS = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.ANIMATION_DURATION_MS);
+        private int k_animationDurationMS = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.ImagePanelResizeAnimation_ms);
 
         public ViewLayoutPanel()
             : base()
@@ -248,7 +248,7 @@ namespace GuiClr.ViewWindow
                 panel.AnimateToBounds_();
         }
 
-        private static bool ms_showBorders = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.HIGHLIGHT_TILE_BORDERS);
+        private static bool ms_showBorders = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.ShowPanelBorders);
 
         /// <summary>
         /// Storyboards cause incorrect rendering when clearing child bounds.

@@ -962,7 +962,7 @@ namespace GuiClr.ViewWindow
 		{
 			get
 			{
-				return GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.DevTestMode);
+				return GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.ShowNewTimeline);
 			}
 		}
 

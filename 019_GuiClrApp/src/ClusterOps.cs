@@ -556,7 +556,7 @@ namespace GuiClr.App
 
             // When this config item is set, the status is always Claimed, before any server or
             // cloud info is looked at.
-            if (GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.AlwaysInternalCloudSupports))
+            if (GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.ForceGalrarelBlueClaimed))
                 return CloudStatus.Claimed;
 
             var servers = guiManager.SystemCatalog.GetServers(clusterGid);

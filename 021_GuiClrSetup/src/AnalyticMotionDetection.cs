@@ -1195,7 +1195,7 @@ namespace GuiClr.Setup
     private void MakeObjectTypeMenu_()
       {
       var smartMotionRuleDesc = DeviceOps.GetRuleDescription(Device, "tavg:SmartMotion");
-      if (smartMotionRuleDesc != null && GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.AnalyticsMotionWhiteListClasses))
+      if (smartMotionRuleDesc != null && GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.AllowSubTypeConfiguration))
         {
         if (MakeObjectTypeMenuFromRuleDescription_((SetupAnalyticRuleDescription)smartMotionRuleDesc) == false)
           {

@@ -54,7 +54,7 @@ namespace GuiClr.Setup
         public CloudSetup()
         {
             // Interval in seconds; converted to milliseconds when a timer is created.
-            m_cloudStatusIntervalSeconds = ((GuiManagerBase)GuiManager.Instance).ConfigItemManager.GetIntConfigItem(ConfigItemNames.CloudStatusUpdateInterval);
+            m_cloudStatusIntervalSeconds = ((GuiManagerBase)GuiManager.Instance).ConfigItemManager.GetIntConfigItem(ConfigItemNames.CloudStatusIntervalSeconds);
             m_guiManager = GuiManager.Instance;
             m_connectCommand = new Command(OnConnectCommand_);
             m_disconnectCommand = new Command(OnDisconnectCommand_);

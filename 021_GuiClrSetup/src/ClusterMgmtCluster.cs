@@ -742,7 +742,7 @@ namespace GuiClr.Setup
 						GuiManager
 							.Instance
 							.ConfigItemManager
-							.GetBoolConfigItem(ConfigItemNames.DntLicensingTestMode);
+							.GetBoolConfigItem(ConfigItemNames.AllowClusterWith5xLicenseSite);
 
 					// The old-licence check applies only when the dropped server and every server
 					// of this site support basic security.

@@ -243,11 +243,11 @@ namespace GuiClr.Setup
 
                     // The licence check runs only when this server and every server in the target
                     // site have CanGetLicensingClusters. All() is true for a target site with no
-                    // servers. The IgnoreSiteLicenseInfo config item also skips the check.
+                    // servers. The AllowClusterWith5xLicenseSite config item also skips the check.
                     bool bothUpgraded = m_serverInfo.Caps[ServerCap.CanGetLicensingClusters]
                         && GuiManager.Instance.SystemCatalog.GetServers(newCluster.Id).All(s => s.Caps[ServerCap.CanGetLicensingClusters]);
 
-                    bool ignoreSiteLicenseInfo = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.IgnoreSiteLicenseInfo);
+                    bool ignoreSiteLicenseInfo = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.AllowClusterWith5xLicenseSite);
 
                     if (bothUpgraded && !ignoreSiteLicenseInfo)
                     {

@@ -43,7 +43,7 @@ namespace GuiClr.Setup
 
 		private static bool IsEnabledFromConfigItem
 		{
-			get { return GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.DeviceWebPage); }
+			get { return GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableDeviceWebConfiguration); }
 		}
 
 		/// <summary>

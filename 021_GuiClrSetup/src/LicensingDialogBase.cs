@@ -170,8 +170,8 @@ namespace GuiClr.Setup
         {
             string policyPath = Path.Combine(
                 FileSystem.Home,
-                GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.FaqFolder),
-                GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.FaqFile));
+                GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.LegalNoticeFolder),
+                GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.PrivacyStatementFileName));
 
             if (!File.Exists(policyPath))
             {

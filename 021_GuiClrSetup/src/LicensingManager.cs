@@ -84,7 +84,7 @@ namespace GuiClr.Setup
             {
                 try
                 {
-                    string uri = GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.DeactivateRalvibexLicensingServerUri);
+                    string uri = GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.AutoDeactivationUrl);
                     payload = webclient.UploadData(nameof(UploadDeactivationFile), uri, deactivateFile);
                 }
                 catch (WebException ex)
@@ -108,7 +108,7 @@ namespace GuiClr.Setup
             {
                 try
                 {
-                    string uri = GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.DeactivateLicensingServerUri);
+                    string uri = GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.AutoDeactivationUrlLegacy);
                     Byte[] response = webclient.UploadData(nameof(UploadDeactivationFileLegacy), uri, storpayload.ToArray());
                     // The legacy server signals failure by sending a body; an empty response means
                     // success.
@@ -277,7 +277,7 @@ namespace GuiClr.Setup
             {
                 try
                 {
-                    string uri = GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.ActivationRalvibexLicensingServerUri);
+                    string uri = GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.AutoActivationUrl);
                     response = webclient.UploadData(nameof(SendActivationRequest), uri, activationRequest);
                 }
                 catch (WebException ex)
@@ -320,7 +320,7 @@ namespace GuiClr.Setup
             {
                 try
                 {
-                    string uri = GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.ActivationLicensingServerUri);
+                    string uri = GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.AutoActivationUrlLegacy);
                     Byte[] response = webclient.UploadData(nameof(SendActivationRequestLegacy), uri, storPayload.ToArray());
 
                     // When LicenseServer fails, it seem to have the "Content-Type" dispostition to "text/html"

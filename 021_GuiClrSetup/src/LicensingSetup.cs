@@ -166,7 +166,7 @@ namespace GuiClr.Setup
         private uint RetrieveLatestAnnouncedRALVIBEXVersion_()
         {
             var client = GuiManager.Instance.HttpClientFactory.GetHttpClient(HttpClientType.Immediate);
-            var url = GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.EligibleRALVIBEXVersionsUrl);
+            var url = GuiManager.Instance.ConfigItemManager.GetStringConfigItem(ConfigItemNames.RALVIBEXAnnouncedVersionsUrl);
             if (string.IsNullOrEmpty(url))
             {
                 // With no URL configured, no request is made and the announced version is 0.

@@ -40,7 +40,7 @@ namespace GuiClr.Setup
             // Binds to the dictionary's value collection, so the view only reflects adds and
             // removes after an explicit Refresh.
             m_results = CollectionViewSource.GetDefaultView(m_watches.Values);
-            m_bUpperCaseLprPlate = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.AutomaticLicensePlateUppercase);
+            m_bUpperCaseLprPlate = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.UpperCaseLprPlate);
             // Plates that normalize to an empty key are dropped, and plates that normalize to the
             // same key keep only the last one read.
             foreach (LprWatch currentWatch in selectedWatchList.Watches.OfType<LprWatch>())

@@ -666,7 +666,7 @@ namespace GuiClr.ImagePanel
                 return m_bHasRecordedData
                        && !IsLive
                        && IsAllowedAppearanceSearch_()
-                       && (m_bSupportsAppearanceSearch || GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableAppearanceSearchLegacy));
+                       && (m_bSupportsAppearanceSearch || GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.ForceAppearanceSearch));
             }
         }
 
@@ -685,7 +685,7 @@ namespace GuiClr.ImagePanel
                        && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.SdkReviewRecorded, m_device)
                        && iServerInfo != null
                        && iServerInfo.Caps[ServerCap.SearchSimilarAppearances]
-                       && GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableAppearanceSearch);
+                       && GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableAppearanceSearchPrototype);
             }
         }
 
@@ -723,7 +723,7 @@ namespace GuiClr.ImagePanel
                        && Metadata != null
                        && StreamMode == StreamMode.Replay
                        && !DeviceTypesOps.LensIsFisheye(cameraInfo.LensType)
-                       && GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableAppearanceSearchFromImage)
+                       && GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableUploadedImageSearch)
                        && GuiManager.Instance.SystemCatalog.Servers.Any(server => server.IsAuthenticated
                                                                                   && server.ExternalAnalyticsCaps.HasFlag(ExternalAnalyticsCaps.AppearanceSearchFromImage)
                                                                                   && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.UseAppearanceSearch, DeviceId.ToClusterGid));

@@ -19,7 +19,7 @@ namespace GuiClr.Search
 
         private static readonly double k_maxPaddingPercent =
             GuiManager.Instance.ConfigItemManager.GetFloatConfigItem(
-                ConfigItemNames.FaceWatchList_ResultListIconViewPaddingPercentOfBoundingBox);
+                ConfigItemNames.MaxPaddingPercent);
 
         private static float k_minSquareEdgeLength = 0.0005f;
         private static float k_minRoiArea = 0.000001f;

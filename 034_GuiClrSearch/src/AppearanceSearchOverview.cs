@@ -61,7 +61,7 @@ namespace GuiClr.Search
             m_previousCommand = new DelegateCommand(PreviousPeriod_, CanGoPrevious_);
 
             // The cap is read once here and then applied as NumResultsCap to every overview query.
-            m_resultsCountCap = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.AppearanceSearchResultCap);
+            m_resultsCountCap = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.AppearanceSearchResultsCap);
             m_source = new List<AppearanceSearchOverviewItem>();
             // m_source stays the same list for the life of the object, so this default view stays
             // bound to it and only needs Refresh after the list changes.

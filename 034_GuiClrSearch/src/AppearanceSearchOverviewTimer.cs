@@ -25,9 +25,9 @@ namespace GuiClr.Search
             m_timeOutTimer = new Timer();
 
             int searchLongTimeoutMinute = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(
-                ConfigItemNames.AppearanceSearch_long_loading_timeout_in_minutes);
+                ConfigItemNames.TimebarLongLoadingTimerSeconds);
             int searchTimeoutMinute =
-                GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.AppearanceSearch_timeout_in_minutes);
+                GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.TimebarLongLoadingTimeOutMin);
 
             // A config value of zero or less falls back to a default, because a zero interval
             // would throw when the timer starts.

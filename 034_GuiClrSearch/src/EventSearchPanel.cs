@@ -102,7 +102,7 @@ namespace GuiClr.Search
 
       m_bUserHasFacePermission = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.FacialRecognitionConfig);
       m_bUserHasFaceLicense = GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.FacialAlertsPerRecorder);
-      m_bAllowLprEventSearch = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableEventSearchLpr);
+      m_bAllowLprEventSearch = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.AllowLprEventSearch);
       // Devices passed in start checked, so a search can run without the user picking cameras.
       if (devices != null)
       {

@@ -228,9 +228,9 @@ namespace GuiClr.Search
 				ListIdentities.Add( new AccessControlIdentityViewModel( identity ) );
 			}
 
-			// A count equal to IdentitySearch_MaxResults, the limit StartSearch sends with the
+			// A count equal to IdentitySearchResultsCap, the limit StartSearch sends with the
 			// query, gets its own message.
-			if ( ListIdentities.Count == GuiManager.Instance.ConfigItemManager.GetIntConfigItem( ConfigItemNames.IdentitySearch_MaxResults ) )
+			if ( ListIdentities.Count == GuiManager.Instance.ConfigItemManager.GetIntConfigItem( ConfigItemNames.IdentitySearchResultsCap ) )
 			{
 				ResultString = Localization.GetString( "IdentityDetailsRegionResultsDisplayedString" ) % ListIdentities.Count;
 			}

@@ -52,9 +52,9 @@ namespace GuiClr.Search
 		public void StartSearch()
 		{
 			SearchSessionState = SearchSessionState.Searching;
-			// The cap comes from IdentitySearch_MaxResults; Convert.ToUInt32 throws
+			// The cap comes from IdentitySearchResultsCap; Convert.ToUInt32 throws
 			// OverflowException if the configured value is negative.
-			uint identityResultsCap = Convert.ToUInt32( GuiManager.Instance.ConfigItemManager.GetIntConfigItem( Configs.ConfigItemNames.IdentitySearch_MaxResults ) );
+			uint identityResultsCap = Convert.ToUInt32( GuiManager.Instance.ConfigItemManager.GetIntConfigItem( Configs.ConfigItemNames.IdentitySearchResultsCap ) );
 			m_guiManager.AccessControlManager.QueryIdentities( m_clusterGid, m_queryString, 1, identityResultsCap, IdentitiesResultHandler_ );
 		}
 

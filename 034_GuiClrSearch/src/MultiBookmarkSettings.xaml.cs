@@ -192,7 +192,7 @@ namespace GuiClr.Search
         /// <summary>
         /// Read from config once, when the control is constructed.
         /// </summary>
-        private readonly float k_bookmarkPaddingSec = ((GuiManager)GuiManager.Instance).ConfigItemManager.GetFloatConfigItem(ConfigItemNames.BookmarkPaddingSecs);
+        private readonly float k_bookmarkPaddingSec = ((GuiManager)GuiManager.Instance).ConfigItemManager.GetIntConfigItem(ConfigItemNames.BookmarkTimePaddingSeconds);
         private App.Bookmarks.IBookmarkController m_bookmarkVC;
     }
 }

@@ -34,11 +34,11 @@ namespace GuiClr.Search
         // Time bounds for the SearchImageRequestor should only ever be defined once on instantiation of SearchImageRequestor
         private readonly int k_imageRequestTimeBounds_ms = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.ImageRequestTimeBounds_ms);
         // Size for the face thumbnail
-        private readonly uint k_imageRequestFaceWidth = (uint)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.ImageRequestFaceWidth);
-        private readonly uint k_imageRequestFaceHeight = (uint)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.ImageRequestFaceHeight);
+        private readonly uint k_imageRequestFaceWidth = (uint)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.FaceImageRequestWidth);
+        private readonly uint k_imageRequestFaceHeight = (uint)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.FaceImageRequestHeight);
         // Size for the license plate thumbnail
-        private readonly uint k_imageRequestLprWidth = (uint)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.ImageRequestLprWidth);
-        private readonly uint k_imageRequestLprHeight = (uint)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.ImageRequestLprHeight);
+        private readonly uint k_imageRequestLprWidth = (uint)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.LprImageRequestWidth);
+        private readonly uint k_imageRequestLprHeight = (uint)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.LprImageRequestHeight);
 
         /// <summary>
         /// Allows at most eight thumbnail loads at once across the whole instance.

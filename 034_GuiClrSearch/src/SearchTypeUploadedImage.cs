@@ -19,7 +19,7 @@ namespace GuiClr.Search
 		/// Supported only when the config flag is on and at least one authenticated server reports
 		/// the face similarity capability; both are read fresh on each access.
 		/// </summary>
-		public override bool IsSupported => GuiManager.Instance.ConfigItemManager.GetBoolConfigItem( ConfigItemNames.FACE_SIMILARITY_DBUILDER )
+		public override bool IsSupported => GuiManager.Instance.ConfigItemManager.GetBoolConfigItem( ConfigItemNames.EnableUploadedImageSearch )
 			&& GuiManager.Instance.SystemCatalog.Servers.Any( server => server.IsAuthenticated && server.ExternalAnalyticsCaps.HasFlag( ExternalAnalyticsCaps.AppearanceSearchFromImage ) );
 	}
 }

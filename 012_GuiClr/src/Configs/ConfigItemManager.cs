@@ -19,6 +19,12 @@ namespace GuiClr.Configs
         /// </summary>
         private static readonly Dictionary<ConfigItemNames, ConfigItem> ms_configItemDict = new Dictionary<ConfigItemNames, ConfigItem>
         {
+            // Items read under names that had no entry (issue 33 item 8, first half of the names): defaults from their use.
+            { ConfigItemNames.AriaDefaultSearchThumbnailResolution, new ConfigItem(k_cmnClientGuiPath, ConfigItemNames.AriaDefaultSearchThumbnailResolution.ToString(), 256) },
+            { ConfigItemNames.AvaOfflineDetectionEnabled, new ConfigItem(k_cmnClientGuiPath, ConfigItemNames.AvaOfflineDetectionEnabled.ToString(), false) },
+            { ConfigItemNames.ForceSearchFaceSupport, new ConfigItem(k_cmnClientGuiPath, ConfigItemNames.ForceSearchFaceSupport.ToString(), false) },
+            { ConfigItemNames.ENABLE_MAP_EVENT_LOGGING, new ConfigItem(k_guiClrPath, ConfigItemNames.ENABLE_MAP_EVENT_LOGGING.ToString(), false) },
+            { ConfigItemNames.EnableEncryptionMode, new ConfigItem(k_guiClrPath, ConfigItemNames.EnableEncryptionMode.ToString(), false) },
             { ConfigItemNames.SeamlessFailoverEnabled, new ConfigItem(k_cmnClientPath, ConfigItemNames.SeamlessFailoverEnabled.ToString(), true) },
             { ConfigItemNames.IdentitySearchPageSize, new ConfigItem(k_cmnClientAccessControlPath, ConfigItemNames.IdentitySearchPageSize.ToString(), 0) },
             { ConfigItemNames.AllowLprEventSearch, new ConfigItem(k_cmnClientGuiPath, ConfigItemNames.AllowLprEventSearch.ToString(), false) },

@@ -53,7 +53,7 @@ namespace GuiClr.MapComponent.UpdateFloorPlan
 
 			m_dialogService = dialogService ?? throw new ArgumentNullException("DialogService was not provided");
 
-			m_alwaysShowOutdatedDialog = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.AlwaysShowOutdatedDialog);
+			m_alwaysShowOutdatedDialog = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.ShowMapOutdatedDialog);
 
 			// Update is the default choice; exactly one of the two flags is expected to be set by
 			// the radio buttons.

@@ -392,11 +392,11 @@ namespace GuiClr.App.LoginMgmt
         private bool ValidateAcsBaseUri_()
         {
             m_logger.Debug($"Validating {m_baseApiUri.AbsoluteUri}");
-            // A missing or malformed CloudApiUrl setting throws here, outside the try below, and
+            // A missing or malformed DefaultACSBaseUrl setting throws here, outside the try below, and
             // so fails the constructor.
             var cloudApiBaseUri =
                 new Uri(m_guiManager.ConfigItemManager
-                                    .GetStringConfigItem(ConfigItemNames.CloudApiUrl));
+                                    .GetStringConfigItem(ConfigItemNames.DefaultACSBaseUrl));
             if (cloudApiBaseUri.Equals(m_baseApiUri))
             {
                 return true;

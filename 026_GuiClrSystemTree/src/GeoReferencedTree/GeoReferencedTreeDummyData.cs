@@ -22,9 +22,9 @@ namespace GuiClr.SystemTree.GeoReferencedTree
 
         public GeoReferencedTreeDummyData()
         {
-            m_hasGeoReferencedTreeDummyDataConfigFlag = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.GeoRefDummyDataAdded);
-            m_numberOfDummyBuildingFolders = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.GeoRefDummyDataNumOfBuildings);
-            m_numberOfDummyLevelFolders = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.GeoRefDummyDataNumOfLevels);
+            m_hasGeoReferencedTreeDummyDataConfigFlag = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.ShowGeoReferencedTreeDummyData);
+            m_numberOfDummyBuildingFolders = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.NumberOfDummyBuildingFolders);
+            m_numberOfDummyLevelFolders = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.NumberofDummyLevelFolders);
         }
 
         public void CreateDummyFolders(ClusterGid clusterGid, SiteView resultSiteView)

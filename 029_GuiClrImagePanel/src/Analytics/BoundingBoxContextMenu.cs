@@ -165,7 +165,7 @@ namespace GuiClr.ImagePanel.Analytics
         }
 
         private Boolean ShowAppearanceSearchMenu_(DeviceGid device, DetectionClass objectClass) {
-            if (GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.DebugAppearanceSearch)) {
+            if (GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.ForceAppearanceSearch)) {
                 return true;
             }
 

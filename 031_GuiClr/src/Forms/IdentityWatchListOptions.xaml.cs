@@ -43,8 +43,8 @@ namespace GuiClr.Forms
                 m_imageRequestVC.RequestImage(
                     ImageRequested_,
                     m_refDevice,
-                    (UInt32)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(Configs.ConfigItemNames.IdentityImageWidth),
-                    (UInt32)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(Configs.ConfigItemNames.IdentityImageWidth),
+                    (UInt32)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(Configs.ConfigItemNames.WatchListImageUploadMaxSizePx),
+                    (UInt32)GuiManager.Instance.ConfigItemManager.GetIntConfigItem(Configs.ConfigItemNames.WatchListImageUploadMaxSizePx),
                     timestamp,
                     new DateTime(),
                     new DateTime(),

@@ -150,7 +150,7 @@ namespace GuiClr.Search.SearchTemplates
 
     public bool ShowConfidenceValue
     {
-      get { return App.GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.DEVELOPER_SHOW_CONFIDENCE_VALUE_IN_SEARCH_RESULTS); }
+      get { return App.GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.ShowConfidenceValue); }
     }
 
     public bool IsExportAllowed { get; }

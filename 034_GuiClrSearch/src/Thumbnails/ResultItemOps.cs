@@ -12,7 +12,7 @@ namespace GuiClr.Search.Thumbnails
         /// picked up.
         /// </summary>
         private static readonly int k_exportTimePaddingSeconds =
-            GuiManager.Instance.ConfigItemManager.GetIntConfigItem(Configs.ConfigItemNames.ExportClipSecondsFaceVideo);
+            GuiManager.Instance.ConfigItemManager.GetIntConfigItem(Configs.ConfigItemNames.ExportTimePaddingSeconds);
 
         /// <summary>
         /// Lazily yields one clip per result on the result's device. The start is moved by

@@ -31,7 +31,7 @@ namespace GuiClr.ViewWindow.Export.Factories
                 new PDFFormat(exportReference, null, null, new RegistryHelper(string.Empty)),
                 new PrintFormat(exportReference, null, null, new RegistryHelper(string.Empty))
             };
-            // Extra formats are appended only when the Debug config item is set.
+            // Extra formats are appended only when the EnableExportDebugOptions config item is set.
             if (m_debugEnabled)
             {
                 formats.Add(new H264AnnexBFormat(exportReference, null, null, null));
@@ -49,7 +49,7 @@ namespace GuiClr.ViewWindow.Export.Factories
         /// Both flags are read once when the factory is constructed; later config changes do not
         /// affect an existing instance.
         /// </summary>
-        private readonly bool m_debugEnabled = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.Debug);
-        private readonly bool m_legacyAviEnabled = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.ExportLegacyAvi);
+        private readonly bool m_debugEnabled = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableExportDebugOptions);
+        private readonly bool m_legacyAviEnabled = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.EnableLegacyAviExport);
     }
 }

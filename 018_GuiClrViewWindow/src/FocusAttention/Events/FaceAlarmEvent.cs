@@ -22,7 +22,7 @@ namespace GuiClr.ViewWindow.FocusAttention.Events
 			ObjectId = objectId;
 			// The duration uses the same configured snapshot seconds as SnapshotEvent, so face
 			// alarms and snapshots span the same length on the timeline.
-			Duration = TimeSpan.FromSeconds(GuiManager.Instance.ConfigItemManager.GetIntConfigItem(Configs.ConfigItemNames.FocusAttentionTimelineSnapshotDurationSeconds));
+			Duration = TimeSpan.FromSeconds(GuiManager.Instance.ConfigItemManager.GetIntConfigItem(Configs.ConfigItemNames.FaceMatchEventDurationSeconds));
 		}
 
 		/// <summary>

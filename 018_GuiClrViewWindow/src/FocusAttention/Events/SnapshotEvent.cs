@@ -15,7 +15,7 @@ namespace GuiClr.ViewWindow.FocusAttention.Events
 		{
 			Roi = roi;
 			// The duration is read from configuration when the event is built, clones included.
-			Duration = TimeSpan.FromSeconds(GuiManager.Instance.ConfigItemManager.GetIntConfigItem(Configs.ConfigItemNames.FocusAttentionTimelineSnapshotDurationSeconds));
+			Duration = TimeSpan.FromSeconds(GuiManager.Instance.ConfigItemManager.GetIntConfigItem(Configs.ConfigItemNames.FaceMatchEventDurationSeconds));
 		}
 		public virtual bool CanExpire { get; set; }
 		public IRoiGeometry Roi { get; }

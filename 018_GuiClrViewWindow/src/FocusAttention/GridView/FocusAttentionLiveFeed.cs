@@ -23,7 +23,7 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView
         /// The cap is read from configuration once when the feed is created; later config changes
         /// do not affect an existing feed.
         /// </summary>
-        private readonly int k_livefeedCap = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.GridViewMaxCards);
+        private readonly int k_livefeedCap = GuiManager.Instance.ConfigItemManager.GetIntConfigItem(ConfigItemNames.MaximumFoaLiveFeed);
         private bool m_isActive = true;
 
 

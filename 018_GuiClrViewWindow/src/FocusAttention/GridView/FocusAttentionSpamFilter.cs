@@ -18,10 +18,10 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView {
         readonly bool m_shouldSpamFilter;
 
         public FocusAttentionSpamFilter() {
-            Threshold = GuiManager.Instance.ConfigItemManager.GetFloatConfigItem(ConfigItemNames.FocusAttentionSpamFilterThreshold);
-            Rate = GuiManager.Instance.ConfigItemManager.GetFloatConfigItem(ConfigItemNames.FocusAttentionSpamFilterRate);
+            Threshold = GuiManager.Instance.ConfigItemManager.GetFloatConfigItem(ConfigItemNames.FoASpamThreshold);
+            Rate = GuiManager.Instance.ConfigItemManager.GetFloatConfigItem(ConfigItemNames.FoASpamRate);
             ms_logger = new Logger("GuiClr.ViewWindow.FocusAttention.GridView");
-            m_shouldSpamFilter = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.FocusAttentionSpamFilterEnabled);
+            m_shouldSpamFilter = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(ConfigItemNames.ShouldBlockSpamFoA);
         }
 
         public float Threshold { get; set; }
