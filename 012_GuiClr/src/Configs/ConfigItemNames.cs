@@ -3,8 +3,9 @@ namespace GuiClr.Configs
   /// <summary>
   /// The names of the configuration items. ConfigItemManager keys its table on these values and
   /// stores each item under the member's own name, so names stay as written. The first group has
-  /// an entry (section and default) in that table; the names after it have none, and their readers
-  /// get the type's default.
+  /// an entry (section and default) in that table. Of the names after it, those read nowhere else
+  /// have entries of their own (the table's first and last blocks); the others name an item of the
+  /// first group under another name, and their readers read that item.
   /// </summary>
   public enum ConfigItemNames
   {
