@@ -52,6 +52,19 @@ namespace GuiClr.ImagePanel
             }
         }
 
+        /// <summary>
+        /// The overlay itself once it is loaded, as MotionRegionsOverlay.Overlay: the setup views
+        /// bind it one way to their page's Overlay, which the page's region commands act on.
+        /// </summary>
+        public AnalyticsConfigurationOverlay Overlay
+        {
+            get { return (AnalyticsConfigurationOverlay)GetValue(OverlayProperty); }
+            set { SetValue(OverlayProperty, value); }
+        }
+
+        public static readonly DependencyProperty OverlayProperty = DependencyProperty.Register("Overlay",
+            typeof(AnalyticsConfigurationOverlay), typeof(AnalyticsConfigurationOverlay), new UIPropertyMetadata(null));
+
         /// <summary>The region of interest being edited, or null when none is shown.</summary>
         public AnalyticROI ROI
         {
@@ -256,6 +269,7 @@ namespace GuiClr.ImagePanel
             {
                 m_parent.MetadataChanged += OnMetadataChanged_;
             }
+            Overlay = this;
         }
 
         private void OnUnloaded_(object sender, RoutedEventArgs e)
