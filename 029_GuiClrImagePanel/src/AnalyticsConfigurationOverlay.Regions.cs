@@ -65,6 +65,43 @@ namespace GuiClr.ImagePanel
         public static readonly DependencyProperty OverlayProperty = DependencyProperty.Register("Overlay",
             typeof(AnalyticsConfigurationOverlay), typeof(AnalyticsConfigurationOverlay), new UIPropertyMetadata(null));
 
+        /// <summary>
+        /// The page's region (its OverlayRegion, bound both ways): a region or beam set here is
+        /// shown for editing, and the one the overlay shows after a reload goes back to the page.
+        /// </summary>
+        public AnalyticRegion Region
+        {
+            get { return (AnalyticRegion)GetValue(RegionProperty); }
+            set { SetValue(RegionProperty, value); }
+        }
+
+        public static readonly DependencyProperty RegionProperty = DependencyProperty.Register("Region",
+            typeof(AnalyticRegion), typeof(AnalyticsConfigurationOverlay),
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnRegionChanged_));
+
+        private static void OnRegionChanged_(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var overlay = (AnalyticsConfigurationOverlay)d;
+            if (e.NewValue is AnalyticROI roi)
+            {
+                if (overlay.ROI != roi)
+                {
+                    overlay.ReloadRoi(roi);
+                }
+            }
+            else if (e.NewValue is AnalyticBeam beam)
+            {
+                if (overlay.Beam != beam)
+                {
+                    overlay.ReloadBeam(beam);
+                }
+            }
+            else
+            {
+                overlay.ViewingMode = AnalyticRegionType.None;
+            }
+        }
+
         /// <summary>The region of interest being edited, or null when none is shown.</summary>
         public AnalyticROI ROI
         {
@@ -153,6 +190,7 @@ namespace GuiClr.ImagePanel
                 IsThumbnailImage = false
             };
             m_visualRoi.Render();
+            SetCurrentValue(RegionProperty, m_visualRoi.ROI);
         }
 
         /// <summary>
@@ -163,6 +201,7 @@ namespace GuiClr.ImagePanel
             CloseBeam_();
             ViewingMode = AnalyticRegionType.Beam;
             m_visualBeam = new VisualAnalyticBeam(beam ?? DefaultBeam, m_sensorResolution, this, Visibility.Visible, false);
+            SetCurrentValue(RegionProperty, m_visualBeam.AnalyticRegion);
         }
 
         /// <summary>
