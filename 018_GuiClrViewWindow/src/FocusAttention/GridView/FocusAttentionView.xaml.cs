@@ -192,6 +192,8 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView
         // Passing true makes the storyboard controllable, which Stop(this) needs when it is called
         // later.
         m_fadeInStoryboard.Begin(this, true);
+        // A card highlights its device and shows its buttons while the mouse is over its row.
+        (grid.DataContext as FocusAttentionCard)?.MouseEnterCommand.Execute(null);
       }
     }
 
@@ -204,6 +206,7 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView
         if (EventPopUpControl.DataContext is IActiveChild activeChild) {
           activeChild.SetInactive();
         }
+        ((sender as Grid).DataContext as FocusAttentionCard)?.MouseLeaveCommand.Execute(null);
       }
     }
 
