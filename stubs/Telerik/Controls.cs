@@ -49,6 +49,23 @@ namespace Telerik.Windows.Controls
         }
 
         public event SelectionChangedEventHandler PreviewSelectionChanged;
+
+        /// <summary>The selected item, bindable both ways as Telerik's is (TreeView's own is read-only); it follows the selection.</summary>
+        public static new readonly DependencyProperty SelectedItemProperty =
+            DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(RadTreeView),
+                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
+        public new object SelectedItem
+        {
+            get => GetValue(SelectedItemProperty);
+            set => SetValue(SelectedItemProperty, value);
+        }
+
+        protected override void OnSelectedItemChanged(RoutedPropertyChangedEventArgs<object> e)
+        {
+            base.OnSelectedItemChanged(e);
+            SelectedItem = e.NewValue;
+        }
     }
 
     /// <summary>A button whose DropDownContent is open while IsOpen; a click toggles it (no popup is drawn here).</summary>
