@@ -886,6 +886,13 @@ namespace GuiClr.ViewWindow
                 button.SetBinding(UIElement.VisibilityProperty, new System.Windows.Data.Binding(nameof(Command.Available)) { Converter = visibility });
                 toolbar.Children.Add(button);
             }
+            // The tab's zoom modes (TabPanel.ZoomModeActions): pointer, pan, zoom in/out and PTZ, the current one selected.
+            foreach (var command in new Command[] { ZoomModeActions.ZoomModeNoneCommand, ZoomModeActions.ZoomModePanCommand, ZoomModeActions.ZoomModeZoomInCommand, ZoomModeActions.ZoomModeZoomOutCommand, ZoomModeActions.ZoomModePtzCommand })
+            {
+                var zoomButton = new GuiClr.Controls.ToolbarCommandButton { Command = command, DataContext = command };
+                zoomButton.SetBinding(UIElement.VisibilityProperty, new System.Windows.Data.Binding(nameof(Command.Available)) { Converter = visibility });
+                toolbar.Children.Add(zoomButton);
+            }
             // The searches of this view's cameras and time (SearchOptionsMenu), dropped under the button.
             var searchButton = new Button { Content = EagleClr.Localization.GetString("NewTaskPanelSearchGroup").ToString() };
             searchButton.Click += (sender, e) => new SearchOptionsMenu { PlacementTarget = searchButton, IsOpen = true };

@@ -8,7 +8,7 @@ namespace GuiClr.ImagePanel
     public partial class VideoIntercomOverlayView : UserControl
     {
         /// <summary>
-        /// Content is an empty grid, defined in the XAML.
+        /// Content is the call's buttons, defined in the XAML.
         /// </summary>
         public VideoIntercomOverlayView()
         {
