@@ -119,6 +119,7 @@ namespace GuiClr.Setup.UserMgmt
             m_userMgr = new UserManager(m_clusterId, false);
             UsersSettings = new UsersSettings(m_clusterId, m_userMgr);
             GroupsSettings = new GroupsSettings(m_clusterId, m_userMgr);
+            LdapSettings = new LdapSettings(m_clusterId, m_userMgr, null, RestartLdap_);
             AccessControlSyncInfo = new AccessControlSync();
 
             m_setupDirectoryView = new DirectoryView(m_clusterId);
@@ -135,6 +136,7 @@ namespace GuiClr.Setup.UserMgmt
             }
             m_usersSettings?.Dispose();
             m_groupsSettings?.Dispose();
+            m_ldapSettings?.Dispose();
             base.Dispose();
         }
 
