@@ -13,5 +13,15 @@ namespace GuiClr.Setup
     {
       InitializeComponent();
     }
+
+    /// <summary>
+    /// The row picked in the tree becomes the panel's selected object.
+    /// </summary>
+    private void OnSelectedItemChanged_( object sender, System.Windows.RoutedPropertyChangedEventArgs<object> e )
+    {
+      var panel = DataContext as ClusterMgmtSetupPanel;
+      if ( panel != null )
+        panel.SelectedObject = e.NewValue as IClusterMgmtProxy;
+    }
   }
 }
