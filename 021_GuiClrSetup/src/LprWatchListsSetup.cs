@@ -64,6 +64,39 @@ namespace GuiClr.Setup
 
         /// ------------------------------------------------------------------------------------
 
+        /// <summary>
+        /// The cluster's view of its shared watch lists, which the page reads (OnValueChanged_,
+        /// OnValueDeleted_) and writes (add, edit, remove).
+        /// </summary>
+        protected override void OnSelectObject_()
+        {
+            base.OnSelectObject_();
+
+            var clusterId = SelectedObject as ClusterGid;
+            if (clusterId == null)
+            {
+                return;
+            }
+
+            m_view = new DirectoryView(clusterId);
+            m_view.ValueChanged += OnValueChanged_;
+            m_view.ValueDeleted += OnValueDeleted_;
+            m_view.Open(new[] { k_watchListsPath + "/*" }, OnViewOpened_);
+        }
+
+        public override void Dispose()
+        {
+            if (m_view != null)
+            {
+                m_view.ValueChanged -= OnValueChanged_;
+                m_view.ValueDeleted -= OnValueDeleted_;
+                m_view.Dispose();
+            }
+            base.Dispose();
+        }
+
+        /// ------------------------------------------------------------------------------------
+
         private void OnViewOpened_(object o, Error error)
         {
             // A view that fails to open leaves the page with no data to show, so the user is told
