@@ -168,12 +168,11 @@ namespace GuiClr.App
             m_lastUserName = (string)alarm["LastUserName"];
             Guid lastUser = (Guid)alarm["LastUserId"];
             m_lastUserId = lastUser == Guid.Empty ? null : new UserGid(new Uuid(lastUser), clusterGid);
-            Guid clusterId = (Guid)site["cluster"]["id"];
             foreach (Guid cameraId in alarm["Cameras"].Select(c => (Guid)c))
             {
                 JToken camera = site["cameras"].FirstOrDefault(c => (Guid)c["id"] == cameraId);
                 if (camera != null)
-                    m_associatedCameras.Add(new DeviceGid(new Uuid(cameraId), (string)camera["name"], new Uuid((Guid)camera["server"]), new Uuid((Guid)camera["server"]), new Uuid(clusterId)));
+                    m_associatedCameras.Add(ClusterManager.SiteDeviceGid_(site, camera, cameraId));
             }
             m_associatedClients.AddRange(alarm["Clients"].Select(c => new Uuid((Guid)c)));
             m_activationTimes.AddRange(alarm["Activated"].Select(t => (DateTime)t));

@@ -15,8 +15,7 @@ namespace GuiClr.App
         {
             foreach (ServerInfo server in servers)
             {
-                JToken entry = site["servers"]?.FirstOrDefault(s => (Guid)s["id"] == Guid.Parse(server.Id.GidAsString));
-                server.SetBackupEnabled_((bool?)entry?["backupEnabled"] ?? false);
+                server.SetBackupEnabled_((bool?)SiteServer_(site, server)?["backupEnabled"] ?? false);
             }
         }
     }

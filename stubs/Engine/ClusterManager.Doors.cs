@@ -25,8 +25,7 @@ namespace GuiClr.App
         {
             foreach (ServerInfo server in servers)
             {
-                JToken entry = site["servers"]?.FirstOrDefault(s => (Guid)s["id"] == Guid.Parse(server.Id.GidAsString));
-                server.SetAccessControlCaps_((entry?["accessControlCaps"] ?? new JArray()).Aggregate((AccessControlCaps)0, (caps, cap) => caps | (AccessControlCaps)Enum.Parse(typeof(AccessControlCaps), (string)cap)));
+                server.SetAccessControlCaps_((SiteServer_(site, server)?["accessControlCaps"] ?? new JArray()).Aggregate((AccessControlCaps)0, (caps, cap) => caps | (AccessControlCaps)Enum.Parse(typeof(AccessControlCaps), (string)cap)));
             }
 
             var roots = new Dictionary<Guid, IAccessControlRootStatus>();

@@ -22,10 +22,8 @@ namespace GuiClr.App
             foreach (JToken camera in site["cameras"].Where(c => c["ptz"] != null))
             {
                 DeviceGid cameraGid = CameraGid_(site, (Guid)camera["id"]);
-                var ptzGid = new DeviceGid(new Uuid((Guid)camera["ptz"]["id"]), (string)camera["name"], new Uuid((Guid)camera["server"]), new Uuid((Guid)camera["server"]), new Uuid((Guid)site["cluster"]["id"]))
-                {
-                    ToRootDeviceGid = cameraGid
-                };
+                DeviceGid ptzGid = SiteDeviceGid_(site, camera, (Guid)camera["ptz"]["id"]);
+                ptzGid.ToRootDeviceGid = cameraGid;
                 entities.Add(new EntityInfoPtz(ptzGid, (string)camera["name"], cameraGid, camera["ptz"]));
             }
             if (bIsLoggedIn)

@@ -163,8 +163,7 @@ namespace GuiClr.App
         /// </summary>
         private static DeviceGid CameraGid_(JObject site, Guid cameraId)
         {
-            JToken camera = site["cameras"].First(c => (Guid)c["id"] == cameraId);
-            return new DeviceGid(new Uuid(cameraId), (string)camera["name"], new Uuid((Guid)camera["server"]), new Uuid((Guid)camera["server"]), new Uuid((Guid)site["cluster"]["id"]));
+            return SiteDeviceGid_(site, site["cameras"].First(c => (Guid)c["id"] == cameraId), cameraId);
         }
 
         private Dictionary<SavedViewGid, SavedView> ClusterViews_(ClusterGid clusterGid)

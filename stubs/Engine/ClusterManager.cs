@@ -87,7 +87,7 @@ namespace GuiClr.App
                 ServerInfo server = servers.FirstOrDefault(s => s.Id.Equals((Gid)ServerGid_(camera["server"], clusterGid)));
                 if (server == null)
                     continue;
-                DeviceGid deviceGid = new DeviceGid(new Uuid((Guid)camera["id"]), (string)camera["name"], new Uuid((Guid)camera["server"]), new Uuid((Guid)camera["server"]), new Uuid((Guid)site["cluster"]["id"]));
+                DeviceGid deviceGid = SiteDeviceGid_(site, camera, (Guid)camera["id"]);
                 roots.Add(new RootInfo(deviceGid, (string)camera["name"], RootType.Camera));
                 view.Children.Add(new SiteObject(deviceGid, (string)camera["name"]));
             }
@@ -116,6 +116,23 @@ namespace GuiClr.App
         private static ServerGid ServerGid_(JToken server, ClusterGid clusterGid)
         {
             return new ServerGid(new Uuid((Guid)(server is JObject ? server["id"] : server)), clusterGid);
+        }
+
+        /// <summary>
+        /// The site file's entry of a server, or null.
+        /// </summary>
+        private static JToken SiteServer_(JObject site, ServerInfo server)
+        {
+            return site["servers"]?.FirstOrDefault(s => (Guid)s["id"] == Guid.Parse(server.Id.GidAsString));
+        }
+
+        /// <summary>
+        /// A device of a site-file camera (the camera itself, or its PTZ part by the part's id)
+        /// under the camera's server and the site's cluster, as a login brings it into the catalog.
+        /// </summary>
+        internal static DeviceGid SiteDeviceGid_(JObject site, JToken camera, Guid deviceId)
+        {
+            return new DeviceGid(new Uuid(deviceId), (string)camera["name"], new Uuid((Guid)camera["server"]), new Uuid((Guid)camera["server"]), new Uuid((Guid)site["cluster"]["id"]));
         }
 
         /// <summary>
