@@ -169,7 +169,8 @@ public GuiClr.App.SavedViewGid Save( GuiClr.App.ClusterGid clusterId )
 
     // SaveAs returns the new id; the name and logical id above were set under DefaultGid before it
     // existed.
-    m_savedViewGid = m_model.SaveAs( clusterId, GuiClr.App.GuiManager.Instance.SavedViewCreator );
+    m_savedViewCreator = GuiClr.App.GuiManager.Instance.SavedViewCreator;
+    m_savedViewGid = m_model.SaveAs( clusterId, m_savedViewCreator );
     GuiClr.App.GuiManager.Instance.SystemCatalog.SavedViewChanged [ m_savedViewGid ] += OnSavedViewInfoChanged_;
     return m_savedViewGid;
 }
@@ -194,7 +195,8 @@ public bool SaveAs()
 
    // settings.SelectedCluster is set only when the cluster list is not empty; with no eligible
    // cluster it stays at whatever SavedViewPanelSettings defaults to.
-   m_savedViewGid = m_model.SaveAs( settings.SelectedCluster.Id, GuiClr.App.GuiManager.Instance.SavedViewCreator );
+   m_savedViewCreator = GuiClr.App.GuiManager.Instance.SavedViewCreator;
+   m_savedViewGid = m_model.SaveAs( settings.SelectedCluster.Id, m_savedViewCreator );
    GuiClr.App.GuiManager.Instance.SystemCatalog.SavedViewChanged [ m_savedViewGid ] += OnSavedViewInfoChanged_;
 
    // The site tree entry needs an authenticated, connected server in the chosen cluster. Without
