@@ -12,11 +12,12 @@ namespace GuiClr.App
     {
         /// <summary>
         /// The settings kept in the archive file (one "name=value" line each); Save writes them
-        /// back. A missing or unreadable file gives the defaults.
+        /// back. A missing or unreadable file gives the defaults. A bare file name is kept in the
+        /// user's data folder, as the program's other kept files are.
         /// </summary>
         public ClientSettingsManager( string clientSettingsArchiveName )
         {
-            m_clientSettingsArchiveName = clientSettingsArchiveName;
+            m_clientSettingsArchiveName = string.IsNullOrEmpty( clientSettingsArchiveName ) ? clientSettingsArchiveName : System.IO.Path.Combine( FileSystem.UserAppPath, clientSettingsArchiveName );
             m_networkConnectionTypes = new Dictionary<ClusterGid, NetworkConnectionType>();
             m_networkConnectionTypeDelegateMap = new NetworkConnectionTypeDelegateMap();
             m_clientSettingsNativeImpl = new ClientSettingsNativeHandle();
@@ -160,7 +161,31 @@ namespace GuiClr.App
         }
 
         public virtual ClusterGid AutoLoginCluster { get { string id = Get_( nameof( AutoLoginCluster ), "" ); return id == "" ? null : new ClusterGid( Uuid.FromUuidString( id ) ); } set { Set_( nameof( AutoLoginCluster ), value?.GidAsString ?? "" ); AutoLoginChanged(); } }
-        public virtual List<AdditionalSiteLogin_t> AdditionalSites { get { return m_additionalSites; } set { m_additionalSites = value ?? new List<AdditionalSiteLogin_t>(); AdditionalSitesChanged(); } }
+        /// <summary>
+        /// Kept in the archive as AutoLoginCluster is: "gid,user,password" a site, ';' between sites;
+        /// the user in base64, the password protected as the auto-login one.
+        /// </summary>
+        public virtual List<AdditionalSiteLogin_t> AdditionalSites
+        {
+            get
+            {
+                var sites = new List<AdditionalSiteLogin_t>();
+                foreach( string site in Get_( nameof( AdditionalSites ), "" ).Split( new[] { ';' }, StringSplitOptions.RemoveEmptyEntries ) )
+                {
+                    string[] values = site.Split( ',' );
+                    sites.Add( new AdditionalSiteLogin_t( new ClusterGid( Uuid.FromUuidString( values[ 0 ] ) ), System.Text.Encoding.UTF8.GetString( Convert.FromBase64String( values[ 1 ] ) ), Unprotect_( values[ 2 ] ) ) );
+                }
+                return sites;
+            }
+            set
+            {
+                var sites = new List<string>();
+                foreach( AdditionalSiteLogin_t site in value ?? new List<AdditionalSiteLogin_t>() )
+                    sites.Add( site.Gid.GidAsString + "," + Convert.ToBase64String( System.Text.Encoding.UTF8.GetBytes( site.Username ?? "" ) ) + "," + Protect_( site.Password ) );
+                Set_( nameof( AdditionalSites ), string.Join( ";", sites ) );
+                AdditionalSitesChanged();
+            }
+        }
         /// <summary>
         /// Kept as four values; until the setup page saves them they read as the image panel's factory values.
         /// </summary>
@@ -171,7 +196,6 @@ namespace GuiClr.App
             set { Set_( "DisplayGamma", value.Gamma ); Set_( "DisplayWhiteLevel", value.WhiteLevel ); Set_( "DisplayBlackLevel", value.BlackLevel ); Set_( "DisplayAutoContrast", value.EnableAutoContrast ); }
         }
 
-        private List<AdditionalSiteLogin_t> m_additionalSites = new List<AdditionalSiteLogin_t>();
         public virtual event VoidHandler AutoLoginChanged = delegate { };
 
         public event VoidHandler AdditionalSitesChanged = delegate { };
