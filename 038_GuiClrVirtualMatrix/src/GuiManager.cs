@@ -911,9 +911,9 @@ namespace GuiClr.VirtualMatrix
                     // count - 1 extra windows beside the existing first one.
                     for (int i = 0; i < m_virtualMatrixSavedInfoList.Count(); ++i)
                     {
+                        ((VirtualMatrixViewWindow)ViewWindows.ElementAt(i)).Init();
                         ViewWindows.ElementAt(i).FocusedViewPanel.SetToView(m_virtualMatrixSavedInfoList[i].Id);
                         ((ITabPanel)ViewWindows.ElementAt(i).FocusedViewPanel).Text = m_virtualMatrixSavedInfoList[i].Name;
-                        ((VirtualMatrixViewWindow)ViewWindows.ElementAt(i)).Init();
                         m_WindowsSaveViewGidsDictionary[m_virtualMatrixSavedInfoList[i].Id] = ViewWindows.ElementAt(i);
                     }
                 }
