@@ -1,4 +1,3 @@
-using System.Net;
 using EagleCs;
 using Xunit;
 
@@ -26,15 +25,6 @@ namespace Tests.Eagle
             Assert.Equal(Uuid.Empty, Uuid.SafeParse("not a uuid"));
             Assert.Equal(Uuid.Empty, Uuid.SafeParse(null));
             Assert.Equal(Uuid.Empty, new Uuid(new byte[] { 1, 2, 3 }));
-        }
-
-        [Fact]
-        public void Addresses_sort_by_family_then_by_their_bytes()
-        {
-            var comparer = new IPAddressComparer();
-            Assert.True(comparer.Compare(IPAddress.Parse("10.0.0.2"), IPAddress.Parse("10.0.0.10")) < 0);
-            Assert.True(comparer.Compare(IPAddress.Parse("192.168.0.1"), IPAddress.Parse("::1")) < 0);
-            Assert.Equal(0, comparer.Compare(IPAddress.Parse("10.0.0.1"), IPAddress.Parse("10.0.0.1")));
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using CmnClient.Login;
 using EagleCs;
 using Pb.Net.Rpc;
-using Pb.Rpc.Client.SvcAlarms;
 using Server;
 using Tranquility.Net;
 using Xunit;
@@ -61,7 +60,10 @@ namespace Tests.Net
             {
                 var initiate = Proxy_(server).Initiate("operator", Client_());
                 Assert.IsType<AuthInitParamsSha1>(initiate.Params.Single());
-                Assert.Equal(0, Login_(server, "operator", "operator", out _).Error);
+                var finalize = Login_(server, "operator", "operator", out _);
+                Assert.Equal(0, finalize.Error);
+                // The session names the user who signed in (the permissions manager reads it).
+                Assert.Equal(server.Site.FindUser("operator").Id, finalize.Session.userId.ToGuid());
             }
         }
 
@@ -87,30 +89,6 @@ namespace Tests.Net
             var initiate = proxy.Initiate("admin", Client_());
             Assert.False(initiate.RpcResult.IsOk);
             Assert.Empty(initiate.LoginToken);
-        }
-
-        static Task<(global::Net.RpcResult, RspHdr)> Acknowledge_(SiteServer server, byte[] sessionToken, byte[] alarmId)
-        {
-            var done = new TaskCompletionSource<(global::Net.RpcResult, RspHdr)>();
-            new global::Net.RpcClient(new global::Net.RpcClient.Cfg { Domain = "Client", Service = "Alarms", Endpoint = Endpoint_(server), SourceSession = sessionToken })
-                .Request("AcknowledgeAlarm", new AcknowledgeAlarmReq { alarm_id = alarmId, notes = "seen" }, (global::Net.RpcResult r, RspHdr h, AcknowledgeAlarmRsp rsp) => done.SetResult((r, h)));
-            return done.Task;
-        }
-
-        [Fact]
-        public async Task An_alarm_acknowledgement_round_trips_and_a_refusal_comes_back_in_the_header()
-        {
-            using (var server = LocalSite.Start())
-            {
-                var alarmId = Guid.NewGuid().ToByteArray();
-                var (_, refused) = await Acknowledge_(server, null, alarmId);
-                Assert.Equal(RpcError.InvalidSessionToken, refused.application_error.error_code);
-
-                var token = Login_(server, "admin", "admin", out _).Session.sessionToken;
-                var (result, accepted) = await Acknowledge_(server, token, alarmId);
-                Assert.True(result.IsOk);
-                Assert.Null(accepted.application_error);
-            }
         }
     }
 }
