@@ -913,6 +913,9 @@ namespace GuiClr.VirtualMatrix
                     {
                         ((VirtualMatrixViewWindow)ViewWindows.ElementAt(i)).Init();
                         ViewWindows.ElementAt(i).FocusedViewPanel.SetToView(m_virtualMatrixSavedInfoList[i].Id);
+                        // A window the layout file matched had its panel's id from LoadData, before Init
+                        // subscribed, and SetToView raises no change for the same id: show it.
+                        ((VirtualMatrixViewWindow)ViewWindows.ElementAt(i)).OnPanelLogicalIdChanged(ViewWindows.ElementAt(i).FocusedViewPanel.LogicalId);
                         ((ITabPanel)ViewWindows.ElementAt(i).FocusedViewPanel).Text = m_virtualMatrixSavedInfoList[i].Name;
                         m_WindowsSaveViewGidsDictionary[m_virtualMatrixSavedInfoList[i].Id] = ViewWindows.ElementAt(i);
                     }
