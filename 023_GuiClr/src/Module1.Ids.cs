@@ -90,10 +90,11 @@ internal unsafe partial class Module1
     internal static bool bnbh(void* id) => NativeMethods.CmnSys_Id_IsEmpty(id);
 
     /// <summary>
-    /// Whether a device id names a root device: an id here is one whole uuid with no sub-device
-    /// part, so every non-empty device id does.
+    /// Whether a device id names a root device (the camera or encoder itself): a root's id has no
+    /// entity part, its low half is empty, as an access-control root's is (AccessControlGid.IsRoot);
+    /// a part of a device (its camera, PTZ, microphone...) has one.
     /// </summary>
-    internal static bool bnem(void* id) => !NativeMethods.CmnSys_Id_IsEmpty(id);
+    internal static bool bnem(void* id) => ((CmnSys.GidHalf*)id)[1].IsEmpty();
 
     /// <summary>
     /// The device id in its text form, as a native string (the caller converts and frees it).

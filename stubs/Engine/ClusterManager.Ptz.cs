@@ -23,7 +23,6 @@ namespace GuiClr.App
             {
                 DeviceGid cameraGid = CameraGid_(site, (Guid)camera["id"]);
                 DeviceGid ptzGid = SiteDeviceGid_(site, camera, (Guid)camera["ptz"]["id"]);
-                ptzGid.ToRootDeviceGid = cameraGid;
                 entities.Add(new EntityInfoPtz(ptzGid, (string)camera["name"], cameraGid, camera["ptz"]));
             }
             if (bIsLoggedIn)

@@ -6,7 +6,10 @@
 // server stand-in serves (stubs/Server/site.json; the appSettings item GuiClr/Engine/SiteFile names
 // another, relative to the program): a server added by address brings in its cluster and servers,
 // available and unauthenticated; a login to the cluster brings in its cameras and its site view, and a logout
-// takes them out again.
+// takes them out again. A camera is a root device by its "root" id (no entity part) with its
+// "manufacturer" and "setup" caps; its camera part has its "id" ("recorded": it has recorded video),
+// and its "microphone", "speaker" and "digitalOutputs" ({ "id", "name" }) are parts of it too, each
+// output linked to the camera part. A server has its "version"; the cluster its "alarmCfgServer".
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -40,10 +43,10 @@ namespace GuiClr.App
             }
 
             ClusterGid clusterGid = new ClusterGid(new Uuid((Guid)site["cluster"]["id"]));
-            var servers = new List<ServerInfo> { new ServerInfo(ServerGid_(typed, clusterGid), (string)typed["name"], new AppEndpoint("http://" + endPoint.Host + ":" + endPoint.Port)).WithCaps_(typed) };
+            var servers = new List<ServerInfo> { new ServerInfo(ServerGid_(typed, clusterGid), (string)typed["name"], new AppEndpoint("http://" + endPoint.Host + ":" + endPoint.Port)).WithCaps_(typed).WithVersion_(typed) };
             if (bDiscoverServerPeers)
             {
-                servers.AddRange(site["servers"].Where(s => s != typed).Select(s => new ServerInfo(ServerGid_(s, clusterGid), (string)s["name"], new AppEndpoint("http://" + s["address"] + ":" + s["port"])).WithCaps_(s)));
+                servers.AddRange(site["servers"].Where(s => s != typed).Select(s => new ServerInfo(ServerGid_(s, clusterGid), (string)s["name"], new AppEndpoint("http://" + s["address"] + ":" + s["port"])).WithCaps_(s).WithVersion_(s)));
             }
 
             lock (m_sites)
@@ -56,7 +59,7 @@ namespace GuiClr.App
                     m_loginManager.ClusterLoginStateChanged += OnClusterLoginStateChanged_;
                 }
             }
-            Catalog_.ReportSite_(new ClusterInfo(clusterGid, (string)site["cluster"]["name"], false), servers, null, null);
+            Catalog_.ReportSite_(new ClusterInfo(clusterGid, site["cluster"], false), servers, null, null);
             KeepLocalPeer_(endPoint, bDiscoverServerPeers);
             resultHandler?.Invoke(Error.Success);
         }
@@ -79,34 +82,46 @@ namespace GuiClr.App
             string clusterName = (string)site["cluster"]["name"];
             ReportSavedViews_(clusterGid, site, bIsLoggedIn);
             ReportPtzEntities_(site, bIsLoggedIn);
-            servers = servers.Select(s => new ServerInfo(s.Id, s.Name, s.SecureEndpoints.First(), bIsLoggedIn).WithCaps_(s)).ToList();
+            servers = servers.Select(s => new ServerInfo(s.Id, s.Name, s.SecureEndpoints.First(), bIsLoggedIn).WithCaps_(s).WithVersion_(SiteServer_(site, s))).ToList();
             var roots = new List<IRootInfo>();
+            var entities = new List<IEntityInfo>();
+            var links = new List<Link>();
             var view = new SiteView(SiteViewGid.CreatePrimary(clusterGid), clusterName);
             foreach (JToken camera in site["cameras"])
             {
                 ServerInfo server = servers.FirstOrDefault(s => s.Id.Equals((Gid)ServerGid_(camera["server"], clusterGid)));
                 if (server == null)
                     continue;
-                DeviceGid deviceGid = SiteDeviceGid_(site, camera, (Guid)camera["id"]);
-                roots.Add(new RootInfo(deviceGid, (string)camera["name"], RootType.Camera));
+                DeviceGid deviceGid = SiteDeviceGid_(site, camera, (Guid)camera["root"]);
+                roots.Add(new RootInfo(deviceGid, (string)camera["name"], RootType.Camera, camera));
                 view.Children.Add(new SiteObject(deviceGid, (string)camera["name"]));
+                DeviceGid cameraPart = SiteDeviceGid_(site, camera, (Guid)camera["id"]);
+                entities.Add(new EntityInfoCamera(cameraPart, camera));
+                foreach (string part in new[] { "microphone", "speaker" }.Where(p => camera[p] != null))
+                    entities.Add(Part_(site, camera, camera[part], (EntityInfoType)Enum.Parse(typeof(EntityInfoType), part)));
+                foreach (JToken output in camera["digitalOutputs"] ?? new JArray())
+                {
+                    entities.Add(Part_(site, camera, output, EntityInfoType.digitalOutput));
+                    links.Add(new Link((LinkGid)GidProtoConvert.Create(GidType.Link, (Guid)output["id"]), entities.Last().Id, cameraPart, LinkType.DigitalOutput));
+                }
             }
-            var entities = roots.Select(r => (IEntityInfo)new EntityInfoCamera(r.Id, r.Name, string.Empty, string.Empty, true, 0)).ToList();
             ReadBackupEnabled_(site, servers);
             OnSiteItemsLoginChanged_(clusterGid, site, view, bIsLoggedIn);
             ReportDoors_(clusterGid, site, servers, bIsLoggedIn);
 
             if (bIsLoggedIn)
             {
-                Catalog_.ReportSite_(new ClusterInfo(clusterGid, clusterName, true), servers, roots, entities);
+                Catalog_.ReportSite_(new ClusterInfo(clusterGid, site["cluster"], true), servers, roots, entities);
+                Catalog_.ReportLinks_(links, new List<LinkGid>());
                 SiteViewDispatcher.Instance.Update(view);
                 OnUsersLoginStateChanged_(clusterGid, bIsLoggedIn);
             }
             else
             {
                 SiteViewDispatcher.Instance.Remove(view.SiteViewId);
-                Catalog_.RemoveDevices_(roots.Select(r => r.Id));
-                Catalog_.ReportSite_(new ClusterInfo(clusterGid, clusterName, false), servers, null, null);
+                Catalog_.ReportLinks_(new Link[0], links.Select(l => l.Id).ToList());
+                Catalog_.RemoveDevices_(roots.Select(r => r.Id).Concat(entities.Select(e => e.Id)));
+                Catalog_.ReportSite_(new ClusterInfo(clusterGid, site["cluster"], false), servers, null, null);
             }
             SyncAlarms_(clusterGid, site, servers, bIsLoggedIn);
         }
@@ -127,12 +142,24 @@ namespace GuiClr.App
         }
 
         /// <summary>
-        /// A device of a site-file camera (the camera itself, or its PTZ part by the part's id)
-        /// under the camera's server and the site's cluster, as a login brings it into the catalog.
+        /// A device of a site-file camera (the camera itself by its "root" id, or one of its parts
+        /// by the part's id, tied to the camera) under the camera's server and the site's cluster,
+        /// as a login brings it into the catalog.
         /// </summary>
         internal static DeviceGid SiteDeviceGid_(JObject site, JToken camera, Guid deviceId)
         {
-            return new DeviceGid(new Uuid(deviceId), (string)camera["name"], new Uuid((Guid)camera["server"]), new Uuid((Guid)camera["server"]), new Uuid((Guid)site["cluster"]["id"]));
+            var device = new DeviceGid(new Uuid(deviceId), (string)camera["name"], new Uuid((Guid)camera["server"]), new Uuid((Guid)camera["server"]), new Uuid((Guid)site["cluster"]["id"]));
+            if (deviceId != (Guid)camera["root"])
+                device.ToRootDeviceGid = SiteDeviceGid_(site, camera, (Guid)camera["root"]);
+            return device;
+        }
+
+        /// <summary>
+        /// A part of a site-file camera ({ "id", "name" }) of the given type.
+        /// </summary>
+        private static IEntityInfo Part_(JObject site, JToken camera, JToken part, EntityInfoType type)
+        {
+            return new EntityInfo(SiteDeviceGid_(site, camera, (Guid)part["id"]), (string)part["name"], string.Empty, string.Empty, type, true, 0);
         }
 
         /// <summary>
@@ -174,6 +201,14 @@ namespace GuiClr.App
         }
 
         /// <summary>
+        /// Reports links to the link store as the engine's batch, and the removed ids.
+        /// </summary>
+        internal void ReportLinks_(IEnumerable<Link> links, List<LinkGid> removed)
+        {
+            Report_(m_links.Notify.Invoke, links, l => GetLink(l.Id) != null, removed);
+        }
+
+        /// <summary>
         /// Takes root devices and their entities out of the stores.
         /// </summary>
         internal void RemoveDevices_(IEnumerable<DeviceGid> devices)
@@ -194,11 +229,12 @@ namespace GuiClr.App
     {
         /// <summary>
         /// A site whose server was found is available (the login lists offer it) whether or not
-        /// it is logged in.
+        /// it is logged in; its alarms are configured on its "alarmCfgServer".
         /// </summary>
-        internal ClusterInfo(ClusterGid clusterGid, string name, bool bIsAuthenticated) : this(clusterGid, bIsAuthenticated, true)
+        internal ClusterInfo(ClusterGid clusterGid, JToken cluster, bool bIsAuthenticated) : this(clusterGid, bIsAuthenticated, true)
         {
-            m_name = name;
+            m_name = (string)cluster["name"];
+            m_alarmCfgServerId = new ServerGid(new Uuid((Guid)cluster["alarmCfgServer"]), clusterGid);
         }
     }
 
@@ -212,18 +248,47 @@ namespace GuiClr.App
             m_bIsAuthenticated = bIsAuthenticated;
             m_connectionState = bIsAuthenticated ? ConnectionState.Connected : ConnectionState.Initializing;
         }
+
+        /// <summary>
+        /// The server's version from the site file's "version" (major.minor.cycle.release).
+        /// </summary>
+        internal ServerInfo WithVersion_(JToken server)
+        {
+            uint[] parts = ((string)server["version"]).Split('.').Select(uint.Parse).ToArray();
+            m_version = new EagleCs.Version(parts[0], parts[1], parts[2], parts[3], 0);
+            return this;
+        }
     }
 
     public partial class RootInfo
     {
-        internal RootInfo(DeviceGid deviceId, string name, RootType type)
+        /// <summary>
+        /// A site-file device: its "manufacturer" and its "setup" caps (each a SetupInfo set by
+        /// name, listing that set's names; absent: none).
+        /// </summary>
+        internal RootInfo(DeviceGid deviceId, string name, RootType type, JToken device)
         {
             m_deviceId = deviceId;
             m_name = name;
             m_type = type;
+            m_manufacturer = (string)device["manufacturer"];
+            m_setupInfo = new SetupInfo();
+            foreach (JProperty caps in device["setup"] ?? new JObject())
+                typeof(SetupInfo).GetProperty(caps.Name).SetValue(m_setupInfo, Enum.Parse(typeof(SetupInfo).GetProperty(caps.Name).PropertyType, string.Join(",", caps.Value.Values<string>())));
             m_bIsActive = true;
             m_bIsConnectable = true;
             m_connectionState = ConnectionState.Connected;
+        }
+    }
+
+    public partial class EntityInfoCamera
+    {
+        /// <summary>
+        /// A site-file camera's camera part, which has recorded video when the camera is "recorded".
+        /// </summary>
+        internal EntityInfoCamera(DeviceGid id, JToken camera) : this(id, (string)camera["name"], string.Empty, string.Empty, true, 0)
+        {
+            m_bHasRecordedData = (bool?)camera["recorded"] ?? false;
         }
     }
 }

@@ -3,8 +3,10 @@
 // pipeline behind one tile. It takes the panel's calls and keeps its state: the stream it was asked
 // for (a device's or an export job's, in the tile's stream group), the input ROI that digital
 // pan and zoom move, the saved ROI and calibration, the display adjustments, audio and recording
-// switches. It decodes no video: a started stream reports that it has no data to show.
+// switches. It decodes no video: a started stream reports that it has no data to show, and that
+// it has audio in or out when the device's camera has a microphone or a speaker in the catalog.
 using System;
+using System.Linq;
 using System.Windows;
 using GuiClr.App;
 using GuiClr.SavedViews;
@@ -166,6 +168,11 @@ namespace GuiClr.ImagePanel
             m_device = device;
             m_exportJob = null;
             raise_StreamStatusChanged(new StreamStatus(StreamState.NoData));
+            // The stream carries sound when the device's camera has a microphone, and takes the
+            // client's when it has a speaker.
+            var parts = GuiManagerBase.Instance.SystemCatalog.GetEntities(device.ToRootDeviceGid).ToList();
+            raise_AudioAvailable(parts.Any(p => p.EntityType == EntityInfoType.microphone));
+            raise_ClientMicrophoneAvailable(parts.Any(p => p.EntityType == EntityInfoType.speaker));
         }
 
         public void StartStream(IStreamGroupSource groupSource, EagleClr.Uuid exportJob)

@@ -39,12 +39,13 @@ namespace Server
         /// <summary>The device commands taken, in order: the camera or PTZ part (id in hex) and the command.</summary>
         public List<(string Device, Pb.CmnSys.DeviceCmds.DeviceCmd Cmd)> Commands { get; } = new List<(string, Pb.CmnSys.DeviceCmds.DeviceCmd)>();
 
-        /// <summary>Commands (PTZ moves, presets, patterns, tours, menu, outputs) for a camera or its PTZ part.</summary>
+        /// <summary>Commands (PTZ moves, presets, patterns, tours, menu, outputs) for a camera, its PTZ part or its digital outputs.</summary>
         public DeviceCmdRsp DeviceCmd(Call call, DeviceCmdReq req)
         {
             call.RequireSession();
             var id = SiteServer.Hex(req.device_gid?.id);
-            if (!m_server.Site.Cameras.Any(c => SiteServer.Hex(SiteServer.UuidBytes(c.Id)) == id || (c.Ptz != null && SiteServer.Hex(SiteServer.UuidBytes(c.Ptz.Id)) == id)))
+            if (!m_server.Site.Cameras.Any(c => SiteServer.Hex(SiteServer.UuidBytes(c.Id)) == id || (c.Ptz != null && SiteServer.Hex(SiteServer.UuidBytes(c.Ptz.Id)) == id)
+                    || c.DigitalOutputs.Any(o => SiteServer.Hex(SiteServer.UuidBytes(o.Id)) == id)))
                 return new DeviceCmdRsp { error = RpcError.NotFound };
             lock (this) Commands.AddRange(req.device_cmd.Select(cmd => (id, cmd)));
             return new DeviceCmdRsp();

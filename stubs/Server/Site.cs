@@ -37,6 +37,8 @@ namespace Server
             public Guid Server { get; set; }
             /// <summary>A camera's PTZ part, when it has one.</summary>
             public Entity Ptz { get; set; }
+            /// <summary>A camera's digital outputs.</summary>
+            public List<Entity> DigitalOutputs { get; set; } = new List<Entity>();
         }
 
         /// <summary>

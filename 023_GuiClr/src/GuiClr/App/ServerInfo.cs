@@ -771,7 +771,7 @@ namespace GuiClr.App
     /// LiveMatchingDataFlags, AnalyticCaps) can be null, so callers must check HasValue before
     /// using them.
     /// </summary>
-    public class EntityInfoCamera : EntityInfo, IEntityInfoCamera
+    public partial class EntityInfoCamera : EntityInfo, IEntityInfoCamera
     {
         /// <summary>
         /// A camera part from its general entity fields; the camera-only fields keep their
