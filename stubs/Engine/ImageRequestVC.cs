@@ -1,9 +1,11 @@
 // Stand-in for the native client engine's image requests behind GuiClr.App.ImageRequestVC (the
 // engine is a host program that is not rebuilt here; see README). The engine decoded a frame of a
 // camera's recorded or live video at the requested time and size; with no video here, each request
-// is answered at once with its index and time and no image, which every caller takes as "no frame".
+// is answered at once with its index and time and a blank placeholder image of the requested size.
 using System;
 using System.Runtime.InteropServices;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
 
 namespace GuiClr.App
 {
@@ -55,7 +57,7 @@ namespace GuiClr.App
             SetPending_(m_pendingRequests + 1);
             try
             {
-                bitmapHandler?.Invoke(new RequestImage { index = requestId, time = bLive ? DateTime.Now : time, bitmapSource = null });
+                bitmapHandler?.Invoke(new RequestImage { index = requestId, time = bLive ? DateTime.Now : time, bitmapSource = Blank_(width, height) });
             }
             finally
             {
@@ -82,6 +84,17 @@ namespace GuiClr.App
         public void Dispose()
         {
             CancelRequests();
+        }
+
+        /// <summary>
+        /// A black frame of the requested size (at least one pixel each way), frozen so any thread may show it.
+        /// </summary>
+        private static BitmapSource Blank_(uint width, uint height)
+        {
+            int w = (int)Math.Max(1u, width), h = (int)Math.Max(1u, height);
+            BitmapSource blank = BitmapSource.Create(w, h, 96, 96, PixelFormats.Gray8, null, new byte[w * h], w);
+            blank.Freeze();
+            return blank;
         }
 
         private void SetPending_(int count)

@@ -1,13 +1,17 @@
 // Stand-in for the native client engine's half of GuiClr.Search.SearchVC (the engine is a host
 // program that is not rebuilt here; see README). The engine ran event, pixel, object, plate, alarm and POS
-// searches over the servers' recordings and transactions; this stand-in has no recordings, so a search reports
-// that it runs and ends with no results. It keeps the result list the panels page through, sorts it and exports it.
+// searches over the servers' recordings and transactions; this stand-in has no recordings: an event, motion or
+// detection-box search answers from the site file's "events" (stubs/Server/site.json: camera, kind, start, end),
+// those on the chosen cameras, of the chosen kinds, overlapping the range, and an alarm search from the chosen
+// alarms' activations there; each becomes a result through the search result factory. Plate and POS searches end
+// with no results. It keeps the result list the panels page through, sorts it and exports it.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using GuiClr.App;
 using Interop.Layouts;
+using Newtonsoft.Json.Linq;
 
 namespace GuiClr.Search
 {
@@ -54,7 +58,10 @@ namespace GuiClr.Search
 
         public void StartEventSearch(List<DeviceGid> devices, EventSearchType eventType, DateTime startTime, DateTime endTime)
         {
-            RunSearch_();
+            EventSearchType kind;
+            RunSearch_(SiteEvents_(devices, startTime, endTime)
+                .Where(e => Enum.TryParse((string)e.Value["kind"], out kind) && (eventType & kind) != 0)
+                .Select(e => EventResult_(e.Key, e.Value)));
         }
 
         public void StartLprSearch(List<DeviceGid> devices, string searchString, float confidence, DateTime startTime, DateTime endTime)
@@ -62,9 +69,19 @@ namespace GuiClr.Search
             RunSearch_();
         }
 
+        /// <summary>
+        /// Each activation of a chosen alarm in the range, at the server of the alarm's first camera.
+        /// </summary>
         public void StartAlarmSearch(SortedSet<AlarmGid> alarms, DateTime startTime, DateTime endTime)
         {
-            RunSearch_();
+            JObject site = ClusterManager.LoadSite_();
+            RunSearch_(from alarmGid in alarms
+                       from alarm in site["alarms"].Where(a => (Guid)a["id"] == Guid.Parse(alarmGid.GidAsString))
+                       let camera = site["cameras"].First(c => (Guid)c["id"] == (Guid)alarm["cameras"][0])
+                       from time in alarm["activated"].Select(t => (DateTime)t)
+                       where InRange_(time, time, startTime, endTime)
+                       select m_searchResultFactory.CreateSearchResultAlarm(alarmGid, alarmGid, new ServerGid(new EagleClr.Uuid((Guid)camera["server"]), alarmGid.ToClusterGid),
+                           (string)alarm["name"], (string)alarm["name"], string.Empty, string.Empty, null, time));
         }
 
         public void StartPosSearch(List<TextSourceGid> textSources, SearchString searchString, DateTime startTime, DateTime endTime)
@@ -72,15 +89,27 @@ namespace GuiClr.Search
             RunSearch_();
         }
 
+        /// <summary>
+        /// With no frames to compare, the camera's motion events in the range stand for the pixel changes.
+        /// </summary>
         public void StartPixelSearch(DeviceGid device, ImagePanel.FeatureVector featureVector, float threshold, TimeSpan joinThreshold, DateTime startTime, DateTime endTime)
         {
-            RunSearch_();
+            RunSearch_(SiteEvents_(new[] { device }, startTime, endTime).Where(e => (string)e.Value["kind"] == nameof(EventSearchType.CameraEvent))
+                .Select(e => m_searchResultFactory.CreateSearchResultPixel(device, (DateTime)e.Value["start"], (DateTime)e.Value["end"])));
         }
 
+        /// <summary>
+        /// The camera's objects in the range (events whose kind is a detection class) of the chosen
+        /// classes and at least the certainty asked for; the object id is the event's place in the file.
+        /// </summary>
         public void StartDetectionBoxSearch(DeviceGid device, DateTime startTime, DateTime endTime, ImagePanel.AnalyticROI region, uint dwellTime, float certainty,
             DetectionClasses detectionClasses, DetectionSubclasses detectionSubclasses, bool joinResults, uint joinThreshold)
         {
-            RunSearch_();
+            DetectionClass objectClass;
+            RunSearch_(SiteEvents_(new[] { device }, startTime, endTime)
+                .Where(e => Enum.TryParse((string)e.Value["kind"], out objectClass) && detectionClasses[objectClass] && (float)(e.Value["confidence"] ?? 1) >= certainty)
+                .Select(e => m_searchResultFactory.CreateSearchResultDetectionBox(device, (DateTime)e.Value["start"], (DateTime)e.Value["end"],
+                    (uint)((JArray)e.Value.Parent).IndexOf(e.Value), (string)e.Value["kind"], (float)(e.Value["confidence"] ?? 1))));
         }
 
         public void CancelSearch()
@@ -113,14 +142,54 @@ namespace GuiClr.Search
         }
 
         /// <summary>
-        /// A new search drops the last one's results; with no recordings to search, it ends at once.
+        /// A new search drops the last one's results; it ends at once with the ones found, sorted.
         /// </summary>
-        private void RunSearch_()
+        private void RunSearch_(IEnumerable<ISearchResult> found = null)
         {
             SetSearching_(true);
             m_results.Clear();
+            if (found != null)
+                m_results.AddRange(found.Where(r => r != null));
+            Sort_();
             raise_ResultsChanged();
             SetSearching_(false);
+        }
+
+        /// <summary>
+        /// The site file's events on the given cameras overlapping the range, each with its camera.
+        /// </summary>
+        private static IEnumerable<KeyValuePair<DeviceGid, JToken>> SiteEvents_(IEnumerable<DeviceGid> devices, DateTime startTime, DateTime endTime)
+        {
+            JObject site = ClusterManager.LoadSite_();
+            return from device in devices
+                   from e in site["events"]
+                   where (Guid)e["camera"] == Guid.Parse(device.GidAsString) && (Guid)site["cluster"]["id"] == Guid.Parse(device.ToClusterGid.GidAsString)
+                       && InRange_((DateTime)e["start"], (DateTime)e["end"], startTime, endTime)
+                   select new KeyValuePair<DeviceGid, JToken>(device, e);
+        }
+
+        private static bool InRange_(DateTime start, DateTime end, DateTime rangeStart, DateTime rangeEnd)
+        {
+            return start.ToUniversalTime() <= rangeEnd.ToUniversalTime() && end.ToUniversalTime() >= rangeStart.ToUniversalTime();
+        }
+
+        /// <summary>
+        /// An event search's result for a site event by its kind; a kind with no result of its own gives none.
+        /// </summary>
+        private ISearchResult EventResult_(DeviceGid device, JToken e)
+        {
+            DateTime start = (DateTime)e["start"], end = (DateTime)e["end"];
+            switch ((string)e["kind"])
+            {
+                case nameof(EventSearchType.CameraEvent): return m_searchResultFactory.CreateSearchResultMotion(device, start, end);
+                case nameof(EventSearchType.ExternalEvent): return m_searchResultFactory.CreateSearchResultDigitalInput(device, start, end, device);
+                case nameof(EventSearchType.Presence): return m_searchResultFactory.CreateSearchResultPresence(device, start, end);
+                case nameof(EventSearchType.PresenceDwell): return m_searchResultFactory.CreateSearchResultPresenceDwell(device, start, end);
+                case nameof(EventSearchType.Tampering): return m_searchResultFactory.CreateSearchResultTampering(device, start, end);
+                case nameof(EventSearchType.UnusualMotion): return m_searchResultFactory.CreateSearchResultAnomalyEvent(device, start, end);
+                case nameof(EventSearchType.ArbitraryEvent): return m_searchResultFactory.CreateSearchResultArbitraryEvent(device, start, end, (string)e["name"]);
+                default: return null;
+            }
         }
 
         private void SetSearching_(bool bSearching)
