@@ -44,6 +44,10 @@ namespace GuiClr.ViewWindow
             m_endTime = AddTime_(range, "To", m_viewModel.TimeRange.EndTime);
 
             var grid = new GridView();
+            // A tick per event: the ticked ones are what Export queues (CanExport).
+            var check = new FrameworkElementFactory(typeof(CheckBox));
+            check.SetBinding(CheckBox.IsCheckedProperty, new Binding("Data.IsChecked"));
+            grid.Columns.Add(new GridViewColumn { CellTemplate = new DataTemplate { VisualTree = check } });
             AddColumn_(grid, "EventAuditDevice", "Data.DeviceId");
             AddColumn_(grid, "EventAuditStartTime", "Data.StartTime");
             AddColumn_(grid, "EventAuditEndTime", "Data.EndTime");

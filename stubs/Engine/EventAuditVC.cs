@@ -1,7 +1,10 @@
 // Stand-in for the native client engine's event-audit query (the engine is a host program that is
 // not rebuilt here; see README). It takes the filters and the query calls, keeps the query state and
-// raises the callbacks the managed code waits for. It holds no event store: a query ends with the
-// events it was handed through the engine, which here are none.
+// raises the callbacks the managed code waits for. The servers' audit log of recorded video viewed
+// is, here, what this client viewed: the spans its playback groups played (StreamGroupVC) and the
+// clips its export jobs read (ExportJobNativeImpl), each under the user signed in to the camera's
+// site. A query keeps those of the given sites overlapping the range that pass the filters. It
+// holds no door events.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,6 +14,7 @@ namespace GuiClr.Audit
 {
     public class EventAuditVC : IDisposable
     {
+        private static readonly List<Tuple<UserGid, VideoAccessEvent>> ms_accesses = new List<Tuple<UserGid, VideoAccessEvent>>();
         private readonly List<VideoAccessEvent> m_events = new List<VideoAccessEvent>();
         private readonly List<DoorEvent> m_doorEvents = new List<DoorEvent>();
         private int m_refCount;
@@ -69,8 +73,27 @@ namespace GuiClr.Audit
             SetQuerying_(true);
             m_events.Clear();
             m_doorEvents.Clear();
+            lock (ms_accesses)
+                m_events.AddRange(from access in ms_accesses
+                                  let e = access.Item2
+                                  where clusters.Contains(e.DeviceId.ToClusterGid) && e.StartTime <= endTime && e.EndTime >= startTime
+                                      && (FilteredTypes == null || FilteredTypes.Contains(EventType.UserAccessVideoRecorded))
+                                      && (FilteredObjects == null || FilteredObjects.Any(o => o.Equals(e.DeviceId) || o.Equals(e.DeviceId.ToRootDeviceGid) || o.Equals(e.DeviceId.ToClusterGid)))
+                                      && (FilteredUser == null || FilteredUser.Contains(access.Item1))
+                                  select new VideoAccessEvent(e.DeviceId, e.StartTime, e.EndTime));
             RaiseVoid_(EventCountChanged);
             SetQuerying_(false);
+        }
+
+        /// <summary>
+        /// Logs that this client viewed the camera's recorded video over the span, as the user
+        /// signed in to the camera's site.
+        /// </summary>
+        internal static void RecordAccess_(DeviceGid device, DateTime startTime, DateTime endTime)
+        {
+            UserGid user = GuiManagerBase.Instance.LoginManager.GetLoginSessionInfo(device.ToClusterGid)?.UserId;
+            lock (ms_accesses)
+                ms_accesses.Add(Tuple.Create(user, new VideoAccessEvent(device, startTime, endTime)));
         }
 
         public void CancelQuery()

@@ -50,6 +50,7 @@ namespace GuiClr.ViewWindow
             }
 
             m_bStarted = true;
+            m_clips.ForEach(clip => new List<DeviceGid>(clip.Devices).ForEach(device => GuiClr.Audit.EventAuditVC.RecordAccess_(device, clip.TimeRange.StartTime, clip.TimeRange.EndTime)));
             m_bStopped = false;
             m_startContext = SynchronizationContext.Current;
             new Thread(Run_) { IsBackground = true, Name = "Export job" }.Start();

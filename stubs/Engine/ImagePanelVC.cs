@@ -162,6 +162,8 @@ namespace GuiClr.ImagePanel
 
         public void StartStream(IStreamGroupSource groupSource, DeviceGid device)
         {
+            (m_groupSource?.StreamGroupModel?.Model as StreamGroupVC)?.SetStream_(this, null);
+            (groupSource.StreamGroupModel?.Model as StreamGroupVC)?.SetStream_(this, device);
             m_groupSource = groupSource;
             m_device = device;
             m_exportJob = null;
@@ -170,6 +172,7 @@ namespace GuiClr.ImagePanel
 
         public void StartStream(IStreamGroupSource groupSource, EagleClr.Uuid exportJob)
         {
+            (m_groupSource?.StreamGroupModel?.Model as StreamGroupVC)?.SetStream_(this, null);
             m_groupSource = groupSource;
             m_device = null;
             m_exportJob = exportJob;

@@ -3,8 +3,11 @@
 // calls, keeps the group's state (initialized, active, play/pause, speed, repeat, gap skipping,
 // time bounds, current time, focused stream) and raises the callbacks the managed code waits for.
 // It decodes no video: while playing, the current time runs with the wall clock times the speed,
-// inside the time bounds once they are set.
+// inside the time bounds once they are set. A group of recorded video logs each span it played of
+// its streams' cameras to the audit (EventAuditVC) when the play stops, jumps or changes speed, or a
+// stream comes or goes.
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 namespace GuiClr.App
@@ -24,6 +27,7 @@ namespace GuiClr.App
         private DateTime m_maxTime = DateTime.MaxValue;
         private DateTime m_timeAtPlay = DateTime.UtcNow;
         private DateTime m_wallClockAtPlay = DateTime.UtcNow;
+        private readonly Dictionary<object, DeviceGid> m_streams = new Dictionary<object, DeviceGid>();
 
         /// <summary>
         /// A group for recorded video.
@@ -147,6 +151,7 @@ namespace GuiClr.App
         {
             if (speed == m_speed)
                 return;
+            EndSpan_();
             DateTime time = CurrentTime;
             m_timeAtPlay = time;
             m_wallClockAtPlay = DateTime.UtcNow;
@@ -157,6 +162,7 @@ namespace GuiClr.App
 
         public virtual void SetCurrentTime(DateTime time, GuiClr.SavedViews.SetTimeType type, [MarshalAs(UnmanagedType.U1)] bool bEnsureVisible)
         {
+            EndSpan_();
             m_timeAtPlay = Clamp_(time);
             m_wallClockAtPlay = DateTime.UtcNow;
             raise_CurrentTimeChanged(m_timeAtPlay);
@@ -206,6 +212,7 @@ namespace GuiClr.App
         {
             if (m_bPaused == bPaused)
                 return;
+            EndSpan_();
             DateTime time = CurrentTime;
             m_timeAtPlay = time;
             m_wallClockAtPlay = DateTime.UtcNow;
@@ -223,8 +230,36 @@ namespace GuiClr.App
             return time;
         }
 
+        /// <summary>
+        /// The stream of an image panel in this group now shows the device (null: none); the span
+        /// played so far is logged for the streams it was played with.
+        /// </summary>
+        internal void SetStream_(object imagePanel, DeviceGid device)
+        {
+            EndSpan_();
+            m_timeAtPlay = CurrentTime;
+            m_wallClockAtPlay = DateTime.UtcNow;
+            if (device == null)
+                m_streams.Remove(imagePanel);
+            else
+                m_streams[imagePanel] = device;
+        }
+
+        /// <summary>
+        /// Logs the recorded span played since the last play, jump or change, for each stream.
+        /// </summary>
+        private void EndSpan_()
+        {
+            DateTime time = CurrentTime;
+            if (m_bPaused || m_mode != GuiClr.App.StreamMode.Replay || time == m_timeAtPlay)
+                return;
+            foreach (DeviceGid device in m_streams.Values)
+                GuiClr.Audit.EventAuditVC.RecordAccess_(device, time < m_timeAtPlay ? time : m_timeAtPlay, time < m_timeAtPlay ? m_timeAtPlay : time);
+        }
+
         private void Destruct_()
         {
+            EndSpan_();
             if (m_bActive)
             {
                 m_bActive = false;
