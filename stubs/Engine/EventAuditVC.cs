@@ -3,8 +3,8 @@
 // raises the callbacks the managed code waits for. The servers' audit log of recorded video viewed
 // is, here, what this client viewed: the spans its playback groups played (StreamGroupVC) and the
 // clips its export jobs read (ExportJobNativeImpl), each under the user signed in to the camera's
-// site. A query keeps those of the given sites overlapping the range that pass the filters. It
-// holds no door events.
+// site, at the time viewed. A query keeps those of the given sites viewed in the range that pass the
+// filters. It holds no door events.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,7 +14,7 @@ namespace GuiClr.Audit
 {
     public class EventAuditVC : IDisposable
     {
-        private static readonly List<Tuple<UserGid, VideoAccessEvent>> ms_accesses = new List<Tuple<UserGid, VideoAccessEvent>>();
+        private static readonly List<Tuple<UserGid, DateTime, VideoAccessEvent>> ms_accesses = new List<Tuple<UserGid, DateTime, VideoAccessEvent>>();
         private readonly List<VideoAccessEvent> m_events = new List<VideoAccessEvent>();
         private readonly List<DoorEvent> m_doorEvents = new List<DoorEvent>();
         private int m_refCount;
@@ -75,8 +75,8 @@ namespace GuiClr.Audit
             m_doorEvents.Clear();
             lock (ms_accesses)
                 m_events.AddRange(from access in ms_accesses
-                                  let e = access.Item2
-                                  where clusters.Contains(e.DeviceId.ToClusterGid) && e.StartTime <= endTime && e.EndTime >= startTime
+                                  let e = access.Item3
+                                  where clusters.Contains(e.DeviceId.ToClusterGid) && access.Item2 >= startTime.ToUniversalTime() && access.Item2 <= endTime.ToUniversalTime()
                                       && (FilteredTypes == null || FilteredTypes.Contains(EventType.UserAccessVideoRecorded))
                                       && (FilteredObjects == null || FilteredObjects.Any(o => o.Equals(e.DeviceId) || o.Equals(e.DeviceId.ToRootDeviceGid) || o.Equals(e.DeviceId.ToClusterGid)))
                                       && (FilteredUser == null || FilteredUser.Contains(access.Item1))
@@ -86,14 +86,14 @@ namespace GuiClr.Audit
         }
 
         /// <summary>
-        /// Logs that this client viewed the camera's recorded video over the span, as the user
+        /// Logs that this client viewed the camera's recorded video over the span now, as the user
         /// signed in to the camera's site.
         /// </summary>
         internal static void RecordAccess_(DeviceGid device, DateTime startTime, DateTime endTime)
         {
             UserGid user = GuiManagerBase.Instance.LoginManager.GetLoginSessionInfo(device.ToClusterGid)?.UserId;
             lock (ms_accesses)
-                ms_accesses.Add(Tuple.Create(user, new VideoAccessEvent(device, startTime, endTime)));
+                ms_accesses.Add(Tuple.Create(user, DateTime.UtcNow, new VideoAccessEvent(device, startTime, endTime)));
         }
 
         public void CancelQuery()
