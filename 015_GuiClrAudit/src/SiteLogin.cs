@@ -183,6 +183,7 @@ namespace GuiClr.Audit {
             // check for existing selection
             if( m_selectedItems.Any( s => s.Info.Id.Equals( info.Id ) ) ) {
                 RaisePropertyChanged_( "CanLogin" );
+                RaisePropertyChanged_( "CanLogout" );
             }
 
             // if this site goes back to 'available', trigger the "site is available" notification
