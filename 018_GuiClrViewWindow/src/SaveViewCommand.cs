@@ -34,6 +34,7 @@ namespace GuiClr.ViewWindow
 			// panel keep this command alive.
 			GuiManager.Instance.PermissionsManager.PrivilegeChanged[Privilege.SaveView] += OnPermissionsChanged_;
 			m_panel.SavedViewCreatorChanged += SavedViewCreatorChanged_;
+			m_panel.SavedViewAlteredChanged += SavedViewAlteredChanged_;
 
 			UpdateAvailable_();
 		}
@@ -42,6 +43,7 @@ namespace GuiClr.ViewWindow
 		{
 			GuiManager.Instance.PermissionsManager.PrivilegeChanged[Privilege.SaveView] -= OnPermissionsChanged_;
 			m_panel.SavedViewCreatorChanged -= SavedViewCreatorChanged_;
+			m_panel.SavedViewAlteredChanged -= SavedViewAlteredChanged_;
 		}
 
 		protected override void Execute_()
@@ -60,6 +62,15 @@ namespace GuiClr.ViewWindow
 		private void SavedViewCreatorChanged_()
 		{
 			UpdateAvailable_();
+		}
+
+		/// <summary>
+		/// "Update saved view" is offered once a view opened from a saved one is altered.
+		/// </summary>
+		private void SavedViewAlteredChanged_()
+		{
+			if (m_saveType == SaveType.Save)
+				Enabled = m_panel.IsSavedViewAltered;
 		}
 
 		/// <summary>

@@ -42,6 +42,7 @@ namespace GuiClr.ViewWindow
 
             m_synchronizer = new ViewPanelSynchronizer(this);
             m_synchronizer.LogicalIdChanged += OnSynchronizerLogicalIdChanged_;
+            m_synchronizer.Altered += OnSynchronizerAltered_;
         }
 
         #endregion
@@ -59,6 +60,12 @@ namespace GuiClr.ViewWindow
         public event PanelsSwappedHandler PanelsSwapped;
 
         public event VoidHandler SavedViewCreatorChanged;
+
+        /// <summary>
+        /// IsSavedViewAltered changed: a view opened from a saved one was altered, or another view
+        /// was opened.
+        /// </summary>
+        public event VoidHandler SavedViewAlteredChanged;
 
         #endregion
 
@@ -174,6 +181,8 @@ namespace GuiClr.ViewWindow
                 RaisePropertyChanged_(nameof(ClipPlaybackMode));
             }
         }
+
+        public bool IsSavedViewAltered { get; private set; }
 
         public Creator SavedViewCreator
         {
@@ -498,6 +507,7 @@ namespace GuiClr.ViewWindow
                 command.Dispose();
             m_toolbarCommands.Clear();
             m_synchronizer.LogicalIdChanged -= OnSynchronizerLogicalIdChanged_;
+            m_synchronizer.Altered -= OnSynchronizerAltered_;
             m_synchronizer.Dispose();
             foreach (var child in m_children.ToList())
             {
@@ -776,12 +786,22 @@ namespace GuiClr.ViewWindow
             LogicalId = logicalId;
         }
 
+        private void OnSynchronizerAltered_()
+        {
+            IsSavedViewAltered = CurrentSavedView != null;
+            SavedViewAlteredChanged?.Invoke();
+        }
+
         private void ReplaceSynchronizer_(Func<ViewPanelSynchronizer> create)
         {
             m_synchronizer.LogicalIdChanged -= OnSynchronizerLogicalIdChanged_;
+            m_synchronizer.Altered -= OnSynchronizerAltered_;
             m_synchronizer.Dispose();
             m_synchronizer = create();
             m_synchronizer.LogicalIdChanged += OnSynchronizerLogicalIdChanged_;
+            m_synchronizer.Altered += OnSynchronizerAltered_;
+            IsSavedViewAltered = false;
+            SavedViewAlteredChanged?.Invoke();
             RaisePropertyChanged_(nameof(CurrentSavedView), nameof(IsShared));
         }
 

@@ -26,6 +26,8 @@ public class ViewPanelSynchronizer : IDisposable
     private static Logger ms_logger = new Logger( "GuiClr.ViewWindow.ViewPanelSynchronizer" );
 
 public event UInt32Handler LogicalIdChanged;    
+/// <summary>A local change to the layout or the panels, sent to the model.</summary>
+public event VoidHandler Altered;
 
 /// <summary>
 /// Unsaved view: the model starts empty and m_savedViewGid stays at SavedViewM.DefaultGid until
@@ -879,6 +881,7 @@ public bool Collaborate()
          return;
       UpdateSynchronizers_();
       m_model.SetLayout( m_savedViewGid, m_viewPanel.Layout );
+      Altered?.Invoke();
    }
 
    /// <summary>
@@ -924,6 +927,7 @@ public bool Collaborate()
       var newSyncer = CreateChildSynchronizer_( panel, true, (uint) panelIndex, null );
 	  AddChildSyncer_( newSyncer );
       m_model.SetPanel( m_savedViewGid, newSyncer.SavedPanel );
+      Altered?.Invoke();
    }
    private void OnPanelSyncPanelChanged_( uint index )
    {
@@ -938,6 +942,7 @@ public bool Collaborate()
       ChildPanelSynchronizer syncer = CreateChildSynchronizer_( m_childPanelSyncers[ (int)index ].UiPanel, true, (uint)iindex, null );
 	  AddChildSyncer_( syncer );
       m_model.SetPanel( m_savedViewGid, syncer.SavedPanel );
+      Altered?.Invoke();
    }
    /// <summary>
    /// Position fields are not rewritten here, unlike the model-side swap.
@@ -953,6 +958,7 @@ public bool Collaborate()
       m_childPanelSyncers [ rhsIndex ] = m_childPanelSyncers [ lhsIndex ];
       m_childPanelSyncers [ lhsIndex ] = temp;
       m_model.SwapPanels( m_savedViewGid, rhsIndex, lhsIndex );
+      Altered?.Invoke();
    }
    private void OnFocusedPanelChanged_()
    {
