@@ -2,7 +2,7 @@
 // serves). The client's callers (021 ProductKeyTextBox, LicensingAdd, LicensingDialogBase, LicensingManager)
 // name it from namespace GuiClr.Setup. It only formats what the user types: upper-case letters and digits
 // in groups of five joined by dashes, at most 25 of them (the group size and length are this stand-in's
-// own). It checks no key: GetKeyFormat never answers Valid or Xml, and a full-length key is Invalid.
+// own). It checks no key: GetKeyFormat answers from the text's form alone (groups, length, characters).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -71,14 +71,27 @@ namespace GuiClr.Setup
         }
 
         /// <summary>
-        /// Letters and digits short of the full length are Incomplete; anything else is Invalid. No key is
-        /// Valid: the stand-in cannot check one.
+        /// Answers from the text's form only: letters and digits (dashes only between full groups) are
+        /// Incomplete short of the full length and Valid at it; text opening with '<' is Xml (its signature is
+        /// LicensingCrypto's to check); anything else is Invalid. Nothing here tells a real key from a made-up
+        /// one: activation is what checks a key, and the stand-in refuses it.
         /// </summary>
         public static KeyFormat GetKeyFormat(string key)
         {
-            string clean = CleanText(key, true);
-            bool onlyKeyCharacters = (key ?? string.Empty).All(c => char.IsLetterOrDigit(c) || c == '-');
-            return onlyKeyCharacters && clean.Length < k_maximumLength ? KeyFormat.Incomplete : KeyFormat.Invalid;
+            string text = (key ?? string.Empty).Trim();
+            if (text.StartsWith("<"))
+            {
+                return KeyFormat.Xml;
+            }
+            string[] groups = text.Split('-');
+            bool wellFormed = text.All(c => char.IsLetterOrDigit(c) || c == '-')
+                && groups.Take(groups.Length - 1).All(g => g.Length == k_groupLength);
+            int length = CleanText(text, true).Length;
+            if (!wellFormed || length > k_maximumLength)
+            {
+                return KeyFormat.Invalid;
+            }
+            return length == k_maximumLength ? KeyFormat.Valid : KeyFormat.Incomplete;
         }
 
         public static string[] SplitMultipleProductKeys(string text)
