@@ -139,6 +139,8 @@ namespace GuiClr.ViewWindow.FocusAttention
         {
             try
             {
+                // A new profile has no folder for the file yet.
+                System.IO.Directory.CreateDirectory(Path.GetDirectoryName(fileName));
                 // FileMode.Create truncates an existing file, so a failed write can leave a
                 // partial or empty file, which Read then treats as defaults.
                 using (var fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
