@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using GuiClr.App;
 using GuiClr.ViewWindow.FocusAttention;
 using GuiClr.ViewWindow.FocusAttention.Events;
@@ -10,7 +11,8 @@ namespace Tests.ViewWindow
     /// <summary>
     /// The focus-of-attention feed shows an event only when the saved filter asks for its kind (and,
     /// for the kinds a site may not offer, when the site can show it) and its camera is not
-    /// excluded; with no filter nothing is shown.
+    /// excluded; with no filter nothing is shown. The options are saved even where the profile has
+    /// no folder for them yet.
     /// </summary>
     public class FocusAttentionFilterTests
     {
@@ -47,6 +49,27 @@ namespace Tests.ViewWindow
             Assert.False(weapon.ShouldShowEvent(new FocusAttentionFilter { ShowWeapon = true }));
             Assert.False(weapon.ShouldShowEvent(new FocusAttentionFilter { CanShowWeapon = true }));
             Assert.True(weapon.ShouldShowEvent(new FocusAttentionFilter { CanShowWeapon = true, ShowWeapon = true }));
+        }
+
+        [Fact]
+        public void The_options_are_saved_on_a_profile_that_has_no_folder_for_them_yet()
+        {
+            string profile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string saved = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", profile);
+            try
+            {
+                var store = new FocusAttentionFilterFileReadWrite();
+                Assert.False(store.HasFilter);
+                Assert.True(store.Write(new FocusAttentionFilter { ShowMotion = true }));
+                Assert.True(store.HasFilter);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", saved);
+                if (System.IO.Directory.Exists(profile))
+                    System.IO.Directory.Delete(profile, true);
+            }
         }
     }
 }
