@@ -5,7 +5,8 @@
 // The stand-in reads a cluster's users and groups from the site file (stubs/Server/site.json:
 // "users" with their "groups" by name, "groups" with the VmsGroupPrivilege names of their
 // "privileges", given on the cluster's whole primary site view) at its first login, and keeps the
-// edits in memory from then on, so a later login of this program sees them again.
+// edits in memory from then on, so a later login of this program sees them again. A login's
+// session gets the groups its user is in (GroupGids: 018 AlarmManager matches an alarm's clients).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -59,12 +60,18 @@ namespace GuiClr.App
         }
 
         /// <summary>
-        /// After a login the user managers of the cluster not yet handed the directory get it.
+        /// After a login the session gets the groups its user is in, and the user managers of the
+        /// cluster not yet handed the directory get it.
         /// </summary>
         private void OnUsersLoginStateChanged_(ClusterGid clusterGid, bool bIsLoggedIn)
         {
             if (!bIsLoggedIn)
                 return;
+            ILoginSessionInfo session = m_loginManager.GetLoginSessionInfo(clusterGid);
+            UserDirectory_ directory = Directory_(clusterGid);
+            if (session != null && directory != null)
+                lock (directory)
+                    session.GroupGids.AddRange(directory.Groups.Values.Where(g => g.Users.Contains(session.UserId)).Select(g => g.Id));
             List<UserManager> managers;
             lock (m_userManagers)
                 managers = m_userManagers.Where(m => m.ClusterGid.Equals(clusterGid)).ToList();
@@ -179,7 +186,7 @@ namespace GuiClr.App
                 SiteViewGid siteRoot = SiteViewGid.CreatePrimary(clusterGid);
                 foreach (JToken typed in site["groups"] ?? new JArray())
                 {
-                    var group = new Group(GroupGid_((Guid)typed["id"])) { Name = (string)typed["name"] };
+                    var group = new Group(new GroupGid((Guid)typed["id"], clusterGid)) { Name = (string)typed["name"] };
                     var privileges = new VmsGroupPrivileges();
                     foreach (JToken name in typed["privileges"] ?? new JArray())
                     {
@@ -205,11 +212,6 @@ namespace GuiClr.App
                 m_userDirectories[clusterGid] = directory;
                 return directory;
             }
-        }
-
-        private static unsafe GroupGid GroupGid_(Guid id)
-        {
-            return new GroupGid((CmnSys.GroupGidInterop*)GidProtoConvert.NewBlock(id));
         }
     }
 }

@@ -1083,6 +1083,14 @@ namespace GuiClr.App
         {
         }
 
+        /// <summary>
+        /// A user id in the cluster whose directory holds the user, which ToClusterGid gives back.
+        /// </summary>
+        public unsafe UserGidBase(CmnSys.UserGidInterop* id, ClusterGid clusterGid): base(id)
+        {
+            ToClusterGid = clusterGid;
+        }
+
         #endregion
 
         #region General
@@ -1104,10 +1112,9 @@ namespace GuiClr.App
         } 
 
         /// <summary>
-        /// An id over the given uuid (GidFactory, the bookmark adapter): ids here have no parent
-        /// part, so the cluster adds nothing to it.
+        /// An id over the given uuid (GidFactory, the bookmark adapter) in the given cluster.
         /// </summary>
-        public unsafe UserGid(EagleClr.Uuid id, ClusterGid clusterGid) : this((CmnSys.UserGidInterop*)GidProtoConvert.NewBlock(id))
+        public unsafe UserGid(EagleClr.Uuid id, ClusterGid clusterGid) : base((CmnSys.UserGidInterop*)GidProtoConvert.NewBlock(id), clusterGid)
         {
         }
 
@@ -1547,6 +1554,14 @@ namespace GuiClr.App
         {
         }
 
+        /// <summary>
+        /// A group id in the cluster whose directory holds the group, which ToClusterGid gives back.
+        /// </summary>
+        public unsafe GroupGidBase(CmnSys.GroupGidInterop* id, ClusterGid clusterGid): base(id)
+        {
+            ToClusterGid = clusterGid;
+        }
+
         #endregion
 
         #region General
@@ -1568,21 +1583,27 @@ namespace GuiClr.App
         } 
 
         /// <summary>
-        /// A new id. Ids here are plain 16-byte uuids with no parent part (see Module1.Ids.cs), so a
-        /// new one is a fresh random uuid; the cluster adds nothing to it.
+        /// An id over the given uuid in the given cluster.
         /// </summary>
-        public static unsafe GroupGid Generate(ClusterGid clusterGid)
+        public unsafe GroupGid(Guid id, ClusterGid clusterGid): base((CmnSys.GroupGidInterop*)GidProtoConvert.NewBlock(id), clusterGid)
         {
-            return new GroupGid((CmnSys.GroupGidInterop*)GidProtoConvert.NewBlock(Guid.NewGuid()));
         }
 
         /// <summary>
-        /// The same group id placed on another cluster: ids here have no cluster part, so it is a
-        /// copy of the group's id.
+        /// A new id in the cluster. Ids here are plain 16-byte uuids with no parent part (see
+        /// Module1.Ids.cs), so a new one is a fresh random uuid.
         /// </summary>
-        public static unsafe GroupGid CreateGroupOnCluster(GroupGid group, ClusterGid clusterGid)
+        public static GroupGid Generate(ClusterGid clusterGid)
         {
-            return new GroupGid((CmnSys.GroupGidInterop*)GidProtoConvert.NewBlock(Guid.Parse(group.GidAsString)));
+            return new GroupGid(Guid.NewGuid(), clusterGid);
+        }
+
+        /// <summary>
+        /// The same group id placed on another cluster: the group's uuid in that cluster.
+        /// </summary>
+        public static GroupGid CreateGroupOnCluster(GroupGid group, ClusterGid clusterGid)
+        {
+            return new GroupGid(Guid.Parse(group.GidAsString), clusterGid);
         }
 
         #endregion

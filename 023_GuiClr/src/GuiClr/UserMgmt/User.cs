@@ -15,7 +15,7 @@ namespace GuiClr.UserMgmt
         /// </summary>
         public User(ClusterGid clusterId)
         {
-            m_id = (UserGid)GidProtoConvert.Create(GidType.User, Guid.NewGuid());
+            m_id = new UserGid(new EagleClr.Uuid(Guid.NewGuid()), clusterId);
             m_clusterId = clusterId;
             m_attributes = new VmsUserAttributes();
         }
