@@ -1,7 +1,8 @@
 // Stand-in for the native client engine's access-control requests (the engine is a host program that
 // is not rebuilt here; see README): the native half of GuiClr.App.AccessControlManager. No
 // access-control system is reachable without it, so each request answers NotSupported through its
-// handler, on the caller's thread, and no cluster logs in through an access-control system.
+// handler, on the caller's thread. A cluster is logged in through an access-control system when
+// its login brought in a connected access-control root.
 namespace GuiClr.App
 {
     public partial class AccessControlManager
@@ -42,12 +43,13 @@ namespace GuiClr.App
         }
 
         /// <summary>
-        /// False: no cluster logs in through an access-control system here.
+        /// Whether the cluster is logged in to an access-control system: whether its login brought
+        /// in a connected access-control root (the site file's door controllers, ClusterManager.Doors.cs).
         /// </summary>
         [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         public virtual bool IsLoginAccessControl(ClusterGid clusterGid)
         {
-            return false;
+            return global::System.Linq.Enumerable.Any(GuiManagerBase.Instance.SystemCatalog.GetAccessControlRootStatuses(clusterGid), r => r.IsConnected);
         }
     }
 }

@@ -67,6 +67,7 @@ namespace GuiClr.App
                     items.AddRange(added);
             }
             items.AddRange(SiteMaps_(clusterGid, site).Where(m => !items.Any(i => i.Id == m.Id)));
+            items.AddRange(SiteTreeItems_(clusterGid, site, bIsLoggedIn).Where(t => !items.Any(i => i.Id == t.Id)));
             List<MapInfo> maps = items.Where(i => i.Id is MapGid).Select(i => new MapInfo((MapGid)i.Id, i.Name)).ToList();
             if (bIsLoggedIn)
             {

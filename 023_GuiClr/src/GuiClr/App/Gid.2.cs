@@ -597,6 +597,13 @@ namespace GuiClr.App
         {
         }
 
+        protected unsafe TextSourceGidBase(CmnSys.TextSourceGidInterop* id, DataStoreGid dataStoreGid, ServerGid serverGid, ClusterGid clusterGid): base(id)
+        {
+            ToDataStoreGid = dataStoreGid;
+            ToServerGid = serverGid;
+            ToClusterGid = clusterGid;
+        }
+
         #endregion
 
         #region General
@@ -623,6 +630,16 @@ namespace GuiClr.App
         public unsafe TextSourceGid(CmnSys.TextSourceGidInterop* id): base(id)
         {
         } 
+
+        /// <summary>
+        /// A text source's id over its uuid, below its data store, server and cluster as a
+        /// device's id is.
+        /// </summary>
+        public unsafe TextSourceGid(EagleClr.Uuid id, EagleClr.Uuid serverId, EagleClr.Uuid dataStoreId, EagleClr.Uuid clusterId)
+            : base((CmnSys.TextSourceGidInterop*)GidProtoConvert.NewBlock(id), (DataStoreGid)GidProtoConvert.Create(GidType.DataStore, new Guid(dataStoreId.ToByteArray())),
+                new ServerGid(serverId, new ClusterGid(clusterId)), new ClusterGid(clusterId))
+        {
+        }
 
         #endregion
 

@@ -1083,7 +1083,7 @@ namespace GuiClr.App
 
     public override GidType Type => GidType.WebLink;
 
-    private unsafe WebLinkGid(Guid id, ClusterGid clusterGid)
+    internal unsafe WebLinkGid(Guid id, ClusterGid clusterGid)
     : base((CmnSys.WebLinkGidInterop*)GidProtoConvert.NewBlock(id), clusterGid)
     {
     }

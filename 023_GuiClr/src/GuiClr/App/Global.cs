@@ -757,6 +757,17 @@ namespace GuiClr.App
 
         }
 
+        /// <summary>
+        /// A text source as the engine reports it: its id, name, state and the cameras linked to it.
+        /// </summary>
+        internal TextSourceInfo(TextSourceGid id, string name, TextSourceState state, List<DeviceGid> linkedCameras)
+        {
+            m_id = id;
+            m_name = name;
+            m_state = state;
+            m_linkedCameras = linkedCameras;
+        }
+
         private TextSourceGid m_id;
         private DeviceGid m_deviceId;
         private string m_name;
@@ -1008,6 +1019,17 @@ namespace GuiClr.App
         private List<string> m_locales;
         private ApplicationType m_applicationType;
         private EagleCs.Version m_version;
+
+        /// <summary>
+        /// A help file a server offers: the locales it is written in, the application it is for and
+        /// its version.
+        /// </summary>
+        internal HelpFileInfo(List<string> locales, ApplicationType applicationType, EagleCs.Version version)
+        {
+            m_locales = locales;
+            m_applicationType = applicationType;
+            m_version = version;
+        }
 
         ///////////////////////////////////////////////////////////
 

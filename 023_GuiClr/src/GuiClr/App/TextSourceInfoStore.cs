@@ -53,6 +53,11 @@ UpdateRemove { get {return m_updateRemoveEvent;} }
 public delegate void InfoStoreNotificationCb(List<TextSourceInfo> addedOrUpdated,
 List<TextSourceInfo> added, List<TextSourceInfo> updated, List<TextSourceGid> removed);
 
+/// <summary>
+/// The batch callback the engine reports the store's changes through.
+/// </summary>
+internal InfoStoreNotificationCb Notify => ProcessUi_;
+
 public TextSourceInfoStore()
 {
 m_objectMap = new Dictionary<TextSourceGid, TextSourceInfo>();
