@@ -18,6 +18,28 @@ namespace GuiClr.App
     public partial class ClusterManager
     {
         /// <summary>
+        /// Takes items out of the cluster's site view (026's delete commands, 018's web link and
+        /// saved view removal): out of the items added this session and out of the view.
+        /// </summary>
+        public virtual void RemoveSiteViewItem(ClusterGid clusterGid, IEnumerable<Gid> items)
+        {
+            List<Gid> removed = items.ToList();
+            lock (m_sites)
+            {
+                List<AddSiteViewItem_t> added;
+                if (m_siteViewItems.TryGetValue(clusterGid, out added))
+                    added.RemoveAll(i => removed.Contains(i.Id));
+            }
+            SiteView view = SiteViewDispatcher.Instance.GetSiteViews(clusterGid).FirstOrDefault(v => v.SiteViewId == SiteViewGid.CreatePrimary(clusterGid));
+            if (view == null)
+                return;
+            var copy = (SiteView)view.DeepCopy();
+            foreach (SiteObject item in removed.Select(id => Find_(copy, id)).Where(o => o != null && o != copy))
+                ((item.Parent as SiteObject) ?? copy).Children.Remove(item);
+            SiteViewDispatcher.Instance.Update(copy);
+        }
+
+        /// <summary>
         /// The site-view items of the cluster's door controllers, saved views, web links and text
         /// sources; at a login the links and text sources reach the catalog first, at a logout
         /// they leave it.
