@@ -32,14 +32,52 @@ namespace GuiClr.App
             resultHandler?.Invoke(global::EagleClr.Error.NotSupported);
         }
 
+        /// <summary>
+        /// An identity of the site file has no photo there: a blank placeholder of the size asked
+        /// stands in for it; an unknown identity is NotFound.
+        /// </summary>
         public virtual void GetIdentityPhoto(AccessControlGid identityGid, uint width, uint height, GetIdentityPhotoRspFn resultHandler)
         {
-            resultHandler?.Invoke(global::EagleClr.Error.NotSupported, null);
+            var identities = SiteIdentities_(identityGid.ToClusterGid);
+            if (identities != null && identities.Exists(i => i.Id.Equals(identityGid)))
+                resultHandler?.Invoke(global::EagleClr.Error.Success, new global::System.Drawing.Bitmap((int)width, (int)height));
+            else
+                resultHandler?.Invoke(global::EagleClr.Error.NotFound, null);
         }
 
+        /// <summary>
+        /// The site's identities whose name ("Last, First") holds the query string, ignoring case,
+        /// in that order; page pageNumber (from 1) of pageSize. A cluster the site file is not is NotFound.
+        /// </summary>
         public virtual void QueryIdentities(ClusterGid clusterGid, string queryString, uint pageNumber, uint pageSize, IdentitiesHandlerRspFn resultHandler)
         {
-            resultHandler?.Invoke(global::EagleClr.Error.NotSupported, null);
+            var identities = SiteIdentities_(clusterGid);
+            if (identities == null)
+            {
+                resultHandler?.Invoke(global::EagleClr.Error.NotFound, null);
+                return;
+            }
+            resultHandler?.Invoke(global::EagleClr.Error.Success, global::System.Linq.Enumerable.ToList(global::System.Linq.Enumerable.Take(global::System.Linq.Enumerable.Skip(
+                global::System.Linq.Enumerable.Where(identities, i => i.Name.IndexOf(queryString, global::System.StringComparison.CurrentCultureIgnoreCase) >= 0),
+                ((int)pageNumber - 1) * (int)pageSize), (int)pageSize)));
+        }
+
+        /// <summary>
+        /// The site file's "identities" (id, its door "controller", firstName, lastName) as the
+        /// cluster's cardholders under their access-control root; null for a cluster the site file is not.
+        /// </summary>
+        private static global::System.Collections.Generic.List<AccessControlIdentity> SiteIdentities_(ClusterGid clusterGid)
+        {
+            global::Newtonsoft.Json.Linq.JObject site = ClusterManager.LoadSite_();
+            if (site == null || (global::System.Guid)site["cluster"]["id"] != global::System.Guid.Parse(clusterGid.GidAsString))
+                return null;
+            var identities = new global::System.Collections.Generic.List<AccessControlIdentity>();
+            foreach (global::Newtonsoft.Json.Linq.JToken i in site["identities"] ?? new global::Newtonsoft.Json.Linq.JArray())
+            {
+                var root = new AccessControlGid(new global::EagleClr.Uuid((global::System.Guid)i["controller"]), clusterGid, null);
+                identities.Add(new AccessControlIdentity(new AccessControlGid(new global::EagleClr.Uuid((global::System.Guid)i["id"]), clusterGid, root), (string)i["firstName"], (string)i["lastName"]));
+            }
+            return identities;
         }
 
         /// <summary>

@@ -4,11 +4,14 @@
 // is, here, what this client viewed: the spans its playback groups played (StreamGroupVC) and the
 // clips its export jobs read (ExportJobNativeImpl), each under the user signed in to the camera's
 // site, at the time viewed. A query keeps those of the given sites viewed in the range that pass the
-// filters. It holds no door events.
+// filters. Its door events (034's identity search) are the site file's cardholders' door uses
+// ("identities": "doorUses" door, time, granted) on a queried site in the range that pass the filters.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using EagleClr;
 using GuiClr.App;
+using Newtonsoft.Json.Linq;
 
 namespace GuiClr.Audit
 {
@@ -19,6 +22,7 @@ namespace GuiClr.Audit
         private readonly List<DoorEvent> m_doorEvents = new List<DoorEvent>();
         private int m_refCount;
         private bool m_isQuerying;
+        private bool m_bSortAscending = true;
 
         public event GuiClr.BoolHandler QueryingChanged;
         public event GuiClr.VoidHandler EventCountChanged;
@@ -81,6 +85,7 @@ namespace GuiClr.Audit
                                       && (FilteredObjects == null || FilteredObjects.Any(o => o.Equals(e.DeviceId) || o.Equals(e.DeviceId.ToRootDeviceGid) || o.Equals(e.DeviceId.ToClusterGid)))
                                       && (FilteredUser == null || FilteredUser.Contains(access.Item1))
                                   select new VideoAccessEvent(e.DeviceId, e.StartTime, e.EndTime));
+            m_doorEvents.AddRange(m_bSortAscending ? SiteDoorUses_(clusters, startTime, endTime).OrderBy(d => d.Timestamp) : SiteDoorUses_(clusters, startTime, endTime).OrderByDescending(d => d.Timestamp));
             RaiseVoid_(EventCountChanged);
             SetQuerying_(false);
         }
@@ -102,8 +107,12 @@ namespace GuiClr.Audit
                 SetQuerying_(false);
         }
 
+        /// <summary>
+        /// Sorts the video events by the key; door events come by time in the direction asked.
+        /// </summary>
         public void Sort(EventSortType sortType, bool bSortAscending)
         {
+            m_bSortAscending = bSortAscending;
             Func<VideoAccessEvent, object> key;
             switch (sortType)
             {
@@ -143,6 +152,34 @@ namespace GuiClr.Audit
         public void Dispose()
         {
             Disposed = true;
+        }
+
+        /// <summary>
+        /// The site's cardholders' door uses in the range passing the filters, if the site is queried:
+        /// a granted use is ACSAccessGranted, a refused one ACSDenialNoEntryAllowed; its details the door's name.
+        /// </summary>
+        private IEnumerable<DoorEvent> SiteDoorUses_(IEnumerable<ClusterGid> clusters, DateTime startTime, DateTime endTime)
+        {
+            JObject site = ClusterManager.LoadSite_();
+            ClusterGid cluster = site == null ? null : clusters.FirstOrDefault(c => Guid.Parse(c.GidAsString) == (Guid)site["cluster"]["id"]);
+            if (cluster == null)
+                return new DoorEvent[0];
+            return from i in site["identities"] ?? new JArray()
+                   let root = new AccessControlGid(new Uuid((Guid)i["controller"]), cluster, null)
+                   let user = new AccessControlGid(new Uuid((Guid)i["id"]), cluster, root)
+                   from use in i["doorUses"] ?? new JArray()
+                   let door = new AccessControlGid(new Uuid((Guid)use["door"]), cluster, root)
+                   let time = (DateTime)use["time"]
+                   let type = (bool)use["granted"] ? EventType.ACSAccessGranted : EventType.ACSDenialNoEntryAllowed
+                   where time >= startTime.ToUniversalTime() && time <= endTime.ToUniversalTime()
+                       && (FilteredTypes == null || FilteredTypes.Contains(type))
+                       && (FilteredObjects == null || FilteredObjects.Any(o => o.Equals(door)))
+                       && (FilteredUser == null || FilteredUser.Any(u => u.Equals(user)))
+                   select new DoorEvent
+                   {
+                       DoorId = door, UserId = user, FirstName = (string)i["firstName"], LastName = (string)i["lastName"], Timestamp = time, CardNumber = (string)i["card"],
+                       EventDetails = (string)site["doors"].First(d => (Guid)d["id"] == (Guid)use["door"])["name"], WasAccessGranted = (bool)use["granted"],
+                   };
         }
 
         private void SetQuerying_(bool bIsQuerying)

@@ -3,12 +3,14 @@
 // searches over the servers' recordings and transactions; this stand-in has no recordings: an event, motion or
 // detection-box search answers from the site file's "events" (stubs/Server/site.json: camera, kind, start, end),
 // those on the chosen cameras, of the chosen kinds, overlapping the range, and an alarm search from the chosen
-// alarms' activations there; each becomes a result through the search result factory. Plate and POS searches end
-// with no results. It keeps the result list the panels page through, sorts it and exports it.
+// alarms' activations there; each becomes a result through the search result factory. A plate search answers from
+// the "LicensePlate" events (plate, read confidence), a POS search from the site's text-source "transactions" (lines).
+// It keeps the result list the panels page through, sorts it and exports it.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using GuiClr.App;
 using Interop.Layouts;
 using Newtonsoft.Json.Linq;
@@ -64,9 +66,22 @@ namespace GuiClr.Search
                 .Select(e => EventResult_(e.Key, e.Value)));
         }
 
+        /// <summary>
+        /// The site's plate reads ("LicensePlate" events with their "plate" and read "confidence") on the
+        /// chosen cameras in the range, read at least as surely as asked, whose plate holds the search
+        /// text ('*' any run, '?' any one character; case and spaces ignored; no text: every plate).
+        /// The search confidence is the share of the plate the text's own characters make up.
+        /// </summary>
         public void StartLprSearch(List<DeviceGid> devices, string searchString, float confidence, DateTime startTime, DateTime endTime)
         {
-            RunSearch_();
+            string text = Regex.Replace(searchString ?? string.Empty, @"\s", string.Empty);
+            var pattern = new Regex(Regex.Escape(text).Replace(@"\*", ".*").Replace(@"\?", "."), RegexOptions.IgnoreCase);
+            RunSearch_(from e in SiteEvents_(devices, startTime, endTime)
+                       where (string)e.Value["kind"] == "LicensePlate" && (float)(e.Value["confidence"] ?? 1) >= confidence
+                       let plate = Regex.Replace((string)e.Value["plate"], @"\s", string.Empty)
+                       where pattern.IsMatch(plate)
+                       select m_searchResultFactory.CreateSearchResultLpr(e.Key, (DateTime)e.Value["start"], (DateTime)e.Value["end"], (string)e.Value["plate"],
+                           Math.Min(1f, (float)text.Count(char.IsLetterOrDigit) / plate.Length), (float)(e.Value["confidence"] ?? 1)));
         }
 
         /// <summary>
@@ -84,9 +99,39 @@ namespace GuiClr.Search
                            (string)alarm["name"], (string)alarm["name"], string.Empty, string.Empty, null, time));
         }
 
+        /// <summary>
+        /// The site's "transactions" (text source, start, end, lines) of the chosen text sources in the
+        /// range with a line matching the search string as its type reads it (plain, '*'/'?' wildcards
+        /// or a regular expression; by case and whole word as asked); the result names the first such line.
+        /// </summary>
         public void StartPosSearch(List<TextSourceGid> textSources, SearchString searchString, DateTime startTime, DateTime endTime)
         {
-            RunSearch_();
+            string text = searchString.Type == SearchStringType.REGEX ? searchString.Text : Regex.Escape(searchString.Text);
+            if (searchString.Type == SearchStringType.WILDCARD)
+                text = text.Replace(@"\*", ".*").Replace(@"\?", ".");
+            if (searchString.MatchType.HasFlag(SearchMatchType.WHOLE_WORD))
+                text = @"\b" + text + @"\b";
+            Regex pattern;
+            try
+            {
+                pattern = new Regex(text, searchString.MatchType.HasFlag(SearchMatchType.CASE) ? RegexOptions.None : RegexOptions.IgnoreCase);
+            }
+            catch (ArgumentException)
+            {
+                // A regular expression that does not parse: each chosen source's server answers InvalidArgument.
+                RunSearch_();
+                foreach (TextSourceGid source in textSources)
+                    raise_Error(new EagleClr.Uuid(Guid.Parse(source.ToServerGid.GidAsString)), (int)EagleClr.Error.InvalidArgument);
+                return;
+            }
+            JObject site = ClusterManager.LoadSite_();
+            RunSearch_(from source in textSources
+                       from t in site["transactions"] ?? new JArray()
+                       where (Guid)t["textSource"] == Guid.Parse(source.GidAsString) && InRange_((DateTime)t["start"], (DateTime)t["end"], startTime, endTime)
+                       let line = t["lines"].Select(l => (string)l).ToList().FindIndex(pattern.IsMatch)
+                       where line >= 0
+                       select m_searchResultFactory.CreateSearchResultPos(source.ToServerGid, source,
+                           (string)site["textSources"].First(s => (Guid)s["id"] == (Guid)t["textSource"])["name"], (DateTime)t["start"], (DateTime)t["end"], new Transaction(), line));
         }
 
         /// <summary>
