@@ -8,7 +8,7 @@
 // AccessControlGid.IsRoot reads it), linked to the site's "cameras" listed; a server's
 // "accessControlCaps" lists its AccessControlCaps names (absent: none). A login to the cluster
 // brings the roots in as connected, the doors under them and the links; a logout takes them out.
-// Granting access to a door goes to AccessControlManager, which answers NotSupported.
+// A door comes in closed; granting access to it (AccessControlManager) reports it open.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,7 +38,7 @@ namespace GuiClr.App
                 if (!roots.TryGetValue(rootId, out root))
                     roots[rootId] = root = AccessControlRootStatus.Connected_(new AccessControlGid(new Uuid(rootId), clusterGid, null), (string)door["controller"]["name"]);
                 var doorGid = new AccessControlGid(new Uuid((Guid)door["id"]), clusterGid, root.Id);
-                doors.Add(new AccessControlEntityStatusDoor(doorGid, (string)door["name"]));
+                doors.Add(new AccessControlEntityStatusDoor(doorGid, (string)door["name"], DoorState_t.closed));
                 foreach (JToken camera in door["cameras"] ?? new JArray())
                     links.Add(new Link(LinkGid.Generate(clusterGid), doorGid, CameraGid_(site, (Guid)camera), LinkType.AccessControlDoor));
             }
@@ -99,10 +99,11 @@ namespace GuiClr.App
     public partial class AccessControlEntityStatusDoor
     {
         /// <summary>
-        /// A door of the site file, enabled, directly under its root (no panel).
+        /// A door of the site file, enabled, directly under its root (no panel), in the state given.
         /// </summary>
-        internal AccessControlEntityStatusDoor(AccessControlGid id, string name) : base(id, name, AccessControlEntityStatusType.door, true)
+        internal AccessControlEntityStatusDoor(AccessControlGid id, string name, DoorState_t doorState) : base(id, name, AccessControlEntityStatusType.door, true)
         {
+            m_doorState = doorState;
         }
     }
 }
