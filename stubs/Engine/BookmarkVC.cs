@@ -2,7 +2,9 @@
 // 019's BookmarkControllerAdapter for sites that do not serve Tranquility (the engine is a host
 // program that is not rebuilt here; see README). The engine kept the site's bookmarks in its
 // directory; this stand-in keeps them in memory for the session, commits an edit at once and
-// raises the controller events the adapter forwards.
+// raises the controller events the adapter forwards: a bookmark stored or removed through one
+// controller is reported to the listeners of every controller (an open bookmark list hears an edit
+// made from the timeline), as the engine reported its directory's changes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,8 +21,10 @@ namespace GuiClr.App.Bookmarks
 
         public event VoidHandler ViewedRangeChanged;
         public event BoolHandler EditingBookmarkChanged;
-        public event GidHandler BookmarkModified;
-        public event GidHandler BookmarkRemoved;
+        private static GidHandler s_bookmarkModified;
+        private static GidHandler s_bookmarkRemoved;
+        public event GidHandler BookmarkModified { add { lock (s_bookmarks) s_bookmarkModified += value; } remove { lock (s_bookmarks) s_bookmarkModified -= value; } }
+        public event GidHandler BookmarkRemoved { add { lock (s_bookmarks) s_bookmarkRemoved += value; } remove { lock (s_bookmarks) s_bookmarkRemoved -= value; } }
         public event EagleClr.ErrorHandler CommitResult;
 
         public void SetViewedRange(ISet<DeviceGid> devices, DateTime startTime, DateTime endTime)
@@ -108,7 +112,7 @@ namespace GuiClr.App.Bookmarks
             lock (s_bookmarks)
                 removed = s_bookmarks.Remove(id);
             if (removed)
-                BookmarkRemoved?.Invoke(id);
+                s_bookmarkRemoved?.Invoke(id);
             CommitResult?.Invoke(removed ? Error.Success : Error.NotFound);
             return Task.CompletedTask;
         }
@@ -129,7 +133,7 @@ namespace GuiClr.App.Bookmarks
                 lock (s_bookmarks)
                     removed = s_bookmarks.Remove(id);
                 if (removed)
-                    BookmarkRemoved?.Invoke(id);
+                    s_bookmarkRemoved?.Invoke(id);
             }
             CommitResult?.Invoke(Error.Success);
             return Task.CompletedTask;
@@ -148,7 +152,7 @@ namespace GuiClr.App.Bookmarks
         {
             lock (s_bookmarks)
                 s_bookmarks[bookmark.Id] = bookmark.Clone();
-            BookmarkModified?.Invoke(bookmark.Id);
+            s_bookmarkModified?.Invoke(bookmark.Id);
         }
 
         private static IEnumerable<IBookmark> Select_(Func<IBookmark, bool> match)

@@ -1,7 +1,8 @@
 // Stand-in for the site's server: the Tranquility REST API that 032 reads. OpenID discovery, a token
 // endpoint (password, session-token exchange, refresh) and revocation; /system with its _links, and the
-// bookmarks, devices, servers and users collections, paged by _qc with a "next" link. Bookmarks are
-// kept in memory.
+// bookmarks, devices, servers and users collections, paged by _qc with a "next" link, and each user.
+// Bookmarks are kept in memory. The system and its bookmarks carry the site's cluster id as their
+// _system_id; a bookmark links its user (rel/user).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -76,6 +77,7 @@ namespace Server
             if (path == "/system" && req.HttpMethod == "GET")
             {
                 var system = Resource_("System", site.Cluster.Id, site.Cluster.Name, "/system");
+                system["_system_id"] = site.Cluster.Id.ToString();
                 system["_links"] = new JObject { ["rel/self"] = "/system", ["rel/bookmarks"] = "/bookmarks", ["rel/devices"] = "/devices", ["rel/servers"] = "/servers", ["rel/users"] = "/users" };
                 // _qe names the rels to embed, as a JSON object: {"rel/bookmarks":{}}.
                 var embed = query["_qe"] == null ? new JObject() : JObject.Parse(query["_qe"]);
@@ -91,6 +93,8 @@ namespace Server
                 Reply_(ctx, 200, Collection_("Servers", "servers", path, site.Servers.Select(s => Resource_("Server", s.Id, s.Name, "/servers/" + s.Id)).ToList(), query));
             else if (path == "/users")
                 Reply_(ctx, 200, Collection_("Users", "users", path, site.Users.Select(u => Resource_("User", u.Id, u.Name, "/users/" + u.Id)).ToList(), query));
+            else if (path.StartsWith("/users/") && site.Users.FirstOrDefault(u => "/users/" + u.Id == path) is Site.User found)
+                Reply_(ctx, 200, Resource_("User", found.Id, found.Name, path));
             else if (path == "/bookmarks" && req.HttpMethod == "GET")
                 Reply_(ctx, 200, Collection_("Bookmarks", "bookmarks", path, Bookmarks_(), query));
             else if (path == "/bookmarks" && req.HttpMethod == "POST")
@@ -111,6 +115,8 @@ namespace Server
             var id = Guid.NewGuid();
             var bookmark = Resource_("Bookmark", id, (string)newBookmark["name"], "/bookmarks/" + id);
             bookmark["_links"]["rel/edit"] = bookmark["_links"]["rel/delete"] = "/bookmarks/" + id;
+            bookmark["_links"]["rel/user"] = "/users/" + user.Id;
+            bookmark["_system_id"] = m_server.Site.Cluster.Id.ToString();
             bookmark["creation_time"] = DateTime.UtcNow.ToString("yyyy-MM-dd'T'HH:mm:ss.fff'Z'");
             bookmark["user_id"] = user.Id.ToString();
             bookmark["data_source_ids"] = newBookmark["data_source_ids"] ?? new JArray();

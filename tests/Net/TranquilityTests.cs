@@ -9,7 +9,7 @@ namespace Tests.Net
     public class TranquilityTests
     {
         [Fact]
-        public async Task Connecting_signs_in_after_the_first_401_and_lists_bookmarks_across_pages()
+        public async Task Connecting_signs_in_after_the_first_401_and_lists_bookmarks_across_pages_with_their_system_and_user()
         {
             using (var server = LocalSite.Start())
             {
@@ -25,6 +25,12 @@ namespace Tests.Net
                 // Two a page: the client follows "next" and joins the pages.
                 var bookmarks = await system.UseRel("rel/bookmarks").WithCount(2).Fresh().GetAsync<TqBookmarks>();
                 Assert.Equal(new[] { "a", "b", "c" }, bookmarks.Bookmarks.Select(b => b.Name));
+
+                // 019 matches a system and its bookmarks by _system_id and names each bookmark's user by rel/user.
+                var clusterId = server.Site.Cluster.Id.ToString();
+                Assert.Equal(clusterId, system._SystemId);
+                Assert.All(bookmarks.Bookmarks, b => Assert.Equal(clusterId, b._SystemId));
+                Assert.Equal("admin", (await bookmarks.Bookmarks[0].UseRel("rel/user").GetAsync<TqUser>()).Name);
             }
         }
 
