@@ -157,10 +157,14 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    /// <summary>Keeps the alerts that are shown, at a screen position and offset.</summary>
+    /// <summary>
+    /// Shows each alert in a small window of its own (titled by its header), at the screen position
+    /// and offset, the later ones stacked AlertsDistance apart; an alert that may close itself closes
+    /// after its ShowDuration.
+    /// </summary>
     public class RadDesktopAlertManager
     {
-        private readonly List<RadDesktopAlert> m_alerts = new List<RadDesktopAlert>();
+        private readonly List<Window> m_alerts = new List<Window>();
 
         public RadDesktopAlertManager(AlertScreenPosition screenPosition, Point offset)
         {
@@ -174,12 +178,31 @@ namespace Telerik.Windows.Controls
 
         public void ShowAlert(RadDesktopAlert alert, bool useAnimation)
         {
-            m_alerts.Add(alert);
+            var window = new Window { Content = alert, Title = alert.Header?.ToString(), SizeToContent = SizeToContent.WidthAndHeight, WindowStyle = WindowStyle.ToolWindow, ResizeMode = ResizeMode.NoResize, Topmost = true, ShowActivated = false, ShowInTaskbar = false };
+            double stacked = 0;
+            foreach (Window shown in m_alerts)
+                stacked += shown.ActualHeight + AlertsDistance;
+            window.Loaded += (s, e) =>
+            {
+                Rect area = SystemParameters.WorkArea;
+                window.Left = ScreenPosition == AlertScreenPosition.TopLeft ? area.Left + Offset.X : area.Right - window.ActualWidth + Offset.X;
+                window.Top = ScreenPosition == AlertScreenPosition.TopLeft ? area.Top + Offset.Y + stacked : area.Bottom - window.ActualHeight + Offset.Y - stacked;
+            };
+            window.Closed += (s, e) => m_alerts.Remove(window);
+            m_alerts.Add(window);
+            window.Show();
+            if (alert.CanAutoClose)
+            {
+                var timer = new System.Windows.Threading.DispatcherTimer { Interval = TimeSpan.FromMilliseconds(alert.ShowDuration) };
+                timer.Tick += (s, e) => { timer.Stop(); window.Close(); };
+                timer.Start();
+            }
         }
 
         public void CloseAllAlerts(bool useAnimation)
         {
-            m_alerts.Clear();
+            foreach (Window window in m_alerts.ToArray())
+                window.Close();
         }
     }
 

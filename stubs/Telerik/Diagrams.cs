@@ -1,6 +1,7 @@
 // Stand-in for Telerik UI for WPF's diagrams (not served): the diagram surface, its shapes, tools and
 // serialization events that 018's export drawing tool and focus-attention grid use. The diagram keeps its
-// items in a plain collection; there is no layout, routing or rendering engine behind it.
+// items in a plain collection; there is no layout or routing engine behind it. Its look is a canvas of
+// its shapes, each at its Position; a shape draws its geometry's outline under its content.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -243,6 +244,19 @@ namespace Telerik.Windows.Controls
 
     public class RadDiagramShape : RadDiagramShapeBase
     {
+        public RadDiagramShape()
+        {
+            var root = new FrameworkElementFactory(typeof(Grid));
+            var outline = new FrameworkElementFactory(typeof(System.Windows.Shapes.Path));
+            outline.SetValue(System.Windows.Shapes.Shape.StretchProperty, Stretch.Fill);
+            outline.SetBinding(System.Windows.Shapes.Path.DataProperty, new System.Windows.Data.Binding(nameof(Geometry)) { RelativeSource = System.Windows.Data.RelativeSource.TemplatedParent });
+            outline.SetBinding(System.Windows.Shapes.Shape.StrokeProperty, new System.Windows.Data.Binding(nameof(Stroke)) { RelativeSource = System.Windows.Data.RelativeSource.TemplatedParent });
+            outline.SetBinding(System.Windows.Shapes.Shape.StrokeThicknessProperty, new System.Windows.Data.Binding(nameof(StrokeThickness)) { RelativeSource = System.Windows.Data.RelativeSource.TemplatedParent });
+            root.AppendChild(outline);
+            root.AppendChild(new FrameworkElementFactory(typeof(ContentPresenter)));
+            Template = new ControlTemplate(typeof(RadDiagramShape)) { VisualTree = root };
+        }
+
         public static readonly DependencyProperty GeometryProperty =
             DependencyProperty.Register(nameof(Geometry), typeof(Geometry), typeof(RadDiagramShape));
 
@@ -271,6 +285,27 @@ namespace Telerik.Windows.Controls
     public class RadDiagram : Control
     {
         private readonly GenericContainerGenerator<RadDiagramItem> m_containerGenerator = new GenericContainerGenerator<RadDiagramItem>();
+        private readonly DiagramSurface m_surface = new DiagramSurface { ClipToBounds = true };
+
+        public RadDiagram()
+        {
+            var root = new FrameworkElementFactory(typeof(ContentPresenter));
+            root.SetValue(ContentPresenter.ContentProperty, m_surface);
+            Template = new ControlTemplate(typeof(RadDiagram)) { VisualTree = root };
+            Items.CollectionChanged += (s, e) => ShowShapes_();
+        }
+
+        /// <summary>Puts the shapes of the items on the canvas, each placed by its Position.</summary>
+        private void ShowShapes_()
+        {
+            m_surface.Children.Clear();
+            foreach (UIElement shape in Shapes.OfType<UIElement>())
+            {
+                System.Windows.Data.BindingOperations.SetBinding(shape, Canvas.LeftProperty, new System.Windows.Data.Binding("Position.X") { Source = shape });
+                System.Windows.Data.BindingOperations.SetBinding(shape, Canvas.TopProperty, new System.Windows.Data.Binding("Position.Y") { Source = shape });
+                m_surface.Children.Add(shape);
+            }
+        }
 
         public DiagramItemCollection Items { get; } = new DiagramItemCollection();
 

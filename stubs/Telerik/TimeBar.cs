@@ -1,6 +1,8 @@
 // Stand-in for Telerik UI for WPF's time bar (not served): the intervals and formatters that 034's search
 // time bar sets up, and the selection range that 012 converts to and from a time range (the time bar's
-// Selection, which the search views bind to their TimeRange).
+// Selection, which the search views bind to their TimeRange). Its look is the plainest that picks a
+// range: two text boxes, the selection's start and end as date and time; an edit that reads as a
+// date and time sets that end of the Selection, any other is put back.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -57,12 +59,39 @@ namespace Telerik.Windows.Controls
     {
         public Collection<IntervalBase> Intervals { get; } = new Collection<IntervalBase>();
 
+        private readonly TextBox m_start = new TextBox { MinWidth = 140, Margin = new System.Windows.Thickness(2) };
+        private readonly TextBox m_end = new TextBox { MinWidth = 140, Margin = new System.Windows.Thickness(2) };
+
+        public RadTimeBar()
+        {
+            var panel = new System.Windows.FrameworkElementFactory(typeof(ContentPresenter));
+            panel.SetValue(ContentPresenter.ContentProperty, new StackPanel { Orientation = Orientation.Horizontal, VerticalAlignment = System.Windows.VerticalAlignment.Center, Children = { m_start, m_end } });
+            Template = new ControlTemplate(typeof(RadTimeBar)) { VisualTree = panel };
+            m_start.LostFocus += (s, e) => OnEdited_();
+            m_end.LostFocus += (s, e) => OnEdited_();
+        }
+
+        private void OnEdited_()
+        {
+            DateTime start, end;
+            if (DateTime.TryParse(m_start.Text, out start) && DateTime.TryParse(m_end.Text, out end))
+                Selection = new SelectionRange<DateTime>(start, end);
+            else
+                Show_();
+        }
+
+        private void Show_()
+        {
+            m_start.Text = Selection.Start.ToString("G");
+            m_end.Text = Selection.End.ToString("G");
+        }
+
         public TimeSpan MinZoomRange { get; set; }
 
         /// <summary>The selected range, two-way by default as the search views bind it.</summary>
         public static readonly System.Windows.DependencyProperty SelectionProperty = System.Windows.DependencyProperty.Register(
             "Selection", typeof(SelectionRange<DateTime>), typeof(RadTimeBar),
-            new System.Windows.FrameworkPropertyMetadata(default(SelectionRange<DateTime>), System.Windows.FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+            new System.Windows.FrameworkPropertyMetadata(default(SelectionRange<DateTime>), System.Windows.FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((RadTimeBar)d).Show_()));
 
         public SelectionRange<DateTime> Selection
         {
