@@ -21,6 +21,8 @@ namespace Server
         public List<AlarmsService.SiteAlarm> Alarms { get; set; } = new List<AlarmsService.SiteAlarm>();
         /// <summary>Sessions of other clients already logged in when the server starts.</summary>
         public List<LoginSession> LoginSessions { get; set; } = new List<LoginSession>();
+        /// <summary>The packages the server serves (GET /engine/packages/{name}): the system bug report, the client upgrade.</summary>
+        public List<Package> Packages { get; set; } = new List<Package>();
         /// <summary>The port of the Tranquility API over TLS (the client's KEY_TQ_PORT); 0 for none.</summary>
         public int TranquilityPort { get; set; }
 
@@ -50,6 +52,14 @@ namespace Server
             public string Computer { get; set; }
             public string ClientType { get; set; }
             public DateTime LoginTime { get; set; }
+        }
+
+        /// <summary>A package by name, of a version (the client's), served as that many blank bytes.</summary>
+        public class Package
+        {
+            public string Name { get; set; }
+            public string Version { get; set; }
+            public long Size { get; set; }
         }
 
         public class Group

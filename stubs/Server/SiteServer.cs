@@ -1,6 +1,7 @@
 // Stand-in for the site's server: an HTTP listener on 127.0.0.1 that answers PbRpc (POST /rpc) with
 // the *Service classes of this folder and the Tranquility REST API with TqApi (also over TLS on the
-// site's Tranquility port, TlsFront). State is in memory.
+// site's Tranquility port, TlsFront), and for the engine stand-in the alarms (GET /engine/alarms) and
+// the packages of the site file (GET /engine/packages/{name}). State is in memory.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -127,6 +128,8 @@ namespace Server
                     HandleRpc_(ctx);
                 else if (ctx.Request.HttpMethod == "GET" && ctx.Request.Url.AbsolutePath == "/engine/alarms")
                     Service<AlarmsService>().HandleEngineSync(ctx);
+                else if (ctx.Request.HttpMethod == "GET" && ctx.Request.Url.AbsolutePath.StartsWith("/engine/packages/"))
+                    ServePackage_(ctx, Site.Packages.FirstOrDefault(p => "/engine/packages/" + p.Name == ctx.Request.Url.AbsolutePath));
                 else
                     m_tq.Handle(ctx);
             }
@@ -139,6 +142,20 @@ namespace Server
             {
                 ctx.Response.Close();
             }
+        }
+
+        /// <summary>A package the site file lists, streamed as its size in blank bytes; any other is not found.</summary>
+        private static void ServePackage_(HttpListenerContext ctx, Site.Package package)
+        {
+            if (package == null)
+            {
+                ctx.Response.StatusCode = 404;
+                return;
+            }
+            ctx.Response.ContentLength64 = package.Size;
+            var block = new byte[16384];
+            for (long left = package.Size; left > 0; left -= block.Length)
+                ctx.Response.OutputStream.Write(block, 0, (int)Math.Min(left, block.Length));
         }
 
         /// <summary>

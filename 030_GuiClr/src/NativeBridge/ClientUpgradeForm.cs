@@ -278,6 +278,17 @@ public class ClientUpgradeMonitor : IDisposable
     private readonly ClientPackageVCRef m_pVC;
     private ClientUpgradeForm m_pForm;
 
+    /// <summary>
+    /// Takes its own package view control and hears the packages the servers offer.
+    /// </summary>
+    public unsafe ClientUpgradeMonitor()
+    {
+        GuiClr.Forms.ClientPackageVC pVC = new GuiClr.Forms.ClientPackageVC();
+        pVC.Initialize();
+        m_pVC = new ClientPackageVCRef(pVC);
+        m_pVC.op_MemberSelection().NewPackageAvailable += OnNewPackageAvailable_;
+    }
+
     ~ClientUpgradeMonitor()
     {
         Dispose(false);

@@ -12,6 +12,7 @@ namespace GuiClr.App
 	public abstract partial class GuiManagerBase
 	{
 		private unsafe CmnClient.ClientInstance* m_pClientInstance;
+		private GuiClr.Forms.ClientUpgradeMonitor m_clientUpgradeMonitor;
 
 		/// <summary>
 		/// Publishes the instance first: the derived constructors read it. Nothing is created
@@ -106,6 +107,7 @@ namespace GuiClr.App
 			m_emailRpcManager = new EmailRpcManager();
 			m_pStateManager = new StateManager();
 			m_pInputManager = CreateInputManager_();
+			m_clientUpgradeMonitor = new GuiClr.Forms.ClientUpgradeMonitor();
 
 			m_workerServiceThread = new Thread(DoStartServiceThread_) { IsBackground = true, Name = "GuiClr service" };
 			m_workerServiceThread.SetApartmentState(ApartmentState.STA);
@@ -154,6 +156,7 @@ namespace GuiClr.App
 			}
 			m_workerServiceThread = null;
 
+			m_clientUpgradeMonitor?.Dispose();
 			(m_pInputManager as IDisposable)?.Dispose();
 			(m_pStateManager as IDisposable)?.Dispose();
 			m_emailRpcManager?.Dispose();

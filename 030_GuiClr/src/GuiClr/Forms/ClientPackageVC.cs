@@ -12,15 +12,12 @@ internal partial class ClientPackageVC : ViewModelBase
 {
     /// <summary>
     /// The model lives in the client engine (a stand-in here, see README): the storage that Initialize
-    /// hands over is the model, and the engine raises this VC's events itself, so no callback is hooked.
+    /// hands over is the model, and the engine raises this VC's events itself (its AttachCbs_ hooks
+    /// what the engine hears).
     /// </summary>
     protected override unsafe ft* CreateModel_(ft* p0)
     {
         return p0;
-    }
-
-    protected override void AttachCbs_()
-    {
     }
 
     private NewPackageHandler m_newPackageAvailable;
