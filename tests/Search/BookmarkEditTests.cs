@@ -68,6 +68,25 @@ namespace Tests.Search
         }
 
         [Fact]
+        public async Task A_bookmark_added_through_one_controller_reaches_the_listeners_of_another()
+        {
+            // The timeline and an open bookmark list each make their own adapter (BookmarkVCAdapterFactory).
+            using (var timeline = new BookmarkControllerAdapter(new BookmarkVC(), NoTranquility_()))
+            using (var list = new BookmarkControllerAdapter(new BookmarkVC(), NoTranquility_()))
+            {
+                var heard = new List<Gid>();
+                list.BookmarkModified += heard.Add;
+                list.BookmarkRemoved += heard.Add;
+
+                var added = NewBookmark_("Gate");
+                await timeline.AddBookmark(added);
+                await timeline.RemoveBookmark(added.Id);
+
+                Assert.Equal(new Gid[] { added.Id, added.Id }, heard);
+            }
+        }
+
+        [Fact]
         public async Task A_bookmark_open_for_editing_is_not_removed_and_a_commit_without_an_edit_reports_nothing()
         {
             using (var adapter = new BookmarkControllerAdapter(new BookmarkVC(), NoTranquility_()))
