@@ -285,19 +285,27 @@ namespace Telerik.Windows.Controls
     public class RadDiagram : Control
     {
         private readonly GenericContainerGenerator<RadDiagramItem> m_containerGenerator = new GenericContainerGenerator<RadDiagramItem>();
-        private readonly DiagramSurface m_surface = new DiagramSurface { ClipToBounds = true };
+        private DiagramSurface m_surface;
 
         public RadDiagram()
         {
-            var root = new FrameworkElementFactory(typeof(ContentPresenter));
-            root.SetValue(ContentPresenter.ContentProperty, m_surface);
-            Template = new ControlTemplate(typeof(RadDiagram)) { VisualTree = root };
+            Template = new ControlTemplate(typeof(RadDiagram)) { VisualTree = new FrameworkElementFactory(typeof(DiagramSurface), "PART_Surface") };
             Items.CollectionChanged += (s, e) => ShowShapes_();
+        }
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            m_surface = (DiagramSurface)GetTemplateChild("PART_Surface");
+            m_surface.ClipToBounds = true;
+            ShowShapes_();
         }
 
         /// <summary>Puts the shapes of the items on the canvas, each placed by its Position.</summary>
         private void ShowShapes_()
         {
+            if (m_surface == null)
+                return;
             m_surface.Children.Clear();
             foreach (UIElement shape in Shapes.OfType<UIElement>())
             {

@@ -59,16 +59,30 @@ namespace Telerik.Windows.Controls
     {
         public Collection<IntervalBase> Intervals { get; } = new Collection<IntervalBase>();
 
-        private readonly TextBox m_start = new TextBox { MinWidth = 140, Margin = new System.Windows.Thickness(2) };
-        private readonly TextBox m_end = new TextBox { MinWidth = 140, Margin = new System.Windows.Thickness(2) };
+        private TextBox m_start;
+        private TextBox m_end;
 
         public RadTimeBar()
         {
-            var panel = new System.Windows.FrameworkElementFactory(typeof(ContentPresenter));
-            panel.SetValue(ContentPresenter.ContentProperty, new StackPanel { Orientation = Orientation.Horizontal, VerticalAlignment = System.Windows.VerticalAlignment.Center, Children = { m_start, m_end } });
+            var panel = new System.Windows.FrameworkElementFactory(typeof(StackPanel));
+            panel.SetValue(StackPanel.OrientationProperty, Orientation.Horizontal);
+            foreach (string name in new[] { "PART_Start", "PART_End" })
+            {
+                var box = new System.Windows.FrameworkElementFactory(typeof(TextBox), name);
+                box.SetValue(MinWidthProperty, 140.0);
+                box.SetValue(VerticalAlignmentProperty, System.Windows.VerticalAlignment.Center);
+                box.AddHandler(LostFocusEvent, new System.Windows.RoutedEventHandler((s, e) => OnEdited_()));
+                panel.AppendChild(box);
+            }
             Template = new ControlTemplate(typeof(RadTimeBar)) { VisualTree = panel };
-            m_start.LostFocus += (s, e) => OnEdited_();
-            m_end.LostFocus += (s, e) => OnEdited_();
+        }
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            m_start = (TextBox)GetTemplateChild("PART_Start");
+            m_end = (TextBox)GetTemplateChild("PART_End");
+            Show_();
         }
 
         private void OnEdited_()
@@ -82,6 +96,8 @@ namespace Telerik.Windows.Controls
 
         private void Show_()
         {
+            if (m_start == null)
+                return;
             m_start.Text = Selection.Start.ToString("G");
             m_end.Text = Selection.End.ToString("G");
         }
