@@ -2,8 +2,9 @@
 // is not rebuilt here; see README): the native half of GuiClr.App.AccessControlManager. No
 // access-control system is reachable without it: a door grant is answered from the doors a logged-in
 // site holds (the site file's "doors", in the catalog; see ClusterManager.Doors.cs): a door held is
-// opened (its status reported with DoorState open) and the grant answers OK, any other id NotFound.
-// Each other request answers NotSupported through its handler, on the caller's thread, and no
+// opened (its status reported with DoorState open) and the grant answers OK, any other id NotFound,
+// on the GUI thread (GuiSyncObject) as the engine's callbacks came, whatever thread asked. Each other
+// request answers NotSupported through its handler, on the caller's thread, and no
 // cluster logs in through an access-control system.
 namespace GuiClr.App
 {
@@ -11,15 +12,18 @@ namespace GuiClr.App
     {
         public virtual void GrantDoorAccess(AccessControlGid doorGid, global::EagleClr.ErrorHandler resultHandler)
         {
-            var catalog = (SystemCatalog)GuiManagerBase.Instance.SystemCatalog;
-            var door = catalog.GetAccessControlEntityStatus(doorGid) as AccessControlEntityStatusDoor;
-            if (door == null)
+            GuiManagerBase.Instance.GuiSyncObject.BeginInvoke((global::System.Action)(() =>
             {
-                resultHandler?.Invoke(global::EagleClr.Error.NotFound);
-                return;
-            }
-            catalog.ReportDoors_(null, new[] { new AccessControlEntityStatusDoor(door.Id, door.Name, DoorState_t.open) }, null, null, null, null);
-            resultHandler?.Invoke(global::EagleClr.Error.OK);
+                var catalog = (SystemCatalog)GuiManagerBase.Instance.SystemCatalog;
+                var door = catalog.GetAccessControlEntityStatus(doorGid) as AccessControlEntityStatusDoor;
+                if (door == null)
+                {
+                    resultHandler?.Invoke(global::EagleClr.Error.NotFound);
+                    return;
+                }
+                catalog.ReportDoors_(null, new[] { new AccessControlEntityStatusDoor(door.Id, door.Name, DoorState_t.open) }, null, null, null, null);
+                resultHandler?.Invoke(global::EagleClr.Error.OK);
+            }));
         }
 
         public virtual void GetGroups(AccessControlGid rootGid, global::EagleClr.ErrorHandler resultHandler)
