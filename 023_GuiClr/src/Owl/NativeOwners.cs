@@ -57,6 +57,12 @@ namespace Owl
 
     internal partial class ClientSettingsNativeHandle
     {
+        /// <summary>The settings block the handle owns (zeroed: the defaults) until Clear.</summary>
+        public unsafe ClientSettingsNativeHandle()
+        {
+            pNative = (GuiClr.App.ClientSettingsNativeImpl*)Module1.@new((ulong)sizeof(GuiClr.App.ClientSettingsNativeImpl));
+        }
+
         private unsafe void Clear()
         {
             Module1.ReleaseOwned(ref pNative, ref m_pDeleter);
