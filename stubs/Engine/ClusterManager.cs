@@ -149,7 +149,7 @@ namespace GuiClr.App
             return string.Equals(host, "localhost", StringComparison.OrdinalIgnoreCase) || (IPAddress.TryParse(host, out address) && IPAddress.IsLoopback(address));
         }
 
-        private static JObject LoadSite_()
+        internal static JObject LoadSite_()
         {
             string file = ConfigurationManager.AppSettings["GuiClr/Engine/SiteFile"] ?? "site.json";
             string path = Path.Combine(Path.GetDirectoryName(typeof(ClusterManager).Assembly.Location), file);

@@ -2,11 +2,17 @@
 // engine is a host program that is not rebuilt here; see README). The engine kept the site's
 // directory of settings in sync with the servers; this stand-in keeps one directory in memory per
 // site or server: a view opens on its paths and reports the entries under them, a write request
-// stores or removes entries and every open view on the same directory hears the change.
+// stores or removes entries and every open view on the same directory hears the change. A site's
+// directory starts with the status the servers kept (/Status/SiteHealth, /Status/SystemHealth) from
+// the site file (stubs/Server/site.json: each server's "health" values; the site's state is the
+// worst hardware "Health" among them).
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
 using EagleClr;
+using Newtonsoft.Json.Linq;
 
 namespace GuiClr.App
 {
@@ -39,7 +45,8 @@ namespace GuiClr.App
 
         /// <summary>
         /// Opens the view on the given paths (an entry lies under a path when its path starts with
-        /// it); the open result comes first, then the entries already there as one change.
+        /// it, a '*' standing for any one name); the open result comes first, then, as the engine
+        /// answers later, the entries already there as one change on the opening thread's context.
         /// </summary>
         public void Open(ViewType viewType, IList<string> paths)
         {
@@ -61,7 +68,16 @@ namespace GuiClr.App
             foreach (DirectoryEntry entry in Directory_().Values.Where(e => Covers_(e.Path)))
                 change.AddModified.Add(entry);
             if (change.AddModified.Count > 0)
-                raise_ViewChanged(this, change);
+                Post_(() => { if (IsOpen) raise_ViewChanged(this, change); });
+        }
+
+        private static void Post_(Action action)
+        {
+            SynchronizationContext context = SynchronizationContext.Current;
+            if (context != null)
+                context.Post(_ => action(), null);
+            else
+                ThreadPool.QueueUserWorkItem(_ => action());
         }
 
         public virtual void Close()
@@ -161,7 +177,7 @@ namespace GuiClr.App
         private void Revert_(IList<string> revertPaths, ViewRequestResultHandler handler)
         {
             var change = new ViewChanged();
-            foreach (DirectoryEntry entry in Directory_().Values.Where(e => revertPaths == null || revertPaths.Any(p => e.Path.StartsWith(p, StringComparison.Ordinal))))
+            foreach (DirectoryEntry entry in Directory_().Values.Where(e => revertPaths == null || revertPaths.Any(p => Under_(e.Path, p))))
                 change.AddModified.Add(entry);
             ViewRevertResultCb_((int)EagleClr.Error.Success);
             raise_ViewChanged(this, change);
@@ -205,7 +221,12 @@ namespace GuiClr.App
         private bool Covers_(string path)
         {
             List<string> paths = m_paths;
-            return paths != null && paths.Any(p => path.StartsWith(p, StringComparison.Ordinal));
+            return paths != null && paths.Any(p => Under_(path, p));
+        }
+
+        private static bool Under_(string path, string openPath)
+        {
+            return Regex.IsMatch(path, "^" + Regex.Escape(openPath).Replace(@"\*", "[^/]*"));
         }
 
         private Dictionary<string, DirectoryEntry> Directory_()
@@ -213,9 +234,45 @@ namespace GuiClr.App
             lock (ms_directories)
             {
                 if (!ms_directories.TryGetValue(m_gid, out Dictionary<string, DirectoryEntry> directory))
-                    ms_directories[m_gid] = directory = new Dictionary<string, DirectoryEntry>();
+                    ms_directories[m_gid] = directory = SiteStatus_(m_gid);
                 return directory;
             }
+        }
+
+        /// <summary>
+        /// The status entries of the site file's site when the directory is its cluster's: each
+        /// server's "health" values under /Status/SystemHealth/(server)/ and the site's record.
+        /// </summary>
+        private static Dictionary<string, DirectoryEntry> SiteStatus_(Gid gid)
+        {
+            var directory = new Dictionary<string, DirectoryEntry>();
+            JObject site = ClusterManager.LoadSite_();
+            var clusterGid = site == null ? null : new ClusterGid(new Uuid((Guid)site["cluster"]["id"]));
+            if (clusterGid == null || !gid.Equals((Gid)clusterGid))
+                return directory;
+            var worst = Audit.SiteHealthHardwareStatus.healthy;
+            foreach (JToken server in site["servers"])
+            {
+                string serverPath = "/Status/SystemHealth/" + new ServerGid(new Uuid((Guid)server["id"]), clusterGid).UuidString() + "/";
+                foreach (JProperty value in server["health"]?.Children<JProperty>() ?? Enumerable.Empty<JProperty>())
+                {
+                    Add_(directory, serverPath + value.Name, new GuiClr.Iotas.IotaString((string)value.Value));
+                    if (value.Name.EndsWith("/Health") && Enum.TryParse((string)value.Value, out Audit.SiteHealthHardwareStatus health) && health > worst)
+                        worst = health;
+                }
+            }
+            var info = new Audit.SiteHealthInfo { SiteState = new[] { Audit.SiteHealthClusterStatus.Healthy, Audit.SiteHealthClusterStatus.Unknown, Audit.SiteHealthClusterStatus.Warning, Audit.SiteHealthClusterStatus.Error }[(int)worst], SiteName = (string)site["cluster"]["name"], SiteGid = clusterGid };
+            var stream = new System.IO.MemoryStream();
+            ProtoBuf.Serializer.Serialize(stream, info);
+            Add_(directory, "/Status/SiteHealth/" + clusterGid.UuidString(), new GuiClr.Iotas.IotaExtended("SiteHealthInfo", stream));
+            return directory;
+        }
+
+        private static void Add_(Dictionary<string, DirectoryEntry> directory, string path, GuiClr.Iotas.Iota value)
+        {
+            var entry = new DirectoryEntry { Path = path };
+            entry.Attributes["val"] = value;
+            directory[path] = entry;
         }
     }
 }
