@@ -45,7 +45,13 @@ namespace GuiClr.Audit
 
             m_directoryView = new ReadOnlyDirectoryView(info.Id);
             m_directoryView.Open(new[] { k_systemHealthPath }, (view, error) => { ; });
+
+            // The site's access-control roots, each following its catalog status.
+            AccessControlRootProxies = GuiManager.Instance.SystemCatalog.GetAccessControlRootStatuses(info.Id)
+                .Select(status => new SiteHealthAccessControlRootProxy((AccessControlRootStatus)status)).ToList();
         }
+
+        public List<SiteHealthAccessControlRootProxy> AccessControlRootProxies { get; private set; }
 
         public ClusterInfo ClusterInfo { get; private set; }
 
@@ -129,6 +135,7 @@ namespace GuiClr.Audit
             GuiManager.Instance.SystemCatalog.ClusteredServerInfoListChanged[ClusterInfo.Id] -= OnClusteredServerInfoListChanged_;
             foreach (SiteHealthServerProxy proxy in m_serverProxyMap)
                 proxy.Dispose();
+            AccessControlRootProxies.ForEach(proxy => proxy.Dispose());
             m_serverProxyMap.Clear();
         }
 
