@@ -4,7 +4,8 @@
 // site's maps to the catalog's map store. This stand-in keeps them with the site it read from the
 // site file: the file's "maps" list ({ "id", "name" } each) and what the client adds or saves
 // during the session. A login brings them into the cluster's primary site view and the map store,
-// a logout takes the maps out again; a map the editor saves (MapDirectory.Put) is reported at once.
+// a logout takes the maps out again; a map the editor saves (MapDirectory.Put) is reported at once,
+// a deleted one (MapDirectory.Remove) leaves the list and the catalog.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -49,6 +50,53 @@ namespace GuiClr.App
                 SiteViewDispatcher.Instance.Update(copy);
             }
             resultHandler?.Invoke(Error.Success);
+        }
+
+        /// <summary>
+        /// Takes items (maps, saved views, web links) out of the cluster's site view (018
+        /// GuiManager.DeleteMap, 026's delete commands) and out of the items added this session.
+        /// </summary>
+        public virtual void RemoveSiteViewItem(ClusterGid clusterGid, IEnumerable<Gid> items)
+        {
+            List<Gid> removed = items.ToList();
+            lock (m_sites)
+            {
+                if (m_siteViewItems.ContainsKey(clusterGid))
+                    m_siteViewItems[clusterGid].RemoveAll(i => removed.Contains(i.Id));
+            }
+            SiteView view = SiteViewDispatcher.Instance.GetSiteViews(clusterGid).FirstOrDefault(v => v.SiteViewId == SiteViewGid.CreatePrimary(clusterGid));
+            if (view == null)
+                return;
+            var copy = (SiteView)view.DeepCopy();
+            foreach (SiteObject found in removed.Select(id => Find_(copy, id)).Where(o => o != null && o != copy))
+                ((SiteObject)found.Parent).Children.Remove(found);
+            SiteViewDispatcher.Instance.Update(copy);
+        }
+
+        /// <summary>
+        /// A map deleted from the map directory (020 Map.Delete) leaves the site's map list and the
+        /// catalog; true when the site listed it.
+        /// </summary>
+        internal static bool OnMapRemoved_(MapGid mapId)
+        {
+            ClusterManager manager = GuiManagerBase.Instance?.ClusterManager;
+            JObject site;
+            if (manager == null || ReferenceEquals(mapId.ToClusterGid, null))
+                return false;
+            lock (manager.m_sites)
+            {
+                if (!manager.m_sites.TryGetValue(mapId.ToClusterGid, out site))
+                    return false;
+            }
+            bool listed;
+            lock (site)
+            {
+                JToken known = (site["maps"] as JArray)?.FirstOrDefault(m => string.Equals((string)m["id"], mapId.UuidString(), StringComparison.OrdinalIgnoreCase));
+                listed = known != null;
+                known?.Remove();
+            }
+            Catalog_.RemoveMaps_(new[] { mapId });
+            return listed;
         }
 
         /// <summary>

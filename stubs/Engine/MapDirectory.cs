@@ -39,10 +39,16 @@ namespace GuiClr.Maps
             ClusterManager.OnMapSaved_(mapId, name);
         }
 
+        /// <summary>
+        /// Drops the map and takes it out of its site's map list and the catalog; false when
+        /// neither held it.
+        /// </summary>
         public static bool Remove(MapGid mapId)
         {
+            bool removed;
             lock (s_maps)
-                return s_maps.Remove(mapId.GidAsString);
+                removed = s_maps.Remove(mapId.GidAsString);
+            return ClusterManager.OnMapRemoved_(mapId) || removed;
         }
     }
 }

@@ -40,10 +40,6 @@ namespace GuiClr.App
             resultHandler?.Invoke(EagleClr.Error.NotSupported);
         }
 
-        public virtual void RemoveSiteViewItem(ClusterGid clusterGid, IEnumerable<Gid> items)
-        {
-        }
-
         /// <summary>
         /// The server a user typed in (018 FindServerForm): the same request, without its peers.
         /// </summary>
