@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+using System.Windows.Input;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.Controls;
@@ -16,7 +17,26 @@ namespace GuiClr.ViewWindow
             // The certificate set is a snapshot taken at creation; later credentials appear only
             // in a new panel.
             Certificates = new HashSet<string>(GuiManager.Instance.GetAcmCredentials().Values.OfType<AcmCredentials>().Select(credential => credential.Certificate));
+            NavigateUrlCommand = new Command(NavigateUrlExecuted_);
         }
+
+        /// <summary>Attempts to navigate to <see cref="UrlBarText"/></summary>
+        private void NavigateUrlExecuted_()
+        {
+            Uri result;
+            if (Uri.TryCreate(UrlBarText, UriKind.Absolute, out result))
+                WebUrl = UrlBarText;
+            else if (Uri.TryCreate("http://" + UrlBarText, UriKind.Absolute, out result))
+                WebUrl = "http://" + UrlBarText;
+            else
+            {
+                // Unparseable text clears WebUrl, so the browser is not sent an invalid address.
+                WebUrl = null;
+                return;
+            }
+        }
+
+        public ICommand NavigateUrlCommand { get; private set; }/**< Command to navigate to the address in UrlBarText */
 
         public List<ICredential> AcmCredentials
         {
