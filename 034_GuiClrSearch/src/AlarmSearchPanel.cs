@@ -50,6 +50,11 @@ namespace GuiClr.Search
 
             m_selectedAlarmSources.CollectionChanged += OnSelectedAlarmSourcesChanged_;
 
+            // A device's settings button opens that device's settings (as the tree's properties
+            // command does); a double-clicked result zooms the timeline to its highlight.
+            NavigateAndOpenSettingPanelCommand = new Command(null, id => GuiManager.Instance.EditDevice(id as DeviceGid));
+            DoubleClick_Command = new Command(() => SetTimelineHighlight_(true));
+
             // The WPF view is built only on an STA thread. On any other thread TabContent stays
             // null.
             if (System.Threading.Thread.CurrentThread.GetApartmentState() == System.Threading.ApartmentState.STA)
@@ -60,6 +65,10 @@ namespace GuiClr.Search
         }
 
         public IEnumerable AlarmSources => m_alarmSources;
+
+        public Command NavigateAndOpenSettingPanelCommand { get; }
+
+        public Command DoubleClick_Command { get; }
 
         public override FrameworkElement TabContent => m_ui;
 
