@@ -18,8 +18,8 @@ namespace GuiClr.App
     public partial class ClusterManager
     {
         /// <summary>
-        /// Takes items out of the cluster's site view (026's delete commands, 018's web link and
-        /// saved view removal): out of the items added this session and out of the view.
+        /// Takes items out of the cluster's site view (018 GuiManager.DeleteMap, 026's delete
+        /// commands of maps, web links and saved views): out of the items added this session and out of the view.
         /// </summary>
         public virtual void RemoveSiteViewItem(ClusterGid clusterGid, IEnumerable<Gid> items)
         {
