@@ -75,27 +75,27 @@ namespace GuiClr.ViewWindow
         public bool IsDeleteOldestEnabled
         {
             get { return m_bIsDeleteOldestEnabled; }
-            set { SetValue_(ref m_bIsDeleteOldestEnabled, value); }
+            set { SetValue_(ref m_bIsDeleteOldestEnabled, value, () => IsDeleteOldestEnabled); }
         }
 
         public ImageSource Image
         {
             get { return m_image; }
-            private set { SetValue_(ref m_image, value); }
+            private set { SetValue_(ref m_image, value, () => Image); }
         }
         private ImageSource m_image;
 
         public String ProgressText
         {
             get { return m_progressText; }
-            private set { SetValue_(ref m_progressText, value); }
+            private set { SetValue_(ref m_progressText, value, () => ProgressText); }
         }
         private String m_progressText;
 
         public int ProgressValue
         {
             get { return m_progressValue; }
-            private set { SetValue_(ref m_progressValue, value); }
+            private set { SetValue_(ref m_progressValue, value, () => ProgressValue); }
         }
         private int m_progressValue = 0;
         private const int k_completePercentage = 100;
@@ -151,7 +151,7 @@ namespace GuiClr.ViewWindow
                 {
                     ActiveObjectTracker.PlaybackObjectsChanged -= ChangedObjects_;
                 }
-                SetValue_(ref m_activeObjectTracker, value);
+                SetValue_(ref m_activeObjectTracker, value, () => ActiveObjectTracker);
                 if (ActiveObjectTracker != null)
                 {
                     ActiveObjectTracker.PlaybackObjectsChanged += ChangedObjects_;

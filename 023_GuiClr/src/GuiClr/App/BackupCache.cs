@@ -25,6 +25,10 @@ namespace GuiClr.App
         /// This is the known map of gids that have delegates registered against
         /// them.
         ///
+        /// <summary>
+        /// The batch callback the engine reports the store's changes through.
+        /// </summary>
+        internal InfoStoreNotificationCb Notify => ProcessUi_;
         public WeakDelegateMap<BackupGid, BackupInfoHandler, BackupInfo> DelegateMap
         {
             get { return m_delegateMap; }

@@ -2,7 +2,7 @@ using System;
 
 namespace GuiClr.App
 {
-    public class BackupInfo : IDisposable
+    public partial class BackupInfo : IDisposable
     {
         /// <summary>
         /// Built from the native record as its store passes it. The record's layout is not known on

@@ -17,6 +17,10 @@ namespace GuiClr.App
         private readonly List<IIndex> m_indexes = new List<IIndex>();
         private readonly WeakDelegateMap<DataStoreGid, DataStoreInfoHandler, DataStoreInfo> m_delegateMap =
             new WeakDelegateMap<DataStoreGid, DataStoreInfoHandler, DataStoreInfo>();
+        /// <summary>
+        /// The batch callback the engine reports the store's changes through.
+        /// </summary>
+        internal InfoStoreNotificationCb Notify => ProcessUi_;
         public WeakDelegateMap<DataStoreGid, DataStoreInfoHandler, DataStoreInfo> DelegateMap
         {
             get { return m_delegateMap; }

@@ -917,7 +917,7 @@ namespace GuiClr.App
         private readonly HashSet<Gid> m_children;
     }
 
-    public class DataStoreInfo : IDisposable
+    public partial class DataStoreInfo : IDisposable
     {
 
         /// <summary>
