@@ -30,6 +30,7 @@ namespace GuiClr.ViewWindow
         private bool m_bStarted;
         private bool m_bStopped;
         private DateTime? m_snapshotTime;
+        private Dictionary<string, string> m_cameraNames;
 
         public ExportJobNativeImpl(List<ClipInfo> clips)
         {
@@ -38,9 +39,14 @@ namespace GuiClr.ViewWindow
 
         public event ExportProgressUpdateHandler ProgressChanged;
 
+        /// <summary>
+        /// Also takes the cameras' names from the catalog, on the caller's (the GUI's) thread.
+        /// </summary>
         public void SetParams(ExportParams exportParams)
         {
             m_params = exportParams;
+            m_cameraNames = m_clips.SelectMany(c => c.Devices).GroupBy(d => d.GidAsString)
+                .ToDictionary(g => g.Key, g => GuiManagerBase.Instance?.SystemCatalog.GetEntity(g.First())?.Name);
         }
 
         /// <summary>
@@ -136,7 +142,7 @@ namespace GuiClr.ViewWindow
                             }
                             writer.WriteStartObject();
                             Write_(writer, "id", device.GidAsString);
-                            Write_(writer, "name", GuiManagerBase.Instance?.SystemCatalog.GetEntity(device)?.Name);
+                            Write_(writer, "name", m_cameraNames[device.GidAsString]);
                             Write_(writer, "server", device.ToServerGid?.GidAsString);
                             Write_(writer, "cluster", device.ToClusterGid?.GidAsString);
                             writer.WriteEndObject();
