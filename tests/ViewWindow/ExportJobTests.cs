@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Threading;
+using EagleCs;
+using GuiClr.App;
+using GuiClr.App.Clips;
+using GuiClr.App.Enums;
+using GuiClr.App.Export;
+using GuiClr.ViewWindow.Export.Factories;
+using Tests.Search;
+using Xunit;
+
+namespace Tests.ViewWindow
+{
+    /// <summary>
+    /// The export job an export item starts (018 ExportJobFactory): it reports its progress, counts
+    /// and bytes written as it goes, then completes with its file at the export's file name.
+    /// </summary>
+    public class ExportJobTests
+    {
+        [Fact]
+        public void An_export_is_written_with_progress_then_complete()
+        {
+            var start = new DateTime(2026, 12, 14, 5, 0, 0);
+            var cameras = new ObservableCollection<DeviceGid> {
+                (DeviceGid)(Gid)new GidProtoConvert { Id = new Guid("6c1f4a9e-2b7d-4e51-9a0c-3f8e2d1b5a21").ToByteArray(), Type = GidType.Device },
+                (DeviceGid)(Gid)new GidProtoConvert { Id = new Guid("6c1f4a9e-2b7d-4e51-9a0c-3f8e2d1b5a22").ToByteArray(), Type = GidType.Device } };
+            var clip = new Fake<IExportClip>(new Dictionary<string, Func<object[], object>> {
+                ["get_Devices"] = _ => cameras, ["get_TimeRange"] = _ => new TimeRange(start, start.AddMinutes(10)) }).Instance;
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".ave");
+            var exportParams = new ExportParams { Type = ExportType.Avx, StartTime = start, EndTime = start.AddMinutes(10), Filename = file };
+            var progress = new List<ExportProgress>();
+            var done = new ManualResetEvent(false);
+
+            using (var job = new ExportJobFactory().Create(exportParams, new[] { clip }))
+            {
+                job.UpdateProgressChanged += p => { progress.Add(p); if (p.Status == ExportStatus.Complete) done.Set(); };
+                job.Start();
+                Assert.True(done.WaitOne(5000));
+            }
+
+            Assert.Equal(new[] { ExportStatus.InitializingEncoder, ExportStatus.InProgress, ExportStatus.InProgress, ExportStatus.Complete }, progress.ConvertAll(p => p.Status).ToArray());
+            Assert.Equal(new[] { 0.5, 1.0 }, new[] { progress[1].Percent, progress[2].Percent });
+            Assert.Equal(new uint[] { 600, 1200 }, new[] { progress[1].Count, progress[2].Count });
+            Assert.True(progress[1].Written < progress[2].Written);
+            Assert.Equal((ulong)new FileInfo(file).Length, progress[3].Written);
+            Assert.Contains("6c1f4a9e-2b7d-4e51-9a0c-3f8e2d1b5a22", File.ReadAllText(file));
+            File.Delete(file);
+        }
+    }
+}
