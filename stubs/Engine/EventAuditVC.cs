@@ -91,7 +91,7 @@ namespace GuiClr.Audit
         /// </summary>
         internal static void RecordAccess_(DeviceGid device, DateTime startTime, DateTime endTime)
         {
-            UserGid user = GuiManagerBase.Instance.LoginManager.GetLoginSessionInfo(device.ToClusterGid)?.UserId;
+            UserGid user = GuiManagerBase.Instance?.LoginManager.GetLoginSessionInfo(device.ToClusterGid)?.UserId;
             lock (ms_accesses)
                 ms_accesses.Add(Tuple.Create(user, DateTime.UtcNow, new VideoAccessEvent(device, startTime, endTime)));
         }

@@ -31,6 +31,7 @@ namespace GuiClr.ViewWindow
         private bool m_bStopped;
         private DateTime? m_snapshotTime;
         private Dictionary<string, string> m_cameraNames;
+        private Dictionary<string, string> m_manufacturers;
 
         public ExportJobNativeImpl(List<ClipInfo> clips)
         {
@@ -40,13 +41,15 @@ namespace GuiClr.ViewWindow
         public event ExportProgressUpdateHandler ProgressChanged;
 
         /// <summary>
-        /// Also takes the cameras' names from the catalog, on the caller's (the GUI's) thread.
+        /// Also takes the cameras' names and makers from the catalog, on the caller's (the GUI's) thread.
         /// </summary>
         public void SetParams(ExportParams exportParams)
         {
             m_params = exportParams;
             m_cameraNames = m_clips.SelectMany(c => c.Devices).GroupBy(d => d.GidAsString)
                 .ToDictionary(g => g.Key, g => GuiManagerBase.Instance?.SystemCatalog.GetEntity(g.First())?.Name);
+            m_manufacturers = m_clips.SelectMany(c => c.Devices).GroupBy(d => d.GidAsString)
+                .ToDictionary(g => g.Key, g => GuiManagerBase.Instance?.SystemCatalog.GetRoot(g.First())?.Manufacturer);
         }
 
         /// <summary>
@@ -144,6 +147,7 @@ namespace GuiClr.ViewWindow
                             writer.WriteStartObject();
                             Write_(writer, "id", device.GidAsString);
                             Write_(writer, "name", m_cameraNames[device.GidAsString]);
+                            Write_(writer, "manufacturer", m_manufacturers[device.GidAsString]);
                             Write_(writer, "server", device.ToServerGid?.GidAsString);
                             Write_(writer, "cluster", device.ToClusterGid?.GidAsString);
                             writer.WriteEndObject();

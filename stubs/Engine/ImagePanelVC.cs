@@ -172,7 +172,7 @@ namespace GuiClr.ImagePanel
             raise_StreamStatusChanged(new StreamStatus(StreamState.NoData));
             // The stream carries sound when the device's camera has a microphone, and takes the
             // client's when it has a speaker.
-            var parts = GuiManagerBase.Instance.SystemCatalog.GetEntities(device.ToRootDeviceGid).ToList();
+            var parts = GuiManagerBase.Instance.SystemCatalog?.GetEntities(device.ToRootDeviceGid).ToList() ?? new System.Collections.Generic.List<IEntityInfo>();
             raise_AudioAvailable(parts.Any(p => p.EntityType == EntityInfoType.microphone));
             raise_ClientMicrophoneAvailable(parts.Any(p => p.EntityType == EntityInfoType.speaker));
         }

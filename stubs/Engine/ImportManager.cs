@@ -69,21 +69,27 @@ namespace GuiClr.App
             foreach (JToken camera in export["clips"].SelectMany(c => c["cameras"]))
             {
                 Guid id = StoreDeviceId_((Guid)export["store"], (Guid)camera["id"]);
-                if (store.Roots.Any(r => Guid.Parse(r.Id.GidAsString) == id))
+                if (store.Cameras.Any(r => Guid.Parse(r.Id.GidAsString) == id))
                     continue;
                 string name = (string)camera["name"] ?? (string)camera["id"];
-                var deviceGid = new DeviceGid(new Uuid(id), name, new Uuid((Guid?)camera["server"] ?? Guid.Empty), new Uuid((Guid)export["store"]), new Uuid((Guid?)camera["cluster"] ?? Guid.Empty));
-                store.Roots.Add(new RootInfo(deviceGid, name, RootType.Camera));
+                // The camera is a root (its id's low half empty, as DeviceGid.IsRoot reads it) with
+                // its recorded camera part tied to it, as a site's cameras are.
+                byte[] rootId = id.ToByteArray();
+                Array.Clear(rootId, 8, 8);
+                var root = new DeviceGid(new Uuid(new Guid(rootId)), name, new Uuid((Guid?)camera["server"] ?? Guid.Empty), new Uuid((Guid)export["store"]), new Uuid((Guid?)camera["cluster"] ?? Guid.Empty));
+                var part = new DeviceGid(new Uuid(id), name, new Uuid((Guid?)camera["server"] ?? Guid.Empty), new Uuid((Guid)export["store"]), new Uuid((Guid?)camera["cluster"] ?? Guid.Empty)) { ToRootDeviceGid = root };
+                store.Roots.Add(new RootInfo(root, name, RootType.Camera, new JObject { ["manufacturer"] = (string)camera["manufacturer"] ?? string.Empty }));
+                store.Cameras.Add(new EntityInfoCamera(part, new JObject { ["name"] = name, ["recorded"] = true }));
             }
             m_openFiles[fileName] = store;
-            Catalog_.ReportStore_(store.Info, store.Roots, store.Roots.Select(r => (IEntityInfo)new EntityInfoCamera(r.Id, r.Name, string.Empty, string.Empty, true, 0)).ToList());
+            Catalog_.ReportStore_(store.Info, store.Roots, store.Cameras);
         }
 
         public void CloseFiles()
         {
             foreach (ImportedStore_ store in m_openFiles.Values)
             {
-                Catalog_.RemoveStore_(store.Info.Id, store.Roots.Select(r => r.Id));
+                Catalog_.RemoveStore_(store.Info.Id, store.Roots.Select(r => r.Id).Concat(store.Cameras.Select(c => c.Id)));
             }
             m_openFiles.Clear();
         }
@@ -127,6 +133,7 @@ namespace GuiClr.App
             public DataStoreInfo Info;
             public bool IsPasswordProtected;
             public readonly List<IRootInfo> Roots = new List<IRootInfo>();
+            public readonly List<IEntityInfo> Cameras = new List<IEntityInfo>();
         }
 
         private sealed class FinishedOperation_ : IAsyncOperation
