@@ -20,8 +20,8 @@ namespace GuiClr.App
     public partial class ClusterManager
     {
         /// <summary>
-        /// Takes items out of the cluster's site view (026's delete commands, 018's web link and
-        /// saved view removal): out of the items added this session and out of the view.
+        /// Takes items out of the cluster's site view (018 GuiManager.DeleteMap, 026's delete
+        /// commands of maps, web links and saved views): out of the items added this session and out of the view.
         /// </summary>
         public virtual void RemoveSiteViewItem(ClusterGid clusterGid, IEnumerable<Gid> items)
         {
@@ -67,7 +67,7 @@ namespace GuiClr.App
                 (string)t["name"], TextSourceState.Connected, (t["cameras"] ?? new JArray()).Select(c => CameraGid_(site, (Guid)c)).ToList())).ToList();
             Catalog_.ReportTextSources_(bIsLoggedIn ? sources : new List<TextSourceInfo>(), bIsLoggedIn ? new List<TextSourceGid>() : sources.Select(t => t.Id).ToList());
             items.AddRange(sources.Select(t => new AddSiteViewItem_t(t.Id, t.Name, null, null)));
-            Catalog_.ReportServerStores_(site["servers"].Select(s => DataStoreInfo.OfServer_((DataStoreGid)GidProtoConvert.Create(GidType.DataStore, (Guid)s["id"]), (string)s["name"])).ToList(), bIsLoggedIn);
+            Catalog_.ReportServerStores_(site["servers"].Select(s => new DataStoreInfo((DataStoreGid)GidProtoConvert.Create(GidType.DataStore, (Guid)s["id"]), (string)s["name"])).ToList(), bIsLoggedIn);
             return items;
         }
     }
@@ -89,18 +89,6 @@ namespace GuiClr.App
         {
             Report_(m_dataStoreInfos.Notify.Invoke, bIsLoggedIn ? stores : new List<DataStoreInfo>(), s => GetDataStore(s.Id) != null,
                 bIsLoggedIn ? new List<DataStoreGid>() : stores.Select(s => s.Id).ToList());
-        }
-    }
-
-    public partial class DataStoreInfo
-    {
-        /// <summary>
-        /// A server's data store: its id is the server's uuid, as its cameras' and text sources' ids
-        /// name it (ClusterManager.SiteDeviceGid_, SiteTreeItems_); its path the server's name.
-        /// </summary>
-        internal static unsafe DataStoreInfo OfServer_(DataStoreGid id, string path)
-        {
-            return new DataStoreInfo((NativeLayouts.NativeBlockEightyNine*)null) { m_id = id, m_path = path };
         }
     }
 }
