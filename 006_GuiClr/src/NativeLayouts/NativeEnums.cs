@@ -96,3 +96,9 @@ namespace CmnSys.Schedule
         mrtWeekNumber = 1001
     }
 }
+
+public enum ScheduleEditMode_t
+{
+    Show,
+    CustomEdit
+}
