@@ -43,10 +43,10 @@ namespace GuiClr.App
             }
 
             ClusterGid clusterGid = new ClusterGid(new Uuid((Guid)site["cluster"]["id"]));
-            var servers = new List<ServerInfo> { new ServerInfo(ServerGid_(typed, clusterGid), (string)typed["name"], new AppEndpoint("http://" + endPoint.Host + ":" + endPoint.Port)).WithCaps_(typed).WithVersion_(typed) };
+            var servers = new List<ServerInfo> { new ServerInfo(ServerGid_(typed, clusterGid), (string)typed["name"], new AppEndpoint("http://" + endPoint.Host + ":" + endPoint.Port)).WithCaps_(typed) };
             if (bDiscoverServerPeers)
             {
-                servers.AddRange(site["servers"].Where(s => s != typed).Select(s => new ServerInfo(ServerGid_(s, clusterGid), (string)s["name"], new AppEndpoint("http://" + s["address"] + ":" + s["port"])).WithCaps_(s).WithVersion_(s)));
+                servers.AddRange(site["servers"].Where(s => s != typed).Select(s => new ServerInfo(ServerGid_(s, clusterGid), (string)s["name"], new AppEndpoint("http://" + s["address"] + ":" + s["port"])).WithCaps_(s)));
             }
 
             lock (m_sites)
@@ -82,7 +82,7 @@ namespace GuiClr.App
             string clusterName = (string)site["cluster"]["name"];
             ReportSavedViews_(clusterGid, site, bIsLoggedIn);
             ReportPtzEntities_(site, bIsLoggedIn);
-            servers = servers.Select(s => new ServerInfo(s.Id, s.Name, s.SecureEndpoints.First(), bIsLoggedIn).WithCaps_(s).WithVersion_(SiteServer_(site, s))).ToList();
+            servers = servers.Select(s => new ServerInfo(s.Id, s.Name, s.SecureEndpoints.First(), bIsLoggedIn).WithCaps_(s)).ToList();
             var roots = new List<IRootInfo>();
             var entities = new List<IEntityInfo>();
             var links = new List<Link>();
@@ -247,16 +247,6 @@ namespace GuiClr.App
             m_secureEndpoints.Add(endpoint);
             m_bIsAuthenticated = bIsAuthenticated;
             m_connectionState = bIsAuthenticated ? ConnectionState.Connected : ConnectionState.Initializing;
-        }
-
-        /// <summary>
-        /// The server's version from the site file's "version" (major.minor.cycle.release).
-        /// </summary>
-        internal ServerInfo WithVersion_(JToken server)
-        {
-            uint[] parts = ((string)server["version"]).Split('.').Select(uint.Parse).ToArray();
-            m_version = new EagleCs.Version(parts[0], parts[1], parts[2], parts[3], 0);
-            return this;
         }
     }
 
