@@ -27,7 +27,7 @@ namespace GuiClr.Setup
 
         protected override void DoCommit_()
         {
-            JObject site = ClusterManager.SiteFile_();
+            JObject site = ClusterManager.LoadSite_();
             JToken server = site?["servers"]?.FirstOrDefault(s => (Guid)s["id"] == Guid.Parse(ServerGid.GidAsString));
             if (server == null || (Guid)site["cluster"]["id"] != Guid.Parse(ClusterGid.GidAsString))
             {
@@ -72,16 +72,5 @@ namespace GuiClr.Setup
         {
             return new Result(new[] { new ResultElem(FileName, Severity.Error, error, false) });
         }
-    }
-}
-
-namespace GuiClr.App
-{
-    public partial class ClusterManager
-    {
-        /// <summary>
-        /// The site file the engine stand-in reads the site from, or null.
-        /// </summary>
-        internal static JObject SiteFile_() => LoadSite_();
     }
 }
