@@ -94,15 +94,14 @@ namespace GuiClr.Search
                                    Func<JObject, float> score, float minConfidence = 0f)
         {
             var queryId = (QueryGid)(Gid)new GidProtoConvert { Id = Guid.NewGuid().ToByteArray(), Type = GidType.Query };
-            JObject site = ClusterManager.LoadSite_();
-            handler?.Invoke((from device in devices
-                             from a in Appearances_(site)
+            handler?.Invoke((from e in SearchVC.SiteEvents_(devices, startTime, endTime)
+                             let device = e.Key
+                             let a = e.Value
+                             where (string)a["kind"] == "Appearance"
                              let start = (DateTime)a["start"]
                              let end = (DateTime)a["end"]
                              let confidence = score((JObject)a["facets"])
-                             where (Guid)a["camera"] == Guid.Parse(device.GidAsString) && (Guid)site["cluster"]["id"] == Guid.Parse(device.ToClusterGid.GidAsString)
-                                 && start.ToUniversalTime() <= endTime.ToUniversalTime() && end.ToUniversalTime() >= startTime.ToUniversalTime()
-                                 && confidence > 0 && confidence >= minConfidence
+                             where confidence > 0 && confidence >= minConfidence
                              orderby confidence descending
                              select m_searchResultFactory.CreateSearchResultAppearance(device, start, end, (uint)((JArray)a.Parent).IndexOf(a), confidence, false, 0,
                                  new List<AppearanceSearchSnapshotInfo> { new AppearanceSearchSnapshotInfo(AppearanceSearchImageType.Appearance, null, start,

@@ -203,7 +203,7 @@ namespace GuiClr.Search
         /// <summary>
         /// The site file's events on the given cameras overlapping the range, each with its camera.
         /// </summary>
-        private static IEnumerable<KeyValuePair<DeviceGid, JToken>> SiteEvents_(IEnumerable<DeviceGid> devices, DateTime startTime, DateTime endTime)
+        internal static IEnumerable<KeyValuePair<DeviceGid, JToken>> SiteEvents_(IEnumerable<DeviceGid> devices, DateTime startTime, DateTime endTime)
         {
             JObject site = ClusterManager.LoadSite_();
             return from device in devices
