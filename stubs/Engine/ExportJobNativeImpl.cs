@@ -30,8 +30,7 @@ namespace GuiClr.ViewWindow
         private bool m_bStarted;
         private bool m_bStopped;
         private DateTime? m_snapshotTime;
-        private Dictionary<string, string> m_cameraNames;
-        private Dictionary<string, string> m_manufacturers;
+        private Dictionary<string, Tuple<string, string>> m_cameras;
 
         public ExportJobNativeImpl(List<ClipInfo> clips)
         {
@@ -46,10 +45,9 @@ namespace GuiClr.ViewWindow
         public void SetParams(ExportParams exportParams)
         {
             m_params = exportParams;
-            m_cameraNames = m_clips.SelectMany(c => c.Devices).GroupBy(d => d.GidAsString)
-                .ToDictionary(g => g.Key, g => GuiManagerBase.Instance?.SystemCatalog.GetEntity(g.First())?.Name);
-            m_manufacturers = m_clips.SelectMany(c => c.Devices).GroupBy(d => d.GidAsString)
-                .ToDictionary(g => g.Key, g => GuiManagerBase.Instance?.SystemCatalog.GetRoot(g.First())?.Manufacturer);
+            ISystemCatalog catalog = GuiManagerBase.Instance?.SystemCatalog;
+            m_cameras = m_clips.SelectMany(c => c.Devices).GroupBy(d => d.GidAsString)
+                .ToDictionary(g => g.Key, g => Tuple.Create(catalog?.GetEntity(g.First())?.Name, catalog?.GetRoot(g.First())?.Manufacturer));
         }
 
         /// <summary>
@@ -146,8 +144,8 @@ namespace GuiClr.ViewWindow
                             }
                             writer.WriteStartObject();
                             Write_(writer, "id", device.GidAsString);
-                            Write_(writer, "name", m_cameraNames[device.GidAsString]);
-                            Write_(writer, "manufacturer", m_manufacturers[device.GidAsString]);
+                            Write_(writer, "name", m_cameras[device.GidAsString].Item1);
+                            Write_(writer, "manufacturer", m_cameras[device.GidAsString].Item2);
                             Write_(writer, "server", device.ToServerGid?.GidAsString);
                             Write_(writer, "cluster", device.ToClusterGid?.GidAsString);
                             writer.WriteEndObject();

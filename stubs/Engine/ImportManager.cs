@@ -76,8 +76,10 @@ namespace GuiClr.App
                 // its recorded camera part tied to it, as a site's cameras are.
                 byte[] rootId = id.ToByteArray();
                 Array.Clear(rootId, 8, 8);
-                var root = new DeviceGid(new Uuid(new Guid(rootId)), name, new Uuid((Guid?)camera["server"] ?? Guid.Empty), new Uuid((Guid)export["store"]), new Uuid((Guid?)camera["cluster"] ?? Guid.Empty));
-                var part = new DeviceGid(new Uuid(id), name, new Uuid((Guid?)camera["server"] ?? Guid.Empty), new Uuid((Guid)export["store"]), new Uuid((Guid?)camera["cluster"] ?? Guid.Empty)) { ToRootDeviceGid = root };
+                Func<Guid, DeviceGid> device = deviceId => new DeviceGid(new Uuid(deviceId), name, new Uuid((Guid?)camera["server"] ?? Guid.Empty), new Uuid((Guid)export["store"]), new Uuid((Guid?)camera["cluster"] ?? Guid.Empty));
+                DeviceGid root = device(new Guid(rootId));
+                DeviceGid part = device(id);
+                part.ToRootDeviceGid = root;
                 store.Roots.Add(new RootInfo(root, name, RootType.Camera, new JObject { ["manufacturer"] = (string)camera["manufacturer"] ?? string.Empty }));
                 store.Cameras.Add(new EntityInfoCamera(part, new JObject { ["name"] = name, ["recorded"] = true }));
             }
