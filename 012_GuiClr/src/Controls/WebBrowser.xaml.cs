@@ -63,6 +63,9 @@ namespace GuiClr.Controls
 
             m_requestedCookieNames = new List<string>();
             SetupAccessControlAutoLogin_();
+            // The inner browser is the markup's; setting it attaches the handlers (last, as they
+            // take the cookie names and the login script).
+            Browser = cefBrowser;
         }
 
         /// <summary>
