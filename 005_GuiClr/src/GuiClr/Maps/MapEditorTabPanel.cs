@@ -303,7 +303,7 @@ namespace GuiClr.Maps
             if (m_mapView != null)
             {
                 var map = m_mapView.Map;
-                map.Name = m_mapView.Map.Name;
+                map.Name = m_mapName;
 
                 map.MapSaved += OnMapSaved_;
 
