@@ -15,6 +15,7 @@ namespace GuiClr.ViewWindow
     /// state change first. The list follows the catalog's alarm changes until the tab is disposed.
     /// The selected alarm can be acknowledged (with the note typed), purged, claimed and unclaimed
     /// through the alarm manager; the site's answer comes back as a change of the catalog's alarm.
+    /// An alarm whose note is required keeps Acknowledge off until a note is typed.
     /// </summary>
     public class AlarmTask : TabPanel
     {
@@ -41,7 +42,7 @@ namespace GuiClr.ViewWindow
             m_note = new TextBox { MinWidth = 200, Margin = new Thickness(0, 0, 6, 0) };
             var commands = new StackPanel { Orientation = Orientation.Horizontal, Margin = new Thickness(0, 0, 0, 6) };
             commands.Children.Add(m_note);
-            AddButton_(commands, "AlarmPanelAcknowledge", alarm => m_alarmManager.AcknowledgeAlarm(alarm.Id, m_note.Text, AlarmAcknowledgePermission.Normal));
+            m_acknowledge = AddButton_(commands, "AlarmPanelAcknowledge", alarm => m_alarmManager.AcknowledgeAlarm(alarm.Id, m_note.Text, AlarmAcknowledgePermission.Normal));
             AddButton_(commands, "AlarmPanelPurge", alarm => m_alarmManager.PurgeAlarm(alarm.Id));
             AddButton_(commands, "AlarmPanelClaim", alarm => m_alarmManager.ClaimAlarm(alarm.Id));
             AddButton_(commands, "AlarmPanelUnclaim", alarm => m_alarmManager.UnclaimAlarm(alarm.Id));
@@ -49,6 +50,8 @@ namespace GuiClr.ViewWindow
             DockPanel.SetDock(commands, Dock.Top);
             m_content.Children.Add(commands);
             m_content.Children.Add(m_list);
+            m_list.SelectionChanged += (sender, e) => UpdateAcknowledge_();
+            m_note.TextChanged += (sender, e) => UpdateAcknowledge_();
 
             m_catalog.AlarmInfosChanged += OnAlarmInfosChanged_;
             Refresh_();
@@ -74,7 +77,7 @@ namespace GuiClr.ViewWindow
         /// A button that runs its request on the selected alarm; with none selected it does
         /// nothing.
         /// </summary>
-        private void AddButton_(Panel panel, string textKey, System.Func<IAlarmInfo, System.Threading.Tasks.Task> request)
+        private Button AddButton_(Panel panel, string textKey, System.Func<IAlarmInfo, System.Threading.Tasks.Task> request)
         {
             var button = new Button { Content = Localization.GetString(textKey), MinWidth = 75, Margin = new Thickness(0, 0, 6, 0) };
             button.Click += (sender, e) =>
@@ -83,6 +86,12 @@ namespace GuiClr.ViewWindow
                     request(alarm);
             };
             panel.Children.Add(button);
+            return button;
+        }
+
+        private void UpdateAcknowledge_()
+        {
+            m_acknowledge.IsEnabled = !(m_list.SelectedItem is IAlarmInfo alarm && alarm.NoteRequired && string.IsNullOrWhiteSpace(m_note.Text));
         }
 
         private void OnAlarmInfosChanged_(IEnumerable<IAlarmInfo> added, IEnumerable<AlarmGid> removed)
@@ -110,6 +119,7 @@ namespace GuiClr.ViewWindow
         private readonly ListView m_list;
         private readonly IAlarmManager m_alarmManager;
         private readonly TextBox m_note;
+        private readonly Button m_acknowledge;
         private readonly DockPanel m_content;
     }
 }
