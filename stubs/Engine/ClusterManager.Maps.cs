@@ -45,7 +45,7 @@ namespace GuiClr.App
             SiteView view = SiteViewDispatcher.Instance.GetSiteViews(clusterGid).FirstOrDefault(v => v.SiteViewId == SiteViewGid.CreatePrimary(clusterGid));
             if (view != null)
             {
-                var copy = (SiteView)view.DeepCopy();
+                SiteView copy = Copy_(view);
                 Place_(copy, added);
                 SiteViewDispatcher.Instance.Update(copy);
             }
@@ -148,8 +148,21 @@ namespace GuiClr.App
         }
 
         /// <summary>
-        /// Puts each item under its parent in the view (the view itself when the parent is not in
-        /// it), after its sibling when that is there; an item already in the view keeps its place.
+        /// A copy of the view to change and hand out again. SiteView.DeepCopy makes the view the
+        /// Parent of its top-level items; they have none, as in the view a login hands out (the
+        /// tree, 026 TreeNode.GetChangesForMyChildren_, applies top-level changes to those only).
+        /// </summary>
+        private static SiteView Copy_(SiteView view)
+        {
+            var copy = (SiteView)view.DeepCopy();
+            foreach (SiteObject child in copy.Children.OfType<SiteObject>())
+                child.Parent = null;
+            return copy;
+        }
+
+        /// <summary>
+        /// Puts each item under its parent in the view (at its top, with no Parent, when the parent
+        /// is not in it), after its sibling when that is there; an item already in the view keeps its place.
         /// </summary>
         private static void Place_(SiteView view, IEnumerable<AddSiteViewItem_t> items)
         {
@@ -161,7 +174,7 @@ namespace GuiClr.App
                 if (!parent.AllowChildren)
                     parent = view;
                 SiteObject child = item.Id.Type == GidType.SiteGroup ? new SiteObjectGroup(item.Id, item.Name, false) : new SiteObject(item.Id, item.Name);
-                child.Parent = parent;
+                child.Parent = parent == view ? null : parent;
                 SiteObject sibling = ReferenceEquals(item.Sibling, null) ? null : parent.Children.OfType<SiteObject>().FirstOrDefault(c => c.Id == item.Sibling);
                 if (sibling != null)
                     parent.Children.Insert(parent.Children.IndexOf(sibling) + 1, child);

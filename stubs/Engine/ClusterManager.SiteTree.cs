@@ -35,7 +35,7 @@ namespace GuiClr.App
             SiteView view = SiteViewDispatcher.Instance.GetSiteViews(clusterGid).FirstOrDefault(v => v.SiteViewId == SiteViewGid.CreatePrimary(clusterGid));
             if (view == null)
                 return;
-            var copy = (SiteView)view.DeepCopy();
+            SiteView copy = Copy_(view);
             foreach (SiteObject item in removed.Select(id => Find_(copy, id)).Where(o => o != null && o != copy))
                 ((item.Parent as SiteObject) ?? copy).Children.Remove(item);
             SiteViewDispatcher.Instance.Update(copy);
