@@ -5,9 +5,11 @@
 // site file: the file's "maps" list ({ "id", "name" } each) and what the client adds or saves
 // during the session. A login brings them into the cluster's primary site view and the map store,
 // a logout takes the maps out again; a map the editor saves (MapDirectory.Put) is reported at once,
-// a deleted one (MapDirectory.Remove) leaves the list and the catalog.
+// a deleted one (MapDirectory.Remove) leaves the list and the catalog. The map directory reads a
+// site map it has not stored from the file (an "image" file beside it, or a blank placeholder).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using EagleClr;
 using GuiClr.Containers;
@@ -58,15 +60,9 @@ namespace GuiClr.App
         /// </summary>
         internal static bool OnMapRemoved_(MapGid mapId)
         {
-            ClusterManager manager = GuiManagerBase.Instance?.ClusterManager;
-            JObject site;
-            if (manager == null || ReferenceEquals(mapId.ToClusterGid, null))
+            JObject site = SiteOf_(mapId);
+            if (site == null)
                 return false;
-            lock (manager.m_sites)
-            {
-                if (!manager.m_sites.TryGetValue(mapId.ToClusterGid, out site))
-                    return false;
-            }
             bool listed;
             lock (site)
             {
@@ -114,15 +110,9 @@ namespace GuiClr.App
         /// </summary>
         internal static void OnMapSaved_(MapGid mapId, string name)
         {
-            ClusterManager manager = GuiManagerBase.Instance?.ClusterManager;
-            JObject site;
-            if (manager == null || ReferenceEquals(mapId.ToClusterGid, null))
+            JObject site = SiteOf_(mapId);
+            if (site == null)
                 return;
-            lock (manager.m_sites)
-            {
-                if (!manager.m_sites.TryGetValue(mapId.ToClusterGid, out site))
-                    return;
-            }
             lock (site)
             {
                 var maps = site["maps"] as JArray;
@@ -135,6 +125,59 @@ namespace GuiClr.App
                     maps.Add(new JObject { ["id"] = mapId.UuidString(), ["name"] = name });
             }
             Catalog_.ReportMaps_(new[] { new MapInfo(mapId, name) });
+        }
+
+        /// <summary>
+        /// A map of the site file that the map directory does not hold yet (020 Map.Load): its
+        /// name and floor plan, the image file its "image" names beside the site file, or a blank
+        /// placeholder where it names none; false when its site lists no such map.
+        /// </summary>
+        internal static bool SiteMap_(MapGid mapId, out string name, out byte[] image)
+        {
+            JObject site = SiteOf_(mapId);
+            JToken map;
+            name = null;
+            image = null;
+            if (site == null)
+                return false;
+            lock (site)
+            {
+                map = (site["maps"] as JArray)?.FirstOrDefault(m => string.Equals((string)m["id"], mapId.UuidString(), StringComparison.OrdinalIgnoreCase));
+            }
+            if (map == null)
+                return false;
+            name = (string)map["name"];
+            if (map["image"] != null)
+            {
+                image = File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(typeof(ClusterManager).Assembly.Location), (string)map["image"]));
+                return true;
+            }
+            using (var blank = new System.Drawing.Bitmap(k_blankMapWidth, k_blankMapHeight))
+            using (var stream = new MemoryStream())
+            {
+                blank.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                image = stream.ToArray();
+            }
+            return true;
+        }
+
+        private const int k_blankMapWidth = 800;
+        private const int k_blankMapHeight = 600;
+
+        /// <summary>
+        /// The site file of the map's cluster, once a server of it was found; else null.
+        /// </summary>
+        private static JObject SiteOf_(MapGid mapId)
+        {
+            ClusterManager manager = GuiManagerBase.Instance?.ClusterManager;
+            JObject site = null;
+            if (manager == null || ReferenceEquals(mapId.ToClusterGid, null))
+                return null;
+            lock (manager.m_sites)
+            {
+                manager.m_sites.TryGetValue(mapId.ToClusterGid, out site);
+            }
+            return site;
         }
 
         private static List<AddSiteViewItem_t> SiteMaps_(ClusterGid clusterGid, JObject site)

@@ -2,7 +2,8 @@
 // engine is a host program that is not rebuilt here; see README). The engine kept each site map's
 // name, floor-plan image and placed objects and stored the map on save; this stand-in keeps them in memory for the
 // session, so a map saved by the editor opens again in a map view until the client exits; a saved
-// map joins its site's map list (ClusterManager.Maps.cs).
+// map joins its site's map list (ClusterManager.Maps.cs). A map of the site file that was not saved
+// here is read from the file, with no placed objects (ClusterManager.SiteMap_).
 using System.Collections.Generic;
 using GuiClr.App;
 
@@ -28,7 +29,7 @@ namespace GuiClr.Maps
                 name = found ? entry.Name : null;
                 image = found ? entry.Image : null;
                 objects = found ? new List<Map.PlacedObject>(entry.Objects) : new List<Map.PlacedObject>();
-                return found;
+                return found || ClusterManager.SiteMap_(mapId, out name, out image);
             }
         }
 
