@@ -6,8 +6,6 @@
 // controllers, the cluster's saved views, the site file's "webLinks" ({ "id", "name", "url" }
 // each) and "textSources" ({ "id", "name", "server", "cameras" linked }) there at a login, and
 // reports the links and text sources to the catalog's stores; a logout takes them out again.
-// Each server's data store (the server's uuid, as its cameras' and text sources' ids name it; its path the
-// server's name) goes to the data store store at a login, so the physical tree lists the text sources in it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -67,7 +65,6 @@ namespace GuiClr.App
                 (string)t["name"], TextSourceState.Connected, (t["cameras"] ?? new JArray()).Select(c => CameraGid_(site, (Guid)c)).ToList())).ToList();
             Catalog_.ReportTextSources_(bIsLoggedIn ? sources : new List<TextSourceInfo>(), bIsLoggedIn ? new List<TextSourceGid>() : sources.Select(t => t.Id).ToList());
             items.AddRange(sources.Select(t => new AddSiteViewItem_t(t.Id, t.Name, null, null)));
-            Catalog_.ReportServerStores_(site["servers"].Select(s => new DataStoreInfo((DataStoreGid)GidProtoConvert.Create(GidType.DataStore, (Guid)s["id"]), (string)s["name"])).ToList(), bIsLoggedIn);
             return items;
         }
     }
@@ -80,15 +77,6 @@ namespace GuiClr.App
         internal void ReportTextSources_(List<TextSourceInfo> sources, List<TextSourceGid> removed)
         {
             Report_(m_textSources.Notify.Invoke, sources, t => GetTextSource(t.Id) != null, removed);
-        }
-
-        /// <summary>
-        /// Reports the servers' data stores to their store at a login, removes them at a logout.
-        /// </summary>
-        internal void ReportServerStores_(List<DataStoreInfo> stores, bool bIsLoggedIn)
-        {
-            Report_(m_dataStoreInfos.Notify.Invoke, bIsLoggedIn ? stores : new List<DataStoreInfo>(), s => GetDataStore(s.Id) != null,
-                bIsLoggedIn ? new List<DataStoreGid>() : stores.Select(s => s.Id).ToList());
         }
     }
 }
