@@ -3,8 +3,9 @@
 // found a site's servers at an address, kept the catalog's clusters, servers, devices and site
 // views in step with the logged-in sites and reported each change to the catalog's stores. No
 // managed code asks the server for them, so the stand-in reads the site from the same data file the
-// server stand-in serves (stubs/Server/site.json; the appSettings item GuiClr/Engine/SiteFile names
-// another, relative to the program): a server added by address brings in its cluster and servers,
+// server stand-in serves (stubs/Server/site.json, and other.json for a second site; the appSettings
+// item GuiClr/Engine/SiteFile names others, relative to the program, separated by ';'): a server
+// added by address brings in the cluster of the site file that holds it and its servers,
 // available and unauthenticated; a login to the cluster brings in its cameras and its site view, and a logout
 // takes them out again. A camera is a root device by its "root" id (no entity part) with its
 // "manufacturer" and "setup" caps; its camera part has its "id" ("recorded": it has recorded video),
@@ -30,12 +31,12 @@ namespace GuiClr.App
         /// <summary>
         /// Adds the site whose server answers at the address (019 FindServerForm, 015 SiteLogin):
         /// the server at that address, and with bDiscoverServerPeers the other servers of its
-        /// cluster at their own addresses. An address no server of the site file has is NotFound.
+        /// cluster at their own addresses. An address no server of the site files has is NotFound.
         /// </summary>
         public virtual void AddServer(DnsEndPoint endPoint, bool bDiscoverServerPeers, EagleClr.ErrorHandler resultHandler)
         {
-            JObject site = LoadSite_();
-            JToken typed = site?["servers"]?.FirstOrDefault(s => SameHost_((string)s["address"], endPoint.Host) && (int)s["port"] == endPoint.Port);
+            JToken typed = LoadSites_().SelectMany(f => f?["servers"] ?? new JArray()).FirstOrDefault(s => SameHost_((string)s["address"], endPoint.Host) && (int)s["port"] == endPoint.Port);
+            JObject site = (JObject)typed?.Root;
             if (typed == null)
             {
                 resultHandler?.Invoke(Error.NotFound);
@@ -176,11 +177,25 @@ namespace GuiClr.App
             return string.Equals(host, "localhost", StringComparison.OrdinalIgnoreCase) || (IPAddress.TryParse(host, out address) && IPAddress.IsLoopback(address));
         }
 
+        /// <summary>
+        /// The first site file (the primary site), which the engine's other parts read; null when
+        /// it is missing.
+        /// </summary>
         internal static JObject LoadSite_()
         {
-            string file = ConfigurationManager.AppSettings["GuiClr/Engine/SiteFile"] ?? "site.json";
-            string path = Path.Combine(Path.GetDirectoryName(typeof(ClusterManager).Assembly.Location), file);
-            return File.Exists(path) ? JObject.Parse(File.ReadAllText(path)) : null;
+            return LoadSites_().FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The site files that the appSettings item GuiClr/Engine/SiteFile names (relative to the
+        /// program, separated by ';'; by default the server stand-in's site.json and other.json), each
+        /// read as it is now; a missing file is null.
+        /// </summary>
+        private static IEnumerable<JObject> LoadSites_()
+        {
+            string files = ConfigurationManager.AppSettings["GuiClr/Engine/SiteFile"] ?? "site.json;other.json";
+            string dir = Path.GetDirectoryName(typeof(ClusterManager).Assembly.Location);
+            return files.Split(';').Select(f => Path.Combine(dir, f)).Select(p => File.Exists(p) ? JObject.Parse(File.ReadAllText(p)) : null);
         }
     }
 
