@@ -24,7 +24,8 @@ namespace GuiClr.App.Enums
         Mosaic,
         H264AnnexB,
         AnalyticsMetadata,
-        FrameworkAVI,
+        // The export queue's default (018 ExportQueue): the AVI format, which alone takes blurring.
+        FrameworkAVI = AVI,
 
         /// <summary>
         /// The names the export views, factories and formats (018) use. The native (database)
