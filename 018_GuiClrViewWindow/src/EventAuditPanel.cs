@@ -48,7 +48,7 @@ namespace GuiClr.ViewWindow
             var check = new FrameworkElementFactory(typeof(CheckBox));
             check.SetBinding(CheckBox.IsCheckedProperty, new Binding("Data.IsChecked"));
             grid.Columns.Add(new GridViewColumn { CellTemplate = new DataTemplate { VisualTree = check } });
-            AddColumn_(grid, "EventAuditDevice", "Data.DeviceId");
+            AddColumn_(grid, "EventAuditDevice", "Data.DeviceId", GidNameConverter.Instance);
             AddColumn_(grid, "EventAuditStartTime", "Data.StartTime");
             AddColumn_(grid, "EventAuditEndTime", "Data.EndTime");
             var list = new ListView { View = grid };
@@ -111,9 +111,9 @@ namespace GuiClr.ViewWindow
                 m_viewModel.TimeRange = new EagleCs.TimeRange(start, end);
         }
 
-        private static void AddColumn_(GridView grid, string headerKey, string property)
+        private static void AddColumn_(GridView grid, string headerKey, string property, IValueConverter converter = null)
         {
-            grid.Columns.Add(new GridViewColumn { Header = (string)Localization.GetString(headerKey), DisplayMemberBinding = new Binding(property) });
+            grid.Columns.Add(new GridViewColumn { Header = (string)Localization.GetString(headerKey), DisplayMemberBinding = new Binding(property) { Converter = converter } });
         }
 
         private readonly EventVideoViewerPanel m_viewModel;
