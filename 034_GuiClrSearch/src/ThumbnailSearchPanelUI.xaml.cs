@@ -18,5 +18,18 @@ namespace GuiClr.Search
       if( dataContext != null )
         dataContext.Search();
     }
+
+    /// <summary>
+    /// The panel fits as many thumbnails as the result list's size holds.
+    /// </summary>
+    private void OnResultsSizeChanged_( object sender, SizeChangedEventArgs e )
+    {
+      var dataContext = (ThumbnailSearchPanel) DataContext;
+      if( dataContext != null )
+      {
+        dataContext.ListViewWidth = e.NewSize.Width;
+        dataContext.ListViewHeight = e.NewSize.Height;
+      }
+    }
   }
 }
