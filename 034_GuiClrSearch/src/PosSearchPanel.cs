@@ -59,6 +59,9 @@ namespace GuiClr.Search
             m_ui = new PosSearchPanelUI();
             m_ui.DataContext = this;
 
+            // A search the server refuses (a pattern that does not parse) shows the warning.
+            m_searchVC.Error += HandleError_;
+
             // The tracker may be unset here; OnParentViewWindowChanged_ assigns it once a view
             // window is attached.
             if(ParentViewWindow != null)
@@ -261,6 +264,8 @@ namespace GuiClr.Search
             }
 
             var searchString = new SearchString(m_searchString, searchMethod, matchType);
+            // Clears the last warning so it only shows for errors from this search.
+            ErrorText = null;
             // The search covers the panel's current time range.
             m_searchVC.StartPosSearch(textSources, searchString, TimeRange.StartTime, TimeRange.EndTime);
         }
@@ -279,6 +284,11 @@ namespace GuiClr.Search
             catch (Exception) { }
 
             SetActiveTextSource_(info);
+        }
+
+        void HandleError_(EagleClr.Uuid id, int err)
+        {
+            ErrorText = Localization.GetString("SearchResultIncompleteWarning");
         }
 
         public override bool IsDescriptionPanelResizable
