@@ -24,7 +24,7 @@ namespace Server
         {
             call.RequireSession();
             var id = SiteServer.Hex(device?.id);
-            if (!m_server.Site.Cameras.Any(c => SiteServer.Hex(SiteServer.UuidBytes(c.Id)) == id))
+            if (!m_server.Site.Cameras.Any(c => SiteServer.Hex(c.Id.ToByteArray()) == id))
                 return RpcError.NotFound;
             lock (this) change(id);
             return 0;
@@ -44,8 +44,8 @@ namespace Server
         {
             call.RequireSession();
             var id = SiteServer.Hex(req.device_gid?.id);
-            if (!m_server.Site.Cameras.Any(c => SiteServer.Hex(SiteServer.UuidBytes(c.Id)) == id || (c.Ptz != null && SiteServer.Hex(SiteServer.UuidBytes(c.Ptz.Id)) == id)
-                    || c.DigitalOutputs.Any(o => SiteServer.Hex(SiteServer.UuidBytes(o.Id)) == id)))
+            if (!m_server.Site.Cameras.Any(c => SiteServer.Hex(c.Id.ToByteArray()) == id || (c.Ptz != null && SiteServer.Hex(c.Ptz.Id.ToByteArray()) == id)
+                    || c.DigitalOutputs.Any(o => SiteServer.Hex(o.Id.ToByteArray()) == id)))
                 return new DeviceCmdRsp { error = RpcError.NotFound };
             lock (this) Commands.AddRange(req.device_cmd.Select(cmd => (id, cmd)));
             return new DeviceCmdRsp();
