@@ -32,6 +32,7 @@ namespace GuiClr.App
                 }
             }
             m_locale = Get_( nameof( Locale ), "" );
+            LimitRxDataRate = Get_( nameof( LimitRxDataRate ), false );
         }
 
         public virtual bool Save()
@@ -240,9 +241,9 @@ namespace GuiClr.App
                 return m_networkConnectionTypes[ clusterGid ];
             }
 
-            return ( bIsExternal )
+            return Get_( "ConnectionType" + clusterGid.GidAsString, ( bIsExternal )
               ? ( NetworkConnectionType.NetworkConnectionType_RemoteInternet )
-              : ( NetworkConnectionType.NetworkConnectionType_RemoteCorp );
+              : ( NetworkConnectionType.NetworkConnectionType_RemoteCorp ) );
         }
 
         public virtual void SetConnectionType( ClusterGid clusterGid, NetworkConnectionType type )
@@ -256,6 +257,7 @@ namespace GuiClr.App
             // The map is updated before the per-site handler runs, so a handler that calls
             // GetConnectionType sees the new type.
             m_networkConnectionTypes[ clusterGid ] = type;
+            Set_( "ConnectionType" + clusterGid.GidAsString, type );
 
             // Only the handler registered for this site is notified; if none is registered, only
             // the stored value changes.
@@ -278,7 +280,7 @@ namespace GuiClr.App
             // Reads the first byte of the native settings struct as the flag, so it depends on
             // that field staying at offset zero.
             get { return *(byte*)m_clientSettingsNativeImpl.Get() != 0; }
-            set { *(byte*)m_clientSettingsNativeImpl.Get() = (byte)(value ? 1 : 0); }
+            set { *(byte*)m_clientSettingsNativeImpl.Get() = (byte)(value ? 1 : 0); Set_( nameof( LimitRxDataRate ), value ); }
         }
 
         public virtual string Locale
