@@ -249,7 +249,7 @@ namespace GuiClr.UserMgmt
         public async void SyncParent(ErrorHandler resultHandler)
         {
             HttpResponseMessage response = await new RpcClient().SendMessage(m_clusterId, new ProtoBufSyncParentReq());
-            Report_(resultHandler, ToError_(response));
+            resultHandler?.Invoke(ToError_(response));
         }
 
         /// <summary>
@@ -395,10 +395,14 @@ namespace GuiClr.UserMgmt
                 loaded(error, m_clusterId);
         }
 
+        /// <summary>
+        /// The answer comes on a pool thread, as the engine's did: a handler may wait for what its
+        /// caller shows after the call returns (021 GroupProxy's spinner).
+        /// </summary>
         private static void Report_(ErrorHandler resultHandler, Error error)
         {
             if (resultHandler != null)
-                resultHandler(error);
+                System.Threading.ThreadPool.QueueUserWorkItem(_ => resultHandler(error));
         }
     }
 }
