@@ -240,7 +240,7 @@ namespace boost
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    public struct NativeRecordZephyr
+    public partial struct NativeRecordZephyr
     {
         private long _storage;
     }

@@ -1,17 +1,19 @@
 // Stand-in for the native client engine's rules model behind 006 GuiClr.Client.ViewControls.RulesVC
 // (the engine is a host program that is not rebuilt here; see README). The engine kept a site's rules
-// and e-mail alerts and sent the page's edits to the server; this stand-in holds no rules, so there
-// is never an edit to send, revert or reset, and no setup error.
+// and e-mail alerts and sent the page's edits to the server; this stand-in keeps the e-mail alert
+// rules in memory (RulesVC.Rules.cs): a commit keeps the edits as the server's rules, a revert takes
+// them back; a reset sends nothing and there is no setup error.
 namespace GuiClr.Client.ViewControls
 {
     public partial class RulesVC
     {
-        // The rules' uses and the server the engine model reads them from: only kept.
+        // The rules' uses: only kept. The server the engine model reads the rules from.
         public RuleUsageTypes RuleTypes { get; set; }
 
         public void SelectServer(GuiClr.App.ServerGid serverId)
         {
             m_selectedServer = serverId;
+            LoadRules_();
         }
 
         private GuiClr.App.ServerGid m_selectedServer;
@@ -27,10 +29,12 @@ namespace GuiClr.Client.ViewControls
 
         public override void CommitChanges(bool bIgnoreNonErrorResults)
         {
+            CommitRules_();
         }
 
         public override void RevertChanges()
         {
+            LoadRules_();
         }
 
         public override void RestoreDefaults()

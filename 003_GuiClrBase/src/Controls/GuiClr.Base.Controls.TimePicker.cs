@@ -487,6 +487,11 @@ namespace GuiClr.Base.Controls
         /////////////////////////////////////////////////////////////////////
 
         #region Construction & Destruction Code
+        public TimePicker()
+        {
+            Construct_();
+        }
+
         private void Construct_()
         {
             // Tell the form we're double-buffering and will be erasing

@@ -6,6 +6,14 @@ namespace NativeHandles
     internal partial class NativeRuleHandle : IDisposable
     {
         /// <summary>
+        /// Holds a zeroed record of its own, which Clear frees.
+        /// </summary>
+        public unsafe NativeRuleHandle()
+        {
+            pNative = (boost.NativeRecordZephyr*)Module1.@new((ulong)sizeof(boost.NativeRecordZephyr));
+        }
+
+        /// <summary>
         /// Returns the raw native pointer, which stays owned by this handle; it must not be used
         /// after Dispose.
         /// </summary>

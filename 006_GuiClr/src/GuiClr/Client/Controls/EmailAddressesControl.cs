@@ -11,7 +11,7 @@ using If;
 namespace GuiClr.Client.Controls
 {
   // ==========================================================================
-  internal partial class EmailAddressesControl : UserControl
+  internal unsafe partial class EmailAddressesControl : UserControl
   {
     /// <summary>
     /// The setter takes ownership of the handle passed in. The stored handle adds its own

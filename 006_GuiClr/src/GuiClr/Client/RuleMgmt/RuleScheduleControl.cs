@@ -12,7 +12,7 @@ namespace GuiClr.Client.RuleMgmt
     /// Lets the user choose when a rule applies: the Show mode offers all day or a start/end time
     /// range, and the CustomEdit mode shows only the schedule selector.
     /// </summary>
-    internal class RuleScheduleControl : UserControl
+    internal partial class RuleScheduleControl : UserControl
     {
         public event VoidHandler ScheduleChanged;
         public event VoidHandler GuiModeChanged;

@@ -93,13 +93,13 @@ namespace GuiClr.Client.SetupWindows
 
         #region UI Events
 
-        void OnRuleRemoveButtonClick_(Object sender, EventArgs e)
+        unsafe void OnRuleRemoveButtonClick_(Object sender, EventArgs e)
         {
             if (m_ruleList.SelectedItem != null)
             {
                 // The rule is removed from the view control before the list item, because the
                 // token is read through the selected item, which is gone once RemoveItem runs.
-                m_pRulesVC.RemoveRule(m_ruleList.SelectedItem.Rule.Token, false);
+                m_pRulesVC.RemoveRule(m_ruleList.SelectedItem.Rule->Token, false);
                 m_ruleList.RemoveItem(m_ruleList.SelectedItem, true);
                 // Removing the selection can leave nothing selected, which hides the whole rule
                 // editor.

@@ -10,7 +10,7 @@ namespace GuiClr.Client.SetupWindows
     /// </summary>
     internal class EmailRuleListItem : ListViewTextItem, IDisposable
     {
-        private readonly NativeRuleHandle m_pRule;
+        private readonly NativeRuleHandle m_pRule = new NativeRuleHandle();
 
         public sealed override void Dispose()
         {
