@@ -1240,11 +1240,13 @@ namespace GuiClr.App
         RtSpeaker = Speaker,
         RtDigitalIO = IoBoard,
         RtPresenceDetector = PresenceDetector,
-        // The site health's (015) names: a device root, and analog cameras behind an encoder; the
-        // recorder, non-camera, virtual-camera and analog-server roots have no kind here.
+        // The site health's (015) names: a device root; its list admits Analog and Nvr roots and
+        // keeps one row for an Analog root with one camera, a row a camera for an Nvr: the
+        // cameras, and the encoders with their camera channels. The non-camera, virtual-camera
+        // and analog-server roots have no kind here.
         Device = Camera,
-        Analog = Encoder,
-        Nvr = 7,
+        Analog = Camera,
+        Nvr = Encoder,
         NonCameraType = 8,
         VirtualCamerasMotionHawk = 9,
         BlackServerAnalog = 10,
