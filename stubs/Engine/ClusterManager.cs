@@ -7,7 +7,8 @@
 // another, relative to the program): a server added by address brings in its cluster and servers,
 // available and unauthenticated; a login to the cluster brings in its cameras and its site view, and a logout
 // takes them out again. A camera is a root device by its "root" id (no entity part) with its
-// "manufacturer" and "setup" caps; its camera part has its "id" ("recorded": it has recorded video),
+// "manufacturer" and "setup" caps; its camera part has its "id" ("recorded": it has recorded video;
+// "width" and "height": its frame; the site's "Appearance" events on it: appearance search data),
 // and its "microphone", "speaker" and "digitalOutputs" ({ "id", "name" }) are parts of it too, each
 // output linked to the camera part. A server has its "version"; the cluster its "alarmCfgServer".
 using System;
@@ -274,11 +275,25 @@ namespace GuiClr.App
     public partial class EntityInfoCamera
     {
         /// <summary>
-        /// A site-file camera's camera part, which has recorded video when the camera is "recorded".
+        /// The appearance data an "Appearance" event stands for: a person's appearance with its facets
+        /// (gender and hair are the face's), in the video's detection summaries.
+        /// </summary>
+        private const AppearanceDataTypeFlags k_appearanceData = AppearanceDataTypeFlags.Person | AppearanceDataTypeFlags.Facet |
+            AppearanceDataTypeFlags.FaceBiometricSignature | AppearanceDataTypeFlags.SurveillanceVideoV2 |
+            AppearanceDataTypeFlags.Buff256DetectionSummaryObject | AppearanceDataTypeFlags.DetectionSummaryObject;
+
+        /// <summary>
+        /// A site-file camera's camera part, which has recorded video when the camera is "recorded",
+        /// frames of its "width" and "height", and appearance data for search when the site's events
+        /// hold appearances on it.
         /// </summary>
         internal EntityInfoCamera(DeviceGid id, JToken camera) : this(id, (string)camera["name"], string.Empty, string.Empty, true, 0)
         {
             m_bHasRecordedData = (bool?)camera["recorded"] ?? false;
+            m_defaultWidth = (int?)camera["width"] ?? 0;
+            m_defaultHeight = (int?)camera["height"] ?? 0;
+            m_pSearchDataFlags = (camera.Root["events"] ?? new JArray()).Any(e => (string)e["kind"] == "Appearance" && (string)e["camera"] == (string)camera["id"])
+                ? k_appearanceData : AppearanceDataTypeFlags.Unknown;
         }
     }
 }

@@ -6,9 +6,10 @@
 // blank: an image format writes one blank image of the job's size; any other format writes the
 // export as a data store that the import (stubs/Engine/ImportManager.cs) opens again: its format,
 // range, note, password flag and each clip's cameras and range, one blank frame a second (one each
-// Periodic seconds; Number caps the count). Progress goes clip by clip, camera by camera, with the
-// frames counted and the bytes written; a job with no frames in its clips ends with NoFrames, one
-// that cannot write its file with WriteErrorFile, one stopped with ShuttingDown.
+// Periodic seconds; Number caps the count; none from a camera with no recorded video). Progress goes
+// clip by clip, camera by camera, with the frames counted and the bytes written; a job with no frames
+// in its clips ends with NoFrames, one that cannot write its file with WriteErrorFile, one stopped
+// with ShuttingDown.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,7 +31,7 @@ namespace GuiClr.ViewWindow
         private bool m_bStarted;
         private bool m_bStopped;
         private DateTime? m_snapshotTime;
-        private Dictionary<string, Tuple<string, string>> m_cameras;
+        private Dictionary<string, Tuple<string, string, bool>> m_cameras;
 
         public ExportJobNativeImpl(List<ClipInfo> clips)
         {
@@ -40,14 +41,16 @@ namespace GuiClr.ViewWindow
         public event ExportProgressUpdateHandler ProgressChanged;
 
         /// <summary>
-        /// Also takes the cameras' names and makers from the catalog, on the caller's (the GUI's) thread.
+        /// Also takes the cameras' names, makers and whether they have recorded video (a camera the
+        /// catalog does not list as one is taken to have) from the catalog, on the caller's (the GUI's) thread.
         /// </summary>
         public void SetParams(ExportParams exportParams)
         {
             m_params = exportParams;
             ISystemCatalog catalog = GuiManagerBase.Instance?.SystemCatalog;
             m_cameras = m_clips.SelectMany(c => c.Devices).GroupBy(d => d.GidAsString)
-                .ToDictionary(g => g.Key, g => Tuple.Create(catalog?.GetEntity(g.First())?.Name, catalog?.GetRoot(g.First())?.Manufacturer));
+                .ToDictionary(g => g.Key, g => Tuple.Create(catalog?.GetEntity(g.First())?.Name, catalog?.GetRoot(g.First())?.Manufacturer,
+                    (catalog?.GetEntity(g.First()) as IEntityInfoCamera)?.HasRecordedData ?? true));
         }
 
         /// <summary>
@@ -101,7 +104,7 @@ namespace GuiClr.ViewWindow
             int done = 0;
             try
             {
-                if (m_clips.All(c => c.Devices.Count == 0 || Frames_(c) == 0))
+                if (m_clips.All(c => c.Devices.All(d => Frames_(c, d) == 0)))
                 {
                     Report_(ExportStatus.NoFrames);
                     return;
@@ -150,7 +153,7 @@ namespace GuiClr.ViewWindow
                             Write_(writer, "cluster", device.ToClusterGid?.GidAsString);
                             writer.WriteEndObject();
                             writer.Flush();
-                            frames += Frames_(clip);
+                            frames += Frames_(clip, device);
                             Report_(ExportStatus.InProgress, (double)++done / steps, frames, (ulong)stream.Position);
                             Thread.Sleep(100);
                         }
@@ -186,6 +189,15 @@ namespace GuiClr.ViewWindow
             double seconds = (clip.TimeRange.EndTime - clip.TimeRange.StartTime).TotalSeconds;
             uint frames = (uint)(seconds / Math.Max((int)m_params.Periodic, 1));
             return m_params.Number > 0 ? Math.Min(frames, m_params.Number) : frames;
+        }
+
+        /// <summary>
+        /// A camera's frames of a clip: none from a camera with no recorded video, but for the frame
+        /// of the moment a snapshot keeps.
+        /// </summary>
+        private uint Frames_(ClipInfo clip, DeviceGid device)
+        {
+            return m_cameras[device.GidAsString].Item3 || m_snapshotTime.HasValue ? Frames_(clip) : 0;
         }
 
         private void WriteBlankImage_(Stream stream)

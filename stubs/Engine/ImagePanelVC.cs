@@ -3,8 +3,9 @@
 // pipeline behind one tile. It takes the panel's calls and keeps its state: the stream it was asked
 // for (a device's or an export job's, in the tile's stream group), the input ROI that digital
 // pan and zoom move, the saved ROI and calibration, the display adjustments, audio and recording
-// switches. It decodes no video: a started stream reports that it has no data to show, and that
-// it has audio in or out when the device's camera has a microphone or a speaker in the catalog.
+// switches. It decodes no video: a started stream reports that it has no data to show, that it has
+// audio in or out when the device's camera has a microphone or a speaker in the catalog, and the
+// metadata of its (blank) frame: the camera's frame size as its source region, no boxes.
 using System;
 using System.Linq;
 using System.Windows;
@@ -175,6 +176,20 @@ namespace GuiClr.ImagePanel
             var parts = GuiManagerBase.Instance.SystemCatalog?.GetEntities(device.ToRootDeviceGid).ToList() ?? new System.Collections.Generic.List<IEntityInfo>();
             raise_AudioAvailable(parts.Any(p => p.EntityType == EntityInfoType.microphone));
             raise_ClientMicrophoneAvailable(parts.Any(p => p.EntityType == EntityInfoType.speaker));
+            if (m_renderTarget != null)
+                ReportMetadata_(device);
+        }
+
+        /// <summary>
+        /// The started stream's frame, as the renderer reported it with each frame: the camera's
+        /// whole frame of its size as the source region, shown through the input ROI, nothing
+        /// detected in it. A camera of no known size reports none.
+        /// </summary>
+        private void ReportMetadata_(DeviceGid device)
+        {
+            var camera = GuiManagerBase.Instance?.SystemCatalog?.GetEntity(device) as IEntityInfoCamera;
+            if (camera != null && camera.DefaultWidth > 0 && camera.DefaultHeight > 0)
+                m_renderTarget.MetadataChanged?.Invoke(new Metadata(device.DeviceIdString, new Size(camera.DefaultWidth, camera.DefaultHeight), m_inputRoi, LastVideoTimestamp));
         }
 
         public void StartStream(IStreamGroupSource groupSource, EagleClr.Uuid exportJob)
@@ -253,6 +268,27 @@ namespace GuiClr.ImagePanel
         private unsafe string CreateLicensePlateString_(NativeLayouts.NativeBlock090* plates)
         {
             return string.Empty;
+        }
+    }
+
+    public partial class Metadata
+    {
+        /// <summary>
+        /// A frame of the named source's stream at its logical size, all of it the source region,
+        /// shown through the input ROI; no light levels, boxes or motion regions.
+        /// </summary>
+        internal Metadata(string sourceName, Size logicalSize, Rect inputRoi, DateTime timestamp)
+        {
+            m_sourceName = sourceName;
+            m_logicalResolution = m_windowSize = m_deviceResolution = m_decodeResolution = m_displayResolution = logicalSize;
+            m_sourceRoi = new Rect(logicalSize);
+            m_inputRoi = m_outputRoi = m_displayRoi = inputRoi;
+            m_timestamp = timestamp;
+            m_dayLightLevel = m_nightLightLevel = float.PositiveInfinity;
+            m_detectionBoxes = new System.Collections.Generic.List<ClassifiedObjectBoundingBoxInfo>();
+            m_anomalyBoxes = new System.Collections.Generic.List<UmdBoundingBoxInfo>();
+            m_temperatureBoxes = new System.Collections.Generic.List<TemperatureBoundingBoxInfo>();
+            m_motionRegions = new System.Collections.Generic.List<System.Collections.Generic.List<Point>>();
         }
     }
 }

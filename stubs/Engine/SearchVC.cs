@@ -4,7 +4,8 @@
 // detection-box search answers from the site file's "events" (stubs/Server/site.json: camera, kind, start, end),
 // those on the chosen cameras, of the chosen kinds, overlapping the range, and an alarm search from the chosen
 // alarms' activations there; each becomes a result through the search result factory. A plate search answers from
-// the "LicensePlate" events (plate, read confidence), a POS search from the site's text-source "transactions" (lines).
+// the "LicensePlate" events (plate, read confidence), a POS search from the site's text-source "transactions" (lines),
+// a pixel search from the motion events' "cells" that fall in the region drawn.
 // It keeps the result list the panels page through, sorts it and exports it.
 using System;
 using System.Collections.Generic;
@@ -135,12 +136,28 @@ namespace GuiClr.Search
         }
 
         /// <summary>
-        /// With no frames to compare, the camera's motion events in the range stand for the pixel changes.
+        /// With no frames to compare, the camera's motion events in the range stand for the pixel
+        /// changes: an event is found when it moved in the region (the feature vector's blocks) and
+        /// the share of the region's blocks it moved in reaches the threshold.
         /// </summary>
         public void StartPixelSearch(DeviceGid device, ImagePanel.FeatureVector featureVector, float threshold, TimeSpan joinThreshold, DateTime startTime, DateTime endTime)
         {
             RunSearch_(SiteEvents_(new[] { device }, startTime, endTime).Where(e => (string)e.Value["kind"] == nameof(EventSearchType.CameraEvent))
-                .Select(e => m_searchResultFactory.CreateSearchResultPixel(device, (DateTime)e.Value["start"], (DateTime)e.Value["end"])));
+                .Select(e => new { Event = e.Value, Share = featureVector.GetMotionAmount(Motion_(e.Value["cells"])) })
+                .Where(e => e.Share > 0 && e.Share >= threshold)
+                .Select(e => m_searchResultFactory.CreateSearchResultPixel(device, (DateTime)e.Event["start"], (DateTime)e.Event["end"])));
+        }
+
+        /// <summary>
+        /// A motion event's "cells" ([column, row] of the camera frame's 16-pixel blocks, the grid the
+        /// pixel search's region editor draws on) as the blocks of a feature vector.
+        /// </summary>
+        private static ImagePanel.FeatureVector Motion_(JToken cells)
+        {
+            var blocks = (cells ?? new JArray()).Select(c => new { X = (int)c[0], Y = (int)c[1] }).ToList();
+            var motion = new ImagePanel.FeatureVector(blocks.Select(b => b.X + 1).DefaultIfEmpty().Max(), blocks.Select(b => b.Y + 1).DefaultIfEmpty().Max(), 0, 0, 16);
+            blocks.ForEach(b => motion.SetRect(b.X, b.Y, 1, 1, true));
+            return motion;
         }
 
         /// <summary>

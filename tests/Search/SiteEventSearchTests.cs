@@ -11,7 +11,8 @@ namespace Tests.Search
     /// <summary>
     /// The event search job: the search panel's SearchVC, with the result factory the program hands
     /// it, answers from the site file's events (stubs/Server/site.json) those on the chosen cameras,
-    /// of the chosen kinds, overlapping the range, as results sorted by time for the panel's list.
+    /// of the chosen kinds, overlapping the range, as results sorted by time for the panel's list; the
+    /// pixel search those motion events whose cells fill enough of the region drawn.
     /// </summary>
     public class SiteEventSearchTests
     {
@@ -46,6 +47,23 @@ namespace Tests.Search
             Assert.Equal(new[] { lobby, dock, dock }, found.Select(r => r.DeviceId));
             Assert.Equal(new[] { Utc_(14, 1, 5), Utc_(14, 1, 29, 30), Utc_(14, 1, 44, 50) }, found.Select(r => r.StartTime));
             Assert.Equal(Utc_(14, 1, 46, 10), found[2].EndTime);
+        }
+
+        [Fact]
+        public void A_pixel_search_finds_the_motion_that_fills_enough_of_the_region_drawn()
+        {
+            var dock = Camera_("6c1f4a9e-2b7d-4e51-9a0c-3f8e2d1b5a23", "Loading Dock");
+            var searchVC = new SearchVC(null, new SearchResultFactory(new Fake<IGuiManager>(new Dictionary<string, Func<object[], object>>()).Instance));
+            searchVC.IncreaseRef();
+            var results = new SearchResultItemProvider(searchVC);
+            var region = new GuiClr.ImagePanel.FeatureVector(40, 30, 0, 0, 16);
+            region.SetRect(28, 18, 8, 8, true);
+
+            searchVC.StartPixelSearch(dock, region, 0.05f, TimeSpan.Zero, Utc_(14, 1, 0), Utc_(14, 2, 0));
+            Assert.Equal(new[] { Utc_(14, 1, 44, 50) }, results.FetchRange(0, 30).Select(r => r.StartTime));
+
+            searchVC.StartPixelSearch(dock, region, 0.1f, TimeSpan.Zero, Utc_(14, 1, 0), Utc_(14, 2, 0));
+            Assert.Equal(0, results.Count);
         }
     }
 }

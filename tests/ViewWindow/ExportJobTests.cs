@@ -16,7 +16,8 @@ namespace Tests.ViewWindow
 {
     /// <summary>
     /// The export job an export item starts (018 ExportJobFactory): it reports its progress, counts
-    /// and bytes written as it goes, then completes with its file at the export's file name.
+    /// and bytes written as it goes, then completes with its file at the export's file name; with
+    /// only cameras the catalog lists with no recorded video it ends with no frames and no file.
     /// </summary>
     public class ExportJobTests
     {
@@ -48,6 +49,47 @@ namespace Tests.ViewWindow
             Assert.Equal((ulong)new FileInfo(file).Length, progress[3].Written);
             Assert.Contains("6c1f4a9e-2b7d-4e51-9a0c-3f8e2d1b5a22", File.ReadAllText(file));
             File.Delete(file);
+        }
+
+        /// <summary>The program's manager with its catalog and an empty login answered.</summary>
+        private sealed class CatalogClient : GuiManagerBase
+        {
+            private readonly ISystemCatalog m_catalog;
+
+            public CatalogClient(ISystemCatalog catalog) : base((AppCaps_t)0)
+            {
+                m_catalog = catalog;
+            }
+
+            public override ClientType TypeOfClient => ClientType.Client;
+            public override ISystemCatalog SystemCatalog => m_catalog;
+            public override ILoginManager LoginManager => new Fake<ILoginManager>(new Dictionary<string, Func<object[], object>> { ["GetLoginSessionInfo"] = _ => null }).Instance;
+            protected override IInputManager CreateInputManager_() => null;
+            protected override void LoadThemeManager_() { }
+        }
+
+        [Fact]
+        public void An_export_of_a_camera_with_no_recordings_ends_with_no_frames()
+        {
+            var start = new DateTime(2026, 12, 14, 5, 0, 0);
+            var dock = new ObservableCollection<DeviceGid> {
+                (DeviceGid)(Gid)new GidProtoConvert { Id = new Guid("6c1f4a9e-2b7d-4e51-9a0c-3f8e2d1b5a23").ToByteArray(), Type = GidType.Device } };
+            var clip = new Fake<IExportClip>(new Dictionary<string, Func<object[], object>> {
+                ["get_Devices"] = _ => dock, ["get_TimeRange"] = _ => new TimeRange(start, start.AddMinutes(10)) }).Instance;
+            var camera = new Fake<IEntityInfoCamera>(new Dictionary<string, Func<object[], object>> { ["get_Name"] = _ => "Loading Dock", ["get_HasRecordedData"] = _ => false }).Instance;
+            var catalog = new Fake<ISystemCatalog>(new Dictionary<string, Func<object[], object>> { ["GetEntity"] = _ => camera, ["GetRoot"] = _ => null }).Instance;
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".ave");
+            var done = new ManualResetEvent(false);
+
+            using (new CatalogClient(catalog))
+            using (var job = new ExportJobFactory().Create(new ExportParams { Type = ExportType.Avx, StartTime = start, EndTime = start.AddMinutes(10), Filename = file }, new[] { clip }))
+            {
+                job.UpdateProgressChanged += p => { if (p.Status == ExportStatus.NoFrames) done.Set(); };
+                job.Start();
+                Assert.True(done.WaitOne(5000));
+            }
+
+            Assert.False(File.Exists(file));
         }
     }
 }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media.Imaging;
 
-public unsafe class Metadata : App.IMetadata
+public unsafe partial class Metadata : App.IMetadata
 {
     #region IMetadata
 

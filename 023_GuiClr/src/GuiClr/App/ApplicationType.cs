@@ -38,11 +38,12 @@ namespace GuiClr.App
 
         /// <summary>
         /// The names data tracking and ClusterOps (019) check: this program is the normal,
-        /// standalone client; the two EagleEye applications are other programs.
+        /// standalone client, and the one ClusterOps walks site by site (IndoorEagleEye, as 034's
+        /// EnterpriseClient and CrossCut); the one walking the whole catalog is another program.
         /// </summary>
         Standalone = Client,
         NORMAL = Client,
-        IndoorEagleEye = 18,
+        IndoorEagleEye = Client,
         HomeEagleEye = 19,
         // The name 029's context menu uses for the player of exported video.
         Export = Player,
