@@ -38,7 +38,12 @@ namespace Tests.ViewWindow
             using (var job = new ExportJobFactory().Create(exportParams, new[] { clip }))
             {
                 job.UpdateProgressChanged += p => { progress.Add(p); if (p.Status == ExportStatus.Complete) done.Set(); };
-                job.Start();
+                // Started with no context, the job reports on its own thread in order (xunit's context
+                // would run each report on a pool thread of its own).
+                var runner = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(null);
+                try { job.Start(); }
+                finally { SynchronizationContext.SetSynchronizationContext(runner); }
                 Assert.True(done.WaitOne(5000));
             }
 
