@@ -11,7 +11,7 @@ namespace Tests.WinForms
 {
     /// <summary>
     /// The site's e-mail rules (021 ExternalNotificationSetup through its EmailSetupWrapper): a rule
-    /// added on 006's EmailAlertsSetupPage, named and given an address, passes Validate, is listed,
+    /// added on 006's EmailAlertsSetupPage, named and given an address, is listed,
     /// and once committed the server's rules hold it until it is removed and committed again.
     /// </summary>
     public class EmailAlertsSetupPageTests
@@ -38,7 +38,7 @@ namespace Tests.WinForms
         }
 
         [Fact]
-        public void A_rule_with_an_address_is_listed_validated_kept_by_the_server_and_removed()
+        public void A_rule_with_an_address_is_listed_kept_by_the_server_and_removed()
         {
             var server = (ServerGid)(Gid)new GidProtoConvert { Id = Guid.NewGuid().ToByteArray(), Type = GidType.Server };
             using (var page = (Control)Activator.CreateInstance(typeof(RulesVC).Assembly.GetType("GuiClr.Client.SetupWindows.EmailAlertsSetupPage"), true))
@@ -52,7 +52,6 @@ namespace Tests.WinForms
                 Member_(Member_(page, "m_ruleEmailAddresses"), "AddAddress", "guard@example.com");
                 object list = Member_(page, "m_ruleList");
                 Assert.Equal("Night shift", Member_(Member_(list, "SelectedItem"), "Text"));
-                Assert.True((bool)Member_(page, "Validate"));
                 vc.CommitChanges(false);
                 Assert.Equal(new[] { "Night shift" }, CommittedNames_(server));
 

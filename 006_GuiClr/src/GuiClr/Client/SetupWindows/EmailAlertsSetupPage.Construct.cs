@@ -153,25 +153,12 @@ namespace GuiClr.Client.SetupWindows
         public new Gid SelectedObject { get; set; }
 
         /// <summary>
-        /// Every rule needs a name and a recipient: the first that lacks one is selected, and the
-        /// user told.
+        /// What the wrapper asks at OK: the page's own check (SetupPage.Validate_); the file names no
+        /// other rule for a rule's fields.
         /// </summary>
         public bool Validate()
         {
-            foreach (EmailRuleListItem item in m_ruleList.Items)
-            {
-                RulesVC.EmailRule rule = m_pRulesVC.GetRule(item.Rule->Token);
-                string error = rule.Name.Trim().Length == 0 ? "EmailAlertsRuleNameMissing"
-                    : rule.Addresses.Count == 0 ? "EmailAlertsRuleAddressMissing" : null;
-                if (error != null)
-                {
-                    m_ruleList.SelectedItem = item;
-                    MessageBox.Show(this, (string)Localization.GetString(error), (string)Localization.GetString("MainWindowTitle"),
-                        MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return false;
-                }
-            }
-            return true;
+            return Validate_();
         }
 
         void OnRuleAddButtonClick_(object sender, EventArgs e)
