@@ -1,17 +1,12 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using CmnClient.Login;
 using EagleClr;
 using GuiClr.App;
 using GuiClr.Rpc;
 using GuiClr.Rpc.ProtoBufHelpers;
-using NetCs;
 using Pb.CmnSys.DeviceCmds;
-using ProtoBuf;
 using Server;
 using Tests.Net;
 using Xunit;
@@ -25,10 +20,7 @@ namespace Tests.App
     /// </summary>
     public class PtzPresetTests
     {
-        /// <summary>
-        /// Sends as 017's RpcClient does (its header, the body through Serializer.SerializeAll, 028's
-        /// SRP client) to the one server, with a session already logged in.
-        /// </summary>
+        /// <summary>Sends as 017's RpcClient does (LocalSite.PostRpc), in a logged-in session.</summary>
         private sealed class SiteRpc : IRpcClient
         {
             public SiteServer Server;
@@ -40,18 +32,8 @@ namespace Tests.App
 
             public Task<HttpResponseMessage> SendMessage<TReq>(ClusterGid clusterGid, TReq request) where TReq : IProtoBufRpcRequest => throw new NotSupportedException();
 
-            public Task<HttpResponseMessage> SendMessage<TReq>(DeviceGid device, TReq request) where TReq : IProtoBufRpcRequest
-            {
-                var header = new ProtoBufRequestHeader("Client", request.ServiceName, request.MethodName, 1,
-                    new ClientApplicationGid(Client.clientId), device.ToClusterGid, device.ToServerGid, Token);
-                var body = new MemoryStream();
-                ProtoBuf.Serializer.SerializeWithLengthPrefix(body, header, PrefixStyle.Base128);
-                GuiClr.App.Serializer.SerializeAll(body, request, new GuiClr.App.SerializationContext(device.ToClusterGid));
-                var content = new ByteArrayContent(body.ToArray());
-                content.Headers.ContentType = new MediaTypeHeaderValue(SiteServer.PbRpcMediaType);
-                var http = new SrpHttpClient(new ClientSessionInfo("admin", "admin", SiteServer.Hex(Token), SiteServer.PbRpcMediaType), new Uri(Server.BaseAddress), "127.0.0.1", RequestTimeout_s);
-                return Sent = http.RpcPostAsync(Client.clientId.ToString(), device.ToServerGid.UuidString(), "PbRpc#/1.0", "/rpc", content);
-            }
+            public Task<HttpResponseMessage> SendMessage<TReq>(DeviceGid device, TReq request) where TReq : IProtoBufRpcRequest =>
+                Sent = LocalSite.PostRpc(Server, Client, Token, request, device.ToClusterGid, device.ToServerGid);
         }
 
         [Fact]
@@ -59,12 +41,8 @@ namespace Tests.App
         {
             using (var server = LocalSite.Start())
             {
-                var proxy = new RpcClientProxy(new EagleCs.Uuid(server.Site.Servers[0].Id), new EagleCs.Uuid(server.Site.Cluster.Id),
-                    new global::Net.Endpoint("127.0.0.1", new Uri(server.BaseAddress).Port, false), EagleCs.Uuid.GenerateRandomUuid(), "admin", "admin", null);
-                var rpc = new SiteRpc { Server = server, Client = new CmnSys.ClientInfo { clientId = EagleCs.Uuid.GenerateRandomUuid(), clientVersion = new EagleCs.Version(1, 0, 0, 0, 0), clientMachineName = "test" } };
-                var initiate = proxy.Initiate("admin", rpc.Client);
-                proxy.Authenticate(initiate.LoginToken, initiate.Params[0].PasswordHash("admin"));
-                rpc.Token = proxy.Finalize(initiate.LoginToken).Session.sessionToken;
+                var rpc = new SiteRpc { Server = server };
+                rpc.Token = LocalSite.Login(server, out rpc.Client);
                 var commands = server.Service<DeviceMgmtService>().Commands;
                 var dome = server.Site.Cameras.First(c => c.Ptz != null);
                 Uuid site = new Uuid(server.Site.Cluster.Id), host = new Uuid(dome.Server);
