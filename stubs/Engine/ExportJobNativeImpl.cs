@@ -48,9 +48,11 @@ namespace GuiClr.ViewWindow
         {
             m_params = exportParams;
             ISystemCatalog catalog = GuiManagerBase.Instance?.SystemCatalog;
-            m_cameras = m_clips.SelectMany(c => c.Devices).GroupBy(d => d.GidAsString)
-                .ToDictionary(g => g.Key, g => Tuple.Create(catalog?.GetEntity(g.First())?.Name, catalog?.GetRoot(g.First())?.Manufacturer,
-                    (catalog?.GetEntity(g.First()) as IEntityInfoCamera)?.HasRecordedData ?? true));
+            m_cameras = m_clips.SelectMany(c => c.Devices).GroupBy(d => d.GidAsString).ToDictionary(g => g.Key, g =>
+            {
+                IEntityInfo entity = catalog?.GetEntity(g.First());
+                return Tuple.Create(entity?.Name, catalog?.GetRoot(g.First())?.Manufacturer, (entity as IEntityInfoCamera)?.HasRecordedData ?? true);
+            });
         }
 
         /// <summary>
