@@ -7,7 +7,8 @@
 // item GuiClr/Engine/SiteFile names others, relative to the program, separated by ';'): a server
 // added by address brings in the cluster of the site file that holds it and its servers,
 // available and unauthenticated; a login to the cluster brings in its cameras and its site view, and a logout
-// takes them out again. A camera is a root device by its "root" id (no entity part) with its
+// takes them out again (the site view as it then stands is kept, and the next login hands it out).
+// A camera is a root device by its "root" id (no entity part) with its
 // "manufacturer" and "setup" caps; its camera part has its "id" ("recorded": it has recorded video;
 // "width" and "height": its frame; the site's "Appearance" events on it: appearance search data),
 // and its "microphone", "speaker" and "digitalOutputs" ({ "id", "name" }) are parts of it too, each
@@ -27,6 +28,7 @@ namespace GuiClr.App
     {
         private readonly Dictionary<ClusterGid, JObject> m_sites = new Dictionary<ClusterGid, JObject>();
         private readonly Dictionary<ClusterGid, List<ServerInfo>> m_servers = new Dictionary<ClusterGid, List<ServerInfo>>();
+        private readonly Dictionary<ClusterGid, SiteView> m_siteViews = new Dictionary<ClusterGid, SiteView>();
         private ILoginManager m_loginManager;
 
         /// <summary>
@@ -108,6 +110,16 @@ namespace GuiClr.App
                 }
             }
             ReadBackupEnabled_(site, servers);
+            // A logout keeps the view as it stands (with the groups set up in it), and the next login
+            // hands out a copy of it, which holds the cameras already.
+            SiteView kept = SiteViewDispatcher.Instance.GetSiteViews(clusterGid).FirstOrDefault(v => v.SiteViewId == view.SiteViewId);
+            lock (m_sites)
+            {
+                if (!bIsLoggedIn && kept != null)
+                    m_siteViews[clusterGid] = kept;
+                else if (bIsLoggedIn && m_siteViews.TryGetValue(clusterGid, out kept))
+                    view = Copy_(kept);
+            }
             OnSiteItemsLoginChanged_(clusterGid, site, view, bIsLoggedIn);
             ReportDoors_(clusterGid, site, servers, bIsLoggedIn);
 
