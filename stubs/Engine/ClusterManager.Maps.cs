@@ -6,7 +6,7 @@
 // during the session. A login brings them into the cluster's primary site view and the map store,
 // a logout takes the maps out again; a map the editor saves (MapDirectory.Put) is reported at once,
 // a deleted one (MapDirectory.Remove) leaves the list and the catalog. The map directory reads a
-// site map it has not stored from the file (an "image" file beside it, or a blank placeholder).
+// site map it has not stored from the file (its name, with a blank placeholder).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -129,8 +129,7 @@ namespace GuiClr.App
 
         /// <summary>
         /// A map of the site file that the map directory does not hold yet (020 Map.Load): its
-        /// name and floor plan, the image file its "image" names beside the site file, or a blank
-        /// placeholder where it names none; false when its site lists no such map.
+        /// name and a blank placeholder floor plan; false when its site lists no such map.
         /// </summary>
         internal static bool SiteMap_(MapGid mapId, out string name, out byte[] image)
         {
@@ -147,11 +146,6 @@ namespace GuiClr.App
             if (map == null)
                 return false;
             name = (string)map["name"];
-            if (map["image"] != null)
-            {
-                image = File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(typeof(ClusterManager).Assembly.Location), (string)map["image"]));
-                return true;
-            }
             using (var blank = new System.Drawing.Bitmap(k_blankMapWidth, k_blankMapHeight))
             using (var stream = new MemoryStream())
             {
