@@ -1,16 +1,20 @@
 using System;
+using System.Threading.Tasks;
+using System.Windows;
 
 namespace GuiClr.Controls
 {
     /// <summary>
-    /// Runs a function on the UI thread and hands back its result: the name the view window (018)
-    /// and the setup pages (021) call for DispatcherService.ExecuteWithDispatcher.
+    /// Queues a function on the UI thread and returns at once, as the view window (018) and the
+    /// setup pages (021) call it: a busy box shown through it stays up while their batch goes on
+    /// and closes through it afterwards. With no Application it runs on the calling thread.
     /// </summary>
     public static class TaskDispatch
     {
-        public static T ExecuteOnUiThread<T>(Func<T> func)
+        public static Task<T> ExecuteOnUiThread<T>(Func<T> func)
         {
-            return new DispatcherService().ExecuteWithDispatcher(func);
+            var dispatcher = Application.Current?.Dispatcher;
+            return dispatcher != null ? dispatcher.InvokeAsync(func).Task : Task.FromResult(func());
         }
     }
 }
