@@ -30,9 +30,9 @@ namespace GuiClr.App
         private ILoginManager m_loginManager;
 
         /// <summary>
-        /// Adds the site whose server answers at the address (019 FindServerForm, 015 SiteLogin):
-        /// the server at that address, and with bDiscoverServerPeers the other servers of its
-        /// cluster at their own addresses. An address no server of the site files has is NotFound.
+        /// Adds the site whose server answers at the address (019 FindServerForm, 015 SiteLogin): that
+        /// server and, with bDiscoverServerPeers, the other servers of its cluster, each at its address in
+        /// the site file, where it answers. An address no server of the site files has is NotFound.
         /// </summary>
         public virtual void AddServer(DnsEndPoint endPoint, bool bDiscoverServerPeers, EagleClr.ErrorHandler resultHandler)
         {
@@ -45,7 +45,7 @@ namespace GuiClr.App
             }
 
             ClusterGid clusterGid = new ClusterGid(new Uuid((Guid)site["cluster"]["id"]));
-            var servers = new List<ServerInfo> { new ServerInfo(ServerGid_(typed, clusterGid), (string)typed["name"], new AppEndpoint("http://" + endPoint.Host + ":" + endPoint.Port)).WithCaps_(typed) };
+            var servers = new List<ServerInfo> { new ServerInfo(ServerGid_(typed, clusterGid), (string)typed["name"], new AppEndpoint("http://" + typed["address"] + ":" + typed["port"])).WithCaps_(typed) };
             if (bDiscoverServerPeers)
             {
                 servers.AddRange(site["servers"].Where(s => s != typed).Select(s => new ServerInfo(ServerGid_(s, clusterGid), (string)s["name"], new AppEndpoint("http://" + s["address"] + ":" + s["port"])).WithCaps_(s)));
