@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -11,7 +12,8 @@ namespace Tests.WinForms
 {
     /// <summary>
     /// The site's e-mail rules (021 ExternalNotificationSetup through its EmailSetupWrapper): a rule
-    /// added on 006's EmailAlertsSetupPage, named and given an address, is listed,
+    /// added with the Add button on 006's EmailAlertsSetupPage, shown in a form, named in the editor
+    /// it opens and given an address, is listed,
     /// and once committed the server's rules hold it until it is removed and committed again.
     /// </summary>
     public class EmailAlertsSetupPageTests
@@ -38,24 +40,30 @@ namespace Tests.WinForms
         }
 
         [Fact]
-        public void A_rule_with_an_address_is_listed_kept_by_the_server_and_removed()
+        public void A_rule_added_on_the_shown_page_with_an_address_is_listed_kept_by_the_server_and_removed()
         {
             var server = (ServerGid)(Gid)new GidProtoConvert { Id = Guid.NewGuid().ToByteArray(), Type = GidType.Server };
+            using (var form = new Form { ClientSize = new Size(800, 600) })
             using (var page = (Control)Activator.CreateInstance(typeof(RulesVC).Assembly.GetType("GuiClr.Client.SetupWindows.EmailAlertsSetupPage"), true))
             {
                 var vc = new RulesVC();
                 vc.SelectServer(server);
                 page.GetType().GetProperty("RulesVc").SetValue(page, vc);
+                page.Dock = DockStyle.Fill;
+                form.Controls.Add(page);
+                form.Show();
 
-                Member_(page, "OnRuleAddButtonClick_", null, EventArgs.Empty);
-                ((TextBox)Member_(page, "m_ruleName")).Text = "Night shift";
+                ((IButtonControl)Member_(page, "m_ruleAddButton")).PerformClick();
+                var name = (TextBox)Member_(page, "m_ruleName");
+                Assert.True(name.Visible && name.Width > 0 && ((Control)Member_(page, "m_ruleEmailAddresses")).Width >= name.Width);
+                name.Text = "Night shift";
                 Member_(Member_(page, "m_ruleEmailAddresses"), "AddAddress", "guard@example.com");
                 object list = Member_(page, "m_ruleList");
                 Assert.Equal("Night shift", Member_(Member_(list, "SelectedItem"), "Text"));
                 vc.CommitChanges(false);
                 Assert.Equal(new[] { "Night shift" }, CommittedNames_(server));
 
-                Member_(page, "OnRuleRemoveButtonClick_", null, EventArgs.Empty);
+                ((IButtonControl)Member_(page, "m_ruleRemoveButton")).PerformClick();
                 Assert.Equal(0, Member_(list, "Count"));
                 vc.CommitChanges(false);
                 Assert.Empty(CommittedNames_(server));

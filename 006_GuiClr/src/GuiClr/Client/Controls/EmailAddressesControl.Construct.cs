@@ -23,6 +23,16 @@ namespace GuiClr.Client.Controls
       m_sendTestButton = new Base.Controls.Button();
       m_pUserMgmtVC = new UserMgmtVCHandle();
 
+      // String-table keys in the control's naming (each shows as itself: the sources hold no table).
+      m_addAddressButton.Text = Localization.GetString("EmailAddressesControlAddAddressButton");
+      m_addUserGroupButton.Text = Localization.GetString("EmailAddressesControlAddUserGroupButton");
+      m_removeButton.Text = Localization.GetString("EmailAddressesControlRemoveButton");
+      m_sendTestButton.Text = Localization.GetString("EmailAddressesControlSendTestButton");
+      m_addAddressButton.Size = GuiClr.Layout.s_defaultButtonSize;
+      m_addUserGroupButton.Size = GuiClr.Layout.s_defaultButtonSize;
+      m_removeButton.Size = GuiClr.Layout.s_defaultButtonSize;
+      m_sendTestButton.Size = GuiClr.Layout.s_defaultButtonSize;
+
       Controls.Add(m_list);
       Controls.Add(m_addAddressButton);
       Controls.Add(m_addUserGroupButton);

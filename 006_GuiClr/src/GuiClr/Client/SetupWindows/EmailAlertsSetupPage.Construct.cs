@@ -81,6 +81,41 @@ namespace GuiClr.Client.SetupWindows
             m_smtpPasswordLabel = new System.Windows.Forms.Label();
             m_smtpPassword = new StringInfoItemTextBox(this);
 
+            // The texts are string-table keys in the page's naming; the sources hold no table, so
+            // each key shows as itself (EagleClr.Localization).
+            m_notificationPage.Text = Localization.GetString("EmailAlertsSetupPageNotificationTab");
+            m_ruleListLabel.Text = Localization.GetString("EmailAlertsSetupPageRuleListLabel");
+            m_ruleAddButton.Text = Localization.GetString("EmailAlertsSetupPageRuleAddButton");
+            m_ruleRemoveButton.Text = Localization.GetString("EmailAlertsSetupPageRuleRemoveButton");
+            m_ruleNameLabel.Text = Localization.GetString("EmailAlertsSetupPageRuleNameLabel");
+            m_ruleEmailAddressesGroupBox.Text = Localization.GetString("EmailAlertsSetupPageRuleEmailAddressesGroupBox");
+            m_ruleTriggerGroupBox.Text = Localization.GetString("EmailAlertsSetupPageRuleTriggerGroupBox");
+            m_ruleTriggerSystemEvents.Text = Localization.GetString("EmailAlertsSetupPageRuleTriggerSystemEvents");
+            m_ruleTriggerMotion.Text = Localization.GetString("EmailAlertsSetupPageRuleTriggerMotion");
+            m_ruleTriggerDigitalInput.Text = Localization.GetString("EmailAlertsSetupPageRuleTriggerDigitalInput");
+            m_ruleTriggerPOS.Text = Localization.GetString("EmailAlertsSetupPageRuleTriggerPOS");
+            m_ruleActionGroupBox.Text = Localization.GetString("EmailAlertsSetupPageRuleActionGroupBox");
+            m_ruleAttachImagesCheckBox.Text = Localization.GetString("EmailAlertsSetupPageRuleAttachImages");
+            m_ruleScheduleGroupBox.Text = Localization.GetString("EmailAlertsSetupPageRuleScheduleGroupBox");
+            m_ruleGlobLabel.Text = Localization.GetString("EmailAlertsSetupPageRuleGlobLabel");
+            m_smtpPage.Text = Localization.GetString("EmailAlertsSetupPageSmtpTab");
+            m_smtpServerGroupBox.Text = Localization.GetString("EmailAlertsSetupPageSmtpServerGroupBox");
+            m_smtpAuthGroupBox.Text = Localization.GetString("EmailAlertsSetupPageSmtpAuthGroupBox");
+            m_smtpSenderNameLabel.Text = Localization.GetString("EmailAlertsSetupPageSmtpSenderNameLabel");
+            m_smtpSenderAddressLabel.Text = Localization.GetString("EmailAlertsSetupPageSmtpSenderAddressLabel");
+            m_smtpEmailSubjectLabel.Text = Localization.GetString("EmailAlertsSetupPageSmtpEmailSubjectLabel");
+            m_smtpServerAddressLabel.Text = Localization.GetString("EmailAlertsSetupPageSmtpServerAddressLabel");
+            m_smtpPortLabel.Text = Localization.GetString("EmailAlertsSetupPageSmtpPortLabel");
+            m_smtpTimeoutLabel.Text = Localization.GetString("EmailAlertsSetupPageSmtpTimeoutLabel");
+            m_smtpSsl.Text = Localization.GetString("EmailAlertsSetupPageSmtpSsl");
+            m_smtpAuthentication.Text = Localization.GetString("EmailAlertsSetupPageSmtpAuthentication");
+            m_smtpUsernameLabel.Text = Localization.GetString("EmailAlertsSetupPageSmtpUsernameLabel");
+            m_smtpPasswordLabel.Text = Localization.GetString("EmailAlertsSetupPageSmtpPasswordLabel");
+            m_ruleAddButton.Size = GuiClr.Layout.s_defaultButtonSize;
+            m_ruleRemoveButton.Size = GuiClr.Layout.s_defaultButtonSize;
+            // The tab control fills the page, which lays it out again at each new size (OnSizeChanged).
+            m_tabControl.Dock = DockStyle.Fill;
+
             m_ruleList.SetSorter(new EmailRuleListSorter());
             m_ruleEmailAddresses.UserMgmtVC = new NativeHandles.UserMgmtVCHandle(m_pUserMgmtVC);
             m_ruleEmailAddresses.MaxAddresses = c_ruleMaxEmailAddresses;
@@ -165,7 +200,15 @@ namespace GuiClr.Client.SetupWindows
         {
             long token = m_pRulesVC.AddRule(new RulesVC.EmailRule()).Token;
             m_ruleList.SelectedItem = m_ruleList.Items.FirstOrDefault(i => i.Rule->Token == token);
+            // The setter raises no SelectedItemChanged, so the editor is shown and loaded here.
+            OnRuleListSelectedItemChanged_();
             m_ruleName.Focus();
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            DoLayout_();
         }
 
         /// <summary>
