@@ -44,7 +44,7 @@ namespace GuiClr.App
 
             // The maps reach the catalog first, so the tree's nodes for them find their map.
             Catalog_.ReportMaps_(added.Where(i => i.Id is MapGid).Select(i => new MapInfo((MapGid)i.Id, i.Name)));
-            SiteView view = SiteViewDispatcher.Instance.GetSiteViews(clusterGid).FirstOrDefault(v => v.SiteViewId == SiteViewGid.CreatePrimary(clusterGid));
+            SiteView view = PrimaryView_(clusterGid);
             if (view != null)
             {
                 SiteView copy = Copy_(view);
@@ -66,7 +66,7 @@ namespace GuiClr.App
             bool listed;
             lock (site)
             {
-                JToken known = (site["maps"] as JArray)?.FirstOrDefault(m => string.Equals((string)m["id"], mapId.UuidString(), StringComparison.OrdinalIgnoreCase));
+                JToken known = SiteMapEntry_(site, mapId);
                 listed = known != null;
                 known?.Remove();
             }
@@ -118,7 +118,7 @@ namespace GuiClr.App
                 var maps = site["maps"] as JArray;
                 if (maps == null)
                     site["maps"] = maps = new JArray();
-                JToken known = maps.FirstOrDefault(m => string.Equals((string)m["id"], mapId.UuidString(), StringComparison.OrdinalIgnoreCase));
+                JToken known = SiteMapEntry_(site, mapId);
                 if (known != null)
                     known["name"] = name;
                 else
@@ -141,7 +141,7 @@ namespace GuiClr.App
                 return false;
             lock (site)
             {
-                map = (site["maps"] as JArray)?.FirstOrDefault(m => string.Equals((string)m["id"], mapId.UuidString(), StringComparison.OrdinalIgnoreCase));
+                map = SiteMapEntry_(site, mapId);
             }
             if (map == null)
                 return false;
@@ -174,6 +174,14 @@ namespace GuiClr.App
             return site;
         }
 
+        /// <summary>
+        /// The site file's entry of the map ({ "id", "name" }); null when its "maps" lists none. The caller holds the site's lock.
+        /// </summary>
+        private static JToken SiteMapEntry_(JObject site, MapGid mapId)
+        {
+            return (site["maps"] as JArray)?.FirstOrDefault(m => string.Equals((string)m["id"], mapId.UuidString(), StringComparison.OrdinalIgnoreCase));
+        }
+
         private static List<AddSiteViewItem_t> SiteMaps_(ClusterGid clusterGid, JObject site)
         {
             lock (site)
@@ -182,6 +190,14 @@ namespace GuiClr.App
                     .Select(m => new AddSiteViewItem_t(new MapGid((Guid)m["id"], clusterGid), (string)m["name"], null, null))
                     .ToList();
             }
+        }
+
+        /// <summary>
+        /// The cluster's primary site view as the dispatcher holds it now; null while it holds none.
+        /// </summary>
+        private static SiteView PrimaryView_(ClusterGid clusterGid)
+        {
+            return SiteViewDispatcher.Instance.GetSiteViews(clusterGid).FirstOrDefault(v => v.SiteViewId == SiteViewGid.CreatePrimary(clusterGid));
         }
 
         /// <summary>

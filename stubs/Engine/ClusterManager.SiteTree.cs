@@ -30,7 +30,7 @@ namespace GuiClr.App
                 if (m_siteViewItems.TryGetValue(clusterGid, out added))
                     added.RemoveAll(i => removed.Contains(i.Id));
             }
-            SiteView view = SiteViewDispatcher.Instance.GetSiteViews(clusterGid).FirstOrDefault(v => v.SiteViewId == SiteViewGid.CreatePrimary(clusterGid));
+            SiteView view = PrimaryView_(clusterGid);
             if (view == null)
                 return;
             SiteView copy = Copy_(view);

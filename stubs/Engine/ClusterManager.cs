@@ -112,7 +112,7 @@ namespace GuiClr.App
             ReadBackupEnabled_(site, servers);
             // A logout keeps the view as it stands (with the groups set up in it), and the next login
             // hands out a copy of it, which holds the cameras already.
-            SiteView kept = SiteViewDispatcher.Instance.GetSiteViews(clusterGid).FirstOrDefault(v => v.SiteViewId == view.SiteViewId);
+            SiteView kept = PrimaryView_(clusterGid);
             lock (m_sites)
             {
                 if (!bIsLoggedIn && kept != null)
