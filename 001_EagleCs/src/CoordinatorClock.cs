@@ -78,8 +78,21 @@ namespace EagleCs
 
             IPEndPoint endpoint = (result.AsyncState as IPEndPoint);
 
-            byte[] data = m_rxChannel.EndReceive(result, ref endpoint);
-            TimeSyncInfo info = TimeSyncInfo.Deserialize(data);
+            TimeSyncInfo info;
+            try
+            {
+                byte[] data = m_rxChannel.EndReceive(result, ref endpoint);
+                info = TimeSyncInfo.Deserialize(data);
+            }
+            catch (ObjectDisposedException)
+            {
+                return;
+            }
+            catch (Exception)
+            {
+                m_rxChannel.BeginReceive(OnDataRecieved_, m_listenEndpoint);
+                return;
+            }
 
             lock (m_object)
             {
