@@ -28,15 +28,25 @@ namespace EagleCs
 
             IPEndPoint endpoint = (result.AsyncState as IPEndPoint);
 
-            byte[] data = m_rxChannel.EndReceive(result, ref endpoint);
-            TimeSyncInfo info = TimeSyncInfo.Deserialize(data);
+            try
+            {
+                byte[] data = m_rxChannel.EndReceive(result, ref endpoint);
+                TimeSyncInfo info = TimeSyncInfo.Deserialize(data);
 
-            info.receiveTimestamp = receiveStamp;
-            info.transmitTimestamp = Environment.TickCount;
+                info.receiveTimestamp = receiveStamp;
+                info.transmitTimestamp = Environment.TickCount;
 
-            var txEndpoint = new IPEndPoint(endpoint.Address, CoordinatorClock.k_clientListenPort);
-            Byte[] serialized = info.Serialize;
-            m_txChannel.Send(serialized, serialized.Length, txEndpoint);
+                var txEndpoint = new IPEndPoint(endpoint.Address, CoordinatorClock.k_clientListenPort);
+                Byte[] serialized = info.Serialize;
+                m_txChannel.Send(serialized, serialized.Length, txEndpoint);
+            }
+            catch (ObjectDisposedException)
+            {
+                return;
+            }
+            catch (Exception)
+            {
+            }
 
             m_rxChannel.BeginReceive(OnDataRecieved_, m_listenEndpoint);
         }
