@@ -217,7 +217,7 @@ namespace EagleCs
     {
       var workingList = new List<T>(list);
 
-      if (workingList.Count <= num)
+      if (workingList.Count <= num && predicate == null)
         return workingList;
 
       var myRand = MakeSeededRandom();
