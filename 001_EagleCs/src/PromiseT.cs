@@ -40,7 +40,7 @@ namespace EagleCs
         try
         {
           m_bSet = true;
-          Monitor.Pulse(mr_obj);
+          Monitor.PulseAll(mr_obj);
         }
         finally
         {
@@ -55,7 +55,7 @@ namespace EagleCs
         {
           m_bSet = true;
           m_exception = e;
-          Monitor.Pulse(mr_obj);
+          Monitor.PulseAll(mr_obj);
         }
         finally
         {
@@ -68,7 +68,7 @@ namespace EagleCs
         Monitor.Enter(mr_obj);
         try
         {
-          if (!m_bSet)
+          while (!m_bSet)
             Monitor.Wait(mr_obj);
 
           if (m_exception != null)
@@ -141,7 +141,7 @@ namespace EagleCs
         {
           m_bSet = true;
           m_value = value;
-          Monitor.Pulse(mr_obj);
+          Monitor.PulseAll(mr_obj);
         }
         finally
         {
@@ -156,7 +156,7 @@ namespace EagleCs
         {
           m_bSet = true;
           m_exception = e;
-          Monitor.Pulse(mr_obj);
+          Monitor.PulseAll(mr_obj);
         }
         finally
         {
@@ -169,7 +169,7 @@ namespace EagleCs
         Monitor.Enter(mr_obj);
         try
         {
-          if (!m_bSet)
+          while (!m_bSet)
             Monitor.Wait(mr_obj);
 
           if (m_exception != null)
