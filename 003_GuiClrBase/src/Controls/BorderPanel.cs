@@ -473,7 +473,7 @@ namespace GuiClr.Base.Controls
 				rgbSizeNeedsCalculation[nIndex] = true;
 				rgControlSize[nIndex] = nCurrentControlSize;
 				rgMaxControlSize[nIndex] = nMaximumControlSize;
-				if (nCurrentControlSize == nMaximumControlSize)
+				if ((nMaximumControlSize != 0) && (nCurrentControlSize == nMaximumControlSize))
 				{
 					nSpaceRemaining -= nCurrentControlSize;
 					rgbSizeNeedsCalculation[nIndex] = false;
