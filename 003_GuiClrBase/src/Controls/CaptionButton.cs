@@ -123,12 +123,13 @@ namespace GuiClr.Base.Controls
 		{
 			set
 			{
-				// The area is invalidated while still visible, since Invalidate_ does nothing once
-				// the button is hidden.
+				// The area is invalidated both before and after the change, since Invalidate_ does
+				// nothing while the button is hidden.
 				if (m_bVisible != value)
 				{
 					Invalidate_();
 					m_bVisible = value;
+					Invalidate_();
 					raise_VisibleChanged();
 				}
 			}
@@ -158,8 +159,7 @@ namespace GuiClr.Base.Controls
 		// Helpers.
 		protected void Construct_()
 		{
-			// These host handlers are added here and are not removed in Destruct_, so the host
-			// keeps calling this object after disposal.
+			// These host handlers are added here and are removed in Destruct_.
 			m_pParentControl.MouseMove += new MouseEventHandler(OnMouseMove_);
 			m_pParentControl.MouseLeave += new EventHandler(OnMouseLeave_);
 			m_pParentControl.MouseDown += new MouseEventHandler(OnMouseDown_);
@@ -178,6 +178,11 @@ namespace GuiClr.Base.Controls
 		}
 		protected void Destruct_()
 		{
+			m_pParentControl.MouseMove -= new MouseEventHandler(OnMouseMove_);
+			m_pParentControl.MouseLeave -= new EventHandler(OnMouseLeave_);
+			m_pParentControl.MouseDown -= new MouseEventHandler(OnMouseDown_);
+			m_pParentControl.Paint -= new PaintEventHandler(OnPaint_);
+			m_pParentControl.SizeChanged -= new EventHandler(OnSizeChanged_);
 			if (m_pToolTipText != null)
 			{
 				Module1.SafeDelete(ref m_pToolTipText);
