@@ -107,18 +107,18 @@ namespace GuiClr.Base.Controls
                     const int k_minHours = 0;
                     const int k_maxMinutes = 59;
 
-                    // Above one hour both boxes are used; for 90 minutes the hour box runs 0 to
-                    // 1.5 and the minute box runs 0 to 59.
-                    if (m_maximum > new TimeSpan(1,0,0))
+                    // From one hour up both boxes are used; for 90 minutes the hour box runs 0 to
+                    // 1 and the minute box runs 0 to 59.
+                    if (m_maximum >= new TimeSpan(1,0,0))
                     {
                         m_pHour.Minimum = k_minHours;
-                        m_pHour.Maximum = new decimal(m_maximum.TotalHours);
+                        m_pHour.Maximum = new decimal(Math.Floor(m_maximum.TotalHours));
                         m_pMinute.Minimum = k_minHours;
                         m_pMinute.Maximum = k_maxMinutes;
                     }
                     else
                     {
-                        // At one hour or below, the hour box is fixed at zero and only the minutes
+                        // Below one hour, the hour box is fixed at zero and only the minutes
                         // can be chosen, up to the maximum's minute part.
                         m_pHour.Minimum = k_minHours;
                         m_pHour.Maximum = k_minHours;
@@ -188,6 +188,8 @@ namespace GuiClr.Base.Controls
                 TimeSpan = m_maximum;
                 OnTimeSpanChanged(e);
             }
+
+            base.OnValidated(e);
         }
 
         private void OnValueChanged_(object sender, EventArgs e)
