@@ -211,6 +211,17 @@ namespace GuiClr.Base.Controls
         {
             base.OnMouseCaptureChanged(e);
             EndDragging_();
+            m_timer.Enabled = false;
+            switch (m_state)
+            {
+                case State.leftButtonPressed:
+                case State.rightButtonPressed:
+                case State.jumpingLeft:
+                case State.jumpingRight:
+                    m_state = State.normal;
+                    Invalidate();
+                    break;
+            }
         }
 
         /// <summary>
