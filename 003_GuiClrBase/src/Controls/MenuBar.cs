@@ -38,14 +38,7 @@ namespace GuiClr.Base.Controls
             }
             else
             {
-                try
-                {
-                    ((IDisposable)this).Dispose();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
