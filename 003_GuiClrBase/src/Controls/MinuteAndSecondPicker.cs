@@ -217,7 +217,7 @@ namespace GuiClr.Base.Controls
                         m_pMinute.Minimum = (decimal)value0;
                         m_pMinute.Maximum = (decimal)value0;
                         m_pSecond.Minimum = (decimal)value0;
-                        m_pSecond.Maximum = (decimal)m_maximum.Seconds;
+                        m_pSecond.Maximum = new Decimal(m_maximum.TotalSeconds);
                     }
 
                     // An existing value above the new limit is pulled down, and the change is
