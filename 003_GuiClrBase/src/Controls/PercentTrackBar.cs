@@ -84,6 +84,7 @@ namespace GuiClr.Base.Controls
 
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             DoLayout_();
         }
         #endregion
