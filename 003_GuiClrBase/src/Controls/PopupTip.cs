@@ -102,6 +102,8 @@ namespace GuiClr.Base.Controls
                 rect.Height += 4.0f;
 
                 this.Size = new Size((int)rect.Width, (int)rect.Height);
+
+                pGraphics.Dispose();
             }
 
             Invalidate();
