@@ -59,7 +59,7 @@ namespace GuiClr.Base.Controls{
     private void DisposeUnmanaged_(){
     }
 
-    public Orientation Orientation{get {return m_orientation;} set{m_orientation= value;}}
+    public Orientation Orientation{get {return m_orientation;} set{if(value!=m_orientation){m_orientation= value; UpdateCursor_(); UpdateLocation_(); Invalidate();}}}
     public bool Movable{
       [return: MarshalAs(UnmanagedType.U1)]
       get{
