@@ -350,7 +350,7 @@ namespace GuiClr.Base.Controls
                             if(pTab.Control != null && pTab.Control.ContainsFocus == true)
                             {
                                 TabStripTab pNextTab = (TabStripTab) this.m_pTabStrip.Items[nSelectTab];
-                                pNextTab.Control.Select();
+                                if(pNextTab.Control != null) pNextTab.Control.Select();
                             }
                         }				
                     }
@@ -369,6 +369,8 @@ namespace GuiClr.Base.Controls
                     // closed tab's old position now lands on its former right-hand neighbour.
                     if(nSelectTab >= 0 && nSelectTab < this.Controls.Count)
                         this.SetSelectedIndex_(nSelectTab);
+                    else if(pTab == this.m_pCurrentSelection)
+                        this.SetSelectedItem_(null);
                     System.EventArgs e = new System.EventArgs();
                     this.raise_TabsChanged(this, e);
                 }
