@@ -67,5 +67,14 @@ namespace Tests.WinForms
                 Assert.Equal("42", typed);
             }
         }
+
+        [Fact]
+        public void TabPanel_shrunk_below_its_minimum_on_both_axes_lays_out()
+        {
+            using (var page = new TabPanel())
+            {
+                Assert.Null(Record.Exception(() => page.Size = new System.Drawing.Size(10, 10)));
+            }
+        }
     }
 }

@@ -78,15 +78,15 @@ namespace GuiClr.Base.Controls {
             // Vertical bar is tested first; the width it takes can then trigger the horizontal
             // bar, and the height that takes can trigger the vertical bar in turn.
             if (totalHeight < m_minimumSize.Height) {
-                totalWidth -= TabControl.kScrollBarDim;
+                totalWidth = Math.Max(totalWidth - TabControl.kScrollBarDim, 0);
                 needVScrollBar = true;
             }
 
             if (totalWidth < m_minimumSize.Width) {
-                totalHeight -= TabControl.kScrollBarDim;
+                totalHeight = Math.Max(totalHeight - TabControl.kScrollBarDim, 0);
                 needHScrollBar = true;
                 if (!needVScrollBar && totalHeight < m_minimumSize.Height) {
-                    totalWidth -= TabControl.kScrollBarDim;
+                    totalWidth = Math.Max(totalWidth - TabControl.kScrollBarDim, 0);
                     needVScrollBar = true;
                 }
             }
@@ -179,11 +179,7 @@ namespace GuiClr.Base.Controls {
 		    if (disposing) {
                 base.Dispose(true);
             } else {
-                try {
-                    ((IDisposable)this).Dispose();
-                } finally {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
