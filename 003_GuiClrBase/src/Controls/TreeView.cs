@@ -577,6 +577,7 @@ namespace GuiClr.Base.Controls
             pNode = GetNodeAt(ptClient);
             if (pNode != null || (Nodes.Count != 0 && ptClient.Y < 5))
             {
+                if (pNode == null) { pNode = Nodes[0]; }
                 Rectangle bounds = pNode.Bounds;
                 int iAfterStart = bounds.Height / 3;
                 int iBeforeLimit = bounds.Top + iAfterStart;
@@ -692,9 +693,7 @@ namespace GuiClr.Base.Controls
         private void Destruct_()
         { }
         private void Finalize_()
-        {
-            Dispose();
-        }
+        { }
         #endregion
     }
 }
