@@ -173,9 +173,15 @@ namespace GuiClr.Base.Forms
             // The checkbox is placed in the button strip's coordinates, so its offset is from the
             // strip, not the form.
             GuiClr.Layout.Position(m_checkBox,GuiClr.Layout.s_formBuffer,GuiClr.Layout.s_formBuffer);
-            // Client size wraps the caption plus one buffer on the right and bottom, then adds the
-            // strip height; with no caption the size rests on the unplaced default label.
-            Size clientSize =new Size(m_caption.Right + GuiClr.Layout.s_formBuffer,GuiClr.Layout.s_formBuffer + m_caption.Bottom) + new Size(0,m_buttonPanel.Height);
+            // Client size wraps the caption plus one buffer on the right and bottom, widened if the
+            // strip's OK button and checkbox need more, then adds the strip height; with no caption
+            // the size rests on the unplaced default label.
+            int stripWidth = m_okButton.Width + 2 * GuiClr.Layout.s_formBuffer;
+            if (m_buttonPanel.Controls.Contains(m_checkBox))
+            {
+                stripWidth += m_checkBox.Width + GuiClr.Layout.s_formBuffer;
+            }
+            Size clientSize =new Size(System.Math.Max(m_caption.Right + GuiClr.Layout.s_formBuffer,stripWidth),GuiClr.Layout.s_formBuffer + m_caption.Bottom) + new Size(0,m_buttonPanel.Height);
             Size = SizeFromClientSize(clientSize);
             // Must follow the Size assignment, because the docked strip only takes the final form
             // width after the form is resized.
