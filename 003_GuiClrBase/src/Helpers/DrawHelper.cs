@@ -140,6 +140,7 @@ namespace GuiClr.Base.Helpers
             {
                 colorTransparent = bitmap.GetPixel(0, 0);
             }
+            colorTransparent = Color.FromArgb(colorTransparent.ToArgb());
             int y = 0;
             int height = bitmap.Height;
             while (y < height)
@@ -274,12 +275,12 @@ namespace GuiClr.Base.Helpers
                 graphicsPath.AddArc(right, rectangleF.Top, cornerRadius, cornerRadius, 270f, 90f);
                 graphicsPath.AddLine(rectangleF.Right, top, rectangleF.Right, bottom);
                 graphicsPath.AddArc(right, bottom, cornerRadius, cornerRadius, 0f, 90f);
-                graphicsPath.AddLine(right, rectangleF.Bottom, tailF.X + tailWidth, rectangleF.Bottom);
+                graphicsPath.AddLine(right, rectangleF.Bottom, tailF.X + tailHeight, rectangleF.Bottom);
                 // The two arcs run with negative sweeps, so they curve inward and meet at
                 // tailPoint. This gives concave tail sides rather than a straight-edged triangle.
                 graphicsPath.AddArc(tailF.X, rectangleF.Bottom, tailWidth, tailWidth, 270f, -90f);
                 graphicsPath.AddArc(tailF.X - tailWidth, rectangleF.Bottom, tailWidth, tailWidth, 0f, -90f);
-                graphicsPath.AddLine(tailF.X - tailWidth, rectangleF.Bottom, left, rectangleF.Bottom);
+                graphicsPath.AddLine(tailF.X - tailHeight, rectangleF.Bottom, left, rectangleF.Bottom);
                 graphicsPath.AddArc(rectangleF.Left, bottom, cornerRadius, cornerRadius, 90f, 90f);
                 graphicsPath.AddLine(rectangleF.Left, bottom, rectangleF.Left, top);
                 graphicsPath.AddArc(rectangleF.Left, rectangleF.Top, cornerRadius, cornerRadius, 180f, 90f);
@@ -459,8 +460,10 @@ namespace GuiClr.Base.Helpers
                 }
             }
             // The gradient spans the full bounds, while the ellipse uses the shrunk rectangle.
-            Brush brush = new LinearGradientBrush(bounds, backgroundLightColour, backgroundDarkColour, LinearGradientMode.Vertical);
-            pGraphics.FillEllipse(brush, rectangle);
+            using (Brush brush = new LinearGradientBrush(bounds, backgroundLightColour, backgroundDarkColour, LinearGradientMode.Vertical))
+            {
+                pGraphics.FillEllipse(brush, rectangle);
+            }
             pGraphics.DrawEllipse(pen, rectangle);
         }
         /// <summary>
