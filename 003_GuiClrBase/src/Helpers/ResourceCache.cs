@@ -135,17 +135,22 @@ namespace GuiClr.Base.Helpers {
       markerInfo.colour = colour;
 
       // MarkerInfo_t is the key of a SortedDictionary, so its ordering decides which requests
-      // share a bitmap. The source image is not part of the key, so two calls with the same size
-      // and colour but different images get back the first bitmap created.
-      if (ms_pMarkerDict.ContainsKey(markerInfo)) {
-        return ms_pMarkerDict[markerInfo];
+      // share a bitmap. The source image is not part of the key, so each source image has its own
+      // dictionary.
+      SortedDictionary<MarkerInfo_t, Bitmap> markerDict = ms_pMarkerDict;
+      if (image != null && !ms_pImageMarkerDicts.TryGetValue(image, out markerDict)) {
+        markerDict = new SortedDictionary<MarkerInfo_t, Bitmap>();
+        ms_pImageMarkerDicts.Add(image, markerDict);
+      }
+      if (markerDict.ContainsKey(markerInfo)) {
+        return markerDict[markerInfo];
       }
       // The colour is passed by ref, so DrawHelper can change the caller's value. The key was
       // built from the colour before this call.
       Bitmap bitmap = DrawHelper.CreateMarkerBitmap(width, height, ref colour, image);
 
       // Add throws on a duplicate key. This is only reached after ContainsKey returned false.
-      ms_pMarkerDict.Add(markerInfo, bitmap);
+      markerDict.Add(markerInfo, bitmap);
 
       return bitmap;
     }
@@ -653,6 +658,8 @@ namespace GuiClr.Base.Helpers {
     /// colour and text.
     /// </summary>
     private static SortedDictionary<MarkerInfo_t, Bitmap> ms_pMarkerDict = new SortedDictionary<MarkerInfo_t, Bitmap>();
+
+    private static readonly Dictionary<Bitmap, SortedDictionary<MarkerInfo_t, Bitmap>> ms_pImageMarkerDicts = new Dictionary<Bitmap, SortedDictionary<MarkerInfo_t, Bitmap>>();
     #endregion
 
     #region Standard object
