@@ -6,6 +6,7 @@ namespace GuiClr.Base.Helpers
     using System.IO;
     using System.Reflection;
     using System.Resources;
+    using System.Runtime.InteropServices;
     using System.Windows.Forms;
 
     /// <summary>
@@ -248,6 +249,10 @@ namespace GuiClr.Base.Helpers
                         // In case of failure (which shouldn't happen), load the default cursor.
                         // Exception safety guarantees.
                     }
+                    finally
+                    {
+                        cursorBitmap.Dispose();
+                    }
                 }
             }
 
@@ -276,12 +281,26 @@ namespace GuiClr.Base.Helpers
                         IntPtr handle = cursorBitmap.GetHicon();
 
                         // Create icon
-                        pIcon = Icon.FromHandle(handle);
+                        try
+                        {
+                            using (Icon pTempIcon = Icon.FromHandle(handle))
+                            {
+                                pIcon = (Icon)pTempIcon.Clone();
+                            }
+                        }
+                        finally
+                        {
+                            DestroyIcon(handle);
+                        }
                     }
                     catch (Exception)
                     {
                         // In case of failure (which shouldn't happen), keep the default icon.
                         // Exception safety guarantees.
+                    }
+                    finally
+                    {
+                        cursorBitmap.Dispose();
                     }
                 }
             }
@@ -409,6 +428,10 @@ namespace GuiClr.Base.Helpers
         /// Resource manager instance. This is lazily instantiated on first use.
         /// </summary>
         private static ResourceManager m_pResourceManager;
+
+        [DllImport("user32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern Boolean DestroyIcon(IntPtr hIcon);
 
         // Disallow direct instances.
         private ResourceLoader()
