@@ -83,7 +83,18 @@ namespace GuiClr.Base.Wizards
 		{
 			if (m_bSaveFile){
 				// For saving, only the folder has to exist; the file itself may be new.
-				CanProceed = System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(m_fileName.Text));
+				try
+				{
+					CanProceed = System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(m_fileName.Text));
+				}
+				catch (ArgumentException)
+				{
+					CanProceed = false;
+				}
+				catch (System.IO.PathTooLongException)
+				{
+					CanProceed = false;
+				}
 			} else {
 				CanProceed = System.IO.File.Exists(m_fileName.Text);
 			}
