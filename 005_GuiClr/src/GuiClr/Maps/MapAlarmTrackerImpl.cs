@@ -82,19 +82,7 @@ namespace GuiClr.Maps
                 return;
             }
 
-            IEnumerable<DeviceGid> cameras;
-
-            // A face-match start flashes only the detecting device, not the associated cameras.
-            if (alarm.Event is IEventDeviceFaceMatchStart fmEvent)
-            {
-                cameras = new List<DeviceGid> { fmEvent.DeviceGid };
-            }
-            else
-            {
-                cameras = alarm.AssociatedCameras;
-            }
-
-            foreach (var cameraId in cameras)
+            foreach (var cameraId in AlarmCameras_(alarm))
             {
                 // Ancestor maps are counted once per camera, on its first alarm, and uncounted
                 // once, when its queue empties, so these two calls must stay paired.
@@ -119,7 +107,8 @@ namespace GuiClr.Maps
                 return;
             }
 
-            foreach (var cameraId in alarm.AssociatedCameras)
+            // The same cameras that were queued on activation are removed here.
+            foreach (var cameraId in AlarmCameras_(alarm))
             {
                 m_deviceAlarmQueues.Remove(cameraId, alarm);
                 if (!m_deviceAlarmQueues.ContainsKey(cameraId))
@@ -129,6 +118,17 @@ namespace GuiClr.Maps
             }
 
             m_activeAlarms.Remove(alarmId);
+        }
+
+        private static IEnumerable<DeviceGid> AlarmCameras_(IAlarmInfo alarm)
+        {
+            // A face-match start flashes only the detecting device, not the associated cameras.
+            if (alarm.Event is IEventDeviceFaceMatchStart fmEvent)
+            {
+                return new List<DeviceGid> { fmEvent.DeviceGid };
+            }
+
+            return alarm.AssociatedCameras;
         }
 
         private void SetFlashing_(DeviceGid device, bool bFlashing)
