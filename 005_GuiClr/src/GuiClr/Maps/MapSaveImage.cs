@@ -88,12 +88,12 @@ namespace GuiClr.Maps
                         imageSource.EndInit();
 
                         var fileSpec = m_saveFileDialogProxy.FileName;
-                        // Matching is exact and case-sensitive on the last four characters. Any
-                        // other ending writes no file but is still recorded below, and a name
-                        // under four characters throws into the catch.
-                        switch (fileSpec.Substring(fileSpec.Length - 4))
+                        // Matching is on the file extension, ignoring case. Any other ending
+                        // writes no file but is still recorded below.
+                        switch (Path.GetExtension(fileSpec).ToLowerInvariant())
                         {
                             case ".jpg":
+                            case ".jpeg":
                                 SaveFileAsJpeg_(imageSource);
                                 break;
 
