@@ -86,8 +86,8 @@ namespace GuiClr.Client.ConnectionMgmt
 
 			// Position columns to the middle
 			leftWidth = (int)((float)Module1.wxb * 0.5f);
-			// This subtracts xOffs a second time, so the right column narrows as the panel widens.
-			rightWidth = Module1.wxb - leftWidth - xOffs;
+			// The right column takes the rest of the block width.
+			rightWidth = Module1.wxb - leftWidth;
 
 			// Layout columns
 			colH = m_leftColumn.GetRequiredHeight(Module1.wwt);
