@@ -195,7 +195,7 @@ namespace GuiClr.Client.ConnectionMgmt
                         !bNvrConnectionEstablished && eCurrentFindType == FindType_t.IP_LIST_VALUE_LIST_FIND),
 
                     new LayoutGroup_t(m_pPortLabel, m_pPort, 
-                        !bNeedPort),
+                        bNeedPort),
                     new LayoutGroup_t(m_pUsernameLabel, m_pUsername, 
                         bNeedUsernamePassword),
                     new LayoutGroup_t(m_pPasswordLabel, m_pPassword, 
