@@ -31,7 +31,7 @@ namespace GuiClr.Client.Controls
 
 		private void OnFinalize_()
 		{
-			((IDisposable)this).Dispose();
+			this.m_pNativeImpl.Dispose();
 		}
 
 		private void CheckFlags_(Permission_t* permission)
@@ -42,8 +42,8 @@ namespace GuiClr.Client.Controls
 		private LinkListNativeImpl* NativeImpl { get { return this.m_pNativeImpl.GetRef(); } }
 
 		/// <summary>
-		/// Disposing releases the base control and then the native part. The finalizer path calls
-		/// IDisposable.Dispose, which leads back into Dispose(true).
+		/// Disposing releases the base control and then the native part. The finalizer path releases
+		/// only the native part.
 		/// </summary>
 		protected override void Dispose(bool b)
 		{
