@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace GuiClr.Client.Controls {
 	/// <summary>
-	/// Float editor that shows the value truncated to a whole number.
+	/// Spin editor for float settings using the base conversions.
 	/// </summary>
 	internal class FloatInfoItemUpDown : InfoItemFloatUpDownBase {
 		public FloatInfoItemUpDown( IInfoItemTextHolder pTextBoxHolder ) : base( pTextBoxHolder ) { }

@@ -117,8 +117,8 @@ namespace GuiClr.Client.Controls {
 		unsafe NumericInfoItemUpDownNativeImpl* NativeImpl { get { return &*m_pNativeImpl; } }
 
 		virtual protected decimal ToDecimal_( float value ) {
-			// Truncates toward zero: 2.9 shows as 2.
-			return (int)value;
+			// Keeps the fractional part: 2.9 shows as 2.9.
+			return (decimal)value;
 		}
 		virtual protected float FromDecimal_( decimal value ) {
 			return (float)value;
