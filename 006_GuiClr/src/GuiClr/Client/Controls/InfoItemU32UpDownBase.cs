@@ -116,13 +116,12 @@ namespace GuiClr.Client.Controls {
 		unsafe NumericInfoItemUpDownNativeImpl* NativeImpl { get { return &*m_pNativeImpl; } }
 
 		virtual protected decimal ToDecimal_( UInt32 value ) {
-			// Cast through int, so values above int.MaxValue become negative.
-			return (int)value;
+			// Converts directly to decimal, which holds the whole unsigned range.
+			return (decimal)value;
 		}
 		virtual protected UInt32 FromDecimal_( decimal value ) {
-			// Goes through float, whose 24-bit mantissa rounds large values: 16777217 becomes
-			// 16777216.
-			return (UInt32)(float)value;
+			// Converts directly from decimal, which keeps large values exact.
+			return (UInt32)value;
 		}
 		#endregion
 		#region Dispose
