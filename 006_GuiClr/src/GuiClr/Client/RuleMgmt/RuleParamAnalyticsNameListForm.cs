@@ -39,9 +39,9 @@ namespace GuiClr.Client.RuleMgmt
       {
          get
          {
-            // With only any and select there is no none state, so this reads true whenever either
+            // With only any and select there is no none state, so this reads true only when select
             // is checked.
-            if( m_anyButton.Checked || m_selectButton.Checked )
+            if( m_selectButton.Checked )
             {
                return true;
             }
