@@ -36,7 +36,7 @@ namespace GuiClr.Client.RuleMgmt
       {
          get
          {
-            if( m_anyButton.Checked || m_selectButton.Checked )
+            if( m_selectButton.Checked )
             {
                return true;
             }
