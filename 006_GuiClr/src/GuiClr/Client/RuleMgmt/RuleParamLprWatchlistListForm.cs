@@ -28,8 +28,8 @@ namespace GuiClr.Client.RuleMgmt
       {
          get
          {
-            // Either button counts as selected, so this has no false state while one is checked.
-            if( m_anyButton.Checked || m_selectButton.Checked )
+            // Only the select button counts as selected; the any button reads as false.
+            if( m_selectButton.Checked )
             {
                return true;
             }
