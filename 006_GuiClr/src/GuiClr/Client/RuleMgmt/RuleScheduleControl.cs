@@ -180,14 +180,7 @@ namespace GuiClr.Client.RuleMgmt
             }
             else
             {
-                try
-                {
-                    ((IDisposable)this).Dispose();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
     }
