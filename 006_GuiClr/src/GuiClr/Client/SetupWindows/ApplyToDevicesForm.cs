@@ -116,15 +116,7 @@ namespace GuiClr.Client.SetupWindows
 			}
 			else
 			{
-				try
-				{
-					Dispose();
-				}
-
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 
