@@ -105,14 +105,7 @@ internal class ClientMicrophoneSetupPage : SetupPage
         }
         else
         {
-            try
-            {
-                Destruct_();
-            }
-            finally
-            {
-                base.Dispose(false);
-            }
+            base.Dispose(false);
         }
     }
 }
