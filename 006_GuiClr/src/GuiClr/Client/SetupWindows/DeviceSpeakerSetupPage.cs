@@ -67,7 +67,6 @@ namespace GuiClr.Client.SetupWindows
 					// fills the whole control.
 					graphics.FillRectangle(Brushes.Red, 0, 0, (int) ((double) width * m_level), height);
 				}
-				graphics.Dispose();
 			}
 		}
 		
