@@ -44,5 +44,32 @@ namespace Tests.Setup
                     SetupDataSourceState.ValidationFailed, SetupDataSourceState.New }, states);
             }
         }
+
+        private class Box : System.Windows.Forms.TextBox, GuiClr.Client.Controls.IDirectorySetupPageControl
+        {
+            public IotaParameterProxy DirectoryProxy { get; set; }
+        }
+
+        private class Page : GuiClr.Client.SetupWindows.DirectorySetupPage
+        {
+            public Page(Gid site) : base(site) { }
+            public void Attach(Box box, string path) { AttachToDirectory_(box, path); }
+            public bool Commit() { return OnCommit_(false); }
+        }
+
+        [Fact]
+        public void AControlAttachedAgainLeavesNoOldEditToCommit()
+        {
+            var site = (Gid)new GidProtoConvert { Id = new Guid("5d0c1e7a-2b44-4c61-8f3e-7a9b0c1d2e05").ToByteArray(), Type = GidType.Cluster };
+            using (var page = new Page(site))
+            using (var box = new Box())
+            {
+                page.Attach(box, k_path + "ServerName");
+                box.DirectoryProxy.Value = new IotaString("north");
+                page.Attach(box, k_path + "ServerName");
+
+                Assert.False(page.Commit());
+            }
+        }
     }
 }

@@ -90,8 +90,7 @@ namespace GuiClr.Client.SetupWindows
         }
 
         /// <summary>
-        /// Any proxy already passed in is disposed and replaced, but it is not removed from either
-        /// list, so Destruct_ disposes it a second time.
+        /// Any proxy already passed in is removed from its list, disposed and replaced.
         /// </summary>
         protected bool AttachToDirectory_(ref IotaParameterProxy pIotaParameterProxy, string pDirectoryPath, bool bReadOnly)
         {
@@ -105,6 +104,8 @@ namespace GuiClr.Client.SetupWindows
 
             if (pIotaParameterProxy != null)
             {
+                m_readIotaParameterProxiesList.Remove(pIotaParameterProxy);
+                m_writeIotaParameterProxiesList.Remove(pIotaParameterProxy);
                 pIotaParameterProxy.Dispose();
             }
 
@@ -140,6 +141,9 @@ namespace GuiClr.Client.SetupWindows
             if (pPageControl.DirectoryProxy != null)
             {
                 IotaParameterProxy proxyToDelete = pPageControl.DirectoryProxy;
+                m_readIotaParameterProxiesList.Remove(proxyToDelete);
+                m_writeIotaParameterProxiesList.Remove(proxyToDelete);
+                m_pIotaControlDict.Remove(proxyToDelete);
                 proxyToDelete.Dispose();
             }
 
