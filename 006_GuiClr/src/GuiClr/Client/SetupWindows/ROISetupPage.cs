@@ -500,7 +500,7 @@ namespace GuiClr.Client.SetupWindows
                     ValidateRoi_(ref roi, ImagePanelROIState_t.ResizingBottom);
                     // ValidateRoi_ already set the panel ROI, so this second assignment repeats
                     // the same rectangle.
-                    m_pImagePanel.ImagePanel.ROI = roi;
+                    m_pImagePanel.ImagePanel.ROI = m_roi;
                     this.SubmitCameraRoi_();
                 }
 
