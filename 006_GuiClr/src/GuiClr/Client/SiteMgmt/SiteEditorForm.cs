@@ -136,10 +136,6 @@ namespace GuiClr.Client.SiteMgmt
             {
                Controls.Clear();
             }
-            else
-            {
-               Dispose();
-            }
          }
          finally
          {
