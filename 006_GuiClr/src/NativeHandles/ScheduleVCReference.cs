@@ -32,14 +32,19 @@ namespace NativeHandles
         public ScheduleVCReference op_Assign(ScheduleVCReference other)
         {
             IViewControlBase pOldIVC = m_pIVC;
-            // When the source holds nothing, the old reference is still released while the fields
-            // keep pointing at it.
+            // When the source holds nothing, the old reference is released and the fields are
+            // emptied.
             ScheduleVC pSrcVC = other.m_pVC;
             if (pSrcVC != null)
             {
                 m_pVC = pSrcVC;
                 m_pIVC = pSrcVC;
                 pSrcVC.IncreaseRefCount();
+            }
+            else
+            {
+                m_pVC = null;
+                m_pIVC = null;
             }
 
             if (pOldIVC != null)
