@@ -85,9 +85,10 @@ namespace GuiClr.Client.SetupWindows
         /// </summary>
         unsafe public void CloseSetupPages()
         {
-            for (int count = 0; count < OwnedForms.Length; ++count)
+            var ownedForms = OwnedForms;
+            for (int count = 0; count < ownedForms.Length; ++count)
             {
-                OwnedForms[count].Close();
+                ownedForms[count].Close();
             }
         }
 
