@@ -62,7 +62,7 @@ namespace SyviRix.Installer
 
             var exitCode = ProcessUtil.SpawnProcess(argString, "msiexec.exe", ProcessWindowStyle.Normal, false);
 
-            if (exitCode != 0)
+            if (exitCode != 0 && exitCode != 3010)
             {
                 Logger.WriteLog(Microsoft.Tools.WindowsInstallerXml.Bootstrapper.LogLevel.Standard, string.Format("Failed to run: {0}, exit code: {1}", argString, exitCode));
                 return (false);
