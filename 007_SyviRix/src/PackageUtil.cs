@@ -191,9 +191,9 @@ namespace SyviRix
                 }
                 catch (Win32Exception e)
                 {
-                  // Win32Exception.ErrorCode holds the HRESULT, so this test matches only if 1223
-                  // arrives as that raw value.
-                  if (e.ErrorCode == 1223)
+                  // Win32Exception.NativeErrorCode holds the Win32 error code, which is compared
+                  // here against the raw value 1223.
+                  if (e.NativeErrorCode == 1223)
                   {
                     // 1223 is the error code for "cancelled by user", in which case we should re-raise the exception
                     // so the overall update operation fails
@@ -227,7 +227,7 @@ namespace SyviRix
                 }
                 catch (Win32Exception e)
                 {
-                  if (e.ErrorCode == 1223)
+                  if (e.NativeErrorCode == 1223)
                   {
                     // 1223 is the error code for "cancelled by user", in which case we should re-raise the exception
                     // so the overall update operation fails
