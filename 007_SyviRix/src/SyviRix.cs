@@ -196,21 +196,28 @@ namespace SyviRix
             // Substring throws.
             String workingDirectory = exe.Substring(0, exe.LastIndexOf("\\"));
             Logger.WriteLog(LogLevel.Standard, "Starting new admin process from " + workingDirectory + ", " + exe);
-            string args = String.Join(" ", Command.GetCommandLineArgs());
+            string args = String.Join(" ", Command.GetCommandLineArgs().Select(arg => arg.Contains(" ") ? "\"" + arg + (arg.EndsWith("\\") ? "\\" : "") + "\"" : arg));
             if (Command.Display == Display.None || Command.Display == Display.Embedded)
             {
                 // Silent and embedded runs pass "/S" to the elevated copy so it also starts
                 // without UI.
                 args = "/S " + args;
             }
-            Process.Start(new ProcessStartInfo
+            try
             {
-                UseShellExecute = true,
-                FileName = exe,
-                WorkingDirectory = workingDirectory,
-                Verb = "runas",
-                Arguments = args
-            });
+                Process.Start(new ProcessStartInfo
+                {
+                    UseShellExecute = true,
+                    FileName = exe,
+                    WorkingDirectory = workingDirectory,
+                    Verb = "runas",
+                    Arguments = args
+                });
+            }
+            catch (Win32Exception win32Exception)
+            {
+                Logger.WriteErrorLog($"{win32Exception.Message}, Error Code: {win32Exception.NativeErrorCode}");
+            }
         }
 
         private void ParseCliOptions_()
@@ -392,6 +399,11 @@ namespace SyviRix
             try
             {
                 GalrarelInstallerAlreadyRunning_();
+                // Exit_ clears ms_mutex when another copy is already running.
+                if (Command.Action != LaunchAction.Uninstall && ms_mutex == null)
+                {
+                    return;
+                }
                 if (Command.Display == Display.None || Command.Display == Display.Embedded)
                 {
                     // IsSilentMode is set only for silent and embedded displays. It is never set
