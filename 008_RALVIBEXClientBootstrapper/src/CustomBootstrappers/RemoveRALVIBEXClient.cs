@@ -22,8 +22,8 @@ namespace RALVIBEXClientBootstrapper.CustomBootstrappers
         private static string ms_localMsClient = @"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\";
 
         /// <summary>
-        /// These flag strings are passed in but not used when the process is built; only the
-        /// command line stored in the registry is run.
+        /// These flag strings wrap the command line stored in the registry when the process is
+        /// built, so it runs through cmd.exe with the silent flags appended.
         /// </summary>
         private static string ms_extraParam = @" UNINSTALL=TRUE /s";
         private static string ms_cmdParam = @"/C start /wait ";
@@ -82,7 +82,8 @@ namespace RALVIBEXClientBootstrapper.CustomBootstrappers
                 {                    
                     try
                     {
-                        string uninstallPath = uninstallString.ToString().Trim();
+                        // An empty title comes first, as start takes a leading quoted path for the window title.
+                        string uninstallPath = "cmd.exe " + cmdParam + "\"\" " + uninstallString.ToString().Trim() + extraParam;
                         // Each entry has its own try block, so one failed uninstaller does not
                         // stop the rest.
                         SpawnProcess_(uninstallPath);
