@@ -404,10 +404,14 @@ namespace RALVIBEXClientBootstrapper.Dialogue_Services
         {
             if (ms_welcomeView != null)
             {
-                // Cancelling the close and hiding the window keeps the dialog reusable, and it
-                // stops the Closed shutdown handler from running on a normal close.
+                // Cancelling the close and hiding the window keeps the dialog reusable; as the
+                // Closed handler then never runs, the dispatcher is shut down here instead.
                 e.Cancel = true;
                 ms_welcomeView.Visibility = Visibility.Hidden;
+                if (BootstrapperDispatcher != null)
+                {
+                    BootstrapperDispatcher.InvokeShutdown();
+                }
             }
         }
 
@@ -421,6 +425,10 @@ namespace RALVIBEXClientBootstrapper.Dialogue_Services
             {
                 e.Cancel = true;
                 ms_progressView.Visibility = Visibility.Hidden;
+                if (BootstrapperDispatcher != null)
+                {
+                    BootstrapperDispatcher.InvokeShutdown();
+                }
             }
         }
 
@@ -433,6 +441,10 @@ namespace RALVIBEXClientBootstrapper.Dialogue_Services
             {
                 e.Cancel = true;
                 ms_finishView.Visibility = Visibility.Hidden;
+                if (BootstrapperDispatcher != null)
+                {
+                    BootstrapperDispatcher.InvokeShutdown();
+                }
             }
         }       
 
