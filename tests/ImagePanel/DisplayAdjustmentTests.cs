@@ -37,5 +37,16 @@ namespace Tests.ImagePanel
 
             Assert.False(vc.SendHistograms);
         }
+
+        [Fact]
+        public unsafe void Disposing_a_histogram_frees_its_native_copy()
+        {
+            var block = default(NativeLayouts.NativeBlock007);
+            var histogram = new Histogram(&block);
+
+            histogram.Dispose();
+
+            Assert.True(histogram.Native == null);
+        }
     }
 }

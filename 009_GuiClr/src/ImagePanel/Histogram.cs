@@ -31,15 +31,11 @@ namespace GuiClr.ImagePanel
         }
 
         /// <summary>
-        /// Native memory is freed only on the finalizer path, so Dispose() suppresses finalization
-        /// without freeing the block.
+        /// Native memory is freed on both the Dispose() and finalizer paths.
         /// </summary>
         unsafe protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
-            if (!disposing)
-            {
-                DisposeUnmanaged();
-            }
+            DisposeUnmanaged();
         }
 
         private unsafe void DisposeUnmanaged()
@@ -49,6 +45,7 @@ namespace GuiClr.ImagePanel
             {
                 Module1.gui_HistogramDestruct(pNative);
                 Module1.delete((void*)pNative, 16ul);
+                m_pNative = null;
             }
         }
 
@@ -71,7 +68,7 @@ namespace GuiClr.ImagePanel
             return Module1.gui_cs_Histogram2GetRangeCount(Module1.gui_HistogramGetCs(Native), (byte)startBin, (byte)lastBin);
         }
 
-        readonly NativeBlock007* m_pNative;
+        NativeBlock007* m_pNative;
         
     }
 
