@@ -1061,8 +1061,8 @@ namespace GuiClr.ImagePanel
 			// handled as rectangles elsewhere.
 			if (m_dragRect.Width <= 20 && m_dragRect.Height <= 20 && e.Button == MouseButtons.Left)
 			{
-				float normalizedMouseX = e.X / (float)Width;
-				float normalizedMouseY = e.Y / (float)Height;
+				float normalizedMouseX = e.X / (float)m_pImageWindow.Width;
+				float normalizedMouseY = e.Y / (float)m_pImageWindow.Height;
 				if (m_state == ImagePanelState_t.imagePanelStateZoomingIn || m_state == ImagePanelState_t.imagePanelStateZoomingOut)
 				{
 					bool bZoomIn = m_state == ImagePanelState_t.imagePanelStateZoomingIn;
