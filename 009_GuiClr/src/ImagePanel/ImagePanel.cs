@@ -1266,8 +1266,8 @@ namespace GuiClr.ImagePanel
 			if ( m_dragRect.Width > 20 || m_dragRect.Height > 20 || e.Button != MouseButtons.Left )
 				return;
 
-			float normMouseX = (float) e.X / Width;
-			float normMouseY = (float) e.Y / Height;
+			float normMouseX = (float) e.X / m_pImageWindow.Width;
+			float normMouseY = (float) e.Y / m_pImageWindow.Height;
 
 			bool bZoomingIn = false;
 
