@@ -102,10 +102,10 @@ namespace GuiClr.ImagePanel
     #endregion
 
     /// <summary>
-    /// The native impl is disposed only on the disposing path; from the finalizer this calls
-    /// Dispose(), which re-enters with true.
+    /// The native impl is disposed only on the disposing path; from the finalizer the managed
+    /// wrapper is left alone.
     /// </summary>
-    protected virtual void Dispose( bool e )  {  if( e ) m_pNativeImpl.Dispose();  else Dispose();  }
+    protected virtual void Dispose( bool e )  {  if( e ) m_pNativeImpl.Dispose();  }
     ~ImagePanelAlert( ) { Dispose(false); }
     public void Dispose( ) { Dispose(true); System.GC.SuppressFinalize(this); }
 
