@@ -129,7 +129,7 @@ namespace GuiClr.ImagePanel
     /// The nested finally blocks make sure every owned object is disposed even if an earlier
     /// dispose throws.
     /// </summary>
-    protected virtual void Dispose( bool e ) { if( e ) { try { Dispose_( ); } finally { try { m_pNativeImpl.Dispose(); } finally { try { m_label.Dispose(); } finally { try { m_nextButton.Dispose(); } finally { try { m_previousButton.Dispose(); } finally { m_ackButton.Dispose(); } } } } } } else Dispose(); }
+    protected virtual void Dispose( bool e ) { if( e ) { try { Dispose_( ); } finally { try { m_pNativeImpl.Dispose(); } finally { try { m_label.Dispose(); } finally { try { m_nextButton.Dispose(); } finally { try { m_previousButton.Dispose(); } finally { m_ackButton.Dispose(); } } } } } } }
     ~ImagePanelAlertControl( )     {     Dispose(false);     }
     public void Dispose( )     {     Dispose(true); System.GC.SuppressFinalize(this);     }
 
