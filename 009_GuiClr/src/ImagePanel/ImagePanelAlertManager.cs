@@ -295,9 +295,11 @@ namespace GuiClr.ImagePanel
                 else
                 {
                     AlertItemSorter pComparer = new AlertItemSorter();
-                    // The search is assumed to miss for a new id. Equal-comparing alerts would
-                    // give a negative index here.
-                    int queueIdx = ~m_queue.BinarySearch(new AlertItem(pAlert), pComparer);
+                    // A negative result is the complement of the insertion point. An
+                    // equal-comparing alert gives its own index, which is also a valid position.
+                    int queueIdx = m_queue.BinarySearch(new AlertItem(pAlert), pComparer);
+                    if (queueIdx < 0)
+                        queueIdx = ~queueIdx;
 
                     pItem = new AlertItem(pAlert);
                     pItem.pImagePanel = pImagePanel;
@@ -449,7 +451,7 @@ namespace GuiClr.ImagePanel
 
                 List<ImagePanelAlert> pFilteredAlerts = new List<ImagePanelAlert>();
                 foreach (ImagePanelAlert pAlert in pAlerts)
-                    if (!m_map.ContainsKey(pAlert.Id))
+                    if (!string.IsNullOrEmpty(pAlert.Id) && !m_map.ContainsKey(pAlert.Id))
                         pFilteredAlerts.Add(pAlert);
 
                 List<ImagePanel> pImagePanels = new List<ImagePanel>();
@@ -466,9 +468,11 @@ namespace GuiClr.ImagePanel
                             AlertItem pItem = new AlertItem(pFilteredAlerts[alertIdx]);
                             pItem.pImagePanel = pImagePanels[alertIdx];
 
-                            // Assumes the search misses. A match would give a negative insertion
-                            // index.
-                            int queueIdx = ~m_queue.BinarySearch(pItem, pComparer);
+                            // A miss gives the complement of the insertion point. A match gives
+                            // the index of the equal item, which is also a valid position.
+                            int queueIdx = m_queue.BinarySearch(pItem, pComparer);
+                            if (queueIdx < 0)
+                                queueIdx = ~queueIdx;
 
                             m_queue.Insert(queueIdx, pItem);
                             m_map[pFilteredAlerts[alertIdx].Id] = pItem;
@@ -555,9 +559,9 @@ namespace GuiClr.ImagePanel
                 FocusPanel_(pFreshPanel, pAlerts);
             }
 
-            // Returns true even if no new view panel could be created, leaving the image panels
+            // Returns false if no new view panel could be created, as the image panels are then
             // unplaced.
-            return true;
+            return pFreshPanel != null;
         }
 
         private bool CheckAddEmptyPanels_(ViewPanel pViewPanel, List<ImagePanel> pImagePanels)
