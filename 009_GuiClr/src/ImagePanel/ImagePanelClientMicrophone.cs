@@ -140,9 +140,8 @@ namespace GuiClr.ImagePanel
       }
       else
       {
-        // On the finalizer path this calls Dispose(), which re-enters with disposing set to true.
-        try     { Dispose( ); }
-        finally { base.Dispose( false ); }
+        // On the finalizer path only the base releases its own state; managed objects are not touched.
+        base.Dispose( false );
       }
     }
 
