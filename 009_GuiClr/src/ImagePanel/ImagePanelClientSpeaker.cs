@@ -61,6 +61,36 @@ namespace GuiClr.ImagePanel
 		public bool Enabled
 		{
 			get { return (ms_pEnabledVolume == this) ? true : false; }
+			set
+			{
+				if(value == Enabled)
+					return;
+
+				ImagePanelClientSpeaker pPrevious = ms_pEnabledVolume;
+				if(value == true)
+				{
+					ms_pEnabledVolume = this;
+					if(pPrevious != null)
+					{
+						pPrevious.EnableAudio_(false);
+						pPrevious.UpdateOverlay_();
+						pPrevious.UpdateToolTip_();
+						if(pPrevious.EnabledChanged != null)
+							pPrevious.EnabledChanged();
+					}
+					EnableAudio_(true);
+				}
+				else
+				{
+					ms_pEnabledVolume = null;
+					EnableAudio_(false);
+				}
+
+				UpdateOverlay_();
+				UpdateToolTip_();
+				if(EnabledChanged != null)
+					EnabledChanged();
+			}
 		}
 
 		public event VoidHandler EnabledChanged;
