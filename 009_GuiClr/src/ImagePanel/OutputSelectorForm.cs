@@ -50,14 +50,7 @@ namespace GuiClr.ImagePanel
             }
          else
             {
-            try
-               {
-               ((IDisposable)this).Dispose();
-               }
-            finally
-               {
-               base.Dispose(false);
-               }
+            base.Dispose(false);
             }
          }
 
