@@ -202,7 +202,7 @@ namespace GuiClr.ImagePanel
 
 		public void EnableAutoLayout(Point location, int buffer)
 		{
-			if(m_autoLayoutLocation != location)
+			if(m_autoLayoutLocation != location || m_autoLayoutBuffer != buffer)
 			{
 				m_autoLayoutLocation = location;
 				m_autoLayoutBuffer = buffer;
