@@ -408,7 +408,10 @@ namespace GuiClr.ClientApp
         /// </summary>
         private void Destruct_()
         {
-            m_pUserRightsVC.LoggedInChanged -= OnLoggedInChanged_;
+            if (m_pUserRightsVC != null)
+            {
+                m_pUserRightsVC.LoggedInChanged -= OnLoggedInChanged_;
+            }
         }
 
         private void OnLprItemVisibleChanged_(System.Object sender, System.EventArgs e)
