@@ -62,12 +62,14 @@ namespace Owl
 
         #region IDisposable Members
         /// <summary>
-        /// Not guarded, so calling Dispose twice decrements the model's count twice.
+        /// The reference is cleared after release, so calling Dispose twice decrements the model's count once.
         /// </summary>
         private void Destruct_()
         {
-            if (m_pRefClass != null)
-                m_pRefClass.DecreaseRefCount();
+            ViewControlModelBase pRefClass = m_pRefClass;
+            m_pRefClass = null;
+            if (pRefClass != null)
+                pRefClass.DecreaseRefCount();
         }
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
