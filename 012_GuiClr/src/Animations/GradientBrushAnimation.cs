@@ -84,9 +84,10 @@ namespace GuiClr.Animations
             object defaultDestinationValue,
             AnimationClock animationClock)
         {
-            // Without both default values there is nothing to blend, so the animation gives null.
-            if (( defaultOriginValue == null) ||
-                (defaultDestinationValue == null))
+            // Without a start (From or default origin) and an end (To or default destination) there
+            // is nothing to blend, so the animation gives null.
+            if (( defaultOriginValue == null && From == null) ||
+                (defaultDestinationValue == null && To == null))
             {
                 return null;
             }
