@@ -34,8 +34,8 @@ namespace GuiClr.Behaviours
       if (!(obj is Button button))
         return;
 
-      // Removing before adding is not done, so setting one non-null command after another attaches
-      // the handler twice and runs the command twice.
+      // Removing before adding keeps a single handler when one non-null command replaces another,
+      // so the command runs once per press.
       if (args.NewValue == null)
       {
         button.PreviewMouseLeftButtonDown -= OnButtonCommandMouseDown_;
@@ -43,6 +43,8 @@ namespace GuiClr.Behaviours
       }
       else
       {
+        button.PreviewMouseLeftButtonDown -= OnButtonCommandMouseDown_;
+        button.MouseRightButtonDown -= OnButtonCommandMouseDown_;
         button.PreviewMouseLeftButtonDown += OnButtonCommandMouseDown_;
         button.MouseRightButtonDown += OnButtonCommandMouseDown_;
       }
@@ -78,6 +80,8 @@ namespace GuiClr.Behaviours
       }
       else
       {
+        button.PreviewMouseLeftButtonUp -= OnButtonCommandMouseUp_;
+        button.MouseRightButtonUp -= OnButtonCommandMouseUp_;
         button.PreviewMouseLeftButtonUp += OnButtonCommandMouseUp_;
         button.MouseRightButtonUp += OnButtonCommandMouseUp_;
       }
