@@ -143,8 +143,7 @@ namespace GuiClr.Behaviours
     }
 
     /// <summary>
-    /// Registered as bool although the accessors use string, so they must not be used with string
-    /// values.
+    /// Registered as bool; the string accessors convert to and from the stored bool value.
     /// </summary>
     public static readonly DependencyProperty CreateFromMenuTemplateProperty = DependencyProperty.RegisterAttached(
         "CreateFromMenuTemplate",
@@ -154,12 +153,12 @@ namespace GuiClr.Behaviours
 
     public static string GetCreateFromMenuTemplate(DependencyObject obj)
     {
-      return (string)obj.GetValue(CreateFromMenuTemplateProperty);
+      return ((bool)obj.GetValue(CreateFromMenuTemplateProperty)).ToString();
     }
 
     public static void SetCreateFromMenuTemplate(DependencyObject obj, string value)
     {
-      obj.SetValue(CreateFromMenuTemplateProperty, value);
+      obj.SetValue(CreateFromMenuTemplateProperty, Convert.ToBoolean(value));
     }
 
     static void OnCreateFromMenuTemplateChanged_(DependencyObject obj, DependencyPropertyChangedEventArgs args)
