@@ -33,6 +33,7 @@ namespace GuiClr.Behaviours
             }
             else
             {
+                ctrl.MouseDoubleClick -= OnControlMouseDoubleClick_;
                 ctrl.MouseDoubleClick += OnControlMouseDoubleClick_;
             }
         }
