@@ -90,14 +90,14 @@ namespace GuiClr.Behaviours
            typeof(DataTrackingBehaviour),
            new UIPropertyMetadata(string.Empty, OnTagsChanged_));
 
-        private static async void OnTagsChanged_(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        private static void OnTagsChanged_(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             if (d is UIElement == false || (e.NewValue is string) == false)
                 throw new ArgumentException("Invalid use of tags on user control");
 
-            // With ConfigureAwait(false) the exception below is raised off the UI thread, from an
-            // async void method.
-            bool bIsValid = await ValidateTags_(e.NewValue as string).ConfigureAwait(continueOnCapturedContext: false);
+            // Validation completes before returning, so the exception below reaches the code that
+            // set the value.
+            bool bIsValid = ValidateTags_(e.NewValue as string).GetAwaiter().GetResult();
 
             if (!bIsValid)
                 throw new NotSupportedException("Invalid tags specified on user control");
@@ -155,7 +155,7 @@ namespace GuiClr.Behaviours
                 }
 
                 return true;
-            });
+            }).ConfigureAwait(continueOnCapturedContext: false);
         }
 
 
