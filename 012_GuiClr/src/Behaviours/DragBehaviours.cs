@@ -412,9 +412,10 @@ DependencyPropertyChangedEventArgs e)
 
             // CanExecute is checked again on drop, since the data or key state can differ from the
             // last DragOver.
-            if (dropCommand != null && dropCommand.CanExecute(args))
+            if (dropCommand != null && !e.Handled && dropCommand.CanExecute(args))
             {
                 dropCommand.Execute(args);
+                e.Handled = true;
             }
 
             // The highlight is removed whether or not the command ran.
