@@ -37,7 +37,7 @@ namespace GuiClr.Behaviours
                   "WidthPercentage",
                    typeof(int),
                    typeof(GridViewColumnBehaviours),
-                   new UIPropertyMetadata(null));
+                   new UIPropertyMetadata(0));
 
         public static int GetWidthPercentage(DependencyObject obj)
         {
