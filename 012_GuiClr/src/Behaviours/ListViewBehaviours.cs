@@ -89,8 +89,9 @@ namespace GuiClr.Behaviours
 
             if (e.NewValue != null)
             {
-                // Setting a new non-null command while one is already set adds a second
-                // subscription, so the command would run twice.
+                // Any earlier subscription is removed first, so replacing the command keeps a
+                // single subscription.
+                control.MouseDoubleClick -= OnMouseDoubleClicked_;
                 control.MouseDoubleClick += OnMouseDoubleClicked_;
             }
             else
@@ -146,6 +147,14 @@ namespace GuiClr.Behaviours
             if (control == null)
                 return;
 
+            // The collection handler is moved off a replaced or cleared list.
+            var oldNotify = e.OldValue as INotifyCollectionChanged;
+            if (oldNotify != null && ms_selectedObjectsCollections.ContainsKey(control))
+            {
+                oldNotify.CollectionChanged -= ms_selectedObjectsCollections[control];
+                ms_selectedObjectsCollections.Remove(control);
+            }
+
             // Clientside unregister selected objects
             if (objList == null)
             {
@@ -169,9 +178,8 @@ namespace GuiClr.Behaviours
 
                     control.SelectionChanged += OnSelectionChanged_;
                 }
-                // The collection handler is attached only once per control and only when the bound
-                // list raises change notifications; a plain IList is still mirrored but Reset on
-                // it is not observed.
+                // The collection handler is attached only when the bound list raises change
+                // notifications; a plain IList is still mirrored but Reset on it is not observed.
                 if (!ms_selectedObjectsCollections.ContainsKey(control) && notify != null)
                 {
                     ms_selectedObjectsCollections[control] = (items, args) => { OnSelectedCollectionChanged_(items, args, control); };
@@ -179,9 +187,11 @@ namespace GuiClr.Behaviours
                 }
 
                 // Update selected item count. This will fire a selection changed event
+                control.SelectionChanged -= OnSelectionChanged_;
                 control.SelectedItems.Clear();
                 foreach (object item in objList)
                     control.SelectedItems.Add(item);
+                control.SelectionChanged += OnSelectionChanged_;
 
                 // Finally retain the selected item count
                 ms_selectedObjects[control] = objList;
