@@ -65,8 +65,8 @@ namespace GuiClr.Behaviours
                   }
 
                   // Check whether the old one is null and the new one is 
-                  // not null to add the handler
-                  if (e.OldValue == null && e.NewValue != null)
+                  // not null, or AutoSort is on, to add the handler
+                  if (GetAutoSort(item) || e.OldValue == null && e.NewValue != null)
                   {
                       // One handler on the list catches the click bubbling up from every column
                       // header, so headers need no handler of their own.
