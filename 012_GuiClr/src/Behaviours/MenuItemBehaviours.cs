@@ -54,10 +54,10 @@ namespace GuiClr.Behaviours
             // 
             // Identify the new value and the old value of this dependency property.
             // 
-            string strNewGroupName = e.NewValue.ToString();
-            // The default value is string.Empty, so OldValue is not null here. A binding that
-            // pushes null into NewValue would make the ToString call above throw.
-            string strOldGroupName = e.OldValue.ToString();
+            string strNewGroupName = e.NewValue as string;
+            // Either value may be null when a binding pushes null, so both are read with a cast
+            // rather than a ToString call.
+            string strOldGroupName = e.OldValue as string;
 
             // No new group name has been found, so remove it
             if (string.IsNullOrEmpty(strNewGroupName))
