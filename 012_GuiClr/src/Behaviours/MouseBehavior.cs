@@ -33,7 +33,10 @@ namespace GuiClr.Behaviours
         {
             var element = obj as UIElement;
             if (element != null)
+            {
+                element.MouseEnter -= MouseEnter_;
                 element.MouseEnter += MouseEnter_;
+            }
         }
 
         static void MouseEnter_(object sender, MouseEventArgs e)
@@ -65,7 +68,10 @@ namespace GuiClr.Behaviours
         {
             var element = obj as UIElement;
             if (element != null)
+            {
+                element.MouseLeave -= MouseLeave_;
                 element.MouseLeave += MouseLeave_;
+            }
         }
 
         private static void MouseLeave_(object sender, MouseEventArgs e)
@@ -101,7 +107,10 @@ namespace GuiClr.Behaviours
         {
             var element = obj as UIElement;
             if (element != null)
+            {
+                element.MouseLeftButtonDown -= DoubleClicked_;
                 element.MouseLeftButtonDown += DoubleClicked_;
+            }
         }
 
         static void DoubleClicked_(object sender, MouseButtonEventArgs e)
