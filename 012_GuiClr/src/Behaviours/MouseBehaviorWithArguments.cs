@@ -28,14 +28,15 @@ namespace GuiClr.Behaviours
     }
 
     /// <summary>
-    /// Subscribes on every change, including a change to null, and never unsubscribes; each
-    /// reassignment adds one more handler, so the command runs once per assignment made.
+    /// Subscribes on every change, including a change to null; any earlier subscription is removed
+    /// first, so the command runs once per event.
     /// </summary>
     static void MouseEnterChanged_(DependencyObject obj, DependencyPropertyChangedEventArgs e)
     {
       FrameworkElement element = obj as FrameworkElement;
       if (element != null)
       {
+        element.MouseEnter -= OnMouseEnter_;
         element.MouseEnter += OnMouseEnter_;
       }
     }
@@ -76,6 +77,7 @@ namespace GuiClr.Behaviours
       FrameworkElement element = obj as FrameworkElement;
       if (element != null)
       {
+        element.MouseLeave -= OnMouseLeave_;
         element.MouseLeave += OnMouseLeave_;
       }
     }
@@ -117,6 +119,7 @@ namespace GuiClr.Behaviours
       FrameworkElement element = obj as FrameworkElement;
       if (element != null)
       {
+        element.MouseLeftButtonDown -= OnMouseLeftButtonDown_;
         element.MouseLeftButtonDown += OnMouseLeftButtonDown_;
       }
     }
@@ -154,6 +157,7 @@ namespace GuiClr.Behaviours
       FrameworkElement element = obj as FrameworkElement;
       if (element != null)
       {
+        element.MouseLeftButtonUp -= OnMouseLeftButtonUp_;
         element.MouseLeftButtonUp += OnMouseLeftButtonUp_;
       }
     }
@@ -191,6 +195,7 @@ namespace GuiClr.Behaviours
       FrameworkElement element = obj as FrameworkElement;
       if (element != null)
       {
+        element.PreviewMouseDown -= OnPreviewMouseDown_;
         element.PreviewMouseDown += OnPreviewMouseDown_;
       }
     }
@@ -231,6 +236,7 @@ namespace GuiClr.Behaviours
       FrameworkElement element = obj as FrameworkElement;
       if (element != null)
       {
+        element.MouseMove -= MouseMove_;
         element.MouseMove += MouseMove_;
       }
     }
