@@ -249,10 +249,21 @@ namespace GuiClr.Behaviours
                 // create it on the visual object with the overlay content placed inside.
                 //
                 ControlAdorner pOverlayAdorner = null;
-                // One adorner is built lazily per overlay and reused. Its DataContext and Child
-                // are taken only on first creation and are not refreshed afterwards.
-                if (!m_overlayControlAdorners.TryGetValue(overlayControl, out pOverlayAdorner))
+                // One adorner is built lazily per overlay element and reused. Its DataContext and Child
+                // are taken only when it is created for the current element and are not refreshed afterwards.
+                if (!m_overlayControlAdorners.TryGetValue(overlayControl, out pOverlayAdorner) || pOverlayAdorner.AdornedElement != myElement)
                 {
+                    if (pOverlayAdorner != null)
+                    {
+                        AdornerLayer pOldAdornerLayer = AdornerLayer.GetAdornerLayer(pOverlayAdorner.AdornedElement);
+                        if (pOldAdornerLayer != null)
+                        {
+                            pOldAdornerLayer.Remove(pOverlayAdorner);
+                        }
+
+                        pOverlayAdorner.Child = null;
+                    }
+
                     pOverlayAdorner = new ControlAdorner(myElement);
                     FrameworkElement pFrameworkElement = myElement as FrameworkElement;
                     if (pFrameworkElement != null)
@@ -274,7 +285,7 @@ namespace GuiClr.Behaviours
                 {
                     // Removing and re-adding the adorner puts it on top of the layer and never
                     // leaves two copies.
-                    if (pOverlayAdorner.Parent == myAdornerLayer)
+                    if (VisualTreeHelper.GetParent(pOverlayAdorner) == myAdornerLayer)
                     {
                         myAdornerLayer.Remove(pOverlayAdorner);
                     }
