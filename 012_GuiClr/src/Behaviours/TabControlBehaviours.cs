@@ -43,7 +43,7 @@ namespace GuiClr.Behaviours {
 			var tabItemControl = tabControl.SelectedItem as RadTabItem;
 			// A hidden selection moves to the first visible tab in item order. If no tab is
 			// visible, the selection stays.
-			if (tabItemControl.IsVisible == false) {
+			if (tabItemControl != null && tabItemControl.IsVisible == false) {
 				foreach (RadTabItem tabItem in tabControl.Items) {
 					if (tabItem.IsVisible) {
 						tabControl.SelectedItem = tabItem;
