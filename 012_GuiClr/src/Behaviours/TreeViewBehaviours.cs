@@ -250,6 +250,7 @@ namespace GuiClr.Behaviours {
 					dropLocation = DropLocation.Below;
 				}
 				isExpandable = false;
+				mk_treeViewTargetDropItemAsChild[treeView] = false;
 				if (currentTreeViewItem == null) {
 					return;
 				}
@@ -267,9 +268,19 @@ namespace GuiClr.Behaviours {
 						// The lower half of a node that already has children is shown and stored
 						// as "above its first child".
 						if (targetItem.Children.Count > 0) {
+							var firstChildItem = currentTreeViewItem.ItemContainerGenerator.ContainerFromIndex(0) as TreeViewItem;
+							if (firstChildItem == null) {
+								// A collapsed node has no child containers until it is expanded.
+								currentTreeViewItem.IsExpanded = true;
+								currentTreeViewItem.UpdateLayout();
+								firstChildItem = currentTreeViewItem.ItemContainerGenerator.ContainerFromIndex(0) as TreeViewItem;
+								if (firstChildItem == null) {
+									return;
+								}
+							}
 							dropLocation = DropLocation.Above;
 							targetItem = targetItem.Children[0];
-							currentTreeViewItem = currentTreeViewItem.ItemContainerGenerator.ContainerFromIndex(0) as TreeViewItem;
+							currentTreeViewItem = firstChildItem;
 						}
 						else {
 							draggingToEmptyItem = true;
