@@ -64,6 +64,12 @@ namespace GuiClr.Behaviours
 
 			// Sets the resize flag from the ResizeMode the window already has.
 			UpdateResizeFlag_();
+
+			// A window whose source already exists will not raise SourceInitialized again.
+			if (PresentationSource.FromVisual(m_window) is HwndSource)
+			{
+				OnSourceInitialized_(m_window, EventArgs.Empty);
+			}
 		}
 
 		private void UnbindFromWindow_()
@@ -359,6 +365,7 @@ namespace GuiClr.Behaviours
 			User32.SetWindowLong(hwnd, GWL.STYLE, oldStyle & ~(int)WS.VISIBLE);
 
 			var originalResult = User32.DefWindowProc(hwnd, msg, wParam, lParam);
+			bHandled = true;
 
 			// put back WS_VISIBLE if it was present
 			if (bFrozen)
