@@ -17,6 +17,12 @@ namespace GuiClr.Commands
         public static readonly DependencyProperty CommandProperty =
             DependencyProperty.Register("Command", typeof (ICommand), typeof (CommandWrapper),
                                         new FrameworkPropertyMetadata(null, OnCommandPropertyChanged_));
+
+        /// <summary>
+        /// Relays the inner command's CanExecuteChanged. Kept in a field because some commands hold
+        /// their handlers only by weak reference.
+        /// </summary>
+        private readonly System.EventHandler m_innerCanExecuteChanged;
         #endregion Fields
 
         #region Constructors
@@ -25,6 +31,7 @@ namespace GuiClr.Commands
         /// </summary>
         public CommandWrapper()
         {
+            m_innerCanExecuteChanged = (sender, args) => OnCanExecuteChanged_();
         }
         #endregion Constructors
 
@@ -56,7 +63,13 @@ namespace GuiClr.Commands
                                                                      DependencyPropertyChangedEventArgs e)
         {
             // Raising CanExecuteChanged when the bound command is replaced lets bound controls
-            // re-query once a binding resolves.
+            // re-query once a binding resolves. The inner command's own changes are relayed too,
+            // since CanExecute defers to it.
+            var wrapper = (CommandWrapper) d;
+            if (e.OldValue != null)
+                ((ICommand) e.OldValue).CanExecuteChanged -= wrapper.m_innerCanExecuteChanged;
+            if (e.NewValue != null)
+                ((ICommand) e.NewValue).CanExecuteChanged += wrapper.m_innerCanExecuteChanged;
             if (e.NewValue != e.OldValue)
                 (d as CommandWrapper).OnCanExecuteChanged_();
         }
@@ -71,15 +84,15 @@ namespace GuiClr.Commands
 	    public event System.EventHandler CanExecuteChanged;
 
 		/// <summary>
-		/// Only checks that a command is set. The inner command's own CanExecute is never
-		/// consulted, so any set command reports true.
+		/// Reports false when no command is set; otherwise defers to the inner command's
+		/// own CanExecute.
 		/// </summary>
 		public bool CanExecute(object parameter)
         {
             if (Command == null)
                 return false;
 
-            return true;
+            return Command.CanExecute(parameter);
         }
 
 	    protected virtual void OnCanExecuteChanged_()
