@@ -449,6 +449,8 @@ namespace GuiClr.Containers
       int index = Math.Max(0, item.Parent.Children.IndexOf(item));
       TreeViewItem itemContainer = treeView.ItemContainerGenerator.ContainerFromIndex(index)
         as TreeViewItem;
+      if (itemContainer == null)
+        return;
       while (stStack.Count > 0)
       {
         item = stStack.Pop();
