@@ -366,13 +366,14 @@ namespace GuiClr.Containers
             // by the value currently stored for the key.
             int index = GetIndexOf_(key);
 
+            if (m_map.TryGetValue(key, out Value existing) && (existing is INotifyPropertyChanged))
+            {
+                ((INotifyPropertyChanged)existing).PropertyChanged -= OnItemPropertyChanged_;
+            }
+
             if (index >= 0)
             {
                 var toRemove = m_list[index].Value;
-                if (toRemove is INotifyPropertyChanged)
-                {
-                    ((INotifyPropertyChanged)toRemove).PropertyChanged -= OnItemPropertyChanged_;
-                }
                 m_list.RemoveAt(index);
                 OnRemoved_(toRemove, index);
             }
