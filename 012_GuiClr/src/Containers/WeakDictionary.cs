@@ -101,7 +101,9 @@ namespace GuiClr.Containers {
             List<KeyValuePair<TKey, TValue>> list = new List<KeyValuePair<TKey, TValue>>();
             foreach (List<WeakDictionaryPair> dictList in m_dict.Values) {
                 foreach (WeakDictionaryPair pair in dictList) {
-                    list.Add(new KeyValuePair<TKey, TValue>((TKey)pair.Key.Target, (TValue)pair.Value.Target));
+                    object k = pair.Key.Target; object v = pair.Value.Target;
+                    if (k == null || v == null) { continue; }
+                    list.Add(new KeyValuePair<TKey, TValue>((TKey)k, (TValue)v));
                 }
             }
             return list.GetEnumerator();
@@ -110,7 +112,9 @@ namespace GuiClr.Containers {
             List<KeyValuePair<TKey, TValue>> list = new List<KeyValuePair<TKey, TValue>>();
             foreach (List<WeakDictionaryPair> dictList in m_dict.Values) {
                 foreach (WeakDictionaryPair pair in dictList) {
-                    list.Add(new KeyValuePair<TKey, TValue>((TKey)pair.Key.Target, (TValue)pair.Value.Target));
+                    object k = pair.Key.Target; object v = pair.Value.Target;
+                    if (k == null || v == null) { continue; }
+                    list.Add(new KeyValuePair<TKey, TValue>((TKey)k, (TValue)v));
                 }
             }
             return list.GetEnumerator();
