@@ -108,7 +108,9 @@ namespace GuiClr.Containers {
             List<KeyValuePair<TKey, TValue>> list = new List<KeyValuePair<TKey, TValue>>();
             foreach (List<WeakKeyDictionaryPair> dictList in m_dict.Values) {
                 foreach (WeakKeyDictionaryPair pair in dictList) {
-                    list.Add(new KeyValuePair<TKey, TValue>((TKey)pair.Key.Target, (TValue)pair.Value));
+                    object target = pair.Key.Target;
+                    if (target == null) { continue; }
+                    list.Add(new KeyValuePair<TKey, TValue>((TKey)target, (TValue)pair.Value));
                 }
             }
             return list.GetEnumerator();
