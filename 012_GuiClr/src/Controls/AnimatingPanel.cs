@@ -261,9 +261,9 @@ namespace GuiClr.Controls
                         {
                             VisualBrush brush = new VisualBrush(child);
                             brush.ViewboxUnits = BrushMappingMode.Absolute;
-                            // Viewbox equal to the child's own bounds crops the brush to the part
-                            // of the panel where the child was.
-                            brush.Viewbox = bounds;
+                            // Viewbox at the child's local origin with the child's size crops the
+                            // brush to the child's own content.
+                            brush.Viewbox = new Rect(0.0, 0.0, bounds.Width, bounds.Height);
                             dc.DrawRectangle(brush, null, new Rect(0.0, 0.0, bounds.Width, bounds.Height));
                         }
 
