@@ -281,7 +281,7 @@ namespace GuiClr.Controls
                 case CalloutTailSide.Left:
                 case CalloutTailSide.Right:
                     // Corner tails keep the uniform 15 margin set above.
-                    margin = new Thickness( CalloutGeometry.TailSize, 1, CalloutGeometry.TailSize, 15 );
+                    margin = new Thickness( CalloutGeometry.TailSize );
                     break;
             }
 
