@@ -24,7 +24,7 @@ namespace GuiClr.Controls
         // whether the bar is at maximum
         public static readonly DependencyProperty ConfidenceProperty =
             DependencyProperty.Register( "Confidence", typeof( float ), typeof( ConfidenceBar ),
-                new UIPropertyMetadata( (float)0 ) );
+                new FrameworkPropertyMetadata( (float)0, FrameworkPropertyMetadataOptions.AffectsRender ) );
 
         public static readonly DependencyProperty MaxConfidenceTextProperty =
             DependencyProperty.Register( "MaxConfidenceText", typeof( string ), typeof( ConfidenceBar ),
