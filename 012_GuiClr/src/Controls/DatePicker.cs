@@ -34,7 +34,7 @@ namespace GuiClr.Controls
 
             var selectedDateUtc = (DateTime)args.AddedItems[0];
 
-            var originalSelectedDateTime = SelectedDateTime;
+            var originalSelectedDateTime = EagleClr.DateTimeOps.ToLocalTime(SelectedDateTime);
             if( originalSelectedDateTime.Year != selectedDateUtc.Year ||
                 originalSelectedDateTime.Month != selectedDateUtc.Month ||
                 originalSelectedDateTime.Day != selectedDateUtc.Day ) {
