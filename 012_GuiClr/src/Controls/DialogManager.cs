@@ -164,11 +164,11 @@ namespace GuiClr.Controls
 			if (bShouldDimBackground)
 			{
 				RECT bounds;
-				// Owner bounds come from Win32 in device pixels and are used here as WPF sizes
-				// without DeScale.
+				// Owner bounds come from Win32 in device pixels and are converted with DeScale
+				// before they are used as WPF sizes.
 				User32.GetWindowRect(owner, out bounds);
 
-				Rect parentBounds = new Rect(bounds.left, bounds.top, bounds.right - bounds.left, bounds.bottom - bounds.top);
+				Rect parentBounds = GeometryOps.DeScale(new Rect(bounds.left, bounds.top, bounds.right - bounds.left, bounds.bottom - bounds.top));
 
 				darkWindow = new Window()
 				{
@@ -414,7 +414,7 @@ namespace GuiClr.Controls
 			// Get the bounds of the target window.
 			RECT bounds;
 			User32.GetWindowRect(owner, out bounds);
-			Rect parentBounds = new Rect(bounds.left, bounds.top, bounds.right - bounds.left, bounds.bottom - bounds.top);
+			Rect parentBounds = GeometryOps.DeScale(new Rect(bounds.left, bounds.top, bounds.right - bounds.left, bounds.bottom - bounds.top));
 
 			var data_presenter = new ContentPresenter();
 			data_presenter.Content = data;
