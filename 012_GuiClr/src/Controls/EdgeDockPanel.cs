@@ -54,7 +54,16 @@ namespace GuiClr.Controls
             Measure_( children, dock: EdgeAlignment.near, height: availableSize.Height, available: available, ref used );
             Measure_( children, dock: EdgeAlignment.far, height: availableSize.Height, available: available, ref used );
             Measure_( children, dock: EdgeAlignment.center, height: availableSize.Height, available: available, ref used );
-            return new Size( width: Math.Min( val1: used, val2: availableSize.Width ), height: availableSize.Height );
+            var desiredHeight = availableSize.Height;
+            if ( Double.IsInfinity( desiredHeight ) )
+            {
+                desiredHeight = 0.0;
+                foreach ( UIElement child in children )
+                {
+                    desiredHeight = Math.Max( val1: desiredHeight, val2: child.DesiredSize.Height );
+                }
+            }
+            return new Size( width: Math.Min( val1: used, val2: availableSize.Width ), height: desiredHeight );
         }
 
         protected override Size ArrangeOverride( Size finalSize )
