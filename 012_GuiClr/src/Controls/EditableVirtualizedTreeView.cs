@@ -601,7 +601,7 @@ namespace GuiClr.Controls
 
             // Items are placed into the target's parent, so a target with no parent item cannot
             // receive a drop.
-            var targetParent = targetNode.Parent.Item as IHierarchicalObject;
+            var targetParent = targetNode.Parent == null ? null : targetNode.Parent.Item as IHierarchicalObject;
             if (targetItem == null
              || sourceItems.Any() == false
              || targetParent == null)
