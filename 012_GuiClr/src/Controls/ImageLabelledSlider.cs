@@ -92,6 +92,7 @@ namespace GuiClr.Controls
             // tooltip always follows the current value. The value is narrowed to float before it
             // is formatted.
             ToolTipText = SingletonConverter<FloatPercentageConverter>.Instance.Convert((float)newValue, null, null, null).ToString();
+            base.OnValueChanged(oldValue, newValue);
         }
 
         private Binding ValueBinding
