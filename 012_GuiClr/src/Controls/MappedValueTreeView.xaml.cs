@@ -56,8 +56,9 @@ namespace GuiClr.Controls {
 			foreach(MappedValueItem child in item.Children)
 				ProcessMappedValue_(child);
 
+			item.IsCheckChanged -= new MappedValueObjectHandler(OnMappedValueCheckChanged_);
 			item.IsCheckChanged += new MappedValueObjectHandler(OnMappedValueCheckChanged_);
-			if(item.IsChecked == true) {
+			if(item.IsChecked == true && item.Value != null && !SelectedValues.Contains(item.Value)) {
 				SelectedValues.Add(item.Value);
 				OnSelectionChanged_(item.Value, true);
 			}
