@@ -230,7 +230,8 @@ namespace GuiClr.Controls
 				popup.PlacementTarget = button;
 
 			// Each toggle handler here adds to any earlier ones on the same button.
-			button.Click += delegate (object routedSender, RoutedEventArgs routedArgs) { popup.IsOpen = !popup.IsOpen; };
+			if (button != null)
+				button.Click += delegate (object routedSender, RoutedEventArgs routedArgs) { popup.IsOpen = !popup.IsOpen; };
 		}
 
 		#endregion
