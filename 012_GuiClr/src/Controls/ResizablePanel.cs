@@ -318,11 +318,19 @@ namespace GuiClr.Controls
 
         public void Expand()
         {
+            if (m_contentControl == null)
+            {
+                return;
+            }
             ExpandControl_();
         }
 
         public void Collapse()
         {
+            if (m_contentControl == null)
+            {
+                return;
+            }
             CollapseControl_();
         }
 
@@ -379,11 +387,11 @@ namespace GuiClr.Controls
             if (VerticalResize)
             {
                 // Saved before the size shrinks so the next expand returns to it.
-                m_previousSize = m_contentControl.ActualWidth;
+                m_previousSize = (m_contentControl.ActualWidth > 0) ? m_contentControl.ActualWidth : ContentWidth;
             }
             else
             {
-                m_previousSize = m_contentControl.ActualHeight;
+                m_previousSize = (m_contentControl.ActualHeight > 0) ? m_contentControl.ActualHeight : ContentHeight;
             }
 
             //Dynamic control resize animation.  Hides shadware artifacts that occurs from "empty-ish" bounded content.
