@@ -194,7 +194,7 @@ namespace GuiClr.Controls
             val = Snap_(val);
 
             SetCurrentValue(Slider.ValueProperty, val);
-            UpdateTrackValue_(val);
+            UpdateTrackValue_(Value);
         }
 
         public override void OnApplyTemplate()
