@@ -175,9 +175,10 @@ namespace GuiClr.Controls
         /// <returns>Total desired size</returns>
         protected override Size MeasureOverride(Size availableSize)
         {
-            // An empty panel asks for everything it is offered.
+            // An empty panel asks for everything it is offered, and nothing along an unbounded side.
             if (Children.Count == 0)
-                return availableSize;
+                return new Size(double.IsInfinity(availableSize.Width) ? 0 : availableSize.Width,
+                    double.IsInfinity(availableSize.Height) ? 0 : availableSize.Height);
 
             Size maxSize = new Size();
 
