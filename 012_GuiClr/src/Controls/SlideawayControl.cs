@@ -44,6 +44,16 @@ namespace GuiClr.Controls
             set { SetValue(IsOpenedProperty, value); }
         }
 
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            if (!IsOpened)
+            {
+                VisualStateManager.GoToState(this,
+                    Orientation == Orientation.Horizontal ? "ClosedHoriz" : "ClosedVert", false);
+            }
+        }
+
         /// <summary>
         /// The closed state is picked from Orientation at the moment IsOpened changes. A later
         /// Orientation change while closed does not switch states.
