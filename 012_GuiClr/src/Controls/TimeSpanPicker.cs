@@ -33,7 +33,7 @@ namespace GuiClr.Controls
 
 		#region Dependency property "Value"
 
-		public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(TimeSpan), typeof(TimeSpanPicker), new FrameworkPropertyMetadata(TimeSpan.MinValue, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnValueChanged_));
+		public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(TimeSpan), typeof(TimeSpanPicker), new FrameworkPropertyMetadata(new TimeSpan(0), FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnValueChanged_));
 
 		public TimeSpan Value
 		{
@@ -228,7 +228,8 @@ namespace GuiClr.Controls
 		private static void OnDurationPropertiesChanged_(DependencyObject obj, DependencyPropertyChangedEventArgs args)
 		{
 			var parent = obj as TimeSpanPicker;
-			parent?.UpdateTimeSpan_(new TimeSpan(parent.Days, parent.Hours, parent.Minutes, parent.Seconds, parent.Milliseconds));
+			if (parent != null && !parent.m_bSyncingFields)
+				parent.UpdateTimeSpan_(new TimeSpan(parent.Days, parent.Hours, parent.Minutes, parent.Seconds, parent.Milliseconds));
 		}
 
 		#endregion // Dependency properties "Days", "Hours", "Minutes", "Seconds" and "Milliseconds"
@@ -286,9 +287,11 @@ namespace GuiClr.Controls
 			}
 		}
 
+		private bool m_bSyncingFields;
+
 		/// <summary>
 		/// Minimum is tested first, so if Minimum exceeds Maximum the result is Minimum. Value is
-		/// written before the fields. Each field that changes re-enters
+		/// written before the fields. Field writes made here do not re-enter
 		/// OnDurationPropertiesChanged_.
 		/// </summary>
 		private void UpdateTimeSpan_(TimeSpan newTimeSpan)
@@ -300,11 +303,19 @@ namespace GuiClr.Controls
 
 			SetValue(ValueProperty, newTimeSpan);
 
-			SetValue(DaysProperty, newTimeSpan.Days);
-			SetValue(HoursProperty, newTimeSpan.Hours);
-			SetValue(MinutesProperty, newTimeSpan.Minutes);
-			SetValue(SecondsProperty, newTimeSpan.Seconds);
-			SetValue(MillisecondsProperty, newTimeSpan.Milliseconds);
+			m_bSyncingFields = true;
+			try
+			{
+				SetValue(DaysProperty, newTimeSpan.Days);
+				SetValue(HoursProperty, newTimeSpan.Hours);
+				SetValue(MinutesProperty, newTimeSpan.Minutes);
+				SetValue(SecondsProperty, newTimeSpan.Seconds);
+				SetValue(MillisecondsProperty, newTimeSpan.Milliseconds);
+			}
+			finally
+			{
+				m_bSyncingFields = false;
+			}
 		}
 
 		/// <summary>
