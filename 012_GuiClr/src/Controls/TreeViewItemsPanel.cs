@@ -83,9 +83,9 @@ namespace GuiClr.Controls
             }
 
             // Check if bounds are inside the viewport
-            if (bounds.Top < m_previousYOffset)
+            if (bounds.Top < m_scrollContentPresenter.VerticalOffset)
             {
-                // Item starts above the last recorded offset: scroll so its top sits 3 pixels into
+                // Item starts above the current offset: scroll so its top sits 3 pixels into
                 // the viewport. For example, a top of 50 gives an offset of 47.
                 m_previousYOffset = bounds.Top - mr_scrollOffsetAdjustment;
                 Dispatcher.CurrentDispatcher.BeginInvoke(new Action(SetHorizontalScroll_));
