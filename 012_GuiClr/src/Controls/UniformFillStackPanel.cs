@@ -31,7 +31,7 @@ namespace GuiClr.Controls
 
             if (Orientation == Orientation.Vertical)
             {
-                double uniformHeight = availableSize.Height / childCount;
+                double uniformHeight = childCount == 0 ? availableSize.Height : availableSize.Height / childCount;
                 foreach (UIElement child in InternalChildren)
                 {
                     child.Measure(new Size(availableSize.Width, uniformHeight));
@@ -41,7 +41,7 @@ namespace GuiClr.Controls
             }
             else // Horizontal
             {
-                double uniformWidth = availableSize.Width / childCount;
+                double uniformWidth = childCount == 0 ? availableSize.Width : availableSize.Width / childCount;
                 foreach(UIElement child in InternalChildren)
                 {
                     child.Measure(new Size(uniformWidth, availableSize.Height));
