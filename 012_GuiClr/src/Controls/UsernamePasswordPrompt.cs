@@ -28,9 +28,12 @@ namespace GuiClr.Controls
         {
             UsernamePasswordPrompt prompt = new UsernamePasswordPrompt();
             DialogManager.CenterWindowOnOwner(prompt,true);
-            prompt.ShowDialog();
-            // Read after the window closes, so it holds whatever was typed whether or not OK was
-            // pressed.
+            if (prompt.ShowDialog() != true)
+            {
+                // An empty credential is not valid, so the caller does not proceed with it.
+                return new Credential(string.Empty, string.Empty);
+            }
+            // Read after the window closes; only reached when OK was pressed.
             return prompt.Response;
         }
 
