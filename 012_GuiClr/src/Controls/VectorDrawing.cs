@@ -199,7 +199,9 @@ namespace GuiClr.Controls
       Drawing.DrawingOps.ColorizeVectorDrawing(drawingCopy, newValue, oldValue);
       drawingCopy.Freeze();
 
+      vectorDrawing.m_isUpdating = true;
       vectorDrawing.SetCurrentValue(DrawingSourceProperty, drawingCopy);
+      vectorDrawing.m_isUpdating = false;
       vectorDrawing.InvalidateVisual();
     }
 
@@ -321,7 +323,9 @@ namespace GuiClr.Controls
       Drawing.DrawingOps.ColorizeVectorDrawing(drawingCopy, newValue, oldValue);
       drawingCopy.Freeze();
 
+      vectorDrawing.m_isUpdating = true;
       vectorDrawing.SetCurrentValue(DrawingSourceProperty, drawingCopy);
+      vectorDrawing.m_isUpdating = false;
       vectorDrawing.InvalidateVisual();
     }
 
@@ -361,7 +365,9 @@ namespace GuiClr.Controls
       Drawing.DrawingOps.ColorizeVectorDrawing(drawingCopy, newValue, oldValue);
       drawingCopy.Freeze();
 
+      vectorDrawing.m_isUpdating = true;
       vectorDrawing.SetCurrentValue(DrawingSourceProperty, drawingCopy);
+      vectorDrawing.m_isUpdating = false;
       vectorDrawing.InvalidateVisual();
     }
 
