@@ -20,14 +20,15 @@ namespace GuiClr.Controls.Web
 
         public void Dispose()
         {
+            m_source.TrySetResult(null);
         }
 
         public bool Visit(Cookie cookie, int count, int total, ref bool deleteCookie)
         {
             if (cookie.Name == m_cookieName)
             {
-                // TrySetResult keeps later matches from throwing; if none matches, Task never
-                // completes.
+                // TrySetResult keeps later matches from throwing; if none matches, Dispose
+                // completes Task with null.
                 m_source.TrySetResult(cookie);
             }
             // Returning true keeps the visit going over the remaining cookies.
