@@ -231,6 +231,7 @@ namespace CefSharp
     public interface IFrame : IDisposable
     {
         string Url { get; }
+        bool IsMain { get; }
         void ExecuteJavaScriptAsync(string code, string scriptUrl = "about:blank", int startLine = 1);
         void Undo();
         void Redo();

@@ -241,6 +241,8 @@ namespace CefSharp.Wpf
 
         public string Url => m_browser.Url;
 
+        public bool IsMain => m_browser.MainFrame == this;
+
         /// <summary>No script engine: the script is dropped.</summary>
         public void ExecuteJavaScriptAsync(string code, string scriptUrl = "about:blank", int startLine = 1)
         {

@@ -869,9 +869,12 @@ namespace GuiClr.Controls
                 RefreshZoom_();
             });
 
-            // Runs for every frame that finishes, using that frame's URL, so a matching credential
-            // is applied on each load.
-            LoginToAccessControl_(e.Url);
+            // Runs when the main frame finishes, using its URL, so a matching credential
+            // is applied on each page load.
+            if (e.Frame != null && e.Frame.IsMain)
+            {
+                LoginToAccessControl_(e.Url);
+            }
         }
 
         private void OnIsBrowserInitializedChanged_(object sender, DependencyPropertyChangedEventArgs e)
@@ -960,9 +963,10 @@ namespace GuiClr.Controls
                                            int height,
                                            int width)
         {
+            var acquired = false;
             try
             {
-                await m_popupSemaphore.WaitAsync(500).ConfigureAwait(false);
+                acquired = await m_popupSemaphore.WaitAsync(500).ConfigureAwait(false);
 
                 // A pop-up is shown only when m_popUpHandler reports none active for the same url.
                 // Both calls run on the dispatcher because the request arrives from a CEF thread.
@@ -983,7 +987,10 @@ namespace GuiClr.Controls
             }
             finally
             {
-                m_popupSemaphore.Release();
+                if (acquired)
+                {
+                    m_popupSemaphore.Release();
+                }
             }
         }
 
