@@ -31,7 +31,7 @@ namespace GuiClr.Controls
             if (disposing)
             {
                 // Clearing Child raises ChildChanged, which unhooks the size handlers and resets
-                // the bounds to zero.
+                // the bounds to their defaults.
                 Child = null;
                 m_child = null;
             }
@@ -53,7 +53,7 @@ namespace GuiClr.Controls
             }
 
             // Only MinMaxSizeNotifyControl children are tracked; any other child leaves m_child
-            // null and the bounds at zero.
+            // null and the bounds unconstrained.
             m_child = Child as MinMaxSizeNotifyControl;
             if (m_child != null)
             {
@@ -71,11 +71,11 @@ namespace GuiClr.Controls
         {
             if (m_child == null)
             {
-                // With no tracked child, every bound including the maximum is zero.
+                // With no tracked child, the minimum is zero and the maximum is unbounded.
                 MinWidth = 0;
                 MinHeight = 0;
-                MaxWidth = 0;
-                MaxHeight = 0;
+                MaxWidth = double.PositiveInfinity;
+                MaxHeight = double.PositiveInfinity;
                 return;
             }
 
