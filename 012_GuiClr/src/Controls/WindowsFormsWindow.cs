@@ -309,12 +309,18 @@ namespace GuiClr.Controls
                 case System.Windows.Forms.DialogResult.Abort:
                 case System.Windows.Forms.DialogResult.Ignore:
                 case System.Windows.Forms.DialogResult.No:
-                    DialogResult = false;
+                    if (m_bModal)
+                    {
+                        DialogResult = false;
+                    }
                     Close();
                     break;
                 case System.Windows.Forms.DialogResult.OK:
                 case System.Windows.Forms.DialogResult.Yes:
-                    DialogResult = true;
+                    if (m_bModal)
+                    {
+                        DialogResult = true;
+                    }
                     Close();
                     break;
             }
