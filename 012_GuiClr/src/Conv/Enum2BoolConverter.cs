@@ -50,6 +50,7 @@ namespace GuiClr.Conv
     public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
     {
       if (EnumType == null) { return null; }
+      if (value is bool && !(bool)value) { return Binding.DoNothing; }
       // On checking, the parameter's member becomes the new source value. EnumType must be set for
       // this to return anything.
       return Enum.Parse(EnumType, parameter as string);
