@@ -37,9 +37,9 @@ namespace GuiClr.Conv
             int height = inputBitmap.PixelHeight;
             var rect = new Int32Rect(0, 0, width, height);
             int[] pixelData = new int[width * height];
-            // Stride is width times four bytes, which assumes a 32-bit pixel format; other source
-            // formats do not fit one int per pixel.
-            inputBitmap.CopyPixels(rect, pixelData, width * 4, 0);
+            // Stride is width times four bytes, which assumes a 32-bit pixel format; the source is
+            // converted to Bgra32 first so each pixel fits one int.
+            new FormatConvertedBitmap(inputBitmap, PixelFormats.Bgra32, null, 0).CopyPixels(rect, pixelData, width * 4, 0);
 
             for (int h = 0; h < height; h++)
             {
