@@ -50,9 +50,8 @@ namespace GuiClr.Conv
                        Byte.TryParse(subnets[2], NumberStyles.Integer, CultureInfo.InvariantCulture, out bytes[2]) &&
                        Byte.TryParse(subnets[3], NumberStyles.Integer, CultureInfo.InvariantCulture, out bytes[3]));
 
-            // The address is created even when a part fails to parse, and the caller ignores the
-            // result flag, so "1.2.x.4" becomes 1.2.0.4.
-            ipAddressObject = new IPAddress(bytes);
+            // The address is created only when every part parses; otherwise the result is null.
+            ipAddressObject = ok ? new IPAddress(bytes) : null;
 
             return ok;
         }
