@@ -30,7 +30,7 @@ namespace GuiClr.Conv
                 // Return the default ID unless it's explicitly changed.
                 return value == null ? DefaultLogicalId : System.Convert.ToUInt32(value);
             }
-            catch (Exception ex) when (ex is OverflowException || ex is InvalidCastException)
+            catch (Exception ex) when (ex is OverflowException || ex is InvalidCastException || ex is FormatException)
             {
                 // This exception can be thrown if the logical ID is blank and the converter magically removes an extra character. 
                 // If this happens, return the default ID.
