@@ -17,7 +17,7 @@ namespace GuiClr.Conv
             double nanosecondDoubleValue;
 
             // Unparseable input or an empty unit yields 0 rather than an error.
-            if (string.IsNullOrEmpty(timeParam) || !double.TryParse(value.ToString(), out nanosecondDoubleValue))
+            if (string.IsNullOrEmpty(timeParam) || value == null || !double.TryParse(value.ToString(), out nanosecondDoubleValue))
             {
                 return result; //default int (0)
             }
