@@ -125,9 +125,9 @@ namespace GuiClr.Conv
 
             if (convType == ConvParamType.Decimal)
             {
-                // Values above one search upward from the base; one and below search the sub-unit
+                // Magnitudes above one search upward from the base; one and below search the sub-unit
                 // prefixes.
-                if (val > decimal.One)
+                if (Math.Abs(val) > decimal.One)
                 {
                     begin = ConvParamType.One;
                     end = ConvParamType.Z;
@@ -182,7 +182,7 @@ namespace GuiClr.Conv
             {
                 // Returns the first prefix whose truncated quotient is below 1000, e.g. 1500000 in
                 // decimal mode gives 1.5 M.
-                decimal divFactor = Decimal.Truncate(workValue / factors[(int)iter]);
+                decimal divFactor = Decimal.Truncate(Math.Abs(workValue) / factors[(int)iter]);
                 if (divFactor < (decimal)1000.0)
                 {
                     return iter;
