@@ -18,10 +18,10 @@ namespace GuiClr.Conv
         {
             try
             {
-                if (value is double) return Compare((double)value, System.Convert.ToDouble(parameter));
-                if (value is float) return Compare((float)value, System.Convert.ToSingle(parameter));
-                if (value is int) return Compare((int)value, System.Convert.ToInt32(parameter));
-                if (value is uint) return Compare((uint)value, System.Convert.ToUInt32(parameter));
+                if (value is double) return Compare((double)value, System.Convert.ToDouble(parameter, CultureInfo.InvariantCulture));
+                if (value is float) return Compare((float)value, System.Convert.ToSingle(parameter, CultureInfo.InvariantCulture));
+                if (value is int) return Compare((int)value, System.Convert.ToInt32(parameter, CultureInfo.InvariantCulture));
+                if (value is uint) return Compare((uint)value, System.Convert.ToUInt32(parameter, CultureInfo.InvariantCulture));
             }
             catch
             {
