@@ -42,7 +42,7 @@ namespace GuiClr.Conv
 
             if (argumentType == null)
                 argumentType = StringType;
-            String lowerArgumentType = argumentType.ToLower();
+            String lowerArgumentType = argumentType.ToLowerInvariant();
 
             switch (lowerArgumentType)
             {
