@@ -132,6 +132,8 @@ namespace GuiClr.Drawing
             if (drawing is GeometryDrawing)
             {
                 var gd = (GeometryDrawing)drawing;
+                if (gd.Brush == null)
+                    return;
                 // Matching is exact ARGB equality with the dictionary keys. Unmatched colours are
                 // left as they are.
                 var sourceColor = (Color)gd.Brush.GetValue(SolidColorBrush.ColorProperty);
@@ -165,6 +167,8 @@ namespace GuiClr.Drawing
             if (topLevelGrouping is GeometryDrawing)
             {
                 var gd = (GeometryDrawing)topLevelGrouping;
+                if (gd.Brush == null)
+                    return;
                 Color sourceColor = (Color)gd.Brush.GetValue(SolidColorBrush.ColorProperty);
 
                 // When colorToReplace is null, every geometry fill is replaced.
