@@ -107,6 +107,11 @@ namespace GuiClr.Effects
             DependencyProperty.RegisterAttached("MiniGlowColour", typeof(Color), typeof(MiniGlowEffect),
                 new UIPropertyMetadata(OnMiniGlowColourChanged_));
 
+        // Holds the glow effect already created for an element so later colour changes reuse it
+        private static readonly DependencyProperty AttachedGlowProperty =
+            DependencyProperty.RegisterAttached("AttachedGlow", typeof(MiniGlowEffect), typeof(MiniGlowEffect),
+                new PropertyMetadata(null));
+
         /// <summary>
         /// Only FrameworkElements are handled. Other targets, and values that are not a Color, are
         /// ignored.
@@ -118,7 +123,14 @@ namespace GuiClr.Effects
                 return;
 
             FrameworkElement element = (FrameworkElement)o;
+            MiniGlowEffect existingEffect = element.GetValue(AttachedGlowProperty) as MiniGlowEffect;
+            if (existingEffect != null)
+            {
+                existingEffect.Colour = (Color)e.NewValue;
+                return;
+            }
             MiniGlowEffect glowEffect = new MiniGlowEffect();
+            element.SetValue(AttachedGlowProperty, glowEffect);
             glowEffect.Colour = (Color)e.NewValue;  // set mini glow effect with a Color value within the e class
             // ActualWidth and ActualHeight are 0 before the first layout. The SizeChanged handler
             // corrects them later.
