@@ -95,8 +95,8 @@ namespace GuiClr.Primitives {
             }
             foreach (PenDetails details in m_pens) {
                 if (details.Pen == null) {
-                    // The cast truncates, so Alpha 0.5 gives alpha 127.
-                    details.Pen = new Pen(new SolidColorBrush(Color.FromArgb((Byte)((details.Alpha) * 255), m_colour.R, m_colour.G, m_colour.B)), details.Thickness);
+                    // The cast truncates, so Alpha 0.5 with an opaque colour gives alpha 127.
+                    details.Pen = new Pen(new SolidColorBrush(Color.FromArgb((Byte)((details.Alpha) * m_colour.A), m_colour.R, m_colour.G, m_colour.B)), details.Thickness);
                     // Freezing lets WPF share the pen without tracking changes.
                     details.Pen.Freeze();
                 }
