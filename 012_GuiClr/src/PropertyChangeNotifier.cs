@@ -136,7 +136,29 @@ namespace GuiClr
             PropertyPath property)
         {
             m_propertyBindings.RemoveAll(
-                binding => binding.Path == property);
+                binding => SamePath_(binding.Path, property));
+            Binding activeBinding = BindingOperations.GetBinding(
+                this,
+                ValueProperty);
+            if (activeBinding != null && SamePath_(activeBinding.Path, property))
+                BindingOperations.ClearBinding(
+                    this,
+                    ValueProperty);
+        }
+
+        //---------------------------------------------------------------------
+        private static bool SamePath_(
+            PropertyPath a,
+            PropertyPath b)
+        {
+            if (a == null || b == null)
+                return a == b;
+            if (a.Path != b.Path || a.PathParameters.Count != b.PathParameters.Count)
+                return false;
+            for (int i = 0; i < a.PathParameters.Count; i++)
+                if (!Equals(a.PathParameters[i], b.PathParameters[i]))
+                    return false;
+            return true;
         }
 
         //-------------------------------------------------------------------------
