@@ -87,7 +87,7 @@ namespace GuiClr.Res
                 // text does not update when the bound value later changes.
                 if (param is Binding)
                 {
-                    object bindingValue = (param as Binding).ProvideValue(serviceProvider);
+                    object bindingValue = EvaluateBinding_(param as Binding, serviceProvider);
                     stringVal %= bindingValue;
                 }
                 else
@@ -96,6 +96,19 @@ namespace GuiClr.Res
                 }
             }
             return stringVal.ToString();
+        }
+
+        private static object EvaluateBinding_(Binding binding, IServiceProvider serviceProvider)
+        {
+            var holder = new FrameworkElement();
+            var provideTarget = serviceProvider == null ? null : serviceProvider.GetService(typeof(IProvideValueTarget)) as IProvideValueTarget;
+            var targetObject = provideTarget == null ? null : provideTarget.TargetObject as DependencyObject;
+            if (targetObject != null)
+            {
+                holder.DataContext = targetObject.GetValue(FrameworkElement.DataContextProperty);
+            }
+            BindingOperations.SetBinding(holder, FrameworkElement.TagProperty, binding);
+            return holder.Tag;
         }
         #endregion
     }
