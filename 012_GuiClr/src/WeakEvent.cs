@@ -221,7 +221,12 @@ namespace GuiClr
     {
       bool removeEntries = false;
       // Iterating over a copy lets handlers add or remove subscriptions during the raise.
-      foreach (var entry in m_eventEntries.ToArray())
+      Entry[] entries;
+      lock (m_lockObject)
+      {
+        entries = m_eventEntries.ToArray();
+      }
+      foreach (var entry in entries)
       {
         // Any collected target sets the flag, and pruning then happens once after all calls have
         // been made.
