@@ -1,3 +1,4 @@
+using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -38,7 +39,14 @@ namespace GuiClr.MapComponent.EventLogger
 				if (sender is TextBlock textBlock)
 				{
 					// SetDataObject can throw if another process holds the clipboard.
-					Clipboard.SetDataObject(textBlock.Text);
+					try
+					{
+						Clipboard.SetDataObject(textBlock.Text);
+					}
+					catch (ExternalException)
+					{
+						return;
+					}
 
 					// Begin animation / popup showing user copy was successful
 					(Resources["ShowPopup"] as Storyboard)?.Begin();
