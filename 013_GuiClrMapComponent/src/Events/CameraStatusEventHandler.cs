@@ -56,7 +56,7 @@ namespace GuiClr.MapComponent.Events
             
             // A device already in the map is skipped, so a camera is never subscribed twice to the
             // same root.
-            if (!m_deviceEventMap.ContainsKey(deviceGid))
+            if (!m_deviceEventMap.ContainsKey(deviceGid.ToRootDeviceGid))
             {
                 GuiManager.Instance.SystemCatalog.RootInfoChanged[deviceGid.ToRootDeviceGid] += OnRootInfoChanged_;
                 var root = GuiManager.Instance.SystemCatalog.GetRoot(deviceGid);
@@ -75,7 +75,7 @@ namespace GuiClr.MapComponent.Events
         {
             // Unsubscribing only happens for keys that were in the map, so a gid that was never
             // added does nothing.
-            if (m_deviceEventMap.Remove(camera))
+            if (m_deviceEventMap.Remove(camera.ToRootDeviceGid))
             {
                 GuiManager.Instance.SystemCatalog.RootInfoChanged[camera.ToRootDeviceGid] -= OnRootInfoChanged_;
             }
