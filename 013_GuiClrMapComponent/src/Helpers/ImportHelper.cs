@@ -53,7 +53,7 @@ namespace GuiClr.MapComponent.Helpers
             // Set inside the callback and checked after AddBuildings returns, so the callback's
             // outcome can surface as an exception here.
             string errorMsg = null;
-            await mapRpcClient.AddBuildings(
+            Func<Dictionary<Gid, Error>, Task> onBuildingsAdded =
                 async delegate (Dictionary<Gid, Error> errors)
                 {
                     // True when any per-building error is non-zero, despite the name; a non-zero
@@ -68,7 +68,17 @@ namespace GuiClr.MapComponent.Helpers
                     else
                     {
                         // Level blobs are posted only when every building was added.
-                        await UpdateLevelBlobsFromBuildings_(clusterInfo, fmtFileContent.Buildings, mapHttpClient);
+                        try
+                        {
+                            await UpdateLevelBlobsFromBuildings_(clusterInfo, fmtFileContent.Buildings, mapHttpClient);
+                        }
+                        catch (ClusterAddBuildingException e)
+                        {
+                            await GuiManager.Instance.DataTrackingFacade.RecordEvent(
+                                DataTrackingActions.MapsFloorPlanUploadError, DataTrackingCategories.Maps);
+                            errorMsg = e.Message;
+                            return;
+                        }
 
                         if (floorPlanUpdateObserver != null)
                         {
@@ -78,9 +88,12 @@ namespace GuiClr.MapComponent.Helpers
                         await GuiManager.Instance.DataTrackingFacade.RecordEvent(
                             DataTrackingActions.MapsFloorPlanUploadSuccess, DataTrackingCategories.Maps);
                     }
-                },
-                clusterInfo,
-                fmtFileContent.Buildings);
+                };
+            // The reply handler is awaited to its end, so an error it records after the uploads
+            // is seen below.
+            Task handling = null;
+            await mapRpcClient.AddBuildings(errors => handling = onBuildingsAdded(errors), clusterInfo, fmtFileContent.Buildings);
+            await (handling ?? Task.CompletedTask);
 
             // Throwing here lets the caller show an error status instead of success.
             if (errorMsg != null)
@@ -127,10 +140,11 @@ namespace GuiClr.MapComponent.Helpers
                 }
             }
 
-            // All posts run concurrently; a failed HTTP status is only logged, but a faulted task
-            // makes WhenAll throw.
+            // All posts run concurrently; a failed HTTP status is logged and then reported as an
+            // exception, and a faulted task makes WhenAll throw.
             await Task.WhenAll(updateLevelTasks);
             int i = 0;
+            bool anyFailed = false;
 
             foreach (var task in updateLevelTasks)
             {
@@ -138,9 +152,16 @@ namespace GuiClr.MapComponent.Helpers
                 {
                     k_logger.Debug(string.Format(debugInfo[i].debugString, task.Result.StatusCode.ToString(),
                         task.Result.ReasonPhrase, debugInfo[i].buildingName, debugInfo[i].levelId));
+                    anyFailed = true;
                 }
 
                 i++;
+            }
+
+            if (anyFailed)
+            {
+                throw new ClusterAddBuildingException(
+                    string.Format("Failed to add level blobs to cluster {0}", clusterInfo.Id.ToString()));
             }
         }
 
