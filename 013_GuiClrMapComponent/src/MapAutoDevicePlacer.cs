@@ -111,8 +111,13 @@ namespace GuiClr.MapComponent
                 var numberOfDevicesToPlace = nonPlacedDevicesMap[key].Count;
                 var buildingLevelInfos = buildingsMap[key].SelectMany(building => building.LevelInfos).ToList();
                 var numberOfLevels = buildingLevelInfos.Count;
-                // Integer division; if the cluster's buildings have no levels at all this throws
-                // DivideByZeroException.
+                // Integer division; a cluster whose buildings have no levels at all gets no
+                // indoor placement.
+                if (numberOfLevels == 0)
+                {
+                    continue;
+                }
+
                 var devicesPerLevel = numberOfDevicesToPlace / numberOfLevels;
                 // Leftover from the even split, e.g. 10 devices over 3 levels gives 3 per level
                 // and 1 remaining.
