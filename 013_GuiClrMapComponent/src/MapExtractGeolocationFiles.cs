@@ -23,8 +23,8 @@ namespace GuiClr.MapComponent
 
         public async Task<IFmtFileData> UnzipBuildingsandLevels(string filePath, IZipExtractor zipExtractor)
         {
-            // This is an exact, case-sensitive comparison, so ".SDT3X" takes the else path and is
-            // read as a plain fmt archive.
+            // The extension is compared without regard to case, so ".SDT3X" is also unpacked as a
+            // wrapper.
             string fileExtension = Path.GetExtension(filePath);
 
             var fmtFileData = new FmtFileData();
@@ -32,7 +32,7 @@ namespace GuiClr.MapComponent
             {
                 using (var fmtFile = zipExtractor.ExtractFile(filePath))
                 {
-                    if (fileExtension == k_sdt3Extension)
+                    if (string.Equals(fileExtension, k_sdt3Extension, StringComparison.OrdinalIgnoreCase))
                     {
                         // SingleOrDefault throws if the outer archive holds more than one .fmtx
                         // entry, and returns null if it holds none.

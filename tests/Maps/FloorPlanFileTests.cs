@@ -60,6 +60,21 @@ namespace Tests.Maps
         }
 
         [Fact]
+        public async Task An_sdt3x_archive_named_in_capitals_is_unpacked_too()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".SDT3X");
+            File.WriteAllBytes(path, Zip(("site.fmtx", Fmt("{\"version\":1}"))));
+            try
+            {
+                Assert.True(((FmtFileData)await new MapExtractGeolocationFiles().UnzipBuildingsandLevels(path, new ZipExtractor())).IsValid);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void A_plan_with_an_empty_schema_or_only_a_schema_is_not_valid()
         {
             Func<byte[], bool> valid = fmt => ((FmtFileData)new MapExtractGeolocationFiles().ExtractFmtFromBase64(Convert.ToBase64String(fmt))).IsValid;
