@@ -294,8 +294,10 @@ public class MapFacade : IMapFacade {
     /// <param name="clusterInfo">The cluster used in getting the list of buildings and level data.</param>
     /// <returns>An <see cref="IEnumerable{T}"/> containing <see cref="IBuilding"/>'s.</returns>
     public async Task<IEnumerable<IBuilding>> GetBuildingsFromCluster(ClusterInfo clusterInfo) {
-        // Unlike the other queries this has no null guard, so it throws when the map panel is
-        // closed.
+        // Like the other queries, an empty list is returned when the map panel is closed.
+        if(m_mapObjectController == null) {
+            return new List<IBuilding>();
+        }
         return await m_mapObjectController.GetBuildingsFromCluster(clusterInfo.Id);
     }
 
