@@ -320,8 +320,8 @@ namespace GuiClr.MapComponent
                 // 3000 ms and then 9000 ms, since the delay triples each time.
                 if (!responseMessage.IsSuccessStatusCode && responseMessage.StatusCode != HttpStatusCode.NotModified && responseMessage.StatusCode != HttpStatusCode.NotFound)
                 {
-                    // Thread.Sleep blocks the calling thread, so it is not an await.
-                    Thread.Sleep(retrySleepTimerMs);
+                    // Task.Delay waits without blocking the calling thread.
+                    await Task.Delay(retrySleepTimerMs);
                 }
                 retrySleepTimerMs *= 3;
                 retryCount++;
