@@ -257,20 +257,25 @@ namespace GuiClr.MapComponent
             await RemoveDevicesFromLevel(outdoorDevices);
 
             // Remove all levels with devices
-            var listOfBuildingLevels = m_clusterBuildingsMap[clusterGid].SelectMany(building => building.LevelInfos.Where(levelInfo => levelInfo.Level.Entities.Any())).ToList();
+            var clusterBuildings = await GetBuildingsFromCluster(clusterGid);
+            if (clusterBuildings == null)
+            {
+                return false;
+            }
+            var listOfBuildingLevels = clusterBuildings.SelectMany(building => building.LevelInfos.Where(levelInfo => levelInfo.Level.Entities.Any())).ToList();
             foreach (var buildingLevel in listOfBuildingLevels)
             {
                 await RemoveDevicesFromLevel(buildingLevel.Level.Entities.Select(entity => entity.Gid.ToString()).ToList());
             }
 
             // Remove all Buildings
-            foreach (var building in m_clusterBuildingsMap[clusterGid].ToList())
+            foreach (var building in clusterBuildings.ToList())
             {
                 await RemoveBuilding(building);
             }
 
             // Check that all Buildings and entity counts are empty
-            return m_geoLocatedEntityObjectController.GetOutdoorGeoLocatedEntitiesForCluster(clusterGid).ToList().Count == 0 && m_clusterBuildingsMap[clusterGid].Count == 0;
+            return m_geoLocatedEntityObjectController.GetOutdoorGeoLocatedEntitiesForCluster(clusterGid).ToList().Count == 0 && clusterBuildings.Count == 0;
         }
 
         public async Task UpdateEntitiesFovs(IEnumerable<IJsonEntityCone> jsonEntityCones)
@@ -296,7 +301,7 @@ namespace GuiClr.MapComponent
 
         /// <summary>
         /// Runs on the catalog event. Removal is synchronous, while loading for added clusters is
-        /// fire-and-forget on the thread pool.
+        /// fire-and-forget on the event's context.
         /// </summary>
         private void AuthenticatedClustersChanged_(IEnumerable<ClusterInfo> addedClusters, IEnumerable<ClusterGid> removedClusters)
         {
@@ -312,10 +317,8 @@ namespace GuiClr.MapComponent
             foreach (var addedCluster in addedClusters)
             {
                 // Don't await in this function since there will be a latency when requesting buildings
-                Task.Run(async () =>
-                {
-                    await GetBuildingsForCluster_(addedCluster);
-                });
+                // The continuation resumes on the caller's context, so the cache is written there
+                _ = GetBuildingsForCluster_(addedCluster);
             }
         }
 
