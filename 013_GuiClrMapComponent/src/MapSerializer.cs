@@ -212,13 +212,15 @@ namespace GuiClr.MapComponent
             {
                 foreach (var levelInfo in orderedBuildingLevelInfos)
                 {
-                    // Level?.FmtId tolerates a null level here, but GenerateJsonLevel_ on the next
-                    // call dereferences it.
+                    // Level?.FmtId tolerates a null level here; a null level gets no JsonLevel.
                     var jsonBuildingLevels = new JsonBuildingPropertiesLevel(levelInfo.Level?.FmtId, levelInfo.Ordinal);
                     buildingLevels.Add(jsonBuildingLevels);
 
-                    var jsonLevel = GenerateJsonLevel_(levelInfo.Level);
-                    jsonLevels.Add(jsonLevel);
+                    if (levelInfo.Level != null)
+                    {
+                        var jsonLevel = GenerateJsonLevel_(levelInfo.Level);
+                        jsonLevels.Add(jsonLevel);
+                    }
                 }
             }
 
@@ -272,6 +274,11 @@ namespace GuiClr.MapComponent
         {
             ISystemCatalog sysCat = GuiManager.Instance.SystemCatalog;
             List<IJsonEntityCone> jsonCones = new List<IJsonEntityCone>();
+
+            if (deviceGid == null)
+            {
+                return jsonCones;
+            }
 
             // If the gid is itself a camera, only that camera's cone is returned. Otherwise every
             // camera under the root device gets a cone, so one device can have several cones.
