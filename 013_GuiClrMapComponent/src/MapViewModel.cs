@@ -1030,12 +1030,15 @@ namespace GuiClr.MapComponent
         }
 
         /// <summary>
-        /// The result of entering edit mode is ignored, so when the user refuses to leave create
-        /// mode, the reset still runs, against a null edit cluster.
+        /// When the user refuses to leave create mode, edit mode is not entered and the reset
+        /// does not run.
         /// </summary>
         public async Task<bool> EnterEditAndReset(ClusterGid clusterId)
         {
-            EnterMapEditingForCluster(clusterId);
+            if (!EnterMapEditingForCluster(clusterId))
+            {
+                return false;
+            }
             return await ResetMap_();
         }
 
