@@ -66,7 +66,14 @@ namespace GuiClr.MapComponent
                 {
                     // Level uploads run only on success; upload failures are only logged and never
                     // change the returned error.
-                    await UpdateLevelBlobsFromBuildings_(targetCluster, buildings);
+                    try
+                    {
+                        await UpdateLevelBlobsFromBuildings_(targetCluster, buildings);
+                    }
+                    catch (Exception ex)
+                    {
+                        m_logger.Debug("Failed to upload levels: %s", ex.Message);
+                    }
                 }
                 completionTask.TrySetResult(err);
             },
@@ -74,13 +81,14 @@ namespace GuiClr.MapComponent
                 buildings);
 
             // Whichever of the reply and the timer comes first decides the result, because both
-            // use TrySet and later calls are ignored. The timer is a local with no kept reference,
-            // so it may be garbage collected before it fires.
+            // use TrySet and later calls are ignored. The timer is kept alive by a continuation on
+            // the task and disposed once the task completes.
             var timer = new Timer(state =>
             {
                 completionTask.TrySetException(
                     new TimeoutException("Request timed out adding buildings for cluster %s" + targetCluster.Id.ToString()));
             }, completionTask, m_requestTimeoutMS, Timeout.Infinite);
+            completionTask.Task.ContinueWith(_ => timer.Dispose());
 
             return completionTask.Task;
         }
@@ -107,6 +115,7 @@ namespace GuiClr.MapComponent
                     completionTask.TrySetException(
                         new TimeoutException("Request timed out deleting buildings from cluster %s" + targetCluster.Id.ToString()));
                 }, completionTask, m_requestTimeoutMS, Timeout.Infinite);
+                completionTask.Task.ContinueWith(_ => timer.Dispose());
             }
 
             return completionTask.Task;
@@ -134,6 +143,7 @@ namespace GuiClr.MapComponent
                     completionTask.TrySetException(
                         new TimeoutException("Request timed out setting camera fovs for " + targetClusterId.ToString()));
                 }, completionTask, m_requestTimeoutMS, Timeout.Infinite);
+                completionTask.Task.ContinueWith(_ => timer.Dispose());
             }
 
             return completionTask.Task;
@@ -163,6 +173,7 @@ namespace GuiClr.MapComponent
                     completionTask.TrySetException(
                         new TimeoutException("Request timed out setting cameras to level for " + levelGid.ToString()));
                 }, completionTask, m_requestTimeoutMS, Timeout.Infinite);
+                completionTask.Task.ContinueWith(_ => timer.Dispose());
             }
 
             return completionTask.Task;
@@ -193,6 +204,7 @@ namespace GuiClr.MapComponent
                     completionTask.TrySetException(
                         new TimeoutException("Request timed out setting cameras locations "));
                 }, completionTask, m_requestTimeoutMS, Timeout.Infinite);
+                completionTask.Task.ContinueWith(_ => timer.Dispose());
             }
 
             return completionTask.Task;
@@ -220,6 +232,7 @@ namespace GuiClr.MapComponent
                     completionTask.TrySetException(
                         new TimeoutException("Request timed out resetting device locations "));
                 }, completionTask, m_requestTimeoutMS, Timeout.Infinite);
+                completionTask.Task.ContinueWith(_ => timer.Dispose());
             }
 
             return completionTask.Task;
@@ -248,6 +261,7 @@ namespace GuiClr.MapComponent
                     completionTask.TrySetException(
                         new TimeoutException(targetCluster.ToString()));
                 }, completionTask, m_requestTimeoutMS, Timeout.Infinite);
+                completionTask.Task.ContinueWith(_ => timer.Dispose());
             }
             
             return completionTask.Task;
