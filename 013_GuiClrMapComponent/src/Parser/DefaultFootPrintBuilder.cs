@@ -161,12 +161,11 @@ namespace GuiClr.MapComponent.Parser
     }
 
     /// <summary>
-    /// Dereferences the file data without a null check, so it relies on the constructor having
-    /// received a non-null value.
+    /// Treats missing file data, as left by Reset, the same as invalid file data.
     /// </summary>
     private void ValidateFileDataAndSetErrorString_()
     {
-      if (!m_fileData.IsValid)
+      if (m_fileData == null || !m_fileData.IsValid)
       {
         k_logger.Error("Provided file is empty or invalid.");
         m_errorString = "Unable to create building.";
