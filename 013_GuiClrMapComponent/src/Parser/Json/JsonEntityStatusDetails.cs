@@ -23,6 +23,6 @@ namespace GuiClr.MapComponent.Parser.Json
 
       [JsonProperty("status")]
       [JsonConverter(typeof(StringEnumConverter))]
-      public EntityStatusType Status { get; }
+      public EntityStatusType Status { get; private set; }
    }
 }
