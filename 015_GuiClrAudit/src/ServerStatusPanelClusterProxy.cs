@@ -89,6 +89,15 @@ namespace GuiClr.Audit
 			m_catalog.ClusterInfoChanged[m_clusterGid] -= OnClusterInfoChanged_;
 			m_catalog.ClusteredServerInfoListChanged[m_clusterGid] -= OnClusteredServerInfoListChanged_;
 
+			if (m_directoryView != null)
+			{
+				m_directoryView.ValueChanged -= ViewValueChanged_;
+				m_directoryView.ValueDeleted -= ViewValueDeleted_;
+
+				m_directoryView.Dispose();
+				m_directoryView = null;
+			}
+
 			// Each server proxy is disposed before the map is cleared, so none keeps its own
 			// subscriptions alive.
 			foreach (ServerStatusPanelServerProxy proxy in m_ServerProxyMap)
@@ -612,12 +621,12 @@ namespace GuiClr.Audit
 
 				try
 				{
-					// Save errors are caught and dropped, so the user gets no message when writing
-					// fails.
+					// Save errors are caught and shown to the user in a message box.
 					renderer.PdfDocument.Save(filename);
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					MessageBox.Show(ex.Message, dlg.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 		}
