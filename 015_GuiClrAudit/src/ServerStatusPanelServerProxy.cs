@@ -67,6 +67,7 @@ namespace GuiClr.Audit
             m_catalog.ServerInfoChanged[m_serverGid] += OnServerInfoChanged_;
 
             // add timer event
+            ms_UpTimeTimer -= OnUpTimeTimer_;
             ms_UpTimeTimer += OnUpTimeTimer_;
 
             // init root info for server
@@ -211,6 +212,7 @@ namespace GuiClr.Audit
 
                 if (value)
                 {
+                    ms_UpTimeTimer -= OnUpTimeTimer_;
                     ms_UpTimeTimer += OnUpTimeTimer_;
                 }
                 else
@@ -596,11 +598,15 @@ namespace GuiClr.Audit
             // A camera under a Camera root is stored under the root id, so the entity id is tried
             // first and then its root id. Cameras under an Analog root are stored under their own
             // entity ids.
-            if (m_deviceProxyMap.TryGetValue(entityInfo.Id, out deviceProxy) 
+            bool keyedByEntity = m_deviceProxyMap.TryGetValue(entityInfo.Id, out deviceProxy);
+            if (keyedByEntity 
                 ||
                 (rootInfo != null && m_deviceProxyMap.TryGetValue(rootInfo.Id, out deviceProxy)))
             {
-                deviceProxy.DeviceId = entityInfo.Id;
+                if (keyedByEntity)
+                {
+                    deviceProxy.DeviceId = entityInfo.Id;
+                }
                 deviceProxy.Name = entityInfo.Name;
                 deviceProxy.Location = entityInfo.Location;
                 // Connection state comes from the root, because the entity carries none here.
