@@ -233,9 +233,17 @@ namespace GuiClr.Audit
         ClusterSummaries.Add(CreateClusterSummaryRoot_(cluster));
       }
 
-      // Rebuilding the summaries also starts a new, empty proxy list. The next selection therefore
-      // creates a fresh proxy instead of reusing one from the list.
+      // Rebuilding the summaries also starts a new proxy list that keeps only the selected proxy;
+      // the others are disposed. The next selection therefore usually creates a fresh proxy.
+      var oldProxies = ClusterProxies;
       ClusterProxies = new List<SiteHealthClusterProxy>();
+      foreach (var oldProxy in oldProxies)
+      {
+        if (oldProxy == SelectedClusterProxy)
+          ClusterProxies.Add(oldProxy);
+        else
+          oldProxy.Dispose();
+      }
     }
 
     private void UpdateSelectedClusterProxy_()
@@ -364,9 +372,8 @@ namespace GuiClr.Audit
     {
       set
       {
-        // Once a summary is selected, a different non-null summary is ignored. The selection can
-        // only be set when empty, or cleared with null.
-        if (m_selectedClusterSummary != null && value != null)
+        // Setting the summary that is already selected changes nothing.
+        if (m_selectedClusterSummary == value)
         {
           return;
         }
