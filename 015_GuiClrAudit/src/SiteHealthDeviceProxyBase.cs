@@ -156,6 +156,7 @@ namespace GuiClr.Audit
             m_firmwareVersionsInfo = rootInfo.FirmwareVersionsInfo;
             m_isConnected = rootInfo.IsConnected;
             IsDisconnected = rootInfo.IsDisconnected;
+            ErrorFlags = rootInfo.ConnectionErrors;
             IsError = rootInfo.IsError;
             m_bSupportsDeviceLongFailed = bSupportsDeviceLongFailed;
             m_bIncreaseRetentionResolution = GuiManager.Instance.ConfigItemManager.GetBoolConfigItem(Configs.ConfigItemNames.SiteHealthIncreaseRetentionResolution);
