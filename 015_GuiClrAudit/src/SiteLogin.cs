@@ -222,8 +222,9 @@ namespace GuiClr.Audit {
                 m_searchText = value;
                 SortedSites.Refresh();
                 // Changing the search text changes node visibility through the filter, so CanLogin
-                // has to be re-evaluated.
+                // and CanLogout have to be re-evaluated.
                 RaisePropertyChanged_( "CanLogin" );
+                RaisePropertyChanged_( "CanLogout" );
             }
         }
 
@@ -354,6 +355,7 @@ namespace GuiClr.Audit {
             Gid gid = null;
 
             foreach( SiteLoginNode node in m_selectedItems.Where( node => !node.Info.IsAuthenticated && node.Info.IsAvailable && !node.IsConnecting ) ) {
+                gid = null;
 
                 // With server selection on, the user picks a login server for each site.
                 // Cancelling skips only that site, and the loop continues with the next one.
