@@ -26,14 +26,15 @@ namespace GuiClr.Audit
             m_loginParent = loginParent;
             // Falls back to the shared GuiManager when none is passed in.
             m_guiManager = guiManager ?? GuiManager.Instance;
-            // This subscription keeps the node reachable from the permissions manager, so the
-            // finalizer cannot run while the subscription is still in place.
-            m_guiManager.PermissionsManager.UserPermissionsLoaded += OnUserPermissionLoaded_;
+            // The subscription goes through a relay that holds the node only weakly, so the node
+            // can be collected and its finalizer removes the relay.
+            m_permissionLoadedRelay = new PermissionLoadedRelay(this);
+            m_guiManager.PermissionsManager.UserPermissionsLoaded += m_permissionLoadedRelay.OnLoaded;
         }
 
         ~SiteLoginNode()
         {
-            m_guiManager.PermissionsManager.UserPermissionsLoaded -= OnUserPermissionLoaded_;
+            m_guiManager.PermissionsManager.UserPermissionsLoaded -= m_permissionLoadedRelay.OnLoaded;
         }
 
         /// <summary>
@@ -333,5 +334,28 @@ namespace GuiClr.Audit
 
         private readonly ILoginObject m_loginParent;
         private ClusterStates m_clusterState;
+        private readonly PermissionLoadedRelay m_permissionLoadedRelay;
+
+        /// <summary>
+        /// Forwards permission-loaded events to the node while it is still alive.
+        /// </summary>
+        private sealed class PermissionLoadedRelay
+        {
+            private readonly WeakReference<SiteLoginNode> m_node;
+
+            public PermissionLoadedRelay(SiteLoginNode node)
+            {
+                m_node = new WeakReference<SiteLoginNode>(node);
+            }
+
+            public void OnLoaded(Error err, ClusterGid id)
+            {
+                SiteLoginNode node;
+                if (m_node.TryGetTarget(out node))
+                {
+                    node.OnUserPermissionLoaded_(err, id);
+                }
+            }
+        }
     }
 }
