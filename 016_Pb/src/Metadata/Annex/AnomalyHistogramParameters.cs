@@ -900,6 +900,7 @@ namespace Pb.Metadata.Annex
         private bool ShouldSerializeanomaly_type() { return anomaly_typeSpecified; }
         private void Resetanomaly_type() { anomaly_typeSpecified = false; }
         
+        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name = @"cell_center", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [DefaultValue(null)]
         public Point cell_center
         {
@@ -921,6 +922,7 @@ namespace Pb.Metadata.Annex
             set { this._anomaly_type = value; OnPropertyChanged("anomaly_type"); }
         }
 
+        [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = false, Name = @"motion_vector", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [DefaultValue(null)]
         public MotionVector motion_vector
         {
