@@ -111,6 +111,7 @@ public class PredictedHeightDiagnostic : global::ProtoBuf.IExtensible, global::S
     /// contents change.
     /// </summary>
     private readonly global::System.Collections.Generic.List<float> _coefficients = new global::System.Collections.Generic.List<float>();
+    [global::ProtoBuf.ProtoMember(7, Name=@"coefficients", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public global::System.Collections.Generic.List<float> coefficients
     {
         get { return _coefficients; }
