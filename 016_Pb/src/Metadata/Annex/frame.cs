@@ -625,6 +625,7 @@ namespace Pb.Metadata.Annex {
     /// As with width and height, the getter returns 0 when unset and the setter always marks the
     /// value present and raises PropertyChanged.
     /// </summary>
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"stride", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public uint stride { get {return _stride ?? default(uint);} set {_stride = value; OnPropertyChanged("stride");} }
 
     public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
