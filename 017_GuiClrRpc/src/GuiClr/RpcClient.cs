@@ -63,8 +63,12 @@ namespace GuiClr
 						if (server != null)
 						{
 							// FirstOrDefault can yield null when the server lists no secure
-							// endpoints; SendMessage_ then dereferences it.
-							return await SendMessage_(server, clusterGid, server.SecureEndpoints.FirstOrDefault(), request);
+							// endpoints; that case falls through to BadRequest.
+							IAppEndpoint secureEndpoint = server.SecureEndpoints.FirstOrDefault();
+							if (secureEndpoint != null)
+							{
+								return await SendMessage_(server, clusterGid, secureEndpoint, request);
+							}
 						}
 					}
 				}
