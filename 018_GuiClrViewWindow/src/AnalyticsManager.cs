@@ -93,7 +93,7 @@ namespace GuiClr.ViewWindow
                     m_dialogService.ShowModalMessageBox(Localization.GetString("TeachSettingsApplySuccessDialog"), Localization.GetString("MainWindowTitle"), DialogManager.Buttons.OK, DialogManager.Icon.Success);
                     return;
                 }
-                else if ((responseHdr != null) && (responseHdr.ApplicationError == null))
+                else if ((responseHdr != null) && (responseHdr.ApplicationError == null) && (response != null))
                 {
                     switch (response.Error)
                     {
