@@ -300,8 +300,8 @@ namespace GuiClr.ViewWindow
                 var idx = m_activeAlerts.FindLastIndex(i => i.ChildPanel.Armed && CompareAlerts_(alert, i.Alert) < 0);
                 if (idx >= 0)
                 {
-                    // The item replaced is the last one in the active list, not the item at idx.
-                    var itemToRemove = m_activeAlerts[m_activeAlerts.Count - 1];
+                    // The item replaced is the matched armed item at idx.
+                    var itemToRemove = m_activeAlerts[idx];
                     var removedAlert = itemToRemove.Alert;
 
                     var newAlertItem = ReuseOrConstructChildPanel_(itemToRemove.ChildPanel, alert);
@@ -309,7 +309,7 @@ namespace GuiClr.ViewWindow
                     // remove from active alerts list
                     if (m_activeAlerts.Count > 0)
                     {
-                        m_activeAlerts.RemoveAt(m_activeAlerts.Count - 1);
+                        m_activeAlerts.RemoveAt(idx);
                     }
                     m_activeAlerts.Add(newAlertItem);
                     // The displaced alert is queued again unless it is already in the queue, so it
@@ -395,7 +395,7 @@ namespace GuiClr.ViewWindow
 
                 m_activeAlerts.Add(newAlertItem);
                 ActiveArmedPanelChanged?.Invoke(removedId, null);
-                ActiveArmedPanelChanged?.Invoke(newAlertItem.Alert.Id, removedChildPanel);
+                ActiveArmedPanelChanged?.Invoke(newAlertItem.Alert.Id, newAlertItem.ChildPanel);
             }
             else
             {
