@@ -59,7 +59,6 @@ namespace GuiClr.Base.Controls
 
         private void Finalize_()
         {
-            ((IDisposable)this).Dispose();
         }
 
         /// <summary>
