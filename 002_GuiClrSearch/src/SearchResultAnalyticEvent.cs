@@ -51,6 +51,6 @@ namespace GuiClr.Search
         /// <summary>
         /// Return name of the event that was recorded.
         /// </summary>
-        public string EventName => m_eventName;
+        public override string EventName => m_eventName;
     }
 }
