@@ -22,16 +22,14 @@ namespace GuiClr.Client.RuleMgmt
       WindowsFormsWindow
    {
       /// <summary>
-      /// True when either radio button is checked; false only when neither is, which happens before
-      /// the buttons are initialised or if both are cleared in code.
+      /// True only when the select button is checked; the any choice reads as false.
       /// </summary>
       public bool IsSelected
       {
          [return: MarshalAs(UnmanagedType.U1)]
          get
          {
-            if (!m_anyButton.Checked &&
-                !m_selectButton.Checked)
+            if (!m_selectButton.Checked)
             {
                return false;
             }
