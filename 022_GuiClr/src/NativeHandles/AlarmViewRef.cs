@@ -50,9 +50,14 @@ namespace NativeHandles
                 m_pIVC = p;
                 ((IViewControlBase)p).IncreaseRefCount();
             }
+            else
+            {
+                m_pVC = null;
+                m_pIVC = null;
+            }
 
-            // When the other handle is empty, the old reference is still released, but the fields
-            // keep pointing at the released view control.
+            // When the other handle is empty, the old reference is released and the fields are
+            // emptied.
             if (pIVC != null)
             {
                 // Decrease the original ref count
