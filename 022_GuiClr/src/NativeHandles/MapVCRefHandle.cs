@@ -93,8 +93,8 @@ namespace NativeHandles
 
         /// <summary>
         /// The new reference is incremented before the old one is decremented, so self-assignment
-        /// never drops the count to zero in between; with a null source the old count is still
-        /// dropped while the old fields remain.
+        /// never drops the count to zero in between; with a null source the old count is dropped
+        /// and the fields are emptied.
         /// </summary>
         public MapVCRefHandle op_Assign(MapVCRefHandle other)
         {
@@ -107,6 +107,11 @@ namespace NativeHandles
                 IViewControlBase pIVC = m_pVC;
                 m_pIVC = pIVC;
                 pIVC.IncreaseRefCount();
+            }
+            else
+            {
+                m_pVC = null;
+                m_pIVC = null;
             }
             if (pOldIVC != null)
             {
