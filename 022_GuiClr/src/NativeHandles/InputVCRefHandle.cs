@@ -70,7 +70,7 @@ namespace NativeHandles
         /// <summary>
         /// Increments the new control before decrementing the old one, so assigning a handle to
         /// itself keeps the count above zero; when the source is empty the old reference is
-        /// released but the fields still point at it.
+        /// released and the fields are emptied.
         /// </summary>
         public InputVCRefHandle op_Assign(InputVCRefHandle other)
         {
@@ -83,6 +83,11 @@ namespace NativeHandles
                 IViewControlBase pIVC = m_pVC;
                 m_pIVC = pIVC;
                 pIVC.IncreaseRefCount();
+            }
+            else
+            {
+                m_pVC = null;
+                m_pIVC = null;
             }
             if (pOldIVC != null)
             {
