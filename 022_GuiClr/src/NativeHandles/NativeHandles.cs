@@ -59,6 +59,11 @@ internal class TextTransactHandle : IDisposable
 	public TextTransactHandle op_Assign(TextTransactHandle other)
 	{
 		IViewControlBase pOldIVC = m_pIVC;
+		if (other.m_pVC == null)
+		{
+			m_pVC = null;
+			m_pIVC = null;
+		}
 		Assign_(other.m_pVC);
 		if (pOldIVC != null)
 		{
