@@ -79,11 +79,16 @@ namespace NativeHandles
 
         /// <summary>
         /// The new target is counted before the old one is given back, so assigning the same object
-        /// keeps its count above zero. When other is empty the old fields stay set.
+        /// keeps its count above zero. When other is empty the old fields are emptied.
         /// </summary>
         public ViewControlRef op_Assign(ViewControlRef other)
         {
             IViewControlBase pOldIVC = m_pIVC;
+            if (other.m_pVC == null)
+            {
+                m_pVC = null;
+                m_pIVC = null;
+            }
             Assign_(other.m_pVC);
             if (pOldIVC != null)
                 pOldIVC.DecreaseRefCount();
