@@ -107,13 +107,17 @@ namespace NativeHandles
         {
             IViewControlBase pOldIVC = m_pIVC;
             RuleActionVC pVC = other.m_pVC;
-            // If the source is empty, the old pointers stay in the fields even though their count
-            // is dropped below.
+            // If the source is empty, the fields are emptied and the old count is dropped below.
             if (pVC != null)
             {
                 m_pVC = pVC;
                 m_pIVC = pVC;
                 ((IViewControlBase)pVC).IncreaseRefCount();
+            }
+            else
+            {
+                m_pVC = null;
+                m_pIVC = null;
             }
 
             if (pOldIVC != null)
