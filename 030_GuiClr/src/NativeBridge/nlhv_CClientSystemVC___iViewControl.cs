@@ -176,6 +176,11 @@ namespace NativeBridge
                 m_pIVC = newVC;
                 ((IViewControlBase)newVC).IncreaseRefCount();
             }
+            else
+            {
+                m_pVC = null;
+                m_pIVC = null;
+            }
 
             if (oldIVC is object)
             {
