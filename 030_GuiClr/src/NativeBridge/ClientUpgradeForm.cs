@@ -48,13 +48,17 @@ internal class ClientPackageVCRef : IDisposable
         IViewControlBase pOldIVC = m_pIVC;
         GuiClr.Forms.ClientPackageVC pVC = other.m_pVC;
 
-        // A null source leaves the current reference in place, but the old count is still
-        // decreased below; the pair stays balanced only when the source is non-null.
+        // A null source empties the fields, and the old count is decreased below.
         if (pVC != null)
         {
             m_pVC  = pVC;
             m_pIVC = pVC;
             m_pIVC.IncreaseRefCount();
+        }
+        else
+        {
+            m_pVC  = null;
+            m_pIVC = null;
         }
 
         if (pOldIVC != null)
