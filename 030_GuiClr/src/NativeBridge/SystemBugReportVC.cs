@@ -77,6 +77,11 @@ internal class SystemBugReportVCRef : IDisposable
             m_pIVC = pVC;
             m_pIVC.IncreaseRefCount();
         }
+        else
+        {
+            m_pVC  = null;
+            m_pIVC = null;
+        }
 
         if (pOldIVC != null)
         {
