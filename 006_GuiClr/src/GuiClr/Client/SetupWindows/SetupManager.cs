@@ -155,6 +155,8 @@ namespace GuiClr.Client.SetupWindows
 
             if (pIotaParameterProxy != null)
             {
+                m_readIotaParameterProxiesList.Remove(pIotaParameterProxy);
+                m_writeIotaParameterProxiesList.Remove(pIotaParameterProxy);
                 pIotaParameterProxy.Dispose();
             }
 
@@ -187,6 +189,9 @@ namespace GuiClr.Client.SetupWindows
             if (pPageControl.DirectoryProxy != null)
             {
                 IotaParameterProxy proxyToDelete = pPageControl.DirectoryProxy;
+                m_readIotaParameterProxiesList.Remove(proxyToDelete);
+                m_writeIotaParameterProxiesList.Remove(proxyToDelete);
+                m_pIotaControlDict.Remove(proxyToDelete);
                 proxyToDelete.Dispose();
             }
 
