@@ -214,8 +214,8 @@ namespace GuiClr.Client.RuleMgmt
         #region Dispose
 
         /// <summary>
-        /// Both paths run Destruct_ first. Only the disposing path then disposes the buttons and
-        /// the tree, each in its own finally.
+        /// Only the disposing path runs Destruct_ and then disposes the buttons and the tree, each
+        /// in its own finally.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -267,14 +267,7 @@ namespace GuiClr.Client.RuleMgmt
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
