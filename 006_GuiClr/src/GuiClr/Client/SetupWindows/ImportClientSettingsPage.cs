@@ -83,12 +83,7 @@ internal class ImportClientSettingsPage : SetupPage
          }
       }
       else {
-         try {
-            Destruct_();
-         }
-         finally {
-            base.Dispose( false );
-         }
+         base.Dispose( false );
       }
    }
 }
