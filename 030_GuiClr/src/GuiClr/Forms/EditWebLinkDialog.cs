@@ -112,14 +112,7 @@ namespace GuiClr.Forms
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
