@@ -99,14 +99,7 @@ namespace GuiClr.Client.ConnectionMgmt
 			}
 			else
 			{
-				try
-				{
-					Destruct_();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 	}
