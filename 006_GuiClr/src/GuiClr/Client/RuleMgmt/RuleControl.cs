@@ -171,14 +171,7 @@ namespace GuiClr.Client.RuleMgmt
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose( false );
-                }
+                base.Dispose( false );
             }
         }
     }
