@@ -31,8 +31,7 @@ namespace GuiClr.Client.RuleMgmt {
 				try { base.Dispose(true); } finally {
 				m_ruleControl.Dispose(); }}
 			} else {
-				try { Destruct_(); } finally {
-				base.Dispose(false); }
+				base.Dispose(false);
 			}
 		}
 
