@@ -114,11 +114,6 @@ namespace GuiClr
 				m_cancelButton.Click -= new EventHandler(OnCancelButtonClick_);
 			}
 
-			private void OnFinalize_()
-			{
-				((IDisposable)this).Dispose();
-			}
-
 			protected override void Dispose(bool disposing)
 			{
 				if(disposing){
@@ -140,8 +135,7 @@ namespace GuiClr
 						}
 					}
 				} else {
-					try{ OnFinalize_(); }
-					finally{ base.Dispose(false); }
+					base.Dispose(false);
 				}
 			}
 
