@@ -285,7 +285,7 @@ namespace GuiClr.ViewLayout
 			{
 				try
 				{
-					((IDisposable)this).Dispose();
+					m_pNativeImplViewLayoutEditPanel.Dispose();
 				}
 				finally
 				{
