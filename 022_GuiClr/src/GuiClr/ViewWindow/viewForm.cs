@@ -66,14 +66,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    ((IDisposable)this).Dispose();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
