@@ -90,6 +90,7 @@ namespace ViewerUi
         {
             ViewControlBase pRef;
             pRef = m_pRefClass;
+            m_pRefClass = null;
             // Works on the field's current value, so a reference dropped in the constructor is not
             // decremented here.
             if (pRef is ViewControlBase)
