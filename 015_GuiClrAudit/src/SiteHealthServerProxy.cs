@@ -1555,6 +1555,7 @@ namespace GuiClr.Audit
 				// is cleared, so UptimeRalvibex shows an empty string.
 				if (value)
 				{
+					ms_UpTimeTimer -= OnUpTimeTimer_;
 					ms_UpTimeTimer += OnUpTimeTimer_;
 				}
 				else
