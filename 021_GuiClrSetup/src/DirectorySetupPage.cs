@@ -122,8 +122,8 @@ namespace GuiClr.Setup
     }
 
     /// <summary>
-    /// Replaces any proxy the control already has, disposing the old one first. The old proxy stays
-    /// in m_iotaParameterProxiesList until the page is disposed.
+    /// Replaces any proxy the control already has, removing the old one from
+    /// m_iotaParameterProxiesList and disposing it first.
     /// </summary>
     protected bool AttachToDirectory_( Client.Controls.IDirectorySetupPageControl pageControl, string directoryPath )
     {
@@ -134,7 +134,10 @@ namespace GuiClr.Setup
         return false;
 
       if( null != pageControl.DirectoryProxy )
+      {
+        m_iotaParameterProxiesList.Remove( pageControl.DirectoryProxy );
         pageControl.DirectoryProxy.Dispose();
+      }
 
       pageControl.DirectoryProxy = new IotaParameterProxy( m_directoryVC, directoryPath, m_bImmediateSubmit );
       m_iotaParameterProxiesList.Add( pageControl.DirectoryProxy );
