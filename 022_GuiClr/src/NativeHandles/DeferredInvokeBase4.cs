@@ -62,8 +62,10 @@ namespace NativeHandles
 
 		protected void Destruct_()
 		{
-			if (m_pRefClass != null)
-				m_pRefClass.DecreaseRefCount();
+			ModelViewBase2 pRefClass = m_pRefClass;
+			m_pRefClass = null;
+			if (pRefClass != null)
+				pRefClass.DecreaseRefCount();
 		}
 
 		protected virtual void Dispose(Boolean disposing)
