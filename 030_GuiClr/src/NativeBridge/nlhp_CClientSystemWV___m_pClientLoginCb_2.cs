@@ -63,6 +63,7 @@ namespace NativeBridge
         protected void Destruct_()
         {
             ViewModelBase refClass = m_pRefClass;
+            m_pRefClass = null;
             if (refClass is object)
             {
                 refClass.DecreaseRefCount();
@@ -74,6 +75,7 @@ namespace NativeBridge
             if (disposing == true)
             {
                 ViewModelBase refClass = m_pRefClass;
+                m_pRefClass = null;
                 if (refClass is object)
                 {
                     refClass.DecreaseRefCount();
