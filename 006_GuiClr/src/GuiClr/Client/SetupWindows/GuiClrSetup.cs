@@ -980,6 +980,7 @@ bool deletingDestructor)
             if (deletingDestructor)
             {
                 ViewControlBase2 pNotNull = m_pRefClass;
+                m_pRefClass = null;
                 if (pNotNull != null)
                 {
                     pNotNull.DecreaseRefCount();
