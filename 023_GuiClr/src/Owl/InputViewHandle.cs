@@ -64,6 +64,11 @@ internal class InputViewHandle: global::System.IDisposable
 	{
 		IViewControlBase iViewControlBase = m_pIVC;
 		Assign_(other.m_pVC);
+		if(other.m_pVC == null)
+		{
+			m_pVC = null;
+			m_pIVC = null;
+		}
 		if(IsViewControlSet(ref iViewControlBase))
 		{
 			iViewControlBase.DecreaseRefCount();
