@@ -42,6 +42,11 @@ internal class StreamGroupViewHandle: global::System.IDisposable
 		// self-assignment raises the count first and never drops it to zero.
 		IViewControlBase iViewControlBase = m_pIVC;
 		Assign_(other.m_pVC);
+		if(other.m_pVC == null)
+		{
+			m_pVC = null;
+			m_pIVC = null;
+		}
 		if(IsViewControlSet(ref iViewControlBase))
 		{
 			iViewControlBase.DecreaseRefCount();
