@@ -66,6 +66,11 @@ namespace ViewerUi
                 m_pIVC = pVC;
                 ((IViewControlBase)pVC).IncreaseRefCount();
             }
+            else
+            {
+                m_pVC = null;
+                m_pIVC = null;
+            }
             // This is the previously held reference, captured before the fields were overwritten.
             if (pIVC is IViewControlBase)
             {
