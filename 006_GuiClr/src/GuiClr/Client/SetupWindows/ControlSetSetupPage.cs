@@ -268,8 +268,8 @@ namespace GuiClr.Client.SetupWindows
 			{
 				try
 				{
-					// Destruct_ runs on both paths, including finalization, and base disposal
-					// still follows if it throws.
+					// Destruct_ runs on the disposing path only, and base disposal still
+					// follows if it throws.
 					this.Destruct_();
 				}
 
@@ -283,18 +283,7 @@ namespace GuiClr.Client.SetupWindows
 			}
 			else
 			{
-				try
-				{
-					this.Destruct_();
-				}
-
-				finally
-				{
-					//	Call the ancestor in a finally block to make sure
-					//	it always gets called.
-
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 
