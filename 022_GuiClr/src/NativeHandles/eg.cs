@@ -82,6 +82,7 @@ namespace NativeHandles
 		protected void Destruct_()
 		{
 			m_pRefClass?.DecreaseRefCount();
+			m_pRefClass = null;
 		}
 
 		public void Dispose()
@@ -95,6 +96,7 @@ namespace NativeHandles
 			if (fDisposing)
 			{
 				m_pRefClass?.DecreaseRefCount();
+				m_pRefClass = null;
 			}
 			else
 			{
