@@ -31,8 +31,7 @@ namespace GuiClr.ControlTemplates {
 				try { Destruct_(); } finally {
 				base.Dispose(true); }
 			} else {
-				try { Destruct_(); } finally {
-				base.Dispose(false); }
+				base.Dispose(false);
 			}
 		}
 
