@@ -100,15 +100,7 @@ namespace GuiClr.Client.Forms
 			}
 			else
 			{
-				try
-				{
-					Destruct_();
-				}
-
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 	}
