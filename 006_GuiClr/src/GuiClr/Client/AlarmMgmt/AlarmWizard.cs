@@ -77,14 +77,7 @@ namespace GuiClr.Client.AlarmMgmt
       }
       else
       {
-        try
-        {
-          Destruct_();
-        }
-        finally
-        {
-          base.Dispose(false);
-        }
+        base.Dispose(false);
       }
     }
   };
