@@ -468,14 +468,7 @@ internal partial class BandwidthSetupDevice : Control, IComparable<BandwidthSetu
         }
         else
         {
-            try
-            {
-                Destruct_();
-            }
-            finally
-            {
-                base.Dispose(false);
-            }
+            base.Dispose(false);
         }
     }
 
