@@ -72,12 +72,7 @@ public class SetupPageImagePanel : Control
          }
       }
       else {
-         try {
-            Destruct_();
-         }
-         finally {
-            base.Dispose( false );
-         }
+         base.Dispose( false );
       }
    }
 
