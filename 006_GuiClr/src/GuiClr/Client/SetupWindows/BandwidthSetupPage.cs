@@ -188,14 +188,7 @@ internal partial class BandwidthSetupPage : ControlSetSetupPage
         }
         else
         {
-            try
-            {
-                Destruct_();
-            }
-            finally
-            {
-                base.Dispose(false);
-            }
+            base.Dispose(false);
         }
     }
 }
