@@ -102,12 +102,7 @@ public partial class ImageQualitySetupPage : ControlSetSetupPage
          }
       }
       else {
-         try {
-            Destruct_();
-         }
-         finally {
-            base.Dispose( false );
-         }
+         base.Dispose( false );
       }
    }
 }
