@@ -110,12 +110,7 @@ internal partial class InputSetupPage : SetupPage
          }
       }
       else {
-         try {
-            Destruct_();
-         }
-         finally {
-            base.Dispose( false );
-         }
+         base.Dispose( false );
       }
    }
 }
