@@ -46,8 +46,8 @@ namespace GuiClr.Client.SetupWindows
             m_pSchedulerVC.TemplatesChanged -= OnTemplatesChanged_;
             m_pSchedulerVC.SelectedTemplateChanged -= OnSelectedTemplateChanged_;
 
-            // Each control is disposed and then nulled, so a second Destruct_ call (Dispose plus
-            // finalizer) skips what is already gone.
+            // Each control is disposed and then nulled, so a second Destruct_ call (a repeated
+            // Dispose) skips what is already gone.
             if (m_pTemplateControl != null) m_pTemplateControl.Dispose();
             m_pTemplateControl = null;
             if (m_pDeviceWeekTemplates != null) m_pDeviceWeekTemplates.Dispose();
@@ -160,8 +160,8 @@ namespace GuiClr.Client.SetupWindows
         #region Disposal
 
         /// <summary>
-        /// Both paths run Destruct_ first and always reach base.Dispose through finally, even when
-        /// Destruct_ throws.
+        /// Disposing runs Destruct_ first and always reaches base.Dispose through finally, even when
+        /// Destruct_ throws; the finalizer path only runs base.Dispose.
         /// </summary>
         protected override void Dispose(bool bDisposing)
         {
@@ -179,14 +179,7 @@ namespace GuiClr.Client.SetupWindows
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
