@@ -77,8 +77,7 @@ namespace GuiClr.Client.SetupWindows
             // does not call back into a page whose controls are being disposed.
             m_pRulesVC.RulesChanged -= OnRulesChanged_;
 
-            // Runs on both the disposing and finalizer paths, so it must not assume managed
-            // members are still usable beyond this unsubscription and close.
+            // Runs only on the disposing path, where managed members are still usable.
             CloseCSView_();
         }
 
@@ -411,14 +410,7 @@ namespace GuiClr.Client.SetupWindows
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
