@@ -102,14 +102,7 @@ namespace GuiClr.Client.RuleMgmt
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
