@@ -168,16 +168,9 @@ namespace GuiClr.Client.RuleMgmt
             }
             else
             {
-                // The finalizer path runs Destruct_ and the base only. The child fields are left
+                // The finalizer path runs the base only. The child fields are left
                 // to their own finalization.
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
