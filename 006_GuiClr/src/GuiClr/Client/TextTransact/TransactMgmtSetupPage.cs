@@ -139,14 +139,7 @@ namespace GuiClr.Client.TextTransact
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose( false );
-                }
+                base.Dispose( false );
             }
         }
 
