@@ -23,8 +23,8 @@ namespace GuiClr.Client.ConnectionMgmt
 
 		private void Destruct_()
 		{
-			// The buttons are set to null after disposal, because the finalizer path calls this
-			// method too and it must not dispose them twice.
+			// The buttons are set to null after disposal, so a repeated Dispose does not dispose
+			// them twice.
 			if(m_pOkButton != null) m_pOkButton.Dispose();
 			m_pOkButton = null;
 
@@ -62,14 +62,7 @@ namespace GuiClr.Client.ConnectionMgmt
 			}
 			else
 			{
-				try
-				{
-					Destruct_();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 	}
