@@ -516,14 +516,7 @@ namespace GuiClr.Timeline
 			}
 			else
 			{
-				try
-				{
-					this.Destruct_();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 	}
