@@ -589,11 +589,6 @@ namespace GuiClr.ViewWindow
             Destruct_();
         }
 
-        private void OnFinalize_()
-        {
-            Destruct_();
-        }
-
         /// <summary>
         /// The server id is not looked at. A rights change for any server makes the item recompute
         /// its visibility.
@@ -625,14 +620,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    OnFinalize_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
     }
@@ -652,11 +640,6 @@ namespace GuiClr.ViewWindow
         private ViewWindow m_pViewWindow;
 
         private void OnDestruct_()
-        {
-            Destruct_();
-        }
-
-        private void OnFinalize_()
         {
             Destruct_();
         }
@@ -692,14 +675,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    OnFinalize_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
     }
@@ -719,11 +695,6 @@ namespace GuiClr.ViewWindow
         private GuiClr.App.UserRightsVC m_pUserRightsVC;
 
         private void OnDestruct_()
-        {
-            Destruct_();
-        }
-
-        private void OnFinalize_()
         {
             Destruct_();
         }
@@ -769,14 +740,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    OnFinalize_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
     }
@@ -796,11 +760,6 @@ namespace GuiClr.ViewWindow
         private GuiClr.App.UserRightsVC m_pUserRightsVC;
 
         private void OnDestruct_()
-        {
-            Destruct_();
-        }
-
-        private void OnFinalize_()
         {
             Destruct_();
         }
@@ -844,14 +803,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    OnFinalize_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
     }
@@ -875,11 +827,6 @@ namespace GuiClr.ViewWindow
             GuiManager.Instance.UserRightsVC.LoggedInChanged -= OnLoggedInChanged_;
         }
 
-        private void OnFinalize_()
-        {
-            ((IDisposable)this).Dispose();
-        }
-
         private void OnLoggedInChanged_([MarshalAs(UnmanagedType.U1)] bool bLoggedIn)
         {
             // The item is shown only while a user is logged in.
@@ -901,14 +848,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    OnFinalize_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
     }
@@ -928,11 +868,6 @@ namespace GuiClr.ViewWindow
         private void OnDestruct_()
         {
             GuiManager.Instance.UserRightsVC.LoggedInChanged -= OnLoggedInChanged_;
-        }
-
-        private void OnFinalize_()
-        {
-            ((IDisposable)this).Dispose();
         }
 
         private void OnLoggedInChanged_([MarshalAs(UnmanagedType.U1)] bool bLoggedIn)
@@ -956,14 +891,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    OnFinalize_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
     }
@@ -981,11 +909,6 @@ namespace GuiClr.ViewWindow
         private ViewWindow m_pViewWindow;
 
         private void OnDestruct_()
-        {
-            Destruct_();
-        }
-
-        private void OnFinalize_()
         {
             Destruct_();
         }
@@ -1031,14 +954,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    OnFinalize_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
     }
@@ -1048,11 +964,6 @@ namespace GuiClr.ViewWindow
         private ViewWindow m_pViewWindow;
 
         private void OnDestruct_()
-        {
-            Destruct_();
-        }
-
-        private void OnFinalize_()
         {
             Destruct_();
         }
@@ -1094,14 +1005,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    OnFinalize_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
     }
@@ -1225,11 +1129,6 @@ namespace GuiClr.ViewWindow
             Destruct_();
         }
 
-        private void OnFinalize_()
-        {
-            Destruct_();
-        }
-
         protected void Destruct_()
         {
             // The controller is taken from the GuiManager singleton at dispose time. It must be
@@ -1261,14 +1160,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    OnFinalize_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
     }
@@ -1286,11 +1178,6 @@ namespace GuiClr.ViewWindow
         private ViewWindow m_pViewWindow;
 
         private void OnDestruct_()
-        {
-            Destruct_();
-        }
-
-        private void OnFinalize_()
         {
             Destruct_();
         }
@@ -1323,14 +1210,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    OnFinalize_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
     }
@@ -1350,11 +1230,6 @@ namespace GuiClr.ViewWindow
         private void OnDestruct_()
         {
             GuiManager.Instance.UserRightsVC.LoggedInChanged -= OnLoggedInChanged_;
-        }
-
-        private void OnFinalize_()
-        {
-            ((IDisposable)this).Dispose();
         }
 
         /// <summary>
@@ -1391,14 +1266,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    OnFinalize_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
     }
@@ -1410,11 +1278,6 @@ namespace GuiClr.ViewWindow
         private void OnDestruct_()
         {
             GuiManager.Instance.UserRightsVC.LoggedInChanged -= OnLoggedInChanged_;
-        }
-
-        private void OnFinalize_()
-        {
-            ((IDisposable)this).Dispose();
         }
 
         /// <summary>
@@ -1450,14 +1313,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    OnFinalize_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
     }
