@@ -152,14 +152,7 @@ namespace GuiClr.Maps
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
         #endregion
