@@ -166,7 +166,7 @@ namespace GuiClr.ViewWindow
         }
 
         /// <summary>
-        /// Runs on both Dispose paths. The timer is unhooked and stopped first, so no tick can
+        /// Runs on the disposing path. The timer is unhooked and stopped first, so no tick can
         /// reach the toolbar after it is disposed.
         /// </summary>
         private void Destruct_()
@@ -289,14 +289,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
@@ -680,14 +673,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
@@ -737,14 +723,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
@@ -848,14 +827,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
@@ -936,14 +908,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
@@ -1015,14 +980,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
@@ -1091,14 +1049,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
@@ -1190,14 +1141,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
@@ -1297,14 +1241,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
@@ -1354,7 +1291,7 @@ namespace GuiClr.ViewWindow
 
         /// <summary>
         /// The native view-control handle is disposed last, after base.Dispose, and only on the
-        /// disposing path. Destruct_ still reaches it on both paths to unhook NewServerList.
+        /// disposing path. Destruct_ reaches it first to unhook NewServerList.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -1378,14 +1315,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
@@ -1468,14 +1398,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
