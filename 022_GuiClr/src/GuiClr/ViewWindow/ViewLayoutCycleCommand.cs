@@ -94,16 +94,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    // The finalizer path also unhooks from the view window; this assumes
-                    // m_pViewWindow is still reachable at that point.
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
@@ -202,14 +193,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
