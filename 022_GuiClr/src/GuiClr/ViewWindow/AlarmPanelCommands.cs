@@ -175,21 +175,14 @@ namespace GuiClr.ViewWindow
                     finally
                     {
                         // The alarm view is disposed only on the explicit path. The finalizer path
-                        // still calls Destruct_ but leaves m_pAlarmVC alone.
+                        // leaves m_pAlarmVC alone.
                         m_pAlarmVC.Dispose();
                     }
                 }
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
@@ -380,14 +373,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
