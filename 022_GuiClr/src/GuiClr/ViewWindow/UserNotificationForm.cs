@@ -40,7 +40,7 @@ namespace GuiClr.ViewWindow
 		}
 
         /// <summary>
-        /// Both paths clear the listed notifications before the base form releases its handle, and
+        /// The disposing path clears the listed notifications before the base form releases its handle, and
         /// the finally still disposes the base if clearing throws.
         /// </summary>
         protected override void Dispose(bool disposing)
@@ -58,14 +58,7 @@ namespace GuiClr.ViewWindow
 			}
 			else
 			{
-				try
-				{
-					Destruct_();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 	}
