@@ -67,7 +67,7 @@ namespace GuiClr.ViewWindow
             {
                 try
                 {
-                    // The rights handler is removed on both dispose paths, because the shared
+                    // The rights handler is removed on the disposing path, because the shared
                     // UserRightsVC would otherwise keep calling this item.
                     Destruct_();
                 }
@@ -78,14 +78,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
@@ -175,14 +168,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
