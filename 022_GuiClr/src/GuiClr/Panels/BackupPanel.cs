@@ -204,14 +204,7 @@ namespace GuiClr.Panels
 			}
 			else
 			{
-				try
-				{
-					Destruct_();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 		#endregion
