@@ -1026,7 +1026,7 @@ namespace GuiClr.Panels
         }
 
         /// <summary>
-        /// Destruct_ runs on both paths. The nested finally blocks make sure each owned handle is
+        /// Destruct_ runs on the disposing path. The nested finally blocks make sure each owned handle is
         /// disposed even if an earlier one throws.
         /// </summary>
         protected override void Dispose(bool disposing)
@@ -1086,14 +1086,7 @@ namespace GuiClr.Panels
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
     }
