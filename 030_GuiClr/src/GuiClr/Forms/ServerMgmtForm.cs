@@ -83,14 +83,7 @@ public partial class ServerMgmtForm : Form
         }
         else
         {
-            try
-            {
-                Destruct_();
-            }
-            finally
-            {
-                base.Dispose(false);
-            }
+            base.Dispose(false);
         }
     }
 } // end of ServerMgmtForm
