@@ -236,14 +236,7 @@ namespace GuiClr.Forms
 			}
 			else
 			{
-				try
-				{
-					Destruct_();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 
