@@ -174,14 +174,7 @@ public partial class DecompressorSetupForm : Form
         }
         else
         {
-            try
-            {
-                Destruct_();
-            }
-            finally
-            {
-                base.Dispose(false);
-            }
+            base.Dispose(false);
         }
     }
 } // end of DecompressorSetupForm
