@@ -41,7 +41,7 @@ namespace GuiClr.Forms
 			}
 		}
 		/// <summary>
-		/// Unsubscribing runs on both dispose paths, including finalisation.
+		/// Unsubscribing runs on the disposing path only, not on finalisation.
 		/// </summary>
 		protected override void Dispose(bool A_1)
 		{
@@ -58,14 +58,7 @@ namespace GuiClr.Forms
 			}
 			else
 			{
-				try
-				{
-					Destruct_();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 	}
@@ -112,14 +105,7 @@ namespace GuiClr.Forms
 			}
 			else
 			{
-				try
-				{
-					Destruct_();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 		
