@@ -183,7 +183,7 @@ namespace GuiClr.Base.Forms
     }
 
     /// <summary>
-    /// Destruct_ disposes the caption, the secondary control and every option on both paths before
+    /// Destruct_ disposes the caption, the secondary control and every option when disposing, before
     /// the base runs.
     /// </summary>
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
@@ -202,14 +202,7 @@ namespace GuiClr.Base.Forms
       }
       else
       {
-        try
-        {
-          Destruct_();
-        }
-        finally
-        {
-          base.Dispose( false );
-        }
+        base.Dispose( false );
       }
     }
 
