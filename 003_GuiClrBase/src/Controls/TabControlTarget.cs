@@ -112,8 +112,8 @@ namespace GuiClr.Base.Controls
         /// <param name="disposing">See the .Net Framework documentation.</param>
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Both branches run the same cleanup, and the finally still disposes the base when
-            // Destruct_ throws.
+            // Only the disposing branch runs the cleanup, and the finally still disposes the base
+            // when Destruct_ throws.
             if(disposing)
             {
                 try
@@ -127,20 +127,13 @@ namespace GuiClr.Base.Controls
             }
             else
             {
-                try
-                {
-                    this.Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 
         /// <summary>
         /// Closed is raised before the image is released, so handlers can still read Image. It is
-        /// raised on every Dispose call, including the one without disposing.
+        /// raised on every Dispose call with disposing set.
         /// </summary>
         private void Destruct_()
         {
