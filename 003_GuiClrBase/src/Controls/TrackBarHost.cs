@@ -961,14 +961,7 @@ namespace GuiClr.Base.Controls
 			}
 			else
 			{
-				try
-				{
-					Destruct_();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 
