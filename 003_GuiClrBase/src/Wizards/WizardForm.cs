@@ -390,14 +390,7 @@ namespace GuiClr.Base.Wizards
 			}
 			else
 			{
-				try
-				{
-					Destruct_();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 	}
