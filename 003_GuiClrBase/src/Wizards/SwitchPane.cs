@@ -184,14 +184,7 @@ namespace GuiClr.Base.Wizards
 			}
 			else
 			{
-				try
-				{
-					Destruct_();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 	}
