@@ -153,7 +153,7 @@ public partial class ImagePanelSetupForm : Form
          {
          try
             {
-            // Unbinds and clears the static reference on both paths, so ShowGlobalForm never
+            // Unbinds and clears the static reference when disposing, so ShowGlobalForm never
             // returns a disposed form.
             Destruct_();
             }
@@ -164,14 +164,7 @@ public partial class ImagePanelSetupForm : Form
          }
       else
          {
-         try
-            {
-            Destruct_();
-            }
-         finally
-            {
-            base.Dispose(false);
-            }
+         base.Dispose(false);
          }
       }
    private void Destruct_()
