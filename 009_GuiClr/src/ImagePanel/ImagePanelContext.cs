@@ -64,14 +64,7 @@ namespace GuiClr.ImagePanel
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
         #endregion
