@@ -56,14 +56,7 @@ namespace EagleClr
       }
       else
       {
-        try
-        {
-          Destruct_();
-        }
-        finally
-        {
-          base.Dispose(false);
-        }
+        base.Dispose(false);
       }
     }
 
