@@ -526,8 +526,8 @@ namespace GuiClr.App
         #region Dispose : override
 
         /// <summary>
-        /// Both branches run Destruct_ and then base Dispose, with the base call placed in finally
-        /// so it runs even if teardown throws. The flag only changes the value passed to the base.
+        /// The disposing branch runs Destruct_ and then base Dispose, with the base call placed in
+        /// finally so it runs even if teardown throws. The finalizer branch only disposes the base.
         /// </summary>
         protected override void Dispose( bool disposing )
         {
@@ -544,14 +544,7 @@ namespace GuiClr.App
             }
             else
             {
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose( false );
-                }
+                base.Dispose( false );
             }
         }
         #endregion
