@@ -202,12 +202,7 @@ public partial class SystemExplorerForm : DeviceTree
             }
         }
         else {
-            try {
-                Destruct_();
-            }
-            finally {
-                base.Dispose(false);
-            }
+            base.Dispose(false);
         }
     }
 
