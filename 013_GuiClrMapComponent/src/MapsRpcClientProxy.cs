@@ -80,15 +80,7 @@ namespace GuiClr.MapComponent
                 targetCluster,
                 buildings);
 
-            // Whichever of the reply and the timer comes first decides the result, because both
-            // use TrySet and later calls are ignored. The timer is kept alive by a continuation on
-            // the task and disposed once the task completes.
-            var timer = new Timer(state =>
-            {
-                completionTask.TrySetException(
-                    new TimeoutException("Request timed out adding buildings for cluster %s" + targetCluster.Id.ToString()));
-            }, completionTask, m_requestTimeoutMS, Timeout.Infinite);
-            completionTask.Task.ContinueWith(_ => timer.Dispose());
+            FailOnTimeout_(completionTask, "Request timed out adding buildings for cluster %s" + targetCluster.Id.ToString());
 
             return completionTask.Task;
         }
@@ -110,12 +102,7 @@ namespace GuiClr.MapComponent
                     targetCluster.Id,
                     buildingGid);
 
-                var timer = new Timer(state =>
-                {
-                    completionTask.TrySetException(
-                        new TimeoutException("Request timed out deleting buildings from cluster %s" + targetCluster.Id.ToString()));
-                }, completionTask, m_requestTimeoutMS, Timeout.Infinite);
-                completionTask.Task.ContinueWith(_ => timer.Dispose());
+                FailOnTimeout_(completionTask, "Request timed out deleting buildings from cluster %s" + targetCluster.Id.ToString());
             }
 
             return completionTask.Task;
@@ -138,12 +125,7 @@ namespace GuiClr.MapComponent
                     targetClusterId,
                     entityFovs);
 
-                var timer = new Timer(state =>
-                {
-                    completionTask.TrySetException(
-                        new TimeoutException("Request timed out setting camera fovs for " + targetClusterId.ToString()));
-                }, completionTask, m_requestTimeoutMS, Timeout.Infinite);
-                completionTask.Task.ContinueWith(_ => timer.Dispose());
+                FailOnTimeout_(completionTask, "Request timed out setting camera fovs for " + targetClusterId.ToString());
             }
 
             return completionTask.Task;
@@ -168,12 +150,7 @@ namespace GuiClr.MapComponent
                     levelGid,
                     cameraLocations);
 
-                var timer = new Timer(state =>
-                {
-                    completionTask.TrySetException(
-                        new TimeoutException("Request timed out setting cameras to level for " + levelGid.ToString()));
-                }, completionTask, m_requestTimeoutMS, Timeout.Infinite);
-                completionTask.Task.ContinueWith(_ => timer.Dispose());
+                FailOnTimeout_(completionTask, "Request timed out setting cameras to level for " + levelGid.ToString());
             }
 
             return completionTask.Task;
@@ -199,12 +176,7 @@ namespace GuiClr.MapComponent
                     targetClusterId,
                     cameraLocations);
 
-                var timer = new Timer(state =>
-                {
-                    completionTask.TrySetException(
-                        new TimeoutException("Request timed out setting cameras locations "));
-                }, completionTask, m_requestTimeoutMS, Timeout.Infinite);
-                completionTask.Task.ContinueWith(_ => timer.Dispose());
+                FailOnTimeout_(completionTask, "Request timed out setting cameras locations ");
             }
 
             return completionTask.Task;
@@ -227,12 +199,7 @@ namespace GuiClr.MapComponent
                     targetClusterGid,
                     resetDeviceIds);
 
-                var timer = new Timer(state =>
-                {
-                    completionTask.TrySetException(
-                        new TimeoutException("Request timed out resetting device locations "));
-                }, completionTask, m_requestTimeoutMS, Timeout.Infinite);
-                completionTask.Task.ContinueWith(_ => timer.Dispose());
+                FailOnTimeout_(completionTask, "Request timed out resetting device locations ");
             }
 
             return completionTask.Task;
@@ -256,12 +223,7 @@ namespace GuiClr.MapComponent
                     },
                     targetCluster);
 
-                var timer = new Timer(state =>
-                {
-                    completionTask.TrySetException(
-                        new TimeoutException(targetCluster.ToString()));
-                }, completionTask, m_requestTimeoutMS, Timeout.Infinite);
-                completionTask.Task.ContinueWith(_ => timer.Dispose());
+                FailOnTimeout_(completionTask, targetCluster.ToString());
             }
             
             return completionTask.Task;
@@ -270,6 +232,20 @@ namespace GuiClr.MapComponent
         #endregion IMapsRpcClientProxy Members
 
         #region private methods
+        /// <summary>
+        /// Whichever of the reply and the timer comes first decides the result, because both use
+        /// TrySet and later calls are ignored. The timer is kept alive by a continuation on the task
+        /// and disposed once the task completes.
+        /// </summary>
+        private void FailOnTimeout_<T>(TaskCompletionSource<T> completionTask, string message)
+        {
+            var timer = new Timer(state =>
+            {
+                completionTask.TrySetException(new TimeoutException(message));
+            }, completionTask, m_requestTimeoutMS, Timeout.Infinite);
+            completionTask.Task.ContinueWith(_ => timer.Dispose());
+        }
+
         /// <summary>
         /// Reports true on the first repeated BuildingGid or FmtId, so both must be unique across
         /// the list.
