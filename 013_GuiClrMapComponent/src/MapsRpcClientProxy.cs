@@ -247,10 +247,6 @@ namespace GuiClr.MapComponent
         }
 
         /// <summary>
-        /// Reports true on the first repeated BuildingGid or FmtId, so both must be unique across
-        /// the list.
-        /// </summary>
-        /// <summary>
         /// The RPC client answers with the cluster's result and any device's own; a command
         /// fails with the first failure among them.
         /// </summary>
@@ -259,6 +255,10 @@ namespace GuiClr.MapComponent
             return errors.Values.FirstOrDefault(error => error.IsFailure());
         }
 
+        /// <summary>
+        /// Reports true on the first repeated BuildingGid or FmtId, so both must be unique across
+        /// the list.
+        /// </summary>
         private bool DoesBuildingListContainDuplicates_(IEnumerable<IBuilding> buildings)
         {
             HashSet<MapBuildingGid> addedBuildings = new HashSet<MapBuildingGid>();
