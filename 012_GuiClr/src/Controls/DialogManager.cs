@@ -163,12 +163,7 @@ namespace GuiClr.Controls
 
 			if (bShouldDimBackground)
 			{
-				RECT bounds;
-				// Owner bounds come from Win32 in device pixels and are converted with DeScale
-				// before they are used as WPF sizes.
-				User32.GetWindowRect(owner, out bounds);
-
-				Rect parentBounds = GeometryOps.DeScale(new Rect(bounds.left, bounds.top, bounds.right - bounds.left, bounds.bottom - bounds.top));
+				Rect parentBounds = OwnerBounds_(owner);
 
 				darkWindow = new Window()
 				{
@@ -403,6 +398,17 @@ namespace GuiClr.Controls
 			return ShowModalMessageBox(data, null, DialogManager.Buttons.Ok, DialogManager.Icon.Error, bShouldDimBackground);
 		}
 
+		/// <summary>
+		/// Owner bounds come from Win32 in device pixels and are converted with DeScale before they
+		/// are used as WPF sizes.
+		/// </summary>
+		private static Rect OwnerBounds_(IntPtr owner)
+		{
+			RECT bounds;
+			User32.GetWindowRect(owner, out bounds);
+			return GeometryOps.DeScale(new Rect(bounds.left, bounds.top, bounds.right - bounds.left, bounds.bottom - bounds.top));
+		}
+
 		public static void ShowPopup(object data)
 		{
 			var owner = ms_activeWindows.FirstOrDefault();
@@ -412,9 +418,7 @@ namespace GuiClr.Controls
 				return;
 			}
 			// Get the bounds of the target window.
-			RECT bounds;
-			User32.GetWindowRect(owner, out bounds);
-			Rect parentBounds = GeometryOps.DeScale(new Rect(bounds.left, bounds.top, bounds.right - bounds.left, bounds.bottom - bounds.top));
+			Rect parentBounds = OwnerBounds_(owner);
 
 			var data_presenter = new ContentPresenter();
 			data_presenter.Content = data;
