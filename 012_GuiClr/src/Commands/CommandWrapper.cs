@@ -71,7 +71,7 @@ namespace GuiClr.Commands
             if (e.NewValue != null)
                 ((ICommand) e.NewValue).CanExecuteChanged += wrapper.m_innerCanExecuteChanged;
             if (e.NewValue != e.OldValue)
-                (d as CommandWrapper).OnCanExecuteChanged_();
+                wrapper.OnCanExecuteChanged_();
         }
 
         public void Execute(object parameter)
