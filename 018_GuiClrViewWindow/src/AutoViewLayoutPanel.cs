@@ -68,6 +68,8 @@ namespace GuiClr.ViewWindow
 			var autoViewLayoutPanel = dependencyObject as AutoViewLayoutPanel;
 			if (autoViewLayoutPanel == null)
 				return;
+			if (e.OldValue is INotifyCollectionChanged)
+				(e.OldValue as INotifyCollectionChanged).CollectionChanged -= autoViewLayoutPanel.OnDeviceCollectionChanged_;
 			autoViewLayoutPanel.SetSelectedDevicesList_(e.NewValue as ObservableCollection<DeviceGid>);
 			if (autoViewLayoutPanel.m_bShouldShowChildren)
 				autoViewLayoutPanel.UpdateChildren_();
@@ -460,6 +462,8 @@ namespace GuiClr.ViewWindow
 				// Above maxSlots the remainder sets one side: with maxSlots 8 and 10 devices,
 				// modulus is 2 and subscript ceil(10 / 2) = 5, giving Layout(2, 5) horizontally.
 				var modulus = includedCount % maxSlots;
+				if (modulus == 0)
+					modulus = includedCount / maxSlots;
 				uint subscript = (uint)Math.Ceiling((double)includedCount / modulus);
 				if (Orientation == Orientation.Vertical)
 					Layout = new Layout(subscript, (uint)modulus);
@@ -477,9 +481,10 @@ namespace GuiClr.ViewWindow
 			var isLoaded = IsLoaded;
 			var isInScrollArea = AnimatingPanel.GetIsInScrollArea(this);
 
-			if (isLoaded != isInScrollArea || m_bShouldShowChildren == isLoaded)
+			var shouldShow = isLoaded && isInScrollArea;
+			if (m_bShouldShowChildren == shouldShow)
 				return;
-			m_bShouldShowChildren = isLoaded;
+			m_bShouldShowChildren = shouldShow;
 			UpdateChildren_();
 		}
 
