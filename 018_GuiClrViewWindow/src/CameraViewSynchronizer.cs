@@ -41,7 +41,7 @@ namespace GuiClr.ViewWindow
       // The timer is not started here. OnStreamStatusChanged_ starts it, and UpdateImagePanels_
       // stops it after one pass, so a burst of status changes leads to one relayout.
       m_timer = new DispatcherTimer();
-      m_timer.Tick += (object o, System.EventArgs e) => { UpdateImagePanels_(); };
+      m_timer.Tick += OnTimerTick_;
       m_timer.Interval = new System.TimeSpan(0, 0, 0, 0, m_kTimerInterval);
     }
 
@@ -52,7 +52,24 @@ namespace GuiClr.ViewWindow
       m_mainViewWindow.FocusedPanelChanged -= OnFocusedPanelChanged_;
 
       m_timer.Stop();
-      m_timer.Tick -= (object o, System.EventArgs e) => { UpdateImagePanels_(); };
+      m_timer.Tick -= OnTimerTick_;
+
+      foreach (var viewWindow in GuiManager.Instance.ViewWindows)
+      {
+        foreach (ViewPanel viewPanel in viewWindow.ViewPanels)
+        {
+          viewPanel.ClipPlaybackModeChanged -= OnClipPlaybackModeChanged_;
+          foreach (var imagePanel in viewPanel.ImagePanels as List<ImagePanel.ImagePanel>)
+          {
+            imagePanel.StreamStatusChanged -= OnStreamStatusChanged_;
+          }
+        }
+      }
+    }
+
+    private void OnTimerTick_(object o, System.EventArgs e)
+    {
+      UpdateImagePanels_();
     }
 
     /// <summary>
@@ -297,6 +314,7 @@ namespace GuiClr.ViewWindow
       if (viewPanel == null || !viewPanel.IsClipPlaybackAvailable)
         return;
 
+      viewPanel.ClipPlaybackModeChanged -= OnClipPlaybackModeChanged_;
       viewPanel.ClipPlaybackModeChanged += OnClipPlaybackModeChanged_;
     }
 
