@@ -132,6 +132,7 @@ namespace GuiClr.ViewWindow
             }
 
             m_panel = null;
+            base.Dispose();
         }
 
         private void OnDeviceChanged_()
@@ -229,6 +230,7 @@ namespace GuiClr.ViewWindow
             m_model.MapPanelRoiChanged[Id] -= OnModelInputRoiChanged_;
 
             m_panel = null;
+            base.Dispose();
         }
 
         private void OnMapNavigate_()
