@@ -183,7 +183,7 @@ namespace GuiClr.ViewWindow.Export.ClipCreation
 
             // Only DeviceGid entries are queued, and the view closes only after the queue add
             // completes.
-            await GuiManager.Instance.ExportManager.ExportQueue.AddAsync(Devices.OfType<DeviceGid>().ToList(), TimeRange.Value.StartTime, TimeRange.Value.EndTime, ExportEntryPoint.Export, ExportFormats.Clip);
+            await GuiManager.Instance.ExportManager.ExportQueue.AddAsync(m_lastDevices.ToList(), TimeRange.Value.StartTime, TimeRange.Value.EndTime, ExportEntryPoint.Export, ExportFormats.Clip);
             RequestClose_(true);
         }
     }
