@@ -193,8 +193,7 @@ namespace GuiClr.ViewWindow.Export.Factories
             var alertFactory = new ExportAlertFactory();
             var exportJobProxy = new ExportJobProxy(GuiManager.Instance.AlertManager, alertFactory, GuiManager.Instance);
             var clipFactory = new ClipFactory();
-            // The default name is assigned after construction, overriding any name the ClipInfo
-            // carried.
+            // The default name is assigned after construction when the ClipInfo carries no name.
             var exportTask = new SingleClipExport(
                 devices: clip.Devices,
                 timeRange: clip.TimeRange,
@@ -208,7 +207,7 @@ namespace GuiClr.ViewWindow.Export.Factories
                 supportedFormatsFactory: supportedFormatsFactory,
                 exportJobFactory: new ExportJobFactory(),
                 dialogService: new DialogService(),
-                discBurnManager: new DiscBurnManager()) { Name = m_defaultNameFactory.Create(entryPoint, true) };
+                discBurnManager: new DiscBurnManager()) { Name = string.IsNullOrEmpty(clip.Name) ? m_defaultNameFactory.Create(entryPoint, true) : clip.Name };
 
             return exportTask;
         }
