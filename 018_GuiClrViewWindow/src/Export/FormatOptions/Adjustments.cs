@@ -23,14 +23,17 @@ namespace GuiClr.ViewWindow.Export.FormatOptions
             IRegistryHelper registryHelper = null)
             : base(previewOptions, guiManager, registryHelper)
         {
-            DisplayAdjustment = new DisplayAdjustmentProxy();
+            m_ownedDisplayAdjustment = new DisplayAdjustmentProxy();
+            DisplayAdjustment = m_ownedDisplayAdjustment;
         }
+
+        private readonly IDisplayAdjustmentProxy m_ownedDisplayAdjustment;
 
         public IDisplayAdjustmentProxy DisplayAdjustment { get; private set; }
 
         public override void Dispose()
         {
-            DisplayAdjustment.Dispose();
+            m_ownedDisplayAdjustment.Dispose();
             base.Dispose();
         }
 
