@@ -159,6 +159,11 @@ namespace GuiClr.ViewWindow.Export.Formats
                     {
                         width = k_maxAviImageWidth;
                         height = (int)(k_maxAviImageWidth / ImageRegion.AspectRatio);
+                        if (height > k_maxAviImageHeight)
+                        {
+                            height = k_maxAviImageHeight;
+                            width = (int)(k_maxAviImageHeight * ImageRegion.AspectRatio);
+                        }
                     }
                 }
             }
