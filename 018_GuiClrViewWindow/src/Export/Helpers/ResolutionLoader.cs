@@ -24,6 +24,7 @@ namespace GuiClr.ViewWindow.Export.Helpers
         private IImageRequestVC m_imageRequestVC;
         private IReadOnlyDirectoryViewFactory m_readOnlyDirectoryViewFactory;
         private IReadOnlyDirectoryView m_readOnlyDirectory;
+        private readonly TimeSpan? m_readOnlyDirectoryTimeout;
         private readonly Rect m_roi = new Rect(0, 0, 1, 1);
         /// <summary>
         /// Shared by both lookups, so only one request may be in flight per instance.
@@ -34,6 +35,7 @@ namespace GuiClr.ViewWindow.Export.Helpers
         {
             m_imageRequestVC = imageRequest ?? new ImageRequestVC();
             m_readOnlyDirectoryViewFactory = readOnlyDirectoryViewFactory ?? new ReadOnlyDirectoryViewFactory();
+            m_readOnlyDirectoryTimeout = readOnlyDirectoryTimeout;
             // The shared image requester is reference counted and is released again in Dispose.
             if (m_imageRequestVC is ImageRequestVC imageRequestVC)
             {
@@ -69,9 +71,13 @@ namespace GuiClr.ViewWindow.Export.Helpers
                 if (GuiManager.Instance.ApplicationType != ApplicationType.SnapshotTool)
                 {
                     ms_logger.Warning("Attempting to find resolution from device settings.");
-                    // This await finishes only when a value under a path containing "Resolution"
-                    // arrives.
-                    imageDetails = await RequestDeviceResolutionSettingAsync_(clip);
+                    // This await finishes when a value under a path containing "Resolution"
+                    // arrives, or when the configured timeout, if any, elapses.
+                    var deviceTask = RequestDeviceResolutionSettingAsync_(clip);
+                    if (!m_readOnlyDirectoryTimeout.HasValue || await Task.WhenAny(deviceTask, Task.Delay(m_readOnlyDirectoryTimeout.Value)) == deviceTask)
+                    {
+                        imageDetails = await deviceTask;
+                    }
                     DisposeReadOnlyDirectoryView_();
                 }
             }
