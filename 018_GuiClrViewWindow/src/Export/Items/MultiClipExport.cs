@@ -449,7 +449,7 @@ namespace GuiClr.ViewWindow.Export.Items
             var result = HandleDragAndDrop_(item, out shouldAbortDragAndDrop);
 
             // add a singular IExportClip
-            if (item is IExportClip p)
+            if (item is IExportClip p && !shouldAbortDragAndDrop)
             {
                 Clips.Add(p.Clone(this));
                 return true;
@@ -468,6 +468,12 @@ namespace GuiClr.ViewWindow.Export.Items
             // attempt to insert at defined index for singular IExportClip
             if (item is IExportClip p)
             {
+                // A clip is refused, and the drag aborted, while this item is not idle.
+                if (!CanDrop(item))
+                {
+                    shouldAbortDragAndDrop = true;
+                    return false;
+                }
                 // Only existing positions are accepted. An index equal to Count, meaning the end
                 // of the list, is rejected rather than appended.
                 if (index >= 0 && index < Clips.Count)
@@ -506,6 +512,12 @@ namespace GuiClr.ViewWindow.Export.Items
         /// </summary>
         private bool HasInvalidExportDeviceSelectionMode_(ISingleClipExport singleClip)
         {
+            // A missing format on either side counts as invalid, so the merge is refused.
+            if (Format == null || singleClip?.Format == null)
+            {
+                // invalid state!
+                return true;
+            }
             // only allow the merge to happen if camera level only has 1 camera
             if (Format.SelectionMode == SingleObjectCheckModes.CheckBox &&
                 singleClip.Format.SelectionMode == SingleObjectCheckModes.Checkmarks)
