@@ -152,7 +152,7 @@ namespace GuiClr.ViewWindow.Export.LiveSnapshot
 
         /// <summary>
         /// Renders the diagram at a fixed 1920x1080 at 96 dpi, whatever its on-screen size,
-        /// BMP-encodes it and writes it to a relative path in the current directory.
+        /// PNG-encodes it and writes it to a relative path in the current directory.
         /// </summary>
         private void ImportImageButtonClick(object sender, RoutedEventArgs e)
         {
@@ -163,7 +163,7 @@ namespace GuiClr.ViewWindow.Export.LiveSnapshot
                     new RenderTargetBitmap(1920, 1080, 96.0, 96.0, PixelFormats.Default);
                 rtb.Render(this.diagram);
 
-                BmpBitmapEncoder encoder = new BmpBitmapEncoder();
+                PngBitmapEncoder encoder = new PngBitmapEncoder();
                 encoder.Frames.Add(BitmapFrame.Create(rtb));
 
                 encoder.Save(ms);
