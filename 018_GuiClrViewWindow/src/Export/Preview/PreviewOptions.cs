@@ -166,11 +166,11 @@ namespace GuiClr.ViewWindow.Export.Preview
 		{
 			if (!isAdded)
 			{
-				Overlays &= ~overlay;
+				Overlays = m_overlays & ~overlay;
 			}
 			else
 			{
-				Overlays |= overlay;
+				Overlays = m_overlays | overlay;
 			}
 
 			RaisePropertyChanged_(() => Overlays);
