@@ -85,6 +85,7 @@ namespace GuiClr.ViewWindow.Export
                 var encoder = new PngBitmapEncoder();
                 encoder.Frames.Add(BitmapFrame.Create(rtb));
                 encoder.Save(savedCameo);
+                savedCameo.Position = 0;
 
                 // Round-tripping through PNG yields a frame whose pixels can be copied; the stream
                 // must remain open until CopyPixels is done.
