@@ -237,9 +237,9 @@ namespace GuiClr.ViewWindow
             return ".264";
           case ExportType.MP4:
             return ".mp4";
-          // Analytics gives ".jpg" here while its Filter lists CSV files.
+          // Analytics gives ".csv" here, matching the CSV files its Filter lists.
           case ExportType.Analytics:
-            return ".jpg";
+            return ".csv";
           default:
             return String.Empty;
         }
