@@ -35,6 +35,7 @@ namespace GuiClr.ViewWindow
     {
         #region Fields
         private ActiveObjectTracker m_activeObjectTracker;
+        private ActiveObjectTracker m_ownActiveObjectTracker;
         private ExportMode m_mode;
         private ExportJob m_exportJob;
         private ExportJobProxy m_exportJobProxy;
@@ -203,6 +204,7 @@ namespace GuiClr.ViewWindow
             if(m_mode == ExportMode.Default)
             {
                 m_activeObjectTracker = new ActiveObjectTracker();
+                m_ownActiveObjectTracker = m_activeObjectTracker;
             }
 
             // With no devices given, the current selection is used if it is a camera gid.
@@ -285,9 +287,9 @@ namespace GuiClr.ViewWindow
         /// </summary>
         public override void Dispose()
         {
-            if(m_activeObjectTracker != null)
+            if(m_ownActiveObjectTracker != null)
             {
-                m_activeObjectTracker.Dispose();
+                m_ownActiveObjectTracker.Dispose();
             }
 
             Playback.SelectionChanged -= OnPlaybackSelectionChanged_;
@@ -299,6 +301,12 @@ namespace GuiClr.ViewWindow
                 m_exportJobProxy.PercentChanged -= OnPercentChanged_;
                 m_exportJobProxy.OnClose -= CloseExportProgress_;
                 m_exportJobProxy.Dispose();
+            }
+
+            if(m_exportJob != null)
+            {
+                m_exportJob.Dispose();
+                m_exportJob = null;
             }
 
             if(m_selectedClip != null)
@@ -1188,10 +1196,9 @@ namespace GuiClr.ViewWindow
         {
             if(m_mode == ExportMode.Default)
             {
-                // When the tab is active and has no parent view window, tracking is cleared.
-                // Otherwise the parent's tracker is used, and if the parent is null this
-                // dereference throws.
-                ActiveObjectTracker = (Active && ParentViewWindow == null) ? null : ParentViewWindow.ActiveObjectTracker;
+                // When the tab is inactive or has no parent view window, tracking is cleared.
+                // Otherwise the parent's tracker is used.
+                ActiveObjectTracker = (!Active || ParentViewWindow == null) ? null : ParentViewWindow.ActiveObjectTracker;
             }
         }
 
@@ -1465,7 +1472,7 @@ namespace GuiClr.ViewWindow
                 foreach(var device in deletedClip.Devices)
                 {
                     // ActiveObjectTracker is only created in default mode.
-                    ActiveObjectTracker.SetActive(device, TrackingType.Selection, false);
+                    ActiveObjectTracker?.SetActive(device, TrackingType.Selection, false);
                 }
 
                 m_clips.Remove(deletedClip);
@@ -1877,6 +1884,11 @@ namespace GuiClr.ViewWindow
                         {
                             width = k_maxAviImageWidth;
                             height = k_maxAviImageWidth / AspectRatio;
+                            if (height > k_maxAviImageHeight)
+                            {
+                                height = k_maxAviImageHeight;
+                                width = k_maxAviImageHeight * AspectRatio;
+                            }
                         }
                     }
                 }
