@@ -40,7 +40,17 @@ namespace GuiClr.ViewWindow
             ProtoBufGenerateAppearanceInfoReq reqObj = new ProtoBufGenerateAppearanceInfoReq(rawImageData, AppearanceProfileType.APPEARANCE_PROFILE_TYPE_SEARCH);
             // This is async void, so exceptions here are not observable by the caller; results
             // arrive only through the callback.
-            HttpResponseMessage response = await m_rpcClient.SendMessage<ProtoBufGenerateAppearanceInfoReq>(clusterGid, reqObj);
+            HttpResponseMessage response;
+            try
+            {
+                response = await m_rpcClient.SendMessage<ProtoBufGenerateAppearanceInfoReq>(clusterGid, reqObj);
+            }
+            catch (Exception e)
+            {
+                ms_logger.Error("Failed to send generate appearance info request: {0}", e.Message);
+                callback?.Invoke(Error.RESPONSE_ERROR, null);
+                return;
+            }
             OnGenerateAppearanceInfoResponse_(response, clusterGid, callback);
         }
 
@@ -121,6 +131,11 @@ namespace GuiClr.ViewWindow
                 {
                     // Unlike the alarm manager, malformed protobuf data is caught here and leaves
                     // the outputs at their defaults.
+                    ms_logger.Error("Failed to deserialize proto buf: {0}", e.Message);
+                }
+                catch (EndOfStreamException e)
+                {
+                    // A body cut short inside a value ends the stream early; outputs stay default.
                     ms_logger.Error("Failed to deserialize proto buf: {0}", e.Message);
                 }
             }
