@@ -188,6 +188,7 @@ namespace GuiClr.ViewWindow
 
         private void OnEnterView_()
         {
+            m_unloadReferenceImageWhenFinishedLoading = false;
             LoadReferenceImage_();
             SelectedMatchedImageRequestor?.Load();
         }
