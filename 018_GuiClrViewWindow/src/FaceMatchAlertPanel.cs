@@ -240,8 +240,8 @@ namespace GuiClr.ViewWindow
         public byte[] ReferenceImage 
         { 
             get => m_referenceImage; 
-            // Only the watch-list image callback sets this, and only when the request succeeds. A
-            // failed request leaves the previous image in place.
+            // Only the watch-list image callback sets this. A failed request clears the previous
+            // image.
             private set => SetValue_(ref m_referenceImage, value, nameof(ReferenceImage)); 
         }
 
@@ -607,9 +607,8 @@ namespace GuiClr.ViewWindow
 
         private void OnGetFaceWatchListImageResponse_(Error error, byte[] referenceImage)
         {
-            // Errors are ignored, so the reference image shown earlier stays in place.
-            if (error == Error.Success)
-                ReferenceImage = referenceImage;
+            // On an error the reference image is cleared, so no earlier identity stays shown.
+            ReferenceImage = error == Error.Success ? referenceImage : null;
         }
         #endregion
     }
