@@ -87,7 +87,7 @@ namespace GuiClr.ViewWindow
             var addFaceReq = new ProtoBufAddFaceReq(new[] {face});
 
             AddFaceRequestResultHandler_(
-                await m_rpcClient.SendMessage(cluster, addFaceReq), cluster, resultCollector, addFaceWatchListItemReq,
+                await SendMessage_(cluster, addFaceReq), cluster, resultCollector, addFaceWatchListItemReq,
                 watchList,
                 completionCb);
         }
@@ -109,7 +109,7 @@ namespace GuiClr.ViewWindow
         {
             var removeFaceWatchListItemReq = new ProtoBufRemoveFaceWatchListItemReq(face, watchList);
             HttpResponseMessage httpResponseMessage =
-                await m_rpcClient.SendMessage(cluster, removeFaceWatchListItemReq);
+                await SendMessage_(cluster, removeFaceWatchListItemReq);
             WatchListRequestResultHandler_<ProtoBufRemoveFaceWatchListItemRsp>(cluster, httpResponseMessage, cb,
                 watchList.Name,
                 face.ShortDescription);
@@ -124,7 +124,7 @@ namespace GuiClr.ViewWindow
             }
 
             ProtoBufAddFaceWatchListReq addFaceWatchListReq = new ProtoBufAddFaceWatchListReq(watchList, cluster);
-            HttpResponseMessage httpResponseMessage = await m_rpcClient.SendMessage(cluster, addFaceWatchListReq);
+            HttpResponseMessage httpResponseMessage = await SendMessage_(cluster, addFaceWatchListReq);
             WatchListRequestResultHandler_<ProtoBufAddFaceWatchListRsp>(cluster, httpResponseMessage, cb, watchList.Name,
                 "");
         }
@@ -133,7 +133,7 @@ namespace GuiClr.ViewWindow
             GetWatchListRequestResultHandler cb)
         {
             ProtoBufRemoveFaceWatchListReq removeFaceWatchListReq = new ProtoBufRemoveFaceWatchListReq(watchList);
-            HttpResponseMessage httpResponseMessage = await m_rpcClient.SendMessage(cluster, removeFaceWatchListReq);
+            HttpResponseMessage httpResponseMessage = await SendMessage_(cluster, removeFaceWatchListReq);
             WatchListRequestResultHandler_<ProtoBufRemoveFaceWatchListRsp>(cluster, httpResponseMessage, cb,
                 watchList.Name, "");
         }
@@ -143,7 +143,7 @@ namespace GuiClr.ViewWindow
             GetWatchListRequestResultHandler cb)
         {
             var modifyFaceWatchListReq = new ProtoBufModifyFaceWatchListReq(modifiedWatchList);
-            HttpResponseMessage httpResponseMessage = await m_rpcClient.SendMessage(cluster, modifyFaceWatchListReq);
+            HttpResponseMessage httpResponseMessage = await SendMessage_(cluster, modifyFaceWatchListReq);
             WatchListRequestResultHandler_<ProtoBufModifyFaceWatchListRsp>(cluster, httpResponseMessage, cb,
                 modifiedWatchList.Name,
                 addedFace.ShortDescription);
@@ -152,7 +152,7 @@ namespace GuiClr.ViewWindow
         public async void ModifyFace(ClusterGid cluster, IdentityFace modifiedFace, GetWatchListRequestResultHandler cb)
         {
             var modifyFaceReq = new ProtoBufModifyFaceReq(modifiedFace);
-            HttpResponseMessage httpResponseMessage = await m_rpcClient.SendMessage(cluster, modifyFaceReq);
+            HttpResponseMessage httpResponseMessage = await SendMessage_(cluster, modifyFaceReq);
             WatchListRequestResultHandler_<ProtoBufModifyFaceRsp>(cluster, httpResponseMessage, cb, "",
                 modifiedFace.ShortDescription);
         }
@@ -162,7 +162,7 @@ namespace GuiClr.ViewWindow
             GetWatchListRequestResultHandler cb)
         {
             var moveFaceReq = new ProtoBufMoveFaceReq(face, senderWatchList, receiverWatchList);
-            HttpResponseMessage httpResponseMessage = await m_rpcClient.SendMessage(cluster, moveFaceReq);
+            HttpResponseMessage httpResponseMessage = await SendMessage_(cluster, moveFaceReq);
             WatchListRequestResultHandler_<ProtoBufMoveFaceRsp>(cluster, httpResponseMessage, cb,
                 receiverWatchList.Name,
                 face.ShortDescription);
@@ -188,6 +188,24 @@ namespace GuiClr.ViewWindow
                     m_pendingRequests.Dequeue();
                 else
                     break;
+            }
+        }
+
+        /// <summary>
+        /// A send that throws is logged and answered with BadRequest, so the handler reports the
+        /// failure to its callback instead of the exception escaping the async void request.
+        /// </summary>
+        private async System.Threading.Tasks.Task<HttpResponseMessage> SendMessage_<TReq>(ClusterGid cluster, TReq request)
+            where TReq : IProtoBufRpcRequest
+        {
+            try
+            {
+                return await m_rpcClient.SendMessage(cluster, request);
+            }
+            catch (Exception e)
+            {
+                ms_logger.Error(string.Format("Failed to send request: {0}", e.Message));
+                return new HttpResponseMessage(System.Net.HttpStatusCode.BadRequest);
             }
         }
 
@@ -311,7 +329,7 @@ namespace GuiClr.ViewWindow
                 new ProtoBufAddFaceWatchListItemReq(watchList, faces.ToArray());
             var addFaceReq = new ProtoBufAddFaceReq(faces.ToArray());
 
-            var httpResponseMessage = await m_rpcClient.SendMessage(watchList.Gid.ToClusterGid, addFaceReq);
+            var httpResponseMessage = await SendMessage_(watchList.Gid.ToClusterGid, addFaceReq);
 
             AddFaceRequestResultHandler_(httpResponseMessage, watchList.Gid.ToClusterGid, resultCollector,
                 addFaceWatchListItemReq, watchList,
@@ -430,7 +448,7 @@ namespace GuiClr.ViewWindow
             }
 
             var httpResponseMessage =
-                await m_rpcClient.SendMessage(clusterGid, protoBufAddFaceWatchListItemReq);
+                await SendMessage_(clusterGid, protoBufAddFaceWatchListItemReq);
 
             HandleAddFaceWatchListItemRsp_(httpResponseMessage, resultCollector, watchList, completionCb);
         }
@@ -590,7 +608,7 @@ namespace GuiClr.ViewWindow
 
         /// <summary>
         /// The response body is a Base128 length-prefixed header followed by the typed message,
-        /// both read from the same stream. Only OverflowException is caught. When that happens the
+        /// both read from the same stream. Deserialization exceptions are caught. When that happens the
         /// out values stay null, and callers report ProtobufParsingError.
         /// </summary>
         private void DeserializeResponse_<TRsp>(ClusterGid clusterGid, HttpContent rspContent,
@@ -615,6 +633,11 @@ namespace GuiClr.ViewWindow
                     ms_logger.Error(
                         string.Format("Failed to deserialize response header due to Overflow exception: {0}",
                             e.Message));
+                }
+                catch (Exception e)
+                {
+                    ms_logger.Error(
+                        string.Format("Failed to deserialize response: {0}", e.Message));
                 }
             }
         }
