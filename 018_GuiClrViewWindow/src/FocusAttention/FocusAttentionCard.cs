@@ -32,6 +32,7 @@ namespace GuiClr.ViewWindow.FocusAttention
         private bool m_bHasRecordedData;
         private bool m_isInFeedMode;
         private bool m_showToolbarButtons;
+        private DeviceGid m_subscribedDeviceId;
 
         public FocusAttentionCard(IFocusAttentionEvent foaEvent, IGuiManager guiManager)
         {
@@ -39,10 +40,10 @@ namespace GuiClr.ViewWindow.FocusAttention
             m_guiManager = guiManager ?? GuiManager.Instance;
 
             // Subscriptions are keyed by the event's device at construction time; Dispose_
-            // unsubscribes using the current DeviceId, so changing the device afterwards leaves
-            // these handlers attached under the old key.
-            m_guiManager.SystemCatalog.EntityInfoChanged[DeviceId] += OnEntityInfoChanged_;
-            m_guiManager.SystemCatalog.RootInfoChanged[DeviceId.ToRootDeviceGid] += OnRootInfoChanged_;
+            // unsubscribes using that same stored device key.
+            m_subscribedDeviceId = DeviceId;
+            m_guiManager.SystemCatalog.EntityInfoChanged[m_subscribedDeviceId] += OnEntityInfoChanged_;
+            m_guiManager.SystemCatalog.RootInfoChanged[m_subscribedDeviceId.ToRootDeviceGid] += OnRootInfoChanged_;
         }
 
         public ICommand BookmarkCommand 
@@ -240,9 +241,30 @@ namespace GuiClr.ViewWindow.FocusAttention
             // An observer of any other type clears the field, and the card falls back to replaying
             // in its own parent tab panel.
             m_observer = observer as IFocusAttentionEventObserver;
-            // The card itself is the subscription, so disposing the subscription disposes the
-            // whole card and its event.
-            return this;
+            return new Unsubscriber(this, m_observer);
+        }
+
+        /// <summary>
+        /// Disposing the subscription only drops the observer; the card itself stays alive.
+        /// </summary>
+        private sealed class Unsubscriber : IDisposable
+        {
+            private readonly FocusAttentionCard m_card;
+            private readonly IFocusAttentionEventObserver m_subscribedObserver;
+
+            public Unsubscriber(FocusAttentionCard card, IFocusAttentionEventObserver subscribedObserver)
+            {
+                m_card = card;
+                m_subscribedObserver = subscribedObserver;
+            }
+
+            public void Dispose()
+            {
+                if (m_card.m_observer == m_subscribedObserver)
+                {
+                    m_card.m_observer = null;
+                }
+            }
         }
 
         public void SetActive()
@@ -272,10 +294,10 @@ namespace GuiClr.ViewWindow.FocusAttention
 
             // This has to run before m_guiManager is cleared below, or the handlers would stay
             // attached.
-            if (DeviceId != null && m_guiManager != null)
+            if (m_subscribedDeviceId != null && m_guiManager != null)
             {
-                m_guiManager.SystemCatalog.EntityInfoChanged[DeviceId] -= OnEntityInfoChanged_;
-                m_guiManager.SystemCatalog.RootInfoChanged[DeviceId.ToRootDeviceGid] -= OnRootInfoChanged_;
+                m_guiManager.SystemCatalog.EntityInfoChanged[m_subscribedDeviceId] -= OnEntityInfoChanged_;
+                m_guiManager.SystemCatalog.RootInfoChanged[m_subscribedDeviceId.ToRootDeviceGid] -= OnRootInfoChanged_;
             }
 
             m_observer = null;
