@@ -262,9 +262,21 @@ namespace GuiClr.ViewWindow.FocusAttention
                             AutoReset = false
                         };
 
-                        // Elapsed fires on a thread-pool thread, not on the UI thread.
+                        // Elapsed fires on a thread-pool thread, not on the UI thread, so the end is
+                        // posted back to the context that added the event.
+                        System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
                         timer.Elapsed +=
-                            (sender, eventArgs) => { HandleEndTemporaryEvent_(sender as Timer, timedEvent); };
+                            (sender, eventArgs) =>
+                            {
+                                if (context != null)
+                                {
+                                    context.Post(_ => HandleEndTemporaryEvent_(sender as Timer, timedEvent), null);
+                                }
+                                else
+                                {
+                                    HandleEndTemporaryEvent_(sender as Timer, timedEvent);
+                                }
+                            };
                         timer.Start();
                         m_temporaryEventTimers.Add(timer);
                     }
