@@ -49,7 +49,13 @@ namespace GuiClr.ViewWindow.FocusAttention
                 var activateReq = new ActivationReq(EagleClr.Uuid.FromUuidString(currentSession.GidAsString).ToByteArray());
                 // Each response is logged as it completes; WhenAll below waits for all of them, so
                 // one slow cluster delays the awaited task.
-                activationRequests.Add(m_rpcClient.SendMessage(clusterInfo.Id, activateReq).ContinueWith(rsp => HandleResponse_(rsp.Result, clusterInfo.Id, activateReq.MethodName)));
+                activationRequests.Add(m_rpcClient.SendMessage(clusterInfo.Id, activateReq).ContinueWith(rsp =>
+                {
+                    if (rsp.Status == TaskStatus.RanToCompletion)
+                        HandleResponse_(rsp.Result, clusterInfo.Id, activateReq.MethodName);
+                    else
+                        m_logger.Error("RPC Request '{0}' for cluster {1} failed due to error: {2}", activateReq.MethodName, clusterInfo.Id.UuidString(), rsp.Exception?.GetBaseException().Message);
+                }));
             }
 
             // An empty cluster list, or one where every cluster is skipped, completes at once.
@@ -69,7 +75,13 @@ namespace GuiClr.ViewWindow.FocusAttention
                 }
 
                 var deactivationReq = new DeactivationReq(EagleClr.Uuid.FromUuidString(currentSession.GidAsString).ToByteArray());
-                deactivationRequests.Add(m_rpcClient.SendMessage(clusterInfo.Id, deactivationReq).ContinueWith(rsp => HandleResponse_(rsp.Result, clusterInfo.Id, deactivationReq.MethodName)));
+                deactivationRequests.Add(m_rpcClient.SendMessage(clusterInfo.Id, deactivationReq).ContinueWith(rsp =>
+                {
+                    if (rsp.Status == TaskStatus.RanToCompletion)
+                        HandleResponse_(rsp.Result, clusterInfo.Id, deactivationReq.MethodName);
+                    else
+                        m_logger.Error("RPC Request '{0}' for cluster {1} failed due to error: {2}", deactivationReq.MethodName, clusterInfo.Id.UuidString(), rsp.Exception?.GetBaseException().Message);
+                }));
             }
 
             await Task.WhenAll(deactivationRequests.ToArray());
@@ -142,7 +154,7 @@ namespace GuiClr.ViewWindow.FocusAttention
                     rspHdr = Serializer.DeserializeWithLengthPrefix<ProtoBufResponseHeader>(rspStream, ProtoBuf.PrefixStyle.Base128);
                     retVal = Serializer.Deserialize<FocusAttentionRsp>(rspStream);
                 }
-                catch (OverflowException ex)
+                catch (Exception ex)
                 {
                     rspHdr = new ProtoBufResponseHeader
                     {
