@@ -179,21 +179,20 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView
                     var alarmToReplace = Items.FirstOrDefault(item => item.AlarmGid == alarmEvent.AlarmInfo.Id);
                     if (alarmToReplace != null)
                     {
-                        // The index is computed while the card is still in Items, so an active
-                        // alarm goes to 0 and others go after the active alarms, counting the card
-                        // itself if it is one.
-                        var insertIndex = GetEventIndexToInsert_(alarmToReplace);
                         Items.Remove(alarmToReplace);
-                        Items.Insert(insertIndex, alarmToReplace);
 
                         // A face alarm card keeps its face event when the update is a plain alarm,
                         // since the card depends on face match data.
-                        if (alarmToReplace is FocusAttentionFaceAlarmCard && !(alarmEvent is FaceAlarmEvent))
+                        if (!(alarmToReplace is FocusAttentionFaceAlarmCard && !(alarmEvent is FaceAlarmEvent)))
                         {
-                            return true;
+                            alarmToReplace.EventDetails?.Dispose();
+                            alarmToReplace.EventDetails = eventDetail.Clone();
                         }
-                        alarmToReplace.EventDetails?.Dispose();
-                        alarmToReplace.EventDetails = eventDetail.Clone();
+
+                        // The index is computed after the card is removed and its details are
+                        // updated, so an active alarm goes to 0 and others go after the active alarms.
+                        var insertIndex = GetEventIndexToInsert_(alarmToReplace);
+                        Items.Insert(insertIndex, alarmToReplace);
                         return true;
                     }
 
@@ -206,6 +205,17 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView
                     var existingCards = Items.Where(p => (Gid)p.EventDetails.DeviceId == (Gid)eventDetail.DeviceId && p.EventDetails.GetType() == eventDetail.GetType());
 
                     var cardToReplace = existingCards.OrderBy(p => p.EventDetails.EventTime).FirstOrDefault();
+                    var matchingCard = existingCards.FirstOrDefault(p => p.EventDetails is IFocusAttentionObjectEvent cardObjectEvent
+                                                                         && cardObjectEvent.ObjectId == objectEvent.ObjectId);
+                    if (matchingCard != null)
+                    {
+                        if (eventDetail.Priority >= matchingCard.EventDetails.Priority)
+                        {
+                            matchingCard.EventDetails.Dispose();
+                            matchingCard.EventDetails = eventDetail.Clone();
+                        }
+                        return true;
+                    }
                     // A different object on the same device is always added as a new card; once
                     // two such cards exist the oldest is removed first, so a device keeps at most
                     // two of them.
@@ -217,7 +227,7 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView
                             RemoveEvent(cardToReplace.EventDetails);
                         }
 
-                        // Same object id falls through to the generic in-place replacement below.
+                        // The different object is then added as a new card.
                         return false;
                     }
 
@@ -354,7 +364,27 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView
         public IDisposable Subscribe(IObserver<IFocusAttentionEvent> observer)
         {
             m_observer = observer;
-            return this;
+            return new Unsubscriber(this, observer);
+        }
+
+        private sealed class Unsubscriber : IDisposable
+        {
+            private readonly FocusAttentionLiveFeed m_feed;
+            private readonly IObserver<IFocusAttentionEvent> m_subscribedObserver;
+
+            public Unsubscriber(FocusAttentionLiveFeed feed, IObserver<IFocusAttentionEvent> subscribedObserver)
+            {
+                m_feed = feed;
+                m_subscribedObserver = subscribedObserver;
+            }
+
+            public void Dispose()
+            {
+                if (m_feed.m_observer == m_subscribedObserver)
+                {
+                    m_feed.m_observer = null;
+                }
+            }
         }
         #endregion
 
