@@ -170,7 +170,7 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView {
         void Panel_ClosedByUser_(object sender, EventArgs e) {
             m_panel.Closed -= Panel_ClosedByUser_;
             m_panel?.Dispose();
-            m_panel = null;
+            Panel = null;
             EventDetails?.Dispose();
             EventDetails = new EmptyEvent(DeviceId);
         }
@@ -221,7 +221,26 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView {
         /// </summary>
         public IDisposable Subscribe(IObserver<IFocusAttentionEvent> observer) {
             m_observer = observer as IFocusAttentionEventObserver;
-            return this;
+            return new Unsubscriber(this, m_observer);
+        }
+
+        /// <summary>
+        /// Disposing the subscription only drops the observer; the tile itself stays alive.
+        /// </summary>
+        sealed class Unsubscriber : IDisposable {
+            readonly FocusAttentionNodeViewModel m_node;
+            readonly IFocusAttentionEventObserver m_subscribedObserver;
+
+            public Unsubscriber(FocusAttentionNodeViewModel node, IFocusAttentionEventObserver subscribedObserver) {
+                m_node = node;
+                m_subscribedObserver = subscribedObserver;
+            }
+
+            public void Dispose() {
+                if (m_node.m_observer == m_subscribedObserver) {
+                    m_node.m_observer = null;
+                }
+            }
         }
 
         #endregion IObservable -----------------------------------------------------------------
@@ -256,7 +275,7 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView {
             if (Panel != null) {
                 Panel.Closed -= Panel_ClosedByUser_;
                 Panel.Dispose();
-                m_panel = null;
+                Panel = null;
             }
         }
 
