@@ -90,9 +90,15 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView
         {
             var nodes = m_nodesFactory.CreateNodes(clusters);
 
-            // A reload replaces every item. Tiles from the previous load are dropped here without
-            // being disposed.
+            // A reload replaces every item. Groups from the previous load are disposed, with their
+            // tiles, once they have been removed; the group's own Dispose is called, since the
+            // base Dispose reached through IDisposable skips that cleanup.
+            var previousGroups = InternalItems.OfType<FocusAttentionGroupViewModel>().ToList();
             InternalItems.Clear();
+            foreach (var previousGroup in previousGroups)
+            {
+                previousGroup.Dispose();
+            }
             foreach(var node in nodes)
             {
                 AddNode(node);
