@@ -61,8 +61,8 @@ namespace GuiClr.Alarms
             get { return new TimeSpan(0, m_hours, m_minutes, 0); }
             set
             {
-                m_hours = value.Hours;
-                m_minutes = value.Minutes;
+                Hours = value.Hours;
+                Minutes = value.Minutes;
             }
         }
 
@@ -72,13 +72,13 @@ namespace GuiClr.Alarms
         public int Hours
         {
             get { return m_hours; }
-            set { SetValue_(ref m_hours, value); }
+            set { SetValue_(ref m_hours, value, nameof(Hours)); }
         }
 
         public int Minutes
         {
             get { return m_minutes; }
-            set { SetValue_(ref m_minutes, value); }
+            set { SetValue_(ref m_minutes, value, nameof(Minutes)); }
         }
 
         public bool IsGroup
