@@ -116,16 +116,16 @@ namespace GuiClr.ViewWindow
 
         #region IDisposable Interface
         /// <summary>
-        /// The export manager is disposed on both the disposing and finaliser paths.
+        /// The export manager is disposed only on the disposing path.
         /// </summary>
         protected override void Dispose(bool bDisposing)
         {
             if (bDisposing)
             {
                 m_resourceAutoLoader.Dispose();
+                m_exportManager?.Dispose();
             }
             m_resourceAutoLoader = null;
-            m_exportManager.Dispose();
 
             base.Dispose(bDisposing);
         }
