@@ -228,9 +228,9 @@ namespace GuiClr.ViewWindow
             // The upper bound is at least 100 even when the camera reports fewer presets.
             m_currMaxPresetNum = Math.Max(mk_globalMaxNumPresets, eip.PresetMax);
 
-            // Unlike the aux and pattern popups, no 1 is added here, so a bound of 100 gives a
-            // 2-digit field.
-            m_form = new InputPopupForm((int)Math.Log10(m_currMaxPresetNum))
+            // As with the aux and pattern popups, 1 is added here, so a bound of 100 gives a
+            // 3-digit field.
+            m_form = new InputPopupForm((int)Math.Log10(m_currMaxPresetNum) + 1)
             {
                 Title = Localization.GetString("GoToPresetTitle"),
                 Image = ResourceLoader.GetBitmap(nameof(Bitmaps.TaskArrow))
@@ -320,8 +320,11 @@ namespace GuiClr.ViewWindow
 
         private void CreateInputPopUp(string title)
         {
-            // The input width is sized from the tour MaxIndex even when a pattern is being run.
-            m_form = new InputPopupForm((int)Math.Log10(m_eip.TourConstraints.MaxIndex) + 1);
+            // The input width is sized from PatternMax when a pattern is run, else the tour MaxIndex.
+            var maxNumber = m_eip.Capabilities.HasFlag(PtzCaps.Pattern)
+                ? (double)m_eip.PatternMax
+                : (double)m_eip.TourConstraints.MaxIndex;
+            m_form = new InputPopupForm((int)Math.Log10(maxNumber) + 1);
             m_form.InputResult += OnPtzGoToPresetTourInputResult_;
             m_form.Title = title;
             m_form.Image = ResourceLoader.GetBitmap(nameof(Bitmaps.TaskArrow));
