@@ -361,9 +361,9 @@ namespace GuiClr.ViewWindow
                 m_bLastHwndHandlesKeyboard = FocusControlHandlesKeyboard_(hwnd, element, key, modifiers);
             }
 
-            // Any is kept when a focused control owns the keyboard, and also for key-up messages.
-            // In both cases the shortcut lookup in HandleKeyEventHelper_ is skipped.
-            KeyEventType type = KeyEventType.Any;
+            // None is kept when a focused control owns the keyboard, so no shortcut in
+            // HandleKeyEventHelper_ matches; key-up messages are looked up as KeyUp.
+            KeyEventType type = KeyEventType.None;
 
             if (m_bLastHwndHandlesKeyboard == false)
             {
@@ -378,6 +378,10 @@ namespace GuiClr.ViewWindow
                     {
                         type = KeyEventType.KeyDown;
                     }
+                }
+                else
+                {
+                    type = KeyEventType.KeyUp;
                 }
             }
 
