@@ -175,7 +175,7 @@ namespace GuiClr.ViewWindow
         private DeviceGid m_device;
         private Rect m_rect;
         private string m_context;
-        private float m_minimumConfidence;
+        private float m_minimumConfidence = 0.8f;
         private int m_height;
         private long m_preRecordTime;
         private long m_postRecordTime;
