@@ -112,6 +112,7 @@ namespace GuiClr.ViewWindow
         /// </summary>
         private void OnClusterConnectionTypeChanged_(NetworkConnectionType connectionType)
         {
+            m_connectionType = connectionType;
             RaisePropertyChanged_(nameof(ConnectionType));
             RaisePropertyChanged_(nameof(ConnectionTypeString));
             RaisePropertyChanged_("ShowLanWarning");
@@ -155,6 +156,7 @@ namespace GuiClr.ViewWindow
                 {
                     bChanged = true;
                 }
+                m_servers[server.Id] = server;
             }
 
             if (bChanged)
@@ -175,10 +177,10 @@ namespace GuiClr.ViewWindow
         {
             if (!m_servers.Any())
                 return;
-            // These write the backing fields directly, so no PropertyChanged is raised for
-            // IsAutomaticlyDiscovered or IsExternal here.
-            m_bIsAutoDiscovered = m_servers.Values.Any(s => s.IsAutoDiscovered);
-            m_bIsExternal = m_servers.Values.Any(s => s.IsExternal);
+            // These go through the property setters, so PropertyChanged is raised for
+            // IsAutomaticlyDiscovered or IsExternal when they change.
+            IsAutomaticlyDiscovered = m_servers.Values.Any(s => s.IsAutoDiscovered);
+            IsExternal = m_servers.Values.Any(s => s.IsExternal);
 
             // The connection type is looked up only while it is still Unknown. Once set, later
             // changes to the external flag do not query it again.
