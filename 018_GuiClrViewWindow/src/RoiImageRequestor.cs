@@ -39,9 +39,9 @@ namespace GuiClr.ViewWindow
         /// True if image loading failed, false otherwise.
         /// </summary>
         public bool ImageLoadFailed {
-            // Setting this raises change only for ImageLoadFailed, so bound ShowLoadFailure and
-            // ShowProgressBar are not told to refresh.
-            set { SetValue_(ref m_imageLoadFailed, value, "ImageLoadFailed"); }
+            // Setting this raises change for ImageLoadFailed and for the bound ShowLoadFailure and
+            // ShowProgressBar, which are derived from it.
+            set { SetValue_(ref m_imageLoadFailed, value, "ImageLoadFailed", "ShowLoadFailure", "ShowProgressBar"); }
         }
 
 
