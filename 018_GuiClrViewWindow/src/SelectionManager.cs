@@ -35,8 +35,8 @@ namespace GuiClr.ViewWindow
 		}
 
 		/// <summary>
-		/// Clears the panel fields directly, so neither change event is raised and the Destroyed
-		/// handler stays attached.
+		/// Clears the panel fields directly, so neither change event is raised; the Destroyed
+		/// handler is detached.
 		/// </summary>
 		public void Clear()
 		{
@@ -44,6 +44,7 @@ namespace GuiClr.ViewWindow
 			if (SelectedPanel != null)
 			{
 				SelectedPanel.Selected = false;
+				SelectedPanel.Destroyed -= OnSelectedPanelDestroyed_;
 				SelectedPanel = null;
 			}
 			SelectedObject = null;
