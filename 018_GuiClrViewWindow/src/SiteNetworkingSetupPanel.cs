@@ -68,11 +68,16 @@ namespace GuiClr.ViewWindow
             if (m_selectedObject == null || (Gid)m_selectedObject.Id == null)
                 return;
 
-            // The callback reads m_selectedObject again, so the logout uses whatever is selected
-            // when the result arrives.
-            GuiManager.Instance.ClusterManager.ForgetManualCluster(m_selectedObject.Id, error =>
+            // The cluster id is captured here, so the logout uses the site that was selected
+            // when the forget was requested.
+            var clusterId = m_selectedObject.Id;
+            GuiManager.Instance.ClusterManager.ForgetManualCluster(clusterId, error =>
             {
                 OnForgetClusterResult_(error);
+                if (error == Error.Success)
+                {
+                    GuiManager.Instance.LoginManager.Logout(clusterId);
+                }
             });
         }
 
@@ -184,7 +189,6 @@ namespace GuiClr.ViewWindow
             {
                 // We should have forgotten the last login with the cluster, but save off our peer info just in case
                 GuiManager.Instance?.ClusterManager?.SaveLocalPeerInfo();
-                GuiManager.Instance.LoginManager.Logout(m_selectedObject.Id);
             }
         }
 
