@@ -79,10 +79,11 @@ namespace GuiClr.ViewWindow
 		private void UpdateInfo_(bool bSetPanelLayout)
 		{
 			// An empty slot falls back to a 1x1 layout.
+			Layout oldLayout = m_layout;
 			m_layout = GuiManager.Instance.SavedLayoutsManager.GetLayout(m_index) ?? new Layout(1, 1);
 
 			// If our saved layout used to be selected, then re-apply it
-			if (m_panel.Layout.Equals(m_layout) && bSetPanelLayout)
+			if (m_panel.Layout.Equals(oldLayout ?? m_layout) && bSetPanelLayout)
 			{
 				m_panel.SetLayoutWithIndex(m_index);
 				Selected = true;
