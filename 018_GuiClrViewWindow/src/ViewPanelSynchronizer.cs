@@ -947,7 +947,7 @@ public bool Collaborate()
       Altered?.Invoke();
    }
    /// <summary>
-   /// Position fields are not rewritten here, unlike the model-side swap.
+   /// Position fields are rewritten here, as in the model-side swap.
    /// </summary>
    private void OnPanelsSwapped_( int rhsIndex, int lhsIndex )
    {
@@ -959,6 +959,8 @@ public bool Collaborate()
       var temp = m_childPanelSyncers [ rhsIndex ];
       m_childPanelSyncers [ rhsIndex ] = m_childPanelSyncers [ lhsIndex ];
       m_childPanelSyncers [ lhsIndex ] = temp;
+      m_childPanelSyncers [ rhsIndex ].Position = (uint)rhsIndex;
+      m_childPanelSyncers [ lhsIndex ].Position = (uint)lhsIndex;
       m_model.SwapPanels( m_savedViewGid, rhsIndex, lhsIndex );
       Altered?.Invoke();
    }
