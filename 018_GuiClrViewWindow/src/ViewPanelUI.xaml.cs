@@ -150,6 +150,8 @@ namespace GuiClr.ViewWindow
         {
             GuiManager manager = GuiManager.Instance;
             IViewWindow aw = manager.ActiveWindow;
+            if (aw == null)
+                return;
             var viewMax = aw.TabPanels.ToList();
 
             // If the index is at or past the tab count, nothing happens. For example, Ctrl+5 with
@@ -174,7 +176,7 @@ namespace GuiClr.ViewWindow
             m_bNext = bNext;
             // Tab moves forward and Shift+Tab moves back.
             KeyShortcut = new Shortcut(System.Windows.Input.Key.Tab, (m_bNext) ? System.Windows.Input.ModifierKeys.None : System.Windows.Input.ModifierKeys.Shift);
-            ActionType = (m_bNext) ? InputActionType.SelectAdjacentChildPanelPrev : InputActionType.SelectAdjacentChildPanelNext;
+            ActionType = (m_bNext) ? InputActionType.SelectAdjacentChildPanelNext : InputActionType.SelectAdjacentChildPanelPrev;
             m_bNext = bNext;
         }
 
@@ -629,6 +631,9 @@ namespace GuiClr.ViewWindow
 
         public override void Execute()
         {
+            if (GuiManager.Instance.ActiveWindow == null)
+                return;
+
             // search system tree
             var tree = ControlOps.FindChild<GuiClr.SystemTree.SystemTree>(GuiManager.Instance.ActiveWindow.UI,
                 (GuiClr.SystemTree.SystemTree tree) => tree.ShowSearchBox && tree.IsVisible);
