@@ -88,6 +88,11 @@ namespace GuiClr.ViewWindow.WebBrowser
         private void AttachToDirectory_(ClusterGid clusterGid, string username, string password)
         {
             // attach to cluster's directory that we are specifically interested in listening to for the AccessControl Connections view.
+            IReadOnlyDirectoryView previousView;
+            if (m_setupDirectoryView.TryGetValue(clusterGid, out previousView))
+            {
+                previousView?.Dispose();
+            }
             m_setupDirectoryView[clusterGid] = m_viewFactory.CreateReadOnlyView(clusterGid);
             // Only the Connections values are watched, so each ValueChanged carries one connection
             // entry.
@@ -235,6 +240,12 @@ namespace GuiClr.ViewWindow.WebBrowser
 
             foreach (var clusterGid in removedClusters)
             {
+                IReadOnlyDirectoryView removedView;
+                if (m_setupDirectoryView.TryGetValue(clusterGid, out removedView))
+                {
+                    removedView?.Dispose();
+                    m_setupDirectoryView.Remove(clusterGid);
+                }
                 ClearCookies_(clusterGid);
                 // Removing the cluster lets a later reconnect go through auto-login again.
                 m_clusterWatchlist.Remove(clusterGid);
