@@ -153,6 +153,7 @@ namespace GuiClr.ViewWindow
         ClusterInfo info;
         if (m_clusters.TryGetValue(id, out info))
         {
+          if (info != null && info.IsAvailable) ClusterAvailableChanged_(info, false);
           if (info != null) info.Dispose();
           m_clusters.Remove(id);
         }
@@ -348,7 +349,8 @@ namespace GuiClr.ViewWindow
             LoginServerList serverlistPanel = new LoginServerList();
             serverlistPanel.Servers = servers;
             serverlistPanel.SelectedServer = servers.FirstOrDefault();
-            DialogManager.ShowModalMessageBox(serverlistPanel);
+            if (!DialogManager.ShowModalMessageBox(serverlistPanel, null, DialogManager.Buttons.OkCancel) || serverlistPanel.SelectedServer == null)
+              return;
             serverid = serverlistPanel.SelectedServer.Id;
           }
         }
