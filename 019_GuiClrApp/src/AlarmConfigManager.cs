@@ -95,6 +95,7 @@ namespace GuiClr.App
                     // The removed list reports every alarm id the view held when access closed.
                     alarmConfigListRemoved(view.AlarmConfigs.Keys.ToList<AlarmGid>());
                 }
+                view.Dispose();
             }
         }
 
