@@ -147,6 +147,7 @@ namespace GuiClr.App.Bookmarks
 			{
 				m_legacyBookmarkController.BeginEdit(bookmark);
 				await m_legacyBookmarkController.CommitChanges();
+				m_editingBookmark = null;
 			}
 		}
 
@@ -180,6 +181,7 @@ namespace GuiClr.App.Bookmarks
 				{
 					m_legacyBookmarkController.BeginEdit(m_editingBookmark);
 					await m_legacyBookmarkController.CommitChanges();
+					m_editingBookmark = null;
 				}
 			}
 		}
