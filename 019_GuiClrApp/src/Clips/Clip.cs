@@ -144,7 +144,7 @@ namespace GuiClr.App.Clips
                 // causes a crash in the playsegment call within ADM (VmsClipDataTask) due to an additional call
                 // to ADM's PlaySegment with the same addr and same start-end times.
                 // see defect 125127
-                if (TimeRange.EndTime.Equals(m_timeRange.StartTime))
+                if (value >= TimeRange.EndTime)
                 {
                     TimeRange = new TimeRange(value, value.AddMilliseconds(1));
                 }
