@@ -95,6 +95,10 @@ namespace GuiClr.App
             // OrderBy is stable, so clips with equal StartTime keep their given order.
             clips = clips.OrderBy(c => c.StartTime).ToList();
             m_clipsQueue.AddRange(clips);
+            if (m_clipPlayingDirection == PlayingDirection.Backward)
+            {
+                m_currentPosition = m_clipsQueue.Count - 1;
+            }
 
             CurrentClip = m_clipsQueue.ElementAt(m_currentPosition);
             ClipChanged?.Invoke(m_currentClip);
