@@ -217,7 +217,7 @@ namespace GuiClr.App
                 // dividing by zero.
                 if (maxValue != 0)
                 {
-                    dec = (float)m_value / (float)(maxValue);
+                    dec = (float)(m_value - Minimum) / (float)(maxValue);
                 }
                 // Example: Height 200 with 15 px arrows gives a 170 px track. With LargeChange 10
                 // and Maximum 100 the thumb is 17 px, leaving 153 px of travel. Value 45 over 90
@@ -446,9 +446,9 @@ namespace GuiClr.App
                     m_isThumbTop = y - (topOfButton + offset);
                 }
 
-                // Maps the thumb top back to a value over Maximum - LargeChange. For example, top
+                // Maps the thumb top back to a value from Minimum to Maximum - LargeChange. For example, top
                 // 76 of 153 px with range 90 gives 44.7, truncated to 44.
-                float result = (((float)m_isThumbTop / heightDifference) * (Maximum - LargeChange));
+                float result = Minimum + (((float)m_isThumbTop / heightDifference) * (Maximum - Minimum - LargeChange));
                 m_value = (Int32)result;
 
                 // DoEvents pumps pending messages, so further mouse events may run before this
@@ -525,7 +525,7 @@ namespace GuiClr.App
                         m_isThumbTop -= SmallChange;
                     }
                     float result =
-                        (((float)m_isThumbTop / availableMove) * (Maximum - LargeChange));
+                        Minimum + (((float)m_isThumbTop / availableMove) * (Maximum - Minimum - LargeChange));
                     m_value = (Int32)result;
                     UpButton.State = RectangleState.Pressed;
 
@@ -562,7 +562,7 @@ namespace GuiClr.App
                         m_isThumbTop += SmallChange;
                     }
                     float result =
-                        (((float)m_isThumbTop / availableMove) * (Maximum - LargeChange));
+                        Minimum + (((float)m_isThumbTop / availableMove) * (Maximum - Minimum - LargeChange));
                     m_value = (Int32)result;
                     DownButton.State = RectangleState.Pressed;
 
