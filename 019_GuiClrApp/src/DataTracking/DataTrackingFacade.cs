@@ -103,7 +103,7 @@ namespace GuiClr.App.DataTracking
                 exception.StackTrace);
 
             var eventException = new RUIExceptionEvent(exception.Source, exception.TargetSite.Name, exception.Message, stackTrace);
-            m_reportingSdkProxy.TrackException(eventException);
+            m_reportingSdkProxy?.TrackException(eventException);
         }
 
         private async Task<bool> CreateAndLogEntry_(IDataTrackingEvent dataTrackingLog)
