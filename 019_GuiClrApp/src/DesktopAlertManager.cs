@@ -21,8 +21,11 @@ namespace GuiClr.App
         {
             var mainWindow = GuiManager.Instance.ActiveWindow;
 
-            mainWindow.WindowStateChanged += WindowChanged_;
-            mainWindow.BoundsChanged += WindowChanged_;
+            if (mainWindow != null)
+            {
+                mainWindow.WindowStateChanged += WindowChanged_;
+                mainWindow.BoundsChanged += WindowChanged_;
+            }
             InitializeAlertManager_();
         }
 
