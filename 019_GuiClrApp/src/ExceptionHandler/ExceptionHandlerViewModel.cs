@@ -60,7 +60,14 @@ namespace GuiClr.App.ExceptionHandler
             // Set before ShowModal, because a modal call blocks and errors inside it must see the
             // flag.
             m_isModalShowing = true;
-            m_dialogService.ShowModal(this);
+            try
+            {
+                m_dialogService.ShowModal(this);
+            }
+            finally
+            {
+                m_isModalShowing = false;
+            }
         }
 
         public void Dispose()
