@@ -38,8 +38,11 @@ namespace GuiClr.Controls {
         public IntPtr Handle {
             get {
                 if (m_handle == IntPtr.Zero) {
-                    WindowInteropHelper helper = new WindowInteropHelper(Window.GetWindow(m_element));
-                    m_handle = helper.Handle;
+                    Window window = Window.GetWindow(m_element);
+                    if (window != null) {
+                        WindowInteropHelper helper = new WindowInteropHelper(window);
+                        m_handle = helper.Handle;
+                    }
                 }
 
                 return m_handle;
