@@ -206,9 +206,9 @@ namespace GuiClr.App.Helpers
 				// where they are strings.
 				if (registryKey != null && registryKey.GetValueKind(name) == RegistryValueKind.Binary)
 				{
-					if (registryKey.GetValue(name) is bool val)
+					if (registryKey.GetValue(name) is byte[] val && val.Length > 0)
 					{
-						value = val;
+						value = BitConverter.ToBoolean(val, 0);
 					}
 
 					registryKey.Close();
@@ -305,7 +305,7 @@ namespace GuiClr.App.Helpers
 			RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(m_registryKeyPath, RegistryKeyPermissionCheck.ReadWriteSubTree, System.Security.AccessControl.RegistryRights.FullControl);
 			if (registryKey != null)
 			{
-				registryKey.SetValue(name, value, RegistryValueKind.Binary);
+				registryKey.SetValue(name, BitConverter.GetBytes(value), RegistryValueKind.Binary);
 				registryKey.Close();
 				success = true;
 			}
