@@ -64,9 +64,10 @@ namespace GuiClr.App {
         public void Remove(LinkGid linkId) {
             HasPendingChanges_ = true;
 
-            // Removing a link that is still queued for adding just drops it from the queue; ids
-            // are compared here, not content.
-            if (m_toAdd.RemoveAll(otherLink => otherLink.Id == linkId) > 0)
+            // Removing a link that is still queued for adding and not yet in the catalog just
+            // drops it from the queue; ids are compared here, not content.
+            if (m_toAdd.RemoveAll(otherLink => otherLink.Id == linkId) > 0
+                && GuiManager.Instance.SystemCatalog.GetLink(linkId) == null)
                 return;
 
             var linkToRemove = GuiManager.Instance.SystemCatalog.GetLink(linkId);
