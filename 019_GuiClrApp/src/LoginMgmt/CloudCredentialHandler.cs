@@ -493,7 +493,7 @@ namespace GuiClr.App.LoginMgmt
         private const string k_acceptHeaderKey = "Accept";
         private const string k_acceptHeaderVal = "application/json";
         private const string k_acceptEncodingHeaderKey = "Accept-Encoding";
-        private const string k_defaultAcceptEncodingValue = "deflate, br";
+        private const string k_defaultAcceptEncodingValue = "identity";
         private const string k_jsonContentType = "application/json";
         private readonly string m_cookie;
         private static readonly char[] k_paddingChar = { '=' };
