@@ -108,6 +108,7 @@ namespace GuiClr.App.LoginMgmt
                 // Braces are blanked before logging, likely so the text is not taken as format
                 // placeholders.
                 m_logger.Debug(m_genericResult.Results.ToString().Replace('{', ' ').Replace('}', ' '));
+                m_loginInFlight.Remove(id.ToClusterGid);
                 // call back to UI
                 request.m_handler(id.ToClusterGid);
             }
