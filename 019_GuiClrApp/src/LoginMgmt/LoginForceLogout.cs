@@ -36,9 +36,10 @@ namespace GuiClr.App.LoginMgmt
         public void SetLoginInfo(IGuiManagerBase guiManager, LoginRequest loginReq)
         {
             m_currentRequest = loginReq;
+            m_guiManager = guiManager;
             if (m_guiManager == null)
             {
-                // The passed-in manager is never stored; the global instance is always used.
+                // Without a passed-in manager the global instance is used.
                 m_guiManager = GuiManager.Instance;
             }
         }
