@@ -347,9 +347,11 @@ namespace GuiClr.App.LoginMgmt
                             SelectedServer = servers.FirstOrDefault()
                         };
 
-                        DialogManager.ShowModalMessageBox(serverList);
+                        if (!DialogManager.ShowModalMessageBox(serverList, null, DialogManager.Buttons.OkCancel)
+                            || serverList.SelectedServer == null)
+                            return;
 
-                        // Assumes the dialog left a selection; it starts on the first server.
+                        // The selection starts on the first server.
                         serverId = (ServerGid)serverList.SelectedServer.Id;
                     }
                 }
