@@ -68,9 +68,12 @@ namespace GuiClr.App.Prodigy
                 }
 
                 byte[] buffer = new byte[4 * 1024];
-                // A return of zero means the client closed the pipe, and the loop then keeps
-                // reading.
+                // A return of zero means the client closed the pipe.
                 int byteReadCount = await m_server.ReadAsync(buffer, 0, buffer.Length);
+                if (byteReadCount == 0)
+                {
+                    throw new System.IO.EndOfStreamException("PipeServer " + PipeName + " pipe was closed by the client.");
+                }
                 k_logger.Debug($"PipeServer {PipeName} received {byteReadCount} bytes containing: {System.Text.Encoding.UTF8.GetString(buffer, 0, byteReadCount)}");
                 m_dataProcessor.EnqueueData(buffer, byteReadCount);
             }
