@@ -63,6 +63,13 @@ namespace GuiClr.App.Prodigy
                 RedirectStandardError = false
             };
 
+            if (m_pipeServer == null)
+            {
+                m_pipeServer = new PipeServer();
+                m_pipeServer.OnConnect += OnConnectedToPipeServer_;
+                m_pipeServer.StartAsync();
+            }
+
             // The child reads the pipe name from this variable to connect back.
             processStartInfo.Environment.Add(k_environmentVariableName, m_pipeServer.PipeName);
             m_electronApplication = new Process();
@@ -90,7 +97,7 @@ namespace GuiClr.App.Prodigy
                 {
                     k_logger.Info($"Failed to stop Prodigy Electron Main Process. {ex.Message}");
                 }
-                // Disposes the pipe too, so this launcher cannot talk to a restarted process.
+                // Disposes the pipe too; StartProcess creates a new one for a restarted process.
                 CleanUp_();
             }
         }
@@ -145,7 +152,7 @@ namespace GuiClr.App.Prodigy
         private void OnElectronApplicationExited_(object sender, EventArgs e)
         {
             ProcessExited?.Invoke(this, new EventArgs());
-            // After exit the pipe is disposed and set to null, so later sends fail.
+            // After exit the pipe is disposed and set to null, so later sends fail until the next start.
             CleanUp_();
         }
 
