@@ -66,9 +66,12 @@ namespace GuiClr.App.Prodigy
             prodigyElectronLauncher.ProcessExited += ProdigyElectronLauncher_ProcessExited_;
             prodigyElectronLauncher.StartProcess(applicationPath);
 
-            // Added outside m_lockList, unlike CloseProdigyElectronInstances_, so creating a
-            // launcher and closing all launchers are not serialized against each other.
-            m_prodigyElectronLaunchers.Add(m_electronInstanceCount, prodigyElectronLauncher);
+            // Added under m_lockList, like CloseProdigyElectronInstances_, so the dictionary is
+            // never changed by two threads at once.
+            lock (m_lockList)
+            {
+                m_prodigyElectronLaunchers.Add(m_electronInstanceCount, prodigyElectronLauncher);
+            }
 
             return m_electronInstanceCount;
         }
@@ -82,14 +85,17 @@ namespace GuiClr.App.Prodigy
         public async Task<bool> LaunchFeatureAsync(IProdigyFeature feature,
                                                    int electronInstanceId = 1)
         {
-            if (!m_prodigyElectronLaunchers.ContainsKey(electronInstanceId))
+            IProdigyElectronLauncher launcher;
+            lock (m_lockList)
             {
-                return false;
+                if (!m_prodigyElectronLaunchers.TryGetValue(electronInstanceId, out launcher))
+                {
+                    return false;
+                }
             }
 
-            // The lookup repeats the ContainsKey check, so an exit event that removes the instance
-            // between the two calls makes this indexer throw KeyNotFoundException.
-            return await m_prodigyElectronLaunchers[electronInstanceId].LaunchFeatureAsync(feature);
+            // The launcher is looked up once under m_lockList and then used outside the lock.
+            return await launcher.LaunchFeatureAsync(feature);
         }
 
         /// <summary>
@@ -101,12 +107,16 @@ namespace GuiClr.App.Prodigy
         public async Task<bool> CloseFeatureAsync(IProdigyFeature feature,
                                                   int electronInstanceId = 1)
         {
-            if (!m_prodigyElectronLaunchers.ContainsKey(electronInstanceId))
+            IProdigyElectronLauncher launcher;
+            lock (m_lockList)
             {
-                return false;
+                if (!m_prodigyElectronLaunchers.TryGetValue(electronInstanceId, out launcher))
+                {
+                    return false;
+                }
             }
 
-            return await m_prodigyElectronLaunchers[electronInstanceId].CloseFeatureAsync(feature);
+            return await launcher.CloseFeatureAsync(feature);
         }
 
         /// <summary>
@@ -117,12 +127,15 @@ namespace GuiClr.App.Prodigy
         public void SendAuthenticationInfo(ITqAuthenticationInfo authenticationInfo,
                                            int electronInstanceId = 1)
         {
-            if (m_prodigyElectronLaunchers.ContainsKey(electronInstanceId))
+            lock (m_lockList)
             {
-                // Not awaited: the caller returns before the info is delivered, and any failure in
-                // the returned task is not observed here.
-                m_prodigyElectronLaunchers[electronInstanceId].SendAuthenticationInfoAsync(
-                    authenticationInfo);
+                if (m_prodigyElectronLaunchers.ContainsKey(electronInstanceId))
+                {
+                    // Not awaited: the caller returns before the info is delivered, and any failure in
+                    // the returned task is not observed here.
+                    m_prodigyElectronLaunchers[electronInstanceId].SendAuthenticationInfoAsync(
+                        authenticationInfo);
+                }
             }
         }
 
@@ -167,13 +180,16 @@ namespace GuiClr.App.Prodigy
         /// <param name="e">Event args for the event.</param>
         private void ProdigyElectronLauncher_ProcessExited_(object sender, EventArgs e)
         {
-            // Runs on whatever thread raises ProcessExited and does not take m_lockList, so it can
-            // race with the enumeration in CloseProdigyElectronInstances_.
+            // Runs on whatever thread raises ProcessExited and takes m_lockList, so it is
+            // serialized with the other users of the dictionary.
             if (sender is IProdigyElectronLauncher instance)
             {
                 // the launcher process already exited, no need to stop the process, just
                 // remove the instance.
-                m_prodigyElectronLaunchers.Remove(instance.InstanceId);
+                lock (m_lockList)
+                {
+                    m_prodigyElectronLaunchers.Remove(instance.InstanceId);
+                }
             }
         }
 
@@ -225,12 +241,14 @@ namespace GuiClr.App.Prodigy
             if (e.loginResult == TqLoginResult.Success)
             {
                 // Add authentication info for all launcher instances
-                foreach (var electronInstance in m_prodigyElectronLaunchers)
+                lock (m_lockList)
                 {
-                    // Safe to call inside the loop because SendAuthenticationInfo does not change
-                    // the dictionary; an exit event on another thread during the loop can still
-                    // break the enumeration.
-                    SendAuthenticationInfo(e.authenticationInfo, electronInstance.Key);
+                    foreach (var electronInstance in m_prodigyElectronLaunchers)
+                    {
+                        // Safe to call inside the loop because SendAuthenticationInfo does not change
+                        // the dictionary; the exit handler waits on m_lockList until the loop ends.
+                        SendAuthenticationInfo(e.authenticationInfo, electronInstance.Key);
+                    }
                 }
             }
 
