@@ -41,9 +41,9 @@ namespace GuiClr.App
         public TabPanel(IPlayback playback = null, IZoomActions zoomActions = null)
         {
             m_playback = playback;
-            if (Playback != null)
+            if (m_playback != null)
             {
-                Playback.GlobalSyncChanged += OnGlobalSyncChanged_;
+                m_playback.GlobalSyncChanged += OnGlobalSyncChanged_;
             }
 
             // Zoom actions are always non-null here, so Dispose can call them without further
