@@ -450,6 +450,7 @@ namespace GuiClr.App
                 m_activeTimeline.ShowBookmarks = ShowBookmarks;
                 m_activeTimeline.ShowMarkers = ShowMarkers;
                 m_activeTimeline.ShowMotionBars = ShowMotionBars;
+                m_activeTimeline.ShowUnusualBars = ShowUnusualBars;
                 m_activeTimeline.ShowArchiveData = ShowArchiveData;
                 m_activeTimeline.ShowFailoverData = ShowFailoverData;
                 m_activeTimeline.SortByMarkers = SortByMarkers;
