@@ -63,8 +63,15 @@ namespace GuiClr.App
             get => m_toolbar;
             set
             {
+                if (m_toolbar != null)
+                {
+                    m_toolbar.DataContext = null;
+                }
                 m_toolbar = value;
-                m_toolbar.DataContext = this;
+                if (m_toolbar != null)
+                {
+                    m_toolbar.DataContext = this;
+                }
             }
         }
 
@@ -123,21 +130,25 @@ namespace GuiClr.App
             {
                 bool bShowVScroll = false;
                 bool bShowHScroll = false;
+                int  minWidth     = GuiClr.Utils.GeometryOps.ScaleX((int)m_minimumSize.Width);
+                int  minHeight    = GuiClr.Utils.GeometryOps.ScaleY((int)m_minimumSize.Height);
+                int  maxWidth     = GuiClr.Utils.GeometryOps.ScaleX((int)m_maximumSize.Width);
+                int  maxHeight    = GuiClr.Utils.GeometryOps.ScaleY((int)m_maximumSize.Height);
 
                 // Determine which scrollbars are needed
-                if (clientHeight < m_minimumSize.Height)
+                if (clientHeight < minHeight)
                 {
                     clientWidth -= k_scrollBarWidth;
                     bShowVScroll = true;
                 }
-                if (clientWidth < m_minimumSize.Width)
+                if (clientWidth < minWidth)
                 {
                     clientHeight -= k_scrollBarHeight;
                     bShowHScroll = true;
                     // The horizontal bar takes away height, so the vertical check is repeated. For
                     // example, a minimum height of 400 with a client height of 410 and a 17 px bar
                     // leaves 393, so the vertical bar is needed too.
-                    if (!bShowVScroll && clientHeight < m_minimumSize.Height)
+                    if (!bShowVScroll && clientHeight < minHeight)
                     {
                         clientWidth -= k_scrollBarWidth;
                         bShowVScroll = true;
@@ -145,12 +156,12 @@ namespace GuiClr.App
                 }
 
                 // Clamp panel size to bounds
-                panelWidth  = (int)Math.Max(clientWidth, m_minimumSize.Width);
-                panelHeight = (int)Math.Max(clientHeight, m_minimumSize.Height);
-                if (m_maximumSize.Width > 0 && m_maximumSize.Height > 0)
+                panelWidth  = (int)Math.Max(clientWidth, minWidth);
+                panelHeight = (int)Math.Max(clientHeight, minHeight);
+                if (maxWidth > 0 && maxHeight > 0)
                 {
-                    panelWidth  = (int)Math.Min(panelWidth, m_maximumSize.Width);
-                    panelHeight = (int)Math.Min(panelHeight, m_maximumSize.Height);
+                    panelWidth  = (int)Math.Min(panelWidth, maxWidth);
+                    panelHeight = (int)Math.Min(panelHeight, maxHeight);
                 }
 
                 // Center panel by default
@@ -167,9 +178,9 @@ namespace GuiClr.App
                     m_vScrollBar.Bounds      = new Rectangle(hostWidth - k_scrollBarWidth, 0, k_scrollBarWidth, clientHeight);
                     // Clamps the current offset so the view never scrolls past the minimum height.
                     // For example, minimum 600 with client 400 allows a value of at most 200.
-                    if (m_vScrollBar.Value + clientHeight > m_minimumSize.Height)
+                    if (m_vScrollBar.Value + clientHeight > minHeight)
                     {
-                        m_vScrollBar.Value = (int)Math.Max(m_minimumSize.Height - clientHeight, 0);
+                        m_vScrollBar.Value = (int)Math.Max(minHeight - clientHeight, 0);
                     }
                     // A negative top moves the panel up by the scrolled amount.
                     panelTop = -m_vScrollBar.Value;
@@ -182,9 +193,9 @@ namespace GuiClr.App
                     m_hScrollBar.LargeChange = clientWidth;
                     m_hScrollBar.Bounds      = new Rectangle(0, hostHeight - k_scrollBarHeight, clientWidth, k_scrollBarHeight);
                     // Same clamp as the vertical case, using width.
-                    if (m_hScrollBar.Value + clientWidth > m_minimumSize.Width)
+                    if (m_hScrollBar.Value + clientWidth > minWidth)
                     {
-                        m_hScrollBar.Value = (int)Math.Max(m_minimumSize.Width - clientWidth, 0);
+                        m_hScrollBar.Value = (int)Math.Max(minWidth - clientWidth, 0);
                     }
                     panelLeft = -m_hScrollBar.Value;
                 }
