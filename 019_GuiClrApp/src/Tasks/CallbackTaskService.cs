@@ -30,7 +30,7 @@ namespace GuiClr.App.Tasks
             if(m_tasks.IsEmpty == false && m_workerTask.IsCompleted)
             {
                 // No task is currenting being processed and there's work to do.
-                m_workerTask = m_taskService.StartNew(async () => await ServiceTasks_());
+                m_workerTask = Task.Run(() => ServiceTasks_());
             }
         }
 
