@@ -37,9 +37,9 @@ namespace GuiClr.App
                 m_activeTimeline = null;
             }
 
-            // Throws if TimelineModes was never created. Only setting a non-null timeline creates
-            // it.
-            foreach (var mode in TimelineModes)
+            // TimelineModes is null if it was never created. Only setting a non-null timeline
+            // creates it.
+            foreach (var mode in TimelineModes ?? Enumerable.Empty<ITimelineFilter>())
             {
                 mode?.Dispose();
             }
@@ -181,15 +181,18 @@ namespace GuiClr.App
         {
             // Selection changes only while the tab is active. Toggles set while it is inactive
             // apply on the next device change or toggle.
-            if (m_bActive)
+            if (m_bActive && TimelineModes != null)
             {
                 if (IsUnusualSelected && AreFiltersAllowed)
                 {
                     var unusualMode = TimelineModes.OfType<IUnusualTimelineFilter>().SingleOrDefault();
                     // The toggles are copied into the filter before it is selected, so its anomaly
                     // types are already correct when ApplyFilter runs.
-                    unusualMode.IsUadSelected = m_isUadSelected;
-                    unusualMode.IsUmdSelected = m_isUmdSelected;
+                    if (unusualMode != null)
+                    {
+                        unusualMode.IsUadSelected = m_isUadSelected;
+                        unusualMode.IsUmdSelected = m_isUmdSelected;
+                    }
                     SelectedTimelineMode = unusualMode;
                 }
                 else
