@@ -216,6 +216,12 @@ namespace @GuiClr.Maps
       // The text is centred on location.X using totalWidth. After truncation, totalWidth includes
       // the character that overflowed rather than the dots, so the centring is only approximate. Y
       // is placed 15 px lower.
+      if (glyphIndices.Count == 0)
+      {
+        // An empty label still yields a run, holding a single blank glyph of zero width.
+        glyphIndices.Add(m_pGlyphTypeFace.CharacterToGlyphMap[' ']);
+        advanceWidths.Add(0.0);
+      }
       System.Windows.Point actualLocation = new System.Windows.Point((location.X - totalWidth * 0.5), (location.Y + 15.0));
       return new GlyphRun(m_pGlyphTypeFace, 0, false, m_pFontSize, glyphIndices, actualLocation, advanceWidths, null, null, null, null, null, null);
     }
