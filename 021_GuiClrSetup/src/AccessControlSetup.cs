@@ -74,6 +74,12 @@ namespace GuiClr.Setup
             // A new id is generated on every selection and stamped onto each outgoing connection
             // info by UpdateAcmInfo_.
             m_acmUuid = Uuid.Generate();
+            m_bIsLoaded = false;
+            if (m_setupDirectoryView != null)
+            {
+                m_setupDirectoryView.ValueChanged -= OnSetupViewValueChanged_;
+                m_setupDirectoryView.Dispose();
+            }
             m_setupDirectoryView = new DirectoryView(SelectedObject.ToClusterGid);
             // The wildcard matches every connection under the shared directory, so both the value
             // and the enabled flag of each one are watched.
@@ -249,6 +255,7 @@ namespace GuiClr.Setup
         {
             UpdatingServer = true;
             OverlayMessage = Localization.GetString("SetupPageSavingText");
+            m_bRequestedEnable = false;
             GuiManager.Instance.AccessControlManager.UpdateConnectionInfo(SelectedObject.ToClusterGid, m_acmConnectionInfo, false, ConnectionInfoResultHandler_);
         }
 
@@ -280,6 +287,7 @@ namespace GuiClr.Setup
             }
             UpdatingServer = true;
             OverlayMessage = Localization.GetString("SetupPageSavingText");
+            m_bRequestedEnable = true;
             GuiManager.Instance.AccessControlManager.UpdateConnectionInfo(SelectedObject.ToClusterGid, m_acmConnectionInfo, true, ConnectionInfoResultHandler_);
         }
 
@@ -297,7 +305,7 @@ namespace GuiClr.Setup
                     // Setting the fingerprint raises PropertyChanged, which runs UpdateAcmInfo_,
                     // so the retry below carries the accepted fingerprint.
                     AccessControlConnectionInfo.Fingerprint = fingerprint;
-                    GuiManager.Instance.AccessControlManager.UpdateConnectionInfo(SelectedObject.ToClusterGid, m_acmConnectionInfo, true, ConnectionInfoResultHandler_);
+                    GuiManager.Instance.AccessControlManager.UpdateConnectionInfo(SelectedObject.ToClusterGid, m_acmConnectionInfo, m_bRequestedEnable, ConnectionInfoResultHandler_);
                 }
             }
             else if (error == Error.OK)
@@ -350,6 +358,7 @@ namespace GuiClr.Setup
         private bool m_bEnabled;
         private bool m_bEdited;
         private bool m_bIsLoaded;
+        private bool m_bRequestedEnable;
 
         public AccessControlSetup()
             : base(false)
