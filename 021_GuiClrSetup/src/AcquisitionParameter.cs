@@ -96,7 +96,7 @@ namespace GuiClr.Setup
   {
    // Choosing the sentinel m_autoValue writes only the auto iota, leaving the stored value iota
    // untouched; any other value writes both and turns auto off.
-   ValueT value = (ValueT)m_cameraSettings.GetValue(m_dependencyProperty.DependencyProperty);
+   ValueT value = OnValidate_((ValueT)m_cameraSettings.GetValue(m_dependencyProperty.DependencyProperty));
 
    ValueIotaT valueIota = new ValueIotaT();
    AutoIotaT autoIota = new AutoIotaT();
