@@ -217,7 +217,10 @@ namespace GuiClr.Setup
         /// </summary>
         public override void Dispose()
         {
-            m_linksManager.Dispose();
+            if (m_linksManager != null)
+            {
+                m_linksManager.Dispose();
+            }
             if (m_directoryView != null)
             { 
                 m_directoryView.Dispose(); 
