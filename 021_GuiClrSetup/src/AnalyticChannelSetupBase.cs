@@ -172,10 +172,10 @@ namespace GuiClr.Setup
         //-----------------------------------------------------------------------------------------
         public override void Dispose()
         {
-            // m_linksManager is created only in OnSelectObject_, so Dispose expects a device to
-            // have been selected. m_directoryView is null-checked because it exists only after
+            // m_linksManager is created only in OnSelectObject_ once a server is selected, so it
+            // may be null here. m_directoryView is null-checked because it exists only after
             // Device was set.
-            m_linksManager.Dispose();
+            m_linksManager?.Dispose();
             if (m_directoryView != null)
             {
                 m_directoryView.Dispose();
