@@ -967,8 +967,8 @@ namespace GuiClr.Setup
 
             newConfig.Roi = roi;
 
-            // The dictionary key is newConfig.SensorId, not the new negative roi.Id. This method
-            // does not change SensorId.
+            // The dictionary key is newConfig.SensorId, which the Roi setter has just set to the
+            // new negative roi.Id.
             m_roiDictionary[newConfig.SensorId] = newConfig.Roi;
         }
 
@@ -984,7 +984,7 @@ namespace GuiClr.Setup
             beam.Name = Guid.NewGuid().ToString();
 
             newConfig.Beam = beam;
-            // As with ROIs, the key is newConfig.SensorId rather than beam.Id.
+            // As with ROIs, the key is newConfig.SensorId, which the Beam setter set to beam.Id.
             m_beamDictionary[newConfig.SensorId] = newConfig.Beam;
         }
 
