@@ -282,13 +282,14 @@ namespace GuiClr.Setup
 
         /// <summary>
         /// currentLoad should not include this camera's own share; with currentLoad 8, maxLoad 10
-        /// and BaseLoad 4, appearance search (12) is blocked while face matching (10) is still
-        /// allowed, because the check is inclusive.
+        /// and BaseLoad 4, appearance search (12) and face matching (14, as it brings appearance
+        /// search with it) are both blocked; the check is inclusive. The caller passes the total of
+        /// all selections, so a selected appearance search is not added again for face matching.
         /// </summary>
         public void RestrictAnalyticsBasedOnCapacity(float currentLoad, float maxLoad)
         {
             m_canSupportAppearanceSearchLoad = currentLoad + AppearanceSearchLoad <= maxLoad;
-            m_canSupportFaceMatchLoad = currentLoad + FaceMatchLoad <= maxLoad;
+            m_canSupportFaceMatchLoad = currentLoad + (m_isAppearanceSearchSelected ? 0 : AppearanceSearchLoad) + FaceMatchLoad <= maxLoad;
             RaisePropertyChanged_(() => IsAppearanceSearchSelectable);
             RaisePropertyChanged_(() => IsFaceMatchSelectable);
         }
