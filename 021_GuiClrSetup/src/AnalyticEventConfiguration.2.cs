@@ -130,10 +130,10 @@ namespace GuiClr.Setup
          if (Overlay != null)
          {
             Overlay.LoadNewRegion();
-            RoiDirectionAngle = Overlay.DirectionOfTravelRoiAngle;
+            RoiDirectionAngle = Overlay.DirectionOfTravelRoiAngle - ImagePanelRotationAngle;
          }
 
-         IsDirectionOfTravelAvailable = (SelectedActivity.Activity == ActivityType.DirectionOfTravel ? true : false);
+         IsDirectionOfTravelAvailable = (m_activityType == ActivityType.DirectionOfTravel ? true : false);
       }
 
       public Command ReverseDirectionCommand
