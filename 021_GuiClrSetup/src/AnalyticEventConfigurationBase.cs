@@ -1276,7 +1276,7 @@ namespace GuiClr.Setup
             if (Overlay != null)
             {
                 Overlay.LoadNewRegion();
-                RoiDirectionAngle = Overlay.DirectionOfTravelRoiAngle;
+                RoiDirectionAngle = Overlay.DirectionOfTravelRoiAngle - ImagePanelRotationAngle;
             }
             IsDirectionOfTravelAvailable = (SelectedActivity.Activity == GuiClr.ImagePanel.ActivityType.ZoneTraversal);
         }
