@@ -736,7 +736,7 @@ namespace GuiClr.Setup
 				// It is written back only once a value has arrived, so selecting before the first
 				// load does not create a value. The write is forced so an equal value is still
 				// pushed.
-				if ( m_analyticsModeDependencyProperty.ValAttribute.HasValue )
+				if ( m_analyticsModeSelected != null && m_analyticsModeDependencyProperty.ValAttribute.HasValue )
 				{
 					// Update attribute
 					m_analyticsModeDependencyProperty.ValAttribute.SetCurrentValue( new EnumOption( m_analyticsModeSelected.ValueString, ( string )m_analyticsModeSelected.LocalizedString ), true );
@@ -744,7 +744,10 @@ namespace GuiClr.Setup
 
 				// Self-learning availability follows the mode on every selection, including
 				// selections made from incoming values.
-				UpdateSelfLearningAvailability_( m_analyticsModeSelected.Value );
+				if ( m_analyticsModeSelected != null )
+				{
+					UpdateSelfLearningAvailability_( m_analyticsModeSelected.Value );
+				}
 
 				RaisePropertyChanged_( "AnalyticsModeItemSelected" );
 			}
