@@ -2225,7 +2225,7 @@ namespace GuiClr.Setup
           {
           DialogManager.ShowModalMessageBox(Localization.GetString("MotionDetectionUniqueRegionNamesError"), Localization.GetString("MainWindowTitle"),
           DialogManager.Buttons.Ok, DialogManager.Icon.Warning);
-          return (true);
+          return (false);
           }
 
         SerializeMotionRegions_();
