@@ -201,7 +201,7 @@ namespace GuiClr.Setup
             }
             else
             {
-                if (entity.DeviceSecondaryCodec != MediaCoding.Unknown && entity.DeviceSecondaryResolution != 0 && (entity.DevicePrimaryFramerate != 0 || entity.DeviceSecondaryCfgFramerate != 0))
+                if (entity.DeviceSecondaryCodec != MediaCoding.Unknown && entity.DeviceSecondaryResolution != 0 && (entity.DevicePrimaryFramerate != 0 || entity.DevicePrimaryCfgFramerate != 0))
                 {
                     directoryKey = k_analyticsDirectoryPath + k_detectionLoadDirectoryPath + k_deviceLoadDirectoryPath
                            + "/" + AnalyticsTypes.GetSupportedCodecId(m_deviceSchema, entity.DeviceSecondaryCodec)
