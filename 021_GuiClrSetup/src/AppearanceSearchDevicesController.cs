@@ -338,6 +338,8 @@ namespace GuiClr.Setup
                 {
                     m_errorCallback(openError, openError);
                     thisView.Dispose();
+                    Open(m_serverGid, m_errorCallback);
+                    State = SetupDataSourceState.Default;
                     return;
                 }
 
@@ -347,6 +349,8 @@ namespace GuiClr.Setup
                     {
                         m_errorCallback(result, result.Error);
                         thisView.Dispose();
+                        Open(m_serverGid, m_errorCallback);
+                        State = SetupDataSourceState.Default;
                     }
                     else 
                     {
@@ -367,6 +371,8 @@ namespace GuiClr.Setup
                                             {
                                                 m_errorCallback(result, commitResult.Error);
                                                 thisView.Dispose();
+                                                Open(m_serverGid, m_errorCallback);
+                                                State = SetupDataSourceState.Default;
                                             }
                                             else
                                             {
