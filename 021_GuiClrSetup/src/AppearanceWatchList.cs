@@ -566,7 +566,7 @@ namespace GuiClr.Setup
             // empty values for the expiry fields.
             RecordedModifiedFields = new Dictionary<string, string>()
             {
-                { DataTrackingTags.WatchListDescription.ToString(), Description.Any().ToString() },
+                { DataTrackingTags.WatchListDescription.ToString(), (Description?.Any() == true).ToString() },
                 { DataTrackingTags.WatchListExpirationDuration.ToString(), "" },
                 { DataTrackingTags.WatchListExpirationType.ToString(), "" },
             };
