@@ -377,10 +377,11 @@ namespace GuiClr.Setup {
             // The indexer replaces any earlier config for the same alarm, so repeated server
             // updates keep only the latest one.
             FaceAlarms[alarmId] = protoBufAlarm;
-            var watchListGids = faceWatchListParams.First().RuleParamFaceWatchListList.WatchListGids;
+            var watchListGids = faceWatchListParams.First()?.RuleParamFaceWatchListList?.WatchListGids;
 
             // Every list gets the alarm entry, linked or not, so each list can show and toggle all
             // face alarms.
+            if (watchListGids != null)
             foreach (var watchList in WatchLists) {
               watchList.UpdateAlarm(new AlarmConfig(ClusterGid, protoBufAlarm.AlarmId,
                 protoBufAlarm.Name, watchListGids.Contains(watchList.Gid), null));
