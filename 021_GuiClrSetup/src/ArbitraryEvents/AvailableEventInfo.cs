@@ -90,11 +90,9 @@ namespace GuiClr.Setup.ArbitraryEvents
                 var hashCode = 636951671;
                 hashCode = (hashCode * -1521134295) + EqualityComparer<string>.Default.GetHashCode(Name);
                 hashCode = (hashCode * -1521134295) + EqualityComparer<string>.Default.GetHashCode(Topic);
-                // The lists hash by reference while Equals compares their contents, so equal
-                // instances can produce different hash codes. Keep that in mind before using them
-                // as dictionary keys.
-                hashCode = (hashCode * -1521134295) + EqualityComparer<List<EventSource>>.Default.GetHashCode(Source);
-                hashCode = (hashCode * -1521134295) + EqualityComparer<List<EventData>>.Default.GetHashCode(Data);
+                // The lists hash by their contents, matching the comparison made in Equals.
+                hashCode = (hashCode * -1521134295) + (Source == null ? 0 : Source.Aggregate(0, (h, s) => unchecked((h * 31) + s.GetHashCode())));
+                hashCode = (hashCode * -1521134295) + (Data == null ? 0 : Data.Aggregate(0, (h, d) => unchecked((h * 31) + d.GetHashCode())));
                 return hashCode;
             }
         }
