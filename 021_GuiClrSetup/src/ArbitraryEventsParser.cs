@@ -181,8 +181,8 @@ namespace GuiClr.Setup
                         // parentheses gives back the plain name, e.g. "^Port$" becomes "Port".
                         string sourceName = AttributeParseValue(source, "value").Trim(new[] { '^', '(', ')', '$' });
                         var availableSource = subscribedEventInfo.AvailableEvent.Source.SingleOrDefault(x => x.SourceName == sourceName);
-                        // availableSource is null when no available source has this name, and
-                        // reading SourceType from it throws before the null check below can run.
+                        // availableSource is the default EventSource when no available source has
+                        // this name, and its null SourceType is caught by the check below.
                         sourceType = availableSource.SourceType;
 
                         if (sourceType == null)
@@ -263,8 +263,8 @@ namespace GuiClr.Setup
                     {
                         string dataName = AttributeParseValue(data, "value").Trim(new[] { '^', '(', ')', '$' });
                         var availableData = subscribedEventInfo.AvailableEvent.Data.SingleOrDefault(x => x.DataName == dataName);
-                        // Same null hazard as for sources: an unknown data name throws here
-                        // instead of being logged.
+                        // As for sources, an unknown data name gives the default EventData, whose
+                        // null DataType is logged below.
                         dataType = availableData.DataType;
                         if (dataType == null)
                         {
