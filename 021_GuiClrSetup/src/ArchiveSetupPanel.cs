@@ -357,7 +357,13 @@ namespace GuiClr.Setup
                 return;
 
             if (m_scheduledBackup != null)
-                return;
+            {
+                if (m_scheduledBackup.Id.ToServerGid == serverId)
+                    return;
+
+                GuiManager.Instance.SystemCatalog.BackupInfoChanged[m_scheduledBackup.Id] -= OnBackupInfoChanged_;
+                m_scheduledBackup = null;
+            }
 
             var scheduledBackup = infos.FirstOrDefault(i => i.Id.ToServerGid == serverId &&
                                                             i.State.HasFlag(BackupState.Enabled) &&
