@@ -118,6 +118,11 @@ namespace GuiClr.Setup
 				}
 			}
 
+			if (SelectedServer == null)
+			{
+				return false;
+			}
+
 			var saveFileDialog = new SaveFileDialog();
 
 			saveFileDialog.Filter = EagleCs.FilterBuilder.Build(new EagleCs.FileFilter[]
