@@ -149,7 +149,13 @@ namespace GuiClr.Setup {
 		private void InfoSignup_(IEnumerable<BackupInfo> infos) {
 			ServerGid serverGid = SelectedObject as ServerGid;
 			if (serverGid == null) { return; }
-			if (m_scheduledBackup != null) { return; }
+			if (m_scheduledBackup != null) {
+				if (m_scheduledBackup.Id.ToServerGid == serverGid) { return; }
+				GuiManager.Instance.SystemCatalog.BackupInfoChanged[
+					m_scheduledBackup.Id] -= OnBackupInfoChanged_;
+				m_scheduledBackup = null;
+				UpdateStatus_();
+			}
 			// Every matching entry is assigned and subscribed, so if one list holds several
 			// matches the last one wins and earlier subscriptions stay attached.
 			foreach (var i in infos) {
@@ -174,6 +180,7 @@ namespace GuiClr.Setup {
 						m_scheduledBackup = null;
 						GuiManager.Instance.SystemCatalog.BackupInfoChanged[
 							r] -= OnBackupInfoChanged_;
+						break;
 					}
 				}
 			}
