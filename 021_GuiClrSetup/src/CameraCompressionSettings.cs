@@ -85,8 +85,10 @@ namespace GuiClr.Setup
                 // Fall back to DEPRECATED! root device capabilities
                 IRootInfo root = GuiManager.Instance.SystemCatalog.GetRoot(rootGid);
                 // Set before the caps test, so the flag is updated even when the page ends up
-                // hidden. There is no null check on root or root.SetupInfo on this path.
+                // hidden. Without root setup info the page is hidden.
                 m_bUsingEntity = false;
+                if (root == null || root.SetupInfo == null)
+                    return false;
                 if (!root.SetupInfo.CompressionCaps.HasFlag(SetupCompressionCaps.Jpeg2k) &&
                     !root.SetupInfo.CompressionCaps.HasFlag(SetupCompressionCaps.Jpeg) &&
                     !root.SetupInfo.CompressionCaps.HasFlag(SetupCompressionCaps.Mpeg4) &&
@@ -122,11 +124,10 @@ namespace GuiClr.Setup
             Device = deviceGid;
 
             // Update the SetupInfo according to whether capabilities are from entity or root nodes
-            if (m_bUsingEntity)
+            IEntityInfoCamera entity = GuiManager.Instance.SystemCatalog.GetEntity(deviceGid) as IEntityInfoCamera;
+            m_usingEntityCaps = entity != null && entity.SetupInfo != null;
+            if (m_usingEntityCaps)
             {
-                IEntityInfoCamera entity = GuiManager.Instance.SystemCatalog.GetEntity(deviceGid) as IEntityInfoCamera;
-                if (entity == null || entity.SetupInfo == null)
-                    return;
                 m_setupInfo = entity.SetupInfo;
             }
             else
@@ -294,10 +295,10 @@ namespace GuiClr.Setup
         private void UpdateCompressionCaps_()
         {
             string compressionKey = m_compressionType.Key;
-            // The map is filled again under the same keys. Keeping the old key and reassigning it
+            // The map is cleared and filled again. Keeping the old key and reassigning it
             // re-reads that key's Caps from the new setup info, for example 'H264' picks up new
-            // H264Caps. A format that was removed leaves its old entry in the map, since nothing
-            // is deleted.
+            // H264Caps. A format that was removed no longer appears in the map.
+            m_compressionTypes.Clear();
             SetCompressionCaps_();
 
             CompressionType = compressionKey;
@@ -412,7 +413,7 @@ namespace GuiClr.Setup
         private void OnEntityInfoChanged_(GuiClr.App.IEntityInfo entityInfo)
         {
             // Check we care about updates here
-            if (!m_bUsingEntity)
+            if (!m_usingEntityCaps)
                 return;
 
             // Getting latest entity setup info
@@ -428,7 +429,7 @@ namespace GuiClr.Setup
         private void OnRootInfoChanged_(IRootInfo rootInfo)
         {
             // Check we care about updates here
-            if (m_bUsingEntity)
+            if (m_usingEntityCaps)
                 return;
 
             // Just get the latest device caps
@@ -437,6 +438,7 @@ namespace GuiClr.Setup
             else
                 return;
             // Update UI
+            UpdateCompressionCaps_();
             UpdateAllValues_();
         }
 
@@ -1096,10 +1098,14 @@ namespace GuiClr.Setup
 
         /// <summary>
         /// Static, so it is shared by every instance of this page. The availability check writes it
-        /// for whichever device was checked last, and OnSelectObject_ and the info-change handlers
-        /// then read it to decide between entity and root capabilities.
+        /// for whichever device was checked last.
         /// </summary>
         private static bool m_bUsingEntity = false;
+
+        /// <summary>
+        /// Per-page record of whether the selected device's capabilities come from entity or root info.
+        /// </summary>
+        private bool m_usingEntityCaps;
 
         private static string k_singleStreamModeKey = "SingleMode";
         private static string k_dualStreamModeKey = "DualMode";
