@@ -105,7 +105,8 @@ namespace GuiClr.Setup
 				// Must exclude the cluster we are currently configuring from the list
 				// of available clusters. Also need to exclude clusters that this cluster
 				// is currently the parent of.
-				if ((m_clusterInfo.Id != info.Id) && ClusterOps.IsJoinParentPermitted(m_clusterInfo, info))
+				if ((m_clusterInfo.Id != info.Id) && ClusterOps.IsJoinParentPermitted(m_clusterInfo, info)
+					&& (m_validClusters == null || m_validClusters.Any(v => v.Id == info.Id)))
 					m_availableClusters.Add(info.Id, new ClusterInfoWrapper(info));
 			}
 		}
@@ -124,6 +125,9 @@ namespace GuiClr.Setup
 				m_userMgr.AllLoaded -= OnUserManagerLoaded_;
 				m_userMgr.Dispose();
 			}
+
+			SelectedRank = null;
+			AvailableRanks = new ObservableCollection<RankProxy>();
 
 			if (SelectedCluster != null)
 			{
@@ -218,7 +222,7 @@ namespace GuiClr.Setup
 
 		private void OnEditRankHierarchy_()
 		{
-			var dialog = new RankHierarchySettings(m_clusterInfo.Id, m_userMgr);
+			var dialog = new RankHierarchySettings(SelectedCluster.Id, m_userMgr);
 			// The dialog is shown only when there are nodes, but it is disposed in either case.
 			if (dialog.NodeList != null && dialog.NodeList.Any())
 				DialogManager.ShowModal(dialog);
