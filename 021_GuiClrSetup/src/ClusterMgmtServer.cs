@@ -338,7 +338,8 @@ namespace GuiClr.Setup
             } else if (error == Error.ServerUnavailable) {
                 // The target site's name is passed twice because this format takes it in two
                 // places.
-                errstr = Local.GetString("ClusterMgmtSetupErrorNotReadyUnavaibleServers") % m_serverInfo.Name % m_selectedClusterInfo.Name % m_selectedClusterInfo.Name;
+                string siteName = (m_selectedClusterInfo != null) ? m_selectedClusterInfo.Name : string.Empty;
+                errstr = Local.GetString("ClusterMgmtSetupErrorNotReadyUnavaibleServers") % m_serverInfo.Name % siteName % siteName;
             }
             else if (error == Error.ConflictingDomains)
             {
@@ -346,7 +347,7 @@ namespace GuiClr.Setup
             }
             else if (error == Error.NoRoute)
             {
-                errstr = Local.GetString("ClusterMgmtSetupErrorNoRoute") % m_serverInfo.Name % m_selectedClusterInfo.Name;
+                errstr = Local.GetString("ClusterMgmtSetupErrorNoRoute") % m_serverInfo.Name % ((m_selectedClusterInfo != null) ? m_selectedClusterInfo.Name : string.Empty);
             }
             else {
                 // Any code not listed gets the general text, so every failure shows a dialog.
