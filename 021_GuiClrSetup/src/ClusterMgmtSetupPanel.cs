@@ -129,7 +129,7 @@ namespace GuiClr.Setup
 
       // Second pass: a child moves only if its parent is still top-level, lists it as a child and
       // is visible. Otherwise the child stays top-level.
-      foreach ( var cluster in clustersToMove )
+      foreach ( var cluster in clustersToMove.OrderByDescending( c => GetDepth_( c, clustersToMove.Count ) ) )
       {
         var tempCluster = cluster;
         ClusterMgmtCluster parent;
@@ -147,6 +147,22 @@ namespace GuiClr.Setup
       Sort_( "Name", ListSortDirection.Ascending );
       // Subscribed last, so catalog changes cannot arrive while the tree is only half built.
       m_catalog.ClusterInfoListChanged += OnClusterInfoListChanged_;
+    }
+
+    /// <summary>
+    /// Number of ancestors reachable through the top-level map, at most maxDepth
+    /// </summary>
+    private int GetDepth_( ClusterMgmtCluster cluster, int maxDepth )
+    {
+      int depth = 0;
+      ClusterMgmtCluster parent;
+      var parentId = cluster.ParentClusterId;
+      while ( parentId != null && depth < maxDepth && m_clusters.TryGetValue( parentId, out parent ) && parent != null )
+      {
+        ++depth;
+        parentId = parent.ParentClusterId;
+      }
+      return depth;
     }
 
     /// <summary>
@@ -496,6 +512,7 @@ namespace GuiClr.Setup
           m_clusters[cluster.Id] = new ClusterMgmtCluster( cluster );
           m_clusters[cluster.Id].ParentAdded += OnParentClusterAdded_;
           m_clusters[cluster.Id].ParentRemoved += OnParentClusterRemoved_;
+          m_clusters[cluster.Id].ParentVisibilityChanged += OnParentVisibilityChanged_;
         }
       }
     }
