@@ -193,6 +193,8 @@ namespace GuiClr.Setup
         return c1.Name.CompareTo( c2.Name );
       };
 
+      m_validClusters = validClusters;
+
       // Subscribed before the initial fill, so changes made during setup are also received.
       GuiManager.Instance.SystemCatalog.ClusterInfoListChanged += OnClusterInfoListChanged_;
 
@@ -263,7 +265,8 @@ namespace GuiClr.Setup
       foreach ( ClusterInfo cluster in addedClusters )
       {
         // The own cluster is never offered; with a server, only compatible clusters are added.
-        if ( m_clusterInfo.Id != cluster.Id )
+        if ( m_clusterInfo.Id != cluster.Id &&
+             ( m_validClusters == null || m_validClusters.Any( v => v.Id == cluster.Id ) ) )
         {
           if ( m_serverInfo == null ||
                m_serverInfo != null && ClusterOps.IsCompatible( m_serverInfo, cluster ) )
@@ -286,6 +289,7 @@ namespace GuiClr.Setup
 
     protected ObservableMap<ClusterGid, ClusterInfoWrapper> m_availableClusters = new ObservableMap<ClusterGid, ClusterInfoWrapper>();
     private readonly IServerInfo m_serverInfo;
+    protected IList<ClusterInfo> m_validClusters;
     protected bool m_bSaveSelection;
     protected ClusterInfo m_selectedCluster;
     protected ClusterInfo m_clusterInfo;
