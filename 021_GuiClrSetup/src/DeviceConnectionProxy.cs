@@ -735,6 +735,7 @@ namespace GuiClr.Setup
 				foreach (var discovery in addedDiscoveries)
 				{
 					Boolean firstDiscovery = m_discoveryInfo == null;
+					Boolean idChanged = !firstDiscovery && discovery.Id != m_discoveryInfo.Id;
 					// The per-discovery handler moves with the held discovery, so only one
 					// discovery's change event is subscribed at a time.
 					if (m_discoveryInfo != null && discovery.Id != m_discoveryInfo.Id)
@@ -744,7 +745,7 @@ namespace GuiClr.Setup
 					}
 					m_discoveryInfo = discovery;
 					if(m_discoveryInfo != null) newId = m_discoveryInfo.Id;
-					if (firstDiscovery || m_discoveryInfo.Id != discovery.Id)
+					if (firstDiscovery || idChanged)
 					{
 						m_clusterManager.DeviceDiscoveryChanged[m_discoveryInfo.Id] +=
 							OnDeviceDiscoveryChanged_;
