@@ -49,6 +49,7 @@ namespace GuiClr.Setup
             InitializeServers_(targetServers);
             InitializeConnectionSecurityTypes_();
             InitializeReplacingDevice_(candidateReplacementCamera);
+            Parent = Cluster;
             UpdateApiInfo_();
             UpdateCandidateReplacementDeviceList_();
             UpdateSecureConnectionType_();
