@@ -255,8 +255,13 @@ namespace GuiClr.Setup
 		protected void VolumeEntryReceived_()
 		{
 			// the volume can only be changed when the device reports a non-empty range
-			var rangeMin = (SelectedSpeaker.VolumeProxy.GetAttribute("min") as IotaS32).Value;
-			var rangeMax = (SelectedSpeaker.VolumeProxy.GetAttribute("max") as IotaS32).Value;
+			// entries of other speakers may arrive first; wait until the selected speaker's range is known
+			var minAttr = SelectedSpeaker == null ? null : SelectedSpeaker.VolumeProxy.GetAttribute("min") as IotaS32;
+			var maxAttr = SelectedSpeaker == null ? null : SelectedSpeaker.VolumeProxy.GetAttribute("max") as IotaS32;
+			if (minAttr == null || maxAttr == null)
+				return;
+			var rangeMin = minAttr.Value;
+			var rangeMax = maxAttr.Value;
 
 			if (rangeMin == rangeMax)
 			{
