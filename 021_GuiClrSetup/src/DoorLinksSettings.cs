@@ -81,8 +81,8 @@ namespace GuiClr.Setup
 
 		/// <summary>
 		/// This field is static because the static availability callback sets it and
-		/// OnSelectObject_ reads it later. The last door group checked for availability decides
-		/// which cluster every instance uses.
+		/// OnSelectObject_ reads it later. OnSelectObject_ sets it again from the selected
+		/// object before using it.
 		/// </summary>
 		private static ClusterGid m_clusterGid;
 		private bool m_canModifyDoorFilter;
@@ -268,13 +268,16 @@ namespace GuiClr.Setup
 		{
 			RemoveVC_(m_linksManager);
 
-			// Dispose assumes OnSelectObject_ created m_linksManager. That only happens when the
-			// selected object was a door group.
-			m_linksManager.LinkAdded   -= OnLinkAddedOrUpdated_;
-			m_linksManager.LinkUpdated -= OnLinkAddedOrUpdated_;
-			m_linksManager.LinkRemoved -= OnLinkRemoved_;
+			// OnSelectObject_ creates m_linksManager only when the selected object was a door
+			// group.
+			if (m_linksManager != null)
+			{
+				m_linksManager.LinkAdded   -= OnLinkAddedOrUpdated_;
+				m_linksManager.LinkUpdated -= OnLinkAddedOrUpdated_;
+				m_linksManager.LinkRemoved -= OnLinkRemoved_;
 
-			m_linksManager.Dispose();
+				m_linksManager.Dispose();
+			}
 
 			if (m_doors != null)
 			{
@@ -518,6 +521,8 @@ namespace GuiClr.Setup
 		// Setup the door filter combobox
 		protected override void OnSelectObject_()
 		{
+			m_clusterGid = SelectedObject.ToClusterGid;
+
 			// The door filter options are the intersection of the caps of all servers in the
 			// cluster, so an option shows only if every server supports it. Aggregate throws if
 			// the cluster has no servers.
@@ -622,8 +627,13 @@ namespace GuiClr.Setup
 
 			if (DoorLinks.ContainsKey(accessControlGid))
 			{
-				// A link for a door already listed is appended to that door's proxy. Otherwise a
-				// new entry is created.
+				// A link for a door already listed replaces any link with the same Id in that
+				// door's proxy, or is appended. Otherwise a new entry is created.
+				Link existingLink = DoorLinks[accessControlGid].Links.FirstOrDefault(l => l.Id == link.Id);
+				if (existingLink != null)
+				{
+					DoorLinks[accessControlGid].Links.Remove(existingLink);
+				}
 				DoorLinks[accessControlGid].Links.Add(link);
 			}
 			else
