@@ -11,6 +11,10 @@ namespace GuiClr.Setup {
 		public static EmailSetupWrapper Instance { get; private set; }
 		public EmailSetupWrapper() {
 			InitializeComponent();
+			// Set once loaded: the OneWayToSource binding set in XAML replaces a value set here, but
+			// passes a value set later on to its source.
+			var validateCommand = new Command(() => { IsValid = emailAlerts.Validate(); });
+			Loaded += (s, e) => ValidateCommand = validateCommand;
 			// Each new wrapper overwrites this, and nothing clears it.
 			Instance = this;
 		}
@@ -91,7 +95,7 @@ namespace GuiClr.Setup {
 			set { SetValue(ValidateCommandProperty, value); }
 		}
 		/// <summary>
-		/// A single Command is the default for every wrapper.
+		/// A single Command is the default; each wrapper sets its own once loaded.
 		/// </summary>
 		public static readonly DependencyProperty ValidateCommandProperty = DependencyProperty.Register(
 			nameof(ValidateCommand), typeof(ICommand), typeof(EmailSetupWrapper), new PropertyMetadata(
