@@ -6,7 +6,7 @@ namespace GuiClr.Setup.ExternalNotification
     /// Holds the SMTP settings that include the password, separate from the public notification
     /// configuration.
     /// </summary>
-    [ProtoContract]
+    [ProtoContract(SkipConstructor = true)]
     public class NotificationCfgPrivate
     {
         SmtpSettingsPrivate m_smtpSettingsPrivate;
