@@ -264,12 +264,13 @@ namespace GuiClr.Setup
 
         /// <summary>
         /// Writes m_cfg to the directory. It does nothing when the proxy was never attached, which
-        /// happens when the server reports no external notification caps. Every setter on this page
-        /// therefore becomes a no-op for storage in that case.
+        /// happens when the server reports no external notification caps, or when there is no
+        /// config (none loaded yet, or the None type). Every setter on this page therefore becomes
+        /// a no-op for storage in those cases.
         /// </summary>
         private void SerializeCfg_()
         {
-            if (m_centralMonitorIotaProxy == null)
+            if (m_centralMonitorIotaProxy == null || m_cfg == null)
             {
                 return;
             }
