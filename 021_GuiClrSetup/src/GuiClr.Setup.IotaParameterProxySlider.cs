@@ -48,9 +48,8 @@ namespace GuiClr.Setup
         private static void OnIotaParameterDependencyChanged_(DependencyObject obj, DependencyPropertyChangedEventArgs e)
         {
             var iotaSlider = obj as IotaParameterProxySlider<T>;
-            // Returns when the new value is null, so clearing the binding leaves the handlers on
-            // the old setting attached until Dispose.
-            if (iotaSlider == null || !(e.NewValue is IotaParameterProxy))
+            // A binding cleared to null releases the old setting's handlers.
+            if (iotaSlider == null)
                 return;
 
             // Detaching from the old setting before attaching to the new one keeps a rebound
@@ -94,6 +93,7 @@ namespace GuiClr.Setup
         /// </summary>
         protected override void OnValueChanged(double oldValue, double newValue)
         {
+            base.OnValueChanged(oldValue, newValue);
             OnValueChanged_(oldValue, newValue);
         }
 
