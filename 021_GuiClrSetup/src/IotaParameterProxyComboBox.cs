@@ -43,9 +43,8 @@ namespace GuiClr.Setup
 
         private static void OnIotaParameterDependencyChanged_(DependencyObject obj, DependencyPropertyChangedEventArgs e)
         {
-            // A binding cleared to null returns here, so the old proxy keeps its subscriptions and
-            // the list keeps its items.
-            if (!(obj is IotaParameterProxyComboBox<T>) || !(e.NewValue is IotaParameterProxy))
+            // A binding cleared to null releases the old proxy's subscriptions and clears the list.
+            if (!(obj is IotaParameterProxyComboBox<T>))
                 return;
 
             IotaParameterProxyComboBox<T> owner = obj as IotaParameterProxyComboBox<T>;
