@@ -31,7 +31,7 @@ namespace GuiClr.Setup {
         LoadReaderBase m_loadReader;
 
         public ServerAnalyticsSetup(IGuiManagerBase guiManager = null, IDirectoryView directoryView = null) : this() {
-            m_guiManager = guiManager;
+            m_guiManager = guiManager ?? m_guiManager;
             m_directoryServerView = directoryView;
             LoadReader = new AnalyticsDetectionLoadReader(m_directoryServerView);
         }
@@ -175,6 +175,9 @@ namespace GuiClr.Setup {
             }
 
 
+            if (m_clusterId != null) {
+                m_guiManager.SystemCatalog.ClusteredServerInfoListChanged[m_clusterId] -= OnServerInfoListChanged_;
+            }
             m_clusterId = SelectedObject.ToClusterGid;
             m_linksManager = new LinksManager(m_serverId, false);
             AddVC_(m_linksManager);
