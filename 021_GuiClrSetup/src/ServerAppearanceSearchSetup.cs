@@ -32,7 +32,7 @@ namespace GuiClr.Setup
         public ServerAppearanceSearchSetup( GuiManager guiManager = null, IDirectoryView directoryView = null )
             :this()
         {
-            m_guiManager = guiManager;
+            m_guiManager = guiManager ?? m_guiManager;
             m_directoryView = directoryView;
         }
         private List<ServerGid> m_serverWatchlist = new List<ServerGid>();
@@ -271,6 +271,11 @@ namespace GuiClr.Setup
                 return;
             }
 
+            if (m_clusterId != null)
+            {
+                m_guiManager.SystemCatalog.ClusteredServerInfoListChanged[m_clusterId] -=
+                    new ServerInfoListHandler(OnServerInfoListChanged_);
+            }
             m_clusterId = m_serverId.ToClusterGid;
             m_guiManager.SystemCatalog.ClusteredServerInfoListChanged[m_clusterId] +=
                 new ServerInfoListHandler(OnServerInfoListChanged_);
