@@ -341,7 +341,7 @@ namespace GuiClr.Setup {
             if (shouldCloseOnCommit && m_bSubmitInProgress) {
               // Commits again after the user accepted the warnings; PromptForAction_ has already
               // cleared them, so the next pass does not prompt again.
-              Commit_(closeOnCommit);
+              Commit_(closeOnCommit, true);
             }
           }
 
