@@ -35,7 +35,10 @@ namespace GuiClr.Setup
         {
             base.Dispose();
 
-            m_siteViewM.Dispose();
+            if( m_siteViewM != null )
+            {
+                m_siteViewM.Dispose();
+            }
         }
 
         /// <summary>
@@ -64,6 +67,12 @@ namespace GuiClr.Setup
         {
             // Only cluster selections load a site. For anything else Site stays null, so a commit
             // fails.
+            Site = null;
+            if( m_siteViewM != null )
+            {
+                m_siteViewM.Dispose();
+                m_siteViewM = null;
+            }
             if( SelectedObject.Type != GidType.ClusterEntity )
             {
                 return;
