@@ -106,10 +106,11 @@ namespace GuiClr.Setup.UserMgmt
             if (privileges != null)
             {
                 // Objects are limited to those the operator's groups can see; with an empty union
-                // no limit is applied and m_checkedObjects keeps its empty default rather than the
-                // group's list.
+                // no limit is applied and m_checkedObjects takes the group's list.
                 if (sumOfIncludingGroupObjects.Any())
                     m_checkedObjects = new ObservableCollection<Gid>(sumOfIncludingGroupObjects.Intersect(privileges.ObjectGids));
+                else
+                    m_checkedObjects = new ObservableCollection<Gid>(privileges.ObjectGids);
                 m_privileges.OrWith(privileges.VmsPrivileges);
                 m_bGotGroupPrivileges = true;
             }
@@ -189,9 +190,9 @@ namespace GuiClr.Setup.UserMgmt
             if (groupPrivs == null) 
                 return;
 
-            // The change event replaces the object list outright but only ORs privilege bits in,
-            // so bits cleared on the server stay set here until the proxy is rebuilt.
+            // The change event replaces both the object list and the privilege bits outright.
             m_checkedObjects = new ObservableCollection<Gid>(groupPrivs.ObjectGids);
+            m_privileges = new VmsGroupPrivileges();
             m_privileges.OrWith(groupPrivs.VmsPrivileges);
 
             RaisePropertyChanged_(() => CheckedObjects);
