@@ -24,12 +24,12 @@ namespace GuiClr.Setup.UserMgmt {
 		[ProtoMember(6)]
 		public string RedirectUri { get; set; }
 
-		private List<string> m_emailDomains;
+		private List<string> m_emailDomains = new List<string>();
 		[ProtoMember(7)]
 		public IEnumerable<string> EmailDomains {
 			get { return m_emailDomains; }
-			// A null value throws here, since ToList is called on it; the getter returns null
-			// until a list is set.
+			// A null value throws here, since ToList is called on it; the getter returns an empty
+			// list until a list is set.
 			set { m_emailDomains = value.ToList(); }
 		}
 
