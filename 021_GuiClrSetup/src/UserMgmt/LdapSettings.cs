@@ -323,9 +323,9 @@ namespace GuiClr.Setup.UserMgmt
             
             foreach (var obj in domainObjects)
             {
-                // Matches on the name as given by the directory, while new users are stored
-                // lowercased, so a case difference can miss an existing user and create another.
-                var users = UserManager.Users.Where(u => { return u.Username == obj.Name && u.Domain == obj.Domain; });
+                // Matches on the name as given by the directory or lowercased, since users added
+                // here are stored lowercased.
+                var users = UserManager.Users.Where(u => { return (u.Username == obj.Name || u.Username == obj.Name.ToLower()) && u.Domain == obj.Domain; });
                 if (users.Count() > 1)
                 {
                     ms_logger.Error("Detected more than 1 user with same name and domain username:" + obj.Name + " Domain:" + obj.Domain + " Taking first user detected" );
