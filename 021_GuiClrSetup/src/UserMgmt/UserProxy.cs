@@ -143,9 +143,9 @@ namespace GuiClr.Setup.UserMgmt
       get
       {
         int minPasswordLength = PolicyControlSettings.GetPasswordLengthPolicy();
-        // A policy length of zero or less disables the check. Password is not null-guarded, so
-        // this throws if read before a password is set.
-        if (minPasswordLength > 0 && Password.Length < minPasswordLength)
+        // A policy length of zero or less disables the check. An unset password is left to the
+        // no-password check.
+        if (minPasswordLength > 0 && IsPasswordSet && Password.Length < minPasswordLength)
           return true;
 
         return false;
