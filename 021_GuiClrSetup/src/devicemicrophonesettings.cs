@@ -511,12 +511,12 @@ namespace GuiClr.Setup
 
                 if (newMicRoot != null)
                 {
-                    oldSourceName = newMicRoot.Name;
+                    newSourceName = newMicRoot.Name;
                 }
 
                 if (oldMicRoot != null)
                 {
-                    newSourceName = oldMicRoot.Name;
+                    oldSourceName = oldMicRoot.Name;
                 }
             }
 
