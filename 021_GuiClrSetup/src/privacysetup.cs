@@ -93,6 +93,7 @@ namespace GuiClr.Setup
             }
 
             m_clusterId = id;
+            m_bFirst = true;
             m_dialogService = m_dialogService ?? new DialogService();
             m_view = m_view ?? CreateNewView_();
             m_view.ValueChanged += OnValueChanged_;
