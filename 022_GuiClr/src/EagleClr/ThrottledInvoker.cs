@@ -25,10 +25,10 @@ namespace EagleClr
         private bool m_bSignaled;
         private Object ms_lock = new Object();
         /// <summary>
-        /// Static, so every instance shares the last control passed in, and disposing any instance
-        /// clears it for all.
+        /// Per instance, so each invoker posts to the control passed to it, and disposing an instance
+        /// clears only its own.
         /// </summary>
-        private static Control ms_syncObject;
+        private Control ms_syncObject;
         private static Boolean m_bInitialized = false;
 
         public ThrottledInvoker(Control syncObject)
