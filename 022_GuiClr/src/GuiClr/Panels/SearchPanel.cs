@@ -929,7 +929,7 @@ namespace GuiClr.Panels
 
                 // The offset is unsigned, so the stop test is really offset == 0; a tick at 0
                 // would wrap around, and stopping at 0 prevents that.
-                m = m_setupPanelOffset - 1u;
+                m = m_setupPanelOffset > 0u ? m_setupPanelOffset - 1u : 0u;
                 m_setupPanelOffset = m;
                 
                 if (m <= 0u)
