@@ -50,10 +50,9 @@ namespace GuiClr.TextTransact
             this.m_endTime = pOtherTransaction.m_endTime;
             this.m_localTime = pOtherTransaction.m_localTime;
             this.m_id = pOtherTransaction.m_id;
-            // Width is padded here and again in the Width getter, so each Update adds 4 × hqc over
-            // the source's stored width, and repeated updates from a padded source keep growing
-            // it.
-            this.m_width = pOtherTransaction.m_width + global::Module1.hqc * 2;
+            // Width padding is applied only in the Width getter, so the stored width is copied
+            // as is.
+            this.m_width = pOtherTransaction.m_width;
         }
 
         /// <summary>
