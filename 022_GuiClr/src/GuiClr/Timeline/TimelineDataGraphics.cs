@@ -218,12 +218,12 @@ namespace GuiClr.Timeline
         }
 
         /// <summary>
-        /// WM_MOUSEACTIVATE is answered with 33 instead of using the default handling.
+        /// WM_MOUSEACTIVATE is answered with MA_NOACTIVATE (3) instead of using the default handling.
         /// </summary>
         protected override void WndProc(ref Message m)
         {
             if (m.Msg == WM_MOUSEACTIVATE)
-                m.Result = new IntPtr(33);
+                m.Result = new IntPtr(3); // MA_NOACTIVATE
             else
                 base.WndProc(ref m);
         }
