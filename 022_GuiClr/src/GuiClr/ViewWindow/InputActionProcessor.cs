@@ -823,6 +823,13 @@ namespace GuiClr.ViewWindow
             GuiManager.Instance.GetStateManager().ZoomStateChanged -= new ZoomStateHandler(this.OnZoomStateChanged_);
             GuiManager.Instance.SelectionManager.SelectedChildPanelChanged -=
                 new ChildPanelHandler(this.OnSelectedChildPanelChanged_);
+            if (null != this.m_pActiveWindow)
+            {
+                this.m_pActiveWindow.CycleViewPanelsChanged -= new VoidHandler(this.UpdateViewCycleState_);
+                this.m_pActiveWindow.FullScreenModeChanged -= new VoidHandler(this.UpdateFullScreenState_);
+                this.m_pActiveWindow = null;
+            }
+            this.OnSelectedChildPanelChanged_(null);
             this.m_pInputVC.op_MemberSelection().Action -= new ActionHandler(this.OnInputAction_);
             this.m_pInputVC.op_MemberSelection().Playback -= new FloatHandler(this.OnPlayback_);
         }
