@@ -170,11 +170,11 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                // The finalizer path only runs teardown and the base; managed members are left to
-                // their own finalizers.
+                // The finalizer path only marks the page disposed and runs the base; managed members
+                // are left to their own finalizers.
                 try
                 {
-                    Destruct_();
+                    m_bDisposed = true;
                 }
                 finally
                 {
