@@ -91,10 +91,22 @@ namespace GuiClr.ViewWindow
 				// Detaches the control from any current parent; layout later decides where it is
 				// placed.
 				pControl.Parent = null;
+				TableLayoutProperties_t old = null;
+				if (m_pControlDict.TryGetValue(pControl, out old))
+				{
+					m_pPointDict.Remove(new Point(old.x, old.y));
+				}
 				m_pControlDict[pControl] = value;
 				Point value2 = new Point(x, y);
-				// A second control at the same cell replaces the first in this index, but both
-				// stay in the control index.
+				// A second control at the same cell replaces the first in both indexes.
+				if (m_pPointDict.TryGetValue(value2, out old))
+				{
+					m_pControlDict.Remove(old.pControl);
+					if (old.pControl.Parent == this)
+					{
+						old.pControl.Parent = null;
+					}
+				}
 				m_pPointDict[value2] = value;
 				PerformLayout_();
 			}
@@ -179,9 +191,21 @@ namespace GuiClr.ViewWindow
 		{
 			if (x < m_pColumnSizes.Length && y < m_pRowSizes.Length && GetCellProperties(pControl) != null)
 			{
-				// Only the entry in the control index is moved; the cell index keeps its old key.
+				// The entry is moved in both indexes; a control already at the new cell is replaced.
+				m_pPointDict.Remove(new Point(GetCellProperties(pControl).x, GetCellProperties(pControl).y));
+				Point key = new Point(x, y);
+				TableLayoutProperties_t other = null;
+				if (m_pPointDict.TryGetValue(key, out other))
+				{
+					m_pControlDict.Remove(other.pControl);
+					if (other.pControl.Parent == this)
+					{
+						other.pControl.Parent = null;
+					}
+				}
 				GetCellProperties(pControl).x = x;
 				GetCellProperties(pControl).y = y;
+				m_pPointDict[key] = GetCellProperties(pControl);
 				PerformLayout_();
 			}
 		}
@@ -485,14 +509,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                try
-                {
-                    OnFinalize();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
     }
