@@ -1081,14 +1081,7 @@ namespace GuiClr.TextTransact
                     m_pNativeImplTextTransactVC.Dispose();
                 }
             else
-                try
-                {
-                    ((IDisposable) this).Dispose();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
         }
     }
 }
