@@ -297,13 +297,18 @@ namespace NativeHandles
 		/// <summary>
 		/// The new target is referenced before the old one is released, so assigning a holder its
 		/// own controller never drops the count to zero. If the other holder is empty, this one
-		/// keeps its current pointer but the old reference is still released.
+		/// becomes empty and the old reference is released.
 		/// </summary>
 		[SpecialName]
 		public BookmarkVcHolder op_Assign(BookmarkVcHolder other)
 		{
 			IViewControlBase previous = this.m_pIVC;
 			this.Assign_(other.m_pVC);
+			if (other.m_pVC == null)
+			{
+				this.m_pVC = null;
+				this.m_pIVC = null;
+			}
 			if (previous != null)
 			{
 				previous.DecreaseRefCount();
