@@ -116,9 +116,9 @@ namespace EagleClr
       public unsafe  bool this[GuiClr.App.AnomalyType n] { get { return global::Module1.TestTl(m_pNative, (Media.AnomalyType_t) n); } set { global::Module1.SetTl(m_pNative, (Media.AnomalyType_t) n, value); } }
 
       /// <summary>
-      /// Calls FlipTl with the other set, the same call as Flip(AnomalyTypeBits).
+      /// Sets every bit that is set in the other set, the same call as OrWith(AnomalyTypeBits).
       /// </summary>
-      public unsafe  void Set(AnomalyTypeBits a) { global::Module1.FlipTl(m_pNative, a.m_pNative); }
+      public unsafe  void Set(AnomalyTypeBits a) { global::Module1.OrWithTl(m_pNative, a.m_pNative); }
 
       public unsafe  void Set(GuiClr.App.AnomalyType n, bool val) { global::Module1.SetTl(m_pNative, (Media.AnomalyType_t) n, val); }
 
