@@ -123,9 +123,9 @@ namespace EagleClr
       public unsafe  bool this[GuiClr.App.DetectionClass n] { get { return global::Module1.TestTj(m_pNative, (Media.DetectionClass_t) n); } set { global::Module1.SetTj(m_pNative, (Media.DetectionClass_t) n, value); } }
 
       /// <summary>
-      /// Calls FlipTj with the other set, the same call Flip(DetectionClassBits) makes.
+      /// Sets every bit that is set in the other set, the same call OrWith(DetectionClassBits) makes.
       /// </summary>
-      public unsafe  void Set(DetectionClassBits a) { global::Module1.FlipTj(m_pNative, a.m_pNative); }
+      public unsafe  void Set(DetectionClassBits a) { global::Module1.OrWithTj(m_pNative, a.m_pNative); }
 
       public unsafe  void Set(GuiClr.App.DetectionClass n, bool val) { global::Module1.SetTj(m_pNative, (Media.DetectionClass_t) n, val); }
 
