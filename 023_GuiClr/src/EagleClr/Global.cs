@@ -138,8 +138,8 @@ namespace EagleClr
             [MarshalAs(UnmanagedType.U1)]bool disposing
             )
         {
-            // The pointer is copied first because the native block is released only in the
-            // non-disposing branch below.
+            // The pointer is copied first because the native block is released below on either
+            // path.
             Eagle.ash* pNative = m_pNative;
 
             if (disposing)
@@ -148,7 +148,7 @@ namespace EagleClr
                 // dispose managed resources here...
                 ////////////////////////////////////
             }
-            else
+
             {
                 ///////////////////////////////////////
                 // cleanup unmanaged resources here...
@@ -156,6 +156,8 @@ namespace EagleClr
 
                 if (pNative != null)
                 {
+                    m_pNative = null;
+
                     // bkat runs on the block before delete returns its 24 bytes, so the order must
                     // stay this way.
                     Module1.bkat((Eagle.Bits*)pNative);
