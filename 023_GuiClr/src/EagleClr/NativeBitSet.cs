@@ -8,7 +8,7 @@ namespace EagleClr
     public unsafe class NativeBitSet : IBits, IDisposable
     {
         /// <summary>
-        /// Points to a 24-byte native block owned by this object; it is freed only in the
+        /// Points to a 24-byte native block owned by this object; it is freed by Dispose or the
         /// finalizer.
         /// </summary>
         protected Eagle.NativeBitSetHandle* m_pNative;
@@ -109,6 +109,7 @@ namespace EagleClr
             {
                 pNative->Destruct();
                 Module1.delete(pNative, 24ul);
+                m_pNative = null;
             }
         }
 
@@ -198,9 +199,8 @@ namespace EagleClr
         /// <param name="a">Bits referene to flip.</param>
         public void Flip(NativeBitSet a)
         {
-            // Calls the native Copy with the other set, so this overload makes this set equal to
-            // the argument.
-            m_pNative->Copy(a.m_pNative);
+            // XOR with the other set toggles every bit that is set in the argument.
+            m_pNative->BinaryXor(a.m_pNative);
         }
 
         /// <summary>
@@ -208,8 +208,8 @@ namespace EagleClr
         /// </summary>
         public void Flip(GuiClr.App.MediaCoding n)
         {
-            // Calls the native Copy with a single coding value.
-            m_pNative->Copy((Media.MediaCoding_t)n);
+            // Toggles only the bit for the given coding.
+            m_pNative->Set((Media.MediaCoding_t)n, !m_pNative->At((Media.MediaCoding_t)n));
         }
 
         /// <summary>
@@ -354,23 +354,19 @@ namespace EagleClr
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool disposing)
         {
-            // disposing true runs only the empty ReleaseManaged; native memory is freed only on
-            // the finalizer path.
+            // disposing true also runs the empty ReleaseManaged; native memory is freed on both
+            // paths.
             if (disposing)
             {
                 ReleaseManaged();
             }
-            else
-            {
-                FreeNative();
-            }
+            FreeNative();
         }
 
         public void Dispose()
         {
             Dispose(true);
-            // Suppressing the finalizer means FreeNative never runs for an object disposed this
-            // way.
+            // The native block is already freed, so the finalizer is not needed.
             System.GC.SuppressFinalize(this);
         }
 
