@@ -113,8 +113,8 @@ namespace EagleClr
 
         #pragma warning disable CA1063
         /// <summary>
-        /// Explicit disposal runs only ReleaseManaged, which is empty; the native block is freed
-        /// only through the finalizer path.
+        /// Explicit disposal runs ReleaseManaged, which is empty, and then frees the native block;
+        /// the finalizer path frees only the native block.
         /// </summary>
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
@@ -124,14 +124,12 @@ namespace EagleClr
                 ///<summary>Explicitly disposes of this object.</summary>
                 ReleaseManaged();
             }
-            else
-            {
-                ReleaseNative();
-            }
+
+            ReleaseNative();
         }
 
         /// <summary>
-        /// The finalizer is the path that releases the native block.
+        /// The finalizer releases the native block when Dispose was not called.
         /// </summary>
         ~NativeMotionStateSet()
         {
@@ -141,8 +139,8 @@ namespace EagleClr
         public void Dispose()
         {
             Dispose(true);
-            // After Dispose the finalizer no longer runs, so ReleaseNative is not reached for this
-            // instance.
+            // After Dispose the finalizer no longer runs; the native block has already been
+            // released.
             GC.SuppressFinalize(this);
         }
         #pragma warning restore CA1063
@@ -161,6 +159,7 @@ namespace EagleClr
                 // teardown reads the block being freed.
                 Module1.bkat((Eagle.Bits *)this_pNative);
                 Module1.delete((void *)this_pNative, (ulong) 24);
+                this.m_pNative = null;
             }
         }
 
