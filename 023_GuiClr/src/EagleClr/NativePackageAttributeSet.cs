@@ -99,8 +99,8 @@ namespace EagleClr
 
         #pragma warning disable CA1063
         /// <summary>
-        /// Explicit disposal calls only the empty ReleaseManaged; the native block is released from
-        /// the finalizer path.
+        /// Explicit disposal calls ReleaseManaged and then ReleaseNative; the finalizer path releases
+        /// only the native block.
         /// </summary>
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
@@ -109,6 +109,7 @@ namespace EagleClr
             {
                 ///<summary>Explicitly disposes of this object.</summary>
                 ReleaseManaged();
+                ReleaseNative();
             }
             else
             {
@@ -141,6 +142,7 @@ namespace EagleClr
                 // The native teardown must run before the 24-byte block is freed.
                 Module1.bkav(this_pNative);
                 Module1.delete((void *)this_pNative, (ulong) 24);
+                this.m_pNative = null;
             }
         }
 
