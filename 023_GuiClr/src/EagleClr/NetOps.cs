@@ -18,7 +18,12 @@ namespace EagleClr
             {
                 string[] array = ipStr.Split(new string[1] { "//" }, global::System.StringSplitOptions.RemoveEmptyEntries);
                 string arg = array[array.Length - 1];
-                string[] array2 = arg.Split(new string[1] { ":" }, global::System.StringSplitOptions.RemoveEmptyEntries);
+                if (arg.StartsWith("[") && arg.IndexOf(']') > 0)
+                {
+                    arg = arg.Substring(1, arg.IndexOf(']') - 1);
+                }
+                string host = arg.Split('/')[0];
+                string[] array2 = host.IndexOf(':') != host.LastIndexOf(':') ? new string[1] { host } : arg.Split(new string[1] { ":" }, global::System.StringSplitOptions.RemoveEmptyEntries);
                 if (array2.Length != 0)
                 {
                     address = global::System.Net.IPAddress.Parse(array2[0]);
