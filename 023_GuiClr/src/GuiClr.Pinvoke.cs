@@ -555,7 +555,7 @@ internal partial class Module1
     
     internal static unsafe global::Eagle.bzg* CopyAssignBzg(global::Eagle.bzg* target, global::Eagle.bzg* source)
     {
-        bkcj((global::Eagle.Bits*)target, (global::Eagle.Bits*)source);
+        bkau((global::Eagle.Bits*)target, (global::Eagle.Bits*)source);
         return target;
     }
     
