@@ -79,6 +79,8 @@ namespace GuiClr.App
         {
             switch (detectionSubclass)
             {
+                case DetectionSubclass.vehicleUnknown:
+                    return Media.DetectionSubclass_t.DetectionSubclass_VehicleUnknown;
                 case DetectionSubclass.vehicleBicycle:
                     return Media.DetectionSubclass_t.DetectionSubclass_VehicleBicycle;
                 case DetectionSubclass.unknown:
