@@ -98,8 +98,8 @@ namespace GuiClr.App
 			{ return null; }
 		}
 		/// <summary>
-		/// Replaces each group's children with proxies, so the original tree is emptied as it is
-		/// wrapped. Leaf objects become null children.
+		/// Replaces each group's group children with proxies, so those are moved out of the original
+		/// tree as it is wrapped. Leaf objects stay in their original group.
 		/// </summary>
 		public static RankProxy WrapRankHierarchy(IHierarchicalObject hierarchy)
 		{
@@ -113,6 +113,8 @@ namespace GuiClr.App
 				for (int i = hierarchy.Children.Count - 1; i >= 0; --i)
 				{
 					RankProxy pChild = WrapRankHierarchy(hierarchy.Children[i]);
+					if (pChild == null)
+					{ continue; }
 					IHierarchicalObjectOps.RemoveObject(hierarchy.Children[i]);
 					IHierarchicalObjectOps.AddObject(pChild, pProxy);
 				}
