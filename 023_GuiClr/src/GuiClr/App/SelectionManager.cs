@@ -102,8 +102,13 @@ namespace GuiClr.App
         /// </summary>
         public void ClearSelectedChildPanel()
         {
-            // Drops the reference without clearing the panel's Selected flag or unhooking
-            // Destroyed, and without raising any events.
+            // Clears the panel's Selected flag, unhooks Destroyed and drops the reference,
+            // without raising any events.
+            if (m_pSelectedChildPanel != null)
+            {
+                m_pSelectedChildPanel.Selected    = false;
+                m_pSelectedChildPanel.Destroyed    -= OnSelectedPanelDestroyed_;
+            }
             m_pSelectedChildPanel = null;
         }
         
