@@ -1133,7 +1133,7 @@ namespace GuiClr.App
     /// form the wire format, not the order of declaration. Changing or reusing a number breaks
     /// compatibility with data already serialized.
     /// </summary>
-    [ProtoBuf.ProtoContract()]
+    [ProtoBuf.ProtoContract(SkipConstructor = true)]
     public class Link
     {
         private LinkGid m_id;
