@@ -163,13 +163,19 @@ namespace GuiClr.App
 			if (!ms_bPbInitialized)
 			{
 				ms_initMutex.WaitOne();
-				if (!ms_bPbInitialized)
+				try
 				{
-					// The semaphore is released only on this path; the flag is set after the
-					// release.
-					Serializer.AddType(typeof(SiteView), false, typeof(SiteViewProtoConvert));
+					if (!ms_bPbInitialized)
+					{
+						// The semaphore is released on every path; the flag is set before the
+						// release.
+						Serializer.AddType(typeof(SiteView), false, typeof(SiteViewProtoConvert));
+						ms_bPbInitialized = true;
+					}
+				}
+				finally
+				{
 					ms_initMutex.Release();
-					ms_bPbInitialized = true;
 				}
 			}
 		}
