@@ -666,7 +666,7 @@ namespace EagleClr
 		}
 
 		 /// <summary>
-		 /// The finalizer takes the Dispose(false) path, which is where ReleaseNative runs.
+		 /// The finalizer takes the Dispose(false) path, which also runs ReleaseNative.
 		 /// </summary>
 		 ~NativeBits()
 		{
@@ -686,6 +686,8 @@ namespace EagleClr
 				Module1.bkkn(pNative);
 	
 				Module1.delete(pNative, ((ulong) sizeof(Eagle.wl)));
+
+				this.m_pNative = null;
 			}
 		}
 
@@ -750,7 +752,7 @@ namespace EagleClr
 
 		 public unsafe void Set(NativeBits a)
 		{
-			Module1.bkpo(m_pNative, a.m_pNative);
+			Module1.bkpi(m_pNative, a.m_pNative);
 		}
 
 		 public unsafe void Set(GuiClr.App.VmsGroupPrivilege n, [MarshalAs(
@@ -891,9 +893,8 @@ namespace EagleClr
 		 [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			// Native memory is released only when disposing is false.
-			if (!disposing)
-				ReleaseNative();
+			// Native memory is released on both the disposing and the finalizer paths.
+			ReleaseNative();
 		}
 
 		 public void Dispose()
