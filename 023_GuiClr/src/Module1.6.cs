@@ -901,14 +901,26 @@ internal partial class Module1
 
 	internal static unsafe NativeLayouts.Layout8Bytes61* AssignGoi(NativeLayouts.Layout8Bytes61* a, NativeLayouts.Layout8Bytes61* A_0)
 	{
+		long previous = *(long*)a;
 		AssignBaseValue((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)A_0);
 		CopyGcHandle((NativeResponseHandler*)a, (NativeResponseHandler*)A_0);
+		FreePreviousHandle(previous);
 		return a;
+	}
+
+	private static void FreePreviousHandle(long previous)
+	{
+		if (previous != 0L)
+		{
+			GCHandle.FromIntPtr(new IntPtr(previous)).Free();
+		}
 	}
 
 	internal static unsafe NativeLayouts.NativeBlock115Size8* AssignGoj(NativeLayouts.NativeBlock115Size8* a, NativeLayouts.NativeBlock115Size8* A_0)
 	{
+		long previous = *(long*)a;
 		CopyGcHandle((NativeResponseHandler*)a, (NativeResponseHandler*)A_0);
+		FreePreviousHandle(previous);
 		return a;
 	}
 
