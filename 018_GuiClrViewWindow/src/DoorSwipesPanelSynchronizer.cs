@@ -40,6 +40,7 @@ namespace GuiClr.ViewWindow
             m_model.DoorSwipePanelBadgeSizeChanged[Id] -= OnModelBadgeSizeChanged_;
 
             m_panel = null;
+            base.Dispose();
         }
 
         private void OnStreamModeChanged_(IChildPanel childPanel)
