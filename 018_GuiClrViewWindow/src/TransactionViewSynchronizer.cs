@@ -41,6 +41,7 @@ namespace GuiClr.ViewWindow
             m_model.TtxPanelScrollYChanged[Id] -= OnModelScrollYChanged_;
 
             m_panel = null;
+            base.Dispose();
         } // Dispose
         #endregion
 
