@@ -46,6 +46,7 @@ namespace GuiClr.ViewWindow
       m_panel.Navigated -= OnNavigated_;
       m_model.WebNavigateChanged[Id] -= OnModelNavigate_;
       m_model.WebZoomChanged[Id] -= OnModelZoom_;
+      base.Dispose();
     }
 
     private void OnNavigated_(object sender, NavigationEventArgs e)
