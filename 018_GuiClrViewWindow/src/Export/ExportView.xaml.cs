@@ -243,7 +243,7 @@ namespace GuiClr.ViewWindow.Export
                 var tb = new RenderTargetBitmap(width, height, 96d, 96d, PixelFormats.Default);
                 tb.Render(diagram);
                 var frame = BitmapFrame.Create(tb);
-                var encoder = new BmpBitmapEncoder();
+                var encoder = new PngBitmapEncoder();
 
 
                 encoder.Frames.Add(frame);
