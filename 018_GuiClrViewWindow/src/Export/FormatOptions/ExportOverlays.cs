@@ -251,15 +251,11 @@ namespace GuiClr.ViewWindow.Export.FormatOptions {
     }
 
     /// <summary>
-    /// Overlays is a flag set: clearing uses AND-NOT and adding uses OR, so other overlay bits stay
-    /// as they are.
+    /// The preview toggles the flag in its own overlays, so other overlay bits stay as they are and
+    /// the client settings' overlays it merges in are not stored.
     /// </summary>
     private void ToggleOverlays_(ImageOverlayTypes overlay, bool isAdded) {
-      if (isAdded == false) {
-        Overlays &= ~overlay;
-      } else {
-        Overlays |= overlay;
-      }
+      PreviewOptions.ToggleOverlay(overlay, isAdded);
       RaisePropertyChanged_(() => Overlays);
     }
 
