@@ -46,13 +46,13 @@ namespace GuiClr.ViewWindow
         public async void TeachApply(DeviceGid device)
         {
             var request = new ProtoBufTeachApplyReq(device);
-            OnTeachApplyResponse_(await m_rpcClient.SendMessage(device, request));
+            OnTeachApplyResponse_(await SendMessage_(device, request));
         }
 
         public async void TeachRestore(DeviceGid device)
         {
             var request = new ProtoBufTeachRestoreReq(device);
-            OnTeachRestoreResponse_(await m_rpcClient.SendMessage(device, request));
+            OnTeachRestoreResponse_(await SendMessage_(device, request));
         }
 
         public async void SelfLearningReset(DeviceGid device)
@@ -60,19 +60,36 @@ namespace GuiClr.ViewWindow
             var request = new ProtoBufSelfLearningResetReq(device);
             // The three learning resets share one handler and differ only in response type and the
             // localisation key of the failure dialog.
-            HandleLearningResetResponse_<ProtoBufSelfLearningResetRsp>(await m_rpcClient.SendMessage(device, request), "AnalyticsSelfLearningResetFailedDialog");
+            HandleLearningResetResponse_<ProtoBufSelfLearningResetRsp>(await SendMessage_(device, request), "AnalyticsSelfLearningResetFailedDialog");
         }
 
         public async void UnusualMotionLearningReset(DeviceGid device)
         {
             var request = new ProtoBufUnusualMotionLearningResetReq(device);
-            HandleLearningResetResponse_<ProtoBufUnusualMotionLearningResetRsp>(await m_rpcClient.SendMessage(device, request), "UnusualMotionLearningResetFailedDialog");
+            HandleLearningResetResponse_<ProtoBufUnusualMotionLearningResetRsp>(await SendMessage_(device, request), "UnusualMotionLearningResetFailedDialog");
         }
 
         public async void UnusualActivityLearningReset(DeviceGid device)
         {
             var request = new ProtoBufUnusualActivityLearningResetReq(device);
-            HandleLearningResetResponse_<ProtoBufUnusualActivityLearningResetRsp>(await m_rpcClient.SendMessage(device, request), "UnusualActivityLearningResetFailedDialog");
+            HandleLearningResetResponse_<ProtoBufUnusualActivityLearningResetRsp>(await SendMessage_(device, request), "UnusualActivityLearningResetFailedDialog");
+        }
+
+        /// <summary>
+        /// A send that throws is logged and answered with BadRequest, so the handler shows the
+        /// failure dialog instead of the exception escaping the async void request.
+        /// </summary>
+        private async System.Threading.Tasks.Task<System.Net.Http.HttpResponseMessage> SendMessage_<TReq>(DeviceGid device, TReq request) where TReq : IProtoBufRpcRequest
+        {
+            try
+            {
+                return await m_rpcClient.SendMessage(device, request);
+            }
+            catch (Exception ex)
+            {
+                ms_logger.Error($"Failed to send request: {ex.Message}");
+                return new System.Net.Http.HttpResponseMessage(System.Net.HttpStatusCode.BadRequest);
+            }
         }
 
         private void OnTeachApplyResponse_(System.Net.Http.HttpResponseMessage httpResponseMessage)
@@ -184,7 +201,7 @@ namespace GuiClr.ViewWindow
         }
 
         /// <summary>
-        /// Both outputs are null or default when deserialisation overflows, and callers treat that
+        /// Both outputs are null or default when deserialisation fails, and callers treat that
         /// as an invalid response.
         /// </summary>
         private void DeserializeResponse_<TRsp>(System.Net.Http.HttpContent rspContent, out ProtoBufResponseHeader rspHdr, out TRsp response) where TRsp : IProtoBufRpcResponse
@@ -206,6 +223,10 @@ namespace GuiClr.ViewWindow
                 catch (OverflowException ex)
                 {
                     ms_logger.Error($"Failed to deserialize response header due to Overflow exception: {ex.Message}");
+                }
+                catch (Exception ex)
+                {
+                    ms_logger.Error($"Failed to deserialize response: {ex.Message}");
                 }
             }
         }
