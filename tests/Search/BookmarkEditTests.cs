@@ -68,6 +68,32 @@ namespace Tests.Search
         }
 
         [Fact]
+        public async Task An_edit_the_legacy_controller_committed_is_no_longer_being_edited()
+        {
+            using (var adapter = new BookmarkControllerAdapter(new BookmarkVC(), NoTranquility_()))
+            {
+                var added = NewBookmark_("Dock");
+                await adapter.AddBookmark(added);
+
+                var edited = (await adapter.GetBookmark(added.Id)).Clone();
+                adapter.BeginEdit(edited);
+                edited.Name = "Dock, east door";
+                await adapter.CommitChanges();
+
+                Assert.Null(adapter.GetEditingBookmark());
+                Assert.Equal("Dock, east door", (await adapter.GetBookmark(added.Id)).Name);
+
+                // A new bookmark the legacy controller stored is done with too.
+                var created = NewBookmark_("Yard");
+                adapter.EditNewBookmark(created);
+                await adapter.CommitChanges();
+
+                Assert.Null(adapter.GetEditingBookmark());
+                Assert.NotNull(await adapter.GetBookmark(created.Id));
+            }
+        }
+
+        [Fact]
         public async Task A_bookmark_added_through_one_controller_reaches_the_listeners_of_another()
         {
             // The timeline and an open bookmark list each make their own adapter (BookmarkVCAdapterFactory).
