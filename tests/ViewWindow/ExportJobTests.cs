@@ -56,6 +56,20 @@ namespace Tests.ViewWindow
             File.Delete(file);
         }
 
+        [Fact]
+        public void A_clip_whose_start_is_moved_to_its_end_keeps_a_duration()
+        {
+            var start = new DateTime(2026, 12, 14, 5, 0, 0);
+            var camera = (DeviceGid)(Gid)new GidProtoConvert { Id = new Guid("6c1f4a9e-2b7d-4e51-9a0c-3f8e2d1b5a24").ToByteArray(), Type = GidType.Device };
+            var catalog = new Fake<ISystemCatalog>(new Dictionary<string, Func<object[], object>>()).Instance;
+            var clip = new GuiClr.App.Clips.Clip(new List<DeviceGid> { camera }, new TimeRange(start, start.AddMinutes(10)), catalog);
+
+            clip.StartTime = start.AddMinutes(10);
+
+            Assert.Equal(start.AddMinutes(10), clip.StartTime);
+            Assert.True(clip.EndTime > clip.StartTime);
+        }
+
         /// <summary>The program's manager with its catalog and an empty login answered.</summary>
         private sealed class CatalogClient : GuiManagerBase
         {
