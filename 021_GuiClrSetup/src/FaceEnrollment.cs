@@ -590,7 +590,7 @@ namespace GuiClr.Setup
 			// The description entry is reset to the current non-empty flag, so a later change can
 			// be compared against this baseline. The expiry entry is cleared.
 			RecordedModifiedFields = new System.Collections.Generic.Dictionary<string, string> {
-				{ $"{DataTrackingTags.Watchlist_Detail_Long_Description_Changed}", LongDescription.Any().ToString() },
+				{ $"{DataTrackingTags.Watchlist_Detail_Long_Description_Changed}", (LongDescription?.Any() == true).ToString() },
 				{ $"{DataTrackingTags.Watchlist_Detail_Expiry_Changed}", "" },
 			};
 		}
