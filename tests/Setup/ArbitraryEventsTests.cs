@@ -76,5 +76,15 @@ namespace Tests.Setup
 
             Assert.Empty(ArbitraryEventsParser.SubscribedEventsParse(Xml(xml), new[] { other }, ms_oneHead));
         }
+
+        [Fact]
+        public void The_same_event_read_twice_is_one_entry_in_a_set()
+        {
+            AvailableEventInfo first = ArbitraryEventsParser.AvailableEventsParse(Xml(k_available)).Single();
+            AvailableEventInfo second = ArbitraryEventsParser.AvailableEventsParse(Xml(k_available)).Single();
+
+            Assert.Equal(first, second);
+            Assert.Single(new HashSet<AvailableEventInfo> { first, second });
+        }
     }
 }
