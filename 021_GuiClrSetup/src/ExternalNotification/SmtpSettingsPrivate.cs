@@ -5,7 +5,7 @@ namespace GuiClr.Setup.ExternalNotification
     /// <summary>
     /// Holds the SMTP authentication password, serialized as field 1.
     /// </summary>
-    [ProtoContract]
+    [ProtoContract(SkipConstructor = true)]
     public class SmtpSettingsPrivate
     {
         private string m_authPassword;
