@@ -26,5 +26,16 @@ namespace Tests.Setup
             Assert.Equal(ExternalNotificationType.SiaOverIp, read.Type);
             Assert.Equal("127.0.0.1", read.PrimaryServer);
         }
+
+        [Fact]
+        public void Stored_private_smtp_settings_are_read_back()
+        {
+            var stream = new MemoryStream();
+            GuiClr.App.Serializer.SerializeAll(stream, new NotificationCfgPrivate(new SmtpSettingsPrivate("s3cret")));
+
+            stream.Position = 0;
+            var read = GuiClr.App.Serializer.Deserialize<NotificationCfgPrivate>(stream);
+            Assert.Equal("s3cret", read.SmtpSettingsPrivate.AuthPassword);
+        }
     }
 }
