@@ -81,14 +81,7 @@ namespace GuiClr
 				}
 				else
 				{
-					try
-					{
-						Dispose();
-					}
-					finally
-					{
-						base.Dispose(false);
-					}
+					base.Dispose(false);
 				}
 			}
 		}
