@@ -69,14 +69,7 @@ namespace GuiClr.ViewWindow
 					}
 				}
 			}
-			try
-			{
-				(this as object as IDisposable).Dispose();
-			}
-			finally
-			{
-				base.Dispose(false);
-			}
+			base.Dispose(false);
 		}
 	}
 }
