@@ -21,14 +21,14 @@ namespace EagleClr
 		/// Synchronization object for synchronizing modifications of the delegates list.
 		/// </summary>
 		private object ms_lock = new object();
-		private static System.Windows.Forms.Control ms_syncObject;
+		private System.Windows.Forms.Control ms_syncObject;
 
 		public ThrottledInvoker(System.Windows.Forms.Control syncObject)
 		{
 			bool complete_ = false;
 			try
 			{
-				// ms_syncObject is static, so every new invoker retargets all instances.
+				// ms_syncObject is per instance, so each invoker posts to its own control.
 				ms_syncObject = syncObject;
 				complete_ = true;
 			}
