@@ -116,9 +116,9 @@ namespace EagleClr
       public unsafe  bool this[GuiClr.App.DetectionSubclass n] { get { return global::Module1.TestTk(m_pNative, (Media.DetectionSubclass_t) n); } set { global::Module1.SetTk(m_pNative, (Media.DetectionSubclass_t) n, value); } }
 
       /// <summary>
-      /// Calls FlipTk with the other set, the same call as Flip(DetectionSubclassBits).
+      /// Sets every bit that is set in the other set, the same call as OrWith(DetectionSubclassBits).
       /// </summary>
-      public unsafe  void Set(DetectionSubclassBits a) { global::Module1.FlipTk(m_pNative, a.m_pNative); }
+      public unsafe  void Set(DetectionSubclassBits a) { global::Module1.OrWithTk(m_pNative, a.m_pNative); }
 
       public unsafe  void Set(GuiClr.App.DetectionSubclass n, bool val) { global::Module1.SetTk(m_pNative, (Media.DetectionSubclass_t) n, val); }
 
