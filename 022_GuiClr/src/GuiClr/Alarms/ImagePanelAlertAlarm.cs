@@ -96,16 +96,7 @@ namespace GuiClr.Alarms
       }
       else
       {
-        try
-        {
-          // On the finalizer path Destruct_ calls Dispose, and base.Dispose(false) still runs
-          // afterwards even if that throws.
-          Destruct_();
-        }
-        finally
-        {
-          base.Dispose(false);
-        }
+        base.Dispose(false);
       }
     }
 
