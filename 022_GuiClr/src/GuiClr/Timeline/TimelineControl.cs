@@ -509,16 +509,7 @@ namespace GuiClr.Timeline
       }
       else
       {
-        // On the finalizer path Destruct_ still runs, touching managed objects that may already be
-        // finalized; only the base is told disposing is false.
-        try
-        {
-          Destruct_();
-        }
-        finally
-        {
-          base.Dispose( false );
-        }
+        base.Dispose( false );
       }
     }
 
