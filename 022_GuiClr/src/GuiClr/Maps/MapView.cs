@@ -317,16 +317,9 @@ namespace GuiClr.Maps
             }
             else
             {
-                // During finalization only the teardown and the base class run; the managed
-                // members are left to their own finalizers.
-                try
-                {
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                // During finalization only the base class runs; the managed members are left to
+                // their own finalizers.
+                base.Dispose(false);
             }
         }
 
