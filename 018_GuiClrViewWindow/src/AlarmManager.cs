@@ -218,11 +218,11 @@ namespace GuiClr.ViewWindow
                     rspHdr = ProtoBuf.Serializer.DeserializeWithLengthPrefix<ProtoBufResponseHeader>(inputStream, ProtoBuf.PrefixStyle.Base128);
                     rspObj = ProtoBuf.Serializer.Deserialize<AlarmsRsp>(inputStream);
                 }
-                catch (OverflowException e)
+                catch (Exception e)
                 {
-                    // Only overflow errors are caught here; other deserialization exceptions
-                    // propagate to the awaiting caller.
-                    m_logger.Error($"Failed to deserialize response header due to Overflow exception: {e.Message}");
+                    // Any deserialization error, such as an error page in place of the message, is
+                    // logged and leaves the response null, so it is reported as an invalid response.
+                    m_logger.Error($"Failed to deserialize response header due to exception: {e.Message}");
                 }
             }
 
