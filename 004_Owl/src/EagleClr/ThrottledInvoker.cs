@@ -18,9 +18,9 @@ namespace EagleClr
 			bool constructed = false;
 			try
 			{
-				// ms_syncObject is static, so every instance shares it. Destruct_ on any instance
-				// clears it for all of them.
-				ThrottledInvoker.ms_syncObject = syncObject;
+				// ms_syncObject is per instance, so each invoker posts to its own control, and
+				// Destruct_ clears only its own.
+				this.ms_syncObject = syncObject;
 				constructed = true;
 			}
 			finally
@@ -72,14 +72,14 @@ namespace EagleClr
 
 		public void Destruct_()
 		{
-			ThrottledInvoker.ms_syncObject = null;
+			this.ms_syncObject = null;
 			this.m_delegates.Clear();
 		}
 
 		public void BeginInvoke(MethodInvoker mi)
 		{
 			// Once ms_syncObject is cleared, delegates are silently dropped.
-			bool flag = ThrottledInvoker.ms_syncObject != null;
+			bool flag = this.ms_syncObject != null;
 			if (flag)
 			{
 				using (new msclr.@lock(this.ms_lock))
@@ -90,7 +90,7 @@ namespace EagleClr
 					bool flag2 = !this.m_bSignaled;
 					if (flag2)
 					{
-						ThrottledInvoker.ms_syncObject.BeginInvoke(new MethodInvoker(this.OnAsyncInvoke_));
+						this.ms_syncObject.BeginInvoke(new MethodInvoker(this.OnAsyncInvoke_));
 						this.m_bSignaled = true;
 					}
 				}
@@ -121,7 +121,7 @@ namespace EagleClr
 
 		private object ms_lock;
 
-		private static Control ms_syncObject;
+		private Control ms_syncObject;
 
 		private static bool m_bInitialized = false;
 	}
