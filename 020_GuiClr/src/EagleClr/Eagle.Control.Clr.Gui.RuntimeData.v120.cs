@@ -17,10 +17,10 @@ namespace EagleClr
     bool m_bSignaled = false;
     object ms_lock = new object();
     /// <summary>
-    /// Static, so every instance shares it. The latest constructor sets it for all, and Destruct_
-    /// on any instance clears it for all.
+    /// Per instance, so each invoker posts to the control passed to it, and Destruct_ clears only
+    /// its own.
     /// </summary>
-    static System.Windows.Forms.Control ms_syncObject = null;
+    System.Windows.Forms.Control ms_syncObject = null;
     static bool m_bInitialized = false;
 
     public ThrottledInvoker(System.Windows.Forms.Control syncObject)
