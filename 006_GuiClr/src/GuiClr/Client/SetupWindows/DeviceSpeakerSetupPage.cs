@@ -77,7 +77,7 @@ namespace GuiClr.Client.SetupWindows
 			// one throws.
 			if(!b) {
 				try {
-					((IDisposable)this).Dispose();
+					m_pNativeImpl.Dispose();
 				} finally {
 					base.Dispose(false);
 				}
