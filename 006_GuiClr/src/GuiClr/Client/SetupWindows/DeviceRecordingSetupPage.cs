@@ -60,15 +60,9 @@ namespace GuiClr.Client.SetupWindows
 		
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool b)
 		{
-			// On the finalizer path this goes through the public Dispose, which is expected to
-			// reach the explicit branch below. That branch runs Destruct_ and base disposal with
-			// true before base disposal with false.
+			// On the finalizer path only the base runs; the views are left to their own finalizers.
 			if(!b) {
-				try {
-					((IDisposable)this).Dispose();
-				} finally {
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			} else {
 				try {
 					Destruct_();
