@@ -73,14 +73,7 @@ namespace GuiClr.Client.SetupWindows
                 }
                 return;
             }
-            try
-            {
-                ((IDisposable)this).Dispose();
-            }
-            finally
-            {
-                base.Dispose(false);
-            }
+            base.Dispose(false);
         }
 
         /// <summary>
