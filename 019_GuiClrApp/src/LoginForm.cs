@@ -522,7 +522,8 @@ namespace GuiClr.App
                         serverSelection.Servers = availableServers;
                         serverSelection.SelectedServer = availableServers.FirstOrDefault();
 
-                        DialogManager.ShowModalMessageBox(serverSelection);
+                        if (!DialogManager.ShowModalMessageBox(serverSelection, null, DialogManager.Buttons.OkCancel) || serverSelection.SelectedServer == null)
+                            return;
                         loginServerId = serverSelection.SelectedServer.Id;
                     }
                 }
