@@ -324,7 +324,7 @@ namespace GuiClr.Search
 
     protected override void OnActiveChanged_()
     {
-      ActiveObjectTracker = Active && ParentViewWindow == null ? null : ParentViewWindow.ActiveObjectTracker;
+      ActiveObjectTracker = (!Active || ParentViewWindow == null) ? null : ParentViewWindow.ActiveObjectTracker;
     }
 
     protected virtual void OnActiveDeviceChanged_()
