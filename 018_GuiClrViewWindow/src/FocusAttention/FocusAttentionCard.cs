@@ -241,30 +241,8 @@ namespace GuiClr.ViewWindow.FocusAttention
             // An observer of any other type clears the field, and the card falls back to replaying
             // in its own parent tab panel.
             m_observer = observer as IFocusAttentionEventObserver;
-            return new Unsubscriber(this, m_observer);
-        }
-
-        /// <summary>
-        /// Disposing the subscription only drops the observer; the card itself stays alive.
-        /// </summary>
-        private sealed class Unsubscriber : IDisposable
-        {
-            private readonly FocusAttentionCard m_card;
-            private readonly IFocusAttentionEventObserver m_subscribedObserver;
-
-            public Unsubscriber(FocusAttentionCard card, IFocusAttentionEventObserver subscribedObserver)
-            {
-                m_card = card;
-                m_subscribedObserver = subscribedObserver;
-            }
-
-            public void Dispose()
-            {
-                if (m_card.m_observer == m_subscribedObserver)
-                {
-                    m_card.m_observer = null;
-                }
-            }
+            var subscribed = m_observer;
+            return new FocusAttentionSubscription(() => { if (m_observer == subscribed) m_observer = null; });
         }
 
         public void SetActive()

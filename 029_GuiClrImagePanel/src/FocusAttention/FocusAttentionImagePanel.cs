@@ -357,30 +357,8 @@ namespace GuiClr.ImagePanel.FocusAttention
          // Any observer that is not an IFocusAttentionEventObserver leaves m_observer null, so
          // commands fall back to local replay and live switching.
          m_observer = observer as IFocusAttentionEventObserver;
-         return new Unsubscriber(this, m_observer);
-      }
-
-      /// <summary>
-      /// Disposing the subscription only drops the observer; the panel itself stays alive.
-      /// </summary>
-      private sealed class Unsubscriber : IDisposable
-      {
-         private readonly FocusAttentionImagePanel m_panel;
-         private readonly IFocusAttentionEventObserver m_subscribedObserver;
-
-         public Unsubscriber(FocusAttentionImagePanel panel, IFocusAttentionEventObserver subscribedObserver)
-         {
-            m_panel = panel;
-            m_subscribedObserver = subscribedObserver;
-         }
-
-         public void Dispose()
-         {
-            if (m_panel.m_observer == m_subscribedObserver)
-            {
-               m_panel.m_observer = null;
-            }
-         }
+         var subscribed = m_observer;
+         return new FocusAttentionSubscription(() => { if (m_observer == subscribed) m_observer = null; });
       }
 
       #endregion

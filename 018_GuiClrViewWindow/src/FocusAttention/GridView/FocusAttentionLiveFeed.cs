@@ -364,27 +364,7 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView
         public IDisposable Subscribe(IObserver<IFocusAttentionEvent> observer)
         {
             m_observer = observer;
-            return new Unsubscriber(this, observer);
-        }
-
-        private sealed class Unsubscriber : IDisposable
-        {
-            private readonly FocusAttentionLiveFeed m_feed;
-            private readonly IObserver<IFocusAttentionEvent> m_subscribedObserver;
-
-            public Unsubscriber(FocusAttentionLiveFeed feed, IObserver<IFocusAttentionEvent> subscribedObserver)
-            {
-                m_feed = feed;
-                m_subscribedObserver = subscribedObserver;
-            }
-
-            public void Dispose()
-            {
-                if (m_feed.m_observer == m_subscribedObserver)
-                {
-                    m_feed.m_observer = null;
-                }
-            }
+            return new FocusAttentionSubscription(() => { if (m_observer == observer) m_observer = null; });
         }
         #endregion
 

@@ -221,26 +221,8 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView {
         /// </summary>
         public IDisposable Subscribe(IObserver<IFocusAttentionEvent> observer) {
             m_observer = observer as IFocusAttentionEventObserver;
-            return new Unsubscriber(this, m_observer);
-        }
-
-        /// <summary>
-        /// Disposing the subscription only drops the observer; the tile itself stays alive.
-        /// </summary>
-        sealed class Unsubscriber : IDisposable {
-            readonly FocusAttentionNodeViewModel m_node;
-            readonly IFocusAttentionEventObserver m_subscribedObserver;
-
-            public Unsubscriber(FocusAttentionNodeViewModel node, IFocusAttentionEventObserver subscribedObserver) {
-                m_node = node;
-                m_subscribedObserver = subscribedObserver;
-            }
-
-            public void Dispose() {
-                if (m_node.m_observer == m_subscribedObserver) {
-                    m_node.m_observer = null;
-                }
-            }
+            var subscribed = m_observer;
+            return new FocusAttentionSubscription(() => { if (m_observer == subscribed) m_observer = null; });
         }
 
         #endregion IObservable -----------------------------------------------------------------
