@@ -99,14 +99,7 @@ namespace GuiClr.ViewWindow
 				m_pControlDict[pControl] = value;
 				Point value2 = new Point(x, y);
 				// A second control at the same cell replaces the first in both indexes.
-				if (m_pPointDict.TryGetValue(value2, out old))
-				{
-					m_pControlDict.Remove(old.pControl);
-					if (old.pControl.Parent == this)
-					{
-						old.pControl.Parent = null;
-					}
-				}
+				Remove(x, y);
 				m_pPointDict[value2] = value;
 				PerformLayout_();
 			}
@@ -192,20 +185,12 @@ namespace GuiClr.ViewWindow
 			if (x < m_pColumnSizes.Length && y < m_pRowSizes.Length && GetCellProperties(pControl) != null)
 			{
 				// The entry is moved in both indexes; a control already at the new cell is replaced.
-				m_pPointDict.Remove(new Point(GetCellProperties(pControl).x, GetCellProperties(pControl).y));
-				Point key = new Point(x, y);
-				TableLayoutProperties_t other = null;
-				if (m_pPointDict.TryGetValue(key, out other))
-				{
-					m_pControlDict.Remove(other.pControl);
-					if (other.pControl.Parent == this)
-					{
-						other.pControl.Parent = null;
-					}
-				}
-				GetCellProperties(pControl).x = x;
-				GetCellProperties(pControl).y = y;
-				m_pPointDict[key] = GetCellProperties(pControl);
+				TableLayoutProperties_t properties = GetCellProperties(pControl);
+				m_pPointDict.Remove(new Point(properties.x, properties.y));
+				Remove(x, y);
+				properties.x = x;
+				properties.y = y;
+				m_pPointDict[new Point(x, y)] = properties;
 				PerformLayout_();
 			}
 		}
