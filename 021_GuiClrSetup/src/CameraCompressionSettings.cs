@@ -41,8 +41,7 @@ namespace GuiClr.Setup
 
         /// <summary>
         /// Decides whether the page is listed for a gid. It requires a non-root device, the
-        /// compression-configuration privilege, and at least one codec capability. As a side effect
-        /// it records in the static m_bUsingEntity which capability source was used.
+        /// compression-configuration privilege, and at least one codec capability.
         /// </summary>
         protected static bool OnSetupAvailabilityChanged_(ref SetupAvailabilityInfo info)
         {
@@ -65,7 +64,6 @@ namespace GuiClr.Setup
             if (entity != null && entity.SetupInfo != null)
             {
                 // Use the entity capabilities
-                m_bUsingEntity = true;
                 // The page is hidden only when no codec flag is set and every per-codec caps mask
                 // is zero. A single non-zero mask is enough to show it.
                 if (!entity.SetupInfo.CompressionCaps.HasFlag(SetupCompressionCaps.Jpeg2k) &&
@@ -84,9 +82,7 @@ namespace GuiClr.Setup
             {
                 // Fall back to DEPRECATED! root device capabilities
                 IRootInfo root = GuiManager.Instance.SystemCatalog.GetRoot(rootGid);
-                // Set before the caps test, so the flag is updated even when the page ends up
-                // hidden. Without root setup info the page is hidden.
-                m_bUsingEntity = false;
+                // Without root setup info the page is hidden.
                 if (root == null || root.SetupInfo == null)
                     return false;
                 if (!root.SetupInfo.CompressionCaps.HasFlag(SetupCompressionCaps.Jpeg2k) &&
@@ -1095,12 +1091,6 @@ namespace GuiClr.Setup
         #endregion
 
         #region Private properties and members
-
-        /// <summary>
-        /// Static, so it is shared by every instance of this page. The availability check writes it
-        /// for whichever device was checked last.
-        /// </summary>
-        private static bool m_bUsingEntity = false;
 
         /// <summary>
         /// Per-page record of whether the selected device's capabilities come from entity or root info.
