@@ -49,13 +49,7 @@ namespace GuiClr.ViewWindow.FocusAttention
                 var activateReq = new ActivationReq(EagleClr.Uuid.FromUuidString(currentSession.GidAsString).ToByteArray());
                 // Each response is logged as it completes; WhenAll below waits for all of them, so
                 // one slow cluster delays the awaited task.
-                activationRequests.Add(m_rpcClient.SendMessage(clusterInfo.Id, activateReq).ContinueWith(rsp =>
-                {
-                    if (rsp.Status == TaskStatus.RanToCompletion)
-                        HandleResponse_(rsp.Result, clusterInfo.Id, activateReq.MethodName);
-                    else
-                        m_logger.Error("RPC Request '{0}' for cluster {1} failed due to error: {2}", activateReq.MethodName, clusterInfo.Id.UuidString(), rsp.Exception?.GetBaseException().Message);
-                }));
+                activationRequests.Add(m_rpcClient.SendMessage(clusterInfo.Id, activateReq).ContinueWith(rsp => HandleResponse_(rsp, clusterInfo.Id, activateReq.MethodName)));
             }
 
             // An empty cluster list, or one where every cluster is skipped, completes at once.
@@ -75,23 +69,25 @@ namespace GuiClr.ViewWindow.FocusAttention
                 }
 
                 var deactivationReq = new DeactivationReq(EagleClr.Uuid.FromUuidString(currentSession.GidAsString).ToByteArray());
-                deactivationRequests.Add(m_rpcClient.SendMessage(clusterInfo.Id, deactivationReq).ContinueWith(rsp =>
-                {
-                    if (rsp.Status == TaskStatus.RanToCompletion)
-                        HandleResponse_(rsp.Result, clusterInfo.Id, deactivationReq.MethodName);
-                    else
-                        m_logger.Error("RPC Request '{0}' for cluster {1} failed due to error: {2}", deactivationReq.MethodName, clusterInfo.Id.UuidString(), rsp.Exception?.GetBaseException().Message);
-                }));
+                deactivationRequests.Add(m_rpcClient.SendMessage(clusterInfo.Id, deactivationReq).ContinueWith(rsp => HandleResponse_(rsp, clusterInfo.Id, deactivationReq.MethodName)));
             }
 
             await Task.WhenAll(deactivationRequests.ToArray());
         }
 
         /// <summary>
-        /// Turns a response into an error code and reason; an empty code means success.
+        /// Turns a response into an error code and reason; an empty code means success. A send
+        /// that failed is logged with its exception's message.
         /// </summary>
-        private void HandleResponse_(HttpResponseMessage httpResponseMessage, ClusterGid clusterGid, string requestName)
+        private void HandleResponse_(Task<HttpResponseMessage> request, ClusterGid clusterGid, string requestName)
         {
+            if (request.Status != TaskStatus.RanToCompletion)
+            {
+                m_logger.Error("RPC Request '{0}' for cluster {1} failed due to error: {2}", requestName, clusterGid.UuidString(), request.Exception?.GetBaseException().Message);
+                return;
+            }
+
+            HttpResponseMessage httpResponseMessage = request.Result;
             string errorCode = string.Empty;
             string errorReason = string.Empty;
 
