@@ -101,8 +101,8 @@ internal class StreamGroupViewHandle: global::System.IDisposable
 	}
 
 	/// <summary>
-	/// Assigning an unset view leaves the current fields untouched, so op_Assign from an empty
-	/// handle still drops the old count while keeping the stale fields.
+	/// Assigning an unset view leaves the current fields untouched; op_Assign from an empty
+	/// handle clears them itself, then drops the old count.
 	/// </summary>
 	private void Assign_(global::GuiClr.App.StreamGroupVC pVC)
 	{
