@@ -64,8 +64,9 @@ namespace GuiClr.Directory
 
       public void Dispose ()
       {
-         // Dispose assumes Register got as far as setting the proxy.
-         m_proxy.Attribute[ m_name ] -= OnProxyValueChanged_;
+         // The proxy is unset when Register skipped the attribute.
+         if ( null != m_proxy )
+            m_proxy.Attribute[ m_name ] -= OnProxyValueChanged_;
          m_proxy = null;
          m_dependencyObject = null;
          m_dependencyProperty = null;
