@@ -69,8 +69,11 @@ namespace GuiClr.SystemTree
                 return;
             }
 
-            // Dispose assumes m_clusterInfo is not null here, unlike most other members.
-            GuiManager.Instance.SystemCatalog.ClusterInfoChanged[m_clusterInfo.Id] -= OnClusterInfoChanged_;
+            // Only a cluster found in the catalog holds a change subscription to remove.
+            if (m_clusterInfo != null)
+            {
+                GuiManager.Instance.SystemCatalog.ClusterInfoChanged[m_clusterInfo.Id] -= OnClusterInfoChanged_;
+            }
 
             base.Dispose();
         }
@@ -94,7 +97,7 @@ namespace GuiClr.SystemTree
         {
             // A double click on an empty, reachable, logged-out cluster starts a login; any other
             // double click toggles expansion.
-            if (Children.Count == 0 && m_clusterInfo.IsAvailable && !m_clusterInfo.IsAuthenticated && CanLogin_(null))
+            if (Children.Count == 0 && m_clusterInfo != null && m_clusterInfo.IsAvailable && !m_clusterInfo.IsAuthenticated && CanLogin_(null))
             {
                 GuiManager.Instance.LoginManager.RequestLogin(m_clusterInfo.Id);
             }
