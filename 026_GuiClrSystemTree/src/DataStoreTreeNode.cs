@@ -120,11 +120,14 @@ using GuiClr.Controls;
                 RemoveNode_(removedEntity);
             }
 
-            foreach (var entity in addedEntities)
+            if (m_viewState.EntitiesToShow.HasFlag(EntityTypes.camera))
             {
-                // Unlike the constructor, this does not check EntitiesToShow, so added cameras
-                // appear even when cameras are not listed initially.
-                AddNode_(new DeviceTreeNode(m_viewState, entity.Id, false, NodeFactory));
+                foreach (var entity in addedEntities)
+                {
+                    // As in the constructor, added cameras appear only when EntitiesToShow
+                    // includes cameras.
+                    AddNode_(new DeviceTreeNode(m_viewState, entity.Id, false, NodeFactory));
+                }
             }
         }
 
