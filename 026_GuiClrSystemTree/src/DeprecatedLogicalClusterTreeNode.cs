@@ -453,7 +453,7 @@ namespace GuiClr.SystemTree
             }
 
             // must dispatch to main thread to access WPF node data for system tree in a safe manner 
-            System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke((Action)(() =>
+            System.Windows.Application.Current.Dispatcher.BeginInvoke((Action)(() =>
             {
                 CreateSiteView_(false);
             }));
