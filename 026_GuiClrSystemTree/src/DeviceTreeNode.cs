@@ -256,7 +256,7 @@ namespace GuiClr.SystemTree
 				};
 				if (m_rootInfo != null || m_entityInfo != null)
 				{
-					bool isConnected = (m_rootInfo ?? GuiManager.Instance.SystemCatalog.GetRoot(m_deviceId)).IsConnected;
+					bool isConnected = (m_rootInfo ?? GuiManager.Instance.SystemCatalog.GetRoot(m_deviceId))?.IsConnected ?? false;
 					bool isCameraSetupRolePermitted = false;
 					if (GuiManager.Instance.HasCap(AppCaps_t.SetupDetails))
 					{
@@ -283,7 +283,7 @@ namespace GuiClr.SystemTree
 				{
 					IRootInfo rootInfo = m_rootInfo ?? GuiManager.Instance.SystemCatalog.GetRoot(m_deviceId);
 					IEntityInfo entityInfo = m_entityInfo ?? GuiManager.Instance.SystemCatalog.GetEntity(m_deviceId);
-					bool isConnected = rootInfo.IsConnected;
+					bool isConnected = rootInfo?.IsConnected ?? false;
 					bool isCameraSetupRolePermitted = false;
 					if (GuiManager.Instance.HasCap(AppCaps_t.SetupDetails))
 					{
