@@ -67,7 +67,7 @@ namespace GuiClr.SystemTree
             }
         }
 
-        // used to sort groupNodes in UI, doesn't change site config state order
+        // sorts the group's nodes; the site config follows the new order, as for any edit in the tree
         public void SortNodes()
         {
             // Orders by display name, then by gid for equal names.
