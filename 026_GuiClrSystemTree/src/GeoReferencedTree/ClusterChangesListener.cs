@@ -47,6 +47,10 @@ namespace GuiClr.SystemTree.GeoReferencedTree
             var wasItPreviouslyAuthenticatedAndConnected = m_clusterInfo.IsAuthenticated && m_clusterInfo.IsAvailable;
             var isItCurrentlyAuthenticatedAndConnected = updatedCluster.IsAuthenticated && updatedCluster.IsAvailable;
             m_clusterInfo = updatedCluster;
+            if (!wasItPreviouslyAuthenticatedAndConnected && isItCurrentlyAuthenticatedAndConnected)
+            {
+                m_wasSiteLoggedOut = false;
+            }
 
             // Refreshes only on a change to authenticated and available, not on every update.
             if (!wasItPreviouslyAuthenticatedAndConnected && isItCurrentlyAuthenticatedAndConnected && m_siteRoot != null)
