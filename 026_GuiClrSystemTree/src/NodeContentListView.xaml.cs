@@ -237,7 +237,7 @@ namespace GuiClr.SystemTree
 
 				// A child on the same root device counts as the same entry, so the edited node
 				// takes its place rather than appearing twice.
-				if (newItem.Gid is DeviceGid && child.Gid is DeviceGid)
+				else if (newItem.Gid is DeviceGid && child.Gid is DeviceGid)
 				{
 					if (((newItem.Gid as DeviceGid).ToRootDeviceGid) == ((child.Gid as DeviceGid).ToRootDeviceGid))
 					{
@@ -443,12 +443,16 @@ namespace GuiClr.SystemTree
 					return m_parentTreeNode;
 				}
 
+				m_parentTreeNode = new EditableSiteGroupTreeNode(viewState, head as SiteObjectGroup, NodeTreeFactory);
 				foreach (var activeTreeNode in activeTreeNodes)
 				{
-					m_parentTreeNode = new EditableSiteGroupTreeNode(viewState, head as SiteObjectGroup, NodeTreeFactory);
 					var nodeText = new List<TreeNode>(m_parentTreeNode.Children.OfType<TreeNode>());
 					foreach (var child in nodeText)
 					{
+						if (activeTreeNodes.Contains(child))
+						{
+							continue;
+						}
 						// Existing children cannot be dragged or selected, which leaves only the
 						// edited nodes movable.
 						m_parentTreeNode.Children.OfType<TreeNode>().First(c => c == child).IsDraggable = false;
