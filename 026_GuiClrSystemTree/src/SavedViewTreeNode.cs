@@ -96,6 +96,7 @@ namespace GuiClr.SystemTree
             {
                 EditSavedViewCommand cmd = new EditSavedViewCommand(m_id);
                 // Creators other than System and Sharing leave Available at the command's default.
+                if (m_savedView != null)
                 switch (m_savedView.Creator)
                 {
                     case Creator.System:
@@ -114,6 +115,7 @@ namespace GuiClr.SystemTree
             get
             {
                 DeleteSavedViewCommand cmd = new DeleteSavedViewCommand(m_id);
+                if (m_savedView != null)
                 switch (m_savedView.Creator)
                 {
                     case Creator.System:
@@ -143,7 +145,8 @@ namespace GuiClr.SystemTree
             }
 
             // Lets a search match the numeric logical id as well as the name.
-            return m_savedView.LogicalId.ToString().IndexOf(searchStr, System.StringComparison.OrdinalIgnoreCase) >= 0;
+            return m_savedView != null &&
+                   m_savedView.LogicalId.ToString().IndexOf(searchStr, System.StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
         #region Update State of Node.
