@@ -122,9 +122,9 @@ namespace GuiClr.SystemTree
             return true;
          }
 
-         // Only the first secure endpoint's host is searched; a server without one matches on name
-         // alone.
-         var endpoint = m_serverInfo.SecureEndpoints.FirstOrDefault();
+         // Only the first secure endpoint's host is searched; a server without one, or without
+         // server info, matches on name alone.
+         var endpoint = m_serverInfo?.SecureEndpoints.FirstOrDefault();
 
          return endpoint != null && endpoint.Host.IndexOf( searchStr, StringComparison.OrdinalIgnoreCase ) >= 0;
       }
