@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Linq;
 using System.Collections.Generic;
@@ -73,7 +74,8 @@ namespace GuiClr.SystemTree
 					// in the build is rethrown here.
 					foreach ( var node in createdChildren.Result )
 						AddNode( node );
-				} )
+				}, CancellationToken.None, TaskContinuationOptions.None,
+				SynchronizationContext.Current != null ? TaskScheduler.FromCurrentSynchronizationContext() : TaskScheduler.Current )
 				.ConfigureAwait( true );
 
 			// Not reached if node creation throws, so IsWorking then stays true.
