@@ -63,10 +63,11 @@ namespace GuiClr.SystemTree
             catch ( System.Exception ex )
             {
                ms_logger.Error( "Failed to read valid door node filter value from the directory: " + ex.Message );
+               tcs.TrySetException( ex );
             }
             finally
             {
-               // Runs even when deserialization throws, so the task then never completes.
+               // Runs even when deserialization throws; the task is then faulted.
                ValueChanged -= handler;
             }
          };
