@@ -281,14 +281,14 @@ namespace GuiClr.SystemTree
 		void SetCheckedObjects_( IEnumerable<Gid> objects, bool bCheckState )
 		{
 			// When checking, the call returns early if every given id is already checked.
-			// Otherwise all ids are added, including ones already present, so an id can end up in
-			// the collection twice. Unchecking removes only one occurrence of each id.
+			// Otherwise only ids not already present are added, so an id is not added twice.
+			// Unchecking removes only one occurrence of each id.
 			if ( bCheckState && objects.Except( m_checkedObjects ).Count() == 0 ) return;	// optimization: don't do anything if all the objects are already checked (and we are setting them to TRUE)
 			foreach ( Gid gid in objects )
 			{
 				if ( bCheckState )
 				{
-					m_checkedObjects.Add( gid );
+					if ( !m_checkedObjects.Contains( gid ) ) m_checkedObjects.Add( gid );
 				}
 				else
 				{
