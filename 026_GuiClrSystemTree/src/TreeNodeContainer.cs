@@ -123,12 +123,14 @@ namespace GuiClr.SystemTree
                 // A snapshot is taken before Clear so the removed nodes can still be detached.
                 itemsToBeRemoved = m_sortedNodes.ToList();
                 m_sortedNodes.Clear();
+                m_sortedNodes.CollectionChanged += OnCollectionChanged_;
             }
             else if (m_unsortedNodes != null)
             {
                 m_unsortedNodes.CollectionChanged -= OnCollectionChanged_;
                 itemsToBeRemoved = m_unsortedNodes.ToList();
                 m_unsortedNodes.Clear();
+                m_unsortedNodes.CollectionChanged += OnCollectionChanged_;
             }
 
             if (itemsToBeRemoved != null && itemsToBeRemoved.Any())
@@ -267,7 +269,7 @@ namespace GuiClr.SystemTree
 
         private void OnNodeGidChanged_(TreeNode node, Gid oldGid)
         {
-            if (m_sortType == TreeNodeSortType.Sorted)
+            if (m_sortedNodes != null)
             {
                 // Re-keys the node: remove it under the old Gid, then add it under the new one.
                 m_sortedNodes.Remove(oldGid);
@@ -340,7 +342,7 @@ namespace GuiClr.SystemTree
         protected void MoveNodeToIndex_(TreeNode treeNode, int moveItemToIndex)
         {
             // No-op when sorted, for a null node, or when the node is already at the target index.
-            if (m_sortType == TreeNodeSortType.Sorted || treeNode == null || Children.IndexOf(treeNode) == moveItemToIndex)
+            if (m_sortType != TreeNodeSortType.UnSorted || treeNode == null || Children.IndexOf(treeNode) == moveItemToIndex)
                 return;
 
             // The handler is removed so the move does not reach OnChildrenCollectionChanged_. It
