@@ -53,7 +53,7 @@ namespace GuiClr.SystemTree
                 // Unavailable when the catalog has no info for this link or the user lacks
                 // WebLinkEdit.
                 Boolean available = (m_webLinkInfo != null) && GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.ManageWebLinks, m_webLinkInfo.Id);
-                return new EditWebLinkCommand(m_webLinkInfo.Id) { Available = available };
+                return new EditWebLinkCommand((m_webLinkInfo != null) ? m_webLinkInfo.Id : null) { Available = available };
             }
         }
 
@@ -71,7 +71,7 @@ namespace GuiClr.SystemTree
             if (base.StringMatch_(searchStr)) { return true;  }
 
             // Lets a search match the link's URL as well as its name.
-            return m_webLinkInfo.URL.ToString().IndexOf(searchStr, StringComparison.OrdinalIgnoreCase) >= 0;
+            return (m_webLinkInfo != null) && m_webLinkInfo.URL.ToString().IndexOf(searchStr, StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
         public override ClientRefObject ClientRefObject
