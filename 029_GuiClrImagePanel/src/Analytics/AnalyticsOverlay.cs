@@ -141,12 +141,16 @@ namespace GuiClr.ImagePanel.Analytics
 
       private void OnDeviceChanged_()
       {
+         m_unsubscribeEntityInfo?.Invoke();
+         m_unsubscribeEntityInfo = null;
          if (m_parentImagePanel.DeviceId != null)
          {
+            var deviceId = m_parentImagePanel.DeviceId;
             // Removed before adding so repeated device changes on the same device do not stack
             // handlers.
-            m_systemCatalog.EntityInfoChanged[m_parentImagePanel.DeviceId] -= UpdateEntityInfo_;
-            m_systemCatalog.EntityInfoChanged[m_parentImagePanel.DeviceId] += UpdateEntityInfo_;
+            m_systemCatalog.EntityInfoChanged[deviceId] -= UpdateEntityInfo_;
+            m_systemCatalog.EntityInfoChanged[deviceId] += UpdateEntityInfo_;
+            m_unsubscribeEntityInfo = () => m_systemCatalog.EntityInfoChanged[deviceId] -= UpdateEntityInfo_;
 
             // Refreshes immediately rather than waiting for the next catalog change.
             UpdateEntityInfo_(m_systemCatalog.GetEntity(m_parentImagePanel.DeviceId));
@@ -181,6 +185,7 @@ namespace GuiClr.ImagePanel.Analytics
       private IClientSettingsManager m_clientSettingsManager;
       private ISystemCatalog m_systemCatalog;
       private IImagePanel m_parentImagePanel;
+      private Action m_unsubscribeEntityInfo;
       #endregion
       #region IDisposable methods
       public void Dispose()
@@ -190,10 +195,10 @@ namespace GuiClr.ImagePanel.Analytics
          m_clientSettingsManager.OverlaysChanged -= OnOverlaysChanged_;
          BoundingBoxOverlay.BoundingBoxSelectionChanged -= OnBoundingBoxOverlaySelectionChanged_;
          BoundingBoxOverlay.AnomalyVisibilityChanged -= OnAnomalyVisibilityChanged_;
-         // The catalog handler is keyed by the current device, so only that device's subscription
+         // The catalog handler is keyed by the subscribed device, so that device's subscription
          // is removed.
-         if(m_parentImagePanel.DeviceId != null)
-            m_systemCatalog.EntityInfoChanged[m_parentImagePanel.DeviceId] -= UpdateEntityInfo_;
+         m_unsubscribeEntityInfo?.Invoke();
+         m_unsubscribeEntityInfo = null;
       }
       #endregion
    }
