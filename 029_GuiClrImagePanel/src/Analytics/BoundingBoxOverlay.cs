@@ -378,8 +378,8 @@ namespace GuiClr.ImagePanel.Analytics
          // image space.
          var deviceAspectRatio =
             RotationOps.IsSideways(m_metadata.ImageRotation)
-            ? ViewSize.Height / ViewSize.Width
-            : ViewSize.Width / ViewSize.Height;
+            ? ViewSize.Width / ViewSize.Height
+            : ViewSize.Height / ViewSize.Width;
 
          var horizontalPadding = 0.0;
          var verticalPadding = 0.0;
