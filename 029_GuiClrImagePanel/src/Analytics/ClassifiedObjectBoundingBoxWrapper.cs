@@ -57,11 +57,10 @@ namespace GuiClr.ImagePanel.Analytics
 
             BoundingBox.Visibility = RenderInfo.IsVisible ? Visibility.Visible : Visibility.Collapsed;
 
-            // Icon.Box is set right after GetIcon_, but GetIcon_ returns null for classes other
-            // than Person and Vehicle, so those classes reach Icon.Box with a null icon.
-            if (RenderInfo.ShowIcon)
+            // GetIcon_ returns null for classes other than Person and Vehicle, so those classes
+            // take the else branch and are shown with no icon.
+            if (RenderInfo.ShowIcon && (Icon = GetIcon_()) != null)
             {
-                Icon = GetIcon_();
                 Icon.Box = GetIconBox_();
                 
                 // Only Blue and Yellow give the icon a style. Any other colour leaves the new icon
