@@ -43,14 +43,14 @@ namespace GuiClr.ImagePanel.Analytics
         }
 
         /// <summary>
-        /// First drops the old timeline if the panel no longer has one, then attaches to a new one
+        /// First drops the old timeline if the panel no longer has it, then attaches to a new one
         /// if the panel has one and none is attached.
         /// </summary>
         private void UpdateTimelineControl_()
         {
             if (m_timelineControl != null)
             {
-                if (m_parentImagePanel?.Timeline == null)
+                if (m_parentImagePanel?.Timeline != m_timelineControl)
                 {
                     UninitializeTimelineControl_();
                 }
