@@ -44,6 +44,17 @@ namespace GuiClr.ImagePanel.Analytics
                         m_metadata.InputRoi,
                         m_metadata.ImageRotation,
                         value);
+                    if (m_metadata.Yaw != null && m_metadata.Pitch != null && m_metadata.Roll != null && m_metadata.DiagonalFov != null)
+                    {
+                        m_transform = new FisheyeTransform(
+                            m_metadata.DiagonalFov.Value,
+                            -m_metadata.Yaw.Value,
+                            -m_metadata.Pitch.Value,
+                            -m_metadata.Roll.Value,
+                            m_metadata.AnalyticsBounds.Size,
+                            m_metadata.OutputRoi.Size,
+                            value);
+                    }
                 }
             }
         }
@@ -72,9 +83,9 @@ namespace GuiClr.ImagePanel.Analytics
 
             if (m_metadata != null)
             {
-                // A SourceRoi change alone does not rebuild the transform, even though the
+                // A SourceRoi change alone also rebuilds the transform, since the
                 // transform is built from it.
-                if (!m_metadata.InputRoi.Equals(newMetadata.InputRoi) || !m_metadata.ImageRotation.Equals(newMetadata.ImageRotation) || !m_metadata.AnalyticsBounds.Equals(newMetadata.AnalyticsBounds))
+                if (!m_metadata.InputRoi.Equals(newMetadata.InputRoi) || !m_metadata.SourceRoi.Equals(newMetadata.SourceRoi) || !m_metadata.ImageRotation.Equals(newMetadata.ImageRotation) || !m_metadata.AnalyticsBounds.Equals(newMetadata.AnalyticsBounds) || m_transform is FisheyeTransform)
                 {
                     updateTransform = true;
                 }
