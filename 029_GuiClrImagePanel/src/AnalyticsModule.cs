@@ -98,12 +98,20 @@ namespace GuiClr.ImagePanel
         }
 
         /// <summary>
-        /// Reference hash despite field equality; avoid using instances as dictionary keys
-        /// expecting value semantics.
+        /// Hash computed from the same fields that Equals compares.
         /// </summary>
         public override Int32 GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                Int32 hash = 17;
+                hash = hash * 31 + ColorNoiseFilterEnable.GetHashCode();
+                hash = hash * 31 + AutoCalibrationEnable.GetHashCode();
+                hash = hash * 31 + AnalyticsMode.GetHashCode();
+                hash = hash * 31 + CameraType.GetHashCode();
+                hash = hash * 31 + ( TeachByExampleFilter == null ? 0 : TeachByExampleFilter.GetHashCode() );
+                return hash;
+            }
         }
 
         public static EqualityComparer GetEqualityComparer()
