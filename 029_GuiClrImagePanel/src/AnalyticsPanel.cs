@@ -224,6 +224,7 @@ namespace GuiClr.ImagePanel
 
 		List<uint> m_selectedObjectIDs = new List<uint>();
 		uint? m_selectedMarkerObjectId = null, m_selectedObjectId = null;
+		Action m_unsubscribeEntityInfo;
 
 		IEnumerable<DetectionBoxInfo> m_previousDetectionBoxInfos = new List<DetectionBoxInfo>();
 
@@ -267,6 +268,8 @@ namespace GuiClr.ImagePanel
 				ParentImagePanel.DeviceChanged -= OnDeviceChanged_;
 			}
 			GuiManager.Instance.ClientSettingsManager.OverlaysChanged -= LogDetectionBoxDisplayStatus_;
+			m_unsubscribeEntityInfo?.Invoke();
+			m_unsubscribeEntityInfo = null;
 
 			GuiManager.Instance.GetStateManager().ZoomStateChanged -= OnZoomStateChanged_;
 			base.Dispose();
@@ -347,6 +350,7 @@ namespace GuiClr.ImagePanel
 				GuiManager.Instance.ClientSettingsManager.OverlaysChanged -= LogDetectionBoxDisplayStatus_;
 				GuiManager.Instance.ClientSettingsManager.OverlaysChanged += LogDetectionBoxDisplayStatus_;
 			}
+			GuiManager.Instance.GetStateManager().ZoomStateChanged -= OnZoomStateChanged_;
 			GuiManager.Instance.GetStateManager().ZoomStateChanged += OnZoomStateChanged_;
 			OnZoomStateChanged_( ZoomState_t.Normal, GuiManager.Instance.GetStateManager().GetZoomState() );
 			OnDeviceChanged_();
@@ -427,6 +431,8 @@ namespace GuiClr.ImagePanel
 
 		void OnDeviceChanged_()
 		{
+			m_unsubscribeEntityInfo?.Invoke();
+			m_unsubscribeEntityInfo = null;
 			if ( Device != null && ParentImagePanel != null )
 			{
 				m_createTeachMarkerPermission = ( GuiManager.Instance.PermissionsManager.IsAllowed( Privilege.CreateTeachMarkerNew, Device ) );
@@ -435,7 +441,9 @@ namespace GuiClr.ImagePanel
 					m_createTeachMarkerPermission = true;
 				}
 
-				GuiManager.Instance.SystemCatalog.EntityInfoChanged[Device] += UpdateEntityInfo_;
+				var subscribedDevice = Device;
+				GuiManager.Instance.SystemCatalog.EntityInfoChanged[subscribedDevice] += UpdateEntityInfo_;
+				m_unsubscribeEntityInfo = () => GuiManager.Instance.SystemCatalog.EntityInfoChanged[subscribedDevice] -= UpdateEntityInfo_;
 
 				UpdateEntityInfo_( GuiManager.Instance.SystemCatalog.GetEntity( Device ) );
 			}
@@ -522,7 +530,7 @@ namespace GuiClr.ImagePanel
 				{
 					RenderDetectionBox_( dc, box, transformedRect, true );
 				}
-				else
+				else if ( !ShowOnlyHighlightedBoxes )
 				{
 					RenderDetectionBox_( dc, box, transformedRect, highlight );
 				}
