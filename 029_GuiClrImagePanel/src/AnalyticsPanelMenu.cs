@@ -203,6 +203,11 @@ namespace GuiClr.ImagePanel
                 return true;
             }
 
+            if (null == device)
+            {
+                return false;
+            }
+
             // device must be non-null here; ToRootDeviceGid is read without a check.
             App.EntityInfoCamera camera = App.GuiManager.Instance.SystemCatalog.GetEntities(device.ToRootDeviceGid)
                 .OfType<App.EntityInfoCamera>().Where(info => info.Id == device).FirstOrDefault();
