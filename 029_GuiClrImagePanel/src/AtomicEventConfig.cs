@@ -197,19 +197,19 @@ namespace GuiClr.ImagePanel
 			var rhs = obj as AtomicEventConfig;
 			if (rhs == null) return false;
 
-            // The zone is checked only from this side. If this config has no beam or roi and rhs
-            // does have one, Equals still returns true, so the comparison is not symmetric.
-            if (m_beam != null)
+            // The zone is checked from both sides, so a config without a beam or roi differs
+            // from one that has it.
+            if (m_beam != null || rhs.m_beam != null)
             {
-                if (false == m_beam.Equals(rhs.m_beam))
+                if (false == object.Equals(m_beam, rhs.m_beam))
                 {
                     return false;
                 }
             }
 
-            if (m_roi != null)
+            if (m_roi != null || rhs.m_roi != null)
             {
-                if (false == m_roi.Equals(rhs.m_roi))
+                if (false == object.Equals(m_roi, rhs.m_roi))
                 {
                     return false;
                 }
