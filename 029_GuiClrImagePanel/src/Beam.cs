@@ -122,12 +122,18 @@ namespace GuiClr.ImagePanel
         }
 
         /// <summary>
-        /// Reference hash while Equals is by value, so equal beams may hash differently; hash-based
-        /// sets and Distinct will not merge them.
+        /// Hash built from Id, Name and Directional, which Equals also compares, so equal beams
+        /// hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = m_id;
+                hash = hash * 31 + (m_name == null ? 0 : m_name.GetHashCode());
+                hash = hash * 31 + m_directional.GetHashCode();
+                return hash;
+            }
         }
 
         public override String ToString()
