@@ -19,7 +19,7 @@ namespace GuiClr.ImagePanel
         /// </summary>
         public static readonly DependencyProperty RectProperty =
             DependencyProperty.Register(@"Size", typeof(Size), typeof(BoundingBox),
-                new UIPropertyMetadata(null));
+                new UIPropertyMetadata(default(Size)));
 
         public Size Size
         {
