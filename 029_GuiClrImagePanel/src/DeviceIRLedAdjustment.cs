@@ -51,13 +51,13 @@ namespace GuiClr.ImagePanel
 			var stream = new MemoryStream();
 			try
 			{
-				// If serialization fails the error is only logged and the partly written stream is
-				// still sent.
+				// If serialization fails the error is logged and nothing is sent.
 				App.Serializer.SerializeAll(stream, m_leds);				
 			}
 			catch (Exception ex)
 			{
 				sr_logger.Error("Failed to Serialize stream: " + ex.ToString());
+				return;
 			}
 
 			var data = new Iotas.IotaExtended("IrLedConfigs", stream);
