@@ -23,10 +23,11 @@ namespace GuiClr.ImagePanel
 
 		protected override void OnOpened(RoutedEventArgs e)
 		{
-			// Without the privilege the menu keeps whatever items it had and the base open
+			// Without the privilege the menu is emptied and the base open
 			// handling is skipped.
 			if (!m_permissionsManager.IsAllowed(Privilege.BasicUseAllCameras))
 			{
+				ItemsSource = null;
 				return;
 			}
 
