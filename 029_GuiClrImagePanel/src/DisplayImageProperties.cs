@@ -76,6 +76,10 @@ namespace GuiClr.ImagePanel
         private void OnImagePropertyChanged_( object sender, System.ComponentModel.PropertyChangedEventArgs e )
         {
             // Any property change resends all three values, regardless of which property changed.
+            if ( m_vc == null )
+            {
+                return;
+            }
             m_vc.SetPipelineColour( StreamPipelineColour.eBlack, m_imageProperties.BlackLevel );
             m_vc.SetPipelineColour( StreamPipelineColour.eWhite, m_imageProperties.WhiteLevel );
             m_vc.SetPipelineColour( StreamPipelineColour.eGamma, m_imageProperties.Gamma );
