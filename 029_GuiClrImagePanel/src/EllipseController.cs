@@ -180,6 +180,11 @@ namespace GuiClr.ImagePanel
 				return adjustment;
 			}
 
+			if (currentPosition == prevPosition)
+			{
+				return adjustment;
+			}
+
 			double currentDistanceFromCenter = Math.Abs(currentPosition - center);
 			// Despite the name, true means the mouse moved away from the center, which grows the
 			// ellipse.
