@@ -226,8 +226,8 @@ namespace GuiClr.ImagePanel
                     SetValue_( ref m_beam, null, () => Beam );
                 }
                 SetValue_( ref m_roi, value, () => Roi );
-                // Assigning null throws here, because m_roi is read after being set to null.
-                SensorId = m_roi.Id;
+                // SensorId follows the region only when one is assigned.
+                if( m_roi != null ) SensorId = m_roi.Id;
             }
         }
 
@@ -244,8 +244,8 @@ namespace GuiClr.ImagePanel
                     SetValue_( ref m_roi, null, () => Roi );
                 }
                 SetValue_( ref m_beam, value, () => Beam );
-                // Assigning null throws here for the same reason as in Roi.
-                SensorId = m_beam.Id;
+                // As in Roi, SensorId follows the beam only when one is assigned.
+                if( m_beam != null ) SensorId = m_beam.Id;
             }
         }
 
