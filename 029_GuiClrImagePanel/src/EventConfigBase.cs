@@ -586,9 +586,17 @@ namespace GuiClr.ImagePanel
 
         protected int GetHashCode_()
         {
-            // This is the reference-based hash of the base type, so two configs that Equals
-            // reports as equal can hash differently. Hash-based collections may keep both.
-            return base.GetHashCode();
+            // Built only from settings that Equals_ compares, so configs it reports as equal
+            // hash alike.
+            unchecked
+            {
+                var hash = 17;
+                hash = hash * 31 + Id;
+                hash = hash * 31 + (Name == null ? 0 : Name.GetHashCode());
+                hash = hash * 31 + Activity.GetHashCode();
+                hash = hash * 31 + GroupId;
+                return hash;
+            }
         }
 
         #endregion
