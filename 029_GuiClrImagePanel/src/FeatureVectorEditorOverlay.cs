@@ -148,10 +148,10 @@ public class FeatureVectorEditorOverlay : FrameworkElement
         : base()
     {
         Loaded += OnLoaded_;
+        Unloaded += OnUnloaded_;
         // The bitmap holds one pixel per block and is stretched to the control, so
         // nearest-neighbour scaling keeps block edges hard instead of blurred.
         RenderOptions.SetBitmapScalingMode(this, BitmapScalingMode.NearestNeighbor);
-        GuiManager.Instance.GetStateManager().ZoomStateChanged += OnZoomStateChanged_;
     }
 
     //==============================================================
@@ -166,6 +166,10 @@ public class FeatureVectorEditorOverlay : FrameworkElement
     //==============================================================
     private void OnLoaded_(object sender, RoutedEventArgs e)
     {
+        var stateManager = GuiManager.Instance.GetStateManager();
+        stateManager.ZoomStateChanged -= OnZoomStateChanged_;
+        stateManager.ZoomStateChanged += OnZoomStateChanged_;
+        OnZoomStateChanged_(ZoomState_t.NO_ZOOM, stateManager.GetZoomState());
         // Loaded can fire again when the element re-enters the tree, so a panel found once is not
         // looked up or subscribed again. If no panel was found, the next Loaded tries again.
         if (m_imagePanel != null)
@@ -174,6 +178,12 @@ public class FeatureVectorEditorOverlay : FrameworkElement
         if (m_imagePanel == null) return;
         m_imagePanel.MetadataChanged += UpdateBounds_;
         m_imagePanel.SendMotionFeatureVectors = true;
+    }
+
+    //==============================================================
+    private void OnUnloaded_(object sender, RoutedEventArgs e)
+    {
+        GuiManager.Instance.GetStateManager().ZoomStateChanged -= OnZoomStateChanged_;
     }
 
     //==============================================================
@@ -394,7 +404,8 @@ public class FeatureVectorEditorOverlay : FrameworkElement
         switch (Mode) {
          case FeatureVectorEditorMode.SetPixel:
             // Paints the last hovered block, not the press block.
-            FeatureVector.SetRect(m_currentBlock.X + m_offset.X, m_currentBlock.Y + m_offset.Y, 1, 1, true);
+            if (m_currentBlock.IsValid && FeatureVector != null)
+                FeatureVector.SetRect(m_currentBlock.X + m_offset.X, m_currentBlock.Y + m_offset.Y, 1, 1, true);
             UpdateBitmap_();
             break;
          default: 
@@ -418,6 +429,7 @@ public class FeatureVectorEditorOverlay : FrameworkElement
             // The corners may come in either order. Example: press (5,2) and release (3,4) give
             // origin (3,2) and size 3 × 3. The last argument sets for SetRectangle and clears for
             // ClearRectangle.
+            if (FeatureVector != null)
             FeatureVector.SetRect(Math.Min(m_currentBlock.X + m_offset.X, m_mouseDownBlock.X + m_offset.X), 
                                   Math.Min(m_currentBlock.Y + m_offset.Y, m_mouseDownBlock.Y + m_offset.Y), 
                                   Math.Abs(m_currentBlock.X - m_mouseDownBlock.X) + 1,
