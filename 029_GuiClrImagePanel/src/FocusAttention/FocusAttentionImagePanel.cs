@@ -184,9 +184,8 @@ namespace GuiClr.ImagePanel.FocusAttention
          get
          {
             HashSet<DeviceGid> devices = GetAssociatedDevices_();
-            // The export privilege is checked against only one device of the set; an empty set
-            // would pass the default value.
-            return GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.EXPORT, devices.FirstOrDefault());
+            // The export privilege is checked against every device of the set.
+            return devices.All(device => GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.EXPORT, device));
          }
       }
 
