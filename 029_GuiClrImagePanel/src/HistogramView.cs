@@ -175,9 +175,9 @@ public class HistogramView : FrameworkElement
             return;
         uint numBins = histogram.NumBins;
         if (numBins == 0) return;
-        // Integer division with a minimum of 1. Example: 4096 bins on a 256-pixel bitmap give 16
+        // Division rounded up, with a minimum of 1. Example: 4096 bins on a 256-pixel bitmap give 16
         // bins per column, and 100 bins give 1.
-        uint binsPerPixel = numBins / (uint)width;
+        uint binsPerPixel = (numBins + (uint)width - 1) / (uint)width;
         if (binsPerPixel < 1) binsPerPixel = 1;
         uint totalCount = histogram.TotalCount;
         uint autoBlackBin = 0, autoWhiteBin = 0;
