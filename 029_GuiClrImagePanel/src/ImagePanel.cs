@@ -1411,7 +1411,7 @@ namespace GuiClr.ImagePanel
             {
                 var entityInfoChanged = GuiManager.Instance.SystemCatalog.EntityInfoChanged[ptzId];
                 if (entityInfoChanged != null)
-                    entityInfoChanged -= PtzEntityChanged_;
+                    GuiManager.Instance.SystemCatalog.EntityInfoChanged[ptzId] -= PtzEntityChanged_;
             }
             m_ptzEntitiesObservingChange.Clear();
         }
