@@ -229,9 +229,9 @@ namespace GuiClr.ImagePanel
         {
           try
           {
-            // double.Parse uses the current culture, so decimal separators in the setting follow
-            // the machine's locale.
-            return double.Parse(s);
+            // double.Parse uses the invariant culture, so the setting uses a dot as the decimal
+            // separator whatever the machine's locale.
+            return double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
           }
           catch (Exception)
           {
