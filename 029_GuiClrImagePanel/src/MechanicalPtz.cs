@@ -142,6 +142,14 @@ namespace GuiClr.ImagePanel
    { 
     m_rootInfo = null; 
     m_zoomVelocity = k_defaultNonGalrarelZoomVelocity;
+    m_ptzInfo = null;
+    UpdatePtzState_();
+    if( m_ptzDeviceId != null )
+    { GuiManager.Instance.SystemCatalog.EntityInfoChanged[m_ptzDeviceId] -= OnPtzEntityChanged_; }
+    m_ptzDeviceId = null;
+    if( m_ptzState != null )
+    { m_ptzState.Dispose(); }
+    m_ptzState = null;
     return;
    }
    m_rootInfo =	GuiManager.Instance.SystemCatalog.GetRoot(m_deviceId.ToRootDeviceGid);
