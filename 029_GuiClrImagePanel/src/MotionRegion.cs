@@ -133,11 +133,18 @@ namespace GuiClr.ImagePanel
         }
 
         /// <summary>
-        /// The base reference hash is kept, so equal regions can hash differently.
+        /// The hash is built from the name, armed state and sensitivity, so equal regions hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + ( m_name == null ? 0 : m_name.GetHashCode() );
+                hash = hash * 31 + m_armed.GetHashCode();
+                hash = hash * 31 + m_sensitivity.GetHashCode();
+                return hash;
+            }
         }
 
         public static EqualityComparer GetEqualityComparer()
