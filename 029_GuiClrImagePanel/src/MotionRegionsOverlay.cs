@@ -52,8 +52,8 @@ namespace GuiClr.ImagePanel
 			set { SetValue( RegionsProperty, value ); }
 		}
 		/// <summary>
-		/// The default collection in this metadata is a single instance shared by every overlay
-		/// that never sets Regions itself.
+		/// The default collection in this metadata is a single shared instance, so the constructor
+		/// gives each overlay its own collection.
 		/// </summary>
 		public static readonly DependencyProperty RegionsProperty = DependencyProperty.Register( "Regions", typeof( ObservableCollection<MotionDetectionROI> ), typeof( MotionRegionsOverlay ), new UIPropertyMetadata( new ObservableCollection<MotionDetectionROI>() ) );
 
@@ -85,6 +85,7 @@ public void ResetRegions()
 		ResetRegion_( region );
 	}
 	Regions.Clear();
+	CanCreateRegions = true;
 	NotifyPropertyChanged_( "Regions" );
 }
 public MotionDetectionROI SelectedRoi
@@ -274,6 +275,7 @@ bool m_isGlobalSensitivitySupported = true;
 			m_createNewRoiCommand = new Command( CreateNewRoi_ );
 			m_resetSelectedRoICommand = new Command( ResetSelectedRoi_ );
 			m_loadingRegions = new List<AnalyticMotionRegion>();
+			Regions = new ObservableCollection<MotionDetectionROI>();
 
 			RenderOptions.SetEdgeMode( this, EdgeMode.Aliased );
 		}
@@ -492,7 +494,7 @@ bool m_isGlobalSensitivitySupported = true;
 				// Regions that are present with no queued loads are closed and dropped.
 				if ( Regions.Count > 0 )
 				{
-					Dispose();
+					Regions.ToList().ForEach( r => { r.Close(); } );
 					Regions.Clear();
 				}
 			}
@@ -591,9 +593,9 @@ bool m_isGlobalSensitivitySupported = true;
 		}
 		private void AddRegion_( AnalyticMotionRegion motionRegion )
 		{
-			// The limit is checked before the add, so loading while already at the maximum still
-			// adds the region and only clears the create flag.
-			if(Regions.Count>=MaxRegions)
+			// The limit counts the region about to be added, so loading the maximum number of
+			// regions clears the create flag.
+			if(Regions.Count + 1>=MaxRegions)
 			{
 				CanCreateRegions = false;
 			}
