@@ -251,6 +251,7 @@ namespace GuiClr.ImagePanel
                     {
                         IsNightModeAutoAvailable = true;
                     }
+                    UpdateCommandStates_();
                 }
             }
         }
