@@ -595,13 +595,13 @@ namespace GuiClr.ImagePanel
 
       /// <summary>
       /// The selection only gates the call. The stop is sent for the tour reported running, which
-      /// may differ from the one selected.
+      /// may differ from the one selected, or for the selected tour when none is reported.
       /// </summary>
       public void StopTour()
       {
          if (m_selectedTour == -1)
             return;
-         GuiManager.Instance.DeviceCmdManager.StopPtzTour(m_ptzInfo.Id, (byte)m_executingTourId);
+         GuiManager.Instance.DeviceCmdManager.StopPtzTour(m_ptzInfo.Id, (byte)(m_executingTourId != -1 ? m_executingTourId : m_selectedTour));
       }
 
       public void ExecuteAux()
