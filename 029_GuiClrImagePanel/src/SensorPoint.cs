@@ -49,7 +49,7 @@ namespace GuiClr.ImagePanel
 		}
 
 		/// <summary>
-		/// Points are equal when their coordinates match, but the hash code is not based on the
+		/// Points are equal when their coordinates match, and the hash code is based on the
 		/// coordinates.
 		/// </summary>
 		public override bool Equals( object obj )
@@ -74,7 +74,10 @@ namespace GuiClr.ImagePanel
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				return ( m_X * 397 ) ^ m_Y;
+			}
 		}
 
 		public static EqualityComparer GetEqualityComparer()
