@@ -84,10 +84,11 @@ namespace GuiClr.ImagePanel
             InitPath_(visibility);
             IsDirty = true;
             
-            // The model beam keeps the same points as the visual line and starts as one-way.
+            // The model beam keeps the default line in sensor coordinates and starts as one-way.
+            var cameraPoints = GetDefaultLineInCameraCoordinates(m_sensorResolution.Width, m_sensorResolution.Height);
             AnalyticBeam defaultBeam = new AnalyticBeam();
-            defaultBeam.Point1 = m_pointList[0];
-            defaultBeam.Point2 = m_pointList[1];
+            defaultBeam.Point1 = cameraPoints[0];
+            defaultBeam.Point2 = cameraPoints[1];
             defaultBeam.IsBidirectional = false;
             defaultBeam.Name = "DefaultBeam";
             AnalyticRegion = defaultBeam;
@@ -131,6 +132,13 @@ namespace GuiClr.ImagePanel
             {
                 InitDefaultPoints_();
                 InitPath_(visibility);
+                var cameraPoints = GetDefaultLineInCameraCoordinates(m_sensorResolution.Width, m_sensorResolution.Height);
+                AnalyticBeam defaultBeam = new AnalyticBeam();
+                defaultBeam.Point1 = cameraPoints[0];
+                defaultBeam.Point2 = cameraPoints[1];
+                defaultBeam.IsBidirectional = false;
+                defaultBeam.Name = "DefaultBeam";
+                AnalyticRegion = defaultBeam;
             }
         }
 
@@ -196,6 +204,7 @@ namespace GuiClr.ImagePanel
                 // Collapsed is the unselected display: the line stays drawn, but handles show an
                 // arrow cursor and a left click selects the beam.
                 if (m_visibility == Visibility.Collapsed) {
+                    m_shadowPath.Visibility = System.Windows.Visibility.Visible;
                     m_polygonDrawingPath.Visibility = System.Windows.Visibility.Visible;
                     m_polygonDrawingPath.IsHitTestVisible = true;
                     m_polygonDrawingPath.Cursor = System.Windows.Input.Cursors.Arrow;
@@ -218,6 +227,7 @@ namespace GuiClr.ImagePanel
                     RenderAll_();
                 }
                 else if (m_visibility == System.Windows.Visibility.Visible) {
+                    m_shadowPath.Visibility = System.Windows.Visibility.Visible;
                     m_polygonDrawingPath.IsHitTestVisible = true;
                     m_polygonDrawingPath.Visibility = System.Windows.Visibility.Visible;
                     m_polygonDrawingPath.Cursor = System.Windows.Input.Cursors.Hand;
@@ -236,6 +246,9 @@ namespace GuiClr.ImagePanel
                     m_polygonDrawingPath.Visibility = System.Windows.Visibility.Hidden;
                     m_arrowPath.Visibility = System.Windows.Visibility.Hidden;
                     foreach (Path corner in m_cornerList)
+                        corner.Visibility = System.Windows.Visibility.Hidden;
+                    m_shadowPath.Visibility = System.Windows.Visibility.Hidden;
+                    foreach (Path corner in m_shadowCorners)
                         corner.Visibility = System.Windows.Visibility.Hidden;
                 }
              }
@@ -577,7 +590,7 @@ namespace GuiClr.ImagePanel
                     // The handle's Tag holds the endpoint index. A negative result means the
                     // sender is not a handle, and no drag starts.
                     m_dragIndex = DragIndexFromTag_(sender);
-                    if (m_dragIndex >= 0)
+                    if (m_dragIndex >= 0 && m_visibility == Visibility.Visible)
                     {
                         DoDragDrop_(OnCornerDrag_);
                         RenderAll_();
