@@ -490,13 +490,14 @@ namespace GuiClr.ImagePanel
         {
             set           
             {
-                // The scale can only be replaced while it is exactly 1.0; the field starts at 2.0,
-                // so the default keeps this setter from taking effect.
-                if(m_directionOfTavelBrushScale == 1.0)
+                // The scale is replaced whenever it changes, and an existing arrow brush is
+                // rebuilt with the new scale.
+                if(m_directionOfTavelBrushScale != value)
                 {
                     m_directionOfTavelBrushScale = value;
                     if(m_directionOfTravelBrush != null)
                     {
+                        m_directionOfTravelBrush = null;
                         CreateDirectionOfTravelBrush();
                     }
                 }
@@ -1682,11 +1683,9 @@ namespace GuiClr.ImagePanel
                         // is inserted after point i to split that edge.
                         m_dragIndex++;
                         Path corner = CreateCorner_(m_dragIndex, m_dragOrigin, OnCornerMouseMove_, OnCornerClicked_);
-                        // The corner is created and inserted before the point, and CreateCorner_
-                        // itself also inserts into m_cornerList, so the two lists keep matching
-                        // indices only while this order is kept.
+                        // CreateCorner_ itself inserts the corner into m_cornerList, so only the
+                        // point is inserted here and the two lists keep matching indices.
                         m_pointList.Insert(m_dragIndex, m_dragOrigin);
-                        m_cornerList.Insert(m_dragIndex, corner);
                         m_drawingCanvas.Children.Add(corner);
 
                         DoDragDrop_(OnCornerDrag_);
