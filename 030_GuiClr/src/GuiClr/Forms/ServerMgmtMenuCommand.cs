@@ -5,6 +5,11 @@ namespace GuiClr.Forms
 {
 public class OpenServerMgmtMenuItem : ToolStripMenuItem
 {
+    public OpenServerMgmtMenuItem()
+    {
+        this.Click += OnClick_;
+    }
+
     /// <summary>
     /// Opens a fresh modal server list each time and disposes it after it closes.
     /// </summary>
