@@ -133,8 +133,11 @@ namespace GuiClr.Forms
         {
             get
             {
-                string name;
-                IdentityWatchLists.WatchLists.TryGetValue(IdentityWatchLists.SelectedWatchList, out name);
+                string name = null;
+                if (IdentityWatchLists.SelectedWatchList != null)
+                {
+                    IdentityWatchLists.WatchLists.TryGetValue(IdentityWatchLists.SelectedWatchList, out name);
+                }
                 return new IdentityWatchList(IdentityWatchLists.SelectedWatchList, name, null, 0, 0L, null, 1);
             }
         }
