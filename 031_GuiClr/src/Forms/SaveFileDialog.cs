@@ -126,6 +126,8 @@ namespace GuiClr.Forms
             // Cancelling on a declined overwrite keeps the dialog open instead of closing it with
             // a result.
             e.Cancel = WarnSequencedFileOverwrite_(directory, fileName);
+            if (!e.Cancel)
+                dlg.FileName = fileName;
         }
 
         /// <summary>
