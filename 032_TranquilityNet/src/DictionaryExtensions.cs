@@ -16,8 +16,8 @@ namespace Tranquility.Net
                 return dict1 == dict2; // For null-refs, evaluates equal
             }
 
-            // kv.Value.Equals throws when the second dictionary holds a null value.
-            return dict1.Count == dict2.Count && dict1.Keys.All(dict2.Keys.Contains) && !dict2.Where(kv => !dict1.TryGetValue(kv.Key, out var v) || !kv.Value.Equals(v)).Any();
+            // Values are compared with the default equality comparer, which handles null values.
+            return dict1.Count == dict2.Count && dict1.Keys.All(dict2.Keys.Contains) && !dict2.Where(kv => !dict1.TryGetValue(kv.Key, out var v) || !EqualityComparer<TValue>.Default.Equals(kv.Value, v)).Any();
         }
     }
 }
