@@ -64,7 +64,7 @@ namespace Tranquility.Net {
         public override int GetHashCode() {
             return (
                 base.GetHashCode(),
-                Value
+                Value?.Count ?? 0
             ).GetHashCode();
         }
 
