@@ -145,7 +145,7 @@ namespace Tranquility.Net
 				if (method == HttpMethod.Get && tqRequest.CacheRequest)
 				{
 					// Entries expire 60 seconds after being stored.
-					_MemoryCache.Set(GetRequestKey<T>(tqRequest), tqResource, DateTime.Now.AddSeconds(60));
+					_MemoryCache.Set(GetRequestKey<T>(tqRequest), (tqResource as ICloneable)?.Clone() as T ?? tqResource, DateTime.Now.AddSeconds(60));
 				}
 
 				return tqResource;
@@ -169,19 +169,15 @@ namespace Tranquility.Net
 
 					requestMessage.Content = httpContent;
 
-					// With a timeout set, the request returns here, before the bearer header and
-					// the 401 retry.
-					if (tqRequest.Timeout != null)
-					{
-						return await SendRequestWithCancellationTimeout(tqRequest.HttpClient, tqRequest.Timeout.Value, requestMessage);
-					}
-
 					if (tqRequest.AuthResult?.Authenticated == true)
 					{
 						requestMessage.Headers.Authorization = new AuthenticationHeaderValue("Bearer", tqRequest.AuthResult?.AccessToken);
 					}
 
-					HttpResponseMessage httpResponseMessage = await tqRequest.HttpClient.SendAsync(requestMessage);
+					// With a timeout set, the request is sent with a cancellation timeout.
+					HttpResponseMessage httpResponseMessage = tqRequest.Timeout != null
+						? await SendRequestWithCancellationTimeout(tqRequest.HttpClient, tqRequest.Timeout.Value, requestMessage)
+						: await tqRequest.HttpClient.SendAsync(requestMessage);
 
 					// authRetries is decremented here, so the recursive call receives zero and
 					// cannot retry again.
@@ -323,6 +319,10 @@ namespace Tranquility.Net
 			try
 			{
 				return await httpClient.SendAsync(requestMessage, cancallationTokenSource.Token);
+			}
+			catch (TaskCanceledException) when (cancallationTokenSource.IsCancellationRequested)
+			{
+				throw new TqTimeoutException();
 			}
 			catch (HttpRequestException e)
 			{
