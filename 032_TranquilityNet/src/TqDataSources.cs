@@ -127,7 +127,7 @@ namespace Tranquility.Net
 		{
 			return other != null && 
 			       base.Equals(other) &&
-				   object.ReferenceEquals(CollectionHeader, other.CollectionHeader) &&
+				   object.Equals(CollectionHeader, other.CollectionHeader) &&
 			       DataSources.NullHandlingSequenceEqual(other.DataSources);
 		}
 		public override bool Equals(object obj) => Equals(obj as TqDataSources);
