@@ -18,7 +18,7 @@ namespace Tranquility.Net {
         public bool Equals(TqDbEnumType other) {
             return other != null
                 && Name == other.Name
-                && Values == other.Values;
+                && Values.NullHandlingSequenceEqual(other.Values);
         }
 
         public override bool Equals(object obj) {
@@ -36,7 +36,7 @@ namespace Tranquility.Net {
         }
 
         public override int GetHashCode() {
-            return (Name, Values).GetHashCode();
+            return (Name, Values?.Count).GetHashCode();
         }
     }
 }
