@@ -112,7 +112,7 @@ namespace Tranquility.Net
 		{
 			return other != null && 
 			       base.Equals(other) &&
-				   object.ReferenceEquals(CollectionHeader, other.CollectionHeader) &&
+				   object.Equals(CollectionHeader, other.CollectionHeader) &&
 			       Endpoint == other.Endpoint &&
 			       Schemas.NullHandlingSequenceEqual(other.Schemas);
 		}
