@@ -30,10 +30,10 @@ namespace Tranquility.Net {
         public bool Equals(TqDbTable other) {
             return other != null
                 && Name == other.Name
-                && Columns == other.Columns
-                && PrimaryKey == other.PrimaryKey
+                && Columns.NullHandlingSequenceEqual(other.Columns)
+                && PrimaryKey.NullHandlingSequenceEqual(other.PrimaryKey)
                 && Namespace == other.Namespace
-                && Indices == other.Indices;
+                && Indices.NullHandlingSequenceEqual(other.Indices);
         }
 
         public override bool Equals(object obj) {
@@ -51,7 +51,7 @@ namespace Tranquility.Net {
         }
 
         public override int GetHashCode() {
-            return (Name, Columns, PrimaryKey, Namespace, Indices).GetHashCode();
+            return (Name, Namespace).GetHashCode();
         }
     }
 }
