@@ -13,7 +13,7 @@ namespace Tranquility.Net {
 
         public bool Equals(TqDbTableIndex other) {
             return other != null
-                && ColumnNames == other.ColumnNames;
+                && ColumnNames.NullHandlingSequenceEqual(other.ColumnNames);
         }
 
         public override bool Equals(object obj) {
@@ -31,7 +31,11 @@ namespace Tranquility.Net {
         }
 
         public override int GetHashCode() {
-            return ColumnNames.GetHashCode();
+            unchecked {
+                int hash = 17;
+                foreach (var name in ColumnNames) hash = hash * 31 + (name?.GetHashCode() ?? 0);
+                return hash;
+            }
         }
     }
 }
