@@ -34,13 +34,13 @@ namespace Tranquility.Net
         public bool Equals(TqHostRequirement other) => other != null &&
             DiskFree == other.DiskFree &&
             GpuType == other.GpuType &&
-            OsRequirements == other.OsRequirements;
+            OsRequirements.NullHandlingSequenceEqual(other.OsRequirements);
         public override bool Equals(object obj) => Equals(obj as TqHostRequirement);
         public static bool operator == (TqHostRequirement lhs, TqHostRequirement rhs) {
             if ((object) lhs == null) return (object) rhs == null;
             return lhs.Equals(rhs);
         }
         public static bool operator != (TqHostRequirement lhs, TqHostRequirement rhs) => !(lhs == rhs);
-        public override int GetHashCode() => (DiskFree, GpuType, OsRequirements).GetHashCode();
+        public override int GetHashCode() => (DiskFree, GpuType).GetHashCode();
     }
 }
