@@ -145,7 +145,15 @@ namespace Tranquility.Net
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return (base.GetHashCode(), CollectionHeader, IpAddresses).GetHashCode();
+			int ipHash = 0;
+			if (IpAddresses != null)
+			{
+				foreach (var ip in IpAddresses)
+				{
+					ipHash = unchecked(ipHash * 31 + (ip?.GetHashCode() ?? 0));
+				}
+			}
+			return (base.GetHashCode(), CollectionHeader, ipHash).GetHashCode();
 		}
 
 		/// <summary>
