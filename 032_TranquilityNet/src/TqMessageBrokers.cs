@@ -99,7 +99,7 @@ namespace Tranquility.Net
             return other != null &&
                    base.Equals( other ) &&
                    EnumerableExtensions.NullHandlingSequenceEqual( Brokers, other.Brokers ) &&
-                   ReferenceEquals( CollectionHeader, other.CollectionHeader );
+                   Equals( CollectionHeader, other.CollectionHeader );
         }
 
         public override bool Equals( object obj )
