@@ -64,7 +64,7 @@ namespace Tranquility.Net
             if(other == null) return false;
             if(!base.Equals(other)) return false;
             
-            if(this.Arguments != other.Arguments) return false;
+            if(!this.Arguments.DictionaryEqual(other.Arguments)) return false;
             if(this.SoftwarePackageId != other.SoftwarePackageId) return false;
             if(this.Target != other.Target) return false;
             
@@ -79,7 +79,7 @@ namespace Tranquility.Net
 
         /// <inheritdoc />
         public override int GetHashCode() {
-            return (base.GetHashCode(), this.Arguments, this.SoftwarePackageId, this.Target).GetHashCode();
+            return (base.GetHashCode(), this.Arguments?.Count, this.SoftwarePackageId, this.Target).GetHashCode();
         }
         
         public static class FieldFilters
