@@ -127,7 +127,7 @@ namespace Tranquility.Net
                     CloudEnabled,
                     CloudUsername,
                     Domain,
-                    EmailAddresses,
+                    EmailAddresses?.Aggregate(17, (h, e) => unchecked(h * 31 + (e?.GetHashCode() ?? 0))),
                     EmployeeId,
                     FirstName,
                     InactivityTimeout,
@@ -137,7 +137,7 @@ namespace Tranquility.Net
                     Password,
                     PasswordChangeRequired,
                     PasswordExpiration,
-                    PhoneNumbers).GetHashCode();
+                    PhoneNumbers?.Count).GetHashCode();
         }
 
         public override object Clone()
