@@ -47,7 +47,7 @@ namespace Tranquility.Net
         {
             return other != null
                 && base.Equals(other)
-                && this.Arguments == other.Arguments
+                && this.Arguments.DictionaryEqual(other.Arguments)
                 ;
         }
 
@@ -59,7 +59,7 @@ namespace Tranquility.Net
         public override int GetHashCode()
         {
             return (base.GetHashCode(),
-                    Arguments).GetHashCode();
+                    Arguments?.Count).GetHashCode();
         }
 
         public override object Clone()
