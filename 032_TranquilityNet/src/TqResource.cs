@@ -206,8 +206,7 @@ namespace Tranquility.Net
         /// <returns>True if other is equal to this instance.</returns>
         public bool Equals(TqResource other)
         {
-            // _Links is not compared here although GetHashCode includes it, so two resources that
-            // differ only in links are equal yet may hash differently.
+            // _Links is not compared here, so two resources that differ only in links are equal.
             return other != null &&
                 _LastModified == other._LastModified &&
                 _FieldMetadata.DictionaryEqual(other._FieldMetadata) &&
@@ -223,10 +222,8 @@ namespace Tranquility.Net
 
         public override int GetHashCode()
         {
-            // _Links and _FieldMetadata contribute their reference hash codes, not hashes of their
-            // contents.
-            return (_Links?.GetHashCode(),
-                    _FieldMetadata?.GetHashCode(),
+            // Only fields compared by Equals contribute; _FieldMetadata contributes its entry count.
+            return (_FieldMetadata?.Count,
                     _LastModified,
                     _SystemId,
                     _Trash,
@@ -284,30 +281,33 @@ namespace Tranquility.Net
         static readonly Dictionary<string, string> PropertyNameToJsonAttributeName = new Dictionary<string, string>();
 
         /// <summary>
-        /// The cache is static and keyed only by property name, so the first type to look up a
-        /// given name decides the result for every resource type, and concurrent first lookups
-        /// write to a plain Dictionary without a lock.
+        /// The cache is static and keyed by resource type and property name, and access to it
+        /// is serialized with a lock.
         /// </summary>
         string GetJsonAttributeName(string propertyName)
         {
             string attributeName = string.Empty;
+            string cacheKey = GetType().AssemblyQualifiedName + ":" + propertyName;
 
-            if (PropertyNameToJsonAttributeName.ContainsKey(propertyName))
+            lock (PropertyNameToJsonAttributeName)
             {
-                attributeName = PropertyNameToJsonAttributeName[propertyName];
-            }
-            else
-            {
-                PropertyInfo[] properties = GetType().GetProperties();
-                PropertyInfo property = properties.FirstOrDefault(p =>
-                    p.Name.Equals(propertyName, StringComparison.Ordinal));
+                if (PropertyNameToJsonAttributeName.ContainsKey(cacheKey))
+                {
+                    attributeName = PropertyNameToJsonAttributeName[cacheKey];
+                }
+                else
+                {
+                    PropertyInfo[] properties = GetType().GetProperties();
+                    PropertyInfo property = properties.FirstOrDefault(p =>
+                        p.Name.Equals(propertyName, StringComparison.Ordinal));
 
-                attributeName = property?.GetCustomAttribute<Newtonsoft.Json.JsonPropertyAttribute>()?.PropertyName;
-                // A property without a JsonProperty attribute, or with an unknown name, is cached
-                // as an empty string so the reflection lookup is not repeated.
-                attributeName = attributeName ?? string.Empty;
+                    attributeName = property?.GetCustomAttribute<Newtonsoft.Json.JsonPropertyAttribute>()?.PropertyName;
+                    // A property without a JsonProperty attribute, or with an unknown name, is cached
+                    // as an empty string so the reflection lookup is not repeated.
+                    attributeName = attributeName ?? string.Empty;
 
-                PropertyNameToJsonAttributeName[propertyName] = attributeName;
+                    PropertyNameToJsonAttributeName[cacheKey] = attributeName;
+                }
             }
 
             return attributeName;
