@@ -96,7 +96,7 @@ namespace Tranquility.Net {
         public bool Equals(TqServices other) =>
             other != null &&
             base.Equals(other) &&
-            ReferenceEquals(CollectionHeader, other.CollectionHeader) &&
+            object.Equals(CollectionHeader, other.CollectionHeader) &&
             Services.NullHandlingSequenceEqual(other.Services);
 
         public override bool Equals(object obj) =>
