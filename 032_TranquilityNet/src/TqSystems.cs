@@ -83,7 +83,7 @@ namespace Tranquility.Net
         {
             if (other == null) return false;
             if (!base.Equals(other)) return false;
-            if (!object.ReferenceEquals(CollectionHeader, other.CollectionHeader)) return false;
+            if (!object.Equals(CollectionHeader, other.CollectionHeader)) return false;
             if (!Systems.NullHandlingSequenceEqual(other.Systems)) return false;
             return true;
         }
