@@ -203,18 +203,25 @@ namespace GuiClr.Search
                     var alarmEntity = GuiManager.Instance.SystemCatalog.GetEntity(result.SearchResultTriggerResult.EventDeviceId);
                     if (alarmEntity != null)
                     {
-                        // First() throws if the alarm behind the result is no longer among the
+                        // The alarm behind the result is narrowed only if it is still among the
                         // selected sources.
-                        m_selectedAlarmSources.First(alarm => alarm.Id.Equals(alarmCfg.AlarmGid)).AssociatedCameras = new List<DeviceGid> { result.SearchResultTriggerResult.EventDeviceId };
-                        // Rebuilds the active and selected device lists, so the Add at the end of
-                        // this block only works because the event device is not yet in the map.
+                        var selectedSource = m_selectedAlarmSources.FirstOrDefault(alarm => alarm.Id.Equals(alarmCfg.AlarmGid));
+                        if (selectedSource != null)
+                        {
+                            selectedSource.AssociatedCameras = new List<DeviceGid> { result.SearchResultTriggerResult.EventDeviceId };
+                        }
+                        // Rebuilds the active and selected device lists, so the event device may
+                        // already be in the map when the end of this block is reached.
                         OnSelectedAlarmSourcesChanged_("", new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
                         if (!m_activeDevices.Contains(result.SearchResultTriggerResult.EventDeviceId))
                         {
                             m_activeDevices.Add(result.SearchResultTriggerResult.EventDeviceId);
                         }
 
-                        m_selectedAlarmDevices.Add(result.SearchResultTriggerResult.EventDeviceId, alarmEntity);
+                        if (!m_selectedAlarmDevices.ContainsKey(result.SearchResultTriggerResult.EventDeviceId))
+                        {
+                            m_selectedAlarmDevices.Add(result.SearchResultTriggerResult.EventDeviceId, alarmEntity);
+                        }
                     }
                 }
                 else
