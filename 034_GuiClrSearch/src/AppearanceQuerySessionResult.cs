@@ -43,12 +43,12 @@ namespace GuiClr.Search
 #endregion
         #region IQuerySessionResult Implementation
         /// <summary>
-        /// The explicit interface property below is a separate auto-property, so a value set
-        /// through IQuerySessionResult is not seen here and the reverse.
+        /// The explicit interface property below forwards to this property, so a value set
+        /// through IQuerySessionResult is seen here and the reverse.
         /// </summary>
         public SearchResultAppearance SearchResult { get; set; }
 
-        SearchResultAppearance IQuerySessionResult<SearchResultAppearance>.SearchResult { get; set; }
+        SearchResultAppearance IQuerySessionResult<SearchResultAppearance>.SearchResult { get { return SearchResult; } set { SearchResult = value; } }
         #endregion
 
 #region Interface Implementation
