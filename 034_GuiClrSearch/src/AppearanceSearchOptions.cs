@@ -49,6 +49,14 @@ namespace GuiClr.Search
 			m_catalog =  systemCatalog ?? GuiManager.Instance.SystemCatalog;
 			m_imageRequestVC = imageRequestVC ?? new ImageRequestVC();
 			m_searchCommand = new AwaitableDelegateCommand( StartSearch );
+
+			var requestVC = m_imageRequestVC as ImageRequestVC;
+			if ( requestVC != null )
+			{
+				// The requester's reference count is raised once per instance and lowered once
+				// in Dispose.
+				requestVC.IncreaseRefCount();
+			}
 		}
 
 		public void RefreshParameters( AppearanceSearchMode mode, DeviceGid sourceDevice, System.DateTime searchParametersStartTime, uint sourceId, System.DateTime objectTime, IRoiGeometry inputRoi, IEnumerable<DeviceGid> targetDevices, TimeRange timeRange )
@@ -60,18 +68,14 @@ namespace GuiClr.Search
 			m_roi = inputRoi;
 			m_clusterGid = m_sourceGid.ToClusterGid;
 			m_objectTime = objectTime;
-			// Replaces the observable collection instead of clearing it, so anything bound to the
-			// old instance keeps the old items.
-			m_checkedObjects = new System.Collections.ObjectModel.ObservableCollection<Gid>( targetDevices );
-			TimeRange = timeRange;
-
-			var imageRequestVC = m_imageRequestVC as ImageRequestVC;
-			if ( imageRequestVC != null )
+			// Refills the same observable collection, so anything bound to it sees the new items.
+			var newTargets = targetDevices.ToList();
+			m_checkedObjects.Clear();
+			foreach ( var device in newTargets )
 			{
-				// Every refresh raises the requester's reference count, but Dispose lowers it only
-				// once.
-				imageRequestVC.IncreaseRefCount();
+				m_checkedObjects.Add( device );
 			}
+			TimeRange = timeRange;
 
 			RequestThumbnail_();
 		}
