@@ -458,7 +458,14 @@ namespace GuiClr.Search
 
                 // ConfigureAwait(true) brings execution back to the UI thread before the bound
                 // m_source list is changed.
+                var loadingResults = m_loadingResults;
                 var newResults = await Task.Run(() => AddEmptyColumnsToResults_(filteredResultsByMax)).ConfigureAwait(true);
+
+                // A newer query replaced the buffer while this batch was processed, so it is dropped.
+                if (!ReferenceEquals(loadingResults, m_loadingResults))
+                {
+                    return;
+                }
 
                 m_source.AddRange(newResults);
             }
