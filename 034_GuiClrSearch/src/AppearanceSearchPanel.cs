@@ -256,7 +256,7 @@ namespace GuiClr.Search
 
 			newInputRoi.Inflate(0.1, 0.1);
 			// Keeps the region within the normalized frame bounds of 0 to 1.
-			GeometryOps.Clip(newInputRoi, 0, 1);
+			newInputRoi = GeometryOps.Clip(newInputRoi, 0, 1);
 
 			// Source fields are set before InputRoi because setting InputRoi requests the image
 			// for the current device and time.
