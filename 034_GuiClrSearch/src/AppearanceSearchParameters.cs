@@ -65,6 +65,8 @@ namespace GuiClr.Search
 			NumResultsCap = appearanceSearchParameters.NumResultsCap;
 			FacetTags = appearanceSearchParameters.FacetTags.ToList();
 			SelectedSearchType = appearanceSearchParameters.SelectedSearchType;
+			SearchType = appearanceSearchParameters.SearchType;
+			IntervalTime = appearanceSearchParameters.IntervalTime;
 			AppearanceInfo = appearanceSearchParameters.AppearanceInfo;
 			ReasonForSearch = appearanceSearchParameters.ReasonForSearch;
 			Image = appearanceSearchParameters.Image;
@@ -236,9 +238,8 @@ namespace GuiClr.Search
 
 		public override Int32 GetHashCode()
 		{
-			// Built from the DeviceGids reference and the exact confidence, which Equals does not
-			// compare the same way.
-			return StartTime.GetHashCode() ^ EndTime.GetHashCode() ^ DeviceGids.GetHashCode() ^ MinimumConfidence.GetHashCode();
+			// Built only from the start and end times, which Equals compares exactly.
+			return StartTime.GetHashCode() ^ EndTime.GetHashCode();
 		}
 
 		public static bool operator ==( AppearanceSearchParameters a, AppearanceSearchParameters b )
