@@ -122,6 +122,10 @@ namespace GuiClr.Search
 		private void FinishSearch_( SearchSessionState finalState )
 		{
 			SearchState = finalState;
+			foreach ( var query in m_queryList )
+			{
+				query.Dispose();
+			}
 			m_queryList.Clear();
 		}
 
