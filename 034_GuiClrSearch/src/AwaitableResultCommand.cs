@@ -32,8 +32,7 @@ namespace GuiClr.Search
                                          ITabPanel parentTabPanel)
             : base(executeMethod, canExecuteMethod)
         {
-            // These fields are static, so every instance overwrites the values seen by all result
-            // commands; the last constructed command wins.
+            // Each result command keeps its own device, time range and owning panel.
             m_gid = gid;
             m_startTime = startTime;
             m_endTime = endTime;
@@ -42,15 +41,15 @@ namespace GuiClr.Search
             this.Image = m_imageSource;
         }
 
-        protected static Gid m_gid;
-        protected static DateTime m_startTime;
-        protected static DateTime m_endTime;
+        protected Gid m_gid;
+        protected DateTime m_startTime;
+        protected DateTime m_endTime;
 
         /// <summary>
         /// Loaded once, when the type is first used, and shared by all instances.
         /// </summary>
         private static ImageSource m_imageSource = ResourceLoader.GetImageSource("TaskArrow");
 
-        protected static ITabPanel m_panel;
+        protected ITabPanel m_panel;
     }
 }

@@ -316,7 +316,7 @@ namespace GuiClr.Search
 
     public class ResultCommandRefine : AwaitableResultCommand
     {
-        public ResultCommandRefine(DeviceGid deviceId, DateTime startTime, DateTime endTime, TabPanel parentPanel) : base(Execute_, () => { return true; }, deviceId, startTime, endTime, parentPanel)
+        public ResultCommandRefine(DeviceGid deviceId, DateTime startTime, DateTime endTime, TabPanel parentPanel) : base(() => Execute_(deviceId, startTime, endTime, parentPanel), () => { return true; }, deviceId, startTime, endTime, parentPanel)
         {
             Text = Localization.GetString("SearchResultActionRefineText");
         }
@@ -325,16 +325,15 @@ namespace GuiClr.Search
         /// Opens a pixel search panel preset to this result's camera and time span, focused in the
         /// same view window.
         /// </summary>
-        static async Task Execute_()
+        static async Task Execute_(DeviceGid deviceId, DateTime startTime, DateTime endTime, TabPanel parentPanel)
         {
             var searchObject = await GuiManager.Instance.CreateSearchPanel(Enums.SearchMode.Pixel) as PixelSearchPanel;
             if (searchObject != null)
             {
-                // Casting to DeviceGid fails if the stored Gid is not a device.
-                searchObject.CheckedObjects.Add((DeviceGid)m_gid);
-                GuiManager.Instance.SelectionManager.Select(m_gid);
-                searchObject.Playback.Selection = new TimeRange(m_startTime, m_endTime);
-                m_panel.ParentViewWindow.AddPanelWithFocus(searchObject);
+                searchObject.CheckedObjects.Add(deviceId);
+                GuiManager.Instance.SelectionManager.Select(deviceId);
+                searchObject.Playback.Selection = new TimeRange(startTime, endTime);
+                parentPanel.ParentViewWindow.AddPanelWithFocus(searchObject);
             }
         }
     }
