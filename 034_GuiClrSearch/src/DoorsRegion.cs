@@ -53,10 +53,12 @@ namespace GuiClr.Search
             }
 
             // The cluster is chosen first because the default doors are taken from under it.
-            SelectedClusterGid = GetDefaultClusterGid_(guiManagerBase);
-            var identiesToSelect = GetIdentityDevicesToSelect_(guiManagerBase, SelectedClusterGid);
+            var defaultClusterGid = GetDefaultClusterGid_(guiManagerBase);
+            var identiesToSelect = GetIdentityDevicesToSelect_(guiManagerBase, defaultClusterGid).ToList();
+            m_checkedObjects.Clear();
+            SelectedClusterGid = defaultClusterGid;
 
-            // Adds to the existing ticks without clearing; each add fires UpdateObjectSelection_,
+            // Replaces the existing ticks; each add fires UpdateObjectSelection_,
             // which can replace SelectedClusterGid.
             foreach (var door in identiesToSelect)
             {
@@ -169,13 +171,15 @@ namespace GuiClr.Search
             }
 
             // Checks that a door exists at all; the doors returned are then all the doors under
-            // the cluster.
+            // the cluster, or the found door when there is no cluster.
             if (doorId == null)
             {
                 return new List<Gid>();
             }
 
-            return ClusterOps.GetAllDoorsUnderCluster(clusterGid, guiManager);
+            return clusterGid != null
+                ? ClusterOps.GetAllDoorsUnderCluster(clusterGid, guiManager)
+                : new List<Gid> { doorId };
         }
 
         private IEnumerable<ClusterGid> GetSupportedClusterGids_(IGuiManagerBase guiManagerBase)
