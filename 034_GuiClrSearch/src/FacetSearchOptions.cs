@@ -536,6 +536,7 @@ namespace GuiClr.Search
 
         private void LoadRegions_()
         {
+            m_regions.Clear();
             m_regions.AddRange(from searchtype in SearchTypes from category in searchtype.Children select category);
             m_regions.Add(DevicesRegion);
             m_regions.Add(TimeRangeRegion);
