@@ -186,7 +186,18 @@ namespace GuiClr.Search
                 ? new FacetSearchServerCapabilities(facetsCapabilities)
                 : new FacetSearchServerCapabilities();
 
-            supportedFacetTags = await facetSearchServerCapabilities.GetSupportedFacetTags(clusterGid);
+            try
+            {
+                supportedFacetTags = await facetSearchServerCapabilities.GetSupportedFacetTags(clusterGid);
+            }
+            finally
+            {
+                // A query passed by the caller stays owned by the caller.
+                if (facetsCapabilities == null)
+                {
+                    facetSearchServerCapabilities.Dispose();
+                }
+            }
 
             // An empty result is not stored, so the next request for this site queries it again.
             if (supportedFacetTags.IsEmpty()) return false;
