@@ -218,7 +218,7 @@ namespace GuiClr.Search
 		/// </summary>
 		public void Update()
 		{
-			// Called through the session's Notify, which happens only for a successful reply.
+			// Called through the session's Notify, which also follows a failed reply with no results.
 			Searching = false;
 			HasSearched = true;
 

@@ -71,12 +71,17 @@ namespace GuiClr.Search
 
 		private void IdentitiesResultHandler_( Error error, IEnumerable<AccessControlIdentity> identities )
 		{
-			// On error nothing is stored and no observer is notified.
+			// On error an empty result is stored and observers are still notified.
 			if ( error == Error.Success )
 			{
 				// Stored as a list so every observer reading SearchResults enumerates the same
 				// fixed items.
 				m_searchResults = identities.ToList();
+				Notify();
+			}
+			else
+			{
+				m_searchResults = new List<AccessControlIdentity>();
 				Notify();
 			}
 		}
