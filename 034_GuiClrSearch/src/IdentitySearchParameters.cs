@@ -29,6 +29,7 @@ namespace GuiClr.Search
 
             DeviceGids = identitySearchParameters.DeviceGids.ToList();
             NumResultsCap = identitySearchParameters.NumResultsCap;
+            IdentityId = identitySearchParameters.IdentityId;
         }
 
         /// <summary>
