@@ -357,6 +357,7 @@ namespace GuiClr.Search
         {
             // Iterates a copy so the loop stays valid if m_servers changes inside
             // OnServerInfoChanged_.
+            var targetDevices = new List<Gid>();
             foreach (var server in m_servers.ToList())
             {
                 var clusters = m_guiManager.SystemCatalog.GetAccessControlRootStatuses(server.Id.ToClusterGid)
@@ -368,7 +369,8 @@ namespace GuiClr.Search
                     var accessControlEntityStatuses = m_guiManager.SystemCatalog.GetAccessControlEntityStatuses(cluster.Id)
                         .Where(entity => entity.EntityType.Equals(AccessControlEntityStatusType.Device));
 
-                    TargetDevices = accessControlEntityStatuses.Select(item => item.Id);
+                    targetDevices.AddRange(accessControlEntityStatuses.Select(item => (Gid)item.Id));
+                    TargetDevices = targetDevices.Distinct().ToList();
                     ShouldRefreshDevicesSystemTreeWhenOpening_(true);
                 }
                 OnServerInfoChanged_(server);
