@@ -66,7 +66,7 @@ namespace GuiClr.Search
             }
 
             // To determine if the user is selecting another site we need to see which cluster node they have selected
-            IsSiteChange = m_initiallyCheckedCluster != CheckedObjects.Select(gid => gid.ToClusterGid).First();
+            IsSiteChange = CheckedObjects.Select(gid => gid.ToClusterGid).Any(clusterGid => m_initiallyCheckedCluster != clusterGid);
         }
     }
 }
