@@ -75,9 +75,9 @@ namespace GuiClr.Search
     {
       get
       {
-        // Returns true when the highlighted-detections-only overlay flag is off, so the value
-        // passed to the image panel is the opposite of the setting's flag.
-        return !GuiManager.Instance.ClientSettingsManager.ImagePanelOverlays.HasFlag(ImageOverlayTypes.HighlightedDetectionsOnlyOverlay);
+        // Returns true when the highlighted-detections-only overlay flag is on, so the value
+        // passed to the image panel matches the setting's flag.
+        return GuiManager.Instance.ClientSettingsManager.ImagePanelOverlays.HasFlag(ImageOverlayTypes.HighlightedDetectionsOnlyOverlay);
       }
     }
 
