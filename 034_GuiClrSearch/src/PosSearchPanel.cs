@@ -98,7 +98,7 @@ namespace GuiClr.Search
                 {
                     foreach (var device in m_activeDevices)
                     {
-                        m_activeObjectTracker.SetActive(device, StreamMode.Grid, false);
+                        m_activeObjectTracker.SetActive(device, StreamMode.Grid, Active);
                     }
                 }
             }
