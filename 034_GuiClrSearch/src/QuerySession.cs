@@ -78,10 +78,18 @@ namespace GuiClr.Search
                 // A fresh source per run lets StopSearch cancel only the current search; the
                 // continuation disposes it once the task settles.
                 m_cancellationTokenSource = new CancellationTokenSource();
+                var cancellationTokenSource = m_cancellationTokenSource;
                 // The continuation is scheduled on the captured synchronization context, so state
                 // changes and result events fire on the calling (UI) thread.
-                await StartAppearanceSearchAsync_(SearchParameters as AppearanceSearchParameters, m_cancellationTokenSource.Token).ContinueWith((searchResults) =>
+                await StartAppearanceSearchAsync_(SearchParameters as AppearanceSearchParameters, cancellationTokenSource.Token).ContinueWith((searchResults) =>
                 {
+                    // A newer run owns the session state; this run only releases its own source.
+                    if (cancellationTokenSource != m_cancellationTokenSource)
+                    {
+                        cancellationTokenSource.Dispose();
+                        return;
+                    }
+
                     switch (searchResults.Status)
                     {
                         // Canceled is reached when the client honours the token; StopSearch has
@@ -113,9 +121,10 @@ namespace GuiClr.Search
                             break;
                     }
 
-                    // Disposed in every outcome, but the field still holds the disposed source
-                    // until the next StartSearch replaces it.
-                    m_cancellationTokenSource.Dispose();
+                    // Disposed in every outcome, and the field is cleared so no disposed source
+                    // is cancelled later.
+                    m_cancellationTokenSource = null;
+                    cancellationTokenSource.Dispose();
                 },
                 System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
             }
