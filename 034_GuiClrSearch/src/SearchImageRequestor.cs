@@ -107,8 +107,8 @@ namespace GuiClr.Search
             }
             if (ms_semaphore != null)
             {
-                // Reset restores every slot, because the loads that were cancelled never reached
-                // their Release.
+                // Reset restores every slot at once, because the loads that were cancelled reach
+                // their Release only when their timeout fires.
                 ms_semaphore.Reset();
             }
             // Setting CompletedRequests through its property raises RequestCompleted with 0, so
@@ -197,6 +197,8 @@ namespace GuiClr.Search
 
             try
             {
+            try
+            {
                 var sw = Stopwatch.StartNew();
                 image = await LoadThumbnailAsync(result.DeviceId, result.Timestamp, roi, requestSize)
                     .ConfigureAwait(false);
@@ -261,6 +263,9 @@ namespace GuiClr.Search
                 // load is cleared.
                 detectionResult.FaceImage = faceImage;
             }
+            }
+            finally
+            {
             lock (m_pendingImageLoadRequests) 
             {
                 // Runs while this request still holds its slot. The started request goes on to
@@ -272,6 +277,7 @@ namespace GuiClr.Search
             // free slots shrink for good until Reset.
             ms_semaphore.Release();
             CompletedRequests += 1;
+            }
             return image;
         }
 
@@ -376,6 +382,9 @@ namespace GuiClr.Search
             // Create a cancellation token source
             var ct = new CancellationTokenSource(k_timeoutMs);
 
+            // Register a timeout on the image request
+            ct.Token.Register(() => CancelLoadThumbnail_(tcs, ct.Token));
+
             // Create the Bitmap source
             var handler = new BitmapSourceHandler(
                 (RequestImage requestImage) =>
@@ -387,9 +396,6 @@ namespace GuiClr.Search
                     }
                     else
                     {
-                        // Register a timeout on the image request
-                        ct.Token.Register(() => CancelLoadThumbnail_(tcs, ct.Token));
-
                         // A missing bitmap completes the task with null instead of faulting it.
                         // LoadImageAsync then treats null as a failed load.
                         tcs.TrySetResult(null);
