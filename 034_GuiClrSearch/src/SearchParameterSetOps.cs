@@ -325,11 +325,11 @@ namespace GuiClr.Search
             foreach (var parameter in searchesToMerge.Skip(1))
             {
                 // Starts and ends are compared after conversion to local time, and an extended end
-                // is stored as local time.
+                // is stored as given, without conversion.
                 if (parameter.StartTime.ToLocalTime() <= mergedParameter.EndTime.ToLocalTime()) //overlapping parameters
                 {
                     if (mergedParameter.EndTime.ToLocalTime() < parameter.EndTime.ToLocalTime())
-                        mergedParameter.EndTime = parameter.EndTime.ToLocalTime();
+                        mergedParameter.EndTime = parameter.EndTime;
                 }
                 else
                 {
