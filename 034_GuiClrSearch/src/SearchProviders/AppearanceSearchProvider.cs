@@ -119,12 +119,13 @@ namespace GuiClr.Search.SearchProviders
         public override Task StarredThumbnailsChanged( IEnumerable<IStarringResultItem> addedItems,
                                                        IEnumerable<IStarringResultItem> removedItems )
         {
-            // Devices are taken off the timeline first and added back only after the reference
-            // list is updated. The two early returns leave them off.
+            // Devices are taken off the timeline first and added back once the reference
+            // list is updated or left as it is.
             m_searchBase.RemoveDevicesFromTimeline();
 
             if (!addedItems.Any() && !removedItems.Any())
             {
+                m_searchBase.AddDevicesToTimeline();
                 return Task.CompletedTask;
             }
 
@@ -132,7 +133,9 @@ namespace GuiClr.Search.SearchProviders
             // only after the user confirms; otherwise nothing changes.
             if (!addedItems.Any() && removedItems.SequenceEqual( ReferenceResults ))
             {
-                return m_searchFacade.UserConfirmedAction() ? ResetSearch() : Task.CompletedTask;
+                var resetTask = m_searchFacade.UserConfirmedAction() ? ResetSearch() : Task.CompletedTask;
+                m_searchBase.AddDevicesToTimeline();
+                return resetTask;
             }
 
             foreach (IStarringResultItem itemToRemove in removedItems)
