@@ -303,6 +303,9 @@ namespace GuiClr.Search.SearchProviders
             Results.Refresh();
             SelectResult_();
 
+            if (!isComplete)
+                return;
+
             await m_searchBase.SearchIsComplete();
 
             ms_logger.Debug(
