@@ -8,9 +8,9 @@ using GetFaceImageHandler = GuiClr.App.GetFaceImageHandler;
 namespace GuiClr.Search
 {
     /// <summary>
-    /// Appearance-search match. Ordering and equality share one key so that sorted collections and
-    /// equality checks agree: two results with the same type, device, start time, object id and
-    /// generator id compare as 0, whatever their confidence.
+    /// Appearance-search match. Two results with the same type, device, start time, object id and
+    /// generator id are equal whatever their confidence, but compare as 0 only when their
+    /// confidence is also equal, so the ordering stays transitive.
     /// </summary>
     public class SearchResultAppearance : SearchResult, ISearchResultAppearance, IEquatable<SearchResultAppearance>, IComparable<SearchResultAppearance>
     {
@@ -130,9 +130,9 @@ namespace GuiClr.Search
                 return 1;
             }
 
-            // Same key means equal even when confidence differs, which keeps Equals consistent
-            // with the key.
-            if (HasSameKeyAs_(other))
+            // Same key and same confidence compare as 0; a different confidence is ordered like
+            // any other result, which keeps the ordering transitive.
+            if (HasSameKeyAs_(other) && Confidence == other.Confidence)
             {
                 return 0;
             }
@@ -165,9 +165,8 @@ namespace GuiClr.Search
         /// <param name="other">Other object to evaluate</param>
         public virtual bool Equals(SearchResultAppearance other)
         {
-            // Equality is defined through CompareTo, so changing the sort rules also changes
-            // equality.
-            return 0 == CompareTo(other);
+            // The same key is equal even when confidence differs; otherwise the sort rules decide.
+            return HasSameKeyAs_(other) || 0 == CompareTo(other);
         }
 
         public override bool Equals(object obj)
