@@ -67,6 +67,9 @@ namespace GuiClr.Search.SearchTemplates
 
     private bool m_searchIsBackFromOffline;
 
+    private App.Gid m_clusterDevice;
+    private bool m_isSubscribedToClusterList;
+
     protected SearchBase(App.Enums.AppearanceSearchMode mode, IEnumerable<App.Gid> targetDevices, App.GuiManager guiManager = null, App.ITabPanel tabPanel = null)
     {
       // A null guiManager means the normal app path: the singleton is used and a real view is
@@ -111,6 +114,8 @@ namespace GuiClr.Search.SearchTemplates
       if (m_servers.Any())
       {
         m_guiManager.SystemCatalog.ClusteredServerInfoListChanged[device.ToClusterGid] += new App.ServerInfoListHandler(OnServerInfoListChanged_);
+        m_clusterDevice = device;
+        m_isSubscribedToClusterList = true;
         foreach (var server in m_servers)
         {
           m_guiManager.SystemCatalog.ServerInfoChanged[server.Id] += new App.ServerInfoHandler(OnServerInfoChanged_);
@@ -1120,6 +1125,11 @@ namespace GuiClr.Search.SearchTemplates
       foreach (var server in m_servers)
       {
         m_guiManager.SystemCatalog.ServerInfoChanged[server.Id] -= new App.ServerInfoHandler(OnServerInfoChanged_);
+      }
+      if (m_isSubscribedToClusterList)
+      {
+        m_guiManager.SystemCatalog.ClusteredServerInfoListChanged[m_clusterDevice.ToClusterGid] -= new App.ServerInfoListHandler(OnServerInfoListChanged_);
+        m_isSubscribedToClusterList = false;
       }
       m_guiManager = null;
       m_isDisposed = true;
