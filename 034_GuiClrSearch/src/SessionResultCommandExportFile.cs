@@ -44,7 +44,7 @@ namespace GuiClr.Search
 			{
 			}
 
-			if (fileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			if (m_searchSession != null && fileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
 				m_searchSession.ExportResults(fileDialog.FileName);
 			}
