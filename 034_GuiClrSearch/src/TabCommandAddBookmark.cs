@@ -155,20 +155,18 @@ namespace GuiClr.Search
 
     public class ResultCommandExportBookmark : AwaitableDelegateCommand, GuiClr.WpfBase.IViewCommand
     {
-        public ResultCommandExportBookmark(GuiClr.App.Bookmarks.IBookmarkController bookmarkVC, Func<bool> canExecuteMethod) : base(Execute_, canExecuteMethod)
+        public ResultCommandExportBookmark(GuiClr.App.Bookmarks.IBookmarkController bookmarkVC, Func<bool> canExecuteMethod) : base(() => Execute_(bookmarkVC), canExecuteMethod)
         {
-            m_bookmarkVC = bookmarkVC;
             Text = Localization.GetString("SearchExportToCsvText");
             Image = m_imageSource;
         }
 
         /// <summary>
-        /// Writes every bookmark from the controller to a CSV file; the controller is static, so
-        /// the last constructed command's controller is the one used.
+        /// Writes every bookmark from the controller given to this command to a CSV file.
         /// </summary>
-        static async Task Execute_()
+        static async Task Execute_(GuiClr.App.Bookmarks.IBookmarkController bookmarkVC)
         {
-            if (m_bookmarkVC != null)
+            if (bookmarkVC != null)
             {
                 var catalog = GuiManager.Instance.SystemCatalog;
 
@@ -197,7 +195,7 @@ namespace GuiClr.Search
                     strHeader += "," + Localization.GetString("SearchResultColumnCreatedOnTime");
                     builder.AppendLine(strHeader);
 
-                    var bookmarks = await m_bookmarkVC.GetBookmarks("");
+                    var bookmarks = await bookmarkVC.GetBookmarks("");
                     foreach (var bookmark in bookmarks)
                     {
                         string str = "";
@@ -220,14 +218,14 @@ namespace GuiClr.Search
                         }
 
                         str += Localization.GetString("SearchResultEventTypeBookmark");
-                        str += ",\"" + bookmark.Name + "\"";
+                        str += ",\"" + (bookmark.Name ?? "").Replace("\"", "\"\"") + "\"";
                         str += ",\"" + strCluster + "\"";
                         str += ",\"" + strDevices + "\"";
                         str += "," + bookmark.StartTime.ToLocalTime().ToString(dateJointFormat);
                         str += "," + bookmark.EndTime.ToLocalTime().ToString(dateJointFormat);
                         str += ",\"" + CreateDurationString_(bookmark.Duration) + "\"";
                         str += ",\"" + bookmark.UserName + "\"";
-                        str += ",\"" + bookmark.Description + "\"";
+                        str += ",\"" + (bookmark.Description ?? "").Replace("\"", "\"\"") + "\"";
                         str += "," + bookmark.CreationTime.ToLocalTime().ToString(dateJointFormat);
 
                         builder.AppendLine(str);
@@ -274,7 +272,6 @@ namespace GuiClr.Search
             return str;
         }
 
-        static GuiClr.App.Bookmarks.IBookmarkController m_bookmarkVC = null;
         static protected ImageSource m_imageSource = ResourceLoader.GetImageSource("TaskArrow");
     }
 
