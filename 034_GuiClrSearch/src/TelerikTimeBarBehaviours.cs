@@ -48,7 +48,7 @@ namespace GuiClr.Search
 
 			// Resolved up the resource tree; if it is not found the formatter is null and the
 			// default hour formatting applies.
-			var hourFormatter = timeBar.FindResource( "HourFormatterProvider" ) as IIntervalFormatterProvider;
+			var hourFormatter = timeBar.TryFindResource( "HourFormatterProvider" ) as IIntervalFormatterProvider;
 
 			// Clearing first stops repeated toggles from piling up duplicate intervals.
 			timeBar.Intervals.Clear();
