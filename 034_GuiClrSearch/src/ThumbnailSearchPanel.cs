@@ -489,6 +489,7 @@ namespace GuiClr.Search
       var startTime = selection.StartTime;
 
       // Cleared before requesting so that callbacks for the new indices land in empty collections.
+      StopSearch();
       ResetThumbnailCollections_();
 
       for( uint i = 0;
