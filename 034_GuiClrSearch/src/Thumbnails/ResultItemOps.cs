@@ -28,7 +28,8 @@ namespace GuiClr.Search.Thumbnails
                     result.EndTime.Add(endTimePadding)));
                 if (!clip.TimeRange.HasDuration)
                 {
-                    clip.TimeRange.EndTime.AddSeconds(1);
+                    clip = new GuiClr.App.Clips.Clip(result.DeviceId, new EagleCs.TimeRange(result.StartTime.Add(startTimePadding),
+                        result.EndTime.Add(endTimePadding).AddSeconds(1)));
                 }
 
                 yield return clip;
