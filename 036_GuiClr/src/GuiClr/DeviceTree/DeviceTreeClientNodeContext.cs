@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Owl;
 using GuiClr.App;
 
 namespace GuiClr.DeviceTree
@@ -20,6 +21,7 @@ namespace GuiClr.DeviceTree
       // items always appear.
       if (GuiManager.Instance.HasCap(AppCaps_t.EditClientProperties))
       {
+        m_pProperties = new ToolStripMenuItem(Localization.GetString("SystemExplorerDeviceProperties"), null, OnPropertiesClick_);
         Items.Add(m_pProperties);
       }
       Items.Add(new ToolStripSeparator());
