@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Owl;
 using GuiClr.App;
 
 namespace GuiClr.DeviceTree
@@ -23,6 +24,10 @@ namespace GuiClr.DeviceTree
     {
       // Stream, Log In, Log Out and Properties come before the separator and tree items, in that
       // order.
+      m_pStreamAllDevicesCI = new ToolStripMenuItem(Localization.GetString("SystemExplorerStreamAllDevices"), null, OnStreamAllDevicesClick_);
+      m_pLogInCI = new ToolStripMenuItem(Localization.GetString("SystemExplorerLogIn"));
+      m_pLogOutCI = new ToolStripMenuItem(Localization.GetString("SystemExplorerLogOut"));
+      m_pPropertiesCI = new ToolStripMenuItem(Localization.GetString("SystemExplorerDeviceProperties"), null, OnPropertiesClick_);
       Items.Add(m_pStreamAllDevicesCI);
       Items.Add(m_pLogInCI);
       Items.Add(m_pLogOutCI);
