@@ -281,10 +281,11 @@ namespace GuiClr.VirtualMatrix
                     }
                     else
                     {
-                        m_bIsReLogin = false;
+                        m_bIsReLogin = true;
                         m_tryingToLogBackAfterDisconnect = false;
                         ClearData();
                         LoginPanelLogin_(true);
+                        m_bIsReLogin = false;
                     }
                 });
             }
@@ -493,8 +494,8 @@ namespace GuiClr.VirtualMatrix
 
             ((GuiManagerBase)App.GuiManager.Instance).SystemCatalog.ClusterInfoChanged[m_primaryClusterGid] -= OnClusterInfoChanged_;
             // Closing windows here depends on m_bIsReLogin or shutdown flags being set so
-            // OnWindowClosed_ does not delete their saved views. The not-logged-in path of
-            // LogToAnotherCluster clears both flags first.
+            // OnWindowClosed_ does not delete their saved views. Both paths of
+            // LogToAnotherCluster set m_bIsReLogin first.
             while (ViewWindows.Count() > 1)
             {
                 ViewWindows.ElementAt(ViewWindows.Count() - 1).Close();
