@@ -73,9 +73,9 @@ namespace GuiClr.SystemTree
             SiteViewGid siteViewGid = SiteViewGid.CreatePrimary(Gid as ClusterGid);
             // Unsubscribes first so children are created only once even if further changes arrive.
             m_siteViewM.SiteViewChanged[siteViewGid] -= OnSiteViewChanged_;
-            // Creation is queued on the current thread's dispatcher rather than run inside the
-            // change callback.
-            System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke((Action)CreateChildren_);
+            // Creation is queued on the UI thread's dispatcher rather than run inside the change
+            // callback.
+            System.Windows.Application.Current.Dispatcher.BeginInvoke((Action)CreateChildren_);
         }
 
         private void CreateChildren_()
