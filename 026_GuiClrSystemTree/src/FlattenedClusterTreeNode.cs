@@ -64,7 +64,7 @@ namespace GuiClr.SystemTree
       m_siteViewM.SiteViewChanged[m_siteViewGid] -= OnSiteViewChanged_;
       // This has to be done asynchronously otherwise it will block main GUI thread for a long time instead of allowing
       // the loading indicator to show
-      Dispatcher.CurrentDispatcher.BeginInvoke(new System.Action(CreateChildren_));
+      System.Windows.Application.Current.Dispatcher.BeginInvoke(new System.Action(CreateChildren_));
     }
 
     private void CreateChildren_()
