@@ -39,6 +39,17 @@ namespace Tests.ImagePanel
         }
 
         [Fact]
+        public void Image_properties_can_be_adjusted_with_no_view_to_show_them()
+        {
+            var properties = new ImageProperties();
+            var display = new DisplayImageProperties(properties, null);
+
+            properties.Reset();
+
+            Assert.Same(properties, display.Properties);
+        }
+
+        [Fact]
         public unsafe void Disposing_a_histogram_frees_its_native_copy()
         {
             var block = default(NativeLayouts.NativeBlock007);
