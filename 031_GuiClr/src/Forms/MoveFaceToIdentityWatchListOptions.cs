@@ -39,10 +39,13 @@ namespace GuiClr.Forms
         {
             get
             {
-                // If the selected list is not among WatchLists, name stays null and the returned
-                // watch list carries a null name.
-                string name;
-                AvailableWatchLists.WatchLists.TryGetValue(AvailableWatchLists?.SelectedWatchList, out name);
+                // If no list is selected or the selected list is not among WatchLists, name stays
+                // null and the returned watch list carries a null name.
+                string name = null;
+                if (AvailableWatchLists.SelectedWatchList != null)
+                {
+                    AvailableWatchLists.WatchLists.TryGetValue(AvailableWatchLists.SelectedWatchList, out name);
+                }
                 return new IdentityWatchList(AvailableWatchLists?.SelectedWatchList, name);
             }
         }
