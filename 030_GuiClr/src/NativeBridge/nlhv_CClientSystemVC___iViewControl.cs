@@ -263,7 +263,7 @@ namespace GuiClr.ControlTemplates
         {
             if (disposing == true)
             {
-                ((IDisposable)this.m_delegates).Dispose();
+                ((IDisposable)this.m_delegates)?.Dispose();
             }
         }
 
@@ -344,7 +344,7 @@ namespace GuiClr.ControlTemplates
         {
             if (disposing == true)
             {
-                ((IDisposable)this.m_delegates).Dispose();
+                ((IDisposable)this.m_delegates)?.Dispose();
             }
         }
 
@@ -425,7 +425,7 @@ namespace GuiClr.ControlTemplates
         {
             if (disposing == true)
             {
-                ((IDisposable)this.m_delegates).Dispose();
+                ((IDisposable)this.m_delegates)?.Dispose();
             }
         }
 
@@ -506,7 +506,7 @@ namespace GuiClr.ControlTemplates
         {
             if (disposing == true)
             {
-                ((IDisposable)this.m_delegates).Dispose();
+                ((IDisposable)this.m_delegates)?.Dispose();
             }
         }
 
