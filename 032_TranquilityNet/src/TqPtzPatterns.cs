@@ -79,7 +79,7 @@ namespace Tranquility.Net {
 
         public bool Equals(TqPtzPatterns other) {
             return other != null && base.Equals(other) 
-            	&& CollectionHeader == other.CollectionHeader
+            	&& object.Equals(CollectionHeader, other.CollectionHeader)
 
             	&& PtzPatterns.NullHandlingSequenceEqual(other.PtzPatterns)
 
@@ -94,7 +94,7 @@ namespace Tranquility.Net {
             return (
                 base.GetHashCode(),
                 CollectionHeader,
-                PtzPatterns
+                PtzPatterns?.Count
             ).GetHashCode();
         }
 
