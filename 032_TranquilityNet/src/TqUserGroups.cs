@@ -117,7 +117,7 @@ namespace Tranquility.Net
         {
             return other != null &&
                 base.Equals(other) &&
-                CollectionHeader == other.CollectionHeader &&
+                object.Equals(CollectionHeader, other.CollectionHeader) &&
                 UserGroups.NullHandlingSequenceEqual(other.UserGroups);
         }
 
@@ -128,7 +128,7 @@ namespace Tranquility.Net
 
         public override int GetHashCode()
         {
-            return (base.GetHashCode(), CollectionHeader, UserGroups).GetHashCode();
+            return (base.GetHashCode(), CollectionHeader, UserGroups?.Count).GetHashCode();
         }
 
         public override object Clone()
