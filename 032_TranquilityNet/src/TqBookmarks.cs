@@ -113,7 +113,7 @@ namespace Tranquility.Net
             return other != null &&
                 base.Equals(other) && 
                 Bookmarks.NullHandlingSequenceEqual(other.Bookmarks) &&
-                CollectionHeader == other.CollectionHeader;
+                object.Equals(CollectionHeader, other.CollectionHeader);
         }
         public override bool Equals(object obj)
         {
@@ -121,7 +121,7 @@ namespace Tranquility.Net
         }
         public override int GetHashCode()
         {
-            return (base.GetHashCode(), Bookmarks, CollectionHeader).GetHashCode();
+            return (base.GetHashCode(), Bookmarks?.Count, CollectionHeader).GetHashCode();
         }
         
         public override object Clone()
