@@ -125,7 +125,7 @@ namespace Tranquility.Net
         {
             return other != null
                 && base.Equals(other)
-                && CollectionHeader == other.CollectionHeader
+                && object.Equals(CollectionHeader, other.CollectionHeader)
                 && Servers.NullHandlingSequenceEqual(other.Servers) ;
         }
 
@@ -136,7 +136,7 @@ namespace Tranquility.Net
 
         public override int GetHashCode()
         {
-            return (base.GetHashCode(), CollectionHeader, Servers).GetHashCode();
+            return (base.GetHashCode(), CollectionHeader, Servers?.Count).GetHashCode();
         }
 
         #endregion
