@@ -164,7 +164,7 @@ namespace Tranquility.Net
 		{
 			return other != null && 
 				base.Equals(other) &&
-				this.CollectionHeader == other.CollectionHeader &&
+				object.Equals(this.CollectionHeader, other.CollectionHeader) &&
  				this.Drivers.NullHandlingSequenceEqual(other.Drivers);
 		}
 
@@ -183,7 +183,7 @@ namespace Tranquility.Net
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return (base.GetHashCode(), CollectionHeader, Drivers).GetHashCode();
+			return (base.GetHashCode(), CollectionHeader, Drivers?.Count).GetHashCode();
 		}
 
 		/// <summary>
