@@ -117,7 +117,7 @@ namespace Tranquility.Net
         {
             return other != null
                 && base.Equals(other)
-                && CollectionHeader == other.CollectionHeader
+                && object.Equals(CollectionHeader, other.CollectionHeader)
                 && ResourceRels.NullHandlingSequenceEqual(other.ResourceRels) ;
         }
 
@@ -128,7 +128,7 @@ namespace Tranquility.Net
 
         public override int GetHashCode()
         {
-            return (base.GetHashCode(), CollectionHeader, ResourceRels).GetHashCode();
+            return (base.GetHashCode(), CollectionHeader, ResourceRels?.Count).GetHashCode();
         }
 
         #endregion
