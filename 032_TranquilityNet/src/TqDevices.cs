@@ -135,7 +135,7 @@ namespace Tranquility.Net
             if (other == null) return false;
 
             if (!base.Equals(other)) return false;
-            if (this.CollectionHeader != other.CollectionHeader) return false;
+            if (!object.Equals(this.CollectionHeader, other.CollectionHeader)) return false;
             if (!EnumerableExtensions.NullHandlingSequenceEqual<TqDevice>(this.Devices, other.Devices)) return false;
 
             return true;
@@ -149,7 +149,7 @@ namespace Tranquility.Net
         {
             unchecked
             {
-                return (base.GetHashCode(), CollectionHeader, Devices).GetHashCode();
+                return (base.GetHashCode(), CollectionHeader, Devices?.Count).GetHashCode();
             }
         }
 
