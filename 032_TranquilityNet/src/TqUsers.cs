@@ -121,7 +121,7 @@ namespace Tranquility.Net
         {
             return other != null &&
                 base.Equals(other) &&
-                CollectionHeader == other.CollectionHeader &&
+                object.Equals(CollectionHeader, other.CollectionHeader) &&
                 Users.NullHandlingSequenceEqual(other.Users);
         }
 
@@ -132,7 +132,7 @@ namespace Tranquility.Net
 
         public override int GetHashCode()
         {
-            return (base.GetHashCode(), CollectionHeader, Users).GetHashCode();
+            return (base.GetHashCode(), CollectionHeader, Users?.Count).GetHashCode();
         }
 
         public override object Clone()
