@@ -79,7 +79,7 @@ namespace Tranquility.Net {
 
         public bool Equals(TqPtzPresets other) {
             return other != null && base.Equals(other) 
-            	&& CollectionHeader == other.CollectionHeader
+            	&& object.Equals(CollectionHeader, other.CollectionHeader)
 
             	&& PtzPresets.NullHandlingSequenceEqual(other.PtzPresets)
 
@@ -94,7 +94,7 @@ namespace Tranquility.Net {
             return (
                 base.GetHashCode(),
                 CollectionHeader,
-                PtzPresets
+                PtzPresets?.Count
             ).GetHashCode();
         }
 
