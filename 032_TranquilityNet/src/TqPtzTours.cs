@@ -79,7 +79,7 @@ namespace Tranquility.Net {
 
         public bool Equals(TqPtzTours other) {
             return other != null && base.Equals(other) 
-            	&& CollectionHeader == other.CollectionHeader
+            	&& object.Equals(CollectionHeader, other.CollectionHeader)
 
             	&& PtzTours.NullHandlingSequenceEqual(other.PtzTours)
 
@@ -94,7 +94,7 @@ namespace Tranquility.Net {
             return (
                 base.GetHashCode(),
                 CollectionHeader,
-                PtzTours
+                PtzTours?.Count
             ).GetHashCode();
         }
 
