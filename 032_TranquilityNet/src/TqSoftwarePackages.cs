@@ -105,7 +105,7 @@ namespace Tranquility.Net
         {
             return other != null
                 && base.Equals(other)
-                  && ReferenceEquals(CollectionHeader, other.CollectionHeader)
+                  && Equals(CollectionHeader, other.CollectionHeader)
                   && SoftwarePackages.NullHandlingSequenceEqual(other.SoftwarePackages)
                 ;
         }
@@ -118,7 +118,7 @@ namespace Tranquility.Net
         // Explanation: https://stackoverflow.com/questions/1646807/quick-and-simple-hash-code-combinations
         public override int GetHashCode()
         {
-            return (base.GetHashCode(), CollectionHeader, SoftwarePackages).GetHashCode();
+            return (base.GetHashCode(), CollectionHeader, SoftwarePackages?.Count).GetHashCode();
         }
 
         public override object Clone() 
