@@ -113,7 +113,7 @@ namespace Tranquility.Net
         {
             return other != null
                 && base.Equals(other)
-                  && ReferenceEquals(CollectionHeader, other.CollectionHeader)
+                  && Equals(CollectionHeader, other.CollectionHeader)
                   && SoftwareUpdates.NullHandlingSequenceEqual(other.SoftwareUpdates)
                 ;
         }
@@ -126,7 +126,7 @@ namespace Tranquility.Net
         // Explanation: https://stackoverflow.com/questions/1646807/quick-and-simple-hash-code-combinations
         public override int GetHashCode()
         {
-            return (base.GetHashCode(), CollectionHeader, SoftwareUpdates).GetHashCode();
+            return (base.GetHashCode(), CollectionHeader, SoftwareUpdates?.Count).GetHashCode();
         }
 
         public override object Clone() 
