@@ -110,7 +110,7 @@ namespace Tranquility.Net
         {
             return other != null
                 && base.Equals(other)
-                && CollectionHeader == other.CollectionHeader
+                && object.Equals(CollectionHeader, other.CollectionHeader)
                 && Resources.NullHandlingSequenceEqual(other.Resources) ;
         }
 
@@ -121,7 +121,7 @@ namespace Tranquility.Net
 
         public override int GetHashCode()
         {
-            return (base.GetHashCode(), CollectionHeader, Resources).GetHashCode();
+            return (base.GetHashCode(), CollectionHeader, Resources?.Count).GetHashCode();
         }
 
         #endregion
