@@ -89,7 +89,7 @@ namespace Tranquility.Net
         {
             return other != null
                 && base.Equals(other)
-                && this.CollectionHeader == other.CollectionHeader
+                && object.Equals(this.CollectionHeader, other.CollectionHeader)
                 && this.Organizations.NullHandlingSequenceEqual(other.Organizations)
                 ;
         }
@@ -103,7 +103,7 @@ namespace Tranquility.Net
         {
             return (base.GetHashCode(),
                     CollectionHeader,
-                    Organizations).GetHashCode();
+                    Organizations?.Count).GetHashCode();
         }
 
         public override object Clone()
