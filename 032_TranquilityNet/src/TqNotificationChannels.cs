@@ -89,7 +89,7 @@ namespace Tranquility.Net
         {
             return other != null
                 && base.Equals(other)
-                && this.CollectionHeader == other.CollectionHeader
+                && object.Equals(this.CollectionHeader, other.CollectionHeader)
                 && this.NotificationChannels.NullHandlingSequenceEqual(other.NotificationChannels)
                 ;
         }
@@ -103,7 +103,7 @@ namespace Tranquility.Net
         {
             return (base.GetHashCode(),
                     CollectionHeader,
-                    NotificationChannels).GetHashCode();
+                    NotificationChannels?.Count).GetHashCode();
         }
 
         public override object Clone()
