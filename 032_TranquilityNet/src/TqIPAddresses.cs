@@ -126,7 +126,7 @@ namespace Tranquility.Net
 		{
 			return other != null && 
 				base.Equals(other) &&
-				this.CollectionHeader == other.CollectionHeader &&
+				object.Equals(this.CollectionHeader, other.CollectionHeader) &&
  				this.IpAddresses.NullHandlingSequenceEqual(other.IpAddresses);
 		}
 
