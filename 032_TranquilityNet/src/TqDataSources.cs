@@ -132,7 +132,7 @@ namespace Tranquility.Net
 		}
 		public override bool Equals(object obj) => Equals(obj as TqDataSources);
 
-		public override int GetHashCode() => (base.GetHashCode(), CollectionHeader, DataSources).GetHashCode();
+		public override int GetHashCode() => (base.GetHashCode(), CollectionHeader, DataSources?.Count).GetHashCode();
 
 
 
