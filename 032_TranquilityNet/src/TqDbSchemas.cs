@@ -118,7 +118,7 @@ namespace Tranquility.Net
 		}
 		public override bool Equals(object obj) => Equals(obj as TqDbSchemas);
 
-		public override int GetHashCode() => (base.GetHashCode(), CollectionHeader, Endpoint, Schemas).GetHashCode();
+		public override int GetHashCode() => (base.GetHashCode(), CollectionHeader, Endpoint, Schemas?.Count).GetHashCode();
 
 
 
