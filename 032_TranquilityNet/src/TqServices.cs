@@ -103,7 +103,7 @@ namespace Tranquility.Net {
             Equals(obj as TqServices);
 
         public override int GetHashCode() =>
-            (base.GetHashCode(), CollectionHeader, Services).GetHashCode();
+            (base.GetHashCode(), CollectionHeader, Services?.Count).GetHashCode();
 
         public override object Clone()
         {
