@@ -93,7 +93,7 @@ namespace Tranquility.Net
         }
         public override int GetHashCode()
         {
-            return (base.GetHashCode(), CollectionHeader, Systems).GetHashCode();
+            return (base.GetHashCode(), CollectionHeader, Systems?.Count).GetHashCode();
         }
         public override Object Clone()
         {
