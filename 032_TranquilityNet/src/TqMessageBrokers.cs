@@ -109,7 +109,7 @@ namespace Tranquility.Net
 
 public override int GetHashCode()
 {
-    return ( base.GetHashCode(), Brokers, CollectionHeader ).GetHashCode();
+    return ( base.GetHashCode(), Brokers?.Count, CollectionHeader ).GetHashCode();
 }
 
 #endregion
