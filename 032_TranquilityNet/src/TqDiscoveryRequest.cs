@@ -126,7 +126,7 @@ namespace Tranquility.Net
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return (base.GetHashCode(), Extend, Protocols, SearchTargets).GetHashCode();
+			return (base.GetHashCode(), Extend, Protocols?.Count, SearchTargets?.Count).GetHashCode();
 		}
 
 		/// <summary>
