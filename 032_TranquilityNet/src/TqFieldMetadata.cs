@@ -80,8 +80,8 @@ namespace Tranquility.Net
             DefaultBool == other.DefaultBool &&
             DefaultNumber == other.DefaultNumber &&
             DefaultString == other.DefaultString &&
-            OptionsNumber == other.OptionsNumber &&
-            OptionsString == other.OptionsString &&
+            OptionsNumber.NullHandlingSequenceEqual(other.OptionsNumber) &&
+            OptionsString.NullHandlingSequenceEqual(other.OptionsString) &&
             ReadOnly == other.ReadOnly &&
             Max == other.Max &&
             MaxItems == other.MaxItems &&
@@ -95,6 +95,6 @@ namespace Tranquility.Net
             return lhs.Equals(rhs);
         }
         public static bool operator != (TqFieldMetadata lhs, TqFieldMetadata rhs) => !(lhs == rhs);
-        public override int GetHashCode() => (DefaultBool, DefaultNumber, DefaultString, OptionsNumber, OptionsString, ReadOnly, Max, (MaxItems, MaxLength, Min, MinItems, MinLength)).GetHashCode();
+        public override int GetHashCode() => (DefaultBool, DefaultNumber, DefaultString, OptionsNumber?.Count, OptionsString?.Count, ReadOnly, Max, (MaxItems, MaxLength, Min, MinItems, MinLength)).GetHashCode();
     }
 }
