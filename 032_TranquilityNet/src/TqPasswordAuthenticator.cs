@@ -55,12 +55,13 @@ namespace Tranquility.Net
 
                 if (discoveryDocument.IsError)
                 {
-                    // A failed discovery replaces AuthResult, which drops the stored refresh token
-                    // and blocks any later refresh.
+                    // A failed discovery replaces AuthResult but carries over the stored refresh
+                    // token so a later refresh is still possible.
                     return AuthResult =
                         new AuthResult
                         {
-                            Authenticated = false, Error = discoveryDocument.Error
+                            Authenticated = false, Error = discoveryDocument.Error,
+                            RefreshToken = AuthResult?.RefreshToken
                         };
                 }
 
