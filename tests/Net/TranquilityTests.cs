@@ -60,5 +60,40 @@ namespace Tests.Net
                 Assert.Equal(embedded._Links, copy._Links);
             }
         }
+
+        [Fact]
+        public async Task A_request_with_a_timeout_is_sent_signed_in()
+        {
+            using (var server = LocalSite.Start())
+            {
+                var system = await TqClient.ConnectAsync(new ConnectionInfo(server.BaseAddress, new TqPasswordAuthenticator("admin", "admin")));
+                var users = await system.UseRel("rel/users").WithTimeout(30).Fresh().GetAsync<TqUsers>();
+                Assert.Contains(users.Users, u => u.Name == "admin");
+            }
+        }
+
+        [Fact]
+        public async Task Changing_a_fetched_collection_leaves_the_cached_copy_as_the_server_sent_it()
+        {
+            using (var server = LocalSite.Start())
+            {
+                var system = await TqClient.ConnectAsync(new ConnectionInfo(server.BaseAddress, new TqPasswordAuthenticator("admin", "admin")));
+                (await system.UseRel("rel/servers").GetAsync<TqServers>()).Servers.Clear();
+                Assert.NotEmpty((await system.UseRel("rel/servers").GetAsync<TqServers>()).Servers);
+            }
+        }
+
+        [Fact]
+        public async Task A_fetched_collection_equals_its_clone_and_hashes_alike()
+        {
+            using (var server = LocalSite.Start())
+            {
+                var system = await TqClient.ConnectAsync(new ConnectionInfo(server.BaseAddress, new TqPasswordAuthenticator("admin", "admin")));
+                var servers = await system.UseRel("rel/servers").Fresh().GetAsync<TqServers>();
+                var clone = (TqServers)servers.Clone();
+                Assert.True(servers.Equals(clone));
+                Assert.Equal(servers.GetHashCode(), clone.GetHashCode());
+            }
+        }
     }
 }
