@@ -224,8 +224,9 @@ namespace GuiClr.Search
             {
                 return 1;
             }
-            // Results equal under op_Equality compare as 0 before confidence is looked at.
-            if (op_Equality(other))
+            // Results equal under op_Equality compare as 0 only with equal confidence, so the
+            // ordering stays transitive.
+            if (op_Equality(other) && Confidence == other.Confidence)
             {
                 return 0;
             }
@@ -269,9 +270,9 @@ namespace GuiClr.Search
             {
                 return false;
             }
-            // Equality is defined by ordering, so equal confidence, start time and object id count
-            // as equal even when device or generator differ.
-            return CompareTo(other) == 0;
+            // Equal under op_Equality whatever the confidence, or by ordering, so equal confidence,
+            // start time and object id count as equal even when device or generator differ.
+            return op_Equality(other) || CompareTo(other) == 0;
         }
 
         public override int GetHashCode()
