@@ -421,6 +421,7 @@ namespace GuiClr.Search
 
         public void Dispose()
         {
+            m_searchClient.Dispose();
         }
 
         #endregion
