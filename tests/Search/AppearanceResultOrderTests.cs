@@ -38,6 +38,17 @@ namespace Tests.Search
         }
 
         [Fact]
+        public void A_repeated_sighting_sorts_by_its_own_confidence_around_a_result_in_between()
+        {
+            var strong = Result(0, 1, 0.9f);
+            var between = Result(10, 2, 0.6f);
+            var weakAgain = Result(0, 1, 0.4f);
+
+            Assert.True(strong.CompareTo(between) < 0 && between.CompareTo(weakAgain) < 0);
+            Assert.True(strong.CompareTo(weakAgain) < 0);
+        }
+
+        [Fact]
         public void A_result_takes_the_time_of_its_earliest_appearance_snapshot_and_knows_when_it_holds_a_face()
         {
             var snapshots = new List<AppearanceSearchSnapshotInfo>
