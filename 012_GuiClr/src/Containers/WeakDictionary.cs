@@ -109,15 +109,7 @@ namespace GuiClr.Containers {
             return list.GetEnumerator();
         }
         IEnumerator IEnumerable.GetEnumerator() {
-            List<KeyValuePair<TKey, TValue>> list = new List<KeyValuePair<TKey, TValue>>();
-            foreach (List<WeakDictionaryPair> dictList in m_dict.Values) {
-                foreach (WeakDictionaryPair pair in dictList) {
-                    object k = pair.Key.Target; object v = pair.Value.Target;
-                    if (k == null || v == null) { continue; }
-                    list.Add(new KeyValuePair<TKey, TValue>((TKey)k, (TValue)v));
-                }
-            }
-            return list.GetEnumerator();
+            return GetEnumerator();
         }
         /// <summary>
         /// Also restarts the sweep counters.
