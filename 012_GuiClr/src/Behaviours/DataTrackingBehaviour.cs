@@ -97,7 +97,7 @@ namespace GuiClr.Behaviours
 
             // Validation completes before returning, so the exception below reaches the code that
             // set the value.
-            bool bIsValid = ValidateTags_(e.NewValue as string).GetAwaiter().GetResult();
+            bool bIsValid = ValidateTags_(e.NewValue as string);
 
             if (!bIsValid)
                 throw new NotSupportedException("Invalid tags specified on user control");
@@ -127,35 +127,32 @@ namespace GuiClr.Behaviours
             DataTrackingEventDelegate.RecordDataTrackingBehaviourEvent(GetEventAction(element), GetEventTags(element));
         }
 
-        private static async Task<bool> ValidateTags_(string newTags)
+        private static bool ValidateTags_(string newTags)
         {
-            return await Task.Run(() =>
-            {
-                string[] tagArray = newTags.Split(',');
+            string[] tagArray = newTags.Split(',');
 
-                // Split always returns at least one entry, so an empty string reaches the
-                // empty-entry check and fails there.
-                if (tagArray.Any() == false)
+            // Split always returns at least one entry, so an empty string reaches the
+            // empty-entry check and fails there.
+            if (tagArray.Any() == false)
+                return false;
+
+            foreach (string stag in tagArray)
+            {
+                // Empty entries, such as from "a,,b" or a trailing comma, make the whole list
+                // invalid; spaces around names are not trimmed.
+                if (string.IsNullOrEmpty(stag))
                     return false;
 
-                foreach (string stag in tagArray)
-                {
-                    // Empty entries, such as from "a,,b" or a trailing comma, make the whole list
-                    // invalid; spaces around names are not trimmed.
-                    if (string.IsNullOrEmpty(stag))
-                        return false;
+                DataTrackingTags tag;
+                // A name that does not parse leaves the default value, which the check below
+                // rejects unless that value is a defined tag other than Invalid.
+                Enum.TryParse(stag, out tag);
 
-                    DataTrackingTags tag;
-                    // A name that does not parse leaves the default value, which the check below
-                    // rejects unless that value is a defined tag other than Invalid.
-                    Enum.TryParse(stag, out tag);
+                if (!Enum.IsDefined(typeof(DataTrackingTags), tag) || tag == DataTrackingTags.Invalid)
+                    return false;
+            }
 
-                    if (!Enum.IsDefined(typeof(DataTrackingTags), tag) || tag == DataTrackingTags.Invalid)
-                        return false;
-                }
-
-                return true;
-            }).ConfigureAwait(continueOnCapturedContext: false);
+            return true;
         }
 
 
