@@ -95,8 +95,7 @@ namespace NativeHandles
 		{
 			if (fDisposing)
 			{
-				m_pRefClass?.DecreaseRefCount();
-				m_pRefClass = null;
+				Destruct_();
 			}
 			else
 			{
