@@ -407,10 +407,6 @@ namespace GuiClr.ViewWindow
                 BackColor = value;
             }
         }
-        private void OnFinalize()
-        {
-            Destruct_();
-        }
         /// <summary>
         /// Starts as a 1×1 grid with no padding or margin, and re-lays out on every resize.
         /// </summary>
