@@ -10,11 +10,6 @@ namespace GuiClr.Alarms
 {
   public class ImagePanelAlertAlarm : ImagePanelAlert
   {
-    private void Destruct_()
-    {
-      Dispose();
-    }
-
     public override ImagePanelAlertType_t Type
     {
       get
