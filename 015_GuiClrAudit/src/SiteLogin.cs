@@ -352,10 +352,8 @@ namespace GuiClr.Audit {
 
             var controller = new LoginController();
 
-            Gid gid = null;
-
             foreach( SiteLoginNode node in m_selectedItems.Where( node => !node.Info.IsAuthenticated && node.Info.IsAvailable && !node.IsConnecting ) ) {
-                gid = null;
+                Gid gid = null;
 
                 // With server selection on, the user picks a login server for each site.
                 // Cancelling skips only that site, and the loop continues with the next one.
