@@ -106,7 +106,7 @@ namespace GuiClr.Setup
 				// of available clusters. Also need to exclude clusters that this cluster
 				// is currently the parent of.
 				if ((m_clusterInfo.Id != info.Id) && ClusterOps.IsJoinParentPermitted(m_clusterInfo, info)
-					&& (m_validClusters == null || m_validClusters.Any(v => v.Id == info.Id)))
+					&& IsValidCluster_(info.Id))
 					m_availableClusters.Add(info.Id, new ClusterInfoWrapper(info));
 			}
 		}

@@ -265,8 +265,7 @@ namespace GuiClr.Setup
       foreach ( ClusterInfo cluster in addedClusters )
       {
         // The own cluster is never offered; with a server, only compatible clusters are added.
-        if ( m_clusterInfo.Id != cluster.Id &&
-             ( m_validClusters == null || m_validClusters.Any( v => v.Id == cluster.Id ) ) )
+        if ( m_clusterInfo.Id != cluster.Id && IsValidCluster_( cluster.Id ) )
         {
           if ( m_serverInfo == null ||
                m_serverInfo != null && ClusterOps.IsCompatible( m_serverInfo, cluster ) )
@@ -275,6 +274,16 @@ namespace GuiClr.Setup
           }
         }
       }
+    }
+
+    /// <summary>
+    /// Whether a cluster is in the valid list given to Init_; with no list, every cluster is.
+    /// </summary>
+    /// <param name="id">The cluster</param>
+    /// <returns>true if the cluster may be offered, false otherwise</returns>
+    protected bool IsValidCluster_( ClusterGid id )
+    {
+      return m_validClusters == null || m_validClusters.Any( v => v.Id == id );
     }
 
     /// <summary>
@@ -289,7 +298,7 @@ namespace GuiClr.Setup
 
     protected ObservableMap<ClusterGid, ClusterInfoWrapper> m_availableClusters = new ObservableMap<ClusterGid, ClusterInfoWrapper>();
     private readonly IServerInfo m_serverInfo;
-    protected IList<ClusterInfo> m_validClusters;
+    private IList<ClusterInfo> m_validClusters;
     protected bool m_bSaveSelection;
     protected ClusterInfo m_selectedCluster;
     protected ClusterInfo m_clusterInfo;
