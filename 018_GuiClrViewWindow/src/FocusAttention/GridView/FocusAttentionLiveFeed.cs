@@ -216,11 +216,10 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView
                         }
                         return true;
                     }
-                    // A different object on the same device is always added as a new card; once
-                    // two such cards exist the oldest is removed first, so a device keeps at most
-                    // two of them.
-                    if (cardToReplace?.EventDetails is IFocusAttentionObjectEvent objectEventInCard
-                        && objectEvent.ObjectId != objectEventInCard.ObjectId)
+                    // No card holds this object, so a different object on the same device is
+                    // always added as a new card; once two such cards exist the oldest is removed
+                    // first, so a device keeps at most two of them.
+                    if (cardToReplace != null)
                     {
                         if (existingCards.Count() >= 2)
                         {
