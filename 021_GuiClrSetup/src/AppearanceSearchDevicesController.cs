@@ -336,10 +336,7 @@ namespace GuiClr.Setup
             {
                 if (openError.IsFailure())
                 {
-                    m_errorCallback(openError, openError);
-                    thisView.Dispose();
-                    Open(m_serverGid, m_errorCallback);
-                    State = SetupDataSourceState.Default;
+                    OnUpdateFailed_(thisView, openError, openError);
                     return;
                 }
 
@@ -347,10 +344,7 @@ namespace GuiClr.Setup
                 {
                     if (result.Error.IsFailure())
                     {
-                        m_errorCallback(result, result.Error);
-                        thisView.Dispose();
-                        Open(m_serverGid, m_errorCallback);
-                        State = SetupDataSourceState.Default;
+                        OnUpdateFailed_(thisView, result, result.Error);
                     }
                     else 
                     {
@@ -369,10 +363,7 @@ namespace GuiClr.Setup
                                         {
                                             if (commitResult.Error.IsFailure())
                                             {
-                                                m_errorCallback(result, commitResult.Error);
-                                                thisView.Dispose();
-                                                Open(m_serverGid, m_errorCallback);
-                                                State = SetupDataSourceState.Default;
+                                                OnUpdateFailed_(thisView, result, commitResult.Error);
                                             }
                                             else
                                             {
@@ -395,6 +386,18 @@ namespace GuiClr.Setup
                     
                 });
             });
+        }
+
+        /// <summary>
+        /// A failed open, submit or commit is reported, its write view disposed and the read view
+        /// reopened, so the page returns to Default.
+        /// </summary>
+        private void OnUpdateFailed_(DirectoryView thisView, object sender, Error error)
+        {
+            m_errorCallback(sender, error);
+            thisView.Dispose();
+            Open(m_serverGid, m_errorCallback);
+            State = SetupDataSourceState.Default;
         }
 
         private void OnUpdatesCompleted_()
