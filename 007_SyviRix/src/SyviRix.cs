@@ -153,13 +153,16 @@ namespace SyviRix
             }
         }
 
-        private void GalrarelInstallerAlreadyRunning_()
+        /// <summary>
+        /// Returns true when another copy is already running; Exit_ has then already been called.
+        /// </summary>
+        private bool GalrarelInstallerAlreadyRunning_()
         {
             // The uninstall flow skips the single-instance check, so it can run while another copy
             // of the installer is running.
             if (Command.Action == LaunchAction.Uninstall)
             {
-                return; // Skip for uninstall flow
+                return false; // Skip for uninstall flow
             }
             bool createdNew = false;
             // initiallyOwned is true, so this process holds the named mutex while ms_mutex keeps
@@ -176,8 +179,9 @@ namespace SyviRix
                     ShowAlreadyRunningDialog_();
                 }
                 Exit_(GalrarelInstallerExitCode.NotExecuted);
+                return true;
             }
-            
+            return false;
         }
 
         private bool IsAdmin_()
@@ -398,9 +402,7 @@ namespace SyviRix
             GalrarelInstallerExitCode exitCode = GalrarelInstallerExitCode.Failure;
             try
             {
-                GalrarelInstallerAlreadyRunning_();
-                // Exit_ clears ms_mutex when another copy is already running.
-                if (Command.Action != LaunchAction.Uninstall && ms_mutex == null)
+                if (GalrarelInstallerAlreadyRunning_())
                 {
                     return;
                 }
