@@ -64,11 +64,9 @@ namespace GuiClr.App {
         public void Remove(LinkGid linkId) {
             HasPendingChanges_ = true;
 
-            // Removing a link that is still queued for adding and not yet in the catalog just
-            // drops it from the queue; ids are compared here, not content.
-            if (m_toAdd.RemoveAll(otherLink => otherLink.Id == linkId) > 0
-                && GuiManager.Instance.SystemCatalog.GetLink(linkId) == null)
-                return;
+            // A link still queued for adding is dropped from the queue; ids are compared here,
+            // not content. If the catalog already holds it, its delete is still queued below.
+            m_toAdd.RemoveAll(otherLink => otherLink.Id == linkId);
 
             var linkToRemove = GuiManager.Instance.SystemCatalog.GetLink(linkId);
             // A link the system catalog does not know has no key to delete, so nothing is queued.
