@@ -369,6 +369,16 @@ namespace GuiClr.App
         }
 
         /// <summary>
+        /// Maps the thumb top back to a value from Minimum to Maximum - LargeChange, over the given
+        /// thumb travel in pixels; the result is truncated.
+        /// </summary>
+        private Int32 ValueAtThumbTop_(int travel)
+        {
+            float result = Minimum + (((float)m_isThumbTop / travel) * (Maximum - Minimum - LargeChange));
+            return (Int32)result;
+        }
+
+        /// <summary>
         /// Gets brush color for the given scrollbar region based on state.
         /// </summary>
         /// <param name="state">Scrollbar element state.</param>
@@ -448,8 +458,7 @@ namespace GuiClr.App
 
                 // Maps the thumb top back to a value from Minimum to Maximum - LargeChange. For example, top
                 // 76 of 153 px with range 90 gives 44.7, truncated to 44.
-                float result = Minimum + (((float)m_isThumbTop / heightDifference) * (Maximum - Minimum - LargeChange));
-                m_value = (Int32)result;
+                m_value = ValueAtThumbTop_(heightDifference);
 
                 // DoEvents pumps pending messages, so further mouse events may run before this
                 // returns.
@@ -524,9 +533,7 @@ namespace GuiClr.App
                     {
                         m_isThumbTop -= SmallChange;
                     }
-                    float result =
-                        Minimum + (((float)m_isThumbTop / availableMove) * (Maximum - Minimum - LargeChange));
-                    m_value = (Int32)result;
+                    m_value = ValueAtThumbTop_(availableMove);
                     UpButton.State = RectangleState.Pressed;
 
                     if (ValueChanged != null)
@@ -561,9 +568,7 @@ namespace GuiClr.App
                     {
                         m_isThumbTop += SmallChange;
                     }
-                    float result =
-                        Minimum + (((float)m_isThumbTop / availableMove) * (Maximum - Minimum - LargeChange));
-                    m_value = (Int32)result;
+                    m_value = ValueAtThumbTop_(availableMove);
                     DownButton.State = RectangleState.Pressed;
 
                     if (ValueChanged != null)
