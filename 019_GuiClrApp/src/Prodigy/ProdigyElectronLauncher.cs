@@ -26,11 +26,7 @@ namespace GuiClr.App.Prodigy
         public ProdigyElectronLauncher(int instanceId, IPipeServer pipeServer = null)
         {
             InstanceId = instanceId;
-            m_pipeServer = pipeServer ?? new PipeServer();
-            m_pipeServer.OnConnect += OnConnectedToPipeServer_;
-            // Not awaited; the server waits for the client in the background while the constructor
-            // returns.
-            m_pipeServer.StartAsync();
+            StartPipeServer_(pipeServer ?? new PipeServer());
         }
 
         public void StartProcess(string applicationPath)
@@ -65,9 +61,7 @@ namespace GuiClr.App.Prodigy
 
             if (m_pipeServer == null)
             {
-                m_pipeServer = new PipeServer();
-                m_pipeServer.OnConnect += OnConnectedToPipeServer_;
-                m_pipeServer.StartAsync();
+                StartPipeServer_(new PipeServer());
             }
 
             // The child reads the pipe name from this variable to connect back.
@@ -143,6 +137,15 @@ namespace GuiClr.App.Prodigy
             string dataJson = GenerateAuthenticationInfoJson_(authenticationInfo);
             var ipcMessage = new JsonIpcMessageWrapper(IpcMessageType.oauthToken, dataJson);
             await SendMessage_(ipcMessage);
+        }
+
+        private void StartPipeServer_(IPipeServer pipeServer)
+        {
+            m_pipeServer = pipeServer;
+            m_pipeServer.OnConnect += OnConnectedToPipeServer_;
+            // Not awaited; the server waits for the client in the background while the caller
+            // returns.
+            m_pipeServer.StartAsync();
         }
 
         private void OnConnectedToPipeServer_(object sender, EventArgs e)
