@@ -104,9 +104,7 @@ namespace GuiClr.Client.SetupWindows
 
             if (pIotaParameterProxy != null)
             {
-                m_readIotaParameterProxiesList.Remove(pIotaParameterProxy);
-                m_writeIotaParameterProxiesList.Remove(pIotaParameterProxy);
-                pIotaParameterProxy.Dispose();
+                ReleaseProxy_(pIotaParameterProxy);
             }
 
             DirectorySetupVC pDirectoryViewVC = bReadOnly ? m_pReadDirectoryViewVC : m_pWriteDirectoryViewVC;
@@ -120,6 +118,17 @@ namespace GuiClr.Client.SetupWindows
                 m_writeIotaParameterProxiesList.Add(pProxy);
 
             return true;
+        }
+
+        /// <summary>
+        /// Takes a proxy being replaced out of both proxy lists and disposes it, so Destruct_ does
+        /// not dispose it again.
+        /// </summary>
+        protected void ReleaseProxy_(IotaParameterProxy pIotaParameterProxy)
+        {
+            m_readIotaParameterProxiesList.Remove(pIotaParameterProxy);
+            m_writeIotaParameterProxiesList.Remove(pIotaParameterProxy);
+            pIotaParameterProxy.Dispose();
         }
 
         protected bool AttachToDirectory_(ref IotaParameterProxy pIotaParameterProxy, string pDirectoryPath)
@@ -141,10 +150,8 @@ namespace GuiClr.Client.SetupWindows
             if (pPageControl.DirectoryProxy != null)
             {
                 IotaParameterProxy proxyToDelete = pPageControl.DirectoryProxy;
-                m_readIotaParameterProxiesList.Remove(proxyToDelete);
-                m_writeIotaParameterProxiesList.Remove(proxyToDelete);
                 m_pIotaControlDict.Remove(proxyToDelete);
-                proxyToDelete.Dispose();
+                ReleaseProxy_(proxyToDelete);
             }
 
             DirectorySetupVC pDirectoryViewVC = bReadOnly ? m_pReadDirectoryViewVC : m_pWriteDirectoryViewVC;

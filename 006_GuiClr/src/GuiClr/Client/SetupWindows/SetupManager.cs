@@ -155,9 +155,7 @@ namespace GuiClr.Client.SetupWindows
 
             if (pIotaParameterProxy != null)
             {
-                m_readIotaParameterProxiesList.Remove(pIotaParameterProxy);
-                m_writeIotaParameterProxiesList.Remove(pIotaParameterProxy);
-                pIotaParameterProxy.Dispose();
+                ReleaseProxy_(pIotaParameterProxy);
             }
 
             GidIotaParameterProxy pProxy;
@@ -189,10 +187,8 @@ namespace GuiClr.Client.SetupWindows
             if (pPageControl.DirectoryProxy != null)
             {
                 IotaParameterProxy proxyToDelete = pPageControl.DirectoryProxy;
-                m_readIotaParameterProxiesList.Remove(proxyToDelete);
-                m_writeIotaParameterProxiesList.Remove(proxyToDelete);
                 m_pIotaControlDict.Remove(proxyToDelete);
-                proxyToDelete.Dispose();
+                ReleaseProxy_(proxyToDelete);
             }
 
             DirectorySetupVC pDirectoryViewVC = bReadOnly ? m_pReadDirectoryViewVC : m_pWriteDirectoryViewVC;
