@@ -39,22 +39,7 @@ namespace GuiClr.ImagePanel.Analytics
                 // metadata change, using the stored size.
                 if (m_metadata != null)
                 {
-                    m_transform = new RectilinearTransform(m_metadata.AnalyticsBounds.Size,
-                        m_metadata.SourceRoi,
-                        m_metadata.InputRoi,
-                        m_metadata.ImageRotation,
-                        value);
-                    if (m_metadata.Yaw != null && m_metadata.Pitch != null && m_metadata.Roll != null && m_metadata.DiagonalFov != null)
-                    {
-                        m_transform = new FisheyeTransform(
-                            m_metadata.DiagonalFov.Value,
-                            -m_metadata.Yaw.Value,
-                            -m_metadata.Pitch.Value,
-                            -m_metadata.Roll.Value,
-                            m_metadata.AnalyticsBounds.Size,
-                            m_metadata.OutputRoi.Size,
-                            value);
-                    }
+                    m_transform = CreateTransform_(m_metadata, value);
                 }
             }
         }
@@ -95,31 +80,44 @@ namespace GuiClr.ImagePanel.Analytics
                 updateTransform = true;
             }
 
-            if (updateTransform)
+            // A fisheye transform is rebuilt for every metadata change.
+            if (updateTransform || HasFisheyeView_(newMetadata))
             {
-                m_transform = new RectilinearTransform(newMetadata.AnalyticsBounds.Size,
-                    newMetadata.SourceRoi,
-                    newMetadata.InputRoi,
-                    newMetadata.ImageRotation,
-                    ViewSize);
-            }
-
-            // When yaw, pitch, roll and field of view are all present, a fisheye transform
-            // replaces the rectilinear one. The angles are negated.
-            if (newMetadata.Yaw != null && newMetadata.Pitch != null && newMetadata.Roll != null && newMetadata.DiagonalFov != null)
-            {
-                m_transform = new FisheyeTransform(
-                    newMetadata.DiagonalFov.Value,
-                    -newMetadata.Yaw.Value,
-                    -newMetadata.Pitch.Value,
-                    -newMetadata.Roll.Value,
-                    newMetadata.AnalyticsBounds.Size,
-                    newMetadata.OutputRoi.Size, 
-                    ViewSize);
+                m_transform = CreateTransform_(newMetadata, ViewSize);
             }
             
             // m_metadata is set last, so the comparison above still sees the previous metadata.
             m_metadata = newMetadata;
+        }
+
+        private static bool HasFisheyeView_(IMetadata metadata)
+        {
+            return metadata.Yaw != null && metadata.Pitch != null && metadata.Roll != null && metadata.DiagonalFov != null;
+        }
+
+        /// <summary>
+        /// When yaw, pitch, roll and field of view are all present, a fisheye transform is built
+        /// instead of the rectilinear one. The angles are negated.
+        /// </summary>
+        private static ITransform CreateTransform_(IMetadata metadata, Size viewSize)
+        {
+            if (HasFisheyeView_(metadata))
+            {
+                return new FisheyeTransform(
+                    metadata.DiagonalFov.Value,
+                    -metadata.Yaw.Value,
+                    -metadata.Pitch.Value,
+                    -metadata.Roll.Value,
+                    metadata.AnalyticsBounds.Size,
+                    metadata.OutputRoi.Size,
+                    viewSize);
+            }
+
+            return new RectilinearTransform(metadata.AnalyticsBounds.Size,
+                metadata.SourceRoi,
+                metadata.InputRoi,
+                metadata.ImageRotation,
+                viewSize);
         }
     }
 }
