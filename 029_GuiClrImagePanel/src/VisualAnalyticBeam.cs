@@ -84,14 +84,7 @@ namespace GuiClr.ImagePanel
             InitPath_(visibility);
             IsDirty = true;
             
-            // The model beam keeps the default line in sensor coordinates and starts as one-way.
-            var cameraPoints = GetDefaultLineInCameraCoordinates(m_sensorResolution.Width, m_sensorResolution.Height);
-            AnalyticBeam defaultBeam = new AnalyticBeam();
-            defaultBeam.Point1 = cameraPoints[0];
-            defaultBeam.Point2 = cameraPoints[1];
-            defaultBeam.IsBidirectional = false;
-            defaultBeam.Name = "DefaultBeam";
-            AnalyticRegion = defaultBeam;
+            InitDefaultBeam_();
         }
 
         /// <summary>
@@ -132,19 +125,26 @@ namespace GuiClr.ImagePanel
             {
                 InitDefaultPoints_();
                 InitPath_(visibility);
-                var cameraPoints = GetDefaultLineInCameraCoordinates(m_sensorResolution.Width, m_sensorResolution.Height);
-                AnalyticBeam defaultBeam = new AnalyticBeam();
-                defaultBeam.Point1 = cameraPoints[0];
-                defaultBeam.Point2 = cameraPoints[1];
-                defaultBeam.IsBidirectional = false;
-                defaultBeam.Name = "DefaultBeam";
-                AnalyticRegion = defaultBeam;
+                InitDefaultBeam_();
             }
         }
 
         private void InitDefaultPoints_() {
             m_pointList = GetDefaultLineInCameraCoordinates(m_sensorResolution.Width, m_sensorResolution.Height);
             ConvertPointsFromCameraToDrawingCoordinates_();
+        }
+
+        /// <summary>
+        /// The model beam keeps the default line in sensor coordinates and starts as one-way.
+        /// </summary>
+        private void InitDefaultBeam_() {
+            var cameraPoints = GetDefaultLineInCameraCoordinates(m_sensorResolution.Width, m_sensorResolution.Height);
+            AnalyticBeam defaultBeam = new AnalyticBeam();
+            defaultBeam.Point1 = cameraPoints[0];
+            defaultBeam.Point2 = cameraPoints[1];
+            defaultBeam.IsBidirectional = false;
+            defaultBeam.Name = "DefaultBeam";
+            AnalyticRegion = defaultBeam;
         }
 
         /// <summary>
