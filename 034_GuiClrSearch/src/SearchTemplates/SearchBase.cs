@@ -67,8 +67,8 @@ namespace GuiClr.Search.SearchTemplates
 
     private bool m_searchIsBackFromOffline;
 
+    // Set while subscribed to this device's cluster server list; cleared when unsubscribed.
     private App.Gid m_clusterDevice;
-    private bool m_isSubscribedToClusterList;
 
     protected SearchBase(App.Enums.AppearanceSearchMode mode, IEnumerable<App.Gid> targetDevices, App.GuiManager guiManager = null, App.ITabPanel tabPanel = null)
     {
@@ -115,7 +115,6 @@ namespace GuiClr.Search.SearchTemplates
       {
         m_guiManager.SystemCatalog.ClusteredServerInfoListChanged[device.ToClusterGid] += new App.ServerInfoListHandler(OnServerInfoListChanged_);
         m_clusterDevice = device;
-        m_isSubscribedToClusterList = true;
         foreach (var server in m_servers)
         {
           m_guiManager.SystemCatalog.ServerInfoChanged[server.Id] += new App.ServerInfoHandler(OnServerInfoChanged_);
@@ -1126,10 +1125,10 @@ namespace GuiClr.Search.SearchTemplates
       {
         m_guiManager.SystemCatalog.ServerInfoChanged[server.Id] -= new App.ServerInfoHandler(OnServerInfoChanged_);
       }
-      if (m_isSubscribedToClusterList)
+      if (m_clusterDevice != null)
       {
         m_guiManager.SystemCatalog.ClusteredServerInfoListChanged[m_clusterDevice.ToClusterGid] -= new App.ServerInfoListHandler(OnServerInfoListChanged_);
-        m_isSubscribedToClusterList = false;
+        m_clusterDevice = null;
       }
       m_guiManager = null;
       m_isDisposed = true;
