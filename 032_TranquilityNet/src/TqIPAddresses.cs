@@ -145,15 +145,7 @@ namespace Tranquility.Net
 		/// </summary>
 		public override int GetHashCode()
 		{
-			int ipHash = 0;
-			if (IpAddresses != null)
-			{
-				foreach (var ip in IpAddresses)
-				{
-					ipHash = unchecked(ipHash * 31 + (ip?.GetHashCode() ?? 0));
-				}
-			}
-			return (base.GetHashCode(), CollectionHeader, ipHash).GetHashCode();
+			return (base.GetHashCode(), CollectionHeader, IpAddresses.NullHandlingSequenceHashCode()).GetHashCode();
 		}
 
 		/// <summary>

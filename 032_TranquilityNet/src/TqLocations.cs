@@ -182,7 +182,7 @@ namespace Tranquility.Net
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return (base.GetHashCode(), CollectionHeader, unchecked((Locations ?? Enumerable.Empty<TqLocation>()).Aggregate(17, (h, l) => h * 31 + (l?.GetHashCode() ?? 0)))).GetHashCode();
+			return (base.GetHashCode(), CollectionHeader, Locations.NullHandlingSequenceHashCode()).GetHashCode();
 		}
 
 		/// <summary>

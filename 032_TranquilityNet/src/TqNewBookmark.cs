@@ -117,7 +117,7 @@ namespace Tranquility.Net
 
 public override int GetHashCode()
 {
-    return ( base.GetHashCode(), ( DataSourceIds ?? Enumerable.Empty<string>() ).Aggregate( 17, ( h, s ) => unchecked( h * 31 + ( s?.GetHashCode() ?? 0 ) ) ), Description, EndTime, Name, Private, Protected, StartTime ).GetHashCode();
+    return ( base.GetHashCode(), EnumerableExtensions.NullHandlingSequenceHashCode( DataSourceIds ), Description, EndTime, Name, Private, Protected, StartTime ).GetHashCode();
 }
 
 #endregion

@@ -87,20 +87,7 @@ namespace Tranquility.Net
 
 public override int GetHashCode()
 {
-    return ( base.GetHashCode(), SequenceHash( Enumerations ), ServiceId, SequenceHash( Tables ) ).GetHashCode();
-}
-
-private static int SequenceHash<T>( IEnumerable<T> items )
-{
-    int hash = 0;
-    if ( items == null )
-        return hash;
-    unchecked
-    {
-        foreach ( var item in items )
-            hash = hash * 31 + ( item == null ? 0 : item.GetHashCode() );
-    }
-    return hash;
+    return ( base.GetHashCode(), EnumerableExtensions.NullHandlingSequenceHashCode( Enumerations ), ServiceId, EnumerableExtensions.NullHandlingSequenceHashCode( Tables ) ).GetHashCode();
 }
 
 #endregion

@@ -97,21 +97,7 @@ namespace Tranquility.Net
 
 public override int GetHashCode()
 {
-    return ( base.GetHashCode(), SequenceHashCode( Attachments ), Body, SequenceHashCode( Recipients ), Sender, Subject ).GetHashCode();
-}
-
-private static int SequenceHashCode<T>( IEnumerable<T> items )
-{
-    unchecked
-    {
-        int hash = 17;
-        if ( items != null )
-        {
-            foreach ( var item in items )
-                hash = hash * 31 + ( item == null ? 0 : item.GetHashCode() );
-        }
-        return hash;
-    }
+    return ( base.GetHashCode(), EnumerableExtensions.NullHandlingSequenceHashCode( Attachments ), Body, EnumerableExtensions.NullHandlingSequenceHashCode( Recipients ), Sender, Subject ).GetHashCode();
 }
 
 #endregion

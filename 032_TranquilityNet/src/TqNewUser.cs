@@ -127,7 +127,7 @@ namespace Tranquility.Net
                     CloudEnabled,
                     CloudUsername,
                     Domain,
-                    EmailAddresses?.Aggregate(17, (h, e) => unchecked(h * 31 + (e?.GetHashCode() ?? 0))),
+                    EmailAddresses.NullHandlingSequenceHashCode(),
                     EmployeeId,
                     FirstName,
                     InactivityTimeout,
