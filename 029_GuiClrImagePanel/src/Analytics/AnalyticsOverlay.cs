@@ -141,14 +141,13 @@ namespace GuiClr.ImagePanel.Analytics
 
       private void OnDeviceChanged_()
       {
+         // The previous subscription is removed first, so repeated device changes on the same
+         // device do not stack handlers.
          m_unsubscribeEntityInfo?.Invoke();
          m_unsubscribeEntityInfo = null;
          if (m_parentImagePanel.DeviceId != null)
          {
             var deviceId = m_parentImagePanel.DeviceId;
-            // Removed before adding so repeated device changes on the same device do not stack
-            // handlers.
-            m_systemCatalog.EntityInfoChanged[deviceId] -= UpdateEntityInfo_;
             m_systemCatalog.EntityInfoChanged[deviceId] += UpdateEntityInfo_;
             m_unsubscribeEntityInfo = () => m_systemCatalog.EntityInfoChanged[deviceId] -= UpdateEntityInfo_;
 
