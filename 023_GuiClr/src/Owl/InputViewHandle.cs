@@ -64,11 +64,6 @@ internal class InputViewHandle: global::System.IDisposable
 	{
 		IViewControlBase iViewControlBase = m_pIVC;
 		Assign_(other.m_pVC);
-		if(other.m_pVC == null)
-		{
-			m_pVC = null;
-			m_pIVC = null;
-		}
 		if(IsViewControlSet(ref iViewControlBase))
 		{
 			iViewControlBase.DecreaseRefCount();
@@ -100,7 +95,7 @@ internal class InputViewHandle: global::System.IDisposable
 
 	/// <summary>
 	/// The reference is taken only for a set view; both fields point to the same object, and that
-	/// object is what Clear later releases.
+	/// object is what Clear later releases. An unset view empties both fields.
 	/// </summary>
 	private void Assign_(global::GuiClr.App.InputVC pVC)
 	{
@@ -109,6 +104,11 @@ internal class InputViewHandle: global::System.IDisposable
 			m_pVC = pVC;
 			m_pIVC = pVC;
 			((IViewControlBase) pVC).IncreaseRefCount();
+		}
+		else
+		{
+			m_pVC = null;
+			m_pIVC = null;
 		}
 	}
 }

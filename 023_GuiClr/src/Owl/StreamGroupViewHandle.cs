@@ -42,11 +42,6 @@ internal class StreamGroupViewHandle: global::System.IDisposable
 		// self-assignment raises the count first and never drops it to zero.
 		IViewControlBase iViewControlBase = m_pIVC;
 		Assign_(other.m_pVC);
-		if(other.m_pVC == null)
-		{
-			m_pVC = null;
-			m_pIVC = null;
-		}
 		if(IsViewControlSet(ref iViewControlBase))
 		{
 			iViewControlBase.DecreaseRefCount();
@@ -101,8 +96,8 @@ internal class StreamGroupViewHandle: global::System.IDisposable
 	}
 
 	/// <summary>
-	/// Assigning an unset view leaves the current fields untouched; op_Assign from an empty
-	/// handle clears them itself, then drops the old count.
+	/// Assigning an unset view empties the fields, so op_Assign from an empty handle keeps no
+	/// stale fields when it drops the old count.
 	/// </summary>
 	private void Assign_(global::GuiClr.App.StreamGroupVC pVC)
 	{
@@ -111,6 +106,11 @@ internal class StreamGroupViewHandle: global::System.IDisposable
 			m_pVC = pVC;
 			m_pIVC = pVC;
 			((IViewControlBase) pVC).IncreaseRefCount();
+		}
+		else
+		{
+			m_pVC = null;
+			m_pIVC = null;
 		}
 	}
 }
