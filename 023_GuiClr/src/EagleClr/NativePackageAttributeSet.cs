@@ -109,12 +109,9 @@ namespace EagleClr
             {
                 ///<summary>Explicitly disposes of this object.</summary>
                 ReleaseManaged();
-                ReleaseNative();
             }
-            else
-            {
-                ReleaseNative();
-            }
+
+            ReleaseNative();
         }
 
         ~NativePackageAttributeSet()
