@@ -72,20 +72,7 @@ namespace NativeBridge
 
         protected virtual void Dispose(bool disposing)
         {
-            if (disposing == true)
-            {
-                ViewModelBase refClass = m_pRefClass;
-                m_pRefClass = null;
-                if (refClass is object)
-                {
-                    refClass.DecreaseRefCount();
-                }
-            }
-            else
-            {
-                this.Destruct_();
-            }
-
+            this.Destruct_();
         }
 
         public void Dispose()
