@@ -155,8 +155,7 @@ namespace SyviRix
             }
 
             var installStatus = MsiQueryProductState(productCode);
-            var result = installStatus.Equals(PackageUtil.InstallState.INSTALLSTATE_ABSENT);
-            if (result == true)
+            if (installStatus.Equals(PackageUtil.InstallState.INSTALLSTATE_ABSENT))
             {
                 Logger.WriteErrorLog("IA Msi installation detected, manual uninstallation required...");
                 throw new InstallerException("IA Msi installation detected, manual uninstallation required...");

@@ -378,7 +378,7 @@ namespace SyviRix
                 string systemFolder = GetSystemFolder64_();
                 string src = Path.Combine(systemFolder, ms_iconRefreshTool);
                 string dest = Path.Combine(installLocation, ms_iconRefreshTool);
-                Logger.WriteLog(LogLevel.Standard, "Moving " + src.ToString() + " to " + dest.ToString());
+                Logger.WriteLog(LogLevel.Standard, "Moving " + src + " to " + dest);
 
                 // Use copy instead of move to prevent issues, ie if explorer.exe or other tasks are hogging file
                 File.Copy(src, dest, true);
@@ -397,7 +397,7 @@ namespace SyviRix
         {
             BundleInfo.BundledPackages.ForEach(package =>
             {
-                Logger.WriteLog(LogLevel.Standard, $"{"Package found:"} {package.DisplayName}");
+                Logger.WriteLog(LogLevel.Standard, $"Package found: {package.DisplayName}");
             });
             GalrarelInstallerExitCode exitCode = GalrarelInstallerExitCode.Failure;
             try
