@@ -55,7 +55,7 @@ namespace RALVIBEXClientBootstrapper.Dialogue_Services
                     ProgressViewModel progressViewModel = new ProgressViewModel(Bootstrapper);
                     ms_progressView = new Progress();
                     ms_progressView.DataContext = progressViewModel;
-                    ms_progressView.Closing += ProgressViewModelClosing_;
+                    ms_progressView.Closing += ProgressViewClosing_;
 
                     // method to close the installer from the close X button
                     if (BootstrapperDispatcher != null)
@@ -72,7 +72,7 @@ namespace RALVIBEXClientBootstrapper.Dialogue_Services
                     FinishViewModel finishViewModel = new FinishViewModel();
                     ms_finishView = new Install();
                     ms_finishView.DataContext = finishViewModel;
-                    ms_finishView.Closing += FinishViewModelClosing_;
+                    ms_finishView.Closing += FinishViewClosing_;
 
                     // method to close the installer from the close X button
                     if (BootstrapperDispatcher != null)
@@ -419,7 +419,7 @@ namespace RALVIBEXClientBootstrapper.Dialogue_Services
         /// <summary>
         /// progress view closing event handler.
         /// </summary>
-        private void ProgressViewModelClosing_(object sender, System.ComponentModel.CancelEventArgs e)
+        private void ProgressViewClosing_(object sender, System.ComponentModel.CancelEventArgs e)
         {
             if (ms_progressView != null)
             {
@@ -435,7 +435,7 @@ namespace RALVIBEXClientBootstrapper.Dialogue_Services
         /// <summary>
         /// finish view closing event handler.
         /// </summary>
-        private void FinishViewModelClosing_(object sender, System.ComponentModel.CancelEventArgs e)
+        private void FinishViewClosing_(object sender, System.ComponentModel.CancelEventArgs e)
         {
             if (ms_finishView != null)
             {
