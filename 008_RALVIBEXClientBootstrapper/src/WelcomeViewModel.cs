@@ -83,9 +83,9 @@ namespace RALVIBEXClientBootstrapper
         {
             get
             {
-                ProductInstallation cfp = new ProductInstallation((Bootstrapper as CustomBootstrapper).IaProductCode);
+                ProductInstallation iaProduct = new ProductInstallation((Bootstrapper as CustomBootstrapper).IaProductCode);
 
-                return cfp.IsInstalled;
+                return iaProduct.IsInstalled;
             }
         }
 

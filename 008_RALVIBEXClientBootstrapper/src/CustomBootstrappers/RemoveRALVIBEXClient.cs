@@ -198,13 +198,13 @@ namespace RALVIBEXClientBootstrapper.CustomBootstrappers
             {
                 // The path is fixed to the C: drive and joined with the product code as the folder
                 // name.
-                string program = @"C:\ProgramData\Package Cache\" + productCode;
-                if (Directory.Exists(program))
+                string packageCacheFolder = @"C:\ProgramData\Package Cache\" + productCode;
+                if (Directory.Exists(packageCacheFolder))
                 {
                     // Top-level files are deleted one by one before the recursive delete. A
                     // failure there is only logged, so the directory delete is still attempted.
-                    RemoveFile_(program);
-                    Directory.Delete(program, true);
+                    RemoveFile_(packageCacheFolder);
+                    Directory.Delete(packageCacheFolder, true);
                 }
             }
             catch (Exception ex)
