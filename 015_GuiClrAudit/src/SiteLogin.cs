@@ -755,10 +755,10 @@ namespace GuiClr.Audit {
                     continue;
                 }
 
-                // STUDIO-37669: Issue making a connection via a single Endpoint should fail over to other available interfaces if needed
+                // A connection that fails on a single Endpoint should fail over to other available interfaces if needed
                 List<string> serverNodes = new List<string>();
 
-                // Save all IP addresses from site to allow failover (STUDIO-38657)
+                // Save all IP addresses from site to allow failover
                 if( server.HostName != null ) {
                     serverNodes.Add(server.HostName);
                 }

@@ -29,8 +29,8 @@ namespace GuiClr.ViewWindow.Export.Formats
 
         private const string k_extension = ".avi";
        
-        // .Net decoder (DirectD3D9 engine) can't handle images larger than 2048x2048 (#34861)
-        private const int k_maxAviImageHeight = 1280; // while not necessary according to #34861, for legacy behavior we ensure the short dimension never exceeds 1280
+        // .Net decoder (DirectD3D9 engine) can't handle images larger than 2048x2048
+        private const int k_maxAviImageHeight = 1280; // while not necessary for that decoder limit, for legacy behavior we ensure the short dimension never exceeds 1280
         private const int k_maxAviImageWidth = 2048;
          
         /// <summary>
