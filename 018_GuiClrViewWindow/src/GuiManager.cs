@@ -1326,18 +1326,18 @@ namespace GuiClr.ViewWindow
             }
             // Narrows to connected servers offering a help file for this application type in the
             // user's locale; the comparison ignores case, so "EN" and "en" match.
-            var servers1 = servers.Where(s => s.HelpFileInfos.Any(h => h.Locales.Any(l => l.ToLower() == localeForDisplay.ToLower() && h.TypeOfApplication == ApplicationType)));
-            if (!servers1.Any())
+            var helpServers = servers.Where(s => s.HelpFileInfos.Any(h => h.Locales.Any(l => l.ToLower() == localeForDisplay.ToLower() && h.TypeOfApplication == ApplicationType)));
+            if (!helpServers.Any())
             {
                 sr_logger.Info("No help file matching set locale");
                 // With no help in the user's locale, falls back to the default locale and retries
                 // the same filter once.
                 localeForDisplay = k_defaultLocale;
-                servers1 = servers.Where(s => s.HelpFileInfos.Any(h => h.Locales.Any(l => l.ToLower() == localeForDisplay.ToLower() && h.TypeOfApplication == ApplicationType)));
+                helpServers = servers.Where(s => s.HelpFileInfos.Any(h => h.Locales.Any(l => l.ToLower() == localeForDisplay.ToLower() && h.TypeOfApplication == ApplicationType)));
             }
             // Reached only when neither the user's locale nor the default locale has a help file
             // on any connected server.
-            if (!servers1.Any())
+            if (!helpServers.Any())
             {
                 sr_logger.Info("No server matching default locale");
                 DialogManager.ShowModalMessageBox(Localization.GetString("HelpDocumentNoneAvailableError"),
@@ -1354,7 +1354,7 @@ namespace GuiClr.ViewWindow
             // The loop favours a help file at or above the client version but within the same
             // major line; an older file is kept only until a newer one appears, and a file more
             // than a minor level away replaces the choice only if it is higher still.
-            foreach (var server in servers1)
+            foreach (var server in helpServers)
             {
                 foreach (var helpInfo in server.HelpFileInfos.Where(h => h.TypeOfApplication == ApplicationType && h.Locales.Any(l => l.ToLower() == localeForDisplay.ToLower())))
                 {
