@@ -173,17 +173,17 @@ namespace GuiClr.Directory
                     {
                         // Copying the handler first means a listener unsubscribing between the
                         // check and the call cannot leave a null to invoke.
-                        var _c = ValueChanged;
-                        if(_c != null)
-                            _c(change.Path, value, false);
+                        var handler = ValueChanged;
+                        if(handler != null)
+                            handler(change.Path, value, false);
                     }
                 }
 
                 if(viewChange.AddModified.Last().Attributes.TryGetValue(m_valueKey, out value))
                 {
-                    var _c = ValueChanged;
-                    if(_c != null)
-                        _c(viewChange.AddModified.Last().Path,
+                    var handler = ValueChanged;
+                    if(handler != null)
+                        handler(viewChange.AddModified.Last().Path,
                             value,
                             true);
                 }
@@ -191,9 +191,9 @@ namespace GuiClr.Directory
                 {
                     // The batch still has to be closed for listeners, so when the last entry has
                     // no value under the key an empty path and value are sent with the flag set.
-                    var _c = ValueChanged;
-                    if(_c != null)
-                        _c(null,
+                    var handler = ValueChanged;
+                    if(handler != null)
+                        handler(null,
                             null,
                             true);
                 }
@@ -207,9 +207,9 @@ namespace GuiClr.Directory
                 // entry of a larger batch.
                 if(addModified.Attributes.TryGetValue(m_valueKey, out value))
                 {
-                    var _c = ValueChanged;
-                    if(_c != null)
-                        _c(addModified.Path, value, true);
+                    var handler = ValueChanged;
+                    if(handler != null)
+                        handler(addModified.Path, value, true);
                 }
             }
 
@@ -220,20 +220,20 @@ namespace GuiClr.Directory
 
                 foreach(string path in changes)
                 {
-                    var _c = ValueDeleted;
-                    if(_c != null)
-                        _c(path, false);
+                    var handler = ValueDeleted;
+                    if(handler != null)
+                        handler(path, false);
                 }
 
-                var _c2 = ValueDeleted;
-                if(_c2 != null)
-                    _c2(viewChange.Deleted.Last(), true);
+                var lastHandler = ValueDeleted;
+                if(lastHandler != null)
+                    lastHandler(viewChange.Deleted.Last(), true);
             }
             else if(viewChange.Deleted.Count == 1)
             {
-                var _c = ValueDeleted;
-                if(_c != null)
-                    _c(viewChange.Deleted.First(), true);
+                var handler = ValueDeleted;
+                if(handler != null)
+                    handler(viewChange.Deleted.First(), true);
             }
         }
 
