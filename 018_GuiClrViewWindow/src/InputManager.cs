@@ -619,41 +619,41 @@ namespace GuiClr.ViewWindow
         /// </summary>
         private void OnInputAction_(GuiClr.App.InputActionType primary, GuiClr.App.InputActionType secondary)
         {
-            GuiClr.App.InputActionType iaction = InputActionType.None;
-            GuiClr.App.InputActionType iaction2 = InputActionType.None;
+            GuiClr.App.InputActionType commandAction = InputActionType.None;
+            GuiClr.App.InputActionType navigationAction = InputActionType.None;
             // Relies on the enum values from InIncreaseValue to InXboxKey_Start forming one
             // contiguous range.
             if ((primary >= InputActionType.InIncreaseValue) && (primary <= InputActionType.InXboxKey_Start))
             {
-                iaction2 = primary;
+                navigationAction = primary;
             }
             else if (primary != InputActionType.None)
             {
-                iaction = primary;
+                commandAction = primary;
             }
 
             if ((secondary >= InputActionType.InIncreaseValue) && (secondary <= InputActionType.InXboxKey_Start))
             {
-                iaction2 = secondary;
+                navigationAction = secondary;
             }
             else if (secondary != InputActionType.None)
             {
-                iaction = secondary;
+                commandAction = secondary;
             }
 
-            if (iaction2 != InputActionType.None)
+            if (navigationAction != InputActionType.None)
             {
-                if (PreProcessInput_(iaction2))
+                if (PreProcessInput_(navigationAction))
                 {
                     return;
                 }
             }
 
-            if (iaction != InputActionType.None)
+            if (commandAction != InputActionType.None)
             {
                 if (GuiManager.Instance.TypeOfClient != ClientType.Bonsai)
                 {
-                    ExecuteAction_(iaction);
+                    ExecuteAction_(commandAction);
                 }
             }
         }
