@@ -109,16 +109,16 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView
 
         private List<NodeViewModelBase> CreateEntities_(IEnumerable<IGrouping<string, IEntityInfo>> groupItems, ISystemCatalog systemCatalog)
         {
-            var overviewWindowHeight = 33.2;
-            var overviewWindowWidth = 40.2;
+            var nodeHeight = 33.2;
+            var nodeWidth = 40.2;
             // Column step is three quarters of a tile width plus 2, giving 40.2/4*3 = 30.15 + 2 =
             // 32.15, so neighbouring columns overlap.
-            var nodeMultiplierX = Math.Round(overviewWindowWidth / 4 * 3, 2) + 2;
+            var nodeMultiplierX = Math.Round(nodeWidth / 4 * 3, 2) + 2;
             // Row step is half a tile height plus 1.5: 16.6 + 1.5 = 18.1. Tiles alternate up and
             // down by this amount.
-            var nodeMultiplierY = Math.Round(overviewWindowHeight / 2, 2) + 1.5;
+            var nodeMultiplierY = Math.Round(nodeHeight / 2, 2) + 1.5;
             // Right boundary for group rows: window width minus 350 reserved pixels.
-            var overviewWindowWidth2 = GuiManager.Instance.ActiveWindow.GetActualWindowWidth() - 350;
+            var overviewWindowWidth = GuiManager.Instance.ActiveWindow.GetActualWindowWidth() - 350;
             var groupCount = groupItems.Sum(item => item.Count());
             var renderedNodes = new List<NodeViewModelBase>();
             var itemBorderSize = 10d;
@@ -199,7 +199,7 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView
                         {
                             capacityCounter = 1;
                             nextXPosition = nextXPositionGroup;
-                            nextYPosition = Math.Round(nextYPosition + overviewWindowHeight + 3, 2);
+                            nextYPosition = Math.Round(nextYPosition + nodeHeight + 3, 2);
                             if(largestYPositionGroup < nextYPosition)
                             {
                                 largestYPositionGroup = nextYPosition;
@@ -211,13 +211,13 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView
                     {
                         // Width spans from the group's start to its furthest tile plus one tile
                         // width.
-                        nodesGroup.GroupActualWidth = largestXPositionGroup + overviewWindowWidth - nextXPositionGroup;
+                        nodesGroup.GroupActualWidth = largestXPositionGroup + nodeWidth - nextXPositionGroup;
                         renderedNodes.Add(nodesGroup);
 
                         // Only non-empty groups advance the layout, so filtered-out groups take no
                         // space.
                         CalculateNextGroupPosition_(
-                            overviewWindowWidth2, 
+                            overviewWindowWidth, 
                             out nextXPosition, 
                             out nextYPosition, 
                             out nextXPositionGroup, 
