@@ -340,8 +340,8 @@ namespace GuiClr.ViewWindow.Export
         {
             if (e.Entity is RadDiagramShape)
             {
-                var shape1 = e.Entity as RadDiagramShape;
-                if (shape1 != null && shape1.Geometry != null)
+                var shape = e.Entity as RadDiagramShape;
+                if (shape != null && shape.Geometry != null)
                 {
                     string result = string.Empty;
                     result = (e.Entity as RadDiagramShape).Geometry.ToString(System.Globalization.CultureInfo.InvariantCulture);
