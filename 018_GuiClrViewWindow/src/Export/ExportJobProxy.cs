@@ -372,10 +372,9 @@ namespace GuiClr.ViewWindow.Export
 			Percentage = Convert.ToInt32(progress.Percent * 100);
 			Frames = Convert.ToInt32(progress.Count);
 
-			const double mb = k_kbPerMb;
 			// Bytes shifted right by 10 give whole KB, then divided by 1024 give MB; 5,242,880
 			// bytes becomes 5120 KB and 5.0 MB.
-			double data = (progress.Written >> 10) / mb;
+			double data = (progress.Written >> 10) / k_kbPerMb;
 			Data = data;
 
 			// Skipped at zero percent to avoid dividing by zero; the estimate is the projected
