@@ -97,9 +97,9 @@ namespace GuiClr.ViewWindow
             }
         }
 
-        protected virtual void raise_UpdateProgressChanged(ExportProgress value0)
+        protected virtual void raise_UpdateProgressChanged(ExportProgress progress)
         {
-            m_updateProgressChanged?.Invoke(value0);
+            m_updateProgressChanged?.Invoke(progress);
         }
 
         protected virtual void Dispose(bool disposing)

@@ -79,14 +79,14 @@ namespace GuiClr.ViewWindow
         }
 
         [SpecialName]
-        protected virtual void raise_UpdateProgressChanged(ExportProgress value0)
+        protected virtual void raise_UpdateProgressChanged(ExportProgress progress)
         {
             // Copied to a local first so a handler removed on another thread cannot null it
             // between the check and the call.
             ExportProgressUpdateHandler handler = m_updateProgressChanged;
             if (handler != null)
             {
-                handler(value0);
+                handler(progress);
             }
         }
         #endregion        
