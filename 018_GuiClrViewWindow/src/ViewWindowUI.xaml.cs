@@ -17,13 +17,13 @@ namespace GuiClr.ViewWindow
             GuiManager.Instance.ThemeManager.ThemeChanged += OnThemeChanged_;
         }
 
-        private void OnThemeChanged_(object arg1, EventArgs arg2)
+        private void OnThemeChanged_(object sender, EventArgs e)
         {
             // Removing and reinserting the first child forces it to be rebuilt so it picks up the
             // new theme; its position stays at index 0.
-            var comapss_item = m_timelineFilterContainer.Children[0];
+            var filtersView = m_timelineFilterContainer.Children[0];
             m_timelineFilterContainer.Children.RemoveAt(0);
-            m_timelineFilterContainer.Children.Insert(0, comapss_item);
+            m_timelineFilterContainer.Children.Insert(0, filtersView);
         }
 
         private void OnAddView_(object sender, RoutedEventArgs e)
