@@ -467,17 +467,17 @@ namespace GuiClr.Audit
             switch (propertyName)
             {
                 case "PrimaryAverageBitrate_kbps":
-                    if (value is IotaU32 iotaU32)
+                    if (value is IotaU32 bitrateIota)
                     {
-                        uint val = (uint)iotaU32.Value;
+                        uint val = (uint)bitrateIota.Value;
                         BitRate = val.ToString();
                     }
                     break;
 
                 case "ImageQuality":
-                    if (value is IotaU32 iotaU322)
+                    if (value is IotaU32 qualityIota)
                     {
-                        uint val = (uint)iotaU322.Value;
+                        uint val = (uint)qualityIota.Value;
                         Quality = val.ToString();
                     }
                     break;
