@@ -469,7 +469,7 @@ namespace GuiClr.Audit
                 case "PrimaryAverageBitrate_kbps":
                     if (value is IotaU32 bitrateIota)
                     {
-                        uint val = (uint)bitrateIota.Value;
+                        uint val = bitrateIota.Value;
                         BitRate = val.ToString();
                     }
                     break;
@@ -477,7 +477,7 @@ namespace GuiClr.Audit
                 case "ImageQuality":
                     if (value is IotaU32 qualityIota)
                     {
-                        uint val = (uint)qualityIota.Value;
+                        uint val = qualityIota.Value;
                         Quality = val.ToString();
                     }
                     break;
