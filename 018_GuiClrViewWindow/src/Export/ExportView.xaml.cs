@@ -343,8 +343,7 @@ namespace GuiClr.ViewWindow.Export
                 var shape = e.Entity as RadDiagramShape;
                 if (shape != null && shape.Geometry != null)
                 {
-                    string result = string.Empty;
-                    result = (e.Entity as RadDiagramShape).Geometry.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    string result = (e.Entity as RadDiagramShape).Geometry.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     // The "MyGeometry" key must match the one read back in
                     // DiagramShapeDeserialized. The invariant culture keeps the decimal separators
                     // parseable whatever the UI culture is.
