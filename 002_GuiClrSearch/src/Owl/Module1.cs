@@ -158,15 +158,15 @@ namespace GuiClr.Search
         {
             this.m_guiManagerBase = guiManagerBase;
             this.m_searchResultFactory = searchResultFactory;
-            bool flag = false;
+            bool initialized = false;
             try
             {
                 this.Initialize();
-                flag = true;
+                initialized = true;
             }
             finally
             {
-                if (!flag)
+                if (!initialized)
                     base.Dispose(true);
             }
         }
