@@ -86,8 +86,7 @@ namespace Owl
         public virtual void DecreaseRefCount()
         {
             if (Interlocked.Decrement(ref m_refCount) <= 0)
-                if (this != null)
-                    this.Dispose();
+                this.Dispose();
         }
 
         public bool IsValid
@@ -97,7 +96,7 @@ namespace Owl
             {
                 // True only while at least one reference is held. A new object starts at zero, so
                 // it reads invalid until the first IncreaseRefCount.
-                return m_refCount > 0 ? true : false;
+                return m_refCount > 0;
             }
         }
 
@@ -218,12 +217,12 @@ namespace GuiClr.Search
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.m_resultsChanged = (VoidHandler)Delegate.Combine((Delegate)this.m_resultsChanged, (Delegate)value);
+                this.m_resultsChanged = (VoidHandler)Delegate.Combine(this.m_resultsChanged, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.m_resultsChanged = (VoidHandler)Delegate.Remove((Delegate)this.m_resultsChanged, (Delegate)value);
+                this.m_resultsChanged = (VoidHandler)Delegate.Remove(this.m_resultsChanged, value);
             }
         }
 
@@ -243,12 +242,12 @@ namespace GuiClr.Search
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.m_searching = (BoolHandler)Delegate.Combine((Delegate)this.m_searching, (Delegate)value);
+                this.m_searching = (BoolHandler)Delegate.Combine(this.m_searching, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.m_searching = (BoolHandler)Delegate.Remove((Delegate)this.m_searching, (Delegate)value);
+                this.m_searching = (BoolHandler)Delegate.Remove(this.m_searching, value);
             }
         }
 
@@ -266,12 +265,12 @@ namespace GuiClr.Search
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.m_error = (UuidIntHandler)Delegate.Combine((Delegate)this.m_error, (Delegate)value);
+                this.m_error = (UuidIntHandler)Delegate.Combine(this.m_error, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.m_error = (UuidIntHandler)Delegate.Remove((Delegate)this.m_error, (Delegate)value);
+                this.m_error = (UuidIntHandler)Delegate.Remove(this.m_error, value);
             }
         }
 
@@ -289,12 +288,12 @@ namespace GuiClr.Search
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.m_exportError = (ExportErrorHandler)Delegate.Combine((Delegate)this.m_exportError, (Delegate)value);
+                this.m_exportError = (ExportErrorHandler)Delegate.Combine(this.m_exportError, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.m_exportError = (ExportErrorHandler)Delegate.Remove((Delegate)this.m_exportError, (Delegate)value);
+                this.m_exportError = (ExportErrorHandler)Delegate.Remove(this.m_exportError, value);
             }
         }
 
@@ -358,15 +357,13 @@ namespace Owl
         {
             if (Module1.IsControlNull(ref m_pSynchronzationObject))
             {
-                if (this != null)
-                    this.Dispose();
+                this.Dispose();
             }
             else
             {
                 if (Module1.jwy(ref m_pRefClass))
                 {
-                    if (this != null)
-                        this.Dispose();
+                    this.Dispose();
                 }
                 else
                 {
@@ -374,8 +371,7 @@ namespace Owl
                     // the callback.
                     if (!m_pSynchronzationObject.InvokeRequired && !m_pSynchronzationObject.IsHandleCreated)
                     {
-                        if (this != null)
-                            this.Dispose();
+                        this.Dispose();
                     }
                     else
                     {
@@ -393,8 +389,7 @@ namespace Owl
         private void Invoke_()
         {
             DoInvoke_();
-            if (this != null)
-                this.Dispose();
+            this.Dispose();
         }
 
         private void OnDispose_()
