@@ -78,7 +78,7 @@ namespace GuiClr.Setup
     gids.AddRange(m_cameras);
     // The default view is built over a fresh list on every get, so the view reflects the cameras
     // at the time of the call.
-    var cv = (System.Windows.Data.CollectionView)System.Windows.Data.CollectionViewSource.GetDefaultView(gids); ;
+    var cv = (System.Windows.Data.CollectionView)System.Windows.Data.CollectionViewSource.GetDefaultView(gids);
     cv.GroupDescriptions.Add(new System.Windows.Data.PropertyGroupDescription("Type"));
     return cv;
    }

@@ -112,7 +112,7 @@ namespace GuiClr.Setup {
           // state counts as saving, otherwise the loading text.
           if (!m_bIsEnabled) {
             OverlayMessage = Localization.GetString(SetupDataSourceOps.IsSetupPageSaving(m_pageState) ?
-                                                    "SetupPageSavingText" : "SetupPageLoadingText"); ;
+                                                    "SetupPageSavingText" : "SetupPageLoadingText");
           }
         }
       }
@@ -280,7 +280,7 @@ namespace GuiClr.Setup {
       m_applyCommand = new Command(OnApplyCommand_) { Available = false };
       m_cancelCommand = new Command(OnCancelCommand_) { Available = true };
       m_restoreDefaultsCommand = new Command(OnRestoreDefaultsCommand_) { Available = false };
-      m_applyToAllDevicesCommand = new Command(OnApplyToDevicesCommand_) { Available = false }; ;
+      m_applyToAllDevicesCommand = new Command(OnApplyToDevicesCommand_) { Available = false };
     }
 
     protected virtual void OnRestoreDefaults_() {
@@ -352,7 +352,7 @@ namespace GuiClr.Setup {
             Close();
           }
           if (newPageState == SetupDataSourceState.s_ready) {
-            ForceChangesPending = false; ;
+            ForceChangesPending = false;
           }
         } else if (previousPageState == SetupDataSourceState.s_reverting) {
           // A revert from Cancel or Close finishes here, and the page closes only if that command

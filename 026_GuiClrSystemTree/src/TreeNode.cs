@@ -1304,7 +1304,7 @@ namespace GuiClr.SystemTree
                 return;
             }
 
-            var args = mouseEventArgs as MouseEventArgs; ;
+            var args = mouseEventArgs as MouseEventArgs;
 
 		    ClientRefObjects refs = ClientRefObjectList;
 

@@ -56,8 +56,7 @@ namespace GuiClr.SystemTree.GeoReferencedTree
         /// </summary>
         protected override async Task<SiteView> LoadSiteView_(SiteViewGid siteViewGid)
         {
-            SiteView SiteView = await m_siteViewFactory.CreateSiteViewForCluster(siteViewGid, m_clusterUtils).ConfigureAwait(false); ;
-            return SiteView;
+            return await m_siteViewFactory.CreateSiteViewForCluster(siteViewGid, m_clusterUtils).ConfigureAwait(false);
         }
     }
 }
