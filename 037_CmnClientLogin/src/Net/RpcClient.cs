@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Threading;
 using EagleCs;
 using Pb.Net.Rpc;
@@ -91,7 +92,7 @@ namespace Net {
         srpPassword = mr_cfg.SrpPassword
       });
       client.SendRequest(request, (error, response) => {
-        if (error != NetClr.Error.EV_SUCCESS || response.GetStatusCode() != 200) {
+        if (error != NetClr.Error.EV_SUCCESS || response.GetStatusCode() != (int)HttpStatusCode.OK) {
           fnRsp(new RpcResult(error == NetClr.Error.EV_SUCCESS ? NetClr.Error.EV_ERROR : error, "HTTP " + response.GetStatusCode()), null, default(TRsp));
           return;
         }
