@@ -1,5 +1,5 @@
 /// <summary>
-/// Plumbing for the native ids that the Gid wrappers (Gid.2.cs and the *Gid.cs files) hold: every
+/// Plumbing for the native ids that the Gid wrappers (Gid.Cores.cs and the *Gid.cs files) hold: every
 /// id is a plain 16-byte value (see NativeMethods), so the typed views of one id are the same
 /// block, a sub-id of a device id is that block too, and releasing an id clears it.
 /// </summary>
