@@ -2,7 +2,7 @@ using System.Threading;
 using NativeLayouts;
 
 /// <summary>
-/// Plumbing behind Module1.5.cs's destroy, assign and release helpers: the contents of a native
+/// Plumbing behind Module1.ClusterCallbacks.cs's destroy, assign and release helpers: the contents of a native
 /// block are torn down by clearing them (the blocks the engine stand-in hands out own nothing
 /// else), an assignment copies the bytes, and a shared object's release drops one strong
 /// reference.

@@ -5,8 +5,8 @@ using GuiClr.App;
 using Owl;
 
 // The Module1 members GuiManagerBase, the Owl view handles, UserManager and DirectoryViewVC's call
-// proxies use, moved here from Module1.cs, Module1.5.cs, Module1.6.cs, Module1.7.cs and
-// GuiClr.Pinvoke.cs so they compile ahead of those files.
+// proxies use, moved here from Module1.cs, Module1.ClusterCallbacks.cs, Module1.DeviceCmdAndEvents.cs,
+// Module1.EventTypesAndInvokes.cs and GuiClr.Pinvoke.cs so they compile ahead of those files.
 internal partial class Module1
 {
 	/// <summary>

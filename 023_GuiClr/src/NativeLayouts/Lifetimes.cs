@@ -1,4 +1,4 @@
-// Opaque native layouts that Module1.5.cs views native blocks through while it destroys, copies
+// Opaque native layouts that Module1.ClusterCallbacks.cs views native blocks through while it destroys, copies
 // and releases them; code only points at them. The sizes are the blocks' (64, 80, 88, 16 bytes).
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

@@ -90,7 +90,7 @@ namespace GuiClr.App
 		{
 			Gid id = Id;
 			// Ids without a gid value are treated as maps, not devices.
-			// Module1.HasGidValue's test (Module1.9.cs, not built): the id is there.
+			// Module1.HasGidValue's test (Module1.NotificationsAndRanks.cs, not built): the id is there.
 			if (!ReferenceEquals(id, null))
 			{
 				switch (Id.Type)
