@@ -3,7 +3,7 @@ using GuiClr.Geometry;
 
 namespace GuiClr.App
 {
-    // The shape halves of the two ROI geometries (their transforms stand in gtq.cs and
+    // The shape halves of the two ROI geometries (their transforms stand in RectilinearRoiGeometry.cs and
     // FisheyeRoiGeometry.cs): a rectangle, and a quad whose bounding rectangle is its extent.
     public partial class RectilinearRoiGeometry
     {
