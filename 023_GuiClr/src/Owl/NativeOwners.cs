@@ -113,7 +113,7 @@ namespace Owl
 namespace Owl
 {
     /// <summary>
-    /// The holders of the device events' native state as the events keep them (023 gzb.cs, gzh.cs):
+    /// The holders of the device events' native state as the events keep them (023 Owl/EventCategoryDeviceHandle.cs, EventDeviceFaceMatchStartHandle.cs):
     /// Dispose reaches the holder's own Dispose, which clears what it owns.
     /// </summary>
     public abstract class EventCategoryDeviceHandleBase
