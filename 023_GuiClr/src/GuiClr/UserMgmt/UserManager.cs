@@ -40,19 +40,19 @@ namespace GuiClr.UserMgmt{
       Directory_?.DetachUserManager_(this);
       // Pending operations are cancelled first so their callbacks do not land on a site view or
       // rank manager that is being released below.
-      IAsyncOperation b0=m_viewChangedOp;
-      if(b0!=null)
-        b0.Cancel();
-      IAsyncOperation b1=m_accessUpdateOp;
-      if(b1!=null)
-        b1.Cancel();
+      IAsyncOperation viewChangedOp=m_viewChangedOp;
+      if(viewChangedOp!=null)
+        viewChangedOp.Cancel();
+      IAsyncOperation accessUpdateOp=m_accessUpdateOp;
+      if(accessUpdateOp!=null)
+        accessUpdateOp.Cancel();
       m_viewChangedOp=null;
       m_accessUpdateOp=null;
       if(m_siteViewM!=null){
-        SiteViewGid b2=SiteViewGid.CreatePrimary(m_clusterId);
+        SiteViewGid primaryViewId=SiteViewGid.CreatePrimary(m_clusterId);
         // The handler is removed under the cluster's primary view id before the view is disposed.
         // Otherwise the view would keep a reference to this manager and keep calling it.
-        m_siteViewM.SiteViewChanged[b2]=m_siteViewM.SiteViewChanged[b2]-new SiteViewHandler(OnSiteViewChanged_);
+        m_siteViewM.SiteViewChanged[primaryViewId]=m_siteViewM.SiteViewChanged[primaryViewId]-new SiteViewHandler(OnSiteViewChanged_);
         Module1.DisposeSiteView(ref m_siteViewM);
       }
       if(m_rankMgr!=null){
@@ -60,9 +60,9 @@ namespace GuiClr.UserMgmt{
         // disposed manager.
         m_rankMgr.HierarchyLoaded-=new HierarchyLoadedHandler(OnRankHierarchyLoaded_);
         m_rankMgr.HierarchyChanged-=new HierarchyChangedHandler(OnRankHierarchyChanged_);
-        IDisposable b3=m_rankMgr;
-        if(b3!=null)
-          b3.Dispose();
+        IDisposable rankManager=m_rankMgr;
+        if(rankManager!=null)
+          rankManager.Dispose();
       }
     }
     private void DisposeUnmanaged_(){
@@ -104,16 +104,16 @@ namespace GuiClr.UserMgmt{
     /// Returns null for an unknown id, never throws.
     /// </summary>
     public Group Get(GroupGid id){
-      Group b0=null;
-      if(m_groups.TryGetValue(id, out b0))
-        return b0;
+      Group group=null;
+      if(m_groups.TryGetValue(id, out group))
+        return group;
       else
         return null;
     }
     public User Get(UserGid id){
-      User b0=null;
-      if(m_users.TryGetValue(id, out b0))
-        return b0;
+      User user=null;
+      if(m_users.TryGetValue(id, out user))
+        return user;
       else
         return null;
     }
@@ -134,8 +134,8 @@ namespace GuiClr.UserMgmt{
     }
     [SpecialName]
     protected void raise_UsersChanged(IEnumerable<User> value0, IEnumerable<UserGid> value1){
-      UsersChangedHandler a0=UsersChanged_;
-      if(a0!=null)a0((IEnumerable<User>) value0, (IEnumerable<UserGid>) value1);
+      UsersChangedHandler handler=UsersChanged_;
+      if(handler!=null)handler((IEnumerable<User>) value0, (IEnumerable<UserGid>) value1);
     }
     public UserDelegateMap UserChanged{
       get{
@@ -164,28 +164,28 @@ namespace GuiClr.UserMgmt{
     }
     [SpecialName]
     protected void raise_GroupsChanged(IEnumerable<Group> value0, IEnumerable<GroupGid> value1){
-      GroupsChangedHandler a0=GroupsChanged_;
-      if(a0!=null)a0((IEnumerable<Group>) value0, (IEnumerable<GroupGid>) value1);
+      GroupsChangedHandler handler=GroupsChanged_;
+      if(handler!=null)handler((IEnumerable<Group>) value0, (IEnumerable<GroupGid>) value1);
     }
     public GroupPrivileges GetGroupPrivileges(GroupGid id){
-      GroupPrivileges b0=new GroupPrivileges();
+      GroupPrivileges groupPrivileges=new GroupPrivileges();
       {
-        IEnumerator<Tuple<Gid, VmsGroupPrivileges>> b1=m_accessInfos.GetEffective(id).GetEnumerator();
+        IEnumerator<Tuple<Gid, VmsGroupPrivileges>> effective=m_accessInfos.GetEffective(id).GetEnumerator();
         try{
-          while(b1.MoveNext()){
-            Tuple<Gid, VmsGroupPrivileges> b2=b1.Current;
+          while(effective.MoveNext()){
+            Tuple<Gid, VmsGroupPrivileges> entry=effective.Current;
             // Entries that grant nothing are left out. ObjectGids lists the objects where the
             // group has at least one privilege, and VmsPrivileges is the OR of all of them.
-            if(b2.Item2.Any){
-              b0.ObjectGids.Add(b2.Item1);
-              b0.VmsPrivileges.OrWith((VmsGroupPrivileges) b2.Item2);
+            if(entry.Item2.Any){
+              groupPrivileges.ObjectGids.Add(entry.Item1);
+              groupPrivileges.VmsPrivileges.OrWith((VmsGroupPrivileges) entry.Item2);
             }
           }
         }finally{
-          if(b1 != null) b1.Dispose();
+          if(effective != null) effective.Dispose();
         }
       }
-      return b0;
+      return groupPrivileges;
     }
     public GroupDelegateMap GroupChanged{
       get{
@@ -209,8 +209,8 @@ namespace GuiClr.UserMgmt{
     }
     [SpecialName]
     protected void raise_HierarchyChanged(RankProxy value0){
-      RankHierarchyChangedHandler a0=HierarchyChanged_;
-      if(a0!=null)a0((RankProxy) value0);
+      RankHierarchyChangedHandler handler=HierarchyChanged_;
+      if(handler!=null)handler((RankProxy) value0);
     }
     public RankProxy RankHierarchy{
       get{
@@ -222,13 +222,13 @@ namespace GuiClr.UserMgmt{
     public IList<RankProxy> GetRankList([MarshalAs(UnmanagedType.U1)] bool includeUnranked){
       // The list is appended to in place, so the list returned by the rank manager must be
       // mutable.
-      IList<RankProxy> b0=m_rankMgr.GetRankList(RankHierarchy);
-      SiteObjectGroup b1=new SiteObjectGroup(RankHierarchyManager.GetUnrankedRank(), Localization.GetString("DefaultUnrankedText"));
+      IList<RankProxy> ranks=m_rankMgr.GetRankList(RankHierarchy);
+      SiteObjectGroup unranked=new SiteObjectGroup(RankHierarchyManager.GetUnrankedRank(), Localization.GetString("DefaultUnrankedText"));
       // The unranked entry is appended only when all three checks pass: the current user can
       // administer users and groups, that rank is editable, and the caller asked for it.
-      if(GuiManagerBase.Instance.PermissionsManager.IsAllowed(Privilege.AdministerUsersGroups) && IsObjectEditable(b1.Id) && includeUnranked)
-        b0.Add(new RankProxy(b1));
-      return b0;
+      if(GuiManagerBase.Instance.PermissionsManager.IsAllowed(Privilege.AdministerUsersGroups) && IsObjectEditable(unranked.Id) && includeUnranked)
+        ranks.Add(new RankProxy(unranked));
+      return ranks;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool IsRankEditable(uint editorRank, uint objectRank){
@@ -258,16 +258,16 @@ namespace GuiClr.UserMgmt{
         else{
           node.CanEditChildren=false;
           {
-            IEnumerator<IHierarchicalObject> b0=node.Children.GetEnumerator();
+            IEnumerator<IHierarchicalObject> children=node.Children.GetEnumerator();
             try{
-              while(b0.MoveNext()){
+              while(children.MoveNext()){
                 // The cast assumes every child of a rank node is a RankProxy. Any other child type
                 // throws InvalidCastException.
-                RankProxy b1=(RankProxy) b0.Current;
-                SetEditable_(b1, rankGids);
+                RankProxy child=(RankProxy) children.Current;
+                SetEditable_(child, rankGids);
               }
             }finally{
-              if(b0 != null) b0.Dispose();
+              if(children != null) children.Dispose();
             }
           }
         }
@@ -283,14 +283,14 @@ namespace GuiClr.UserMgmt{
         if(!validIds.Contains(obj.Id))
           terminatingIds.Add(obj.Id);
         else{
-          IEnumerator<IHierarchicalObject> b0=obj.Children.GetEnumerator();
+          IEnumerator<IHierarchicalObject> children=obj.Children.GetEnumerator();
           try{
-            while(b0.MoveNext()){
-              SiteObject b1=(SiteObject) b0.Current;
-              GetTerminatingIds_(b1, validIds, terminatingIds);
+            while(children.MoveNext()){
+              SiteObject child=(SiteObject) children.Current;
+              GetTerminatingIds_(child, validIds, terminatingIds);
             }
           }finally{
-            if(b0 != null) b0.Dispose();
+            if(children != null) children.Dispose();
           }
         }
       }
@@ -302,33 +302,33 @@ namespace GuiClr.UserMgmt{
     /// </summary>
     private void GenerateChangesets_(GroupGid groupId, AccessInfos oldAccess, AccessInfos newAccess, IList<AccessInfo> toUpdate, IList<AccessInfo> toRemove){
       {
-        IEnumerator<AccessInfo> b0=newAccess.GetOverridesForSubject(groupId).GetEnumerator();
+        IEnumerator<AccessInfo> newOverrides=newAccess.GetOverridesForSubject(groupId).GetEnumerator();
         try{
-          while(b0.MoveNext()){
-            AccessInfo b1=b0.Current;
-            AccessInfo b2=oldAccess.GetOverride(b1.ObjectId, groupId);
+          while(newOverrides.MoveNext()){
+            AccessInfo newOverride=newOverrides.Current;
+            AccessInfo oldOverride=oldAccess.GetOverride(newOverride.ObjectId, groupId);
             // Privileges are compared with ==, so equal-valued overrides are skipped only if
             // VmsGroupPrivileges defines value equality.
-            if(b2!=null && b1.VmsPrivileges==b2.VmsPrivileges)
+            if(oldOverride!=null && newOverride.VmsPrivileges==oldOverride.VmsPrivileges)
               continue;
             else
-              toUpdate.Add(b1);
+              toUpdate.Add(newOverride);
           }
         }finally{
-          if(b0 != null) b0.Dispose();
+          if(newOverrides != null) newOverrides.Dispose();
         }
       }
       {
-        IEnumerator<AccessInfo> b0=oldAccess.GetOverridesForSubject(groupId).GetEnumerator();
+        IEnumerator<AccessInfo> oldOverrides=oldAccess.GetOverridesForSubject(groupId).GetEnumerator();
         try{
-          while(b0.MoveNext()){
-            AccessInfo b1=b0.Current;
+          while(oldOverrides.MoveNext()){
+            AccessInfo oldOverride=oldOverrides.Current;
             // Old overrides whose privileges are null are not reported for removal.
-            if(newAccess.GetOverride(b1.ObjectId, groupId)==null&&(object) b1.VmsPrivileges!=null)
-              toRemove.Add(b1);
+            if(newAccess.GetOverride(oldOverride.ObjectId, groupId)==null&&(object) oldOverride.VmsPrivileges!=null)
+              toRemove.Add(oldOverride);
           }
         }finally{
-          if(b0 != null) b0.Dispose();
+          if(oldOverrides != null) oldOverrides.Dispose();
         }
       }
     }
