@@ -135,7 +135,7 @@ namespace GuiClr.UserMgmt{
     [SpecialName]
     protected void raise_UsersChanged(IEnumerable<User> value0, IEnumerable<UserGid> value1){
       UsersChangedHandler handler=UsersChanged_;
-      if(handler!=null)handler((IEnumerable<User>) value0, (IEnumerable<UserGid>) value1);
+      if(handler!=null)handler(value0, value1);
     }
     public UserDelegateMap UserChanged{
       get{
@@ -165,7 +165,7 @@ namespace GuiClr.UserMgmt{
     [SpecialName]
     protected void raise_GroupsChanged(IEnumerable<Group> value0, IEnumerable<GroupGid> value1){
       GroupsChangedHandler handler=GroupsChanged_;
-      if(handler!=null)handler((IEnumerable<Group>) value0, (IEnumerable<GroupGid>) value1);
+      if(handler!=null)handler(value0, value1);
     }
     public GroupPrivileges GetGroupPrivileges(GroupGid id){
       GroupPrivileges groupPrivileges=new GroupPrivileges();
@@ -178,7 +178,7 @@ namespace GuiClr.UserMgmt{
             // group has at least one privilege, and VmsPrivileges is the OR of all of them.
             if(entry.Item2.Any){
               groupPrivileges.ObjectGids.Add(entry.Item1);
-              groupPrivileges.VmsPrivileges.OrWith((VmsGroupPrivileges) entry.Item2);
+              groupPrivileges.VmsPrivileges.OrWith(entry.Item2);
             }
           }
         }finally{
@@ -210,7 +210,7 @@ namespace GuiClr.UserMgmt{
     [SpecialName]
     protected void raise_HierarchyChanged(RankProxy value0){
       RankHierarchyChangedHandler handler=HierarchyChanged_;
-      if(handler!=null)handler((RankProxy) value0);
+      if(handler!=null)handler(value0);
     }
     public RankProxy RankHierarchy{
       get{
