@@ -84,9 +84,9 @@ namespace EagleClr
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -157,9 +157,9 @@ namespace EagleClr
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -230,9 +230,9 @@ namespace EagleClr
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

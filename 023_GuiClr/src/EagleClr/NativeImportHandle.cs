@@ -11,9 +11,9 @@ namespace EagleClr
         /// Both branches clear the native pointer, so it is released even when called from a
         /// finalizer.
         /// </summary>
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (true == A_0)
+            if (true == disposing)
             {
                 this.Clear();
             }else {

@@ -16,9 +16,9 @@ namespace EagleClr
 			/// either path.
 			/// </summary>
 			[HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose(bool A_0)
+			protected virtual void Dispose(bool disposing)
 			{
-				if(A_0)
+				if(disposing)
 				{
 					ClearOnDispose_();
 				}
@@ -62,9 +62,9 @@ namespace EagleClr
 			private bool m_bValid;
 
 			[HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose(bool A_0)
+			protected virtual void Dispose(bool disposing)
 			{
-				if(A_0)
+				if(disposing)
 				{
 					// Nested finally blocks make each later release run even if an earlier one
 					// throws.

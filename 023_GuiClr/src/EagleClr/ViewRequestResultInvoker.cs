@@ -63,9 +63,9 @@ internal sealed class ViewRequestResultInvoker : InvokeProxyBase
 	/// even if Destruct_ throws.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose(bool A_0)
+	protected override void Dispose(bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{

@@ -24,9 +24,9 @@ namespace EagleClr
     /// either way.
     /// </summary>
     [HandleProcessCorruptedStateExceptions()]
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-      if (!A_0)
+      if (!disposing)
       {
         _Destruct();
         return;

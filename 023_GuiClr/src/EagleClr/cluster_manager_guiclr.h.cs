@@ -50,11 +50,11 @@ namespace EagleClr
 
 
     [HandleProcessCorruptedStateExceptions()]
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // The finalizer path only disables the manager and leaves the managed members alone, since
       // they may already have been finalized.
-      if (!A_0)
+      if (!disposing)
       {
         _Destruct();
         return;

@@ -20,9 +20,9 @@ public partial class EventCategoryDeviceHandle : IDisposable
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected virtual void Dispose(bool A_0)
+	protected virtual void Dispose(bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			OnDispose();
 		}
@@ -64,9 +64,9 @@ public abstract partial class EventCategoryDevice : Event, IEventCategoryDevice
 	/// native holder last so the base can still read NativeImpl while disposing.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose(bool A_0)
+	protected override void Dispose(bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{

@@ -19,9 +19,9 @@ public partial class EventDeviceFaceMatchStartHandle : IDisposable
 	/// Both paths call Clear, which must therefore tolerate running twice.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected virtual void Dispose(bool A_0)
+	protected virtual void Dispose(bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			OnDispose();
 		}
@@ -64,9 +64,9 @@ public partial class EventDeviceFaceMatchStart : EventCategoryDevice, IEventDevi
 	/// level's native holder.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose(bool A_0)
+	protected override void Dispose(bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{

@@ -22,10 +22,10 @@ internal unsafe partial class GuiManagerBaseNativeHandle: global::System.IDispos
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	protected virtual void Dispose(
 		[global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool
-		A_0)
+		disposing)
 	{
 		// Dispose and finalize both route to Clear, so the release logic lives in one place.
-		if (A_0)
+		if (disposing)
 		{
 			ReleaseOnDispose();
 			return;

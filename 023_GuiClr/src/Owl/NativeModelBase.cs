@@ -81,9 +81,9 @@ namespace Owl
             Module1.ReleaseCallbackList(ref m_pCbList);
         }
 
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (true == A_0)
+            if (true == disposing)
             {
                 this.Destruct_();
             }else {

@@ -21,11 +21,11 @@ internal unsafe partial class NotificationManagerNativeHandle: global::System.ID
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	protected virtual void Dispose(
 		[global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool
-		A_0)
+		disposing)
 	{
 		// Both the explicit dispose and the finalizer path end in Clear, so native release happens
 		// exactly the same way either way.
-		if (A_0)
+		if (disposing)
 		{
 			ReleaseOnDispose();
 			return;

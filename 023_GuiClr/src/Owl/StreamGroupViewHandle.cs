@@ -59,9 +59,9 @@ internal class StreamGroupViewHandle: global::System.IDisposable
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	protected virtual void Dispose(
 		[global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool
-		A_0)
+		disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			ReleaseOnDispose();
 			return;

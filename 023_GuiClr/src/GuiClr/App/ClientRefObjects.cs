@@ -63,9 +63,9 @@ namespace GuiClr.App
         }
 
 
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (true == A_0)
+            if (true == disposing)
             {
                 // Removal happens only on explicit Dispose; a finalizer path leaves the map entry
                 // in place.

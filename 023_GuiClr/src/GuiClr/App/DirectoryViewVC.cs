@@ -44,13 +44,13 @@ namespace GuiClr.App
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
 			// True means an explicit Dispose call. False means the finalizer thread, where other
 			// managed objects may already be finalized, so only Close runs there.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -60,7 +60,7 @@ namespace GuiClr.App
 				{
 					try
 					{
-						base.Dispose(A_0);
+						base.Dispose(disposing);
 					}
 					finally
 					{
@@ -79,7 +79,7 @@ namespace GuiClr.App
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}
@@ -566,11 +566,11 @@ namespace EagleClr
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -578,7 +578,7 @@ namespace EagleClr
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				return;
 			}
@@ -588,7 +588,7 @@ namespace EagleClr
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}
@@ -637,11 +637,11 @@ namespace EagleClr
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -649,7 +649,7 @@ namespace EagleClr
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				return;
 			}
@@ -659,7 +659,7 @@ namespace EagleClr
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}
@@ -692,11 +692,11 @@ namespace EagleClr
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -704,7 +704,7 @@ namespace EagleClr
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				return;
 			}
@@ -714,7 +714,7 @@ namespace EagleClr
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}
@@ -750,11 +750,11 @@ namespace EagleClr
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -762,7 +762,7 @@ namespace EagleClr
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				return;
 			}
@@ -772,7 +772,7 @@ namespace EagleClr
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}
@@ -812,11 +812,11 @@ namespace EagleClr
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -824,7 +824,7 @@ namespace EagleClr
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				return;
 			}
@@ -834,7 +834,7 @@ namespace EagleClr
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}
@@ -874,11 +874,11 @@ namespace EagleClr
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -886,7 +886,7 @@ namespace EagleClr
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				return;
 			}
@@ -896,7 +896,7 @@ namespace EagleClr
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}
@@ -936,11 +936,11 @@ namespace EagleClr
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -948,7 +948,7 @@ namespace EagleClr
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				return;
 			}
@@ -958,7 +958,7 @@ namespace EagleClr
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}
@@ -998,11 +998,11 @@ namespace EagleClr
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -1010,7 +1010,7 @@ namespace EagleClr
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				return;
 			}
@@ -1020,7 +1020,7 @@ namespace EagleClr
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}
@@ -1097,11 +1097,11 @@ namespace EagleClr
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -1109,7 +1109,7 @@ namespace EagleClr
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				return;
 			}
@@ -1119,7 +1119,7 @@ namespace EagleClr
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}
@@ -1192,11 +1192,11 @@ namespace EagleClr
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -1204,7 +1204,7 @@ namespace EagleClr
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				return;
 			}
@@ -1214,7 +1214,7 @@ namespace EagleClr
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}
@@ -1287,11 +1287,11 @@ namespace EagleClr
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -1299,7 +1299,7 @@ namespace EagleClr
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				return;
 			}
@@ -1309,7 +1309,7 @@ namespace EagleClr
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}
@@ -1382,11 +1382,11 @@ namespace EagleClr
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -1394,7 +1394,7 @@ namespace EagleClr
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				return;
 			}
@@ -1404,7 +1404,7 @@ namespace EagleClr
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}
@@ -1444,11 +1444,11 @@ namespace EagleClr
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -1456,7 +1456,7 @@ namespace EagleClr
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				return;
 			}
@@ -1466,7 +1466,7 @@ namespace EagleClr
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}
@@ -1500,11 +1500,11 @@ namespace EagleClr
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -1512,7 +1512,7 @@ namespace EagleClr
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				return;
 			}
@@ -1522,7 +1522,7 @@ namespace EagleClr
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}
@@ -1590,11 +1590,11 @@ namespace EagleClr
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -1602,7 +1602,7 @@ namespace EagleClr
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				return;
 			}
@@ -1612,7 +1612,7 @@ namespace EagleClr
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}
@@ -1709,11 +1709,11 @@ namespace EagleClr
 		protected override void
 		Dispose(
 			[MarshalAs(UnmanagedType.U1)]
-			bool A_0
+			bool disposing
 			)
 		{
 			#region [.repeated Dispose boilerplate.]
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -1721,7 +1721,7 @@ namespace EagleClr
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				return;
 			}
@@ -1731,7 +1731,7 @@ namespace EagleClr
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 			#endregion /* .repeated Dispose boilerplate. */
 		}

@@ -25,9 +25,9 @@ public class DoorEventInfo : IDoorEventInfo, IDisposable
 #region C# Methods
 
 	[HandleProcessCorruptedStateExceptions]
-	protected virtual void Dispose(bool A_0)
+	protected virtual void Dispose(bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			OnDispose();
 		}

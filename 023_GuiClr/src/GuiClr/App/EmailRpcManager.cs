@@ -46,9 +46,9 @@ public partial class EmailRpcManager : IDisposable
 	/// <summary>
 	/// Only the disposing path does work; there is nothing to release during finalization.
 	/// </summary>
-	protected virtual void Dispose(bool A_0)
+	protected virtual void Dispose(bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			OnDispose();
 		}

@@ -65,9 +65,9 @@ namespace GuiClr.App
             return;
         }
 
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (true == A_0)
+            if (true == disposing)
             {
                 // The finally block makes the base dispose run even if Destruct_ throws.
                 try

@@ -333,9 +333,9 @@ namespace GuiClr.App
         protected readonly Dictionary<string, Iota> m_attributeMap;
         protected DelegateMap m_delegateMap;
 
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (true == A_0)
+            if (true == disposing)
             {
                 this.Destruct_();
             }else {

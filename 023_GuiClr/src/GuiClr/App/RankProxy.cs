@@ -204,9 +204,9 @@ namespace GuiClr.App
 			get { return m_wrappedObj; }
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if(A_0)
+			if(disposing)
 			{
 				OnDispose_();
 			}

@@ -125,9 +125,9 @@ namespace GuiClr.App
 			}
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if(A_0)
+			if(disposing)
 			{
 				OnDispose_();
 			}

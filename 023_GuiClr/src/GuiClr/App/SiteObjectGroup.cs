@@ -146,9 +146,9 @@ namespace GuiClr.App
 			return this;
 		}
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if(A_0)
+			if(disposing)
 			{
 				try
 				{

@@ -99,9 +99,9 @@ namespace GuiClr.App
             return;
         }
 
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (true == A_0)
+            if (true == disposing)
             {
                 this.Destruct_();
             }else {

@@ -892,11 +892,11 @@ namespace GuiClr.App
         /// deliver to managed handlers by default.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Only the explicit Dispose path releases the native resources and the remover; the
             // finalizer path (false) calls ReleaseUnmanagedResources, which does nothing.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
