@@ -409,13 +409,13 @@ namespace GuiClr.App{
       m_countPrivileges=new Dictionary<CountPrivilege, uint>();
       m_privileges=new MaskedPrivilegeCount[]{ new MaskedPrivilegeCount(ms_groupMask), new MaskedPrivilegeCount(ms_licenseMask) };
       m_siteViewM=new SiteViewM(clusterId);
-      SiteViewGid b0=SiteViewGid.CreatePrimary(m_clusterId);
-      m_siteViewM.SiteViewChanged[b0]=m_siteViewM.SiteViewChanged[b0]+new SiteViewHandler(OnSiteViewChanged_);
+      SiteViewGid primaryViewId=SiteViewGid.CreatePrimary(m_clusterId);
+      m_siteViewM.SiteViewChanged[primaryViewId]=m_siteViewM.SiteViewChanged[primaryViewId]+new SiteViewHandler(OnSiteViewChanged_);
     }
     private void DisposeManaged_(){
       // This assumes m_siteViewM was created; there is no null check, unlike in UserManager.
-      SiteViewGid b0=SiteViewGid.CreatePrimary(m_clusterId);
-      m_siteViewM.SiteViewChanged[b0]=m_siteViewM.SiteViewChanged[b0]-new SiteViewHandler(OnSiteViewChanged_);
+      SiteViewGid primaryViewId=SiteViewGid.CreatePrimary(m_clusterId);
+      m_siteViewM.SiteViewChanged[primaryViewId]=m_siteViewM.SiteViewChanged[primaryViewId]-new SiteViewHandler(OnSiteViewChanged_);
       Module1.DisposeSiteView(ref m_siteViewM);
     }
     public ISet<Gid> Subjects{
@@ -516,8 +516,8 @@ namespace GuiClr.App{
     }
     [SpecialName]
     protected void raise_SiteViewUpdated(ClusterGid value0){
-      SiteViewUpdatedHandler a0=SiteViewUpdated_;
-      if(a0!=null)a0((ClusterGid) value0);
+      SiteViewUpdatedHandler handler=SiteViewUpdated_;
+      if(handler!=null)handler(value0);
     }
     private void OnSiteViewChanged_(SiteView siteView){
       // The loaded flag and the access data are updated before the event is raised, so handlers
