@@ -152,8 +152,7 @@ namespace GuiClr.App
         {
             // The managed object is built from the native block at call time. Whether it keeps a
             // reference to nativeInfo depends on the BackupInfo constructor.
-            BackupInfo backup = new BackupInfo(nativeInfo);
-            return backup;
+            return new BackupInfo(nativeInfo);
         }
 
         ///

@@ -26,8 +26,7 @@ namespace GuiClr.App
 		/// </summary>
 		public virtual SiteObject Clone()
 		{
-			SiteObject clone = new SiteObject(Id, Name);
-			return clone;
+			return new SiteObject(Id, Name);
 		}
 
 		public virtual bool AllowDrop(IHierarchicalObject obj)
