@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace NativeHandles
 {
-  // The construct and cleanup halves of the relays in DelegateInvoker_..cs. The plain values a
+  // The construct and cleanup halves of the relays in CallbackRelays.cs. The plain values a
   // callback passes (ids, flags, error codes) are copied into their own memory, since the caller's
   // may be gone when the posted call runs, and freed once; the native records (buffers, strings,
   // uuids, device ids) are passed on as given.
