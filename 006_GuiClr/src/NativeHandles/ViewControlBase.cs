@@ -72,24 +72,24 @@ namespace NativeHandles
 		public unsafe void Initialize()
 		{
 			boost.ModelNative* ptr = (boost.ModelNative*)NativeHeap.@new(8ul);
-			bool flag = false;
+			bool created = false;
 			boost.ModelNative* result;
 			try
 			{
 				if (ptr != null)
 				{
 					result = this.CreateModel_(ptr);
-					flag = true;
+					created = true;
 				}
 				else
 				{
 					result = null;
-					flag = true;
+					created = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!created)
 				{
 					NativeHeap.delete((void*)ptr);
 				}

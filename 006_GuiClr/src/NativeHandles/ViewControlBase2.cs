@@ -69,28 +69,28 @@ namespace NativeHandles
 
     public unsafe void Initialize()
     {
-      // 8 bytes are allocated for the model; if CreateModel_ throws, the flag is still false and
+      // 8 bytes are allocated for the model; if CreateModel_ throws, created is still false and
       // the finally block frees the memory.
       var pMemory = (ModelUnion*)global::Module1.@new(8UL);
-      var flag = false;
+      var created = false;
       ModelUnion* pInput;
       try
       {
         if (pMemory != null)
         {
           var pOutput = CreateModel_(pMemory);
-          flag = true;
+          created = true;
           pInput = pOutput;
         }
         else
         {
-          flag = true;
+          created = true;
           pInput = null;
         }
       }
       finally
       {
-        if (!flag)
+        if (!created)
           global::Module1.delete(pMemory);
       }
       // The model is stored before the callbacks are attached, since AttachCbs_ and Initialize_

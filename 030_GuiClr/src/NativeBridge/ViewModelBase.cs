@@ -73,7 +73,7 @@ internal abstract partial class ViewModelBase : IViewControlBase, IDisposable
         // Eight bytes of native memory for the model; CreateModel_ builds it there and returns the
         // result.
         ft* ptr = (ft*)Module1.@new(8uL);
-        bool flag = false;
+        bool created = false;
         ft* result;
         try
         {
@@ -85,12 +85,12 @@ internal abstract partial class ViewModelBase : IViewControlBase, IDisposable
             {
                 result = null;
             }
-            flag = true;
+            created = true;
         }
         finally
         {
             // If CreateModel_ throws, the raw allocation is freed so it does not leak.
-            if (!flag)
+            if (!created)
             {
                 Module1.@delete(ptr);
             }

@@ -17,15 +17,15 @@ namespace GuiClr.ControlTemplates
             m_bSuppressUpdates = false;
             // Set only after Construct_ returns, so a throw in Construct_ disposes the partly
             // built control before the exception leaves.
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 Construct_();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

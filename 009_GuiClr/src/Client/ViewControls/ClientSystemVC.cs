@@ -26,17 +26,17 @@ public static void get_Instance(ref global::Owl.ei e)
     // A new wrapper around the same instance is built on every call; the caller owns it and must
     // dispose it.
     global::Owl.ei ei = new global::Owl.ei(ms_pInstance);
-    // The flag and bit 0 of num track whether the wrapper reached the caller; if the assignment
+    // assigned and bit 0 of num track whether the wrapper reached the caller; if the assignment
     // fails, the finally block disposes e so no reference leaks.
-    bool flag = false;try
+    bool assigned = false;try
     {
       num = 1u;
       e = ei;
-      flag = true;
+      assigned = true;
     }
     finally
     {
-      if (!flag)
+      if (!assigned)
       {
         if ((num & 1u) != 0u)
         {

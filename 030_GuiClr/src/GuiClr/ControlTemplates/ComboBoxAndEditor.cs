@@ -188,15 +188,15 @@ namespace GuiClr.ControlTemplates
 		{
 			this.m_items = new List<MappedValueItem>();
 			this.m_bSuppressUpdates = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				Construct_();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					// If Construct_ throws, the base control is disposed before the exception
 					// leaves the constructor.

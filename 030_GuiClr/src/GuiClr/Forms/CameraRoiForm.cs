@@ -25,15 +25,15 @@ public partial class CameraRoiForm : Form
     /// </summary>
     public unsafe CameraRoiForm(DeviceAddress* device, StreamMode_t mode, Uuid* exportJobUuid, string pTitle, string pCaption)
     {
-        bool flag = false;
+        bool constructed = false;
         try
         {
             Construct_(device, mode, exportJobUuid, pTitle, pCaption);
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
                 base.Dispose(true);
             }

@@ -13,15 +13,15 @@ namespace GuiClr.Client.Controls
         public FrameRateInfoItemControl() : base()
         {
             this.m_bFractional = false;
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.Construct_();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -67,31 +67,31 @@ namespace GuiClr.Client.Controls
         protected override double PercentToValue_(double percent)
         {
             double minimum = base.Minimum;
-            double num = base.Maximum;
-            double num3 = num - minimum;
-            double num2;
-            if ((minimum < 1.0) && (num >= 2.5))
+            double maximum = base.Maximum;
+            double range = maximum - minimum;
+            double value;
+            if ((minimum < 1.0) && (maximum >= 2.5))
             {
                 if (percent < 0.25)
                 {
                     // Example: minimum 0.1 and percent 0.125 give 0.9 * 0.5 + 0.1 = 0.55.
-                    num2 = (((1.0 - minimum) * (percent * 4.0)) + minimum);
+                    value = (((1.0 - minimum) * (percent * 4.0)) + minimum);
                 }
                 else
                 {
                     // The factor 1.333... stretches the remaining 0.75 of the track to the full
                     // 1..maximum span. For example, with maximum 30, percent 1.0 gives 0.75 *
                     // 1.333 * 29 + 1 = 30.
-                    num2 = (((((percent - 0.25) * 1.3333333333333333) * (num - 1.0)) + 1.0));
+                    value = (((((percent - 0.25) * 1.3333333333333333) * (maximum - 1.0)) + 1.0));
                 }
             }
             else
             {
                 // With Minimum equal to Maximum the range is zero and every percent maps to
                 // Minimum.
-                num2 = ((num3 * percent) + minimum);
+                value = ((range * percent) + minimum);
             }
-            return num2;
+            return value;
         }
 
         /// <summary>
@@ -102,27 +102,27 @@ namespace GuiClr.Client.Controls
         {
 
             double minimum = base.Minimum;
-            double num = base.Maximum;
-            double num3 = num - minimum;
-            double num2;
-            if ((minimum < 1.0) && (num >= 2.5))
+            double maximum = base.Maximum;
+            double range = maximum - minimum;
+            double percent;
+            if ((minimum < 1.0) && (maximum >= 2.5))
             {
                 if (value < 1.0)
                 {
-                    num2 = ((((value - minimum) / (1.0 - minimum)) * 0.25));
+                    percent = ((((value - minimum) / (1.0 - minimum)) * 0.25));
                 }
                 else
                 {
-                    num2 = ((((value - 1.0) / (num - 1.0)) / 1.3333333333333333) + 0.25);
+                    percent = ((((value - 1.0) / (maximum - 1.0)) / 1.3333333333333333) + 0.25);
                 }
             }
             else
             {
-                // When Maximum equals Minimum, num3 is zero and this divides by zero, which yields
+                // When Maximum equals Minimum, range is zero and this divides by zero, which yields
                 // NaN or infinity for a double.
-                num2 = ((value - minimum) / num3);
+                percent = ((value - minimum) / range);
             }
-            return num2;
+            return percent;
         }
 
         /// <summary>
@@ -190,21 +190,21 @@ namespace GuiClr.Client.Controls
         {
             *low = base.Maximum;
             *high = base.Maximum;
-            double num = 1.0;
+            double divisor = 1.0;
             if (*low > 1.0)
             {
                 do
                 {
-                    *high = base.Maximum / num;
-                    double num3;
-                    double num2 = num + 1.0;
-                    num3 = Math.Max(base.Maximum / num2, 1.0);
-                    *low = num3;
-                    if (value >= num3)
+                    *high = base.Maximum / divisor;
+                    double nextLow;
+                    double nextDivisor = divisor + 1.0;
+                    nextLow = Math.Max(base.Maximum / nextDivisor, 1.0);
+                    *low = nextLow;
+                    if (value >= nextLow)
                     {
                         break;
                     }
-                    num = num2;
+                    divisor = nextDivisor;
                 }
                 while (*low > 1.0);
             }
@@ -235,27 +235,27 @@ namespace GuiClr.Client.Controls
             }
             // The right-most 40 pixels before the maximum label are kept free so intermediate
             // labels do not overlap it.
-            int num3 = base.ValueToPosition_(maximum) - 40;
+            int labelLimit = base.ValueToPosition_(maximum) - 40;
             this.DrawLabel_(pGraphics, labelRect.Top, maximum);
-            double num4 = 1.0;
+            double label = 1.0;
             if (1.0 < maximum)
             {
                 do
                 {
-                    int y = base.ValueToPosition_(num4);
+                    int y = base.ValueToPosition_(label);
                     // A label is drawn only when it is more than 40 pixels from the last drawn
                     // label.
                     if ((y - x) > 40)
                     {
-                        if (y < num3)
+                        if (y < labelLimit)
                         {
-                            this.DrawLabel_(pGraphics, labelRect.Top, num4);
+                            this.DrawLabel_(pGraphics, labelRect.Top, label);
                             x = y;
                         }
                     }
-                    num4++;
+                    label++;
                 }
-                while (num4 < maximum);
+                while (label < maximum);
             }
         }
 

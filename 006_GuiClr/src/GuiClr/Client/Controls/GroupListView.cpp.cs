@@ -19,15 +19,15 @@ namespace GuiClr.Client.Controls
         public GroupListView(UserMgmtVC pUserMgmtVC) : base(pUserMgmtVC)
         {
             this.m_filterType = GroupListViewItemType_t.all;
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.Construct_();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

@@ -23,15 +23,15 @@ namespace GuiClr.Client.Controls
         public UserMgmtListView(UserMgmtVC pUserMgmtVC) : base()
         {
             this.m_pUserMgmtVC = pUserMgmtVC;
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.Construct_();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
