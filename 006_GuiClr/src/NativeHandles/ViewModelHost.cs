@@ -14,8 +14,7 @@ namespace NativeHandles
         /// </summary>
         public virtual int IncreaseRefCount()
         {
-            int refCount = System.Threading.Interlocked.Increment(ref this.m_refCount);
-            return refCount;
+            return System.Threading.Interlocked.Increment(ref this.m_refCount);
         }
 
         /// <summary>

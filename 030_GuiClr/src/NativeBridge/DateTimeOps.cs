@@ -28,9 +28,8 @@ internal partial class DateTimeOps
     /// </summary>
     public unsafe static TimeSpan SysTimeToSystemTimeSpan(SysTime* sysTime)
     {
-        long num = Module1.grn(sysTime) / 100;
-        TimeSpan result = new TimeSpan(num);
-        return result;
+        long ticks = Module1.grn(sysTime) / 100;
+        return new TimeSpan(ticks);
     }
 
     public unsafe static SysTime* SystemTimeSpanToSysTime(SysTime* result, ref TimeSpan timeSpan)

@@ -93,7 +93,7 @@ namespace GuiClr.ControlTemplates
         protected override void OnBeforeCollapse(TreeViewCancelEventArgs e)
         {
             base.OnBeforeCollapse(e);
-            if (this.m_pRootNode != null && (object)e.Node == (object)this.m_pRootNode)
+            if (this.m_pRootNode != null && e.Node == this.m_pRootNode)
             {
                 e.Cancel = true;
             }

@@ -78,7 +78,7 @@ namespace GuiClr.Client.Controls
         /// </summary>
         private void SetValue_(float itemVal)
         {
-            if ((object) base.MovingGripper_ != (object) base.Gripper_)
+            if (base.MovingGripper_ != base.Gripper_)
             {
                 base.SetValue_(base.Gripper_, this.ValidateInitialValue_((double) itemVal), false, true, false);
             }

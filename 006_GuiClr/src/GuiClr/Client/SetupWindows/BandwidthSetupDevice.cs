@@ -189,8 +189,7 @@ internal partial class BandwidthSetupDevice : Control, IComparable<BandwidthSetu
 
             try
             {
-                var val = ushort.Parse(m_pRetentionComboBox.Text);
-                return val;
+                return ushort.Parse(m_pRetentionComboBox.Text);
             }
             catch (Exception)
             {
