@@ -12,14 +12,14 @@ internal class StringOps
     {
         string result = null;
         // Two extra chars of room beyond the byte count; UTF-8 never yields more chars than bytes.
-        int num = (int)Module1.gxp(utf8String) + 2;
-        ulong count = (ulong)num;
+        int capacity = (int)Module1.gxp(utf8String) + 2;
+        ulong count = (ulong)capacity;
         // Byte size of the char buffer, kept at the maximum if the doubling would overflow.
-        ulong num2 = count <= long.MaxValue ? count * 2uL : ulong.MaxValue;
-        char* ptr = (char*)Module1.gxr(num2);
+        ulong byteCount = count <= long.MaxValue ? count * 2uL : ulong.MaxValue;
+        char* ptr = (char*)Module1.gxr(byteCount);
         try
         {
-            int chars = Encoding.UTF8.GetChars((byte*)Module1.grc(utf8String), (int)Module1.gxp(utf8String), ptr, num);
+            int chars = Encoding.UTF8.GetChars((byte*)Module1.grc(utf8String), (int)Module1.gxp(utf8String), ptr, capacity);
             result = new string(ptr, 0, chars);
         }
         catch (Exception)
@@ -35,14 +35,14 @@ internal class StringOps
     public unsafe static string LocalStdStringToSystemString(NativeStringBuffer* localString)
     {
         string result = null;
-        int num = (int)Module1.gxp(localString) + 2;
-        ulong count = (ulong)num;
-        ulong num2 = count <= long.MaxValue ? count * 2uL : ulong.MaxValue;
-        char* ptr = (char*)Module1.gxr(num2);
+        int capacity = (int)Module1.gxp(localString) + 2;
+        ulong count = (ulong)capacity;
+        ulong byteCount = count <= long.MaxValue ? count * 2uL : ulong.MaxValue;
+        char* ptr = (char*)Module1.gxr(byteCount);
         try
         {
             // Decodes with the system ANSI code page instead of UTF-8.
-            int chars = Encoding.Default.GetChars((byte*)Module1.grc(localString), (int)Module1.gxp(localString), ptr, num);
+            int chars = Encoding.Default.GetChars((byte*)Module1.grc(localString), (int)Module1.gxp(localString), ptr, capacity);
             result = new string(ptr, 0, chars);
         }
         catch (Exception)

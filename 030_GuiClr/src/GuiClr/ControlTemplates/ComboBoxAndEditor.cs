@@ -114,10 +114,10 @@ namespace GuiClr.ControlTemplates
 			if (!m_bSuppressUpdates)
 			{
 				int selectedIndex = base.SelectedIndex;
-				float num = 0f;
+				float selectedValue = 0f;
 				if (selectedIndex > -1)
 				{
-					num = SelectedMappedValue;
+					selectedValue = SelectedMappedValue;
 				}
 				base.Items.Clear();
 				foreach (MappedValueItem mappedValueItem in m_items)
@@ -129,7 +129,7 @@ namespace GuiClr.ControlTemplates
 				}
 				if (selectedIndex > -1)
 				{
-					SelectedMappedValue = num;
+					SelectedMappedValue = selectedValue;
 					if (base.SelectedIndex == -1 && base.Items.Count > 0)
 					{
 						base.SelectedIndex = 0;
