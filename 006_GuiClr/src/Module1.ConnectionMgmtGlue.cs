@@ -681,7 +681,7 @@ internal partial class Module1
 		}
 		pointee = null;
 	}
-	internal static void DisposeTemplateBem(ref GuiClr.ControlTemplates.MappedValueComboBox pointee)
+	internal static void DisposeMappedValueComboBox(ref GuiClr.ControlTemplates.MappedValueComboBox pointee)
 	{
 		GuiClr.ControlTemplates.MappedValueComboBox pobject = pointee;
 		if (pobject != null)

@@ -123,7 +123,7 @@ namespace GuiClr.Client.ConnectionMgmt
             Module1.DisposeNumericUpDown(ref m_pPort);
 
             Module1.DisposeLabelRef(ref m_pServerLabel);
-            Module1.DisposeTemplateBem(ref m_pServerList);
+            Module1.DisposeMappedValueComboBox(ref m_pServerList);
 
             Module1.DisposeLabelRef(ref m_pDeviceTypeLabel);
             Module1.DisposeDeviceApiTypeComboBox(ref m_pDeviceTypeList);
