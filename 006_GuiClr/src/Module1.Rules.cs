@@ -1,10 +1,10 @@
-// 006's plumbing over the engine's rule record (boost.NativeRecordZephyr, whose token, name and
+// 006's plumbing over the engine's rule record (boost.RuleRecord, whose token, name and
 // unique id the engine stand-in gives: stubs/Engine/RulesVC.Rules.cs), for the e-mail rule list
 // (EmailRuleListItem, EmailRuleListSorter).
 
 internal unsafe partial class Module1
 {
-    internal static std.o* GetRuleName(boost.NativeRecordZephyr* rule) => rule->Name;
+    internal static std.o* GetRuleName(boost.RuleRecord* rule) => rule->Name;
 
     /// <summary>
     /// The engine hands the name out as a native (std) string already.
@@ -14,12 +14,12 @@ internal unsafe partial class Module1
     /// <summary>
     /// Copy-assigns a rule record: the copy names the same rule.
     /// </summary>
-    internal static void AssignRule(boost.NativeRecordZephyr* target, boost.NativeRecordZephyr* source)
+    internal static void AssignRule(boost.RuleRecord* target, boost.RuleRecord* source)
     {
         *target = *source;
     }
 
-    internal static Eagle.Uuid* rule_unique_id(boost.NativeRecordZephyr* rule) => rule->UniqueId;
+    internal static Eagle.Uuid* rule_unique_id(boost.RuleRecord* rule) => rule->UniqueId;
 
     /// <summary>
     /// The rule's unique id is held as a plain uuid.

@@ -626,7 +626,7 @@ internal partial class Module1
 	/// normalises that result. The result is marshalled as a one-byte bool.
 	/// </summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool IsBoostBfiNull(boost.NativeRecordZephyr* pointee)
+	internal static unsafe bool IsBoostBfiNull(boost.RuleRecord* pointee)
 	{
 		return ((byte)(aolj(pointee) ? 0 : 1) == 0) ? false : true;
 	}

@@ -240,7 +240,7 @@ namespace boost
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    public partial struct NativeRecordZephyr
+    public partial struct RuleRecord
     {
         private long _storage;
     }

@@ -3,7 +3,7 @@
 // lists and edits. The engine kept each server's rules and the page's edits until a commit; here
 // the committed rules are kept in memory for the session by server, and a model holds its server's
 // rules with the edits since. Each rule is known by a token, which the engine's rule record
-// (boost.NativeRecordZephyr, the 8 bytes the pages copy) holds; its name and unique id are handed
+// (boost.RuleRecord, the 8 bytes the pages copy) holds; its name and unique id are handed
 // out as native values, as the record's callers read them.
 using System;
 using System.Collections.Generic;
@@ -83,9 +83,9 @@ namespace GuiClr.Client.ViewControls
         /// <summary>
         /// The records of this model's rules, in the order they were added.
         /// </summary>
-        internal IEnumerable<boost.NativeRecordZephyr> Rules
+        internal IEnumerable<boost.RuleRecord> Rules
         {
-            get { return m_rules.Select(r => new boost.NativeRecordZephyr(r.Token)).ToList(); }
+            get { return m_rules.Select(r => new boost.RuleRecord(r.Token)).ToList(); }
         }
 
         internal EmailRule GetRule(long token)
@@ -93,11 +93,11 @@ namespace GuiClr.Client.ViewControls
             return m_rules.First(r => r.Token == token);
         }
 
-        internal boost.NativeRecordZephyr AddRule(EmailRule rule)
+        internal boost.RuleRecord AddRule(EmailRule rule)
         {
             m_rules.Add(Register_(rule));
             Edited_(true);
-            return new boost.NativeRecordZephyr(rule.Token);
+            return new boost.RuleRecord(rule.Token);
         }
 
         /// <summary>
@@ -180,9 +180,9 @@ namespace boost
     /// 8 bytes hold the token of the rule the rules model keeps; the name and unique id are the
     /// rule's, as native values.
     /// </summary>
-    public unsafe partial struct NativeRecordZephyr
+    public unsafe partial struct RuleRecord
     {
-        internal NativeRecordZephyr(long token)
+        internal RuleRecord(long token)
         {
             _storage = token;
         }

@@ -10,14 +10,14 @@ namespace NativeHandles
         /// </summary>
         public unsafe NativeRuleHandle()
         {
-            pNative = (boost.NativeRecordZephyr*)Module1.@new((ulong)sizeof(boost.NativeRecordZephyr));
+            pNative = (boost.RuleRecord*)Module1.@new((ulong)sizeof(boost.RuleRecord));
         }
 
         /// <summary>
         /// Returns the raw native pointer, which stays owned by this handle; it must not be used
         /// after Dispose.
         /// </summary>
-        public unsafe boost.NativeRecordZephyr* GetRef()
+        public unsafe boost.RuleRecord* GetRef()
         {
             return pNative;
         }
@@ -44,7 +44,7 @@ namespace NativeHandles
             GC.SuppressFinalize(this);
         }
 
-        private unsafe boost.NativeRecordZephyr* pNative;
+        private unsafe boost.RuleRecord* pNative;
         private unsafe IAutoNativePtrDeleter* m_pDeleter;
 
         /// <summary>

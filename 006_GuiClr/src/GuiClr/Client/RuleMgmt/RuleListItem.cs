@@ -13,6 +13,6 @@ namespace GuiClr.Client.RuleMgmt
             GC.SuppressFinalize(this);
         }
 
-        private unsafe boost.NativeRecordZephyr* m_pRule;
+        private unsafe boost.RuleRecord* m_pRule;
     }
 }

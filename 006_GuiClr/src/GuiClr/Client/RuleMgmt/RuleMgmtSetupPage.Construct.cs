@@ -48,7 +48,7 @@ namespace GuiClr.Client.RuleMgmt
         }
 
         // The list's items are RuleListItems over the engine's native rule records
-        // (boost.NativeRecordZephyr), and the selected rule's name, description and text were read
+        // (boost.RuleRecord), and the selected rule's name, description and text were read
         // out of them by the page's native half, which no file holds. The engine stand-in keeps no
         // rules and never raises RulesChanged, so this takes the call: the page is laid out again.
         private void OnRulesChanged_()

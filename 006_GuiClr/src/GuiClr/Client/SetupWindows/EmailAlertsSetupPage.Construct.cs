@@ -268,12 +268,12 @@ namespace GuiClr.Client.SetupWindows
         /// </summary>
         void OnRulesChanged_()
         {
-            List<boost.NativeRecordZephyr> rules = m_pRulesVC.Rules.ToList();
+            List<boost.RuleRecord> rules = m_pRulesVC.Rules.ToList();
             m_ruleList.RemoveItems(i => !rules.Any(r => r.Token == i.Rule->Token));
-            foreach (boost.NativeRecordZephyr rule in rules)
+            foreach (boost.RuleRecord rule in rules)
             {
                 long token = rule.Token;
-                boost.NativeRecordZephyr record = rule;
+                boost.RuleRecord record = rule;
                 EmailRuleListItem item = m_ruleList.Items.FirstOrDefault(i => i.Rule->Token == token);
                 if (item == null)
                 {

@@ -18,7 +18,7 @@ namespace GuiClr.Client.SetupWindows
             GC.SuppressFinalize(this);
         }
 
-        public unsafe boost.NativeRecordZephyr* Rule
+        public unsafe boost.RuleRecord* Rule
         {
             get => m_pRule.GetRef();
             set
