@@ -177,7 +177,7 @@ namespace boost
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    public struct NativeRecordHazel
+    public struct RuleParamRecord
     {
         private long _storage;
     }
@@ -191,21 +191,21 @@ namespace boost
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    public struct NativeRecordKnoll
+    public struct ServerScheduleRecord
     {
         private long _storage;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    public struct NativeRecordMoss
+    public struct ServerStatusRecord
     {
         private long _storage;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    public struct NativeRecordSage
+    public struct WatchRecord
     {
         private long _storage;
     }
@@ -226,7 +226,7 @@ namespace boost
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    public struct NativeRecordVesper
+    public struct DataFormatPosRecord
     {
         private long _storage;
     }

@@ -159,7 +159,7 @@ namespace GuiClr.Client.SetupWindows
         /// Connected means there is a status record, its network status is present, and its
         /// connection state is 1.
         /// </summary>
-        unsafe private bool IsConnected_(boost.NativeRecordMoss* pServerStatus)
+        unsafe private bool IsConnected_(boost.ServerStatusRecord* pServerStatus)
         {
             return (pServerStatus != null)
                 && !pServerStatus->reflection.oat_network_status.is_null()

@@ -64,7 +64,7 @@ namespace GuiClr.Client.RuleMgmt
         /// <summary>
         /// Gets a string that describes this parameter.
         /// </summary>
-        public abstract unsafe string GetString(boost.NativeRecordHazel* pParam);
+        public abstract unsafe string GetString(boost.RuleParamRecord* pParam);
 
         /// <summary>
         /// Prompts the user to edit this parameter.

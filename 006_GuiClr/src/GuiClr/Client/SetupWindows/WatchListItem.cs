@@ -9,7 +9,7 @@ namespace GuiClr.Client.SetupWindows
         /// Native watch record for this row. It is released through Destruct_ on both dispose
         /// paths.
         /// </summary>
-        private unsafe boost.NativeRecordSage* m_pWatch;
+        private unsafe boost.WatchRecord* m_pWatch;
 
         protected virtual void Dispose(bool b)
         {

@@ -19,9 +19,9 @@ namespace GuiClr.Client.TextTransact
 		/// Only a cast of m_pNativeImpl to the record type, so it is null whenever that field is
 		/// null.
 		/// </summary>
-		public unsafe boost.NativeRecordVesper* GetDataFormatPos()
+		public unsafe boost.DataFormatPosRecord* GetDataFormatPos()
 		{
-			return (boost.NativeRecordVesper*)m_pNativeImpl;
+			return (boost.DataFormatPosRecord*)m_pNativeImpl;
 		}
 		#endregion
 

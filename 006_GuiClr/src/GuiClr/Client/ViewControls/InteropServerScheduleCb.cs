@@ -3,5 +3,5 @@ namespace GuiClr.Client.ViewControls
     /// <summary>
     /// The schedule record is native memory; copy any needed fields before returning.
     /// </summary>
-    public unsafe delegate void InteropServerScheduleCb( boost.NativeRecordKnoll* serverSchedule );
+    public unsafe delegate void InteropServerScheduleCb( boost.ServerScheduleRecord* serverSchedule );
 }
