@@ -19,7 +19,7 @@ namespace GuiClr.Configs
         /// </summary>
         private static readonly Dictionary<ConfigItemNames, ConfigItem> ms_configItemDict = new Dictionary<ConfigItemNames, ConfigItem>
         {
-            // Items read under names that had no entry (issue 33 item 8, first half of the names): defaults from their use.
+            // Names the code reads that have no counterpart further down the table, at the defaults their use implies.
             { ConfigItemNames.AriaDefaultSearchThumbnailResolution, new ConfigItem(k_cmnClientGuiPath, ConfigItemNames.AriaDefaultSearchThumbnailResolution.ToString(), 256) },
             { ConfigItemNames.AvaOfflineDetectionEnabled, new ConfigItem(k_cmnClientGuiPath, ConfigItemNames.AvaOfflineDetectionEnabled.ToString(), false) },
             { ConfigItemNames.ForceSearchFaceSupport, new ConfigItem(k_cmnClientGuiPath, ConfigItemNames.ForceSearchFaceSupport.ToString(), false) },
@@ -148,7 +148,7 @@ namespace GuiClr.Configs
             { ConfigItemNames.DisableCefSharpGpuAcceleration, new ConfigItem(k_guiClrViewWindowPath, ConfigItemNames.DisableCefSharpGpuAcceleration.ToString(), false) },
             { ConfigItemNames.EnableCefSharpDebugPort, new ConfigItem(k_guiClrViewWindowPath, ConfigItemNames.EnableCefSharpDebugPort.ToString(), false) },
             { ConfigItemNames.SecurityBetaFeatures, new ConfigItem(k_netPath, ConfigItemNames.SecurityBetaFeatures.ToString(), false) },
-            // #33 item 8 (config_B): names read by the code with no counterpart above, at the defaults their use implies
+            // Names read by the code with no counterpart above, at the defaults their use implies
             { ConfigItemNames.IsEncryptionModeDecoding, new ConfigItem(k_cmnSysPath, ConfigItemNames.IsEncryptionModeDecoding.ToString(), false) },
             { ConfigItemNames.SiteHealthDeviceEncryptionModeEnabled, new ConfigItem(k_guiClrPath, ConfigItemNames.SiteHealthDeviceEncryptionModeEnabled.ToString(), false) },
             { ConfigItemNames.SearchMaxTimeRange, new ConfigItem(k_cmnClientGuiPath, ConfigItemNames.SearchMaxTimeRange.ToString(), 12 * 60) },
