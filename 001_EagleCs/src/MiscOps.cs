@@ -162,7 +162,7 @@ namespace EagleCs
     }
 
 
-    public static string ListForLog2<T>(List<T> list)
+    public static string ListForLogWithCount<T>(List<T> list)
     {
       return String.Format("({0}){1}", list.Count, ListForLog(list));
     }
