@@ -22,9 +22,9 @@ namespace GuiClr.App
         {
             // One slot per TrackingType value, indexed by the enum's integer value, so the enum
             // values must run from zero without large gaps.
-            int num = Convert.ToInt32(Enum.GetValues(typeof(TrackingType)).Cast<TrackingType>().Max<TrackingType>());
-            this.m_types = new TrackerInfo[num + 1];
-            for (int i = 0; i <= num; i++)
+            int maxType = Convert.ToInt32(Enum.GetValues(typeof(TrackingType)).Cast<TrackingType>().Max<TrackingType>());
+            this.m_types = new TrackerInfo[maxType + 1];
+            for (int i = 0; i <= maxType; i++)
             {
                 this.m_types[i] = new TrackerInfo();
             }
@@ -37,57 +37,57 @@ namespace GuiClr.App
         public void SetActive(Gid obj, TrackingType type, bool bActive)
         {
             TrackerInfo info = this.m_types[(int) type];
-            bool flag = false;
+            bool bChanged = false;
             // Nested activations raise a count: two activate calls need two deactivate calls
             // before the object is removed.
             if (bActive)
             {
-                uint num;
-                if (info.m_activeObjects.TryGetValue(obj, out num))
+                uint activeCount;
+                if (info.m_activeObjects.TryGetValue(obj, out activeCount))
                 {
-                    num++;
-                    info.m_activeObjects[obj] = num;
+                    activeCount++;
+                    info.m_activeObjects[obj] = activeCount;
                 }
                 else
                 {
-                    flag = true;
+                    bChanged = true;
                     info.m_activeObjects[obj] = 1;
                 }
             }
             else
             {
-                uint num2;
-                if (info.m_activeObjects.TryGetValue(obj, out num2))
+                uint activeCount;
+                if (info.m_activeObjects.TryGetValue(obj, out activeCount))
                 {
                     // Only the last release removes the object and counts as a change;
                     // deactivating an unknown object does nothing.
-                    if (num2 == 1)
+                    if (activeCount == 1)
                     {
-                        flag = true;
-                        uint num3;
-                        info.m_activeObjects.TryRemove(obj, out num3);
+                        bChanged = true;
+                        uint removedCount;
+                        info.m_activeObjects.TryRemove(obj, out removedCount);
                     }
                     else
                     {
-                        num2--;
-                        info.m_activeObjects[obj] = num2;
+                        activeCount--;
+                        info.m_activeObjects[obj] = activeCount;
                     }
                 }
             }
-            if (flag)
+            if (bChanged)
             {
                 // Inside a BeginUpdate/EndUpdate block, changes are collected instead of raised.
                 if (this.m_updateCount > 0)
                 {
-                    bool flag2;
-                    if (info.m_pendingObjects.TryGetValue(obj, out flag2))
+                    bool bPendingActive;
+                    if (info.m_pendingObjects.TryGetValue(obj, out bPendingActive))
                     {
                         // An opposite change that is still pending cancels out, e.g. activate then
                         // deactivate within one block raises nothing.
-                        if (flag2 != bActive)
+                        if (bPendingActive != bActive)
                         {
-                            bool flag3;
-                            info.m_pendingObjects.TryRemove(obj, out flag3);
+                            bool bRemovedActive;
+                            info.m_pendingObjects.TryRemove(obj, out bRemovedActive);
                         }
                     }
                     else
