@@ -23,7 +23,7 @@ namespace GuiClr.App
         /// Thumb top in pixels, measured from the bottom of the up button. The mouse handlers keep
         /// it between 0 and the track height minus the thumb height.
         /// </summary>
-        protected int m_isThumbTop;
+        protected int m_thumbTop;
         protected int m_largeChange = 10;
         protected int m_maximum = 100;
         protected int m_minimum;
@@ -224,7 +224,7 @@ namespace GuiClr.App
                 // is 0.5, so the thumb top is 76.
                 var result = dec * totalHeight;
 
-                m_isThumbTop = (Int32)result;
+                m_thumbTop = (Int32)result;
 
                 Invalidate();
 
@@ -293,13 +293,13 @@ namespace GuiClr.App
             // Thumb.Rectangle still holds the previous paint's size, so this offset is nonzero
             // only after the thumb height changes. For example, 17 to 20 gives 3 / 2.2 = 1 px.
             int recessedThumbHeight = (int)((heightOfThumb - Thumb.Rectangle.Height) / 2.2f);
-            // IsThumbTop calculated in the thumb movement functions
-            var standardTop = m_isThumbTop;
+            // m_thumbTop calculated in the thumb movement functions
+            var standardTop = m_thumbTop;
             var pushBelowButton = standardTop + topOfButton;
-            var addEvenBitMore = pushBelowButton + recessedThumbHeight;
+            var recessedThumbTop = pushBelowButton + recessedThumbHeight;
 
             int x = 0;
-            int y = addEvenBitMore;
+            int y = recessedThumbTop;
             int height = heightOfThumb;
             int width = Width;
             // Mouse move and mouse up hit-test against this stored rectangle.
@@ -374,7 +374,7 @@ namespace GuiClr.App
         /// </summary>
         private Int32 ValueAtThumbTop_(int travel)
         {
-            float result = Minimum + (((float)m_isThumbTop / travel) * (Maximum - Minimum - LargeChange));
+            float result = Minimum + (((float)m_thumbTop / travel) * (Maximum - Minimum - LargeChange));
             return (Int32)result;
         }
 
@@ -436,24 +436,24 @@ namespace GuiClr.App
             // move.
             if (m_isThumbDown && totalItems > 0 && heightDifference > 0)
             {
-                var testMe = y - (topOfButton + offset);
+                var thumbTop = y - (topOfButton + offset);
 
                 // If the thumb is above the up button, it should stay at 0.  
                 // Declare here and use in the bottom calculation of value and invalidation.
-                if (testMe < 0)
+                if (thumbTop < 0)
                 {
-                    m_isThumbTop = testMe = 0;
+                    m_thumbTop = thumbTop = 0;
                 }
 
                 // If the thumb is below the down button, it should stay below.  
                 // Declare here and use in the bottom calculation of value and invalidation.
-                else if (testMe > heightDifference)
+                else if (thumbTop > heightDifference)
                 {
-                    m_isThumbTop = testMe = heightDifference;
+                    m_thumbTop = thumbTop = heightDifference;
                 }
                 else
                 {
-                    m_isThumbTop = y - (topOfButton + offset);
+                    m_thumbTop = y - (topOfButton + offset);
                 }
 
                 // Maps the thumb top back to a value from Minimum to Maximum - LargeChange. For example, top
@@ -486,16 +486,16 @@ namespace GuiClr.App
             int availableControlHeight =
                 controlHeight - (topOfButton + bottomOfButton);
             int thumbHeight = GetThumbHeight_();
-            var testMe = m_isThumbTop;
-            var plusMore = testMe + topOfButton;
+            var thumbTop = m_thumbTop;
+            var thumbTopBelowButton = thumbTop + topOfButton;
             // The hit test uses the thumb top without the recess offset that DrawThumb_ adds.
-            Rectangle thumbRect = new Rectangle(new Point(0, plusMore), new Size(Thumb.Rectangle.Width, thumbHeight));
+            Rectangle thumbRect = new Rectangle(new Point(0, thumbTopBelowButton), new Size(Thumb.Rectangle.Width, thumbHeight));
 
             // Check if thumb pressed, if yes, raise events.
             if (thumbRect.Contains(mousePoint))
             {
                 // Offset of the press within the thumb, used by MoveThumb_ while dragging.
-                m_clickPoint = mousePoint.Y - (plusMore);
+                m_clickPoint = mousePoint.Y - (thumbTopBelowButton);
                 m_isThumbDown = true;
                 Thumb.State = RectangleState.Pressed;
 
@@ -525,13 +525,13 @@ namespace GuiClr.App
                 {
                     // SmallChange moves the thumb in pixels, not value units, and the value is
                     // then derived from the new position. The top is clamped at 0.
-                    if (m_isThumbTop - SmallChange < 0)
+                    if (m_thumbTop - SmallChange < 0)
                     {
-                        m_isThumbTop = 0;
+                        m_thumbTop = 0;
                     }
                     else
                     {
-                        m_isThumbTop -= SmallChange;
+                        m_thumbTop -= SmallChange;
                     }
                     m_value = ValueAtThumbTop_(availableMove);
                     UpButton.State = RectangleState.Pressed;
@@ -560,13 +560,13 @@ namespace GuiClr.App
                 if (totalItems > 0 && availableMove > 0)
                 {
                     // Clamped at the bottom of the travel, availableMove.
-                    if (m_isThumbTop + SmallChange > availableMove)
+                    if (m_thumbTop + SmallChange > availableMove)
                     {
-                        m_isThumbTop = availableMove;
+                        m_thumbTop = availableMove;
                     }
                     else
                     {
-                        m_isThumbTop += SmallChange;
+                        m_thumbTop += SmallChange;
                     }
                     m_value = ValueAtThumbTop_(availableMove);
                     DownButton.State = RectangleState.Pressed;
