@@ -33,12 +33,12 @@ namespace GuiClr.App
             var clientRefObjects = new ClientRefObjects();
             foreach (Link link in m_doorLinks.EmptyIfNull())
             {
-                DeviceGid deivceGid;
+                DeviceGid deviceGid;
                 // Only device targets are shown; other link targets are skipped.
-                if ((deivceGid = link.Target as DeviceGid) != null)
+                if ((deviceGid = link.Target as DeviceGid) != null)
                 {
                     var param = new ClientObjectDeviceParams(ClientObjectDeviceType_t.CLIENT_OBJECT_DEVICE_CAMERA);
-                    var clientObject = new ClientRefObject(deivceGid, param);
+                    var clientObject = new ClientRefObject(deviceGid, param);
                     clientRefObjects.objects.Add(clientObject);
                 }
             }
