@@ -276,8 +276,7 @@ namespace GuiClr.Base.Controls
             m_pTime.Location = point;
             m_pTime.Width = m_pCloseButton.Bounds.Left;
             m_pTime.Height = 21;
-            Point point2 = new(0, 21);
-            m_pDate.Location = point2;
+            m_pDate.Location = new(0, 21);
         }
 
         private void OnDateResize_(object? sender, EventArgs e)

@@ -82,8 +82,6 @@ namespace GuiClr.Base.Controls
 
             set
             {
-                int value0 = 0;
-
                 // Unhooking both handlers stops each field assignment below from raising
                 // TimeSpanChanged in the middle of an update, and from re-entering this setter
                 // through OnValueChanged_.
@@ -109,7 +107,7 @@ namespace GuiClr.Base.Controls
                 if (minutes > m_pMinute.Maximum)
                 {
                     m_pMinute.Value = m_pMinute.Maximum;
-                    m_pSecond.Value = value0;
+                    m_pSecond.Value = 0;
                 }
                 else
                 {
@@ -193,9 +191,6 @@ namespace GuiClr.Base.Controls
         {
             set
             {
-                int value0 = 0;
-                int value59 = 59;
-
                 if (value != m_maximum)
                 {
                     m_maximum = value;
@@ -207,16 +202,16 @@ namespace GuiClr.Base.Controls
                     // at 0 and the seconds are capped at the limit's seconds.
                     if (m_maximum >= minutesOnly)
                     {
-                        m_pMinute.Minimum = (decimal)value0;
+                        m_pMinute.Minimum = 0;
                         m_pMinute.Maximum = new Decimal(m_maximum.TotalMinutes);
-                        m_pSecond.Minimum = (decimal)value0;
-                        m_pSecond.Maximum = (decimal)value59;
+                        m_pSecond.Minimum = 0;
+                        m_pSecond.Maximum = 59;
                     }
                     else
                     {
-                        m_pMinute.Minimum = (decimal)value0;
-                        m_pMinute.Maximum = (decimal)value0;
-                        m_pSecond.Minimum = (decimal)value0;
+                        m_pMinute.Minimum = 0;
+                        m_pMinute.Maximum = 0;
+                        m_pSecond.Minimum = 0;
                         m_pSecond.Maximum = new Decimal(m_maximum.TotalSeconds);
                     }
 

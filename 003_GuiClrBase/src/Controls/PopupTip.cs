@@ -15,19 +15,19 @@ namespace GuiClr.Base.Controls
 
         public PopupTip()
         {
-            bool value0 = false;
+            bool bConstructed = false;
 
             try
             {
                 Construct_();
 
-                value0 = true;
+                bConstructed = true;
             }
             finally
             {
                 // If construction throws, the form is disposed before the exception leaves, so a
                 // half-built window is not kept.
-                if (value0 == false)
+                if (bConstructed == false)
                 {
                     base.Dispose(true);
                 }

@@ -189,12 +189,9 @@ namespace GuiClr.Base.Controls
 					// days, and the end picker keeps its real value.
 					decimal minimum = Math.Min((decimal) span.Days, maximum);
 					m_pDurationDays.Value = minimum;
-					decimal num4 = (decimal) span.Hours;
-					m_pDurationHours.Value = num4;
-					decimal num2 = (decimal) span.Minutes;
-					m_pDurationMinutes.Value = num2;
-					decimal num3 = (decimal) span.Seconds;
-					m_pDurationSeconds.Value = num3;
+					m_pDurationHours.Value = span.Hours;
+					m_pDurationMinutes.Value = span.Minutes;
+					m_pDurationSeconds.Value = span.Seconds;
 				}
 // if dates are really out of range, don't update the duration, and try again next time
 				catch (Exception)
@@ -213,18 +210,15 @@ namespace GuiClr.Base.Controls
 		/// </summary>
 		protected void UpdateTimesFromDuration_()
 		{
-            DateTime dateTime;
-
-			decimal num = m_pDurationSeconds.Value;
-			decimal num2 = m_pDurationMinutes.Value;
-			decimal num3 = m_pDurationHours.Value;
-			decimal num4 = m_pDurationDays.Value;
-			TimeSpan span = new TimeSpan((int) num4, (int) num3, (int) num2, (int) num);
+			decimal seconds = m_pDurationSeconds.Value;
+			decimal minutes = m_pDurationMinutes.Value;
+			decimal hours = m_pDurationHours.Value;
+			decimal days = m_pDurationDays.Value;
+			TimeSpan span = new TimeSpan((int) days, (int) hours, (int) minutes, (int) seconds);
 
 			if (span.TotalSeconds >= 1.0) 
 			{
-				dateTime = m_pStartDateTime.DateTime + span;					
-				m_pEndDateTime.DateTime = dateTime;
+				m_pEndDateTime.DateTime = m_pStartDateTime.DateTime + span;
 			}
 		}
 
@@ -258,15 +252,15 @@ namespace GuiClr.Base.Controls
 		/// </summary>
 		public TimeRangePicker() 
 		{
-			bool b1 = false;
+			bool bConstructed = false;
 			try
 			{
 				Construct_();
-				b1 = true;
+				bConstructed = true;
 			}
 			finally
 			{
-				if (!b1)
+				if (!bConstructed)
 					base.Dispose(true);
 			}
 		}
@@ -427,8 +421,7 @@ namespace GuiClr.Base.Controls
 			}
 
 
-			int num1 = m_controlPosition;
-			if (num1 == 0) 
+			if (m_controlPosition == 0) 
 			{
 				GuiClr.Layout.Position(m_pStartLabel, y, x);
 				GuiClr.Layout.PositionBelow(m_pStartDateTime, m_pStartLabel);
@@ -460,7 +453,7 @@ namespace GuiClr.Base.Controls
 			{
 				// A non-zero ControlPosition is the x at which the inputs start. Labels sit to its
 				// left, and the inputs span the rest of the width.
-				int labelX = right - num1;
+				int labelX = right - m_controlPosition;
 				// All labels share one x, taken from the duration label's width, so they line up
 				// in a column.
 				int controlX = m_controlPosition - m_pDurationLabel.Width - GuiClr.Layout.s_controlBuffer;
@@ -551,23 +544,23 @@ namespace GuiClr.Base.Controls
 		private void OnDurationChanged_(object sender, EventArgs e)
 		{
 			// The value written into the seconds box when the entered duration is zero.
-			int i32 = 1;
+			int minimumSeconds = 1;
 
 			// Skips recalculation while the start picker is null.
 			if (m_pStartDateTime != null) 
 			{	
-				decimal num = m_pDurationSeconds.Value;
-				decimal num2 = m_pDurationMinutes.Value;
-				decimal num3 = m_pDurationHours.Value;
-				decimal num4 = m_pDurationDays.Value;
-				TimeSpan span = new TimeSpan((int) num4, (int) num3, (int) num2, (int) num);
+				decimal seconds = m_pDurationSeconds.Value;
+				decimal minutes = m_pDurationMinutes.Value;
+				decimal hours = m_pDurationHours.Value;
+				decimal days = m_pDurationDays.Value;
+				TimeSpan span = new TimeSpan((int) days, (int) hours, (int) minutes, (int) seconds);
 				// A zero duration is raised to one second, so the end never equals the start. The
 				// seconds box is unhooked while it is set so this handler does not run again for
 				// that change.
 				if (span.TotalSeconds < 1.0) 
 				{	
 					m_pDurationSeconds.ValueChanged -= new EventHandler(OnDurationChanged_);
-					m_pDurationSeconds.Value = (decimal) i32;
+					m_pDurationSeconds.Value = minimumSeconds;
 					m_pDurationSeconds.ValueChanged += new EventHandler(OnDurationChanged_);
 				}
 

@@ -669,15 +669,11 @@ namespace GuiClr.Base.Controls
 						int gripPosPara;
 						if (m_bHorizontal)
 						{
-							Rectangle rect2 = gripper.Bounds;
-							int num = gripper.Bounds.Width / 2;
-							gripPosPara = rect2.X + num;
+							gripPosPara = gripper.Bounds.X + gripper.Bounds.Width / 2;
 						}
 						else
 						{
-							Rectangle rect3 = gripper.Bounds;
-							int num2 = gripper.Bounds.Height / 2;
-							gripPosPara = rect3.Y + num2;
+							gripPosPara = gripper.Bounds.Y + gripper.Bounds.Height / 2;
 						}
 
 						this.m_movingOffset = (positionPara - gripPosPara);

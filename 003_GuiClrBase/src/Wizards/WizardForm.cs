@@ -155,8 +155,7 @@ namespace GuiClr.Base.Wizards
 				if (pPaneText.IsSet_())
 				{
 					Color pColor = Color.FromKnownColor(KnownColor.ControlText);
-					int val = Layout.s_formBuffer;
-					Point point = new Point(val, val);
+					Point point = new Point(Layout.s_formBuffer, Layout.s_formBuffer);
 					TextRenderer.DrawText(e.Graphics, m_pCurrentPane.Text, m_paneTitleFont, point, pColor);
 				}
 			}
@@ -239,14 +238,14 @@ namespace GuiClr.Base.Wizards
 
 		private void DoLayout_()
 		{
-			int val = ClientSize.Height - m_pCancelButton.Height;
-			int val2 = ClientSize.Width - m_pCancelButton.Width;
+			int cancelY = ClientSize.Height - m_pCancelButton.Height;
+			int cancelX = ClientSize.Width - m_pCancelButton.Width;
 			// Cancel anchors the bottom-right corner; Next and Back are placed to its left in
 			// turn.
-			Layout.Position(m_pCancelButton, val2 - Layout.s_formBuffer, val - Layout.s_formBuffer);
+			Layout.Position(m_pCancelButton, cancelX - Layout.s_formBuffer, cancelY - Layout.s_formBuffer);
 
-			int val3 = m_pCancelButton.Left - m_pNextButton.Width;
-			Layout.Position(m_pNextButton, val3 - Layout.s_controlBufferLarge, m_pCancelButton.Top);
+			int nextX = m_pCancelButton.Left - m_pNextButton.Width;
+			Layout.Position(m_pNextButton, nextX - Layout.s_controlBufferLarge, m_pCancelButton.Top);
 			Layout.PositionLeftOf(m_pPreviousButton, m_pNextButton);
 			DoLayoutCurrentPane_();
 		}
@@ -256,10 +255,10 @@ namespace GuiClr.Base.Wizards
 			if (m_pCurrentPane.IsNotNull())
 			{
 				Layout.Position(m_pCurrentPane, Layout.s_formBufferLarge, Globals.WizardPaneTop);
-				int val = ClientSize.Width - Layout.s_formBufferLarge * 2;
+				int paneWidth = ClientSize.Width - Layout.s_formBufferLarge * 2;
 				// The page fills from its fixed top down to a gap above the button row.
-				int val2 = m_pCancelButton.Top - m_pCurrentPane.Top - Layout.s_formBuffer;
-				Layout.Stretch(m_pCurrentPane, val, val2 - Layout.s_formBufferLarge);
+				int heightAboveButtons = m_pCancelButton.Top - m_pCurrentPane.Top - Layout.s_formBuffer;
+				Layout.Stretch(m_pCurrentPane, paneWidth, heightAboveButtons - Layout.s_formBufferLarge);
 			}
 		}
 
