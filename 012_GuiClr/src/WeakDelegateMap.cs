@@ -126,8 +126,7 @@ namespace GuiClr
 
         // Reading a missing key creates and stores an empty WeakEvent, so a plain lookup registers
         // the key.
-        var v = m_map.GetOrAdd(idx, key => { return new WeakEvent<DelegateT, Arg1, Arg2, Arg3>(); });
-        return v;
+        return m_map.GetOrAdd(idx, key => { return new WeakEvent<DelegateT, Arg1, Arg2, Arg3>(); });
       }
       set
       {

@@ -64,8 +64,7 @@ namespace GuiClr.Base.Controls
         {
             get
             {
-                Size minimumSize = new Size((int)IPAddress.s_idealWidth, (int)IPAddress.s_idealHeight);
-                return minimumSize;
+                return new Size((int)IPAddress.s_idealWidth, (int)IPAddress.s_idealHeight);
             }
         }
 

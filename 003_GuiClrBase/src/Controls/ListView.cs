@@ -176,8 +176,7 @@ namespace GuiClr.Base.Controls
         {
             get
             {
-                Rectangle rect = new Rectangle(new Point(0, 0), ClientSize);
-                return rect;
+                return new Rectangle(new Point(0, 0), ClientSize);
             }
         }
 

@@ -18,8 +18,7 @@ namespace GuiClr.Controls
             get
             {
                 // Builds a new Credential from the controls' current contents on every read.
-                Credential credential = new Credential(UsernameTextBox.Text,PasswordTextBox.Password);
-                return credential;
+                return new Credential(UsernameTextBox.Text,PasswordTextBox.Password);
 
             }
 
