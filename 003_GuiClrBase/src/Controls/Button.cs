@@ -152,7 +152,7 @@ namespace GuiClr.Base.Controls
 				}
 				oState = pushButtonState1;
 				PushButtonState pushButtonState2;
-				if ((bShowFocusCues ? 1 : 0) == 0)
+				if (!bShowFocusCues)
 				{
 					pushButtonState2 = oState;
 				}
@@ -190,7 +190,7 @@ namespace GuiClr.Base.Controls
 				oState = pushButtonState4;
 				Rectangle pos = ClientRectangle;
 				ButtonRenderer.DrawButton(pGraphics, pos, oState);
-				if ((bShowFocusCues ? 1 : 0) != 0)
+				if (bShowFocusCues)
 				{
 					Rectangle rect = ClientRectangle;
 					// The focus rectangle is inset 3 pixels so it falls inside the themed border.

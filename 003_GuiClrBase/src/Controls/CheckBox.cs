@@ -368,7 +368,7 @@ namespace GuiClr.Base.Controls
                 {
                     // Check style flips the state; radio style only ever sets it, and reports a
                     // change only when it was clear before.
-                    m_bChecked = m_bChecked == false ? true : false;
+                    m_bChecked = !m_bChecked;
                     changed = true;
                 }
                 else
@@ -417,7 +417,7 @@ namespace GuiClr.Base.Controls
                 bool changed;
                 if (m_style == CheckBoxStyle_t.checkBox)
                 {
-                    m_bChecked = m_bChecked== false ? true : false;
+                    m_bChecked = !m_bChecked;
                     changed = true;
                 }
                 else

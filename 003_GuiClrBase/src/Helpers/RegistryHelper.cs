@@ -22,15 +22,12 @@ namespace GuiClr.Base.Helpers
         // Interfaces
 	    public static void SetRegistryValue( String pName, float value )
         {
-		    Single val = value;
-
-		    SetRegistryValue(pName, val.ToString("F10", CultureInfo.InvariantCulture ) );
+		    SetRegistryValue(pName, value.ToString("F10", CultureInfo.InvariantCulture ) );
 	    }
 
 	    public static void SetRegistryValue( String pName, int value )
 	    {
-		    int val = value;
-		    SetRegistryValue(pName, val.ToString() );
+		    SetRegistryValue(pName, value.ToString() );
 	    }
 
 	    public static void SetRegistryValue( String pName, bool bValue )
@@ -121,8 +118,7 @@ namespace GuiClr.Base.Helpers
 
 		    try
 		    {
-			    bool bValue = bool.Parse(pValue);
-			    return bValue ? true : false;
+			    return bool.Parse(pValue);
 		    }
 		    catch( Exception )
 		    {
@@ -190,8 +186,7 @@ namespace GuiClr.Base.Helpers
 
 		    try
 		    {
-			    bool bValue = bool.Parse( pValue );
-			    return bValue ? true : false;
+			    return bool.Parse( pValue );
 		    }
 		    catch( Exception )
 		    {

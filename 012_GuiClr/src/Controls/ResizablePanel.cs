@@ -312,7 +312,7 @@ namespace GuiClr.Controls
             {
                 // Left (the zero value) and Right dock resize the width; Top and Bottom resize the
                 // height.
-                return (m_docking == 0 || m_docking == ResizablePanelDocking.Right ? true : false);
+                return (m_docking == 0 || m_docking == ResizablePanelDocking.Right);
             }
         }
 
