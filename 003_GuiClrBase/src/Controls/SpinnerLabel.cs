@@ -114,8 +114,7 @@ namespace GuiClr.Base.Controls
             SetStyle(ControlStyles.AllPaintingInWmPaint,true);
             SetStyle(ControlStyles.OptimizedDoubleBuffer,true);
             m_bDrawBorder = true;
-            var backColor = SystemColors.Window;
-            BackColor = backColor;
+            BackColor = SystemColors.Window;
             m_pSpinner = new Spinner();
             m_pLabel=new System.Windows.Forms.Label();
             m_pLabel.TextAlign=ContentAlignment.MiddleLeft;

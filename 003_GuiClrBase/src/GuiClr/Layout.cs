@@ -249,8 +249,8 @@ namespace GuiClr
 
                 if (localControl != null && localControl != controls[index].pLabel)
                 {
-                    System.Drawing.Size preferred2 = controls[index].pControl.GetPreferredSize(new System.Drawing.Size(int.MaxValue, int.MaxValue));
-                    int controlWidth2 = preferred2.Width;
+                    System.Drawing.Size preferredSize = controls[index].pControl.GetPreferredSize(new System.Drawing.Size(int.MaxValue, int.MaxValue));
+                    int controlWidth2 = preferredSize.Width;
                     controlWidth2 = System.Math.Max(controlWidth2, controlWidth);
                     thisPairWidth = thisPairWidth + (s_controlBuffer + controlWidth2);
                 }
@@ -262,8 +262,8 @@ namespace GuiClr
 
                 if (controls[index].pPostLabel != null)
                 {
-                    System.Drawing.Size preferred2 = controls[index].pPostLabel.GetPreferredSize(new System.Drawing.Size(int.MaxValue, int.MaxValue));
-                    int width = preferred2.Width;
+                    System.Drawing.Size preferredSize = controls[index].pPostLabel.GetPreferredSize(new System.Drawing.Size(int.MaxValue, int.MaxValue));
+                    int width = preferredSize.Width;
                     rightColumnWidth = System.Math.Max(rightColumnWidth, width);
                 }
             }
@@ -478,9 +478,9 @@ namespace GuiClr
                         labelX = middle - labelSize.Width - s_controlBuffer;
                     }
 
-                    System.Drawing.Rectangle rect2 = new System.Drawing.Rectangle(labelX, labelY, labelSize.Width, labelSize.Height);
+                    System.Drawing.Rectangle bounds = new System.Drawing.Rectangle(labelX, labelY, labelSize.Width, labelSize.Height);
 
-                    pLabel.Bounds = rect2;
+                    pLabel.Bounds = bounds;
                 }
 
                 if (pControl != null)
@@ -577,24 +577,24 @@ namespace GuiClr
             // The fill rectangle is the box's inner area: height minus the top and bottom buffers,
             // width minus a side buffer on each side.
             int height = pGroupBox.Height - s_groupBoxBufferTop;
-            System.Drawing.Rectangle rect2 = new System.Drawing.Rectangle(pGroupBox.Left + s_groupBoxBufferSide,
-                                                                         pGroupBox.Top + s_groupBoxBufferTop,
-                                                                         pGroupBox.Width - (s_groupBoxBufferSide * 2),
-                                                                         height - s_groupBoxBufferBottom);
+            System.Drawing.Rectangle bounds = new System.Drawing.Rectangle(pGroupBox.Left + s_groupBoxBufferSide,
+                                                                          pGroupBox.Top + s_groupBoxBufferTop,
+                                                                          pGroupBox.Width - (s_groupBoxBufferSide * 2),
+                                                                          height - s_groupBoxBufferBottom);
 
-            pControl.Bounds = rect2;
+            pControl.Bounds = bounds;
         }
 
         public static void FillGroupBoxSmall(Control pControl,
                                              GroupBox pGroupBox)
         {
             int height = pGroupBox.Height - s_groupBoxBufferTopSmall;
-            System.Drawing.Rectangle rect2 = new System.Drawing.Rectangle(pGroupBox.Left + s_groupBoxBufferSideSmall,
-                                                                         pGroupBox.Top + s_groupBoxBufferTopSmall,
-                                                                         pGroupBox.Width - (s_groupBoxBufferSideSmall * 2),
-                                                                         height - s_groupBoxBufferBottomSmall);
+            System.Drawing.Rectangle bounds = new System.Drawing.Rectangle(pGroupBox.Left + s_groupBoxBufferSideSmall,
+                                                                          pGroupBox.Top + s_groupBoxBufferTopSmall,
+                                                                          pGroupBox.Width - (s_groupBoxBufferSideSmall * 2),
+                                                                          height - s_groupBoxBufferBottomSmall);
 
-            pControl.Bounds = rect2;
+            pControl.Bounds = bounds;
         }
 
         /// <summary>
