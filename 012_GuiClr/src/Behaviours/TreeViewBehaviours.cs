@@ -153,8 +153,8 @@ namespace GuiClr.Behaviours {
 		private static void OnTreeViewPreviewMouseLeftButtonDown_(object sender, MouseButtonEventArgs e) {
 			// Presses on scroll bars or text boxes record no origin, so scrolling and text editing
 			// never start a drag.
-			var source = FindParent_<ScrollBar>(e.OriginalSource as DependencyObject);
-			if (source != null) {
+			var scrollBar = FindParent_<ScrollBar>(e.OriginalSource as DependencyObject);
+			if (scrollBar != null) {
 				return;
 			}
 
@@ -164,8 +164,8 @@ namespace GuiClr.Behaviours {
 				return;
 			}
 
-			var source2 = FindParent_<TextBox>(e.OriginalSource as DependencyObject);
-			if (source2 != null) {
+			var textBox = FindParent_<TextBox>(e.OriginalSource as DependencyObject);
+			if (textBox != null) {
 				return;
 			}
 
@@ -183,8 +183,8 @@ namespace GuiClr.Behaviours {
 
 
 		private static void OnTreeViewPreviewMouseMove_(object sender, MouseEventArgs e) {
-			var source = FindParent_<ScrollBar>(e.OriginalSource as DependencyObject);
-			if (source != null) {
+			var scrollBar = FindParent_<ScrollBar>(e.OriginalSource as DependencyObject);
+			if (scrollBar != null) {
 				return;
 			}
 
@@ -192,8 +192,8 @@ namespace GuiClr.Behaviours {
 				return;
 			}
 
-			var source2 = FindParent_<TextBox>(e.OriginalSource as DependencyObject);
-			if (source2 != null) {
+			var textBox = FindParent_<TextBox>(e.OriginalSource as DependencyObject);
+			if (textBox != null) {
 				return;
 			}
 

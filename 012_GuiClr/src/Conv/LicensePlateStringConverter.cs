@@ -18,16 +18,16 @@ namespace GuiClr.Conv
         return null;
       }
       char c = '\u200E'; // this is the LTR (left-to-right) formatting character in unicode; need this to keep determinisitc order from WPF.
-      StringBuilder str2 = new StringBuilder();
+      StringBuilder markedText = new StringBuilder();
       foreach(char k in str)
       {
         if(k != c)
         {
-          str2.Append(k);
-          str2.Append(c);
+          markedText.Append(k);
+          markedText.Append(c);
         }
       }
-      return str2.ToString();
+      return markedText.ToString();
     }
 
     public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
