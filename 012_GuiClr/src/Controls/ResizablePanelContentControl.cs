@@ -118,8 +118,8 @@ namespace GuiClr.Controls
             double value = (double)baseValue;
             // Max width is limited to 80% of the last measure width; before any measure that width
             // is 0.
-            double constrint = ((ResizablePanelContentControl)dependencyObject).m_parentMeasure.Width * k_maxSizeFactor;
-            return (GuiClr.WpfBase.LimitOperations.LimitTo(value, constrint));
+            double constraint = ((ResizablePanelContentControl)dependencyObject).m_parentMeasure.Width * k_maxSizeFactor;
+            return (GuiClr.WpfBase.LimitOperations.LimitTo(value, constraint));
         }
 
         public static readonly DependencyProperty MinContentHeightProperty =
@@ -161,8 +161,8 @@ namespace GuiClr.Controls
         static object CoerceMaxContentHeightProperty_(DependencyObject dependencyObject, object baseValue)
         {
             double value = (double)baseValue;
-            double constrint = ((ResizablePanelContentControl)dependencyObject).m_parentMeasure.Height * k_maxSizeFactor;
-            return (GuiClr.WpfBase.LimitOperations.LimitTo(value, constrint));
+            double constraint = ((ResizablePanelContentControl)dependencyObject).m_parentMeasure.Height * k_maxSizeFactor;
+            return (GuiClr.WpfBase.LimitOperations.LimitTo(value, constraint));
         }
         
         protected override Size MeasureOverride(Size constraint)
