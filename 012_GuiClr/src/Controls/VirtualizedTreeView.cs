@@ -685,7 +685,7 @@ namespace GuiClr.Controls
 
 		private static object CoerceSelectedValue_(System.Windows.DependencyObject dependencyObject, object baseValue)
 		{
-			bool selectionAllowed = (bool)(((dependencyObject is VirtualizedTreeView) && !((VirtualizedTreeView)dependencyObject).AllowSelection) == false);
+			bool selectionAllowed = (((dependencyObject is VirtualizedTreeView) && !((VirtualizedTreeView)dependencyObject).AllowSelection) == false);
 			if(!selectionAllowed) return false;
 			return baseValue;
 		}
