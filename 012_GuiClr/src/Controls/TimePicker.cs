@@ -637,9 +637,9 @@ public class TimePicker : Control
         // Number keys
         if (key >= '0' && key <= '9')
         {
-            int num = key - '0';
+            int newDigit = key - '0';
 
-            ValidateEnteredTime_(num, false);
+            ValidateEnteredTime_(newDigit, false);
             e.Handled = true;
         }
 
