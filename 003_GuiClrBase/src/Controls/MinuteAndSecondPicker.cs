@@ -229,9 +229,7 @@ namespace GuiClr.Base.Controls
             {
                 // The getter always returns 1000 minutes, whatever was assigned through the
                 // setter.
-                TimeSpan span = new TimeSpan(0, 1000, 0);    // 1000 minutes ought to be enough for anybody
-
-                return span;
+                return new TimeSpan(0, 1000, 0);    // 1000 minutes ought to be enough for anybody
             }
         }
 

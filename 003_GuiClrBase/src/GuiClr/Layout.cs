@@ -686,23 +686,17 @@ namespace GuiClr
         // Scaling - required to meet users selected display DPI.
         public static System.Drawing.Rectangle Scale(System.Drawing.Rectangle rect)
         {
-            System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(ScaleX(rect.X), ScaleY(rect.Y), ScaleX(rect.Width), ScaleY(rect.Height));
-
-            return rectangle;
+            return new System.Drawing.Rectangle(ScaleX(rect.X), ScaleY(rect.Y), ScaleX(rect.Width), ScaleY(rect.Height));
         }
 
         public static System.Drawing.Size Scale(System.Drawing.Size size)
         {
-            System.Drawing.Size sz = new System.Drawing.Size(ScaleX(size.Width), ScaleY(size.Height));
-
-            return sz;
+            return new System.Drawing.Size(ScaleX(size.Width), ScaleY(size.Height));
         }
 
         public static System.Drawing.Point Scale(System.Drawing.Point point)
         {
-            System.Drawing.Point pt = new System.Drawing.Point(ScaleX(point.X), ScaleY(point.Y));
-
-            return pt;
+            return new System.Drawing.Point(ScaleX(point.X), ScaleY(point.Y));
         }
 
         /// <summary>

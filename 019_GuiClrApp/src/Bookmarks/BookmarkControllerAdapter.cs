@@ -60,9 +60,7 @@ namespace GuiClr.App.Bookmarks
 			var bookmarksFromTranquility = await m_bookmarkClientProxy.GetBookmarks(matchString);
 			var legacyBookmarks = await m_legacyBookmarkController.GetBookmarks(matchString);
 
-			var allBookmarks = MergeBookmarksFromVcAndTq_(legacyBookmarks, bookmarksFromTranquility);
-
-			return allBookmarks;
+			return MergeBookmarksFromVcAndTq_(legacyBookmarks, bookmarksFromTranquility);
 		}
 
 		/// <summary>

@@ -166,9 +166,7 @@ namespace GuiClr.App.Clips
         {
             // The clone shares devices and time range but gets the global system catalog and no
             // observers, selection or cached devices.
-            var newClip = new Clip(Devices.ToList(), TimeRange);
-
-            return newClip;
+            return new Clip(Devices.ToList(), TimeRange);
         }
 
         /// <summary>Gets or sets the duration.</summary>

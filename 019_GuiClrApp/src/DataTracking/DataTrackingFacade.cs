@@ -128,9 +128,7 @@ namespace GuiClr.App.DataTracking
                 }
 
                 // A missing proxy counts as not sent.
-                var logSent = m_reportingSdkProxy?.LogEntry(dataEntry) ?? false;
-              
-                return logSent;
+                return m_reportingSdkProxy?.LogEntry(dataEntry) ?? false;
             });
         }
 
