@@ -12,8 +12,7 @@ namespace EagleClr
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			if (disposing)
 			{
 				this.OnDispose_();
 			}
@@ -40,8 +39,7 @@ namespace EagleClr
 		/// </summary>
 		private void Invoke_()
 		{
-			bool flag = this.CanInvoke(this.m_pSynchronzationObject);
-			if (flag)
+			if (this.CanInvoke(this.m_pSynchronzationObject))
 			{
 				this.DoInvoke_();
 			}

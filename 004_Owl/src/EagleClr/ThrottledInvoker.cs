@@ -45,8 +45,7 @@ namespace EagleClr
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			if (disposing)
 			{
 				try
 				{
@@ -79,16 +78,14 @@ namespace EagleClr
 		public void BeginInvoke(MethodInvoker mi)
 		{
 			// Once ms_syncObject is cleared, delegates are silently dropped.
-			bool flag = this.ms_syncObject != null;
-			if (flag)
+			if (this.ms_syncObject != null)
 			{
 				using (new msclr.@lock(this.ms_lock))
 				{
 					this.m_delegates.Add(mi);
 					// Only the first delegate after a drain posts OnAsyncInvoke_; later ones just
 					// join the queue until it runs.
-					bool flag2 = !this.m_bSignaled;
-					if (flag2)
+					if (!this.m_bSignaled)
 					{
 						this.ms_syncObject.BeginInvoke(new MethodInvoker(this.OnAsyncInvoke_));
 						this.m_bSignaled = true;

@@ -66,18 +66,15 @@ namespace Owl
 			// Singletons are disposed in reverse order of registration, so later ones go first.
 			// Entries that do not implement IDisposable are just dropped, and the stack is always
 			// left empty.
-			bool flag = this.m_singletons.Count <= 0;
-			if (!flag)
+			if (this.m_singletons.Count > 0)
 			{
 				do
 				{
 					ISingleton singleton = this.m_singletons.Pop();
-					bool flag2 = !Module1.IsSingletonNull(ref singleton);
-					if (flag2)
+					if (!Module1.IsSingletonNull(ref singleton))
 					{
 						IDisposable disposable = singleton as IDisposable;
-						bool flag3 = disposable != null;
-						if (flag3)
+						if (disposable != null)
 						{
 							disposable.Dispose();
 						}

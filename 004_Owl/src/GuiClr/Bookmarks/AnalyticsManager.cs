@@ -83,8 +83,7 @@ namespace GuiClr.Bookmarks
 		/// </summary>
 		private void OnTeachRestoreResponse_(int error)
 		{
-			bool flag = error >= 0;
-			if (flag)
+			if (error >= 0)
 			{
 				DialogManager.ShowModalMessageBox(Localization.GetString("TeachSettingsRestoreSuccessDialog"), Localization.GetString("MainWindowTitle").op_Implicit(), DialogManager.Buttons.OK, DialogManager.Icon.Information);
 			}
@@ -99,8 +98,7 @@ namespace GuiClr.Bookmarks
 		/// </summary>
 		private void OnSelfLearningResetResponse_(int error)
 		{
-			bool flag = error < 0;
-			if (flag)
+			if (error < 0)
 			{
 				DialogManager.ShowModalMessageBox(Localization.GetString("AnalyticsSelfLearningResetFailedDialog") % error, Localization.GetString("MainWindowTitle").op_Implicit(), DialogManager.Buttons.OK, DialogManager.Icon.Error);
 			}
@@ -112,8 +110,7 @@ namespace GuiClr.Bookmarks
 		/// </summary>
 		private void OnUnusualMotionLearningResetResponse_(int error)
 		{
-			bool flag = error < 0;
-			if (flag)
+			if (error < 0)
 			{
 				DialogManager.ShowModalMessageBox(Localization.GetString("UnusualMotionLearningResetFailedDialog") % error, Localization.GetString("MainWindowTitle").op_Implicit(), DialogManager.Buttons.OK, DialogManager.Icon.Error);
 			}
