@@ -978,10 +978,9 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe int _initatexit_m()
     {
-        bool flag = true;
         int result = 0;
         // Returns 0 and leaves the list fields untouched when the lock cannot be set up.
-        if (global::Module1.InitializeLock() == flag)
+        if (global::Module1.InitializeLock())
         {
             // 256 bytes hold 32 eight-byte function pointers, which is why the size below is 32.
             // When begin and end are equal, the list is empty.
@@ -1000,10 +999,9 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe int _initatexit_app_domain()
     {
-        bool flag = true;
         // This variant returns 1 even when the lock is not set up, and then the list fields stay
         // unset.
-        if (global::Module1.InitializeLock() == flag)
+        if (global::Module1.InitializeLock())
         {
             global::System.IntPtr pidlGlobal = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(256);
             global::Module1.__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(pidlGlobal.ToPointer());
