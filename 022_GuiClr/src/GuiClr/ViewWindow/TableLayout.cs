@@ -63,15 +63,15 @@ namespace GuiClr.ViewWindow
 			m_cellBorderWidth = 0;
 			m_suspendLayoutCount = 0;
 			m_bClearNeeded = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				Construct_();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -146,8 +146,8 @@ namespace GuiClr.ViewWindow
 			{
 				return false;
 			}
-			bool flag = m_pControlDict.Remove(value.pControl);
-			bool flag2 = m_pPointDict.Remove(point);
+			bool removedFromControls = m_pControlDict.Remove(value.pControl);
+			bool removedFromPoints = m_pPointDict.Remove(point);
 			// Detaches the control only if this table is its parent, so a control already moved
 			// elsewhere keeps its new parent.
 			if (value.pControl.Parent == this)
@@ -156,7 +156,7 @@ namespace GuiClr.ViewWindow
 			}
 			PerformLayout_();
 			// True only when the entry was found and removed in both indexes.
-			return flag && flag2;
+			return removedFromControls && removedFromPoints;
 		}
 		public bool Remove(Control pControl)
 		{
@@ -169,16 +169,16 @@ namespace GuiClr.ViewWindow
 			{
 				return false;
 			}
-			bool flag = m_pControlDict.Remove(pControl);
+			bool removedFromControls = m_pControlDict.Remove(pControl);
 			Point key = new Point(value.x, value.y);
-			bool flag2 = m_pPointDict.Remove(key);
+			bool removedFromPoints = m_pPointDict.Remove(key);
 
 			if (value.pControl.Parent == this)
 			{
 				value.pControl.Parent = null;
 			}
 			PerformLayout_();
-			return flag && flag2;
+			return removedFromControls && removedFromPoints;
 		}
 		public void SetCellPosition(Control pControl, ushort x, ushort y)
 		{
@@ -270,15 +270,15 @@ namespace GuiClr.ViewWindow
 		{
 			if (rowSizes != null)
 			{
-				int num = rowSizes.Length;
-				if (num >= 1)
+				int count = rowSizes.Length;
+				if (count >= 1)
 				{
-					float num2 = 0f;
-					for (int i = 0; i < num; i++)
+					float sum = 0f;
+					for (int i = 0; i < count; i++)
 					{
-						num2 += rowSizes[i];
+						sum += rowSizes[i];
 					}
-					if (Math.Abs(num2 - 1f) < 0.001)
+					if (Math.Abs(sum - 1f) < 0.001)
 					{
 						// The caller's array is stored, not copied; changing it later changes the
 						// layout.
@@ -300,11 +300,11 @@ namespace GuiClr.ViewWindow
 		{
 			if (count > 0u)
 			{
-				float num = (float)(1.0 / (uint)count);
-				float[] array2 = (this.m_pRowSizes = new float[(int)count]);
-				for (int i = 0; i < array2.Length; i++)
+				float share = (float)(1.0 / count);
+				float[] sizes = (this.m_pRowSizes = new float[count]);
+				for (int i = 0; i < sizes.Length; i++)
 				{
-					this.m_pRowSizes[i] = num;
+					this.m_pRowSizes[i] = share;
 				}
 				this.PerformLayout_();
 			}
@@ -314,15 +314,15 @@ namespace GuiClr.ViewWindow
 		{
 			if (columnSizes != null)
 			{
-				int num = columnSizes.Length;
-				if (num >= 1)
+				int count = columnSizes.Length;
+				if (count >= 1)
 				{
-					float num2 = 0f;
-					for (int i = 0; i < num; i++)
+					float sum = 0f;
+					for (int i = 0; i < count; i++)
 					{
-						num2 += columnSizes[i];
+						sum += columnSizes[i];
 					}
-					if ((double)Math.Abs(num2 - 1f) < 0.001)
+					if (Math.Abs(sum - 1f) < 0.001)
 					{
 						m_pColumnSizes = columnSizes;
 						PerformLayout_();
@@ -340,11 +340,11 @@ namespace GuiClr.ViewWindow
 		{
 			if (count > 0u)
 			{
-				float num = (float)(1.0 / (uint)count);
-				float[] array2 = (this.m_pColumnSizes = new float[(int)count]);
-				for (int i = 0; i < array2.Length; i++)
+				float share = (float)(1.0 / count);
+				float[] sizes = (this.m_pColumnSizes = new float[count]);
+				for (int i = 0; i < sizes.Length; i++)
 				{
-					this.m_pColumnSizes[i] = num;
+					this.m_pColumnSizes[i] = share;
 				}
 				this.PerformLayout_();
 			}
