@@ -189,20 +189,20 @@ namespace GuiClr.ViewWindow
             var visibleViewWindows = GuiManager.Instance.MainWindow.VisibleViewWindows;
             if (null != activeWindow)
             {
-                var num = visibleViewWindows.IndexOf(activeWindow);
-                if ((num >= 0) && (num < visibleViewWindows.Count))
+                var index = visibleViewWindows.IndexOf(activeWindow);
+                if ((index >= 0) && (index < visibleViewWindows.Count))
                 {
-                    int layer2;
+                    int targetIndex;
                     if (bNextWindow)
                     {
-                        layer2 = (num == (visibleViewWindows.Count - 1)) ? 0 : (num + 1);
+                        targetIndex = (index == (visibleViewWindows.Count - 1)) ? 0 : (index + 1);
                     }
                     else
                     {
-                        layer2 = (num == 0) ? (visibleViewWindows.Count - 1) : (num - 1);
+                        targetIndex = (index == 0) ? (visibleViewWindows.Count - 1) : (index - 1);
                     }
-                    Form form = visibleViewWindows[layer2].ParentForm;
-                    var currentViewPanel = visibleViewWindows[layer2].CurrentViewPanel;
+                    Form form = visibleViewWindows[targetIndex].ParentForm;
+                    var currentViewPanel = visibleViewWindows[targetIndex].CurrentViewPanel;
                     // A window whose current panel is full screen lives in its own form. That form
                     // is brought forward instead of the parent.
                     if ((null != currentViewPanel) && currentViewPanel.IsFullScreen &&
@@ -263,32 +263,32 @@ namespace GuiClr.ViewWindow
                 var parentViewPanel = selectedChildPanel.ParentViewPanel;
                 if (null != parentViewPanel)
                 {
-                    var layer4 = parentViewPanel.VisibleChildPanels;
-                    var num2 = layer4.IndexOf(selectedChildPanel);
-                    int layer5;
+                    var visiblePanels = parentViewPanel.VisibleChildPanels;
+                    var index = visiblePanels.IndexOf(selectedChildPanel);
+                    int targetIndex;
                     // If the selection is no longer among the visible panels, the first visible
                     // panel is chosen. Nothing happens when there are no visible panels.
-                    if (-1 == num2)
+                    if (-1 == index)
                     {
-                        if (layer4.Count <= 0)
+                        if (visiblePanels.Count <= 0)
                         {
                             return;
                         }
-                        layer5 = 0;
+                        targetIndex = 0;
                     }
                     else if (bNextPanel)
                     {
-                        layer5 = (num2 >= (layer4.Count - 1)) ? 0 : (num2 + 1);
+                        targetIndex = (index >= (visiblePanels.Count - 1)) ? 0 : (index + 1);
                     }
                     else
                     {
-                        layer5 = (num2 <= 0) ? (layer4.Count - 1) : (num2 - 1);
+                        targetIndex = (index <= 0) ? (visiblePanels.Count - 1) : (index - 1);
                     }
-                    layer4[layer5].SelectPanel(true);
-                    var layer3 = layer4[layer5].TopLevelControl;
-                    if (null != layer3)
+                    visiblePanels[targetIndex].SelectPanel(true);
+                    var topLevelControl = visiblePanels[targetIndex].TopLevelControl;
+                    if (null != topLevelControl)
                     {
-                        layer3.Select();
+                        topLevelControl.Select();
                     }
                 }
             }
@@ -388,8 +388,7 @@ namespace GuiClr.ViewWindow
             var activeWindow = GuiManager.Instance.ActiveWindow;
             if (null != activeWindow)
             {
-                var local2 = !activeWindow.FullScreenMode;
-                activeWindow.FullScreenMode = local2;
+                activeWindow.FullScreenMode = !activeWindow.FullScreenMode;
             }
         }
 
@@ -409,13 +408,13 @@ namespace GuiClr.ViewWindow
                 // Each window's numbers start 36 above the previous block: the first window uses
                 // 1..36 and the next starts at 37. Windows without a focused view panel do not
                 // advance the block, because the continue skips the increment.
-                uint local3 = 1;
+                uint blockStart = 1;
                 this.m_childPanelDict.Clear();
                 this.m_viewWindowCyclingList.Clear();
-                var num = 0;
+                var number = 0;
                 foreach (var window in instance.MainWindow.AllViewWindows)
                 {
-                    num = (int) local3;
+                    number = (int) blockStart;
                     // Panel cycling is paused while the labels are up. The paused windows are
                     // remembered so the accept handler can resume them.
                     if (window.CycleViewPanels)
@@ -429,15 +428,15 @@ namespace GuiClr.ViewWindow
                     }
                     foreach (var panel in window.FocusedViewPanel.VisibleChildPanels)
                     {
-                        panel.LabelOverlay = num.ToString();
-                        this.m_childPanelDict[(uint) num] = panel;
-                        num++;
+                        panel.LabelOverlay = number.ToString();
+                        this.m_childPanelDict[(uint) number] = panel;
+                        number++;
                     }
-                    local3 += 0x24;
+                    blockStart += 0x24;
                 }
                 // The digit count comes from the next unused number. For example, if numbering
-                // ends with num = 40, the popup gets floor(log10 40) + 1 = 2 digits.
-                this.m_pInputPopupForm = new InputPopupForm((int) System.Math.Log10((double) num) + 1);
+                // ends with number = 40, the popup gets floor(log10 40) + 1 = 2 digits.
+                this.m_pInputPopupForm = new InputPopupForm((int) System.Math.Log10(number) + 1);
                 this.m_pInputPopupForm.InputResult += new InputResultHandler(this.OnJumpToPanelAccept_);
             
                 this.m_pInputPopupForm.Title = Localization.GetString("JumpToPanelTitle");
@@ -455,23 +454,22 @@ namespace GuiClr.ViewWindow
         [return: MarshalAs(UnmanagedType.U1)]
         private bool OnJumpToPanelAccept_(InputPopupForm pForm, InputResult_t result, string pInput)
         {
-            ulong num2;
+            ulong panelNumber;
             if (InputResult_t.IT_Accepted == result)
             {
-                var flag1 = ulong.TryParse(pInput, out num2);
-                if (!flag1)
+                if (!ulong.TryParse(pInput, out panelNumber))
                 {
                     pForm.Error = Localization.GetString("JumpToPanelEmptyError");
                     return false;
                 }
                 // Entering 0 clears the selection instead of choosing a panel.
-                if (0UL == num2)
+                if (0UL == panelNumber)
                 {
                     GuiManager.Instance.SelectionManager.Clear();
                 }
-                else if (((ulong)0xffffffff >= num2) && (this.m_childPanelDict.ContainsKey((uint) num2)))
+                else if ((uint.MaxValue >= panelNumber) && (this.m_childPanelDict.ContainsKey((uint) panelNumber)))
                 {
-                    var panel = this.m_childPanelDict[(uint) num2];
+                    var panel = this.m_childPanelDict[(uint) panelNumber];
                     panel.SelectPanel(true);
                     var control = panel.TopLevelControl;
                     if (null != control)
@@ -602,35 +600,35 @@ namespace GuiClr.ViewWindow
         private void UpdateMaximizedState_()
         {
             ChildPanel selectedChildPanel = GuiManager.Instance.SelectionManager.SelectedChildPanel;
-            var flag = (null != selectedChildPanel) &&
+            var maximized = (null != selectedChildPanel) &&
                        ((null != selectedChildPanel.ParentViewPanel) &&
                         ((object) selectedChildPanel == (object) selectedChildPanel.ParentViewPanel.FocusedPanel));
-            this.m_pInputVC.op_MemberSelection().SetInputFeedback(InputFeedback_t.VIEW_MAXIMIZED, flag);
+            this.m_pInputVC.op_MemberSelection().SetInputFeedback(InputFeedback_t.VIEW_MAXIMIZED, maximized);
         }
 
         private void UpdateAlertState_()
         {
             var selectedImagePanel_ = this.SelectedImagePanel_;
-            var flag = (null != selectedImagePanel_) && (null != selectedImagePanel_.Alert);
-            this.m_pInputVC.op_MemberSelection().SetInputFeedback(InputFeedback_t.VIEW_ALERT, flag);
+            var alert = (null != selectedImagePanel_) && (null != selectedImagePanel_.Alert);
+            this.m_pInputVC.op_MemberSelection().SetInputFeedback(InputFeedback_t.VIEW_ALERT, alert);
         }
 
         private void UpdateRecording_()
         {
             var selectedImagePanel_ = this.SelectedImagePanel_;
-            var flag = ((null != selectedImagePanel_) && selectedImagePanel_.Recording.ManualRecording);
-            this.m_pInputVC.op_MemberSelection().SetInputFeedback(InputFeedback_t.VIEW_RECORDING, flag);
+            var recording = ((null != selectedImagePanel_) && selectedImagePanel_.Recording.ManualRecording);
+            this.m_pInputVC.op_MemberSelection().SetInputFeedback(InputFeedback_t.VIEW_RECORDING, recording);
         }
 
         private void UpdateAudio_()
         {
             GuiClr.ImagePanel.ImagePanel selectedImagePanel_ = this.SelectedImagePanel_;
-            var flag = (null != selectedImagePanel_) &&
+            var audio = (null != selectedImagePanel_) &&
                        (((null != selectedImagePanel_.ClientSpeaker) &&
                          selectedImagePanel_.ClientSpeaker.Enabled) ||
                         ((null != selectedImagePanel_.ClientMicrophone) &&
                          selectedImagePanel_.ClientMicrophone.Enabled));
-            this.m_pInputVC.op_MemberSelection().SetInputFeedback(InputFeedback_t.VIEW_AUDIO, flag);
+            this.m_pInputVC.op_MemberSelection().SetInputFeedback(InputFeedback_t.VIEW_AUDIO, audio);
         }
 
         /// <summary>
@@ -638,8 +636,8 @@ namespace GuiClr.ViewWindow
         /// </summary>
         private void OnPlayPauseChanged_([MarshalAs(UnmanagedType.U1)] bool bPaused)
         {
-            var flag = !bPaused;
-            this.m_pInputVC.op_MemberSelection().SetInputFeedback(InputFeedback_t.PLAYBACK_PAUSE, flag);
+            var playing = !bPaused;
+            this.m_pInputVC.op_MemberSelection().SetInputFeedback(InputFeedback_t.PLAYBACK_PAUSE, playing);
         }
 
         /// <summary>
@@ -651,8 +649,8 @@ namespace GuiClr.ViewWindow
             if ((oldState == ZoomState_t.ZS_DigitalZoomed) ^
                 (ZoomState_t.ZS_DigitalZoomed == newState))
             {
-                var flag = ZoomState_t.ZS_DigitalZoomed == newState;
-                this.m_pInputVC.op_MemberSelection().SetInputFeedback(InputFeedback_t.VIEW_ZOOMED, flag);
+                var zoomed = ZoomState_t.ZS_DigitalZoomed == newState;
+                this.m_pInputVC.op_MemberSelection().SetInputFeedback(InputFeedback_t.VIEW_ZOOMED, zoomed);
             }
         }
 
@@ -755,9 +753,9 @@ namespace GuiClr.ViewWindow
                 {
                     bounds = parentForm.RestoreBounds;
                 }
-                var num2 = (bounds.Height - pForm.Height) / 2;
-                var num3 = (bounds.Width - pForm.Width) / 2;
-                var location = new Point(bounds.Left + num3, bounds.Top + num2);
+                var offsetY = (bounds.Height - pForm.Height) / 2;
+                var offsetX = (bounds.Width - pForm.Width) / 2;
+                var location = new Point(bounds.Left + offsetX, bounds.Top + offsetY);
                 pForm.Location = location;
             }
             else
