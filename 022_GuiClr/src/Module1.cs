@@ -102,9 +102,9 @@ internal partial class Module1 {
             // The decrement result is taken before the callback runs; mqq is called only by the
             // caller that drops bfr to zero, so the last user of the module does the final
             // teardown.
-            bool num = System.Threading.Interlocked.Decrement(ref bfr) == 0;
+            bool wasLast = System.Threading.Interlocked.Decrement(ref bfr) == 0;
             _app_exit_callback();
-            if (num)
+            if (wasLast)
                 mqq();
         }
     }
@@ -113,9 +113,9 @@ internal partial class Module1 {
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     internal unsafe static void ReleaseAfterFailure(LanguageSupport* support, System.Exception innerException) {
         try {
-            bool num = System.Threading.Interlocked.Decrement(ref bfr) == 0;
+            bool wasLast = System.Threading.Interlocked.Decrement(ref bfr) == 0;
             RunAppExitCallback();
-            if (num)
+            if (wasLast)
                 mqq();
         }
         catch (System.Runtime.CompilerServices.RuntimeWrappedException) {
@@ -282,9 +282,8 @@ internal partial class Module1 {
 
     [System.Diagnostics.DebuggerStepThrough]
     internal unsafe static int _initatexit_m() {
-        bool result = true;
         int num = 0;
-        if (EnsureAndCheckLock() == result) {
+        if (EnsureAndCheckLock()) {
             // 256 bytes hold 32 entries of 8 bytes each, which is why the size is set to 32. The
             // begin and end pointers start equal, so the list starts empty. Both are stored in
             // encoded form.
@@ -300,8 +299,7 @@ internal partial class Module1 {
 
     [System.Diagnostics.DebuggerStepThrough]
     internal unsafe static int _initatexit_app_domain() {
-        bool num = true;
-        if (EnsureAndCheckLock() == num) {
+        if (EnsureAndCheckLock()) {
             IntPtr ptr = Marshal.AllocHGlobal(256);
             __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(ptr.ToPointer());
             __onexitend_app_domain = __onexitbegin_app_domain;
