@@ -807,7 +807,7 @@ internal partial class Module1
   internal unsafe static bool IsBoostUnNotEmpty(boost.AlarmConfig *pointee)
   {
     // Returns the negation of srl's result; the value is marshalled as a single byte.
-    return (byte)(!srl(pointee) ? 1 : 0) != 0;
+    return !srl(pointee);
   }
 
   /// <summary>
@@ -870,7 +870,7 @@ internal partial class Module1
   internal unsafe static bool IsBoostUoNotEmpty(boost.uo *pointee)
   {
     // Returns the negation of sta's result.
-    return (byte)(!sta(pointee) ? 1 : 0) != 0;
+    return !sta(pointee);
   }
 
   internal unsafe static void ReleaseCountedWz(boost.detail.wz *instance)
@@ -918,7 +918,7 @@ internal partial class Module1
   internal unsafe static bool IsBoostKgNotEmpty(boost.RootInfo *pointee)
   {
     // Returns the negation of sux's result.
-    return (byte)(!sux(pointee) ? 1 : 0) != 0;
+    return !sux(pointee);
   }
 
   internal unsafe static void InitEbw()
@@ -945,7 +945,7 @@ internal partial class Module1
   internal unsafe static bool IsBoostUsNotEmpty(boost.us *pointee)
   {
     // Returns the negation of swr's result.
-    return (byte)(!swr(pointee) ? 1 : 0) != 0;
+    return !swr(pointee);
   }
 
   internal static void SetEfqScaledX150()
@@ -1017,7 +1017,7 @@ internal partial class Module1
   internal unsafe static bool IsBoostKdNotEmpty(boost.ViewTab *pointee)
   {
     // Returns the negation of sxj's result.
-    return (byte)(!sxj(pointee) ? 1 : 0) != 0;
+    return !sxj(pointee);
   }
 
   internal unsafe static void InitEnn()
@@ -1166,25 +1166,25 @@ internal partial class Module1
   internal static bool IsClientObjectDeviceSet(ref GuiClr.App.ClientObjectDevice pointee)
   {
     // A plain null test on the referenced field, returned as a single-byte bool.
-    return (byte)((pointee != null) ? 1u : 0u) != 0;
+    return pointee != null;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool IsClientObjectServerSet(ref GuiClr.App.ClientObjectServer pointee)
   {
-    return (byte)((pointee != null) ? 1u : 0u) != 0;
+    return pointee != null;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool IsClientObjectMapSet(ref GuiClr.App.ClientObjectMap pointee)
   {
-    return (byte)((pointee != null) ? 1u : 0u) != 0;
+    return pointee != null;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool IsClientObjectViewSet(ref GuiClr.App.ClientObjectView pointee)
   {
-    return (byte)((pointee != null) ? 1u : 0u) != 0;
+    return pointee != null;
   }
 
   internal unsafe static void ReleaseCountedZm(boost.detail.zm *instance)
@@ -1226,7 +1226,7 @@ internal partial class Module1
   internal static bool IsViewPanelSet(ref GuiClr.ViewWindow.ViewPanel pointee)
   {
     // A plain null test on the referenced panel field.
-    return (byte)((pointee != null) ? 1u : 0u) != 0;
+    return pointee != null;
   }
 
   internal unsafe static void ReleaseCountedAaa(boost.detail.aaa *instance)

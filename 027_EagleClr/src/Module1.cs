@@ -549,7 +549,7 @@ internal unsafe partial class Module1
     internal static unsafe bool IsAerZero(boost.aer* self)
     {
         // Returns true when the flag byte is 0.
-        return (*(byte*)self == 0 ? 1 : 0) != 0;
+        return *(byte*)self == 0;
     }
 
     internal static unsafe std.locale* GetLocaleFromAfgPointer(boost.optional_detail.afg* self)
@@ -920,7 +920,7 @@ internal unsafe partial class Module1
 
         // Replaces the object the handle keeps alive. The previous target becomes collectable once
         // nothing else refers to it.
-        h.Target = (object)t;
+        h.Target = t;
 
         return self;
     }

@@ -109,7 +109,7 @@ namespace NativeHandles
 		public void Dispose()
 		{
 			this.Dispose(true);
-			GC.SuppressFinalize((object)this);
+			GC.SuppressFinalize(this);
 		}
 	}
 }

@@ -21,7 +21,7 @@ namespace NativeHandles
             m_pRefClass = pRefClass;
             m_pSynchronzationObject = pSynchronizationObject;
             var pRefClass2 = m_pRefClass;
-            if ((((pRefClass2) == null) ? 1 : 0) != 0)
+            if (pRefClass2 == null)
             {
                 throw new System.Exception("NULL Ref Class");
             }
@@ -41,7 +41,7 @@ namespace NativeHandles
         public unsafe void BeginInvoke()
         {
             var pSynchronzationObject = m_pSynchronzationObject;
-            if ((((pSynchronzationObject) == null) ? 1 : 0) != 0)
+            if (pSynchronzationObject == null)
             {
                 if (this != null)
                 {
@@ -50,7 +50,7 @@ namespace NativeHandles
             }
             else
             {
-                if ((((m_pRefClass) == null) ? 1 : 0) != 0)
+                if (m_pRefClass == null)
                 {
                     if (this != null)
                     {

@@ -307,7 +307,7 @@ namespace GuiClr.Timeline
 		public void Dispose()
 		{
 			this.Dispose(true);
-			GC.SuppressFinalize((object)this);
+			GC.SuppressFinalize(this);
 		}
 	}
 }
