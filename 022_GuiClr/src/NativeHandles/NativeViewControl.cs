@@ -19,8 +19,7 @@ namespace NativeHandles
         {
             // Interlocked keeps the count correct when native callback threads and the GUI thread
             // take references at the same time.
-            int rc = Interlocked.Increment(ref m_refCount);
-            return rc;
+            return Interlocked.Increment(ref m_refCount);
         }
 
         /// <summary>Decreases the reference count and deletes the object if the count drops to zero.</summary>

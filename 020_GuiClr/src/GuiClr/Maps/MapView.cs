@@ -413,13 +413,11 @@ namespace GuiClr.Maps
 			{
 				if (m_pImage == null)
 				{
-					System.Drawing.Size ss = new System.Drawing.Size(0, 0);
-					return ss;
+					return new System.Drawing.Size(0, 0);
 				}
 				else
 				{
-					System.Drawing.Size ss = new System.Drawing.Size(m_pImage.PixelWidth, m_pImage.PixelHeight);
-					return ss;
+					return new System.Drawing.Size(m_pImage.PixelWidth, m_pImage.PixelHeight);
 				}
 			}
 		}
@@ -460,12 +458,10 @@ namespace GuiClr.Maps
 				double ptBmpY = m_bmpPixelRect.Height * (double)ptMapNy;
 				double ptBmpX = m_bmpPixelRect.Width * (double)ptMapNx;
 
-				System.Drawing.Point ptBmp = new System.Drawing.Point((int)(m_bmpPixelRect.Left + ptBmpX), (int)(m_bmpPixelRect.Top + ptBmpY));
-				return ptBmp;
+				return new System.Drawing.Point((int)(m_bmpPixelRect.Left + ptBmpX), (int)(m_bmpPixelRect.Top + ptBmpY));
 			}
 
-			System.Drawing.Point outRect = new System.Drawing.Point(0, 0);
-			return outRect;
+			return new System.Drawing.Point(0, 0);
 		}
 
 		/// <summary>
@@ -495,12 +491,10 @@ namespace GuiClr.Maps
 				System.Windows.Size dlgSize = GetClientSize_();
 				double ptDlgYTemp = ptLoc.Y;
 				double ptDlgXTemp = ptLoc.X;
-				System.Drawing.Point ptDlg = new System.Drawing.Point((int)(dlgSize.Width * ptDlgXTemp), (int)(dlgSize.Height * ptDlgYTemp));
-				return ptDlg;
+				return new System.Drawing.Point((int)(dlgSize.Width * ptDlgXTemp), (int)(dlgSize.Height * ptDlgYTemp));
 			}
 
-			System.Drawing.Point outRect = new System.Drawing.Point(0, 0);
-			return outRect;
+			return new System.Drawing.Point(0, 0);
 		}
 
 		/// <summary>
@@ -531,15 +525,13 @@ namespace GuiClr.Maps
 		{
 			if (m_pImage == null)
 			{
-				System.Drawing.Point p1 = new System.Drawing.Point(0, 0);
-				return p1;
+				return new System.Drawing.Point(0, 0);
 			}
 			else
 			{
 				double bmpHeight = m_pImage.PixelHeight;
 				double bmpWidth = m_pImage.PixelWidth;
-				System.Drawing.Point head = new System.Drawing.Point((int)(map->nX * bmpWidth), (int)(map->nY * bmpHeight));
-				return head;
+				return new System.Drawing.Point((int)(map->nX * bmpWidth), (int)(map->nY * bmpHeight));
 			}
 		}
 

@@ -32,9 +32,7 @@ namespace GuiClr.ControlTemplates
                     ValueItem pItem = Items[selectedIndex] as ValueItem;
                     if (pItem != null)
                     {
-                        string pString = pItem.ToString();
-
-                        return pString;
+                        return pItem.ToString();
                     }
                 }
 

@@ -92,8 +92,7 @@ namespace GuiClr.Maps
         {
             get
             {
-                Point result = new Point(m_boundingRectangle.Left, m_boundingRectangle.Top);
-                return result;
+                return new Point(m_boundingRectangle.Left, m_boundingRectangle.Top);
             }
             set
             {

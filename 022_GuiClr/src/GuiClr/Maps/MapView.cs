@@ -489,8 +489,7 @@ namespace GuiClr.Maps
                 yRatio = Math.Max(Math.Min(yRatio, 1.0f), 0.0f);
                 double bmpX = (float)m_bmpPixelRect.Width * xRatio;
                 double bmpY = (float)m_bmpPixelRect.Height * yRatio;
-                Point bitmap = new Point((int)((float)m_bmpPixelRect.Left + bmpX), (int)((float)m_bmpPixelRect.Top + bmpY));
-                return bitmap;
+                return new Point((int)((float)m_bmpPixelRect.Left + bmpX), (int)((float)m_bmpPixelRect.Top + bmpY));
             }
             else
             {
@@ -513,8 +512,7 @@ namespace GuiClr.Maps
                 double xFactor = (double)map.X * m_windowRect.Width;
                 double yFactor = (double)map.Y * m_windowRect.Height;
                 PointF wnd = new PointF((float)(m_windowRect.Left + xFactor), (float)(m_windowRect.Top + yFactor));
-                Point client = new Point((int)((double)wnd.X * (double)ClientSize.Width), (int)((double)wnd.Y * (double)ClientSize.Height));
-                return client;
+                return new Point((int)((double)wnd.X * (double)ClientSize.Width), (int)((double)wnd.Y * (double)ClientSize.Height));
             }
             else
             {
@@ -558,15 +556,13 @@ namespace GuiClr.Maps
             Bitmap pImage = m_pImage;
             if (pImage == null)
             {
-                Point _pp = new Point(0, 0);
-                return _pp;
+                return new Point(0, 0);
             }
             else
             {
                 // Map coordinates are expected to be in 0 - 1; values outside that range give
                 // points outside the image.
-                Point bitmap = new Point((int)((float)Module1.GetFloatPairX(map) * (float)m_pImage.Width), (int)((float)Module1.GetFloatPairY(map) * (float)pImage.Height));
-                return bitmap;
+                return new Point((int)((float)Module1.GetFloatPairX(map) * (float)m_pImage.Width), (int)((float)Module1.GetFloatPairY(map) * (float)pImage.Height));
             }
         }
 

@@ -659,8 +659,7 @@ namespace GuiClr.ViewWindow
         {
             // This covers both view window handles and the full-screen form handles registered in
             // AddFullScreenViewPanel.
-            bool retval = m_viewWindowHwnds.ContainsKey(hwnd);
-            return retval;
+            return m_viewWindowHwnds.ContainsKey(hwnd);
         }
 
         // Common Window Functions
