@@ -1067,7 +1067,7 @@ namespace GuiClr.ControlTemplates {
 				// The value is copied into its own unmanaged block, so the caller's pointer need
 				// only be valid while the constructor runs.
 				CmnClient.Export.ExportType_t* ptr = (CmnClient.Export.ExportType_t*)( Marshal.AllocHGlobal( sizeof(CmnClient.Export.ExportType_t) ).ToPointer( ) );
-				m_pValue = ( ptr != null ) ? (ptr) : null;
+				m_pValue = ptr;
 				if ( m_pValue != null ) {
 					// Copy data from "value" to "m_pValue"...
 					*((CmnClient.Export.ExportType_t*)m_pValue) = *((CmnClient.Export.ExportType_t*)value);
@@ -1129,7 +1129,7 @@ namespace GuiClr.ControlTemplates {
 				// Each item keeps a private copy of the value in unmanaged memory, so the caller
 				// may reuse its own storage afterwards.
 				CmnClient.Export.ExportCompr_t* ptr = (CmnClient.Export.ExportCompr_t*)( Marshal.AllocHGlobal( sizeof(CmnClient.Export.ExportCompr_t) ).ToPointer( ) );
-				m_pValue = ( ptr != null ) ? (ptr) : null;
+				m_pValue = ptr;
 				if ( m_pValue != null ) {
 					// Copy data from "value" to "m_pValue"...
 					*((CmnClient.Export.ExportCompr_t*)m_pValue) = *((CmnClient.Export.ExportCompr_t*)value);
@@ -1185,7 +1185,7 @@ namespace GuiClr.ControlTemplates {
 				// Copies the coding value, so later changes to the caller's variable do not reach
 				// this item.
 				CmnClient.Export.ExportCoding_t* ptr = (CmnClient.Export.ExportCoding_t*)( Marshal.AllocHGlobal( sizeof(CmnClient.Export.ExportCoding_t) ).ToPointer( ) );
-				m_pValue = ( ptr != null ) ? (ptr) : null;
+				m_pValue = ptr;
 				if ( m_pValue != null ) {
 					// Copy data from "value" to "m_pValue"...
 					*((CmnClient.Export.ExportCoding_t*)m_pValue) = *((CmnClient.Export.ExportCoding_t*)value);
@@ -1240,7 +1240,7 @@ namespace GuiClr.ControlTemplates {
 			{
 				// Allocates one byte for a private copy; Value reads that copy from then on.
 				byte* ptr = (byte*)( Marshal.AllocHGlobal( sizeof(byte) ).ToPointer( ) );
-				m_pValue = ( ptr != null ) ? (ptr) : null;
+				m_pValue = ptr;
 				if ( m_pValue != null ) {
 					// Copy data from "value" to "m_pValue"...
 					*((byte*)m_pValue) = *((byte*)value);
@@ -1296,7 +1296,7 @@ namespace GuiClr.ControlTemplates {
 				// Allocates eight bytes and copies the caller's value; Value reads it back from
 				// this block.
 				ulong* ptr = (ulong*)( Marshal.AllocHGlobal( sizeof(ulong) ).ToPointer( ) );
-				m_pValue = ( ptr != null ) ? (ptr) : null;
+				m_pValue = ptr;
 				if ( m_pValue != null ) {
 					// Copy data from "value" to "m_pValue"...
 					*((ulong*)m_pValue) = *((ulong*)value);
