@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
 using b;
-using NativeStandard;
+using std;
 
 internal partial class Module1
 {

@@ -5,7 +5,7 @@ namespace EagleClr
 {
 	internal class StringOps
 	{
-		public static unsafe string StdStringToSystemString(NativeStandard.bq* utf8String)
+		public static unsafe string StdStringToSystemString(std.bq* utf8String)
 		{
 			// Two extra characters are reserved beyond the byte length, and byte count is doubled
 			// with the same clamp as SaturatingMultiplyByTwo. For example, 10 UTF-8 bytes give 12
@@ -38,7 +38,7 @@ namespace EagleClr
 			return text;
 		}
 
-		public static unsafe string StdWStringToSystemString(NativeStandard.br* stdString)
+		public static unsafe string StdWStringToSystemString(std.br* stdString)
 		{
 			return new string(global::Module1.gxi(stdString));
 		}

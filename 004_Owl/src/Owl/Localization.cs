@@ -5,7 +5,7 @@ namespace Owl
 		/// <summary>
 		/// Each call makes a new helper that owns its own formatter, so callers should dispose it.
 		/// </summary>
-		public static unsafe LocalizationHelper GetString(NativeStandard.bq* key)
+		public static unsafe LocalizationHelper GetString(std.bq* key)
 		{
 			return new LocalizationHelper(key);
 		}

@@ -40,7 +40,7 @@ namespace Owl
 		/// Feeds one argument to the formatter and returns the same instance, so arguments chain:
 		/// GetString(key) % a % b.
 		/// </summary>
-		public static unsafe LocalizationHelper operator %(LocalizationHelper pThis, NativeStandard.bq* arg)
+		public static unsafe LocalizationHelper operator %(LocalizationHelper pThis, std.bq* arg)
 		{
 			Module1.hqs((boost.bpl*)pThis.m_pFormatter, arg);
 			return pThis;

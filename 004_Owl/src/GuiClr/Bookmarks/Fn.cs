@@ -4,7 +4,7 @@ namespace GuiClr.Bookmarks {
   /// <summary>
   /// The pointer is only valid during the callback, so copy any needed fields before returning.
   /// </summary>
-  public unsafe delegate void BookmarkChangedHandler(NativeStandard.Record24Slot63* changed);
+  public unsafe delegate void BookmarkChangedHandler(std.Record24Slot63* changed);
 
   public unsafe delegate void BookmarkUpdateHandler(CmnSys.GidValue* bookmarkGid);
 

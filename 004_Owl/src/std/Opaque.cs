@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace NativeStandard
+namespace std
 {
     /// <summary>
     /// Opaque native record (24 bytes) that the bookmark callbacks point at; only native code
