@@ -40,7 +40,7 @@ internal partial class Module1
 		ulong result;
 		// A count up to long.MaxValue doubles to at most 2^64 - 2, which still fits in a ulong;
 		// anything larger clamps.
-		if (9223372036854775807uL >= _Count)
+		if (long.MaxValue >= _Count)
 		{
 			result = product;
 		}

@@ -13,7 +13,7 @@ namespace EagleClr
 			int charCount = (int)global::Module1.gxp(utf8String) + 2;
 			ulong count = (ulong)charCount;
 			ulong byteCount;
-			if (count > 9223372036854775807uL)
+			if (count > long.MaxValue)
 			{
 				byteCount = ulong.MaxValue;
 			}

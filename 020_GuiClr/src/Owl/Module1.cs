@@ -304,7 +304,7 @@ internal partial class Module1
 
     internal static unsafe ulong MaxSize(global::std.cd* c)
     {
-        return 9223372036854775807ul;
+        return long.MaxValue;
     }
 
     internal static unsafe ulong* Max(ulong* _Left, ulong* _Right)
@@ -374,7 +374,7 @@ internal partial class Module1
 
     internal static unsafe ulong MaxSize(global::std.st* allocator)
     {
-        return 18446744073709551615U;
+        return ulong.MaxValue;
     }
 
     internal static unsafe void Deallocate(global::std.xx* c, char* _Ptr, ulong _Count)
@@ -482,7 +482,7 @@ internal partial class Module1
         ulong byteCount = _Count * 2ul;
         // A count above long.MaxValue would overflow when doubled, so it saturates to
         // ulong.MaxValue and goes to the large path.
-        if (9223372036854775807ul < _Count)
+        if (long.MaxValue < _Count)
         {
             byteCount = ulong.MaxValue;
         }
@@ -511,7 +511,7 @@ internal partial class Module1
 
     internal static unsafe ulong MaxSize(global::std.xx* allocator)
     {
-        return 9223372036854775807ul;
+        return long.MaxValue;
     }
 
     internal static unsafe global::std.xx* GetAllocatorConst(global::std.ua* c)
@@ -550,7 +550,7 @@ internal partial class Module1
         // Example: 5 chars is 10 bytes. Any count above long.MaxValue saturates to ulong.MaxValue
         // instead of wrapping.
         ulong r = _Count * 2ul;
-        y = ((9223372036854775807ul < _Count) ? 18446744073709551615U : r);
+        y = ((long.MaxValue < _Count) ? ulong.MaxValue : r);
         r = y;
         return r;
     }

@@ -62,13 +62,13 @@ namespace NativeHandles
 			ulong num2;
 			// Doubling converts chars to bytes for the allocator; a count too large to double
 			// safely requests the maximum size instead of wrapping.
-			if ((ulong)num <= 9223372036854775807uL)
+			if ((ulong)num <= long.MaxValue)
 			{
 				num2 = (ulong)num * 2uL;
 			}
 			else
 			{
-				num2 = 18446744073709551615uL;
+				num2 = ulong.MaxValue;
 			}
 			char* ptr = (char*)Module1.twf(num2);
 			try
@@ -96,13 +96,13 @@ namespace NativeHandles
 			string result = null;
 			int num = (int)Module1.tir(localString) + 2;
 			ulong num2;
-			if ((ulong)num <= 9223372036854775807uL)
+			if ((ulong)num <= long.MaxValue)
 			{
 				num2 = (ulong)num * 2uL;
 			}
 			else
 			{
-				num2 = 18446744073709551615uL;
+				num2 = ulong.MaxValue;
 			}
 			char* ptr = (char*)Module1.twf(num2);
 			try
