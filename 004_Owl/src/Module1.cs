@@ -48,8 +48,7 @@ internal partial class Module1
 		{
 			result = ulong.MaxValue;
 		}
-		product = result;
-		return product;
+		return result;
 	}
 
 	internal static unsafe char** PassThroughCharPointer(char** _Arg)

@@ -546,13 +546,10 @@ internal partial class Module1
 
     internal static ulong GetCharBytes(ulong _Count)
     {
-        ulong y;
         // Example: 5 chars is 10 bytes. Any count above long.MaxValue saturates to ulong.MaxValue
         // instead of wrapping.
         ulong r = _Count * 2ul;
-        y = ((long.MaxValue < _Count) ? ulong.MaxValue : r);
-        r = y;
-        return r;
+        return (long.MaxValue < _Count) ? ulong.MaxValue : r;
     }
 
     internal static unsafe char** MoveRef(char** _Val)
