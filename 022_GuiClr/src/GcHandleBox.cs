@@ -12,16 +12,16 @@ unsafe struct GcHandleBox
 
     public static unsafe void MarshalCopy(GcHandleBox* pThis, GcHandleBox* value)
     {
-        var target2 = new System.IntPtr(*((long*)(value + 0/8)));
+        var target2 = new System.IntPtr(*((long*)value));
         System.Runtime.InteropServices.GCHandle target1 = (System.Runtime.InteropServices.GCHandle)target2;
-        *((long*)(pThis + 0/8)) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(target1.Target)).ToInt64();
+        *((long*)pThis) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(target1.Target)).ToInt64();
     }
 
     public static unsafe void MarshalDestroy(GcHandleBox* pThis)
     {
-        var target1 = new System.IntPtr(*((long*)(pThis + 0/8)));
+        var target1 = new System.IntPtr(*((long*)pThis));
         System.Runtime.InteropServices.GCHandle target = (System.Runtime.InteropServices.GCHandle)target1;
         target.Free();
-        *((long*)(pThis + 0/8)) = 0L;
+        *((long*)pThis) = 0L;
     }
 }

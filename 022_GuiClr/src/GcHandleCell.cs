@@ -3,8 +3,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 /// <summary>
-/// Eight-byte GCHandle holder for native structures. Note that pointer + 0 addresses the slot
-/// itself.
+/// Eight-byte GCHandle holder for native structures.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 unsafe struct GcHandleCell
@@ -17,9 +16,9 @@ unsafe struct GcHandleCell
     /// </summary>
     public static unsafe void MarshalCopy(GcHandleCell* pThis, GcHandleCell* value)
     {
-        var target2 = new System.IntPtr(*((long*)(value + 0)));
+        var target2 = new System.IntPtr(*((long*)value));
         System.Runtime.InteropServices.GCHandle target1 = (System.Runtime.InteropServices.GCHandle)target2;
-        *((long*)(pThis + 0)) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(target1.Target)).ToInt64();
+        *((long*)pThis) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(target1.Target)).ToInt64();
     }
 
     /// <summary>
@@ -28,10 +27,10 @@ unsafe struct GcHandleCell
     /// </summary>
     public static unsafe void MarshalDestroy(GcHandleCell* pThis)
     {
-        var target1 = new System.IntPtr(*((long*)(pThis + 0)));
+        var target1 = new System.IntPtr(*((long*)pThis));
         System.Runtime.InteropServices.GCHandle target = (System.Runtime.InteropServices.GCHandle)target1;
         target.Free();
-        *((long*)(pThis + 0)) = 0L;
+        *((long*)pThis) = 0L;
     }
 }
 /// <summary>
@@ -44,17 +43,17 @@ unsafe struct GcHandleRoot
 
     public static unsafe void MarshalCopy(GcHandleRoot* pThis, GcHandleRoot* value)
     {
-        var target2 = new System.IntPtr(*((long*)(value + 0)));
+        var target2 = new System.IntPtr(*((long*)value));
         System.Runtime.InteropServices.GCHandle target1 = (System.Runtime.InteropServices.GCHandle)target2;
-        *((long*)(pThis + 0)) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(target1.Target)).ToInt64();
+        *((long*)pThis) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(target1.Target)).ToInt64();
     }
 
     public static unsafe void MarshalDestroy(GcHandleRoot* pThis)
     {
-        var target1 = new System.IntPtr(*((long*)(pThis + 0)));
+        var target1 = new System.IntPtr(*((long*)pThis));
         System.Runtime.InteropServices.GCHandle target = (System.Runtime.InteropServices.GCHandle)target1;
         target.Free();
-        *((long*)(pThis + 0)) = 0L;
+        *((long*)pThis) = 0L;
     }
 }
 /// <summary>
@@ -67,16 +66,16 @@ unsafe struct GcHandleTag
 
     public static unsafe void MarshalCopy(GcHandleTag* pThis, GcHandleTag* value)
     {
-        var target2 = new System.IntPtr(*((long*)(value + 0)));
+        var target2 = new System.IntPtr(*((long*)value));
         System.Runtime.InteropServices.GCHandle target1 = (System.Runtime.InteropServices.GCHandle)target2;
-        *((long*)(pThis + 0)) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(target1.Target)).ToInt64();
+        *((long*)pThis) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(target1.Target)).ToInt64();
     }
 
     public static unsafe void MarshalDestroy(GcHandleTag* pThis)
     {
-        var target1 = new System.IntPtr(*((long*)(pThis + 0)));
+        var target1 = new System.IntPtr(*((long*)pThis));
         System.Runtime.InteropServices.GCHandle target = (System.Runtime.InteropServices.GCHandle)target1;
         target.Free();
-        *((long*)(pThis + 0)) = 0L;
+        *((long*)pThis) = 0L;
     }
 }
