@@ -12,16 +12,16 @@ unsafe struct GcHandleBox
 
     public static unsafe void MarshalCopy(GcHandleBox* pThis, GcHandleBox* value)
     {
-        var target2 = new System.IntPtr(*((long*)value));
-        System.Runtime.InteropServices.GCHandle target1 = (System.Runtime.InteropServices.GCHandle)target2;
-        *((long*)pThis) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(target1.Target)).ToInt64();
+        var sourcePtr = new System.IntPtr(*((long*)value));
+        System.Runtime.InteropServices.GCHandle sourceHandle = (System.Runtime.InteropServices.GCHandle)sourcePtr;
+        *((long*)pThis) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(sourceHandle.Target)).ToInt64();
     }
 
     public static unsafe void MarshalDestroy(GcHandleBox* pThis)
     {
-        var target1 = new System.IntPtr(*((long*)pThis));
-        System.Runtime.InteropServices.GCHandle target = (System.Runtime.InteropServices.GCHandle)target1;
-        target.Free();
+        var handlePtr = new System.IntPtr(*((long*)pThis));
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
+        handle.Free();
         *((long*)pThis) = 0L;
     }
 }

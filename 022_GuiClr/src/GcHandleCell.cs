@@ -16,9 +16,9 @@ unsafe struct GcHandleCell
     /// </summary>
     public static unsafe void MarshalCopy(GcHandleCell* pThis, GcHandleCell* value)
     {
-        var target2 = new System.IntPtr(*((long*)value));
-        System.Runtime.InteropServices.GCHandle target1 = (System.Runtime.InteropServices.GCHandle)target2;
-        *((long*)pThis) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(target1.Target)).ToInt64();
+        var sourcePtr = new System.IntPtr(*((long*)value));
+        System.Runtime.InteropServices.GCHandle sourceHandle = (System.Runtime.InteropServices.GCHandle)sourcePtr;
+        *((long*)pThis) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(sourceHandle.Target)).ToInt64();
     }
 
     /// <summary>
@@ -27,9 +27,9 @@ unsafe struct GcHandleCell
     /// </summary>
     public static unsafe void MarshalDestroy(GcHandleCell* pThis)
     {
-        var target1 = new System.IntPtr(*((long*)pThis));
-        System.Runtime.InteropServices.GCHandle target = (System.Runtime.InteropServices.GCHandle)target1;
-        target.Free();
+        var handlePtr = new System.IntPtr(*((long*)pThis));
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
+        handle.Free();
         *((long*)pThis) = 0L;
     }
 }
@@ -43,16 +43,16 @@ unsafe struct GcHandleRoot
 
     public static unsafe void MarshalCopy(GcHandleRoot* pThis, GcHandleRoot* value)
     {
-        var target2 = new System.IntPtr(*((long*)value));
-        System.Runtime.InteropServices.GCHandle target1 = (System.Runtime.InteropServices.GCHandle)target2;
-        *((long*)pThis) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(target1.Target)).ToInt64();
+        var sourcePtr = new System.IntPtr(*((long*)value));
+        System.Runtime.InteropServices.GCHandle sourceHandle = (System.Runtime.InteropServices.GCHandle)sourcePtr;
+        *((long*)pThis) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(sourceHandle.Target)).ToInt64();
     }
 
     public static unsafe void MarshalDestroy(GcHandleRoot* pThis)
     {
-        var target1 = new System.IntPtr(*((long*)pThis));
-        System.Runtime.InteropServices.GCHandle target = (System.Runtime.InteropServices.GCHandle)target1;
-        target.Free();
+        var handlePtr = new System.IntPtr(*((long*)pThis));
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
+        handle.Free();
         *((long*)pThis) = 0L;
     }
 }
@@ -66,16 +66,16 @@ unsafe struct GcHandleTag
 
     public static unsafe void MarshalCopy(GcHandleTag* pThis, GcHandleTag* value)
     {
-        var target2 = new System.IntPtr(*((long*)value));
-        System.Runtime.InteropServices.GCHandle target1 = (System.Runtime.InteropServices.GCHandle)target2;
-        *((long*)pThis) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(target1.Target)).ToInt64();
+        var sourcePtr = new System.IntPtr(*((long*)value));
+        System.Runtime.InteropServices.GCHandle sourceHandle = (System.Runtime.InteropServices.GCHandle)sourcePtr;
+        *((long*)pThis) = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(sourceHandle.Target)).ToInt64();
     }
 
     public static unsafe void MarshalDestroy(GcHandleTag* pThis)
     {
-        var target1 = new System.IntPtr(*((long*)pThis));
-        System.Runtime.InteropServices.GCHandle target = (System.Runtime.InteropServices.GCHandle)target1;
-        target.Free();
+        var handlePtr = new System.IntPtr(*((long*)pThis));
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
+        handle.Free();
         *((long*)pThis) = 0L;
     }
 }
