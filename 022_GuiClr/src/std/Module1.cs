@@ -58,32 +58,32 @@ namespace NativeHandles
 			string result = null;
 			// Buffer holds the byte length plus two chars of slack; UTF-8 never yields more chars
 			// than bytes, so decoding cannot overrun it.
-			int num = (int)Module1.tir(utf8String) + 2;
-			ulong num2;
+			int charCount = (int)Module1.tir(utf8String) + 2;
+			ulong byteCount;
 			// Doubling converts chars to bytes for the allocator; a count too large to double
 			// safely requests the maximum size instead of wrapping.
-			if ((ulong)num <= long.MaxValue)
+			if ((ulong)charCount <= long.MaxValue)
 			{
-				num2 = (ulong)num * 2uL;
+				byteCount = (ulong)charCount * 2uL;
 			}
 			else
 			{
-				num2 = ulong.MaxValue;
+				byteCount = ulong.MaxValue;
 			}
-			char* ptr = (char*)Module1.twf(num2);
+			char* buffer = (char*)Module1.twf(byteCount);
 			try
 			{
 				// The byte count comes from the native string itself, so embedded zero bytes are
 				// decoded rather than ending the text early.
-				int chars = Encoding.UTF8.GetChars((byte*)Module1.rva(utf8String), (int)Module1.tir(utf8String), ptr, num);
-				result = new string(ptr, 0, chars);
+				int chars = Encoding.UTF8.GetChars((byte*)Module1.rva(utf8String), (int)Module1.tir(utf8String), buffer, charCount);
+				result = new string(buffer, 0, chars);
 			}
 			catch (Exception)
 			{
 				return string.Empty;
 			}
 			// Freed only after the managed string has copied the characters out of it.
-			Module1.rvb((void*)ptr);
+			Module1.rvb((void*)buffer);
 			return result;
 		}
 
@@ -94,21 +94,21 @@ namespace NativeHandles
 		public unsafe static string LocalStdStringToSystemString(std.NativeUtf8String* localString)
 		{
 			string result = null;
-			int num = (int)Module1.tir(localString) + 2;
-			ulong num2;
-			if ((ulong)num <= long.MaxValue)
+			int charCount = (int)Module1.tir(localString) + 2;
+			ulong byteCount;
+			if ((ulong)charCount <= long.MaxValue)
 			{
-				num2 = (ulong)num * 2uL;
+				byteCount = (ulong)charCount * 2uL;
 			}
 			else
 			{
-				num2 = ulong.MaxValue;
+				byteCount = ulong.MaxValue;
 			}
-			char* ptr = (char*)Module1.twf(num2);
+			char* buffer = (char*)Module1.twf(byteCount);
 			try
 			{
-				int chars = Encoding.Default.GetChars((byte*)Module1.rva(localString), (int)Module1.tir(localString), ptr, num);
-				result = new string(ptr, 0, chars);
+				int chars = Encoding.Default.GetChars((byte*)Module1.rva(localString), (int)Module1.tir(localString), buffer, charCount);
+				result = new string(buffer, 0, chars);
 			}
 			catch (Exception)
 			{
