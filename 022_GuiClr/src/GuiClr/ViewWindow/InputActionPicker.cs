@@ -84,13 +84,13 @@ namespace GuiClr.ViewWindow
             base.OnPaint(e);
 
             // Button indexes are zero-based but shown to the user starting at 1.
-            int num = m_index + 1;
+            int buttonNumber = m_index + 1;
 
-            int num2 = 0;
+            int dotLeft = 0;
             // Centers the dot vertically: the row height from grn minus the dot size grp, halved.
-            int num3 = (Module1.grn - Module1.grp) / 2;
-            int num4 = Module1.grp;
-            Rectangle rect = new Rectangle(num2, num3, num4, num4);
+            int dotTop = (Module1.grn - Module1.grp) / 2;
+            int dotSize = Module1.grp;
+            Rectangle rect = new Rectangle(dotLeft, dotTop, dotSize, dotSize);
 
             if (m_bPressed)
             {
@@ -109,7 +109,7 @@ namespace GuiClr.ViewWindow
 
             Color color = ResourceLoader.GetColor("Text");
             // Use TextRenderer rather than GDI+ to render text.
-            TextRenderer.DrawText(e.Graphics, Owl.Localization.GetString("InputSetupPageButtonLabel") % (num), (ResourceCache.DialogFont), rect, color, Module1.k_formatFlags);
+            TextRenderer.DrawText(e.Graphics, Owl.Localization.GetString("InputSetupPageButtonLabel") % (buttonNumber), (ResourceCache.DialogFont), rect, color, Module1.k_formatFlags);
         }
         #endregion
 
