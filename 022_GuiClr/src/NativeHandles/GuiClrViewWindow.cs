@@ -493,17 +493,17 @@ namespace GuiClr.Panels
         /// </summary>
         void DoLayout_()
         {
-            int num;
-            int num1;
-            num1 = 1;
-            int num2;
-            num2 = 1;
+            int lastButtonRight;
+            int left;
+            left = 1;
+            int top;
+            top = 1;
             System.Drawing.Size size;
             size = ClientSize;
             System.Drawing.Size size1;
             size1 = ClientSize;
             System.Drawing.Rectangle rectangle;
-            rectangle = new Rectangle(num1, num2, size1.Width - 2, size.Height - 2);
+            rectangle = new Rectangle(left, top, size1.Width - 2, size.Height - 2);
             if (Selected)
                 rectangle.Inflate(-2, -2);
             // Back, forward, refresh, home and zoom sit in a row with no gap; the zoom button is
@@ -514,27 +514,27 @@ namespace GuiClr.Panels
             GuiClr.Layout.PositionBeside(m_homeButton, m_refreshButton, 0);
             GuiClr.Layout.PositionBeside(m_zoomButton, m_homeButton, 0);
             if (EditWebLinkForm.CanZoom)
-                num = m_zoomButton.Right;
+                lastButtonRight = m_zoomButton.Right;
             else
-                num = m_homeButton.Right;
-            int num3;
+                lastButtonRight = m_homeButton.Right;
+            int closeOffsetY;
             // Centres the close button vertically against the back button, whose height sets the
             // toolbar row.
-            num3 = (m_backButton.Height - m_closeButton.Height) / 2;
-            int num4;
+            closeOffsetY = (m_backButton.Height - m_closeButton.Height) / 2;
+            int closeOffsetX;
             // The close button sits one pixel in from the right edge of the layout rectangle.
-            num4 = -1 - m_closeButton.Width;
-            GuiClr.Layout.Position(m_closeButton, rectangle.Right + num4, m_backButton.Top + num3);
+            closeOffsetX = -1 - m_closeButton.Width;
+            GuiClr.Layout.Position(m_closeButton, rectangle.Right + closeOffsetX, m_backButton.Top + closeOffsetY);
             GuiClr.Layout.PositionLeftOf(m_spinner, m_closeButton);
-            int num5;
-            num5 = (m_backButton.Height - m_urlTextBox.Height) / 2;
+            int urlOffsetY;
+            urlOffsetY = (m_backButton.Height - m_urlTextBox.Height) / 2;
             // The address box starts one buffer to the right of the last visible toolbar button.
-            GuiClr.Layout.Position(m_urlTextBox, GuiClr.Layout.s_controlBuffer + num, m_backButton.Top + num5);
-            int num6;
+            GuiClr.Layout.Position(m_urlTextBox, GuiClr.Layout.s_controlBuffer + lastButtonRight, m_backButton.Top + urlOffsetY);
+            int urlWidth;
             // The address box stretches to fill the space up to the spinner, less one buffer, so
             // the spinner and close button must already be placed.
-            num6 = m_spinner.Left - m_urlTextBox.Left;
-            GuiClr.Layout.Stretch(m_urlTextBox, num6 - GuiClr.Layout.s_controlBuffer);
+            urlWidth = m_spinner.Left - m_urlTextBox.Left;
+            GuiClr.Layout.Stretch(m_urlTextBox, urlWidth - GuiClr.Layout.s_controlBuffer);
             // The browser starts 3 pixels below the toolbar row and fills the rest of the layout
             // rectangle.
             GuiClr.Layout.Position(m_browser, rectangle.Left, m_backButton.Bottom + 3);
