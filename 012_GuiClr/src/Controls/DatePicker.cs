@@ -5,7 +5,7 @@ using System.Windows.Controls;
 namespace GuiClr.Controls
 {
     /// <summary>
-    /// A wrapper class around the wpf DatePicker to fix a bug (#4145) where a timestamp in GMT will always be set
+    /// A wrapper class around the wpf DatePicker to fix a bug where a timestamp in GMT will always be set
     /// to the next closest day in local-time.
     /// </summary>
     public class DatePicker : System.Windows.Controls.DatePicker

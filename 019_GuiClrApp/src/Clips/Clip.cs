@@ -143,7 +143,6 @@ namespace GuiClr.App.Clips
                 // if entire start-end time was selected for clip, changing the start time to later versus end time
                 // causes a crash in the playsegment call within ADM (VmsClipDataTask) due to an additional call
                 // to ADM's PlaySegment with the same addr and same start-end times.
-                // see defect 125127
                 if (value >= TimeRange.EndTime)
                 {
                     TimeRange = new TimeRange(value, value.AddMilliseconds(1));

@@ -10,7 +10,7 @@ namespace GuiClr.Setup.UserMgmt
   public class LdapSettingsPanel : DirectorySetupPage
   {
     public LdapSettingsPanel()
-      : base()//see ticket #12279
+      : base()
     {
     }
 
