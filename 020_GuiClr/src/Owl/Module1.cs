@@ -932,13 +932,13 @@ internal partial class Module1
     {
         // Returns false without entering when no lock object exists. ExitLock must only follow a
         // successful enter, because Monitor.Exit throws if the thread does not own the lock.
-        bool flag = false;
+        bool result = false;
         if (global::Module1.IsLockCreated())
         {
             global::Module1.EnterLock();
-            flag = true;
+            result = true;
         }
-        return flag;
+        return result;
     }
 
     [global::System.Diagnostics.DebuggerStepThrough]
@@ -946,13 +946,13 @@ internal partial class Module1
     [global::System.Security.SecurityCritical]
     internal static bool TryExitLock()
     {
-        bool flag = false;
+        bool result = false;
         if (global::Module1.IsLockCreated())
         {
             global::Module1.ExitLock();
-            flag = true;
+            result = true;
         }
-        return flag;
+        return result;
     }
 
     [global::System.Diagnostics.DebuggerStepThrough]
