@@ -129,11 +129,11 @@ internal partial class Module1 {
     [System.Diagnostics.DebuggerStepThrough]
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     internal unsafe static void RunGuardedLoad(LanguageSupport* support) {
-        // flag stays false until bfr has been incremented, so a failure before that point never
+        // countTaken stays false until bfr has been incremented, so a failure before that point never
         // calls ReleaseAfterFailure and never decrements a count it did not add.
-        bool flag = false;
+        bool countTaken = false;
         // The increment of bfr sits in a finally block of a constrained region so it cannot be cut
-        // off by a thread abort; flag then records exactly whether the count was taken.
+        // off by a thread abort; countTaken then records exactly whether the count was taken.
         System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
         try {
             // The message is stored before loading so that, on failure, rus reports the text of
@@ -144,19 +144,19 @@ internal partial class Module1 {
             }
             finally {
                 System.Threading.Interlocked.Increment(ref bfr);
-                flag = true;
+                countTaken = true;
             }
             mqn(support);
         }
         catch (System.Runtime.CompilerServices.RuntimeWrappedException) {
             // Undo the bfr increment before reporting, so a failed load does not leave the module
             // counted as in use.
-            if (flag)
+            if (countTaken)
                 ReleaseAfterFailure(support, null);
             rus(GetHandleMessage((DataBlock*)support), null);
         }
         catch (System.Exception ex) {
-            if (flag)
+            if (countTaken)
                 ReleaseAfterFailure(support, ex);
             rus(GetHandleMessage((DataBlock*)support), ex);
         }
@@ -319,8 +319,8 @@ internal partial class Module1 {
     internal unsafe static void _Fac_tidy_m() {
         std._Fac_node* ptr = null;
         int num = 0;
-        bool flag = false;
-        // rvc and rvd must pair: flag is set only after rvc has run inside the finally block, so
+        bool rvcRan = false;
+        // rvc and rvd must pair: rvcRan is set only after rvc has run inside the finally block, so
         // rvd runs in the outer finally only when rvc has actually run.
         System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
         try {
@@ -329,7 +329,7 @@ internal partial class Module1 {
             }
             finally {
                 rvc(num);
-                flag = true;
+                rvcRan = true;
             }
             // Each node's first field is read as the next pointer, and bhd is advanced before the
             // node is destroyed, so the list head never points at freed memory.
@@ -340,7 +340,7 @@ internal partial class Module1 {
             }
         }
         finally {
-            if (flag)
+            if (rvcRan)
                 rvd(num);
         }
     }
