@@ -177,7 +177,7 @@ namespace @GuiClr.Maps
       {
         // True once BeginPolygonEdit has saved vertices from an existing polygon; the list is
         // never cleared elsewhere in this class.
-        return m_lastPolygonVertices.Count > 0 ? true : false;
+        return m_lastPolygonVertices.Count > 0;
       }
     }
 
