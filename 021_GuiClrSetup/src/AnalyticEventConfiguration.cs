@@ -133,7 +133,7 @@ namespace GuiClr.Setup
             RoiDirectionAngle = Overlay.DirectionOfTravelRoiAngle - ImagePanelRotationAngle;
          }
 
-         IsDirectionOfTravelAvailable = (m_activityType == ActivityType.DirectionOfTravel ? true : false);
+         IsDirectionOfTravelAvailable = (m_activityType == ActivityType.DirectionOfTravel);
       }
 
       public Command ReverseDirectionCommand

@@ -248,7 +248,7 @@ namespace GuiClr.Setup
                 {
                     if (AttributeParseValue(data, "Name") == "RegexEventDataEndTokenValue")
                     {
-                        subscribedEventInfo.DataFilter = AttributeParseValue(data, "value") == null ? false : true;
+                        subscribedEventInfo.DataFilter = AttributeParseValue(data, "value") != null;
                     }
                 }
             }

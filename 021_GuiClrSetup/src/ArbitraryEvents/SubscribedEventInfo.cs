@@ -389,7 +389,7 @@ namespace GuiClr.Setup.ArbitraryEvents
                 {
                     dataStart = dataStart.Replace(" ", "");
                     dataEnd = dataEnd.Replace(" ", "");
-                    m_isDataAvailable = ((dataStart != "" && dataEnd != "" && !dataStart.Equals(dataEnd, StringComparison.OrdinalIgnoreCase)) ? true : false);
+                    m_isDataAvailable = (dataStart != "" && dataEnd != "" && !dataStart.Equals(dataEnd, StringComparison.OrdinalIgnoreCase));
                 }
             }
 
