@@ -173,7 +173,7 @@ namespace GuiClr.Alarms
         [return: MarshalAs(UnmanagedType.U1)]
         private static Boolean IsAcknowledged_(AlarmListItem pItem)
         {
-            return  (pItem.Status == AlarmStatus_t.acknowledged) ? true : false;
+            return  (pItem.Status == AlarmStatus_t.acknowledged);
         }
         #endregion // Member callbacks
 

@@ -299,8 +299,8 @@ namespace GuiClr.Panels
           m_pRateFractionButton.Visible = true;
           // In auto-export mode the fraction value is hidden and only its radio button stays
           // visible.
-          m_pRateFraction.Visible = (!bAuto ? true : false);
-          m_pRateFractionSuffixLabel.Visible = (!bAuto ? true : false);
+          m_pRateFraction.Visible = !bAuto;
+          m_pRateFractionSuffixLabel.Visible = !bAuto;
           m_pRatePeriodicButton.Visible = true;
           m_pRatePeriodic.Visible = true;
 

@@ -502,9 +502,9 @@ public partial class TransactionView:ChildPanel
 		m_viewRect.Width	= Math.Max(m_viewRect.Width, 0);
 		// Scroll bars stay hidden while an error message is shown, even when the content
 		// overflows.
-		bool bHorizontalVisible = (bVerticalGreater && bNoDrawingError) ? true : false;
-		bool bVerticalVisible	= (bHorizontalGreater && bNoDrawingError) ? true : false;
-		bool bLayoutChanged	= ((bVerticalVisible != m_vScrollBar.Visible) || (bHorizontalVisible != m_hScrollBar.Visible)) ? true : false;
+		bool bHorizontalVisible = (bVerticalGreater && bNoDrawingError);
+		bool bVerticalVisible	= (bHorizontalGreater && bNoDrawingError);
+		bool bLayoutChanged	= ((bVerticalVisible != m_vScrollBar.Visible) || (bHorizontalVisible != m_hScrollBar.Visible));
 
 		#endregion
 		#region Vertical Scroll bar update

@@ -222,7 +222,7 @@ namespace GuiClr.ViewWindow
             get
             {
                 ThrashingManager pThrashingManager = m_pThrashingManager;
-                return (pThrashingManager != null && pThrashingManager.IsThrashing() == true) ? true : false;
+                return (pThrashingManager != null && pThrashingManager.IsThrashing());
             }
         }
 

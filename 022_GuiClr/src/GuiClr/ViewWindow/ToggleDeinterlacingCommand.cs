@@ -18,7 +18,7 @@ namespace GuiClr.ViewWindow
 
             // The new value is the inverse of the current Checked state. It is written to the UI
             // first and then to SystemVC.
-            bool bDeinterlacing = Checked ? false : true;
+            bool bDeinterlacing = !Checked;
             Checked = bDeinterlacing;
             pSystemVC.Deinterlacing = bDeinterlacing;
         }
@@ -82,7 +82,7 @@ namespace GuiClr.ViewWindow
 
             // Inverts Checked, then pushes the same value to SystemVC, so the two stay in step
             // only through this click.
-            bool bDeinterlacing = Checked ? false : true;
+            bool bDeinterlacing = !Checked;
             Checked = bDeinterlacing;
             pSystemVC.Deinterlacing = bDeinterlacing;
         }

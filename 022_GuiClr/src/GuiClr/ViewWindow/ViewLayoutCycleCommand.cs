@@ -53,7 +53,7 @@ namespace GuiClr.ViewWindow
         {
             // The click only flips the window's property. Checked updates through the change
             // event.
-            bool bCheck = (false == m_pViewWindow.CycleViewPanels) ? true : false;
+            bool bCheck = (false == m_pViewWindow.CycleViewPanels);
             m_pViewWindow.CycleViewPanels = bCheck;
         }
 
@@ -153,7 +153,7 @@ namespace GuiClr.ViewWindow
         private void OnClick_(object sender, EventArgs e)
         {
             // Flips the window property; Checked follows through the change event.
-            bool bCheck = (false == m_pViewWindow.CycleViewPanels) ? true : false;
+            bool bCheck = (false == m_pViewWindow.CycleViewPanels);
             m_pViewWindow.CycleViewPanels = bCheck;
         }
 

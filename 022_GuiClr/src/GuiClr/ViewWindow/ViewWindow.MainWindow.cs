@@ -512,7 +512,7 @@ namespace GuiClr.ViewWindow
 
         void UpdatePTZPanelVisible_()
         {
-            bool bVisible = (GuiClr.App.GuiManager.Instance.GetStateManager().GetZoomState() == ZoomState_t.Zoom_PTZ) ? true : false;
+            bool bVisible = (GuiClr.App.GuiManager.Instance.GetStateManager().GetZoomState() == ZoomState_t.Zoom_PTZ);
             ShowWindow_(m_pPTZParentPanel, bVisible);
         }
     }
