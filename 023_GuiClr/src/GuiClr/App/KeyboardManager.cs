@@ -50,7 +50,7 @@ namespace GuiClr.App
                 // Any message other than WM_KEYDOWN counts as a release, including WM_SYSKEYDOWN.
                 // CtrlDownChanged fires only when the state flips, so repeats do not raise it
                 // again.
-                Boolean  pPressed       = (m.Msg == WM_KEYDOWN) ? true : false;
+                Boolean  pPressed       = (m.Msg == WM_KEYDOWN);
                 if (pPressed != m_bCtrlDown)
                 {
                     m_bCtrlDown         = pPressed;

@@ -105,7 +105,7 @@ namespace GuiClr.App
                 }
             }
 
-            return (foundOtherGroupOverride && foundUserOrTempUserOrGroupOverride) ? true : false;
+            return (foundOtherGroupOverride && foundUserOrTempUserOrGroupOverride);
         }
 
         public virtual event AllLoadedHandler UserPermissionsLoaded;
@@ -221,7 +221,7 @@ namespace GuiClr.App
                 return true;
             }
             ReferenceCountSet<Privilege> serverPrivileges = null;
-            return (m_serverPrivileges.TryGetValue(server, out serverPrivileges) && serverPrivileges.Contains(privilege)) ? true : false;
+            return (m_serverPrivileges.TryGetValue(server, out serverPrivileges) && serverPrivileges.Contains(privilege));
         }
 
         private bool IsAllowedOnRoot_(Privilege privilege, DeviceGid subject)
