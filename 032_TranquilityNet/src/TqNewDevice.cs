@@ -91,7 +91,7 @@ namespace Tranquility.Net
 
         public override bool IsFieldRequired( string propertyName )
         {
-            return RequiredFields.Contains( propertyName ) ? true : false;
+            return RequiredFields.Contains( propertyName );
         }
 
         public override string GetUniqueId()

@@ -42,7 +42,7 @@ namespace Tranquility.Net
 
         public override bool IsFieldRequired( string propertyName )
         {
-            return RequiredFields.Contains( propertyName ) ? true : false;
+            return RequiredFields.Contains( propertyName );
         }
 
         [JsonProperty( PropertyName = "_embedded" )]
