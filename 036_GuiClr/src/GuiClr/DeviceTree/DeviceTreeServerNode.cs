@@ -42,7 +42,7 @@ namespace GuiClr.DeviceTree
         UpdateIcon_();
         this.ResumeUpdate();
         // True when either the label text or the node state differs from before the update.
-        return !string.Equals(Text, str) || node != NodeStateProperty ? true : false;
+        return !string.Equals(Text, str) || node != NodeStateProperty;
       }
     }
 
