@@ -42,9 +42,9 @@ namespace EagleClr
         /// <summary>
         /// Both paths only drop the control reference; no other resources are held.
         /// </summary>
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 Destruct_();
                 return;

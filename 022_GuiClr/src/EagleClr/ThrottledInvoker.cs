@@ -38,9 +38,9 @@ namespace EagleClr
             ms_syncObject = syncObject;
         }
 
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

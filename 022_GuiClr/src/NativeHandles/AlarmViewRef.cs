@@ -107,9 +107,9 @@ namespace NativeHandles
             }
         }
 
-        protected virtual void Dispose(bool e)
+        protected virtual void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 // Both paths release the reference, so a handle that is not disposed keeps its
                 // view control alive.

@@ -104,9 +104,9 @@ namespace NativeHandles
         /// Only the true path decrements directly; the false path goes through OnFinalize, which
         /// also decrements.
         /// </summary>
-        protected virtual void Dispose(bool e)
+        protected virtual void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 ModelViewBase3 pRef = m_pRefClass;
                 if (pRef != null)
@@ -152,9 +152,9 @@ namespace NativeHandles
 		/// The delegate is dropped before base.Dispose releases the view reference; the return
 		/// inside try still runs the finally.
 		/// </summary>
-		protected sealed override void Dispose(bool e)
+		protected sealed override void Dispose(bool disposing)
 		{
-			if (e)
+			if (disposing)
 			{
 				try
 				{

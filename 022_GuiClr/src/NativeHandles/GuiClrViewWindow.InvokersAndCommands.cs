@@ -29,9 +29,9 @@ namespace NativeHandles
             m_pDelegate(m_pParam1, m_pParam2);
         }
 
-        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -73,9 +73,9 @@ namespace NativeHandles
             m_pDelegate(m_pParam1, *m_pParam2);
         }
 
-        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -119,9 +119,9 @@ namespace NativeHandles
             m_pDelegate();
         }
 
-        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -163,9 +163,9 @@ namespace NativeHandles
             m_pDelegate(m_pParam1);
         }
 
-        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -261,9 +261,9 @@ namespace NativeHandles
             m_pDelegate((uint)(*(int*)m_pParam1), (uint)(*(int*)m_pParam2), *m_pParam3);
         }
 
-        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -321,9 +321,9 @@ namespace NativeHandles
             m_pDelegate(*m_pParam1);
         }
 
-        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -381,9 +381,9 @@ namespace NativeHandles
             m_pDelegate(*m_pParam1);
         }
 
-        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -605,9 +605,9 @@ namespace GuiClr.ViewWindow
             m_pUserRightsVC.UserRightsChanged -= OnUserRightsChanged_;
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -660,9 +660,9 @@ namespace GuiClr.ViewWindow
             m_pUserRightsVC.UserRightsChanged -= OnUserRightsChanged_;
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -725,9 +725,9 @@ namespace GuiClr.ViewWindow
             base.OnClick(e);
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -788,9 +788,9 @@ namespace GuiClr.ViewWindow
             base.OnClick(e);
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -833,9 +833,9 @@ namespace GuiClr.ViewWindow
             base.Visible = bLoggedIn;
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -876,9 +876,9 @@ namespace GuiClr.ViewWindow
             base.Visible = bLoggedIn;
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -939,9 +939,9 @@ namespace GuiClr.ViewWindow
             base.Visible = bLoggedIn;
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -990,9 +990,9 @@ namespace GuiClr.ViewWindow
             base.Visible = bLoggedIn;
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -1038,9 +1038,9 @@ namespace GuiClr.ViewWindow
         /// <summary>
         /// There is no local state to release here. Only the base dispose runs.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -1087,9 +1087,9 @@ namespace GuiClr.ViewWindow
             }
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -1145,9 +1145,9 @@ namespace GuiClr.ViewWindow
             base.Visible = bAllowed;
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -1195,9 +1195,9 @@ namespace GuiClr.ViewWindow
             base.Visible = bAllowed;
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -1251,9 +1251,9 @@ namespace GuiClr.ViewWindow
             base.Visible = bLoggedIn;
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -1298,9 +1298,9 @@ namespace GuiClr.ViewWindow
             base.Visible = bLoggedIn;
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {

@@ -105,11 +105,11 @@ namespace NativeHandles
             }
         }
 
-        protected virtual void Dispose(bool e)
+        protected virtual void Dispose(bool disposing)
         {
             // Releases the reference taken in the constructor. It is null when the constructor
             // found the view control already being torn down.
-            if (e)
+            if (disposing)
             {
                 //Remove from callback count in super class
                 NativeViewControl v = m_pRefClass;
@@ -168,9 +168,9 @@ namespace NativeHandles
             m_pParam2 = pValue2;
         }
 
-        protected sealed override void Dispose(bool e)
+        protected sealed override void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -230,9 +230,9 @@ namespace NativeHandles
             m_pParam1 = pValue1;
         }
 
-        protected sealed override void Dispose(bool e)
+        protected sealed override void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -294,9 +294,9 @@ namespace NativeHandles
             m_pParam2 = pValue2;
         }
 
-        protected sealed override void Dispose(bool e)
+        protected sealed override void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -358,9 +358,9 @@ namespace NativeHandles
             m_pParam2 = pValue2;
         }
 
-        protected sealed override void Dispose(bool e)
+        protected sealed override void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -414,9 +414,9 @@ namespace NativeHandles
             m_pDelegate = null;
         }
 
-        protected sealed override void Dispose(bool e)
+        protected sealed override void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {

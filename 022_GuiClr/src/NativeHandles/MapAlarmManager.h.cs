@@ -23,9 +23,9 @@ namespace NativeHandles
             return pNative;
         }
 
-        protected virtual void Dispose(bool e)
+        protected virtual void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 // Both the disposing and finalizing paths release the native object through Clear.
                 Clear();

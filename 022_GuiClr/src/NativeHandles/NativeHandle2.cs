@@ -33,9 +33,9 @@ namespace NativeHandles
       Dispose(false);
     }
 
-    protected virtual void Dispose(bool Dispo1)
+    protected virtual void Dispose(bool disposing)
     {
-      if (Dispo1) {
+      if (disposing) {
         this.Clear();
       }
       else {

@@ -31,9 +31,9 @@ namespace NativeHandles
         /// <summary>
         /// Both paths call Clear, so the native object is released whether disposed or finalized.
         /// </summary>
-        protected virtual void Dispose(bool e)
+        protected virtual void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 Clear();
                 return;

@@ -36,9 +36,9 @@ namespace NativeHandles
         /// Class-specific cleanup runs first; base.Dispose sits in finally so the view's reference
         /// count is still released if that cleanup throws.
         /// </summary>
-        protected override sealed void Dispose(bool e)
+        protected override sealed void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -87,9 +87,9 @@ namespace NativeHandles
         /// Same ordering as the other dispatch calls: own cleanup first, then base in finally, on
         /// both the dispose and the finalize path.
         /// </summary>
-        protected override sealed void Dispose(bool e)
+        protected override sealed void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -128,9 +128,9 @@ namespace NativeHandles
 	/// Derived cleanup runs before base.Dispose, which sits in finally so it runs even when that
 	/// cleanup throws.
 	/// </summary>
-	protected override sealed void Dispose(bool e)
+	protected override sealed void Dispose(bool disposing)
 	{
-	    if (e)
+	    if (disposing)
 	    {
 		try
 		{
@@ -165,9 +165,9 @@ namespace NativeHandles
 	/// <summary>
 	/// Derived cleanup first, then base.Dispose in finally, for both true and false.
 	/// </summary>
-	protected override sealed void Dispose(bool e)
+	protected override sealed void Dispose(bool disposing)
 	{
-	    if (e)
+	    if (disposing)
 	    {
 		try
 		{

@@ -78,9 +78,9 @@ namespace NativeHandles
             }
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 var pOwner = m_pRefClass;
                 if (pOwner != null)
@@ -134,9 +134,9 @@ namespace NativeHandles
             m_pDelegate(*m_pParam1);
         }
 
-        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -193,9 +193,9 @@ namespace NativeHandles
             m_pDelegate(*m_pParam1);
         }
 
-        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -231,9 +231,9 @@ namespace NativeHandles
         /// Destruct_ runs on both the dispose and finalize paths before the owner reference is
         /// released.
         /// </summary>
-        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {

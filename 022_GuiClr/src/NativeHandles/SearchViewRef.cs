@@ -87,9 +87,9 @@ namespace NativeHandles
             return m_pVC;
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1), In] bool e)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1), In] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 Clear();
             }

@@ -113,9 +113,9 @@ namespace NativeHandles
         /// Both branches release the single reference taken in the constructor, so a finalizer pass
         /// releases it as well.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 var pRefClass = m_pRefClass;
                 int m;
@@ -161,9 +161,9 @@ namespace NativeHandles
         /// The derived cleanup runs first, and the finally ensures the base still releases the
         /// owner reference if that cleanup throws.
         /// </summary>
-        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {

@@ -67,9 +67,9 @@ namespace NativeHandles
     /// Both branches drop the single reference taken in the constructor; the finalizer path does
     /// the same when Dispose was never called.
     /// </summary>
-    virtual protected void Dispose(bool e)
+    virtual protected void Dispose(bool disposing)
     {
-      if (e)
+      if (disposing)
       {
         if (m_pRefClass != null)
         {
@@ -110,9 +110,9 @@ namespace NativeHandles
     /// Destruct_ runs before the base releases the model reference, and the finally guarantees that
     /// release even if Destruct_ throws.
     /// </summary>
-    protected sealed override void Dispose(bool e)
+    protected sealed override void Dispose(bool disposing)
     {
-      if (e)
+      if (disposing)
       {
         try
         {
@@ -171,9 +171,9 @@ namespace NativeHandles
       m_pDelegate!.Invoke((uint) *m_pParam1, *m_pParam2);
     }
 
-    protected sealed override void Dispose(bool e)
+    protected sealed override void Dispose(bool disposing)
     {
-      if (e)
+      if (disposing)
       {
         try
         {
@@ -210,9 +210,9 @@ namespace NativeHandles
       m_pDelegate!.Invoke(m_pParam1, *m_pParam2);
     }
 
-    protected sealed override void Dispose(bool e)
+    protected sealed override void Dispose(bool disposing)
     {
-      if (e)
+      if (disposing)
       {
         try
         {

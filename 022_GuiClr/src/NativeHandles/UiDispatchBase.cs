@@ -66,9 +66,9 @@ namespace NativeHandles
     {
       Dispose(false);
     }
-    protected virtual void Dispose(bool Dispo1)
+    protected virtual void Dispose(bool disposing)
     {
-      if (Dispo1) {
+      if (disposing) {
         var pRef = m_pRefClass;
         if (pRef != null) {
           pRef.DecreaseRefCount();

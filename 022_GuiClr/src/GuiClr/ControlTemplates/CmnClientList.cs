@@ -256,9 +256,9 @@ namespace GuiClr.ControlTemplates
         /// <summary>
         /// Both paths release native state through Destruct_ before the base control is disposed.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {

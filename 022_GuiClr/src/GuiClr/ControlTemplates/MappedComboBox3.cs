@@ -157,9 +157,9 @@ namespace GuiClr.ControlTemplates
       return *((int*)first) == *((int*)second);
     }
 
-    protected override void Dispose(bool Dispo1)
+    protected override void Dispose(bool disposing)
     {
-      if (Dispo1) {
+      if (disposing) {
         try {
           this.Destruct_();
         }

@@ -80,9 +80,9 @@ namespace GuiClr.Maps
 
         #region Dispose
 
-        protected virtual void Dispose(bool e)
+        protected virtual void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {

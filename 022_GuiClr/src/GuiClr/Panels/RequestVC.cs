@@ -33,9 +33,9 @@ namespace GuiClr.Panels
         /// Destruct_ runs before the base release, and the finally makes sure the base cleanup
         /// still happens if it throws.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {

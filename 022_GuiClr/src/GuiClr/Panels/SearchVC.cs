@@ -45,9 +45,9 @@ namespace GuiClr.Panels
         /// Both the managed and finalizer paths run Destruct_, then the base releases the model.
         /// The finally keeps the base cleanup running if Destruct_ throws.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1), In] bool e)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1), In] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {

@@ -99,9 +99,9 @@ namespace GuiClr.Timeline
             m_currentTime = time;
         }
 
-        protected override void Dispose(bool e)
+        protected override void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {

@@ -285,9 +285,9 @@ namespace GuiClr.Timeline
 			}
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (e)
+			if (disposing)
 			{
 				// The native handle is released in a finally block, so a failure in Destruct_
 				// cannot leak it.

@@ -80,9 +80,9 @@ namespace GuiClr.ViewWindow
         /// <summary>
         /// Only the explicit Dispose path shuts the task down; finalization does nothing here.
         /// </summary>
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 Destruct_();
             }

@@ -107,9 +107,9 @@ namespace GuiClr.ViewWindow
         /// The native job is disposed in the finally block, so it is released even though the try
         /// returns early or Destruct_ throws.
         /// </summary>
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -134,11 +134,11 @@ namespace GuiClr.ViewWindow
         }
         #region Dispose
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
             // Base and the action selector are disposed in the finally blocks, so the early return
             // still releases them.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -781,9 +781,9 @@ namespace GuiClr.ViewWindow
         /// The nested finally blocks make sure each later resource is still disposed when an
         /// earlier step throws.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {

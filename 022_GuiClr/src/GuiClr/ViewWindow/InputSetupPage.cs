@@ -97,11 +97,11 @@ namespace GuiClr.ViewWindow
         }
         #region Dispose
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
             // Each release sits in its own finally, so one throwing Dispose does not skip the
             // rest; the native impl goes first and the controller last.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

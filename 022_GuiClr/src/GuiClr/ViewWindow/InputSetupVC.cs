@@ -34,7 +34,7 @@ namespace GuiClr.ViewWindow
         /// Destruct_, and base.Dispose is called in a finally block, so the base class is cleaned
         /// up even if either one throws.
         /// </summary>
-        protected override void Dispose(Boolean A_0) => ((Action<Boolean>) (value => {if (value) {try{Dispose_();}finally{base.Dispose(value);}}else{try{Finalize_();}finally{base.Dispose(value);}}}))(A_0);
+        protected override void Dispose(Boolean disposing) => ((Action<Boolean>) (value => {if (value) {try{Dispose_();}finally{base.Dispose(value);}}else{try{Finalize_();}finally{base.Dispose(value);}}}))(disposing);
 
         #endregion
     }

@@ -80,9 +80,9 @@ namespace GuiClr.ViewWindow
     {
     }
 
-    protected override void Dispose(bool Dispo1)
+    protected override void Dispose(bool disposing)
     {
-      if (Dispo1) {
+      if (disposing) {
         base.Dispose(true);
         m_dwellTime.Dispose();
         m_speed.Dispose();

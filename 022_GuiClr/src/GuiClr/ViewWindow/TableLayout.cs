@@ -475,9 +475,9 @@ namespace GuiClr.ViewWindow
         {
             PerformLayout_();
         }
-        protected override void Dispose(bool e)
+        protected override void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {

@@ -113,9 +113,9 @@ namespace GuiClr.ViewWindow
             }
             m_pNotification = null;
         }
-        protected override void Dispose(bool e)
+        protected override void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {

@@ -81,7 +81,7 @@ namespace GuiClr.ViewWindow
     /// <summary>
     /// Destruct_ runs inside try so base disposal still happens if unhooking throws.
     /// </summary>
-    protected override void Dispose(bool e)
+    protected override void Dispose(bool disposing)
     {
       try
       {
@@ -89,7 +89,7 @@ namespace GuiClr.ViewWindow
       }
       finally
       {
-        base.Dispose(e);
+        base.Dispose(disposing);
       }
     }
   }
@@ -147,7 +147,7 @@ namespace GuiClr.ViewWindow
       }
     }
 
-    protected override void Dispose(bool e)
+    protected override void Dispose(bool disposing)
     {
       try
       {
@@ -155,7 +155,7 @@ namespace GuiClr.ViewWindow
       }
       finally
       {
-        base.Dispose(e);
+        base.Dispose(disposing);
       }
     }
   }

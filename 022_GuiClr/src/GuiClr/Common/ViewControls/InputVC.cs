@@ -251,9 +251,9 @@ namespace GuiClr.Common.ViewControls
             }
         }
 
-        protected override void Dispose(bool e)
+        protected override void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 base.Dispose(true);
             }
