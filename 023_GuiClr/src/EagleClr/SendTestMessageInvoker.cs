@@ -15,9 +15,9 @@ internal sealed class SendTestMessageInvoker : InvokeProxyBase
 	/// finalize path.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose(bool A_0)
+	protected override void Dispose(bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{

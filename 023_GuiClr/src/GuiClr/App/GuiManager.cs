@@ -235,9 +235,9 @@ namespace GuiClr.App
         #endregion 
 
         #region Dispose Support
-        protected virtual void Dispose(bool e)
+        protected virtual void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 // The instance is cleared first; the finally makes sure the owned controllers are
                 // disposed even if that throws.

@@ -249,9 +249,9 @@ namespace GuiClr.App
         /// <summary>
         /// Both branches only forward to the base with the same flag.
         /// </summary>
-        protected override void Dispose(bool e)
+        protected override void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {

@@ -108,9 +108,9 @@ namespace GuiClr.App
         /// Both branches only forward to the base with the same flag; the try/finally keeps the
         /// base call running if cleanup is ever added and throws.
         /// </summary>
-        protected override void Dispose(bool e)
+        protected override void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
