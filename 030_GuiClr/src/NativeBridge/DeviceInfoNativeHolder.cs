@@ -34,7 +34,7 @@ namespace NativeBridge
 		{
 			return pNative;
 		}
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
 		{
 			Clear();
 		}

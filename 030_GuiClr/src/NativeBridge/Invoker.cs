@@ -97,9 +97,9 @@ namespace NativeBridge
         /// The disposing path decrements directly; the finalizer path goes through OnFinalize,
         /// which does the same decrement.
         /// </summary>
-        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 if (m_pRefClass != null)
                 {
@@ -139,9 +139,9 @@ namespace NativeBridge
         /// base runs last, in a finally, so the owner's reference is dropped even if the release
         /// throws.
         /// </summary>
-        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -192,9 +192,9 @@ namespace NativeBridge
             m_pDelegate(*m_pParam1, *m_pParam2, m_pParam3, *m_pParam4);
         }
 
-        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -239,9 +239,9 @@ namespace NativeBridge
             m_pDelegate(m_pParam1, m_pParam2);
         }
 
-        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -286,9 +286,9 @@ namespace NativeBridge
             m_pDelegate(m_pParam1, *m_pParam2);
         }
 
-        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -344,9 +344,9 @@ namespace NativeBridge
             m_pDelegate = null;
         }
 
-        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -381,9 +381,9 @@ namespace NativeBridge
             return;
         }
 
-        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -479,9 +479,9 @@ namespace NativeBridge
             m_pDelegate(*m_pParam1, *m_pParam2, *m_pParam3);
         }
 
-        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -538,9 +538,9 @@ namespace NativeBridge
             return;
         }
 
-        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
@@ -596,9 +596,9 @@ namespace NativeBridge
             return;
         }
 
-        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
+        protected sealed override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {

@@ -158,9 +158,9 @@ namespace GuiClr.ControlTemplates
 			return Math.Abs(*first - *second) < Math.Max(Math.Abs(0.01f * *first), 1E-05f);
 		}
 
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_1)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_1)
+			if (disposing)
 			{
 				try
 				{

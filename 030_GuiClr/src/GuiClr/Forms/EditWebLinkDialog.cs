@@ -90,9 +90,9 @@ namespace GuiClr.Forms
         /// Child controls are cleared first, then the base form is disposed, and only then are
         /// members disposed in the listed order, native holder first and the system holder last.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_1)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_1)
+            if (disposing)
             {
                 try
                 {
@@ -176,9 +176,9 @@ namespace GuiClr.Forms
         protected void Destruct_()
         {
         }
-        protected override void Dispose(bool A_1)
+        protected override void Dispose(bool disposing)
         {
-            if (A_1)
+            if (disposing)
             {
                 try
                 {

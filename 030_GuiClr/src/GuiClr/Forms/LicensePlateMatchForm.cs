@@ -214,9 +214,9 @@ namespace GuiClr.Forms
 			this.m_pWatchPanel = null;
 		}
 
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_1)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_1)
+			if (disposing)
 			{
 				try
 				{

@@ -27,9 +27,9 @@ namespace GuiClr.Forms
 		/// When disposing, Destruct_ runs first and the base Dispose still runs in finally if it
 		/// throws.
 		/// </summary>
-		protected override void Dispose(bool A_1)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_1)
+			if (disposing)
 			{
 				try
 				{

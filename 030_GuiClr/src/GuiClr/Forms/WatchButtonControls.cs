@@ -43,9 +43,9 @@ namespace GuiClr.Forms
 		/// <summary>
 		/// Unsubscribing runs on the disposing path only, not on finalisation.
 		/// </summary>
-		protected override void Dispose(bool A_1)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_1)
+			if (disposing)
 			{
 				try
 				{
@@ -90,9 +90,9 @@ namespace GuiClr.Forms
 				systemVC.Dispose();
 			}
 		}
-		protected override void Dispose(bool A_1)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_1)
+			if (disposing)
 			{
 				try
 				{

@@ -36,9 +36,9 @@ namespace GuiClr.Forms
 		protected void Destruct_()
 		{
 		}
-		protected override void Dispose(bool A_1)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_1)
+			if (disposing)
 			{
 				try
 				{

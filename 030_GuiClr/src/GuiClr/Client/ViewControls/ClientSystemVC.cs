@@ -438,9 +438,9 @@ namespace GuiClr.Client.ViewControls
         /// Disposal order is base first, then the native wrapper, then the four maps in reverse of
         /// declaration. Each step sits in a finally so one failing Dispose still releases the rest.
         /// </summary>
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
