@@ -24,9 +24,9 @@ namespace Owl
       Dispose(false);
     }
 
-    protected virtual void Dispose(bool e)
+    protected virtual void Dispose(bool disposing)
     {
-      if (e == true)
+      if (disposing == true)
       {
         // Both branches call Clear, so native release does not depend on how disposal began.
         Clear();

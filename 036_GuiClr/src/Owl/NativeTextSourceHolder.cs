@@ -28,9 +28,9 @@ namespace Owl
       return pNative;
     }
 
-    protected virtual void Dispose(bool e)
+    protected virtual void Dispose(bool disposing)
     {
-      if (e == true)
+      if (disposing == true)
       {
         // Clear runs on both paths; the native pointer is released either way.
         Clear();

@@ -141,9 +141,9 @@ namespace GuiClr.DeviceTree
     #endregion event handlers
 
     #region Dispose pattern
-    protected override void Dispose(bool e)
+    protected override void Dispose(bool disposing)
     {
-      if (e == true)
+      if (disposing == true)
       {
         try
         {

@@ -22,9 +22,9 @@ namespace GuiClr.DeviceTree
     }
 
     // Dispose pattern
-    protected override void Dispose(bool e)
+    protected override void Dispose(bool disposing)
     {
-      if (e == true)
+      if (disposing == true)
       {
         try
         {

@@ -44,9 +44,9 @@ namespace GuiClr.DeviceTree
     }
 
     // Dispose pattern
-    protected override void Dispose(bool e)
+    protected override void Dispose(bool disposing)
     {
-      if (e == true)
+      if (disposing == true)
       {
         try
         {
