@@ -377,7 +377,7 @@ namespace GuiClr.Maps
         private void SetupDevicePreviewPopup_(DeviceImagePreviewPopup pPopup, IRootInfo pRootInfo, Rectangle boundingRectangle, System.Windows.Rect rectRoi, bool bIsMouseOver)
         {
             // The preview shows live video only when the root info exists and is connected.
-            pPopup.Live = (pRootInfo != null && pRootInfo.IsConnected == true);
+            pPopup.Live = (pRootInfo != null && pRootInfo.IsConnected);
             // Determine popup placement for best fit...                               
             Point bitmapTopLeft = new Point(boundingRectangle.Left, boundingRectangle.Top);
             // The icon's bitmap corners are turned into view client coordinates, then into both
