@@ -98,7 +98,7 @@ namespace GuiClr.Setup
   /// </summary>
   void OnCamerasChanged_(object sender, NotifyCollectionChangedEventArgs e)
   {
-   if (m_bIsUpdating == true) {
+   if (m_bIsUpdating) {
     return;
    }
 

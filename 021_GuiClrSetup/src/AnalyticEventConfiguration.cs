@@ -600,7 +600,7 @@ namespace GuiClr.Setup
             // and differ.
             bool isLockedByCurrentLoginSession = true;
 
-            if(m_ptzInfo != null && m_ptzInfo.IsLocked == true)
+            if(m_ptzInfo != null && m_ptzInfo.IsLocked)
             {
                LoginSessionGid localLoginSession = GuiManager.Instance.LoginManager.GetLoginSession(m_ptzInfo.Id.ToClusterGid);
                LoginSessionGid controllingLoginSession = m_ptzInfo.ControllingLockGid;

@@ -211,7 +211,7 @@ namespace GuiClr.Setup
 
 			set
 			{
-				if (value == true)
+				if (value)
 				{
 					m_ipAcquisitionModeDependencyProperty.ValAttribute
 						.SetCurrentValue(mk_dynamicIpAcquisitionModeString);

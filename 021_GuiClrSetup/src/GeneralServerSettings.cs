@@ -48,7 +48,7 @@ namespace GuiClr.Setup
       if (serverInfo == null)
         return false;
 
-      if (serverInfo.IsEdgeSolutionCamera == true)
+      if (serverInfo.IsEdgeSolutionCamera)
         return false;
 
       if (GuiManager.Instance.PermissionsManager.IsAllowed(Privilege.SessionConfig, info.gid) == false)

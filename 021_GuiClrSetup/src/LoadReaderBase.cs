@@ -214,7 +214,7 @@ namespace GuiClr.Setup
       protected void RestrictAnalyticsBasedOnCapacity_()
       {
          // With over-capacity allowed, selections are never switched off here.
-         if(AllowOverCapacity == true) return;
+         if(AllowOverCapacity) return;
          // Only entities with at least one analytic unselected are passed. The ToList snapshot
          // keeps the loop valid if a restriction changes selections and triggers recalculation.
          foreach(var entity in AnalyticEntities.Where(entity => !entity.IsAppearanceSearchSelected || !entity.IsFaceMatchSelected).ToList()) {

@@ -385,7 +385,7 @@ namespace GuiClr.Setup.ArbitraryEvents
             {
                 // When the filter is off, m_isDataAvailable keeps its earlier value, but motion is
                 // still cleared below.
-                if (m_dataFilter == true)
+                if (m_dataFilter)
                 {
                     dataStart = dataStart.Replace(" ", "");
                     dataEnd = dataEnd.Replace(" ", "");

@@ -66,7 +66,7 @@ namespace GuiClr.Setup.UserMgmt
 
             // Only roles whose Active attribute is true are shown; inactive ones stay in the map
             // but hidden.
-            m_accessControlRoles.Filter = proxy => proxy.Group.VmsAttributes[VmsGroupAttribute.Active] == true;
+            m_accessControlRoles.Filter = proxy => proxy.Group.VmsAttributes[VmsGroupAttribute.Active];
 
             m_directoryView = new ReadOnlyDirectoryView(clusterId);
             // Root and connection entries arrive through OnValueChanged_, in either order;
