@@ -20,7 +20,7 @@ namespace GuiClr.ControlTemplates
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Only explicit disposal releases the handle; the finalizer path leaves it alone.
-            if (true == disposing)
+            if (disposing)
             {
                 try
                 {

@@ -163,11 +163,11 @@ namespace GuiClr.Maps
 		{
 			// The cheap bounding box test comes first; the exact polygon test runs only for points
 			// inside it.
-			if (base.Intersects(ref clientPt, ref bitmapPt) == true)
+			if (base.Intersects(ref clientPt, ref bitmapPt))
 			{
 				// if it intersects the bounding rectangle defined by these points,
 				// then see if the point actually falls inside the shape
-				if (PointInPolygon_(ref bitmapPt) == true)
+				if (PointInPolygon_(ref bitmapPt))
 					return true;
 			}
 

@@ -111,11 +111,11 @@ namespace GuiClr.ViewWindow
                     bool bFullScreenFound = false;
                     hActive = IntPtr.Zero;
 
-                    if (pViewWindow.FullScreenMode == true)
+                    if (pViewWindow.FullScreenMode)
                     {
                         if (pViewWindow.CurrentViewPanel != null
                             && (pViewWindow.CurrentViewPanel.FullScreenForm != null
-                                && pViewWindow.CurrentViewPanel.FullScreenForm.IsHandleCreated == true))
+                                && pViewWindow.CurrentViewPanel.FullScreenForm.IsHandleCreated))
                         {
                             hActive = pViewWindow.CurrentViewPanel.FullScreenForm.Handle;
                             bFullScreenFound = true;
@@ -124,7 +124,7 @@ namespace GuiClr.ViewWindow
 
                     if (!bFullScreenFound)
                     {
-                        if (pViewWindow.IsHandleCreated == true
+                        if (pViewWindow.IsHandleCreated
                             && (pViewWindow.WindowState != FormWindowState.Minimized))
                         {
                             hActive = pViewWindow.Handle;
@@ -231,7 +231,7 @@ namespace GuiClr.ViewWindow
         /// </summary>
         public override void SetArmed(EmptyChildPanel pPanel, bool bArmed)
         {
-            if (bArmed == true)
+            if (bArmed)
                 ImagePanelAlertManager.Instance.AddArmedPanel(pPanel);
             else
                 ImagePanelAlertManager.Instance.RemoveArmedPanel(pPanel);
@@ -308,7 +308,7 @@ namespace GuiClr.ViewWindow
                 m_pMainWindow = pMainWindow;
                 if (pMainWindow != null)
                 {
-                    if (TopLevelMainWindow == true)
+                    if (TopLevelMainWindow)
                     {
                         new ViewForm(m_pMainWindow);
                         m_pMainWindow.SetInitialPosition();

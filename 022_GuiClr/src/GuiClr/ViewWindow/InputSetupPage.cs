@@ -45,7 +45,7 @@ namespace GuiClr.ViewWindow
         private void Destruct_()
         {
             // The flag makes teardown run once, since both dispose paths call it.
-            if (!m_bDisposed == true)
+            if (!m_bDisposed)
             {
                 m_bDisposed = true;
 

@@ -193,7 +193,7 @@ namespace GuiClr.ViewWindow
         {
             // If in full-screen mode, only ViewPanels can be selected.
             // Otherwise the currently active tab may be selected.
-            if (FullScreenMode == true)
+            if (FullScreenMode)
             {
                 // Full screen can only show a ViewPanel. When docked, typeof(object) matches any
                 // tab type.
