@@ -255,7 +255,7 @@ internal unsafe partial class Module1
     internal static bool IsNetworkHandlerNull(ref global::GuiClr.App.NetworkConnectionTypeHandler pointee)
     {
         // Reference check against null. It always returns the opposite of HasNetworkHandler.
-        return System.Object.ReferenceEquals(pointee, null) == true;
+        return System.Object.ReferenceEquals(pointee, null);
     }
     internal static void* DisposeNativeHeader(global::CmnSys.ClusterGidNative* a, uint A_0)
     {

@@ -13,7 +13,7 @@ namespace EagleClr
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
-            if (true == disposing)
+            if (disposing)
             {
                 this.Clear();
             }else {

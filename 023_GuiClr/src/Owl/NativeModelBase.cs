@@ -83,7 +83,7 @@ namespace Owl
 
         protected virtual void Dispose(bool disposing)
         {
-            if (true == disposing)
+            if (disposing)
             {
                 this.Destruct_();
             }else {

@@ -65,7 +65,7 @@ namespace GuiClr.App
 
         protected virtual void Dispose(bool disposing)
         {
-            if (true == disposing)
+            if (disposing)
             {
                 // Removal happens only on explicit Dispose; a finalizer path leaves the map entry
                 // in place.

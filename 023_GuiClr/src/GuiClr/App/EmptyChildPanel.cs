@@ -122,7 +122,7 @@ namespace GuiClr.App
             // The handler is removed only when the armedTiles capability is present, which
             // presumably matches how it was attached. Unsubscribing without that capability would
             // touch m_pUserRightsVC, which may never have been set.
-            if (GuiManager.Instance.HasCap(AppCaps_t.armedTiles) == true)
+            if (GuiManager.Instance.HasCap(AppCaps_t.armedTiles))
             {
                 m_pUserRightsVC.PermissionChanged[Permission_t.armedPanels]                   -= OnArmedPanelsEnabled_;
             }
@@ -300,9 +300,9 @@ namespace GuiClr.App
             pGraphics.Clear(backColor);
 
             Rectangle rectangle     = ClientRectangle;
-            if (Selected == true || Armed)
+            if (Selected || Armed)
             {
-                if (Selected == true)
+                if (Selected)
                 {
                     Pen pen = System.Drawing.Pens.Yellow;
                     try

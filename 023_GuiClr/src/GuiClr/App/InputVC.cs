@@ -67,7 +67,7 @@ namespace GuiClr.App
 
         protected override void Dispose(bool disposing)
         {
-            if (true == disposing)
+            if (disposing)
             {
                 // The finally block makes the base dispose run even if Destruct_ throws.
                 try

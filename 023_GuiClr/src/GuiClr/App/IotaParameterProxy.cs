@@ -75,7 +75,7 @@ namespace GuiClr.App
                         DirectoryEntry entry = new DirectoryEntry();
                         entry.Path = m_pDirectoryPath;
                         entry.Attributes = new Dictionary<string, Iota>();
-                        entry.Attributes.Add( (m_bPrivate == true) ? "privateVal" : "val", value);
+                        entry.Attributes.Add( m_bPrivate ? "privateVal" : "val", value);
 
                         if(!m_bPrivate && m_pPrivateValue != null)
                             entry.Attributes.Add("privateVal", m_pPrivateValue);
@@ -335,7 +335,7 @@ namespace GuiClr.App
 
         protected virtual void Dispose(bool disposing)
         {
-            if (true == disposing)
+            if (disposing)
             {
                 this.Destruct_();
             }else {

@@ -101,7 +101,7 @@ namespace GuiClr.App
 
         protected virtual void Dispose(bool disposing)
         {
-            if (true == disposing)
+            if (disposing)
             {
                 this.Destruct_();
             }else {
