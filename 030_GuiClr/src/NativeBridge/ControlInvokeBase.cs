@@ -104,7 +104,7 @@ namespace NativeBridge
 
         protected sealed override void Dispose(bool disposing)
         {
-            if (disposing == true)
+            if (disposing)
             {
                 try
                 {
@@ -158,7 +158,7 @@ namespace NativeBridge
 
         protected sealed override void Dispose(bool disposing)
         {
-            if (disposing == true)
+            if (disposing)
             {
                 try
                 {
@@ -212,7 +212,7 @@ namespace NativeBridge
 
         protected sealed override void Dispose(bool disposing)
         {
-            if (disposing == true)
+            if (disposing)
             {
                 try
                 {

@@ -143,7 +143,7 @@ namespace NativeBridge
 
         protected virtual void Dispose(bool disposing)
         {
-            if (disposing == true)
+            if (disposing)
             {
                 this.Clear();
             }
@@ -231,7 +231,7 @@ namespace NativeBridge
 
         protected virtual void Dispose(bool disposing)
         {
-            if (disposing == true)
+            if (disposing)
             {
                 this.Clear();
             }
@@ -261,7 +261,7 @@ namespace GuiClr.ControlTemplates
 
         protected virtual void Dispose(bool disposing)
         {
-            if (disposing == true)
+            if (disposing)
             {
                 ((IDisposable)this.m_delegates)?.Dispose();
             }
@@ -312,7 +312,7 @@ namespace NativeBridge
 
         protected virtual void Dispose(bool disposing)
         {
-            if (disposing == true)
+            if (disposing)
             {
                 this.Clear();
             }
@@ -342,7 +342,7 @@ namespace GuiClr.ControlTemplates
 
         protected virtual void Dispose(bool disposing)
         {
-            if (disposing == true)
+            if (disposing)
             {
                 ((IDisposable)this.m_delegates)?.Dispose();
             }
@@ -393,7 +393,7 @@ namespace NativeBridge
 
         protected virtual void Dispose(bool disposing)
         {
-            if (disposing == true)
+            if (disposing)
             {
                 this.Clear();
             }
@@ -423,7 +423,7 @@ namespace GuiClr.ControlTemplates
 
         protected virtual void Dispose(bool disposing)
         {
-            if (disposing == true)
+            if (disposing)
             {
                 ((IDisposable)this.m_delegates)?.Dispose();
             }
@@ -474,7 +474,7 @@ namespace NativeBridge
 
         protected virtual void Dispose(bool disposing)
         {
-            if (disposing == true)
+            if (disposing)
             {
                 this.Clear();
             }
@@ -504,7 +504,7 @@ namespace GuiClr.ControlTemplates
 
         protected virtual void Dispose(bool disposing)
         {
-            if (disposing == true)
+            if (disposing)
             {
                 ((IDisposable)this.m_delegates)?.Dispose();
             }
@@ -550,7 +550,7 @@ namespace NativeBridge
 
         protected virtual void Dispose(bool disposing)
         {
-            if (disposing == true)
+            if (disposing)
             {
                 this.Clear();
             }
