@@ -26,7 +26,7 @@ namespace Owl
 
     protected virtual void Dispose(bool disposing)
     {
-      if (disposing == true)
+      if (disposing)
       {
         // Both branches call Clear, so native release does not depend on how disposal began.
         Clear();

@@ -30,7 +30,7 @@ namespace Owl
 
     protected virtual void Dispose(bool disposing)
     {
-      if (disposing == true)
+      if (disposing)
       {
         // Clear runs on both paths; the native pointer is released either way.
         Clear();

@@ -46,7 +46,7 @@ namespace GuiClr.DeviceTree
     // Dispose pattern
     protected override void Dispose(bool disposing)
     {
-      if (disposing == true)
+      if (disposing)
       {
         try
         {

@@ -33,7 +33,7 @@ namespace GuiClr.DeviceTree
     #region Dispose pattern
     protected override void Dispose(bool disposing)
     {
-      if (disposing == true)
+      if (disposing)
       {
         try
         {
