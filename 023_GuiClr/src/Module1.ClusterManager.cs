@@ -297,7 +297,7 @@ internal partial class Module1
     {
         // The handle pins nothing and only keeps the delegate reachable. It stays alive until the
         // matching Free call, so every Allocate must be paired with exactly one Free.
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
@@ -336,7 +336,7 @@ internal partial class Module1
     internal static unsafe ClusterMgmtGidsNativeHandler* AllocateClusterMgmtDeviceGidsHandle(ClusterMgmtGidsNativeHandler* @a, GuiClr.App.ClusterMgmtDeviceGidsRequestHandler @t)
     {
         // Each Allocate must be matched by one Free, or the delegate stays reachable indefinitely.
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
@@ -376,7 +376,7 @@ internal partial class Module1
     {
         // The handle keeps the delegate reachable until it is freed through
         // FreeClusterMgmtRequestHandle.
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
@@ -826,80 +826,80 @@ internal partial class Module1
     {
         // The handle is written into the first eight bytes and must later be released with
         // FreeFvyHandle.
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
     internal static unsafe fvz* AllocateFvzHandle(fvz* @a, GuiClr.App.AddSiteViewItemResultHandler @t)
     {
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
     internal static unsafe fwa* AllocateFwaHandle(fwa* @a, GuiClr.App.TriggerMacroRpcCompletedCb @t)
     {
         // This handle is released by FreeFwaHandle, and the slot is zeroed afterwards.
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
     internal static unsafe fwc* AllocateFwcHandle(fwc* @a, GuiClr.App.UpgradeResultHandler @t)
     {
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
     internal static unsafe fwd* AllocateFwdHandle(fwd* @a, GuiClr.App.RemoveInstallerResultHandler @t)
     {
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
     internal static unsafe fwf* AllocateFwfHandle(fwf* @a, GuiClr.App.ViewClosedCb @t)
     {
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
     internal static unsafe fwg* AllocateFwgHandle(fwg* @a, GuiClr.App.ViewChangedCb @t)
     {
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
     internal static unsafe fwi* AllocateFwiHandle(fwi* @a, GuiClr.App.DirectoryViewClosedHandler @t)
     {
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
     internal static unsafe fwj* AllocateFwjHandle(fwj* @a, GuiClr.App.DirectoryViewChangedHandler @t)
     {
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
     internal static unsafe fwk* AllocateFwkHandle(fwk* @a, GuiClr.App.ForgetClusterResultHandler @t)
     {
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
     internal static unsafe fwl* AllocateFwlHandle(fwl* @a, GuiClr.App.SaveSharedPeerInfoResultHandler @t)
     {
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
     internal static unsafe fwm* AllocateFwmHandle(fwm* @a, GuiClr.App.AddServerNodeResultHandler @t)
     {
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
     internal static unsafe fwn* AllocateFwnHandle(fwn* @a, GuiClr.App.DeviceMgmtCbHandler @t)
     {
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
@@ -907,7 +907,7 @@ internal partial class Module1
     {
         // This pairs with FreeFwoHandle. Leaving it unfreed keeps the wrapper and everything it
         // captured reachable.
-        IntPtr @ptr = (IntPtr)GCHandle.Alloc((object)t);
+        IntPtr @ptr = (IntPtr)GCHandle.Alloc(t);
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }

@@ -883,7 +883,7 @@ internal partial class Module1
 	{
 		// The value is passed by reference, and this tests only whether it is null, not any
 		// content of the id.
-		return !object.ReferenceEquals((object)pointee, (object)null);
+		return !object.ReferenceEquals(pointee, null);
 	}
 
 	internal unsafe static void ReinitializeSlotA23()

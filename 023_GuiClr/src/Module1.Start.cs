@@ -42,7 +42,7 @@ internal partial class Module1
 	/// is bypassed. The return value is marshalled as a single byte for native callers.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsNullStateManager(ref IStateManager pointee) => (object)pointee == null;
+	internal static bool IsNullStateManager(ref IStateManager pointee) => pointee == null;
 
 	internal static InputVC GetInputVC(Owl.InputViewHandle pointee)
 	{

@@ -1011,10 +1011,10 @@ partial class Module1
 
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsNullControl(ref System.Windows.Forms.Control pointee) => (object)pointee == null;
+    internal static bool IsNullControl(ref System.Windows.Forms.Control pointee) => pointee == null;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsNullForm(ref System.Windows.Forms.Form pointee) => (object)pointee == null;
+    internal static bool IsNullForm(ref System.Windows.Forms.Form pointee) => pointee == null;
 
     /// <summary>
     /// Wraps the delegate in one async-operation object. Both tuple items come from that same
