@@ -115,7 +115,7 @@ namespace GuiClr.ImagePanel
                 });
 
                 // Each resource key becomes its localized text before joining.
-                SelectedContent = string.Join(", ", checkedResourceKeys.Select(resourceKey => (object)Conv.ResourceConverter.Instance.Convert(resourceKey, null, "string", null)));
+                SelectedContent = string.Join(", ", checkedResourceKeys.Select(resourceKey => Conv.ResourceConverter.Instance.Convert(resourceKey, null, "string", null)));
             }
         }
     }
