@@ -114,7 +114,7 @@ namespace Owl
         public void Dispose()
         {
             Dispose( true );
-            System.GC.SuppressFinalize( (System.Object) this );
+            System.GC.SuppressFinalize( this );
         }
 
     }
@@ -162,7 +162,7 @@ namespace Owl
         public void Dispose()
         {
             Dispose( true );
-            System.GC.SuppressFinalize( (System.Object) this );
+            System.GC.SuppressFinalize( this );
         }
 
     }
@@ -271,7 +271,7 @@ namespace Owl
         public void Dispose()
         {
             Dispose( true );
-            System.GC.SuppressFinalize( (System.Object) this );
+            System.GC.SuppressFinalize( this );
         }
 
     }

@@ -772,7 +772,7 @@ namespace GuiClr.DeviceTree
 
             if (m_pNodeStatusIndexSortedList != null)
             {
-                IDisposable pDisposable = (object)m_pNodeStatusIndexSortedList as IDisposable;
+                IDisposable pDisposable = m_pNodeStatusIndexSortedList as IDisposable;
                 if (pDisposable != null)
                 {
                     pDisposable.Dispose();
