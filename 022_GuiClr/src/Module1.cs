@@ -28,10 +28,10 @@ internal partial class Module1 {
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNativeStartupActive() {
-        int num = 1;
+        int active = 1;
         if ((!mpw() || bfn) && (!mpx() || bfq || __native_startup_state != 0))
-            num = 0;
-        return num != 0;
+            active = 0;
+        return active != 0;
     }
 
     internal static void ClearExitPending() {
@@ -282,7 +282,7 @@ internal partial class Module1 {
 
     [System.Diagnostics.DebuggerStepThrough]
     internal unsafe static int _initatexit_m() {
-        int num = 0;
+        int result = 0;
         if (EnsureAndCheckLock()) {
             // 256 bytes hold 32 entries of 8 bytes each, which is why the size is set to 32. The
             // begin and end pointers start equal, so the list starts empty. Both are stored in
@@ -291,10 +291,10 @@ internal partial class Module1 {
             bgc = (delegate*<void>*)_encode_pointer(ptr.ToPointer());
             bgd = bgc;
             bgb = 32uL;
-            num = 1;
+            result = 1;
         }
 
-        return num;
+        return result;
     }
 
     [System.Diagnostics.DebuggerStepThrough]

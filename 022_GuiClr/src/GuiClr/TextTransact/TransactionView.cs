@@ -200,13 +200,13 @@ public partial class TransactionView:ChildPanel
 		TransactionView.ms_pPageBreakPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
 		int immaJiggleTheLastPoint;
 		ms_pageBreakPoints = points.ToArray();
-		Point[] array;
+		Point[] pageBreakPoints;
 		// The last point is pinned to the full page width so that tiled copies join with no gap.
 		ms_pageBreakPoints[immaJiggleTheLastPoint = ms_pageBreakPoints.Length - 1].X = widthPerPage;
 		// Both ends sit at Y 8 so neighbouring page segments meet at the same height.
 		ms_pageBreakPoints[0].Y = 8;
-		array = ms_pageBreakPoints;
-		array[immaJiggleTheLastPoint = array.Length - 1].Y = 8;
+		pageBreakPoints = ms_pageBreakPoints;
+		pageBreakPoints[immaJiggleTheLastPoint = pageBreakPoints.Length - 1].Y = 8;
 		ms_pDeviceButtonImage = DrawHelper.CreateOverlayBitmap(ChildPanelToolbar.ButtonSize, ChildPanelToolbar.ButtonSize, ResourceLoader.GetBitmap("Camera"), BorderState_t.Raised);
 		ms_pDeviceButtonHotImage = DrawHelper.CreateOverlayBitmap(ChildPanelToolbar.ButtonSize, ChildPanelToolbar.ButtonSize, ResourceLoader.GetBitmap("Camera"), BorderState_t.Hot);
 

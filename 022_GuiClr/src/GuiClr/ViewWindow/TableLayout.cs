@@ -369,10 +369,10 @@ namespace GuiClr.ViewWindow
                 }
                 else
                 {
-                    ushort num = m_suspendLayoutCount;
-                    if (num > 0)
+                    ushort suspendCount = m_suspendLayoutCount;
+                    if (suspendCount > 0)
                     {
-                        m_suspendLayoutCount = (ushort)(num - 1);
+                        m_suspendLayoutCount = (ushort)(suspendCount - 1);
                     }
                 }
                 PerformLayout_();
