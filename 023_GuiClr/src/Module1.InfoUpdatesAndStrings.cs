@@ -907,20 +907,20 @@ internal partial class Module1
         // then receives a size that cannot be met rather than a small wrapped one. For example, 10
         // characters give 20 bytes through @new, 3000 characters give 6000 bytes through
         // AllocateLarge, and 0 characters give null.
-        ulong num = _Count * 2uL;
+        ulong byteCount = _Count * 2uL;
         if (9223372036854775807uL < _Count)
         {
-            num = 18446744073709551615uL;
+            byteCount = 18446744073709551615uL;
         }
-        else if (num < 4096)
+        else if (byteCount < 4096)
         {
-            if (num != 0L)
+            if (byteCount != 0L)
             {
-                return (char*)@new(num);
+                return (char*)@new(byteCount);
             }
             return null;
         }
-        return (char*)AllocateLarge(num);
+        return (char*)AllocateLarge(byteCount);
     }
 
     internal unsafe static NativeLayouts.WideCharAllocator* PassWideAllocator(NativeLayouts.WideCharAllocator* a)
@@ -978,10 +978,10 @@ internal partial class Module1
         // This doubles a wide-character count into bytes, saturating at ulong.MaxValue when the
         // count exceeds 2^63-1, so the product never wraps. For example, 5 becomes 10, and 2^63
         // becomes ulong.MaxValue.
-        ulong num = _Count * 2uL;
-        ulong result = ((9223372036854775807uL < _Count) ? 18446744073709551615uL : num);
-        num = result;
-        return num;
+        ulong byteCount = _Count * 2uL;
+        ulong result = ((9223372036854775807uL < _Count) ? 18446744073709551615uL : byteCount);
+        byteCount = result;
+        return byteCount;
     }
 
     internal unsafe static char** MoveWidePointerRef(char** _Arg)

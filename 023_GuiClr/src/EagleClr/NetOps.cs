@@ -16,17 +16,17 @@ namespace EagleClr
             global::System.Net.IPAddress address;
             try
             {
-                string[] array = ipStr.Split(new string[1] { "//" }, global::System.StringSplitOptions.RemoveEmptyEntries);
-                string arg = array[array.Length - 1];
+                string[] schemeParts = ipStr.Split(new string[1] { "//" }, global::System.StringSplitOptions.RemoveEmptyEntries);
+                string arg = schemeParts[schemeParts.Length - 1];
                 if (arg.StartsWith("[") && arg.IndexOf(']') > 0)
                 {
                     arg = arg.Substring(1, arg.IndexOf(']') - 1);
                 }
                 string host = arg.Split('/')[0];
-                string[] array2 = host.IndexOf(':') != host.LastIndexOf(':') ? new string[1] { host } : arg.Split(new string[1] { ":" }, global::System.StringSplitOptions.RemoveEmptyEntries);
-                if (array2.Length != 0)
+                string[] hostParts = host.IndexOf(':') != host.LastIndexOf(':') ? new string[1] { host } : arg.Split(new string[1] { ":" }, global::System.StringSplitOptions.RemoveEmptyEntries);
+                if (hostParts.Length != 0)
                 {
-                    address = global::System.Net.IPAddress.Parse(array2[0]);
+                    address = global::System.Net.IPAddress.Parse(hostParts[0]);
                 }
                 else
                 {

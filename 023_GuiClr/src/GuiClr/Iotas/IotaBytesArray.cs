@@ -56,9 +56,9 @@ namespace GuiClr.Iotas
                 List<string> strs = new List<string>((int) Module1.GetStringVectorSize(vectors));
                 // The size is read again on every iteration, so the native vector must not change
                 // during the copy.
-                for (uint num = 0; num < Module1.GetStringVectorSize(vectors); num++)
+                for (uint index = 0; index < Module1.GetStringVectorSize(vectors); index++)
                 {
-                    strs.Add(StringOps.StdStringToSystemString(Module1.GetStringVectorItem(vectors, num)));
+                    strs.Add(StringOps.StdStringToSystemString(Module1.GetStringVectorItem(vectors, index)));
                 }
                 return strs;
             }
