@@ -32,8 +32,8 @@ namespace ViewerUi
             }
             // A result of 1 or less means the view was already going away; clearing the field
             // stops the callback from running and skips the decrement.
-            int num = com.IncreaseRefCount();
-            if (num <= 1)
+            int refCount = com.IncreaseRefCount();
+            if (refCount <= 1)
             {
                 m_pRefClass = null;
             }

@@ -19,23 +19,23 @@ namespace ViewerUi
 		public unsafe static string StdStringToSystemString(std.StdString* utf8String)
 		{
 			string result = null;
-			int num = (int)Module1.dbf(utf8String) + 2;
-			int num2 = num * 2;
-			if ((uint)num > 2147483647U)
+			int charCount = (int)Module1.dbf(utf8String) + 2;
+			int byteCount = charCount * 2;
+			if ((uint)charCount > 2147483647U)
 			{
-				num2 = -1;
+				byteCount = -1;
 			}
-			char* ptr = (char*)((void*)Module1.dbh((uint)num2));
+			char* buffer = (char*)((void*)Module1.dbh((uint)byteCount));
 			try
 			{
-				int chars = Encoding.UTF8.GetChars((byte*)Module1.cus(utf8String), (int)Module1.dbf(utf8String), ptr, num);
-				result = new string(ptr, 0, chars);
+				int chars = Encoding.UTF8.GetChars((byte*)Module1.cus(utf8String), (int)Module1.dbf(utf8String), buffer, charCount);
+				result = new string(buffer, 0, chars);
 			}
 			catch (Exception)
 			{
 				return string.Empty;
 			}
-			Module1.cut((void*)ptr);
+			Module1.cut((void*)buffer);
 			return result;
 		}
 
@@ -46,23 +46,23 @@ namespace ViewerUi
 		public unsafe static string LocalStdStringToSystemString(std.StdString* localString)
 		{
 			string result = null;
-			int num = (int)Module1.dbf(localString) + 2;
-			int num2 = num * 2;
-			if ((uint)num > 2147483647U)
+			int charCount = (int)Module1.dbf(localString) + 2;
+			int byteCount = charCount * 2;
+			if ((uint)charCount > 2147483647U)
 			{
-				num2 = -1;
+				byteCount = -1;
 			}
-			char* ptr = (char*)((void*)Module1.dbh((uint)num2));
+			char* buffer = (char*)((void*)Module1.dbh((uint)byteCount));
 			try
 			{
-				int chars = Encoding.Default.GetChars((byte*)Module1.cus(localString), (int)Module1.dbf(localString), ptr, num);
-				result = new string(ptr, 0, chars);
+				int chars = Encoding.Default.GetChars((byte*)Module1.cus(localString), (int)Module1.dbf(localString), buffer, charCount);
+				result = new string(buffer, 0, chars);
 			}
 			catch (Exception)
 			{
 				return string.Empty;
 			}
-			Module1.cut((void*)ptr);
+			Module1.cut((void*)buffer);
 			return result;
 		}
 
