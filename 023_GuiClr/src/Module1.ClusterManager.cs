@@ -38,13 +38,13 @@ internal partial class Module1
     {
         @pointee = (GuiClr.App.CloudAnonymousClaimStatusUpdateHandler)null;
     }
-    internal static unsafe void* DisposeRpcFlb([In] CmnSys.Rpc.CloudClaimResult* @a, uint A_0)
+    internal static unsafe void* DisposeRpcFlb([In] CmnSys.Rpc.CloudClaimResult* @a, uint flags)
     {
-        // Cleanup of the object's contents always runs. Bit 0 of A_0 decides whether its 248-byte
-        // storage is also released. With A_0 = 1 the object is destroyed and freed, and with A_0 =
+        // Cleanup of the object's contents always runs. Bit 0 of flags decides whether its 248-byte
+        // storage is also released. With flags = 1 the object is destroyed and freed, and with flags =
         // 0 it is only destroyed in place, as for stack or embedded instances.
         awaq(a);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete((void*)a, 248);
         }
@@ -52,33 +52,33 @@ internal partial class Module1
         // when bit 0 was set.
         return (void*)a;
     }
-    internal static unsafe void* DisposeRpcFlc([In] CmnSys.Rpc.CloudUnclaimRequest* @a, uint A_0)
+    internal static unsafe void* DisposeRpcFlc([In] CmnSys.Rpc.CloudUnclaimRequest* @a, uint flags)
     {
-        // The cleanup runs unconditionally. The 248-byte block is freed only when bit 0 of A_0 is
+        // The cleanup runs unconditionally. The 248-byte block is freed only when bit 0 of flags is
         // set.
         awar(a);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete((void*)a, 248);
         }
         return (void*)a;
     }
-    internal static unsafe void* DisposeRpcFld([In] CmnSys.Rpc.CloudAnonymousClaimRequest* @a, uint A_0)
+    internal static unsafe void* DisposeRpcFld([In] CmnSys.Rpc.CloudAnonymousClaimRequest* @a, uint flags)
     {
-        // Same pattern: contents are cleaned up first, and storage is freed only when bit 0 of A_0
+        // Same pattern: contents are cleaned up first, and storage is freed only when bit 0 of flags
         // is set.
         awas(a);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete((void*)a, 248);
         }
         return (void*)a;
     }
-    internal static unsafe void* DisposeRpcFle([In] CmnSys.Rpc.CloudAnonymousClaimStatusUpdate* @a, uint A_0)
+    internal static unsafe void* DisposeRpcFle([In] CmnSys.Rpc.CloudAnonymousClaimStatusUpdate* @a, uint flags)
     {
         // Same pattern for the status update object, which has the same 248-byte size.
         awat(a);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete((void*)a, 248);
         }
@@ -114,11 +114,11 @@ internal partial class Module1
         bmbi((NativeLayouts.fri*)a);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe GuiClr.App.ClusterManagerNativeImpl* AssignClusterManagerNative([In] GuiClr.App.ClusterManagerNativeImpl* @a, [In] GuiClr.App.ClusterManagerNativeImpl* A_0)
+    internal static unsafe GuiClr.App.ClusterManagerNativeImpl* AssignClusterManagerNative([In] GuiClr.App.ClusterManagerNativeImpl* @a, [In] GuiClr.App.ClusterManagerNativeImpl* source)
     {
         // Assignment returns the destination, so chained copies work the way the operator form
         // does.
-        bmbx((NativeLayouts.fqf*)a, (NativeLayouts.fqf*)A_0);
+        bmbx((NativeLayouts.fqf*)a, (NativeLayouts.fqf*)source);
         return a;
     }
     internal static unsafe void ReleaseFqgHandle([In] NativeLayouts.NativeBlock64_57* @a)
@@ -127,10 +127,10 @@ internal partial class Module1
         bmbb((NativeLayouts.frg*)a);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe NativeLayouts.fqh* AssignFqhHandle([In] NativeLayouts.fqh* @a, [In] NativeLayouts.fqh* A_0)
+    internal static unsafe NativeLayouts.fqh* AssignFqhHandle([In] NativeLayouts.fqh* @a, [In] NativeLayouts.fqh* source)
     {
         // Returning the destination allows chained assignment.
-        awhx((NativeLayouts.Wide88Block09*)a, (NativeLayouts.Wide88Block09*)A_0);
+        awhx((NativeLayouts.Wide88Block09*)a, (NativeLayouts.Wide88Block09*)source);
         return a;
     }
     internal static unsafe void ReleaseFqjHandle([In] NativeLayouts.Layout24Bytes82* @a)
@@ -148,12 +148,12 @@ internal partial class Module1
         FreeClusterMgmtRequestHandle((ClusterMgmtNativeHandler*)a);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe NativeLayouts.Layout8Bytes64* AssignFqlHandle([In] NativeLayouts.Layout8Bytes64* @a, [In] NativeLayouts.Layout8Bytes64* A_0)
+    internal static unsafe NativeLayouts.Layout8Bytes64* AssignFqlHandle([In] NativeLayouts.Layout8Bytes64* @a, [In] NativeLayouts.Layout8Bytes64* source)
     {
         // The base part is copied first, then a fresh handle is allocated for the callback, so
         // source and destination end up owning separate handles.
-        bkkh((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)A_0);
-        AssignClusterMgmtRequestHandle((ClusterMgmtNativeHandler*)a, (ClusterMgmtNativeHandler*)A_0);
+        bkkh((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)source);
+        AssignClusterMgmtRequestHandle((ClusterMgmtNativeHandler*)a, (ClusterMgmtNativeHandler*)source);
         return a;
     }
     internal static unsafe void ReleaseFqmHandle([In] NativeLayouts.NativeBlock118Size8* @a)
@@ -161,10 +161,10 @@ internal partial class Module1
         FreeClusterMgmtRequestHandle((ClusterMgmtNativeHandler*)a);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe NativeLayouts.NativeBlock118Size8* AssignFqmHandle([In] NativeLayouts.NativeBlock118Size8* @a, [In] NativeLayouts.NativeBlock118Size8* A_0)
+    internal static unsafe NativeLayouts.NativeBlock118Size8* AssignFqmHandle([In] NativeLayouts.NativeBlock118Size8* @a, [In] NativeLayouts.NativeBlock118Size8* source)
     {
         // This layout has no base part to copy, so only the callback handle is duplicated.
-        AssignClusterMgmtRequestHandle((ClusterMgmtNativeHandler*)a, (ClusterMgmtNativeHandler*)A_0);
+        AssignClusterMgmtRequestHandle((ClusterMgmtNativeHandler*)a, (ClusterMgmtNativeHandler*)source);
         return a;
     }
     internal static unsafe void ReleaseFqnHandle([In] NativeLayouts.NativeBlock64_60* @a)
@@ -173,10 +173,10 @@ internal partial class Module1
         bmaz((NativeLayouts.frf*)a);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe NativeLayouts.fqo* AssignFqoHandle([In] NativeLayouts.fqo* @a, [In] NativeLayouts.fqo* A_0)
+    internal static unsafe NativeLayouts.fqo* AssignFqoHandle([In] NativeLayouts.fqo* @a, [In] NativeLayouts.fqo* source)
     {
         // The returned destination pointer lets the copy be chained.
-        awik((NativeLayouts.Wide88Block10*)a, (NativeLayouts.Wide88Block10*)A_0);
+        awik((NativeLayouts.Wide88Block10*)a, (NativeLayouts.Wide88Block10*)source);
         return a;
     }
     internal static unsafe void ReleaseFqqHandle([In] NativeLayouts.Layout24Bytes84* @a)
@@ -194,12 +194,12 @@ internal partial class Module1
         FreeClusterMgmtDeviceGidsHandle((ClusterMgmtGidsNativeHandler*)a);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe NativeLayouts.Layout8Bytes63* AssignFqsHandle([In] NativeLayouts.Layout8Bytes63* @a, [In] NativeLayouts.Layout8Bytes63* A_0)
+    internal static unsafe NativeLayouts.Layout8Bytes63* AssignFqsHandle([In] NativeLayouts.Layout8Bytes63* @a, [In] NativeLayouts.Layout8Bytes63* source)
     {
         // The base part is copied before the gids handle, mirroring the order used for the other
         // request handle families.
-        bkkh((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)A_0);
-        AssignClusterMgmtDeviceGidsHandle((ClusterMgmtGidsNativeHandler*)a, (ClusterMgmtGidsNativeHandler*)A_0);
+        bkkh((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)source);
+        AssignClusterMgmtDeviceGidsHandle((ClusterMgmtGidsNativeHandler*)a, (ClusterMgmtGidsNativeHandler*)source);
         return a;
     }
     internal static unsafe void ReleaseFqtHandle([In] NativeLayouts.NativeBlock117Size8* @a)
@@ -207,9 +207,9 @@ internal partial class Module1
         FreeClusterMgmtDeviceGidsHandle((ClusterMgmtGidsNativeHandler*)a);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe NativeLayouts.NativeBlock117Size8* AssignFqtHandle([In] NativeLayouts.NativeBlock117Size8* @a, [In] NativeLayouts.NativeBlock117Size8* A_0)
+    internal static unsafe NativeLayouts.NativeBlock117Size8* AssignFqtHandle([In] NativeLayouts.NativeBlock117Size8* @a, [In] NativeLayouts.NativeBlock117Size8* source)
     {
-        AssignClusterMgmtDeviceGidsHandle((ClusterMgmtGidsNativeHandler*)a, (ClusterMgmtGidsNativeHandler*)A_0);
+        AssignClusterMgmtDeviceGidsHandle((ClusterMgmtGidsNativeHandler*)a, (ClusterMgmtGidsNativeHandler*)source);
         return a;
     }
     internal static unsafe void ReleaseFquHandle([In] NativeLayouts.NativeBlock64_10* @a)
@@ -218,10 +218,10 @@ internal partial class Module1
         bmax((NativeLayouts.fre*)a);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe NativeLayouts.fqv* AssignFqvHandle([In] NativeLayouts.fqv* @a, [In] NativeLayouts.fqv* A_0)
+    internal static unsafe NativeLayouts.fqv* AssignFqvHandle([In] NativeLayouts.fqv* @a, [In] NativeLayouts.fqv* source)
     {
         // Returning the destination supports chained assignment.
-        awix((NativeLayouts.Wide80Block03*)a, (NativeLayouts.Wide80Block03*)A_0);
+        awix((NativeLayouts.Wide80Block03*)a, (NativeLayouts.Wide80Block03*)source);
         return a;
     }
     internal static unsafe void ReleaseFqxHandle([In] NativeLayouts.Layout16Bytes77* @a)
@@ -234,12 +234,12 @@ internal partial class Module1
         FreeDeviceMgmtRequestHandle((DeviceMgmtNativeHandler*)a);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe NativeLayouts.Layout8Bytes65* AssignFqyHandle([In] NativeLayouts.Layout8Bytes65* @a, [In] NativeLayouts.Layout8Bytes65* A_0)
+    internal static unsafe NativeLayouts.Layout8Bytes65* AssignFqyHandle([In] NativeLayouts.Layout8Bytes65* @a, [In] NativeLayouts.Layout8Bytes65* source)
     {
         // The base part is copied first, then a separate handle is allocated for the device
         // callback.
-        bkkh((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)A_0);
-        AssignDeviceMgmtRequestHandle((DeviceMgmtNativeHandler*)a, (DeviceMgmtNativeHandler*)A_0);
+        bkkh((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)source);
+        AssignDeviceMgmtRequestHandle((DeviceMgmtNativeHandler*)a, (DeviceMgmtNativeHandler*)source);
         return a;
     }
     internal static unsafe void ReleaseFraHandle([In] NativeLayouts.NativeBlock119Size8* @a)
@@ -247,11 +247,11 @@ internal partial class Module1
         FreeDeviceMgmtRequestHandle((DeviceMgmtNativeHandler*)a);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe NativeLayouts.NativeBlock119Size8* AssignFraHandle([In] NativeLayouts.NativeBlock119Size8* @a, [In] NativeLayouts.NativeBlock119Size8* A_0)
+    internal static unsafe NativeLayouts.NativeBlock119Size8* AssignFraHandle([In] NativeLayouts.NativeBlock119Size8* @a, [In] NativeLayouts.NativeBlock119Size8* source)
     {
         // Only the handle is duplicated, and the destination ends up owning a new handle to the
         // same delegate.
-        AssignDeviceMgmtRequestHandle((DeviceMgmtNativeHandler*)a, (DeviceMgmtNativeHandler*)A_0);
+        AssignDeviceMgmtRequestHandle((DeviceMgmtNativeHandler*)a, (DeviceMgmtNativeHandler*)source);
         return a;
     }
     [System.Security.SecuritySafeCritical]
@@ -380,23 +380,23 @@ internal partial class Module1
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
-    internal static unsafe void* DisposeClusterManagerNative([In] GuiClr.App.ClusterManagerNativeImpl* @a, uint A_0)
+    internal static unsafe void* DisposeClusterManagerNative([In] GuiClr.App.ClusterManagerNativeImpl* @a, uint flags)
     {
-        // The native part is released first. The 16-byte block is freed only when bit 0 of A_0 is
-        // set, for example A_0 = 3 frees it and A_0 = 2 does not.
+        // The native part is released first. The 16-byte block is freed only when bit 0 of flags is
+        // set, for example flags = 3 frees it and flags = 2 does not.
         bmbi((NativeLayouts.fri*)a);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete((void*)a, 16);
         }
         return (void*)a;
     }
-    internal static unsafe void* DisposeFqaHandle([In] NativeLayouts.OpaqueBlock16_061* @a, uint A_0)
+    internal static unsafe void* DisposeFqaHandle([In] NativeLayouts.OpaqueBlock16_061* @a, uint flags)
     {
         // The contents are released first, and the 16-byte storage is freed only when bit 0 is
         // set.
         bmeb(a);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete((void*)a, 16);
         }
@@ -793,12 +793,12 @@ internal partial class Module1
         *(long*)((void*)a) = (long)@ptr.ToPointer();
         return a;
     }
-    internal static unsafe void* DisposeJobCfg([In] CmnSys.Jobs.JobCfg_t* @a, uint A_0)
+    internal static unsafe void* DisposeJobCfg([In] CmnSys.Jobs.JobCfg_t* @a, uint flags)
     {
         // The job configuration contents are always released. Its 24 bytes are freed only when bit
-        // 0 of A_0 is set.
+        // 0 of flags is set.
         bmfb(a);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete((void*)a, 24);
         }

@@ -55,16 +55,16 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Runs the native destructor and then, if bit 0 of A_0 is set, frees the block. The size
+	/// Runs the native destructor and then, if bit 0 of flags is set, frees the block. The size
 	/// passed to delete must match the block's layout, which is 80 bytes here.
 	/// </summary>
-	internal static unsafe void* DisposeAndFreePtzPresetTour(Dev.PtzPresetTour_t* a, uint A_0)
+	internal static unsafe void* DisposeAndFreePtzPresetTour(Dev.PtzPresetTour_t* a, uint flags)
 	{
 		// Destruction comes before delete because the destructor still reads the block's memory.
 		DestroyPtzPresetTour(a);
-		// Only bit 0 of A_0 is tested. With it clear, the storage belongs to someone else, such as
+		// Only bit 0 of flags is tested. With it clear, the storage belongs to someone else, such as
 		// an enclosing object or the stack, and only the destructor runs.
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete((void*)a, 80uL);
 		}
@@ -184,10 +184,10 @@ internal partial class Module1
 	/// <summary>
 	/// This follows the same destroy-then-optionally-delete rule for a 64-byte block.
 	/// </summary>
-	internal static unsafe void* DisposeAndFreeFap(NativeLayouts.NativeBlock64_07* a, uint A_0)
+	internal static unsafe void* DisposeAndFreeFap(NativeLayouts.NativeBlock64_07* a, uint flags)
 	{
 		DestroyNativeBlock64Core07((NativeLayouts.NativeBlock64Core07*)a);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete((void*)a, 64uL);
 		}
@@ -210,10 +210,10 @@ internal partial class Module1
 	/// <summary>
 	/// This follows the same destroy-then-optionally-delete rule for a 64-byte block.
 	/// </summary>
-	internal static unsafe void* DisposeAndFreeGdf(NativeLayouts.NativeBlock64_83* a, uint A_0)
+	internal static unsafe void* DisposeAndFreeGdf(NativeLayouts.NativeBlock64_83* a, uint flags)
 	{
 		DestroyNativeBlock64Core83((NativeLayouts.NativeBlock64Core83*)a);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete((void*)a, 64uL);
 		}
@@ -247,9 +247,9 @@ internal partial class Module1
 	/// Assignment is delegated to the underlying 80-byte block type. The holder must share that
 	/// layout from offset 0.
 	/// </summary>
-	internal static unsafe NativeLayouts.Wide80Block02Holder* AssignGck2(NativeLayouts.Wide80Block02Holder* a, NativeLayouts.Wide80Block02Holder* A_0)
+	internal static unsafe NativeLayouts.Wide80Block02Holder* AssignGck2(NativeLayouts.Wide80Block02Holder* a, NativeLayouts.Wide80Block02Holder* source)
 	{
-		AssignWide80Block02((NativeLayouts.Wide80Block02*)a, (NativeLayouts.Wide80Block02*)A_0);
+		AssignWide80Block02((NativeLayouts.Wide80Block02*)a, (NativeLayouts.Wide80Block02*)source);
 		return a;
 	}
 
@@ -258,10 +258,10 @@ internal partial class Module1
 	/// handle. The handle slot shares the block's start with the base value, so both casts address
 	/// the same 8 bytes.
 	/// </summary>
-	internal static unsafe NativeLayouts.Layout8Bytes70* AssignGcn2(NativeLayouts.Layout8Bytes70* a, NativeLayouts.Layout8Bytes70* A_0)
+	internal static unsafe NativeLayouts.Layout8Bytes70* AssignGcn2(NativeLayouts.Layout8Bytes70* a, NativeLayouts.Layout8Bytes70* source)
 	{
-		AssignBaseValue((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)A_0);
-		CopyBpmGcHandle((DeviceCmdNativeHandler*)a, (DeviceCmdNativeHandler*)A_0);
+		AssignBaseValue((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)source);
+		CopyBpmGcHandle((DeviceCmdNativeHandler*)a, (DeviceCmdNativeHandler*)source);
 		return a;
 	}
 
@@ -269,9 +269,9 @@ internal partial class Module1
 	/// This block carries only the handle slot, so assignment duplicates the handle and nothing
 	/// else.
 	/// </summary>
-	internal static unsafe NativeLayouts.NativeBlock123Size8* AssignGco2(NativeLayouts.NativeBlock123Size8* a, NativeLayouts.NativeBlock123Size8* A_0)
+	internal static unsafe NativeLayouts.NativeBlock123Size8* AssignGco2(NativeLayouts.NativeBlock123Size8* a, NativeLayouts.NativeBlock123Size8* source)
 	{
-		CopyBpmGcHandle((DeviceCmdNativeHandler*)a, (DeviceCmdNativeHandler*)A_0);
+		CopyBpmGcHandle((DeviceCmdNativeHandler*)a, (DeviceCmdNativeHandler*)source);
 		return a;
 	}
 
@@ -318,10 +318,10 @@ internal partial class Module1
 	/// The block is exactly one 8-byte handle slot. The handle is freed before the storage, so it
 	/// is not lost with the memory.
 	/// </summary>
-	internal static unsafe void* DisposeAndFreeBpm(DeviceCmdNativeHandler* a, uint A_0)
+	internal static unsafe void* DisposeAndFreeBpm(DeviceCmdNativeHandler* a, uint flags)
 	{
 		FreeBpmGcHandle(a);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete((void*)a, 8uL);
 		}
@@ -359,10 +359,10 @@ internal partial class Module1
 	/// <summary>
 	/// This follows the same destroy-then-optionally-delete rule for a 16-byte block.
 	/// </summary>
-	internal static unsafe void* DisposeAndFreeAsk(NativeLayouts.NativeBlockFourteen* a, uint A_0)
+	internal static unsafe void* DisposeAndFreeAsk(NativeLayouts.NativeBlockFourteen* a, uint flags)
 	{
 		DestroyNativeBlockFourteen(a);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete((void*)a, 16uL);
 		}
@@ -382,10 +382,10 @@ internal partial class Module1
 	/// <summary>
 	/// This follows the same destroy-then-optionally-delete rule for a 24-byte block.
 	/// </summary>
-	internal static unsafe void* DisposeAndFreeDeviceDiscoveryInfo(GuiClr.App.DeviceDiscoveryInfoPrivateImpl* a, uint A_0)
+	internal static unsafe void* DisposeAndFreeDeviceDiscoveryInfo(GuiClr.App.DeviceDiscoveryInfoPrivateImpl* a, uint flags)
 	{
 		DestroyOpaqueBlock24_06((NativeLayouts.OpaqueBlock24_06*)a);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete((void*)a, 24uL);
 		}
@@ -751,9 +751,9 @@ internal partial class Module1
 	/// assignment.
 	/// </summary>
 	[SpecialName]
-	internal static unsafe NativeLayouts.NativeStateBlock* CopyGoe(NativeLayouts.NativeStateBlock* a, NativeLayouts.NativeStateBlock* A_0)
+	internal static unsafe NativeLayouts.NativeStateBlock* CopyGoe(NativeLayouts.NativeStateBlock* a, NativeLayouts.NativeStateBlock* source)
 	{
-		CopyWide88Block08((NativeLayouts.Wide88Block08*)a, (NativeLayouts.Wide88Block08*)A_0);
+		CopyWide88Block08((NativeLayouts.Wide88Block08*)a, (NativeLayouts.Wide88Block08*)source);
 		return a;
 	}
 
@@ -781,10 +781,10 @@ internal partial class Module1
 	/// handle to the same handler.
 	/// </summary>
 	[SpecialName]
-	internal static unsafe NativeLayouts.Layout8Bytes61* CopyGoi(NativeLayouts.Layout8Bytes61* a, NativeLayouts.Layout8Bytes61* A_0)
+	internal static unsafe NativeLayouts.Layout8Bytes61* CopyGoi(NativeLayouts.Layout8Bytes61* a, NativeLayouts.Layout8Bytes61* source)
 	{
-		AssignBaseValue((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)A_0);
-		CopyGcHandle((NativeResponseHandler*)a, (NativeResponseHandler*)A_0);
+		AssignBaseValue((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)source);
+		CopyGcHandle((NativeResponseHandler*)a, (NativeResponseHandler*)source);
 		return a;
 	}
 
@@ -794,9 +794,9 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal static unsafe NativeLayouts.NativeBlock115Size8* CopyGoj(NativeLayouts.NativeBlock115Size8* a, NativeLayouts.NativeBlock115Size8* A_0)
+	internal static unsafe NativeLayouts.NativeBlock115Size8* CopyGoj(NativeLayouts.NativeBlock115Size8* a, NativeLayouts.NativeBlock115Size8* source)
 	{
-		CopyGcHandle((NativeResponseHandler*)a, (NativeResponseHandler*)A_0);
+		CopyGcHandle((NativeResponseHandler*)a, (NativeResponseHandler*)source);
 		return a;
 	}
 
@@ -858,10 +858,10 @@ internal partial class Module1
 	/// <summary>
 	/// This follows the same destroy-then-optionally-delete rule for a 64-byte block.
 	/// </summary>
-	internal static unsafe void* DisposeAndFreeGpg(NativeLayouts.NativeBlock64_54* a, uint A_0)
+	internal static unsafe void* DisposeAndFreeGpg(NativeLayouts.NativeBlock64_54* a, uint flags)
 	{
 		DestroyNativeBlock64Core54((NativeLayouts.NativeBlock64Core54*)a);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete((void*)a, 64uL);
 		}
@@ -893,17 +893,17 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe NativeLayouts.NativeStateBlock* AssignGoe(NativeLayouts.NativeStateBlock* a, NativeLayouts.NativeStateBlock* A_0)
+	internal static unsafe NativeLayouts.NativeStateBlock* AssignGoe(NativeLayouts.NativeStateBlock* a, NativeLayouts.NativeStateBlock* source)
 	{
-		AssignWide88Block08((NativeLayouts.Wide88Block08*)a, (NativeLayouts.Wide88Block08*)A_0);
+		AssignWide88Block08((NativeLayouts.Wide88Block08*)a, (NativeLayouts.Wide88Block08*)source);
 		return a;
 	}
 
-	internal static unsafe NativeLayouts.Layout8Bytes61* AssignGoi(NativeLayouts.Layout8Bytes61* a, NativeLayouts.Layout8Bytes61* A_0)
+	internal static unsafe NativeLayouts.Layout8Bytes61* AssignGoi(NativeLayouts.Layout8Bytes61* a, NativeLayouts.Layout8Bytes61* source)
 	{
 		long previous = *(long*)a;
-		AssignBaseValue((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)A_0);
-		CopyGcHandle((NativeResponseHandler*)a, (NativeResponseHandler*)A_0);
+		AssignBaseValue((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)source);
+		CopyGcHandle((NativeResponseHandler*)a, (NativeResponseHandler*)source);
 		FreePreviousHandle(previous);
 		return a;
 	}
@@ -916,10 +916,10 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe NativeLayouts.NativeBlock115Size8* AssignGoj(NativeLayouts.NativeBlock115Size8* a, NativeLayouts.NativeBlock115Size8* A_0)
+	internal static unsafe NativeLayouts.NativeBlock115Size8* AssignGoj(NativeLayouts.NativeBlock115Size8* a, NativeLayouts.NativeBlock115Size8* source)
 	{
 		long previous = *(long*)a;
-		CopyGcHandle((NativeResponseHandler*)a, (NativeResponseHandler*)A_0);
+		CopyGcHandle((NativeResponseHandler*)a, (NativeResponseHandler*)source);
 		FreePreviousHandle(previous);
 		return a;
 	}
@@ -956,10 +956,10 @@ internal partial class Module1
 	/// <summary>
 	/// This follows the same destroy-then-optionally-delete rule for a 16-byte server name.
 	/// </summary>
-	internal static unsafe void* DisposeAndFreeCmnSysUe(CmnSys.NativeServerName* a, uint A_0)
+	internal static unsafe void* DisposeAndFreeCmnSysUe(CmnSys.NativeServerName* a, uint flags)
 	{
 		DestroyNativeServerName(a);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete((void*)a, 16uL);
 		}
@@ -969,10 +969,10 @@ internal partial class Module1
 	/// <summary>
 	/// The 8-byte block is only a handle slot. Its handle is freed before the storage is released.
 	/// </summary>
-	internal static unsafe void* DisposeAndFreeGny(NativeResponseHandler* a, uint A_0)
+	internal static unsafe void* DisposeAndFreeGny(NativeResponseHandler* a, uint flags)
 	{
 		FreeGcHandle(a);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete((void*)a, 8uL);
 		}
@@ -997,10 +997,10 @@ internal partial class Module1
 	/// <summary>
 	/// This follows the same destroy-then-optionally-delete rule for a 112-byte block.
 	/// </summary>
-	internal static unsafe void* DisposeAndFreeSetupInfo(Dev.SetupInfo* a, uint A_0)
+	internal static unsafe void* DisposeAndFreeSetupInfo(Dev.SetupInfo* a, uint flags)
 	{
 		DestroySetupInfo(a);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete((void*)a, 112uL);
 		}
@@ -1054,10 +1054,10 @@ internal partial class Module1
 	/// <summary>
 	/// This follows the same destroy-then-optionally-delete rule for a 16-byte block.
 	/// </summary>
-	internal static unsafe void* DisposeAndFreeEventNativeImpl(GuiClr.App.EventNativeImpl* a, uint A_0)
+	internal static unsafe void* DisposeAndFreeEventNativeImpl(GuiClr.App.EventNativeImpl* a, uint flags)
 	{
 		DestroyOpaqueBlock16_120((NativeLayouts.OpaqueBlock16_120*)a);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete((void*)a, 16uL);
 		}
@@ -1075,10 +1075,10 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe void* DisposeAndFreeEventCategoryDeviceNativeImpl(GuiClr.App.EventCategoryDeviceNativeImpl* a, uint A_0)
+	internal static unsafe void* DisposeAndFreeEventCategoryDeviceNativeImpl(GuiClr.App.EventCategoryDeviceNativeImpl* a, uint flags)
 	{
 		DestroyOpaqueBlock16_126((NativeLayouts.OpaqueBlock16_126*)a);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete((void*)a, 16uL);
 		}
@@ -1105,10 +1105,10 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe void* DisposeAndFreeEventDeviceFaceMatchStartNativeImpl(GuiClr.App.EventDeviceFaceMatchStartNativeImpl* a, uint A_0)
+	internal static unsafe void* DisposeAndFreeEventDeviceFaceMatchStartNativeImpl(GuiClr.App.EventDeviceFaceMatchStartNativeImpl* a, uint flags)
 	{
 		DestroyOpaqueBlock16_130((NativeLayouts.OpaqueBlock16_130*)a);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete((void*)a, 16uL);
 		}

@@ -295,163 +295,163 @@ internal partial class Module1
         pointee = null;
     }
 
-    internal unsafe static void* DeleteClusterInfosBlock(NativeLayouts.OpaqueBlock16_019* a, uint A_0)
+    internal unsafe static void* DeleteClusterInfosBlock(NativeLayouts.OpaqueBlock16_019* a, uint flags)
     {
         DestroyClusterInfosBlock(a);
-        // Bit 0 of A_0 selects whether the 16-byte block is also freed after destruction. With the
+        // Bit 0 of flags selects whether the 16-byte block is also freed after destruction. With the
         // bit clear, the object is only destroyed and its storage is left to the caller. The
         // pointer is returned either way.
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteServerInfosBlock(NativeLayouts.OpaqueBlock16_021* a, uint A_0)
+    internal unsafe static void* DeleteServerInfosBlock(NativeLayouts.OpaqueBlock16_021* a, uint flags)
     {
         DestroyServerInfosBlock(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteCloudInfosBlock(NativeLayouts.OpaqueBlock16_028* a, uint A_0)
+    internal unsafe static void* DeleteCloudInfosBlock(NativeLayouts.OpaqueBlock16_028* a, uint flags)
     {
         DestroyCloudInfosBlock(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteRootInfosBlock(NativeLayouts.OpaqueBlock16_034* a, uint A_0)
+    internal unsafe static void* DeleteRootInfosBlock(NativeLayouts.OpaqueBlock16_034* a, uint flags)
     {
         DestroyRootInfosBlock(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteEntityInfosBlock(NativeLayouts.OpaqueBlock16_031* a, uint A_0)
+    internal unsafe static void* DeleteEntityInfosBlock(NativeLayouts.OpaqueBlock16_031* a, uint flags)
     {
         DestroyEntityInfosBlock(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteLoginSessionInfosBlock(NativeLayouts.OpaqueBlock16_039* a, uint A_0)
+    internal unsafe static void* DeleteLoginSessionInfosBlock(NativeLayouts.OpaqueBlock16_039* a, uint flags)
     {
         DestroyLoginSessionInfosBlock(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteSavedViewBlock(NativeLayouts.OpaqueBlock16_035* a, uint A_0)
+    internal unsafe static void* DeleteSavedViewBlock(NativeLayouts.OpaqueBlock16_035* a, uint flags)
     {
         DestroySavedViewBlock(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteMapBlock(NativeLayouts.OpaqueBlock16_033* a, uint A_0)
+    internal unsafe static void* DeleteMapBlock(NativeLayouts.OpaqueBlock16_033* a, uint flags)
     {
         DestroyMapBlock(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteDataStoreInfosBlock(NativeLayouts.OpaqueBlock16_037* a, uint A_0)
+    internal unsafe static void* DeleteDataStoreInfosBlock(NativeLayouts.OpaqueBlock16_037* a, uint flags)
     {
         DestroyDataStoreInfosBlock(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteLinksBlock(NativeLayouts.OpaqueBlock16_032* a, uint A_0)
+    internal unsafe static void* DeleteLinksBlock(NativeLayouts.OpaqueBlock16_032* a, uint flags)
     {
         DestroyLinksBlock(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteBackupInfosBlock(NativeLayouts.OpaqueBlock16_036* a, uint A_0)
+    internal unsafe static void* DeleteBackupInfosBlock(NativeLayouts.OpaqueBlock16_036* a, uint flags)
     {
         DestroyBackupInfosBlock(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteAlarmsBlock(NativeLayouts.OpaqueBlock16_027* a, uint A_0)
+    internal unsafe static void* DeleteAlarmsBlock(NativeLayouts.OpaqueBlock16_027* a, uint flags)
     {
         DestroyAlarmsBlock(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteWebLinkInfosBlock(NativeLayouts.OpaqueBlock16_041* a, uint A_0)
+    internal unsafe static void* DeleteWebLinkInfosBlock(NativeLayouts.OpaqueBlock16_041* a, uint flags)
     {
         DestroyWebLinkInfosBlock(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteTextSourceInfosBlock(NativeLayouts.OpaqueBlock16_040* a, uint A_0)
+    internal unsafe static void* DeleteTextSourceInfosBlock(NativeLayouts.OpaqueBlock16_040* a, uint flags)
     {
         DestroyTextSourceInfosBlock(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteAccessControlRootStatusBlock(NativeLayouts.OpaqueBlock16_026* a, uint A_0)
+    internal unsafe static void* DeleteAccessControlRootStatusBlock(NativeLayouts.OpaqueBlock16_026* a, uint flags)
     {
         DestroyAccessControlRootStatusBlock(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteAccessControlEntityStatusBlock(NativeLayouts.OpaqueBlock16_025* a, uint A_0)
+    internal unsafe static void* DeleteAccessControlEntityStatusBlock(NativeLayouts.OpaqueBlock16_025* a, uint flags)
     {
         DestroyAccessControlEntityStatusBlock(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
@@ -506,10 +506,10 @@ internal partial class Module1
         secondaryCategory1 = GetSecondaryCategory();
     }
 
-    internal unsafe static void* DeleteNativeValue(NativeLayouts.NativeValue* a, uint A_0)
+    internal unsafe static void* DeleteNativeValue(NativeLayouts.NativeValue* a, uint flags)
     {
         DestroyNativeValue(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
@@ -521,12 +521,12 @@ internal partial class Module1
         DestroyOptionalBase((boost.optional_detail.OptionalBase*)a);
     }
 
-    internal unsafe static void* DeleteFormatter(Owl.Formatter* a, uint A_0)
+    internal unsafe static void* DeleteFormatter(Owl.Formatter* a, uint flags)
     {
         // The formatter is destroyed through its format base. The 264-byte free happens only when
-        // bit 0 of A_0 is set, and that size has to match the allocation.
+        // bit 0 of flags is set, and that size has to match the allocation.
         DestroyBasicFormat((boost.BasicFormat*)a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 264uL);
         }
@@ -538,10 +538,10 @@ internal partial class Module1
         DestroyBasicFormat((boost.BasicFormat*)a);
     }
 
-    internal unsafe static void* DeleteFormatItem(boost.io.detail.FormatItem* a, uint A_0)
+    internal unsafe static void* DeleteFormatItem(boost.io.detail.FormatItem* a, uint flags)
     {
         DestroyFormatItem(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             // The size passed to @delete must match the 144-byte allocation of a format item.
             @delete(a, 144uL);
@@ -614,7 +614,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal unsafe static NativeLayouts._Container_base12* CopyContainerBase12(NativeLayouts._Container_base12* a, NativeLayouts._Container_base12* A_0)
+    internal unsafe static NativeLayouts._Container_base12* CopyContainerBase12(NativeLayouts._Container_base12* a, NativeLayouts._Container_base12* source)
     {
         *(long*)a = 0L;
         return a;
@@ -780,7 +780,7 @@ internal partial class Module1
         return (NativeLayouts.CharAllocator*)a;
     }
 
-    internal unsafe static ulong CharAllocatorMaxSize(NativeLayouts.CharAllocator* A_0)
+    internal unsafe static ulong CharAllocatorMaxSize(NativeLayouts.CharAllocator* allocator)
     {
         return 18446744073709551615uL;
     }
@@ -938,7 +938,7 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static ulong WideAllocatorMaxSize(NativeLayouts.WideCharAllocator* A_0)
+    internal unsafe static ulong WideAllocatorMaxSize(NativeLayouts.WideCharAllocator* allocator)
     {
         return 9223372036854775807uL;
     }
@@ -1004,13 +1004,13 @@ internal partial class Module1
         secondaryCategory2 = GetSecondaryCategory();
     }
 
-    internal unsafe static void* DeleteLocalizedString(CmnSys.LocalizedString* a, uint A_0)
+    internal unsafe static void* DeleteLocalizedString(CmnSys.LocalizedString* a, uint flags)
     {
         DestroyLocalizedString(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             // Localized strings occupy 8 bytes, unlike the 16-byte blocks elsewhere, and only bit
-            // 0 of A_0 triggers the free.
+            // 0 of flags triggers the free.
             @delete(a, 8uL);
         }
         return a;
@@ -1051,30 +1051,30 @@ internal partial class Module1
         secondaryCategory4 = GetSecondaryCategory();
     }
 
-    internal unsafe static void* DeleteNativeCppObject(NativeLayouts.NativeCppObject* a, uint A_0)
+    internal unsafe static void* DeleteNativeCppObject(NativeLayouts.NativeCppObject* a, uint flags)
     {
         DestroyNativeCppObject(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteResponseCallbackHolder(NativeLayouts.ResponseCallbackHolder* a, uint A_0)
+    internal unsafe static void* DeleteResponseCallbackHolder(NativeLayouts.ResponseCallbackHolder* a, uint flags)
     {
         DestroyResponseCallbackHolder(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
         return a;
     }
 
-    internal unsafe static void* DeleteRequestCallbackHolder(NativeLayouts.RequestCallbackHolder* a, uint A_0)
+    internal unsafe static void* DeleteRequestCallbackHolder(NativeLayouts.RequestCallbackHolder* a, uint flags)
     {
         DestroyRequestCallbackHolder(a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 16uL);
         }
@@ -1181,55 +1181,55 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal unsafe static NativeLayouts.HandlerBindingA* CopyHandlerBindingA(NativeLayouts.HandlerBindingA* a, NativeLayouts.HandlerBindingA* A_0)
+    internal unsafe static NativeLayouts.HandlerBindingA* CopyHandlerBindingA(NativeLayouts.HandlerBindingA* a, NativeLayouts.HandlerBindingA* source)
     {
-        CopyHandlerBindingBaseA((NativeLayouts.HandlerBindingBaseA*)a, (NativeLayouts.HandlerBindingBaseA*)A_0);
+        CopyHandlerBindingBaseA((NativeLayouts.HandlerBindingBaseA*)a, (NativeLayouts.HandlerBindingBaseA*)source);
         return a;
     }
 
     [SpecialName]
-    internal unsafe static NativeLayouts.HandlerBindingB* CopyHandlerBindingB(NativeLayouts.HandlerBindingB* a, NativeLayouts.HandlerBindingB* A_0)
+    internal unsafe static NativeLayouts.HandlerBindingB* CopyHandlerBindingB(NativeLayouts.HandlerBindingB* a, NativeLayouts.HandlerBindingB* source)
     {
-        CopyHandlerBindingBaseB((NativeLayouts.HandlerBindingBaseB*)a, (NativeLayouts.HandlerBindingBaseB*)A_0);
+        CopyHandlerBindingBaseB((NativeLayouts.HandlerBindingBaseB*)a, (NativeLayouts.HandlerBindingBaseB*)source);
         return a;
     }
 
     [SpecialName]
-    internal unsafe static NativeLayouts.Layout16Bytes90* CopyLayout16Bytes90(NativeLayouts.Layout16Bytes90* a, NativeLayouts.Layout16Bytes90* A_0)
+    internal unsafe static NativeLayouts.Layout16Bytes90* CopyLayout16Bytes90(NativeLayouts.Layout16Bytes90* a, NativeLayouts.Layout16Bytes90* source)
     {
-        CopyBaseValue((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)A_0);
-        CopyRequestCallbackHolder((NativeLayouts.RequestCallbackHolder*)a, (NativeLayouts.RequestCallbackHolder*)A_0);
+        CopyBaseValue((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)source);
+        CopyRequestCallbackHolder((NativeLayouts.RequestCallbackHolder*)a, (NativeLayouts.RequestCallbackHolder*)source);
         return a;
     }
 
     [SpecialName]
-    internal unsafe static NativeLayouts.Layout16Bytes91* CopyLayout16Bytes91(NativeLayouts.Layout16Bytes91* a, NativeLayouts.Layout16Bytes91* A_0)
+    internal unsafe static NativeLayouts.Layout16Bytes91* CopyLayout16Bytes91(NativeLayouts.Layout16Bytes91* a, NativeLayouts.Layout16Bytes91* source)
     {
-        CopyBaseValue((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)A_0);
-        CopyResponseCallbackHolder((NativeLayouts.ResponseCallbackHolder*)a, (NativeLayouts.ResponseCallbackHolder*)A_0);
+        CopyBaseValue((NativeLayouts.BaseValue*)a, (NativeLayouts.BaseValue*)source);
+        CopyResponseCallbackHolder((NativeLayouts.ResponseCallbackHolder*)a, (NativeLayouts.ResponseCallbackHolder*)source);
         return a;
     }
 
     [SpecialName]
-    internal unsafe static NativeLayouts.NativeBlock130Size16* CopyNativeBlock130Size16(NativeLayouts.NativeBlock130Size16* a, NativeLayouts.NativeBlock130Size16* A_0)
+    internal unsafe static NativeLayouts.NativeBlock130Size16* CopyNativeBlock130Size16(NativeLayouts.NativeBlock130Size16* a, NativeLayouts.NativeBlock130Size16* source)
     {
-        CopyRequestCallbackHolder((NativeLayouts.RequestCallbackHolder*)a, (NativeLayouts.RequestCallbackHolder*)A_0);
+        CopyRequestCallbackHolder((NativeLayouts.RequestCallbackHolder*)a, (NativeLayouts.RequestCallbackHolder*)source);
         return a;
     }
 
     [SpecialName]
-    internal unsafe static NativeLayouts.NativeBlock131Size16* CopyNativeBlock131Size16(NativeLayouts.NativeBlock131Size16* a, NativeLayouts.NativeBlock131Size16* A_0)
+    internal unsafe static NativeLayouts.NativeBlock131Size16* CopyNativeBlock131Size16(NativeLayouts.NativeBlock131Size16* a, NativeLayouts.NativeBlock131Size16* source)
     {
-        CopyResponseCallbackHolder((NativeLayouts.ResponseCallbackHolder*)a, (NativeLayouts.ResponseCallbackHolder*)A_0);
+        CopyResponseCallbackHolder((NativeLayouts.ResponseCallbackHolder*)a, (NativeLayouts.ResponseCallbackHolder*)source);
         return a;
     }
 
-    internal unsafe static void* DeleteNativeBlock64_18(NativeLayouts.NativeBlock64_18* a, uint A_0)
+    internal unsafe static void* DeleteNativeBlock64_18(NativeLayouts.NativeBlock64_18* a, uint flags)
     {
         // The block is destroyed through its 64-byte base, and the storage is freed with size 64
-        // only when bit 0 of A_0 is set.
+        // only when bit 0 of flags is set.
         DestroyNativeBlock64Base((NativeLayouts.NativeBlock64Base*)a);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             @delete(a, 64uL);
         }

@@ -43,36 +43,36 @@ internal unsafe partial class Module1
     {
         pointee = null;
     }
-    internal static void* ReleaseGrantDoorAccessNative(global::CmnSys.Rpc.GrantDoorAccessNative* a, uint A_0)
+    internal static void* ReleaseGrantDoorAccessNative(global::CmnSys.Rpc.GrantDoorAccessNative* a, uint flags)
     {
         // Cleanup always runs. Bit 0 of the flag decides whether the 248-byte block is also
         // deleted, so a value of 0 cleans an object whose storage is owned elsewhere. The same
         // pointer is returned in both cases.
-        augx(a); if ((A_0 & 1) != 0) { delete(a, 248UL); }; return a;
+        augx(a); if ((flags & 1) != 0) { delete(a, 248UL); }; return a;
     }
-    internal static void* ReleaseGetGroupsNative(global::CmnSys.Rpc.GetGroupsNative* a, uint A_0)
+    internal static void* ReleaseGetGroupsNative(global::CmnSys.Rpc.GetGroupsNative* a, uint flags)
     {
-        augy(a); if ((A_0 & 1) != 0) { delete(a, 248UL); }; return a;
+        augy(a); if ((flags & 1) != 0) { delete(a, 248UL); }; return a;
     }
-    internal static void* ReleaseUpdateConnectionNative(global::CmnSys.Rpc.UpdateConnectionNative* a, uint A_0)
+    internal static void* ReleaseUpdateConnectionNative(global::CmnSys.Rpc.UpdateConnectionNative* a, uint flags)
     {
-        augz(a); if ((A_0 & 1) != 0) { delete(a, 248UL); }; return a;
+        augz(a); if ((flags & 1) != 0) { delete(a, 248UL); }; return a;
     }
-    internal static void* ReleaseSubscribeDoorEventsNative(global::CmnSys.Rpc.SubscribeDoorEventsNative* a, uint A_0)
+    internal static void* ReleaseSubscribeDoorEventsNative(global::CmnSys.Rpc.SubscribeDoorEventsNative* a, uint flags)
     {
-        auha(a); if ((A_0 & 1) != 0) { delete(a, 248UL); }; return a;
+        auha(a); if ((flags & 1) != 0) { delete(a, 248UL); }; return a;
     }
-    internal static void* ReleaseUnsubscribeDoorEventsNative(global::CmnSys.Rpc.UnsubscribeDoorEventsNative* a, uint A_0)
+    internal static void* ReleaseUnsubscribeDoorEventsNative(global::CmnSys.Rpc.UnsubscribeDoorEventsNative* a, uint flags)
     {
-        auhb(a); if ((A_0 & 1) != 0) { delete(a, 248UL); }; return a;
+        auhb(a); if ((flags & 1) != 0) { delete(a, 248UL); }; return a;
     }
-    internal static void* ReleaseGetIdentityPhotoNative(global::CmnSys.Rpc.GetIdentityPhotoNative* a, uint A_0)
+    internal static void* ReleaseGetIdentityPhotoNative(global::CmnSys.Rpc.GetIdentityPhotoNative* a, uint flags)
     {
-        auhc(a); if ((A_0 & 1) != 0) { delete(a, 248UL); }; return a;
+        auhc(a); if ((flags & 1) != 0) { delete(a, 248UL); }; return a;
     }
-    internal static void* ReleaseGetUsersByQueryNative(global::CmnSys.Rpc.GetUsersByQueryNative* a, uint A_0)
+    internal static void* ReleaseGetUsersByQueryNative(global::CmnSys.Rpc.GetUsersByQueryNative* a, uint flags)
     {
-        auhd(a); if ((A_0 & 1) != 0) { delete(a, 248UL); }; return a;
+        auhd(a); if ((flags & 1) != 0) { delete(a, 248UL); }; return a;
     }
     internal static void InitializeSpn()
     {
@@ -136,19 +136,19 @@ internal unsafe partial class Module1
     {
         blqk((global::boost.optional_detail.eom*)a);
     }
-    internal static void* DisposeElg(global::NativeLayouts.elg* a, uint A_0)
+    internal static void* DisposeElg(global::NativeLayouts.elg* a, uint flags)
     {
         // Bit 0 of the flag selects whether the 40-byte block is freed after cleanup. Any other
         // bits are ignored.
-        bloy(a); if ((A_0 & 1) != 0) { delete(a, 40UL); }; return a;
+        bloy(a); if ((flags & 1) != 0) { delete(a, 40UL); }; return a;
     }
-    internal static void* DisposeEld(global::NativeLayouts.eld* a, uint A_0)
+    internal static void* DisposeEld(global::NativeLayouts.eld* a, uint flags)
     {
-        blow(a); if ((A_0 & 1) != 0) { delete(a, 40UL); }; return a;
+        blow(a); if ((flags & 1) != 0) { delete(a, 40UL); }; return a;
     }
-    internal static void* DisposeEla(global::NativeLayouts.ela* a, uint A_0)
+    internal static void* DisposeEla(global::NativeLayouts.ela* a, uint flags)
     {
-        blou(a); if ((A_0 & 1) != 0) { delete(a, 40UL); }; return a;
+        blou(a); if ((flags & 1) != 0) { delete(a, 40UL); }; return a;
     }
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsNotNullString(ref string pointee)
@@ -177,11 +177,11 @@ internal unsafe partial class Module1
         blrs((global::NativeLayouts.etx*)a);
     }
     [global::System.Runtime.CompilerServices.SpecialName()]
-    internal static global::NativeLayouts.ets* AssignEts(global::NativeLayouts.ets* a, global::NativeLayouts.ets* A_0)
+    internal static global::NativeLayouts.ets* AssignEts(global::NativeLayouts.ets* a, global::NativeLayouts.ets* source)
     {
         // Both pointers are reinterpreted as the 80-byte wide block. The destination pointer is
         // returned so calls can be chained.
-        avfu((global::NativeLayouts.Wide80Block01*)a, (global::NativeLayouts.Wide80Block01*)A_0); return a;
+        avfu((global::NativeLayouts.Wide80Block01*)a, (global::NativeLayouts.Wide80Block01*)source); return a;
     }
     internal static void ReleaseHandleEtu(global::NativeLayouts.Layout16Bytes76* a)
     {
@@ -192,22 +192,22 @@ internal unsafe partial class Module1
         FreeCompleteHandle((global::CompleteHandleRef*)a);
     }
     [global::System.Runtime.CompilerServices.SpecialName()]
-    internal static global::NativeLayouts.Layout8Bytes62* AssignEtv(global::NativeLayouts.Layout8Bytes62* a, global::NativeLayouts.Layout8Bytes62* A_0)
+    internal static global::NativeLayouts.Layout8Bytes62* AssignEtv(global::NativeLayouts.Layout8Bytes62* a, global::NativeLayouts.Layout8Bytes62* source)
     {
         // The base part is assigned first and the handle slot second. The handle copy allocates a
         // fresh GCHandle, so source and destination never share one that could be freed twice.
-        bkkh((global::NativeLayouts.BaseValue*)a, (global::NativeLayouts.BaseValue*)A_0); CopyCompleteHandle((global::CompleteHandleRef*)a, (global::CompleteHandleRef*)A_0); return a;
+        bkkh((global::NativeLayouts.BaseValue*)a, (global::NativeLayouts.BaseValue*)source); CopyCompleteHandle((global::CompleteHandleRef*)a, (global::CompleteHandleRef*)source); return a;
     }
     internal static void ReleaseHandleEtw(global::NativeLayouts.NativeBlock116Size8* a)
     {
         FreeCompleteHandle((global::CompleteHandleRef*)a);
     }
     [global::System.Runtime.CompilerServices.SpecialName()]
-    internal static global::NativeLayouts.NativeBlock116Size8* AssignEtw(global::NativeLayouts.NativeBlock116Size8* a, global::NativeLayouts.NativeBlock116Size8* A_0)
+    internal static global::NativeLayouts.NativeBlock116Size8* AssignEtw(global::NativeLayouts.NativeBlock116Size8* a, global::NativeLayouts.NativeBlock116Size8* source)
     {
         // Only the handle slot is copied here. A fresh GCHandle to the same target is written into
         // the destination.
-        CopyCompleteHandle((global::CompleteHandleRef*)a, (global::CompleteHandleRef*)A_0); return a;
+        CopyCompleteHandle((global::CompleteHandleRef*)a, (global::CompleteHandleRef*)source); return a;
     }
     [global::System.Security.SecuritySafeCritical()]
     internal static global::GuiClr.App.ClientDataUpgradeCompleteHandler GetCompleteHandler(global::CompleteHandleRef* a)
@@ -257,10 +257,10 @@ internal unsafe partial class Module1
         // Reference check against null. It always returns the opposite of HasNetworkHandler.
         return System.Object.ReferenceEquals(pointee, null);
     }
-    internal static void* DisposeNativeHeader(global::CmnSys.ClusterGidNative* a, uint A_0)
+    internal static void* DisposeNativeHeader(global::CmnSys.ClusterGidNative* a, uint flags)
     {
         // Cleanup always runs. The 16-byte block is deleted only when bit 0 of the flag is set.
-        bjxl(a); if ((A_0 & 1) != 0) { delete(a, 16UL); }; return a;
+        bjxl(a); if ((flags & 1) != 0) { delete(a, 16UL); }; return a;
     }
     [global::System.Diagnostics.DebuggerStepThrough()]
     [global::System.Security.SecurityCritical()]
@@ -290,15 +290,15 @@ internal unsafe partial class Module1
         // Gives the destination its own GCHandle to the same delegate.
         var c = new global::System.IntPtr(*(long*)r); var b = (global::System.Runtime.InteropServices.GCHandle)c; *(long*)a = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(b.Target)).ToInt64(); return a;
     }
-    internal static void* DisposeInnerMap(global::google.protobuf.eut.InnerMap* a, uint A_0)
+    internal static void* DisposeInnerMap(global::google.protobuf.eut.InnerMap* a, uint flags)
     {
-        blsw(a); if ((A_0 & 1) != 0) { delete(a, 48UL); }; return a;
+        blsw(a); if ((flags & 1) != 0) { delete(a, 48UL); }; return a;
     }
-    internal static void* DisposeFbq(global::NativeLayouts.OpaqueBlock24_016* a, uint A_0)
+    internal static void* DisposeFbq(global::NativeLayouts.OpaqueBlock24_016* a, uint flags)
     {
         // The Dispose form deletes the 24-byte block when bit 0 is set. ReleaseFbq below runs the
         // same cleanup and never frees the memory.
-        blsx((global::NativeLayouts.fbj*)a); if ((A_0 & 1) != 0) { delete(a, 24UL); }; return a;
+        blsx((global::NativeLayouts.fbj*)a); if ((flags & 1) != 0) { delete(a, 24UL); }; return a;
     }
     internal static void ReleaseFbq(global::NativeLayouts.OpaqueBlock24_016* a)
     {
@@ -323,32 +323,32 @@ internal unsafe partial class Module1
         var b = global::System.Runtime.InteropServices.GCHandle.Alloc(t); *(long*)a = ((global::System.IntPtr)b).ToInt64(); return a;
     }
     [global::System.Runtime.CompilerServices.SpecialName()]
-    internal static global::NativeLayouts.fce* AssignFce(global::NativeLayouts.fce* a, global::NativeLayouts.fce* A_0)
+    internal static global::NativeLayouts.fce* AssignFce(global::NativeLayouts.fce* a, global::NativeLayouts.fce* source)
     {
-        avig((global::NativeLayouts.fcf*)a, (global::NativeLayouts.fcf*)A_0); return a;
+        avig((global::NativeLayouts.fcf*)a, (global::NativeLayouts.fcf*)source); return a;
     }
-    internal static void* DisposeFck(global::NativeLayouts.NativeBlock64_05* a, uint A_0)
+    internal static void* DisposeFck(global::NativeLayouts.NativeBlock64_05* a, uint flags)
     {
-        bltc((global::NativeLayouts.fdp*)a); if ((A_0 & 1) != 0) { delete(a, 64UL); }; return a;
+        bltc((global::NativeLayouts.fdp*)a); if ((flags & 1) != 0) { delete(a, 64UL); }; return a;
     }
-    internal static void* DisposeEtq(global::NativeLayouts.etq* a, uint A_0)
+    internal static void* DisposeEtq(global::NativeLayouts.etq* a, uint flags)
     {
-        blru((global::NativeLayouts.ety*)a); if ((A_0 & 1) != 0) { delete(a, 64UL); }; return a;
+        blru((global::NativeLayouts.ety*)a); if ((flags & 1) != 0) { delete(a, 64UL); }; return a;
     }
     internal static void ReleaseFck(global::NativeLayouts.NativeBlock64_05* a)
     {
         bltc((global::NativeLayouts.fdp*)a);
     }
     [global::System.Runtime.CompilerServices.SpecialName()]
-    internal static global::NativeLayouts.Layout16Bytes89* AssignFcg(global::NativeLayouts.Layout16Bytes89* a, global::NativeLayouts.Layout16Bytes89* A_0)
+    internal static global::NativeLayouts.Layout16Bytes89* AssignFcg(global::NativeLayouts.Layout16Bytes89* a, global::NativeLayouts.Layout16Bytes89* source)
     {
         // The base part is assigned before the remaining part, and the destination is returned.
-        bkkh((global::NativeLayouts.BaseValue*)a, (global::NativeLayouts.BaseValue*)A_0); blsp((global::NativeLayouts.eub*)a, (global::NativeLayouts.eub*)A_0); return a;
+        bkkh((global::NativeLayouts.BaseValue*)a, (global::NativeLayouts.BaseValue*)source); blsp((global::NativeLayouts.eub*)a, (global::NativeLayouts.eub*)source); return a;
     }
     [global::System.Runtime.CompilerServices.SpecialName()]
-    internal static global::NativeLayouts.NativeBlock129Size16* AssignFch(global::NativeLayouts.NativeBlock129Size16* a, global::NativeLayouts.NativeBlock129Size16* A_0)
+    internal static global::NativeLayouts.NativeBlock129Size16* AssignFch(global::NativeLayouts.NativeBlock129Size16* a, global::NativeLayouts.NativeBlock129Size16* source)
     {
-        blsp((global::NativeLayouts.eub*)a, (global::NativeLayouts.eub*)A_0); return a;
+        blsp((global::NativeLayouts.eub*)a, (global::NativeLayouts.eub*)source); return a;
     }
     internal static void ReleaseRefCountFcl(global::NativeLayouts.fcl* a)
     {
@@ -358,17 +358,17 @@ internal unsafe partial class Module1
     {
         bjxg((global::NativeLayouts._Ref_count_base*)a);
     }
-    internal static void* DisposeExe(global::NativeLayouts.NativeBlockOneHundredEight* a, uint A_0)
+    internal static void* DisposeExe(global::NativeLayouts.NativeBlockOneHundredEight* a, uint flags)
     {
-        bltf(a); if ((A_0 & 1) != 0) { delete(a, 16UL); }; return a;
+        bltf(a); if ((flags & 1) != 0) { delete(a, 16UL); }; return a;
     }
-    internal static void* DisposeClusterResult(global::CmnClient.ClientUpgrade.ClusterResult_t* a, uint A_0)
+    internal static void* DisposeClusterResult(global::CmnClient.ClientUpgrade.ClusterResult_t* a, uint flags)
     {
-        blte(a); if ((A_0 & 1) != 0) { delete(a, 24UL); }; return a;
+        blte(a); if ((flags & 1) != 0) { delete(a, 24UL); }; return a;
     }
-    internal static void* DisposeEub(global::NativeLayouts.eub* a, uint A_0)
+    internal static void* DisposeEub(global::NativeLayouts.eub* a, uint flags)
     {
-        blrz(a); if ((A_0 & 1) != 0) { delete(a, 16UL); }; return a;
+        blrz(a); if ((flags & 1) != 0) { delete(a, 16UL); }; return a;
     }
     internal static global::NativeLayouts.OpaqueBlock015* IdentityExp(global::NativeLayouts.OpaqueBlock015* a)
     {
@@ -383,20 +383,20 @@ internal unsafe partial class Module1
     {
         return a;
     }
-    internal static global::NativeLayouts.ets* AssignEtsVariant(global::NativeLayouts.ets* a, global::NativeLayouts.ets* A_0)
+    internal static global::NativeLayouts.ets* AssignEtsVariant(global::NativeLayouts.ets* a, global::NativeLayouts.ets* source)
     {
-        cecc((global::NativeLayouts.Wide80Block01*)a, (global::NativeLayouts.Wide80Block01*)A_0); return a;
+        cecc((global::NativeLayouts.Wide80Block01*)a, (global::NativeLayouts.Wide80Block01*)source); return a;
     }
-    internal static global::NativeLayouts.Layout8Bytes62* AssignEtvVariant(global::NativeLayouts.Layout8Bytes62* a, global::NativeLayouts.Layout8Bytes62* A_0)
+    internal static global::NativeLayouts.Layout8Bytes62* AssignEtvVariant(global::NativeLayouts.Layout8Bytes62* a, global::NativeLayouts.Layout8Bytes62* source)
     {
         // Same two steps as AssignEtv: base assignment, then a fresh GCHandle for the destination
         // slot.
-        bkkh((global::NativeLayouts.BaseValue*)a, (global::NativeLayouts.BaseValue*)A_0); CopyCompleteHandle((global::CompleteHandleRef*)a, (global::CompleteHandleRef*)A_0); return a;
+        bkkh((global::NativeLayouts.BaseValue*)a, (global::NativeLayouts.BaseValue*)source); CopyCompleteHandle((global::CompleteHandleRef*)a, (global::CompleteHandleRef*)source); return a;
     }
-    internal static global::NativeLayouts.NativeBlock116Size8* AssignEtwVariant(global::NativeLayouts.NativeBlock116Size8* a, global::NativeLayouts.NativeBlock116Size8* A_0)
+    internal static global::NativeLayouts.NativeBlock116Size8* AssignEtwVariant(global::NativeLayouts.NativeBlock116Size8* a, global::NativeLayouts.NativeBlock116Size8* source)
     {
         // Same as AssignEtw: the destination gets its own new GCHandle to the source's target.
-        CopyCompleteHandle((global::CompleteHandleRef*)a, (global::CompleteHandleRef*)A_0); return a;
+        CopyCompleteHandle((global::CompleteHandleRef*)a, (global::CompleteHandleRef*)source); return a;
     }
     [global::System.Security.SecuritySafeCritical]
     internal static global::GuiClr.App.UpgradeDataUpgradeResultHandler GetUpgradeResultHandler(global::UpgradeResultHandleRef* a)
@@ -431,19 +431,19 @@ internal unsafe partial class Module1
     {
         pointee = null;
     }
-    internal static void* DisposeClientUpgradeEvent(global::CmnClient.ClientUpgrade.ClientUpgradeEvent_t* a, uint A_0)
+    internal static void* DisposeClientUpgradeEvent(global::CmnClient.ClientUpgrade.ClientUpgradeEvent_t* a, uint flags)
     {
-        blti(a); if ((A_0 & 1) != 0) { delete(a, 24UL); }; return a;
+        blti(a); if ((flags & 1) != 0) { delete(a, 24UL); }; return a;
     }
-    internal static void* DisposeClientUpgradeResult(global::CmnClient.ClientUpgrade.ClientUpgradeResult_t* a, uint A_0)
+    internal static void* DisposeClientUpgradeResult(global::CmnClient.ClientUpgrade.ClientUpgradeResult_t* a, uint flags)
     {
-        bltj(a); if ((A_0 & 1) != 0) { delete(a, 24UL); }; return a;
+        bltj(a); if ((flags & 1) != 0) { delete(a, 24UL); }; return a;
     }
-    internal static void* DisposeCompleteHandle(global::CompleteHandleRef* a, uint A_0)
+    internal static void* DisposeCompleteHandle(global::CompleteHandleRef* a, uint flags)
     {
         // Frees the handle before any deallocation, because the slot must be read while its memory
         // is still valid. With bit 0 of the flag set, the eight-byte slot itself is then deleted.
-        FreeCompleteHandle(a); if ((A_0 & 1) != 0) { delete(a, 8UL); }; return a;
+        FreeCompleteHandle(a); if ((flags & 1) != 0) { delete(a, 8UL); }; return a;
     }
     internal static void InitializeUga()
     {
@@ -474,17 +474,17 @@ internal unsafe partial class Module1
     {
         bltv((global::NativeLayouts.fgm*)a);
     }
-    internal static void* DisposeClientSettings(global::GuiClr.App.ClientSettingsNativeImpl* a, uint A_0)
+    internal static void* DisposeClientSettings(global::GuiClr.App.ClientSettingsNativeImpl* a, uint flags)
     {
         // The 224-byte size passed to delete must match the allocated size of the settings object.
         // ReleaseClientSettings runs the same cleanup without freeing it.
-        blts((global::CmnClient.ClientSettings_t*)a); if ((A_0 & 1) != 0) { delete(a, 224UL); }; return a;
+        blts((global::CmnClient.ClientSettings_t*)a); if ((flags & 1) != 0) { delete(a, 224UL); }; return a;
     }
-    internal static void* DisposeSiteSettings(global::GuiClr.App.SiteSettingsNativeImpl* a, uint A_0)
+    internal static void* DisposeSiteSettings(global::GuiClr.App.SiteSettingsNativeImpl* a, uint flags)
     {
         // The site settings block is 16 bytes. Its memory is freed only when bit 0 of the flag is
         // set.
-        bltt((global::CmnClient.SiteSettings_t*)a); if ((A_0 & 1) != 0) { delete(a, 16UL); }; return a;
+        bltt((global::CmnClient.SiteSettings_t*)a); if ((flags & 1) != 0) { delete(a, 16UL); }; return a;
     }
     internal static void ReleaseClientSettings(global::GuiClr.App.ClientSettingsNativeImpl* a)
     {
@@ -494,15 +494,15 @@ internal unsafe partial class Module1
     {
         bltt((global::CmnClient.SiteSettings_t*)a);
     }
-    internal static void* DisposeFgx(global::NativeLayouts.fgx* a, uint A_0)
+    internal static void* DisposeFgx(global::NativeLayouts.fgx* a, uint flags)
     {
         // Runs the same cleanup as the header type through a cast. The 24-byte delete happens only
         // when bit 0 is set.
-        bjxl((global::CmnSys.ClusterGidNative*)a); if ((A_0 & 1) != 0) { delete(a, 24UL); }; return a;
+        bjxl((global::CmnSys.ClusterGidNative*)a); if ((flags & 1) != 0) { delete(a, 24UL); }; return a;
     }
-    internal static void* DisposeFhq(global::NativeLayouts.fhq* a, uint A_0)
+    internal static void* DisposeFhq(global::NativeLayouts.fhq* a, uint flags)
     {
-        bjxl((global::CmnSys.ClusterGidNative*)a); if ((A_0 & 1) != 0) { delete(a, 24UL); }; return a;
+        bjxl((global::CmnSys.ClusterGidNative*)a); if ((flags & 1) != 0) { delete(a, 24UL); }; return a;
     }
     internal static void ReleaseFgx(global::NativeLayouts.fgx* a)
     {
@@ -512,13 +512,13 @@ internal unsafe partial class Module1
     {
         bjxl((global::CmnSys.ClusterGidNative*)a);
     }
-    internal static void* DisposeFjj(global::NativeLayouts.NativeBlock64_01* a, uint A_0)
+    internal static void* DisposeFjj(global::NativeLayouts.NativeBlock64_01* a, uint flags)
     {
-        blvc((global::NativeLayouts.fjm*)a); if ((A_0 & 1) != 0) { delete(a, 64UL); }; return a;
+        blvc((global::NativeLayouts.fjm*)a); if ((flags & 1) != 0) { delete(a, 64UL); }; return a;
     }
-    internal static void* DisposeFjl(global::NativeLayouts.NativeBlock64_02* a, uint A_0)
+    internal static void* DisposeFjl(global::NativeLayouts.NativeBlock64_02* a, uint flags)
     {
-        blvd((global::NativeLayouts.fjn*)a); if ((A_0 & 1) != 0) { delete(a, 64UL); }; return a;
+        blvd((global::NativeLayouts.fjn*)a); if ((flags & 1) != 0) { delete(a, 64UL); }; return a;
     }
     internal static void ReleaseFjj(global::NativeLayouts.NativeBlock64_01* a)
     {
@@ -630,25 +630,25 @@ internal unsafe partial class Module1
     {
         var b = global::System.Runtime.InteropServices.GCHandle.Alloc(t); *(long*)a = ((global::System.IntPtr)b).ToInt64(); return a;
     }
-    internal static void* DisposeFlu(global::NativeLayouts.OpaqueBlock16_094* a, uint A_0)
+    internal static void* DisposeFlu(global::NativeLayouts.OpaqueBlock16_094* a, uint flags)
     {
-        blyh(a); if ((A_0 & 1) != 0) { delete(a, 16UL); }; return a;
+        blyh(a); if ((flags & 1) != 0) { delete(a, 16UL); }; return a;
     }
-    internal static void* DisposeFmp(global::NativeLayouts.NativeBlock64_33* a, uint A_0)
+    internal static void* DisposeFmp(global::NativeLayouts.NativeBlock64_33* a, uint flags)
     {
-        blyi((global::NativeLayouts.fmw*)a); if ((A_0 & 1) != 0) { delete(a, 64UL); }; return a;
+        blyi((global::NativeLayouts.fmw*)a); if ((flags & 1) != 0) { delete(a, 64UL); }; return a;
     }
-    internal static void* DisposeFmr(global::NativeLayouts.NativeBlock64_34* a, uint A_0)
+    internal static void* DisposeFmr(global::NativeLayouts.NativeBlock64_34* a, uint flags)
     {
-        blyj((global::NativeLayouts.fmx*)a); if ((A_0 & 1) != 0) { delete(a, 64UL); }; return a;
+        blyj((global::NativeLayouts.fmx*)a); if ((flags & 1) != 0) { delete(a, 64UL); }; return a;
     }
-    internal static void* DisposeFmt(global::NativeLayouts.NativeBlock64_36* a, uint A_0)
+    internal static void* DisposeFmt(global::NativeLayouts.NativeBlock64_36* a, uint flags)
     {
-        blyk((global::NativeLayouts.fmy*)a); if ((A_0 & 1) != 0) { delete(a, 64UL); }; return a;
+        blyk((global::NativeLayouts.fmy*)a); if ((flags & 1) != 0) { delete(a, 64UL); }; return a;
     }
-    internal static void* DisposeFmv(global::NativeLayouts.NativeBlock64_35* a, uint A_0)
+    internal static void* DisposeFmv(global::NativeLayouts.NativeBlock64_35* a, uint flags)
     {
-        blyl((global::NativeLayouts.fmz*)a); if ((A_0 & 1) != 0) { delete(a, 64UL); }; return a;
+        blyl((global::NativeLayouts.fmz*)a); if ((flags & 1) != 0) { delete(a, 64UL); }; return a;
     }
     internal static void ReleaseFmp(global::NativeLayouts.NativeBlock64_33* a)
     {
