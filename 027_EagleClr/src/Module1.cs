@@ -540,9 +540,9 @@ internal unsafe partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsAerFalse(boost.aer* self)
     {
-        // The byte is tested twice, so this returns true exactly when the flag byte is nonzero,
+        // Returns true exactly when the flag byte is nonzero,
         // despite the name.
-        return (byte)((*(byte*)self == 0 ? 1 : 0)) == 0;
+        return *(byte*)self != 0;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
