@@ -62,13 +62,13 @@ namespace GuiClr.Base.Controls
         }
 
         /// <summary>
-        /// With A_0 true the explicit dispose path runs; with false the finalizer path runs. The
+        /// With disposing true the explicit dispose path runs; with false the finalizer path runs. The
         /// base is disposed in a finally so it is reached even if the local step throws.
         /// </summary>
         protected override void Dispose(
-            [MarshalAs(UnmanagedType.U1)] bool A_0)
+            [MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -199,11 +199,11 @@ namespace GuiClr.Base.Controls
         }
 
         /// <exclude/>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // The box is disposed after the base dispose has run, even if clearing the controls or
             // the base dispose throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -136,14 +136,14 @@ namespace GuiClr.Base.Forms
 
     /// <summary>
     /// Each step runs in the finally of the one before, so a throwing Dispose cannot skip the
-    /// controls after it. When A_0 is false, only Destruct_ and the base run, and the child
+    /// controls after it. When disposing is false, only Destruct_ and the base run, and the child
     /// controls are not touched.
     /// </summary>
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
     protected override void Dispose( [MarshalAs( UnmanagedType.U1 )]
-    bool A_0 )
+    bool disposing )
     {
-      if ( A_0 )
+      if ( disposing )
       {
         try
         {

@@ -185,9 +185,9 @@ namespace GuiClr.Base.Forms
         #endregion
 
         /// <exclude/>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -187,9 +187,9 @@ namespace GuiClr.Base.Forms
     /// the base runs.
     /// </summary>
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected override void Dispose( bool A_0 )
+    protected override void Dispose( bool disposing )
     {
-      if ( A_0 )
+      if ( disposing )
       {
         try
         {

@@ -126,9 +126,9 @@ public class WaitForm : Form
   #endregion
 
   [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-  protected override void Dispose( bool A_0 )
+  protected override void Dispose( bool disposing )
   {
-    if ( A_0 )
+    if ( disposing )
     {
       try
       {

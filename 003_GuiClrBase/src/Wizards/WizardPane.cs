@@ -250,9 +250,9 @@ namespace GuiClr.Base.Wizards
     /// </summary>
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
     protected override void Dispose( [MarshalAs( UnmanagedType.U1 )]
-    bool A_0 )
+    bool disposing )
     {
-      if ( A_0 )
+      if ( disposing )
       {
         try
         {
