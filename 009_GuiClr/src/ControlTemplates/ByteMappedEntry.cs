@@ -17,9 +17,9 @@ namespace GuiClr.ControlTemplates
     unsafe private byte* m_pValue;
     private bool m_bVisible;
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
     {
-      if (A_0)
+      if (disposing)
       {
         // The same cleanup runs whether the call comes from Dispose or from finalisation.
         Destruct_();
