@@ -50,7 +50,7 @@ namespace GuiClr.Base.Controls
                     m_pCloseButton = null;
                 }
 
-                if (value == true)
+                if (value)
                 {
                     m_pCloseButton          = new CaptionButton(this, CaptionButtonType.Close, Globals.s_knCaptionSize, 0);
                     m_pCloseButton.Clicked += OnCloseClicked_;
@@ -206,7 +206,7 @@ namespace GuiClr.Base.Controls
         // OnLeave_
         void OnLeave_(object sender, EventArgs e)
         {
-            if (m_bHasFocus == true)
+            if (m_bHasFocus)
             {
                 m_bHasFocus = false;
                 Invalidate();

@@ -67,7 +67,7 @@ namespace GuiClr.Base.Controls
             // signs
             if (c == '-' || c == '+')
             {
-                if (m_bSigned == true)
+                if (m_bSigned)
                 {
                     // A sign is accepted only while the box is empty, whatever the caret position.
                     valid = (!String.IsNullOrEmpty(Text)) ? valid : true;

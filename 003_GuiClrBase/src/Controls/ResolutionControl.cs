@@ -261,7 +261,7 @@ namespace GuiClr.Base.Controls
         {
             // The other box is rechecked only when this box's check returns true. Cancel is never
             // set, so focus is never held in the box.
-            if (ValidateWidth_() == true)
+            if (ValidateWidth_())
             {
                 ValidateHeight_();
             }
@@ -270,7 +270,7 @@ namespace GuiClr.Base.Controls
         // OnHeightValidating_
         void OnHeightValidating_(object sender, CancelEventArgs e)
         {
-            if (ValidateHeight_() == true)
+            if (ValidateHeight_())
             {
                 ValidateWidth_();
             }
@@ -307,7 +307,7 @@ namespace GuiClr.Base.Controls
         /// </summary>
         protected override void Dispose(bool bDisposing)
         {
-            if (bDisposing == true)
+            if (bDisposing)
             {
                 Destruct_();
                 base.Dispose(true);

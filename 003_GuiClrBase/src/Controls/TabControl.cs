@@ -169,7 +169,7 @@ namespace GuiClr.Base.Controls
                     TabControlTarget pControl;
                     while(true)
                     {
-                        if(bNext == true)
+                        if(bNext)
                         {
                             // Wraps around. With 4 tabs and the selection at 3, moving next checks
                             // 0, 1, 2 and then 3.
@@ -347,7 +347,7 @@ namespace GuiClr.Base.Controls
                             // Focus is moved before the panel is disposed so it does not drop to
                             // nothing. The neighbour at nSelectTab is still an unremoved index at
                             // this point.
-                            if(pTab.Control != null && pTab.Control.ContainsFocus == true)
+                            if(pTab.Control != null && pTab.Control.ContainsFocus)
                             {
                                 TabStripTab pNextTab = (TabStripTab) this.m_pTabStrip.Items[nSelectTab];
                                 if(pNextTab.Control != null) pNextTab.Control.Select();
@@ -412,7 +412,7 @@ namespace GuiClr.Base.Controls
             // set the selection state to false
             foreach(TabStripTab current in this.m_pTabStrip.Items)
                 if(current != null)
-                    current.Checked = (current == selectedItem)?true:false;
+                    current.Checked = (current == selectedItem);
             // resume painting
             this.ResumeLayout();
             // set new selection and inform about changing selection

@@ -139,7 +139,7 @@ namespace GuiClr.Base.Helpers
                 bool bFirst = (i == 0);
                 // With a single column, that column counts as both first and last, and the
                 // first-column style wins.
-                bool bLast = (i + 1 < this.m_columns.Count ) ? false : true;
+                bool bLast = !(i + 1 < this.m_columns.Count);
                 bool bisHot = (i == this.m_hotIndex );
 
                 Rectangle rect = new Rectangle(x, this.m_origin.Y, this.m_columns[i].width, HeaderRenderer.s_headerHeight );
@@ -435,12 +435,12 @@ namespace GuiClr.Base.Helpers
                 {
                     if (this.m_hotIndex < this.m_columns.Count)
                     {
-                        if (this.m_columns[this.m_hotIndex].bSortable != false)
+                        if (this.m_columns[this.m_hotIndex].bSortable)
                         {
                             int index = this.m_hotIndex;
                             if (this.m_sortingIndex == index)
                             {
-                                this.m_bSortingAscending = this.m_bSortingAscending ? false : true;
+                                this.m_bSortingAscending = !this.m_bSortingAscending;
                             }
                             else
                             {
