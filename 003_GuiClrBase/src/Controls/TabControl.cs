@@ -416,7 +416,7 @@ namespace GuiClr.Base.Controls
             // resume painting
             this.ResumeLayout();
             // set new selection and inform about changing selection
-            if((object) this.m_pCurrentSelection != (object) selectedItem)
+            if(this.m_pCurrentSelection != selectedItem)
             {            
                 // Changing is raised before the field is updated, so handlers can still read the
                 // old SelectedTab.
