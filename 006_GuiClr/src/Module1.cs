@@ -622,13 +622,13 @@ internal partial class Module1
 	}
 	
 	/// <summary>
-	/// This returns true exactly when aolj returns false. The byte round trip only inverts and
-	/// normalises that result. The result is marshalled as a one-byte bool.
+	/// This returns true exactly when aolj returns false.
+	/// The result is marshalled as a one-byte bool.
 	/// </summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool IsBoostBfiNull(boost.RuleRecord* pointee)
 	{
-		return ((byte)(aolj(pointee) ? 0 : 1) == 0) ? false : true;
+		return !aolj(pointee);
 	}
 	
 	/// <summary>
@@ -638,7 +638,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static bool IsEmailRuleItemNull(ref GuiClr.Client.SetupWindows.EmailRuleListItem pointee)
 	{
-		return ((byte)(((object)pointee == null) ? 1 : 0) == 0) ? false : true;
+		return pointee == null;
 	}
 	
 	[System.Diagnostics.DebuggerStepThrough]

@@ -168,10 +168,10 @@ namespace GuiClr.Client.RuleMgmt
 
          // An empty initial selection means any name is allowed, so the any button starts checked;
          // one or more saved names start in select mode.
-         this.m_anyButton.Checked = m_initialSelection.Count == 0 ? true : false;
+         this.m_anyButton.Checked = m_initialSelection.Count == 0;
          // This keeps the two buttons mutually exclusive even before they share a parent
          // container.
-         this.m_selectButton.Checked = !m_anyButton.Checked ? true : false;
+         this.m_selectButton.Checked = !m_anyButton.Checked;
 
          //
          // Form controls

@@ -458,7 +458,7 @@ namespace GuiClr.Client.SetupWindows
 
                     if (bIsSet == false)
                     {
-                        if (bWasSet == true)
+                        if (bWasSet)
                         {
                             int startX = m_gridBounds.Left + m_gridColumnWidth * startColumn;
                             int endX = m_gridBounds.Left + m_gridColumnWidth * endColumn;
