@@ -82,16 +82,7 @@ namespace GuiClr.Client.Controls
 
         private void Construct_()
         {
-            int num;
-            if (this.m_pUserMgmtVC == null)
-            {
-                num = 0;
-            }
-            else
-            {
-                num = 1;
-            }
-            if (((byte)num) != 0)
+            if (this.m_pUserMgmtVC != null)
             {
                 // This must be paired with the removal in Destruct_. Removal works because a new
                 // delegate to the same instance method compares equal.

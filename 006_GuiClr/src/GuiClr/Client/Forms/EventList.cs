@@ -76,12 +76,12 @@ namespace GuiClr.Client.Forms
 
       var clientSize3 = ClientSize;
       var index = headerHeight + 1;
-      var num1 = -1 - m_scrollBar.Width;
-      var point = new global::System.Drawing.Point(clientSize3.Width + num1, index);
+      var scrollBarLeftFromRight = -1 - m_scrollBar.Width;
+      var point = new global::System.Drawing.Point(clientSize3.Width + scrollBarLeftFromRight, index);
       m_scrollBar.Location = point;
       var clientSize4 = ClientSize;
-      var num2 = -1 - m_scrollBar.Top;
-      m_scrollBar.Height = clientSize4.Height + num2;
+      var scrollBarHeightDelta = -1 - m_scrollBar.Top;
+      m_scrollBar.Height = clientSize4.Height + scrollBarHeightDelta;
       var clientSize5 = ClientSize;
       // The item area starts just below the header and ends at the scroll bar's left edge, so rows
       // never draw under it.
@@ -115,17 +115,17 @@ namespace GuiClr.Client.Forms
     protected override void OnMouseWheel(global::System.Windows.Forms.MouseEventArgs e)
     {
       base.OnMouseWheel(e);
-      var num1 = m_scrollBar.Value;
+      var wheelValue = m_scrollBar.Value;
       if (e.Delta > 0)
-        num1 -= global::Module1.hro;
+        wheelValue -= global::Module1.hro;
       else
-        num1 += global::Module1.hro;
+        wheelValue += global::Module1.hro;
       // The value is clamped to Maximum minus LargeChange, the furthest a user can scroll, so the
       // wheel cannot scroll past the last page.
-      var num2 = global::System.Math.Min(num1, m_scrollBar.Maximum - m_scrollBar.LargeChange);
-      var num3 = global::System.Math.Max(num2, m_scrollBar.Minimum);
-      m_scrollBar.Value = num3;
-      UpdateIndexes_(num3);
+      var clampedToEnd = global::System.Math.Min(wheelValue, m_scrollBar.Maximum - m_scrollBar.LargeChange);
+      var newValue = global::System.Math.Max(clampedToEnd, m_scrollBar.Minimum);
+      m_scrollBar.Value = newValue;
+      UpdateIndexes_(newValue);
       Invalidate();
     }
 
@@ -186,8 +186,8 @@ namespace GuiClr.Client.Forms
     {
       // Whether the view sat at the bottom is captured before the range changes; following only
       // sticks to the end when the user was already there.
-      var num3 = m_scrollBar.Value + m_scrollBar.LargeChange < m_scrollBar.Maximum ? 0 : 1;
-      var num1 = (int)m_numItems * global::Module1.hrz;
+      var wasAtBottom = m_scrollBar.Value + m_scrollBar.LargeChange >= m_scrollBar.Maximum;
+      var contentHeight = (int)m_numItems * global::Module1.hrz;
       if (m_numItems == 0U)
       {
         m_scrollBar.Minimum = 0;
@@ -203,23 +203,23 @@ namespace GuiClr.Client.Forms
       else
       {
         m_scrollBar.Minimum = 0;
-        m_scrollBar.Maximum = num1;
+        m_scrollBar.Maximum = contentHeight;
         m_scrollBar.LargeChange = m_clientRect.Height;
         m_scrollBar.SmallChange = global::Module1.hrz;
         if (!m_scrollBar.Visible)
           m_scrollBar.Visible = true;
         if (m_bFollowEvents)
         {
-          if (m_bSortAscending && num3 != 0)
+          if (m_bSortAscending && wasAtBottom)
           {
-            var num2 = global::System.Math.Max(m_scrollBar.Maximum - m_scrollBar.LargeChange, m_scrollBar.Minimum);
-            m_scrollBar.Value = num2;
+            var endValue = global::System.Math.Max(m_scrollBar.Maximum - m_scrollBar.LargeChange, m_scrollBar.Minimum);
+            m_scrollBar.Value = endValue;
           }
         }
-        else if (m_clientRect.Height + m_scrollBar.Value > num1)
+        else if (m_clientRect.Height + m_scrollBar.Value > contentHeight)
         {
-          var num2 = global::System.Math.Max(num1 - m_clientRect.Height, 0);
-          m_scrollBar.Value = num2;
+          var endValue = global::System.Math.Max(contentHeight - m_clientRect.Height, 0);
+          m_scrollBar.Value = endValue;
         }
       }
       Invalidate();
@@ -231,43 +231,43 @@ namespace GuiClr.Client.Forms
         return uint.MaxValue;
       // Rows have a fixed height, so the index is the pixel offset into the content divided by the
       // row height; a point past the last row maps to uint.MaxValue.
-      var num1 = (point.Y - m_clientRect.Top + m_scrollBar.Value) / global::Module1.hrz;
-      var num2 = (uint)num1 >= m_numItems ? -1 : num1;
-      return (uint)num2;
+      var row = (point.Y - m_clientRect.Top + m_scrollBar.Value) / global::Module1.hrz;
+      var itemIndex = (uint)row >= m_numItems ? -1 : row;
+      return (uint)itemIndex;
     }
 
     private void EnsureVisible_(uint index)
     {
       if (index >= m_numItems)
         return;
-      var num1 = (int)m_numItems * global::Module1.hrz;
-      var num2 = global::Module1.hrz * (int)index;
-      var num3 = global::Module1.hrz + num2;
+      var contentHeight = (int)m_numItems * global::Module1.hrz;
+      var rowTop = global::Module1.hrz * (int)index;
+      var rowBottom = global::Module1.hrz + rowTop;
       var value = m_scrollBar.Value;
-      var num4 = m_scrollBar.LargeChange + value;
-      var num5 = m_scrollBar.Value;
+      var viewBottom = m_scrollBar.LargeChange + value;
+      var newValue = m_scrollBar.Value;
       // A row below the view is aligned to the bottom edge and one above is aligned to the top
       // edge; a row already fully visible leaves the position as it is.
-      if (num3 > num4)
+      if (rowBottom > viewBottom)
       {
-        num5 = num3 - m_scrollBar.LargeChange;
-        if (num5 < 0)
-          num5 = 0;
+        newValue = rowBottom - m_scrollBar.LargeChange;
+        if (newValue < 0)
+          newValue = 0;
       }
-      else if (num2 < value)
+      else if (rowTop < value)
       {
-        num5 = num2;
+        newValue = rowTop;
         // Near the end the view is limited so it never scrolls beyond the content height.
-        if (m_scrollBar.LargeChange + num2 > num1)
-          num5 = num1 - m_scrollBar.LargeChange;
-        if (num5 < 0)
-          num5 = 0;
+        if (m_scrollBar.LargeChange + rowTop > contentHeight)
+          newValue = contentHeight - m_scrollBar.LargeChange;
+        if (newValue < 0)
+          newValue = 0;
       }
       // An unchanged position returns early, so no needless repaint is made.
-      if (num5 == m_scrollBar.Value)
+      if (newValue == m_scrollBar.Value)
         return;
-      m_scrollBar.Value = num5;
-      UpdateIndexes_(num5);
+      m_scrollBar.Value = newValue;
+      UpdateIndexes_(newValue);
       Invalidate();
     }
 

@@ -67,34 +67,34 @@ namespace GuiClr.Client.Forms
       // that is 300.
       GuiClr.Layout.Stretch(m_pTypeGroupBox, global::Module1.hue, (int)(ClientSize.Height * 60.0 / 100.0));
       GuiClr.Layout.Position(m_pTypes, m_pTypeGroupBox.Left + GuiClr.Layout.s_groupBoxBufferSideSmall, m_pTypeGroupBox.Top + GuiClr.Layout.s_groupBoxBufferTopSmall);
-      var num1 = m_pTypeGroupBox.Bottom - GuiClr.Layout.s_groupBoxBufferBottomSmall;
+      var innerBottom = m_pTypeGroupBox.Bottom - GuiClr.Layout.s_groupBoxBufferBottomSmall;
       var pTypeGroupBox = m_pTypeGroupBox;
-      var num2 = pTypeGroupBox.Right - GuiClr.Layout.s_groupBoxBufferSideSmall;
+      var innerRight = pTypeGroupBox.Right - GuiClr.Layout.s_groupBoxBufferSideSmall;
       // The query button sits at the bottom right inside the group box, and the spinner and result
       // label fill the space to its left at the same height.
-      GuiClr.Layout.Position(m_pQueryButton, num2 - m_pQueryButton.Width, num1 - m_pQueryButton.Height);
+      GuiClr.Layout.Position(m_pQueryButton, innerRight - m_pQueryButton.Width, innerBottom - m_pQueryButton.Height);
       GuiClr.Layout.Position(m_pSpinner, pTypeGroupBox.Left + GuiClr.Layout.s_groupBoxBufferSideSmall, m_pQueryButton.Top);
-      var num3 = m_pQueryButton.Left - m_pSpinner.Left;
-      GuiClr.Layout.Stretch(m_pSpinner, num3 - GuiClr.Layout.s_controlBuffer, m_pQueryButton.Height);
+      var spinnerWidth = m_pQueryButton.Left - m_pSpinner.Left;
+      GuiClr.Layout.Stretch(m_pSpinner, spinnerWidth - GuiClr.Layout.s_controlBuffer, m_pQueryButton.Height);
       GuiClr.Layout.Position(m_pResultLabel, pTypeGroupBox.Left + GuiClr.Layout.s_groupBoxBufferSideSmall, m_pQueryButton.Top);
-      var num4 = m_pQueryButton.Left - m_pResultLabel.Left;
-      GuiClr.Layout.Stretch(m_pResultLabel, num4 - GuiClr.Layout.s_controlBuffer, m_pQueryButton.Height);
-      var num5 = m_pQueryButton.Top - m_pTypes.Top;
-      GuiClr.Layout.Stretch(m_pTypes, m_pTypeGroupBox.Width - GuiClr.Layout.s_groupBoxBufferSideSmall * 2, num5 - GuiClr.Layout.s_controlBuffer);
+      var resultLabelWidth = m_pQueryButton.Left - m_pResultLabel.Left;
+      GuiClr.Layout.Stretch(m_pResultLabel, resultLabelWidth - GuiClr.Layout.s_controlBuffer, m_pQueryButton.Height);
+      var typesHeight = m_pQueryButton.Top - m_pTypes.Top;
+      GuiClr.Layout.Stretch(m_pTypes, m_pTypeGroupBox.Width - GuiClr.Layout.s_groupBoxBufferSideSmall * 2, typesHeight - GuiClr.Layout.s_controlBuffer);
       GuiClr.Layout.Position(m_pEventInfo, m_pTypes.Left, GuiClr.Layout.BelowLarge(m_pTypeGroupBox));
       m_pEventInfo.ResizeToWidth(m_pTypes.Width);
       // Action buttons stack below the event info, or below the group box when the info is hidden;
       // hidden buttons take no space.
-      var num6 = GuiClr.Layout.BelowLarge(m_pEventInfo);
+      var buttonTop = GuiClr.Layout.BelowLarge(m_pEventInfo);
       if (!m_pEventInfo.Visible)
-        num6 = GuiClr.Layout.BelowLarge(m_pTypeGroupBox);
+        buttonTop = GuiClr.Layout.BelowLarge(m_pTypeGroupBox);
       foreach (var current in m_actionButtons)
       {
         if (current.Visible)
         {
           // Each button is centered within the group box width.
-          GuiClr.Layout.Position(current, m_pTypeGroupBox.Left + (global::Module1.hue - global::Module1.huq) / 2, num6);
-          num6 = GuiClr.Layout.Below(current);
+          GuiClr.Layout.Position(current, m_pTypeGroupBox.Left + (global::Module1.hue - global::Module1.huq) / 2, buttonTop);
+          buttonTop = GuiClr.Layout.Below(current);
         }
       }
       GuiClr.Layout.Position(m_pList, 0, 0);
