@@ -534,7 +534,7 @@ internal partial class Module1
 	[DebuggerStepThrough()]
 	internal static unsafe cku* CreateNullHandle(cku* handle)
 	{
-		IntPtr pointer = (IntPtr)GCHandle.Alloc((object)null);
+		IntPtr pointer = (IntPtr)GCHandle.Alloc(null);
 		*(long*)handle = pointer.ToInt64();
 		return handle;
 	}
@@ -568,7 +568,7 @@ internal partial class Module1
 		{
 			// The as-cast to IDisposable yields null when the item does not implement it; such an
 			// item is then left undisposed.
-			IDisposable disposable = (object)pobject as IDisposable;
+			IDisposable disposable = pobject as IDisposable;
 			if (disposable != null)
 			{
 				disposable.Dispose();
@@ -855,7 +855,7 @@ internal partial class Module1
 	[DebuggerStepThrough()]
 	internal static unsafe cmq* CreateNullHandleCmq(cmq* handle)
 	{
-		IntPtr pointer = (IntPtr)GCHandle.Alloc((object)null);
+		IntPtr pointer = (IntPtr)GCHandle.Alloc(null);
 		*(long*)handle = pointer.ToInt64();
 		return handle;
 	}

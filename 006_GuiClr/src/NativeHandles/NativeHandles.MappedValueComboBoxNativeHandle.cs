@@ -36,7 +36,7 @@ namespace NativeHandles
 
 		public void Dispose()
 		{
-			Dispose((bool)true);
+			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
 	}

@@ -44,7 +44,7 @@ namespace NativeHandles
 		}
 		public void Dispose()
 		{
-			Dispose((bool)true);
+			Dispose(true);
 			// Once Clear has run through explicit disposal, finalization is suppressed so the
 			// release does not happen again.
 			GC.SuppressFinalize(this);

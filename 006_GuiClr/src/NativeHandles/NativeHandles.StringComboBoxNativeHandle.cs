@@ -40,7 +40,7 @@ namespace NativeHandles
 		}
 		public void Dispose()
 		{
-			Dispose((bool)true);
+			Dispose(true);
 			// Prevents a second release from the finalizer after explicit disposal.
 			GC.SuppressFinalize(this);
 		}

@@ -57,7 +57,7 @@ namespace GuiClr.Client.Controls
 		/// </summary>
 		unsafe private void CheckFlags_(GuiClr.App.Permission_t* permission)
 		{
-			Enabled = (bool)true;
+			Enabled = true;
 		}
 
 		private IInfoItemParameterProxy m_pProxy;
@@ -86,7 +86,7 @@ namespace GuiClr.Client.Controls
 		}
 		public void Dispose()
 		{
-			Dispose((bool)true);
+			Dispose(true);
 			// Explicit disposal has already released the native handle, so the finalizer is
 			// skipped.
 			GC.SuppressFinalize(this);

@@ -59,7 +59,7 @@ namespace GuiClr.Client.Controls
 		/// </summary>
 		unsafe private void CheckFlags_(GuiClr.App.Permission_t* permission)
 		{
-			m_bEnabled = (bool)true;
+			m_bEnabled = true;
 			RefreshEnabled_();
 		}
 		private bool m_bForceDisable;
@@ -76,7 +76,7 @@ namespace GuiClr.Client.Controls
 		private void Construct_()
 		{
 			// Starts disabled until CheckFlags_ grants permission.
-			Enabled = (bool)false;
+			Enabled = false;
 		}
 		private void Destruct_()
 		{
@@ -100,7 +100,7 @@ namespace GuiClr.Client.Controls
 				{
 					try
 					{
-						base.Dispose((bool)true);
+						base.Dispose(true);
 					}
 					finally
 					{
@@ -115,7 +115,7 @@ namespace GuiClr.Client.Controls
 				}
 				finally
 				{
-					base.Dispose((bool)false);
+					base.Dispose(false);
 				}
 			}
 		}

@@ -37,16 +37,16 @@ namespace GuiClr.Client.Controls
 		/// </summary>
 		private void OnRatioButtonClick_(object sender, EventArgs e)
 		{
-			m_ratioButton.Checked = (bool)true;
-			m_periodButton.Checked = (bool)false;
+			m_ratioButton.Checked = true;
+			m_periodButton.Checked = false;
 			UpdateEnabledItems_();
 			SubmitValue_();
 		}
 
 		private void OnPeriodButtonClick_(object sender, EventArgs e)
 		{
-			m_ratioButton.Checked = (bool)false;
-			m_periodButton.Checked = (bool)true;
+			m_ratioButton.Checked = false;
+			m_periodButton.Checked = true;
 			UpdateEnabledItems_();
 			SubmitValue_();
 		}
@@ -100,7 +100,7 @@ namespace GuiClr.Client.Controls
 				{
 					try
 					{
-						base.Dispose((bool)true);
+						base.Dispose(true);
 					}
 					finally
 					{
@@ -152,7 +152,7 @@ namespace GuiClr.Client.Controls
 				}
 				finally
 				{
-					base.Dispose((bool)false);
+					base.Dispose(false);
 				}
 			}
 		}

@@ -52,7 +52,7 @@ namespace GuiClr.Client.Controls
 			{
 				SetItemInProxy_();
 				// A copy of the text is kept so the next validation can compare against it.
-				m_pLastValidated = (string)string.Copy(base.Text);
+				m_pLastValidated = string.Copy(base.Text);
 			}
 		}
 
@@ -80,11 +80,11 @@ namespace GuiClr.Client.Controls
 		{
 			if (m_bForceDisable == false)
 			{
-				((Control)this).Enabled = (bool)true;
+				((Control)this).Enabled = true;
 			}
 			else
 			{
-				((Control)this).Enabled = (bool)false;
+				((Control)this).Enabled = false;
 			}
 		}
 
@@ -101,7 +101,7 @@ namespace GuiClr.Client.Controls
 		{
 			KeyDown += new KeyEventHandler(OnKeyDown_);
 			Validating += new CancelEventHandler(OnValidating_);
-			((Control)this).Enabled = (bool)false;
+			((Control)this).Enabled = false;
 			((TextBoxBase)this).Clear();
 		}
 		private void Destruct_()
@@ -125,7 +125,7 @@ namespace GuiClr.Client.Controls
 				{
 					try
 					{
-						base.Dispose((bool)true);
+						base.Dispose(true);
 					}
 					finally
 					{
@@ -140,7 +140,7 @@ namespace GuiClr.Client.Controls
 				}
 				finally
 				{
-					base.Dispose((bool)false);
+					base.Dispose(false);
 				}
 			}
 		}

@@ -47,7 +47,7 @@ namespace GuiClr.Client.Controls
 
 		unsafe private void CheckFlags_(GuiClr.App.Permission_t* permission)
 		{
-			m_bEnabled = (bool)true;
+			m_bEnabled = true;
 			ResetEnabled_();
 		}
 		private IInfoItemParameterProxy m_pProxy;
@@ -93,7 +93,7 @@ namespace GuiClr.Client.Controls
 				{
 					try
 					{
-						base.Dispose((bool)true);
+						base.Dispose(true);
 					}
 					finally
 					{
@@ -108,7 +108,7 @@ namespace GuiClr.Client.Controls
 				}
 				finally
 				{
-					base.Dispose((bool)false);
+					base.Dispose(false);
 				}
 			}
 		}

@@ -42,7 +42,7 @@ namespace GuiClr.Client.Controls
 				|| string.Compare(m_pLastValidated, base.Text) != 0)
 			{
 				SetItemInProxy_();
-				m_pLastValidated = (string)string.Copy(base.Text);
+				m_pLastValidated = string.Copy(base.Text);
 			}
 		}
 
@@ -68,11 +68,11 @@ namespace GuiClr.Client.Controls
 		{
 			if (m_bForceDisable == false)
 			{
-				((Control)this).Enabled = (bool)true;
+				((Control)this).Enabled = true;
 			}
 			else
 			{
-				((Control)this).Enabled = (bool)false;
+				((Control)this).Enabled = false;
 			}
 		}
 
@@ -88,7 +88,7 @@ namespace GuiClr.Client.Controls
 		{
 			KeyDown += new KeyEventHandler(OnKeyDown_);
 			Validating += new CancelEventHandler(OnValidating_);
-			((Control)this).Enabled = (bool)false;
+			((Control)this).Enabled = false;
 			((TextBoxBase)this).Clear();
 		}
 		private void Destruct_()
@@ -112,7 +112,7 @@ namespace GuiClr.Client.Controls
 				{
 					try
 					{
-						base.Dispose((bool)true);
+						base.Dispose(true);
 					}
 					finally
 					{
@@ -127,7 +127,7 @@ namespace GuiClr.Client.Controls
 				}
 				finally
 				{
-					base.Dispose((bool)false);
+					base.Dispose(false);
 				}
 			}
 		}

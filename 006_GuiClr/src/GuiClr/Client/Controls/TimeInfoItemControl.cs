@@ -45,7 +45,7 @@ namespace GuiClr.Client.Controls
 
 		unsafe private void CheckFlags_(GuiClr.App.Permission_t* permission)
 		{
-			m_bEnabled = (bool)true;
+			m_bEnabled = true;
 			RefreshEnabled_();
 		}
 		private bool m_bEnabled;
@@ -57,8 +57,8 @@ namespace GuiClr.Client.Controls
 		/// </summary>
 		private void Construct_()
 		{
-			Milliseconds = (bool)false;
-			Enabled = (bool)false;
+			Milliseconds = false;
+			Enabled = false;
 			ValueChanged += new EventHandler(OnTimeChanged_);
 		}
 		private void Destruct_()
@@ -90,7 +90,7 @@ namespace GuiClr.Client.Controls
 				{
 					try
 					{
-						base.Dispose((bool)true);
+						base.Dispose(true);
 					}
 					finally
 					{
@@ -105,7 +105,7 @@ namespace GuiClr.Client.Controls
 				}
 				finally
 				{
-					base.Dispose((bool)false);
+					base.Dispose(false);
 				}
 			}
 		}

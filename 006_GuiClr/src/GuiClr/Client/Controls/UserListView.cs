@@ -73,7 +73,7 @@ namespace GuiClr.Client.Controls
 				{
 					try
 					{
-						base.Dispose((bool)true);
+						base.Dispose(true);
 					}
 					finally
 					{
@@ -89,7 +89,7 @@ namespace GuiClr.Client.Controls
 				}
 				finally
 				{
-					base.Dispose((bool)false);
+					base.Dispose(false);
 				}
 			}
 		}

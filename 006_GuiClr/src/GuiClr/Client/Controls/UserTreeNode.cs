@@ -34,7 +34,7 @@ namespace GuiClr.Client.Controls
 
 		public void Dispose()
 		{
-			Dispose((bool)true);
+			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
 	}

@@ -136,12 +136,12 @@ namespace GuiClr.Client.SetupWindows
                 ((IDisposable)this.m_pIdleTimeoutEnabled).Dispose();
             }
             this.m_pIdleTimeoutEnabled = null;
-            if ((object)this.m_pPasswordNoExpire != null)
+            if (this.m_pPasswordNoExpire != null)
             {
                 ((IDisposable)this.m_pPasswordNoExpire).Dispose();
             }
             this.m_pPasswordNoExpire = null;
-            if ((object)this.m_pPasswordExpireNextLogin != null)
+            if (this.m_pPasswordExpireNextLogin != null)
             {
                 ((IDisposable)this.m_pPasswordExpireNextLogin).Dispose();
             }
