@@ -91,7 +91,7 @@ namespace SyviRix
             Logger.WriteLog(LogLevel.Standard, "Welcome to the Galrarel Custom Bootstrapper.");
 
             // If we're running as admin
-            if (IsAdmin_() == true)
+            if (IsAdmin_())
             {
                 // Setup events
                 ResolveSource += ResolveSource_;
