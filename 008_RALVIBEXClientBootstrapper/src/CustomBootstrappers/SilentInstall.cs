@@ -242,7 +242,7 @@ namespace RALVIBEXClientBootstrapper.CustomBootstrappers
         private void BootstrapperDetectBegin_(object sender, DetectBeginEventArgs e)
         {
             // Installed means a registration of this bundle already exists on the machine.
-            if (e.Installed == true)
+            if (e.Installed)
             {
                 ((CustomBootstrapper)Bootstrapper).IsRALVIBEXBoostrapperInstalled = true;
             }
