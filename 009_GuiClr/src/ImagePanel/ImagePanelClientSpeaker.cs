@@ -60,14 +60,14 @@ namespace GuiClr.ImagePanel
 		/// </summary>
 		public bool Enabled
 		{
-			get { return (ms_pEnabledVolume == this) ? true : false; }
+			get { return (ms_pEnabledVolume == this); }
 			set
 			{
 				if(value == Enabled)
 					return;
 
 				ImagePanelClientSpeaker pPrevious = ms_pEnabledVolume;
-				if(value == true)
+				if(value)
 				{
 					ms_pEnabledVolume = this;
 					if(pPrevious != null)
@@ -109,15 +109,15 @@ namespace GuiClr.ImagePanel
 			Rectangle trackBounds = new Rectangle(absoluteBounds.Left, absoluteBounds.Top, 22, absoluteBounds.Height - 22);
 			Rectangle iconBounds = new Rectangle(absoluteBounds.Left, absoluteBounds.Bottom - 22, 22, 22);
 
-			if(iconBounds.Contains(point) == true)
+			if(iconBounds.Contains(point))
 			{
-				bool bEnable = (ms_pEnabledVolume != this) ? true : false;
+				bool bEnable = (ms_pEnabledVolume != this);
 
 				Enabled = bEnable;
 
 				return true;
 			}
-			else if(trackBounds.Contains(point) == true)
+			else if(trackBounds.Contains(point))
 			{
 				m_bCaptured = true;
 
@@ -194,7 +194,7 @@ namespace GuiClr.ImagePanel
 				else                  bVisible = false;
 			}
 
-			if(bVisible == true)
+			if(bVisible)
 			{
 				using(ViewControl pVC = ViewControl)
 				{
@@ -205,7 +205,7 @@ namespace GuiClr.ImagePanel
 
 		private void UpdateToolTip_()
 		{
-			if(m_bMouseOverVolume == true)
+			if(m_bMouseOverVolume)
 				ToolTip = ms_pVolumeToolTip;
 			else if(ms_pEnabledVolume == this)
 				ToolTip = ms_pDisableToolTip;

@@ -387,9 +387,9 @@ namespace GuiClr.ImagePanel
       {
         m_pSelectedSpot = pSpot;
         // Remove, up and down all depend on having a selection.
-        m_removeButton.Enabled = (pSpot != null) ? true : false;
-        m_upButton.Enabled = (m_pSelectedSpot != null) ? true : false;
-        m_downButton.Enabled = (m_pSelectedSpot != null) ? true : false;
+        m_removeButton.Enabled = (pSpot != null);
+        m_upButton.Enabled = (m_pSelectedSpot != null);
+        m_downButton.Enabled = (m_pSelectedSpot != null);
 
         LayoutSpots_();
       }
@@ -417,11 +417,11 @@ namespace GuiClr.ImagePanel
           ? m_spots[selected_index] : null;
 
         m_removeButton.Enabled =
-          (m_pSelectedSpot != null) ? true : false;
+          (m_pSelectedSpot != null);
         m_upButton.Enabled =
-          (m_pSelectedSpot != null) ? true : false;
+          (m_pSelectedSpot != null);
         m_downButton.Enabled =
-          (m_pSelectedSpot != null) ? true : false;
+          (m_pSelectedSpot != null);
 
         LayoutSpots_();
       }

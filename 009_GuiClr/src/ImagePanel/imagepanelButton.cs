@@ -79,7 +79,7 @@ namespace GuiClr.ImagePanel
 		public override void OnMouseUp(ref Point point)
 		{
 			base.OnMouseUp(ref point);
-			if(m_bPressed == true)
+			if(m_bPressed)
 			{
 				m_bPressed = false;
 				UpdateOverlay_();

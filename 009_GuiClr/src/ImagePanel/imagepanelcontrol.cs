@@ -244,7 +244,7 @@ namespace GuiClr.ImagePanel
 					m_pToolTip?.Dispose();
 					m_pToolTip = null;
 
-					if(m_bHot == true && string.IsNullOrEmpty(m_pToolTipText) == false)
+					if(m_bHot && string.IsNullOrEmpty(m_pToolTipText) == false)
 					{
 						if(Host.WindowControl != null)
 						{
@@ -300,7 +300,7 @@ namespace GuiClr.ImagePanel
 			++m_supressUpdates;
 			foreach(ImagePanelControl pControl in m_controls)
 			{
-				if(pControl.m_bShow == true)
+				if(pControl.m_bShow)
 				{
 					pControl.OnMouseLeave();
 				}
@@ -428,7 +428,7 @@ namespace GuiClr.ImagePanel
 
 			m_controls.Clear();
 
-			if(m_bVisible == true)
+			if(m_bVisible)
 			{
 				m_bVisible = false;
 				UpdateShow_();
@@ -461,8 +461,8 @@ namespace GuiClr.ImagePanel
 			if(supress <= 1)
 			{
 				m_supressUpdates = 0;
-				if(m_bLayoutOccurred == true) DoLayout_();
-				if(m_bUpdateOccurred == true || m_bLayoutOccurred == true) UpdateOverlays_();
+				if(m_bLayoutOccurred) DoLayout_();
+				if(m_bUpdateOccurred || m_bLayoutOccurred) UpdateOverlays_();
 				m_bUpdateOccurred = false;
 				m_bLayoutOccurred = false;
 			}
@@ -479,7 +479,7 @@ namespace GuiClr.ImagePanel
 		private void UpdateShow_()
 		{
 			bool bShow;
-			if(m_bVisible == true && (ImagePanelHot || m_bVisibleWhenCold))
+			if(m_bVisible && (ImagePanelHot || m_bVisibleWhenCold))
 				bShow = true;
 			else
 				bShow = false;
@@ -541,7 +541,7 @@ namespace GuiClr.ImagePanel
 
 				foreach(ImagePanelControl pControl in m_controls)
 				{
-					if(pControl.m_bShow == true)
+					if(pControl.m_bShow)
 					{
 						totalWidth += Math.Abs(m_autoLayoutBuffer) + pControl.m_bounds.Width;
 						maxHeight = Math.Max(maxHeight, pControl.m_bounds.Height);
@@ -550,7 +550,7 @@ namespace GuiClr.ImagePanel
 				int x = m_autoLayoutLocation.X;
 				foreach(ImagePanelControl pControl in m_controls)
 				{
-					if(pControl.m_bShow == true)
+					if(pControl.m_bShow)
 					{
 						pControl.Bounds = new Rectangle(x, maxHeight - pControl.m_bounds.Height, pControl.m_bounds.Width, pControl.m_bounds.Height);
 
