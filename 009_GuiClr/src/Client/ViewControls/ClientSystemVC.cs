@@ -69,7 +69,7 @@ InteropServerStatusPtrListCb m_newServerList;public event InteropServerStatusPtr
     /// </summary>
     protected unsafe void raise_NewServerList(global::std.fg* value0)
       {
-        global::GuiClr.Client.ViewControls.InteropServerStatusPtrListCb handler = this.m_newServerList;if (handler != null) {handler((global::std.fg*)value0);}
+        global::GuiClr.Client.ViewControls.InteropServerStatusPtrListCb handler = this.m_newServerList;if (handler != null) {handler(value0);}
       }
 UuidErrorHandler m_serverAddUpdate;public event UuidErrorHandler ServerAddUpdate
     {
@@ -85,7 +85,7 @@ UuidErrorHandler m_serverAddUpdate;public event UuidErrorHandler ServerAddUpdate
 
     protected unsafe void raise_ServerAddUpdate(global::Eagle.Uuid* value0,global::System.Int32 value1)
       {
-        global::GuiClr.Client.ViewControls.UuidErrorHandler handler = this.m_serverAddUpdate;if (handler != null) {handler((global::Eagle.Uuid*)value0,(global::System.Int32)value1);}
+        global::GuiClr.Client.ViewControls.UuidErrorHandler handler = this.m_serverAddUpdate;if (handler != null) {handler(value0,value1);}
       }
 DeviceDiscoveryInfoHandler m_newDeviceDiscoveryList;public event DeviceDiscoveryInfoHandler NewDeviceDiscoveryList
     {
@@ -101,7 +101,7 @@ DeviceDiscoveryInfoHandler m_newDeviceDiscoveryList;public event DeviceDiscovery
 
     protected unsafe void raise_NewDeviceDiscoveryList(global::std.fk* value0)
       {
-        global::GuiClr.Client.ViewControls.DeviceDiscoveryInfoHandler handler = this.m_newDeviceDiscoveryList;if (handler != null) {handler((global::std.fk*)value0);}
+        global::GuiClr.Client.ViewControls.DeviceDiscoveryInfoHandler handler = this.m_newDeviceDiscoveryList;if (handler != null) {handler(value0);}
       }
     
     #endregion
@@ -134,7 +134,7 @@ InteropViewTabCb m_customViewTabEdited;public event InteropViewTabCb CustomViewT
 
     protected unsafe void raise_CustomViewTabEdited(global::Eagle.Uuid* value0,global::boost.fm* value1)
       {
-        global::GuiClr.Client.ViewControls.InteropViewTabCb handler = this.m_customViewTabEdited;if (handler != null) {handler((global::Eagle.Uuid*)value0,(global::boost.fm*)value1);}
+        global::GuiClr.Client.ViewControls.InteropViewTabCb handler = this.m_customViewTabEdited;if (handler != null) {handler(value0,value1);}
       }
 UInt8Handler m_layoutChanged;public event UInt8Handler LayoutChanged
     {
@@ -150,7 +150,7 @@ UInt8Handler m_layoutChanged;public event UInt8Handler LayoutChanged
 
     protected unsafe void raise_LayoutChanged(global::System.Byte value0)
       {
-        global::GuiClr.Client.ViewControls.UInt8Handler handler = this.m_layoutChanged;if (handler != null) {handler((global::System.Byte)value0);}
+        global::GuiClr.Client.ViewControls.UInt8Handler handler = this.m_layoutChanged;if (handler != null) {handler(value0);}
       }
 VoidHandler m_webLinksChanged;public event VoidHandler WebLinksChanged
     {
@@ -182,7 +182,7 @@ UuidHandler m_webLinkChanged;public event UuidHandler WebLinkChanged
 
     protected unsafe void raise_WebLinkChanged(global::Eagle.Uuid* value0)
       {
-        global::GuiClr.Client.ViewControls.UuidHandler handler = this.m_webLinkChanged;if (handler != null) {handler((global::Eagle.Uuid*)value0);}
+        global::GuiClr.Client.ViewControls.UuidHandler handler = this.m_webLinkChanged;if (handler != null) {handler(value0);}
       }
 DeviceManagerResultHandler m_deviceManagerResult;public event DeviceManagerResultHandler DeviceManagerResult
     {
@@ -202,7 +202,7 @@ DeviceManagerResultHandler m_deviceManagerResult;public event DeviceManagerResul
     /// </summary>
     protected unsafe void raise_DeviceManagerResult(global::System.UInt32 value0,global::System.Int32 value1,global::std.fn* value2,global::System.Single value3)
       {
-        global::GuiClr.Client.ViewControls.DeviceManagerResultHandler handler = this.m_deviceManagerResult;if (handler != null) {handler((global::System.UInt32)value0,(global::System.Int32)value1,(global::std.fn*)value2,(global::System.Single)value3);}
+        global::GuiClr.Client.ViewControls.DeviceManagerResultHandler handler = this.m_deviceManagerResult;if (handler != null) {handler(value0,value1,value2,value3);}
       }
 AuthenticationHandler m_authentication;public event AuthenticationHandler Authentication
     {
@@ -218,7 +218,7 @@ AuthenticationHandler m_authentication;public event AuthenticationHandler Authen
 
     protected unsafe void raise_Authentication(global::System.UInt32 value0,global::System.UInt32 value1,global::System.Single value2)
       {
-        global::GuiClr.Client.ViewControls.AuthenticationHandler handler = this.m_authentication;if (handler != null) {handler((global::System.UInt32)value0,(global::System.UInt32)value1,(global::System.Single)value2);}
+        global::GuiClr.Client.ViewControls.AuthenticationHandler handler = this.m_authentication;if (handler != null) {handler(value0,value1,value2);}
       }
     FloatHandler m_clientMicrophoneLevel;public event FloatHandler ClientMicrophoneLevel
     {
@@ -234,7 +234,7 @@ AuthenticationHandler m_authentication;public event AuthenticationHandler Authen
 
     protected unsafe void raise_ClientMicrophoneLevel(global::System.Single value0)
       {
-        global::GuiClr.Client.ViewControls.FloatHandler handler = this.m_clientMicrophoneLevel;if (handler != null) {handler((global::System.Single)value0);}
+        global::GuiClr.Client.ViewControls.FloatHandler handler = this.m_clientMicrophoneLevel;if (handler != null) {handler(value0);}
       }
     #endregion
     #region Methods

@@ -39,7 +39,7 @@ namespace GuiClr.Client.ViewControls
     /// </summary>
     protected unsafe void raise_PtzControlsLocked(global::CmnSys.DeviceAddress* value0,global::std.l* value1,global::std.l* value2)
       {
-        global::GuiClr.Client.ViewControls.InteropPTZControlsLockedCb handler = this.m_ptzControlsLocked;if (handler != null) {handler((global::CmnSys.DeviceAddress*)value0,(global::std.l*)value1,(global::std.l*)value2);}
+        global::GuiClr.Client.ViewControls.InteropPTZControlsLockedCb handler = this.m_ptzControlsLocked;if (handler != null) {handler(value0,value1,value2);}
       }
 CmdResultHandler m_ptzCmdResult;public event CmdResultHandler PtzCmdResult
     {
@@ -55,7 +55,7 @@ CmdResultHandler m_ptzCmdResult;public event CmdResultHandler PtzCmdResult
 
     protected unsafe void raise_PtzCmdResult(global::System.UInt32 value0,global::System.Int32 value1)
       {
-        global::GuiClr.Client.ViewControls.CmdResultHandler handler = this.m_ptzCmdResult;if (handler != null) {handler((global::System.UInt32)value0,(global::System.Int32)value1);}
+        global::GuiClr.Client.ViewControls.CmdResultHandler handler = this.m_ptzCmdResult;if (handler != null) {handler(value0,value1);}
       }
     PtzTourActiveHandler m_ptzTourActiveChanged;public event PtzTourActiveHandler PtzTourActiveChanged
     {
@@ -71,7 +71,7 @@ CmdResultHandler m_ptzCmdResult;public event CmdResultHandler PtzCmdResult
 
     protected unsafe void raise_PtzTourActiveChanged(global::CmnSys.DeviceAddress* value0,[global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]global::System.Boolean value1)
       {
-        global::GuiClr.Client.ViewControls.PtzTourActiveHandler handler = this.m_ptzTourActiveChanged;if (handler != null) {handler((global::CmnSys.DeviceAddress*)value0,(global::System.Boolean)value1);}
+        global::GuiClr.Client.ViewControls.PtzTourActiveHandler handler = this.m_ptzTourActiveChanged;if (handler != null) {handler(value0,value1);}
       }
     #endregion
 
