@@ -73,11 +73,11 @@ namespace GuiClr.ImagePanel
 
         private static Newtonsoft.Json.Linq.JArray SerializeItems_(IList<MaskItem> items)
         {
-            var array = new Newtonsoft.Json.Linq.JArray();
+            var itemsJson = new Newtonsoft.Json.Linq.JArray();
             foreach (MaskItem item in items)
             {
                 var rect = item.Rect is System.Windows.Rect r ? r : System.Windows.Rect.Empty;
-                array.Add(new Newtonsoft.Json.Linq.JObject
+                itemsJson.Add(new Newtonsoft.Json.Linq.JObject
                 {
                     ["Name"] = item.Name,
                     ["X"] = rect.X, ["Y"] = rect.Y, ["Width"] = rect.Width, ["Height"] = rect.Height,
@@ -85,7 +85,7 @@ namespace GuiClr.ImagePanel
                     ["Threshold"] = item.Threshold
                 });
             }
-            return array;
+            return itemsJson;
         }
 
         private static List<MaskItem> DeserializeItems_(Newtonsoft.Json.Linq.JToken items, MaskItemType type)

@@ -31,10 +31,10 @@ namespace GuiClr.ImagePanel
     protected void raise_Selected(PtzTourSpot value0)
     {
       // The delegate is copied first so an unsubscribe during the call cannot make it null.
-      PtzTourSpotHandler pLocalVariable = pht;
-      if (pLocalVariable != null)
+      PtzTourSpotHandler handler = pht;
+      if (handler != null)
       {
-        pLocalVariable(value0);
+        handler(value0);
       }
     }
     readonly ControlTemplates.ByteMappedComboBox m_preset;
