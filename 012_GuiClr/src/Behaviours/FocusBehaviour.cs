@@ -95,8 +95,8 @@ namespace GuiClr.Behaviours
 
             if ((frameworkElement = sender as FrameworkElement) == null) { return; }
 
-            if (frameworkElement.IsVisible == true &&
-                (bool)(frameworkElement.GetValue(IsFocusedProperty)) == true)
+            if (frameworkElement.IsVisible &&
+                (bool)(frameworkElement.GetValue(IsFocusedProperty)))
             {
                 // The visibility handler detaches itself once focus has been given, so it runs
                 // once per wait.
