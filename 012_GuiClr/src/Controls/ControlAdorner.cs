@@ -67,13 +67,13 @@ namespace GuiClr.Controls
             set
             {
                 // Remove the existing child if there is one
-                if ( (object)m_child != null ) {
+                if ( m_child != null ) {
                     RemoveVisualChild( m_child );
                 }
 
                 // Add the new child if there is one
                 m_child = value;
-                if ( (object)m_child != null ) {
+                if ( m_child != null ) {
                     AddVisualChild( m_child );
                 }
             }
