@@ -153,7 +153,7 @@ namespace GuiClr.Audit
 				// Send open command to begin receiving directory values
 				if (m_bIsAuthenticated == false)
 				{
-					if (value == true)
+					if (value)
 					{
 						CreateNewDirectoryView_(m_clusterGid);
 					}

@@ -360,7 +360,7 @@ namespace GuiClr.Audit
                             // following part is for network
                             ServerStatusPanelNetworkProxy networkPanel;
 
-                            if (m_networkProxyMap.TryGetValue(networkKey, out networkPanel) == true)
+                            if (m_networkProxyMap.TryGetValue(networkKey, out networkPanel))
                             {
                                 networkPanel.NetworkName = newValue;
                             }
@@ -379,7 +379,7 @@ namespace GuiClr.Audit
                             // following part is for network
                             ServerStatusPanelNetworkProxy networkPanel;
 
-                            if (m_networkProxyMap.TryGetValue(networkKey, out networkPanel) == true)
+                            if (m_networkProxyMap.TryGetValue(networkKey, out networkPanel))
                             {
                                 networkPanel.NetworkIp = newValue;
                             }
@@ -398,7 +398,7 @@ namespace GuiClr.Audit
                             // following part is for network
                             ServerStatusPanelNetworkProxy networkPanel;
 
-                            if (m_networkProxyMap.TryGetValue(networkKey, out networkPanel) == true)
+                            if (m_networkProxyMap.TryGetValue(networkKey, out networkPanel))
                             {
                                 // Converts bytes per second to bits per second, for example 1500
                                 // B/s becomes 12000.
@@ -419,7 +419,7 @@ namespace GuiClr.Audit
                             // following part is for network
                             ServerStatusPanelNetworkProxy networkPanel;
 
-                            if (m_networkProxyMap.TryGetValue(networkKey, out networkPanel) == true)
+                            if (m_networkProxyMap.TryGetValue(networkKey, out networkPanel))
                             {
                                 networkPanel.NetworkTrafficOutbound = Convert.ToDecimal(newValue) * 8;
                             }
@@ -438,7 +438,7 @@ namespace GuiClr.Audit
                             // following part is for network
                             ServerStatusPanelNetworkProxy networkPanel;
 
-                            if (m_networkProxyMap.TryGetValue(networkKey, out networkPanel) == true)
+                            if (m_networkProxyMap.TryGetValue(networkKey, out networkPanel))
                             {
                                 // Link speed is stored unscaled, unlike the traffic values.
                                 networkPanel.NetworkTrafficLinkSpeed = Convert.ToDecimal(newValue);
@@ -470,7 +470,7 @@ namespace GuiClr.Audit
                         DateTime time;
                         // If parsing fails, the previous start time and the displayed uptime stay
                         // as they were.
-                        if (DateTime.TryParse(newValue, out time) == true)
+                        if (DateTime.TryParse(newValue, out time))
                         {
                             m_utcStartTime = time;
                             RaisePropertyChanged_("UptimeRalvibex");
@@ -639,7 +639,7 @@ namespace GuiClr.Audit
                 if (rootInfo.RootType == GuiClr.App.RootType.Camera)
                 {
                     e = (from ety in App.GuiManager.Instance.SystemCatalog.GetEntities(rootInfo.Id)
-                         where ety.IsEnabled == true && ety.EntityType == GuiClr.App.EntityInfoType.camera
+                         where ety.IsEnabled && ety.EntityType == GuiClr.App.EntityInfoType.camera
                          select ety).FirstOrDefault();
                     if (e != default(GuiClr.App.EntityInfo))
                     {
@@ -653,7 +653,7 @@ namespace GuiClr.Audit
                 {
                     m_catalog.EntityInfoListChanged[rootInfo.Id] += OnEntityInfoListChanged_;
                     cameras = (from ety in App.GuiManager.Instance.SystemCatalog.GetEntities(rootInfo.Id)
-                               where ety.IsEnabled == true && ety.EntityType == GuiClr.App.EntityInfoType.camera
+                               where ety.IsEnabled && ety.EntityType == GuiClr.App.EntityInfoType.camera
                                select ety).ToList();
                     foreach (var camera in cameras)
                     {
