@@ -395,7 +395,7 @@ namespace GuiClr.ViewWindow
             {
                 // Turning encryption on needs a Yes from the warning dialog; on No the field and
                 // the manager stay as they were. Turning it off needs no confirmation.
-                if (value == true)
+                if (value)
                 {
                     if (m_dialogService.ShowModalMessageBox(Localization.GetString("SecuritySetupClientWarnEncryptAll"), MainWindowTitleText, DialogManager.Buttons.YesNo, DialogManager.Icon.Warning))
                     {

@@ -1819,8 +1819,8 @@ namespace GuiClr.ViewWindow
             };
 
             // Live implies snapshot. Any non-default mode is exported as a snapshot.
-            exportParams.IsLive = (m_mode == ExportMode.Live) ? true : false;
-            exportParams.IsSnapshot = (m_mode != ExportMode.Default) ? true : false;
+            exportParams.IsLive = (m_mode == ExportMode.Live);
+            exportParams.IsSnapshot = (m_mode != ExportMode.Default);
 
             if (m_mode == ExportMode.Default)
             {

@@ -248,7 +248,7 @@ namespace GuiClr.ViewWindow
 
             m_reachOutCampaign = new ReachOutCampaign(m_dataTrackerFacade);
 
-            if (IsProdigyPlatformLaunchEnabled_() == true)
+            if (IsProdigyPlatformLaunchEnabled_())
             {
                 m_prodigyElectronManager = new ProdigyElectronManager();
             }

@@ -739,7 +739,7 @@ namespace GuiClr.ViewWindow
 
                     if (forms_action != InputAction_t.None)
                     {
-                        if (handler.ProcessInput(forms_action) == true)
+                        if (handler.ProcessInput(forms_action))
                         {
                             return true;
                         }

@@ -312,7 +312,7 @@ namespace GuiClr.ViewWindow
 
         private void CheckTimeOut_()
         {
-            if (m_bCallAnswered == true)
+            if (m_bCallAnswered)
             {
                 return;
             }

@@ -33,7 +33,7 @@ namespace GuiClr.ViewWindow.Alerts
                 }
 
                 // File exports pass the file name so the alert can refer to the output file.
-                if (export.ExportJobProxy.IsFileExport == true)
+                if (export.ExportJobProxy.IsFileExport)
                     return new JobSuccessfulAlert(export.ExportJobProxy.FileName);
 
                 return new JobSuccessfulAlert();
