@@ -29,24 +29,24 @@ namespace GuiClr.ViewWindow
     private DeviceGid m_selectedDevice = null;
     private int m_number = 0;
 
-    public ExportClipProxy(int num, ExportTask task)
-      : this(num, new List<DeviceGid>(), task)
+    public ExportClipProxy(int number, ExportTask task)
+      : this(number, new List<DeviceGid>(), task)
     {
     }
 
     /// <summary>
     /// With no time range given, the clip spans one second starting now.
     /// </summary>
-    public ExportClipProxy(int num, IEnumerable<DeviceGid> devices, ExportTask task)
-      : this(num, devices, new TimeRange(DateTime.Now, DateTime.Now.AddSeconds(1)), task)
+    public ExportClipProxy(int number, IEnumerable<DeviceGid> devices, ExportTask task)
+      : this(number, devices, new TimeRange(DateTime.Now, DateTime.Now.AddSeconds(1)), task)
     {
     }
 
-    public ExportClipProxy(int num, IEnumerable<DeviceGid> devices, TimeRange time, ExportTask task)
+    public ExportClipProxy(int number, IEnumerable<DeviceGid> devices, TimeRange time, ExportTask task)
       : base(devices, time)
     {
       m_task = task;
-      m_number = num;
+      m_number = number;
 
       // The first device is selected at construction; later collection changes select the last one
       // instead.

@@ -1459,10 +1459,10 @@ namespace GuiClr.ViewWindow
             ExportClipProxy deletedClip = m_clips.FirstOrDefault(c => c.Number == clipNum);
             if(deletedClip != null)
             {
-                int num = deletedClip.Number;
+                int deletedNumber = deletedClip.Number;
                 foreach (ExportClipProxy clip in m_clips)
                 {
-                    if (clip.Number > num)
+                    if (clip.Number > deletedNumber)
                     {
                         clip.Number--;
                     }
@@ -1479,7 +1479,7 @@ namespace GuiClr.ViewWindow
                 deletedClip.Dispose();
 
                 // Select the clip that's in this one's place or just get the last one in the list.
-                SelectedClip = m_clips.FirstOrDefault(c => c.Number == num) ?? m_clips.Last();
+                SelectedClip = m_clips.FirstOrDefault(c => c.Number == deletedNumber) ?? m_clips.Last();
             }
             RaisePropertyChanged_(() => CanStartExport);
         }
