@@ -22,7 +22,7 @@ namespace GuiClr.ViewWindow.FocusAttention.GridView
         typeof(FocusAttentionView), new PropertyMetadata(null));
 
     public object HoverToolTip {
-      get { return (object)GetValue(HoverToolTipProperty); }
+      get { return GetValue(HoverToolTipProperty); }
       set { SetValue(HoverToolTipProperty, value); }
     }
 
