@@ -232,7 +232,7 @@ namespace GuiClr.App.Bookmarks
 				var result = await m_bookmarkClientProxy.AddBookmarks(bookmarkMatchingTqSystemDictionary);
 				// One CommitResult covers the whole Tq batch. Legacy items report through the
 				// legacy controller's own events.
-				RaiseCommitResultHandler_(result == true ? Error.OK : Error.GRPC_ERROR);
+				RaiseCommitResultHandler_(result ? Error.OK : Error.GRPC_ERROR);
 			}
 
 			if (addedLegacyBookmarks.Any())
@@ -248,7 +248,7 @@ namespace GuiClr.App.Bookmarks
 			if (bookmarkMatchingTqSystemDictionary.Any())
 			{
 				var result = await m_bookmarkClientProxy.EditBookmarks(bookmarkMatchingTqSystemDictionary);
-				RaiseCommitResultHandler_(result == true ? Error.OK : Error.GRPC_ERROR);
+				RaiseCommitResultHandler_(result ? Error.OK : Error.GRPC_ERROR);
 			}
 
 			if (modifiedLegacyBookmarks.Any())
