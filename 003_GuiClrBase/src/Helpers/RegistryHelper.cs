@@ -82,10 +82,9 @@ namespace GuiClr.Base.Helpers
 
 		    try
 		    {
-			    Single def = defaultValue;
 			    // The default goes through the same invariant format, so a missing value parses
 			    // back to the default. A value that does not parse also gives the default.
-			    returnValue = (Single)Single.Parse(GetRegistryValue(pName, (String)def.ToString("F10", CultureInfo.InvariantCulture)), CultureInfo.InvariantCulture);
+			    returnValue = Single.Parse(GetRegistryValue(pName, defaultValue.ToString("F10", CultureInfo.InvariantCulture)), CultureInfo.InvariantCulture);
 		    }
 		    catch( Exception )
 		    {
@@ -100,9 +99,8 @@ namespace GuiClr.Base.Helpers
 
 		    try
 		    {
-			    int defaultValStr = defaultValue;
 			    // Uses the current culture, unlike the float overload.
-			    nReturnValue = int.Parse(GetRegistryValue(pName, (String)defaultValStr.ToString()));
+			    nReturnValue = int.Parse(GetRegistryValue(pName, defaultValue.ToString()));
 		    }
 		    catch( Exception )
 		    {
