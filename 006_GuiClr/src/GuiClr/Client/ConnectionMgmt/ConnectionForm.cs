@@ -309,7 +309,7 @@ namespace GuiClr.Client.ConnectionMgmt
       void OnToolStripPaint_(object sender, PaintEventArgs e)
       {
          // Repaints the whole tool strip panel with its brush on every paint.
-         e.Graphics.FillRectangle(m_pToolStripBrush, 0, 0, (int)m_pToolStripPanel.Width, (int)m_pToolStripPanel.Height);
+         e.Graphics.FillRectangle(m_pToolStripBrush, 0, 0, m_pToolStripPanel.Width, m_pToolStripPanel.Height);
       }
 
       #pragma warning disable 0169
