@@ -17,7 +17,7 @@ namespace GuiClr.Controls
 	{
 		public static readonly DependencyProperty IsSelectedProperty = DependencyProperty.Register("IsSelected", typeof(bool), typeof(ToolbarButton), new UIPropertyMetadata(false, OnIsSelectedChanged_));
 		public static readonly DependencyProperty IsPushedProperty = DependencyProperty.Register("IsPushed", typeof(bool), typeof(ToolbarButton), new UIPropertyMetadata(false));
-		public static readonly DependencyProperty BorderOpacityProperty = DependencyProperty.Register("BorderOpacity", typeof(double), typeof(ToolbarButton), new UIPropertyMetadata((double)1.0));
+		public static readonly DependencyProperty BorderOpacityProperty = DependencyProperty.Register("BorderOpacity", typeof(double), typeof(ToolbarButton), new UIPropertyMetadata(1.0));
 
 		static ToolbarButton()
 		{
