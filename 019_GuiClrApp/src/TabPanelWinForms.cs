@@ -156,12 +156,12 @@ namespace GuiClr.App
                 }
 
                 // Clamp panel size to bounds
-                panelWidth  = (int)Math.Max(clientWidth, minWidth);
-                panelHeight = (int)Math.Max(clientHeight, minHeight);
+                panelWidth  = Math.Max(clientWidth, minWidth);
+                panelHeight = Math.Max(clientHeight, minHeight);
                 if (maxWidth > 0 && maxHeight > 0)
                 {
-                    panelWidth  = (int)Math.Min(panelWidth, maxWidth);
-                    panelHeight = (int)Math.Min(panelHeight, maxHeight);
+                    panelWidth  = Math.Min(panelWidth, maxWidth);
+                    panelHeight = Math.Min(panelHeight, maxHeight);
                 }
 
                 // Center panel by default
@@ -180,7 +180,7 @@ namespace GuiClr.App
                     // For example, minimum 600 with client 400 allows a value of at most 200.
                     if (m_vScrollBar.Value + clientHeight > minHeight)
                     {
-                        m_vScrollBar.Value = (int)Math.Max(minHeight - clientHeight, 0);
+                        m_vScrollBar.Value = Math.Max(minHeight - clientHeight, 0);
                     }
                     // A negative top moves the panel up by the scrolled amount.
                     panelTop = -m_vScrollBar.Value;
@@ -195,7 +195,7 @@ namespace GuiClr.App
                     // Same clamp as the vertical case, using width.
                     if (m_hScrollBar.Value + clientWidth > minWidth)
                     {
-                        m_hScrollBar.Value = (int)Math.Max(minWidth - clientWidth, 0);
+                        m_hScrollBar.Value = Math.Max(minWidth - clientWidth, 0);
                     }
                     panelLeft = -m_hScrollBar.Value;
                 }
