@@ -219,8 +219,7 @@ namespace GuiClr.ImagePanel
 			get
 			{
 				boost.ImageSourcePtr* imageSource = &NativeImpl->manImageSource_;
-				IntPtr retVal = new IntPtr((void*)NativeHelpers.GetPointer(imageSource));
-				return retVal;
+				return new IntPtr((void*)NativeHelpers.GetPointer(imageSource));
 			}
 		}
 
@@ -729,8 +728,7 @@ namespace GuiClr.ImagePanel
 			PointF bottomRight = new PointF(rect.Right, rect.Bottom);
 			topLeft = Rotate(topLeft, bToImageSpace);
 			bottomRight = Rotate(bottomRight, bToImageSpace);
-			RectangleF retVal = new RectangleF(Math.Min(topLeft.X, bottomRight.X), Math.Min(topLeft.Y, bottomRight.Y), Math.Abs(topLeft.X - bottomRight.X), Math.Abs(topLeft.Y - bottomRight.Y));
-			return retVal;
+			return new RectangleF(Math.Min(topLeft.X, bottomRight.X), Math.Min(topLeft.Y, bottomRight.Y), Math.Abs(topLeft.X - bottomRight.X), Math.Abs(topLeft.Y - bottomRight.Y));
 		}
 
 		public Rectangle Rotate(Rectangle rect, bool bToImageSpace)
@@ -745,8 +743,7 @@ namespace GuiClr.ImagePanel
 			Point bottomRight = new Point(rect.Right, rect.Bottom);
 			topLeft = Rotate(topLeft, bToImageSpace);
 			bottomRight = Rotate(bottomRight, bToImageSpace);
-			Rectangle retVal = new Rectangle(Math.Min(topLeft.X, bottomRight.X), Math.Min(topLeft.Y, bottomRight.Y), Math.Abs(topLeft.X - bottomRight.X), Math.Abs(topLeft.Y - bottomRight.Y));
-			return retVal;
+			return new Rectangle(Math.Min(topLeft.X, bottomRight.X), Math.Min(topLeft.Y, bottomRight.Y), Math.Abs(topLeft.X - bottomRight.X), Math.Abs(topLeft.Y - bottomRight.Y));
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
@@ -1799,8 +1796,7 @@ namespace GuiClr.ImagePanel
 			point.X = point.X - extraWidth;
 			int extraHeight = point.Y % m_selectionBlockSize.Height;
 			point.Y = point.Y - extraHeight;
-			Point result = new Point(imageBounds.Left + point.X, imageBounds.Top + point.Y);
-			return result;
+			return new Point(imageBounds.Left + point.X, imageBounds.Top + point.Y);
 		}
 
 		private Rectangle SnapToBlock_(Rectangle rect)
