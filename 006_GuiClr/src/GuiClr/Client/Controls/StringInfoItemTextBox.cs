@@ -68,11 +68,11 @@ namespace GuiClr.Client.Controls
 		{
 			if (m_bForceDisable == false)
 			{
-				((Control)this).Enabled = true;
+				Enabled = true;
 			}
 			else
 			{
-				((Control)this).Enabled = false;
+				Enabled = false;
 			}
 		}
 
@@ -88,7 +88,7 @@ namespace GuiClr.Client.Controls
 		{
 			KeyDown += new KeyEventHandler(OnKeyDown_);
 			Validating += new CancelEventHandler(OnValidating_);
-			((Control)this).Enabled = false;
+			Enabled = false;
 			((TextBoxBase)this).Clear();
 		}
 		private void Destruct_()
