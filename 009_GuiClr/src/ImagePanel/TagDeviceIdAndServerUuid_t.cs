@@ -23,9 +23,9 @@ public void Destructor_()
     { 
     
     }
-protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-    if (e)
+    if (disposing)
     {
       try
       {
