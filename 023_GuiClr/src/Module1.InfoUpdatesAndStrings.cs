@@ -592,7 +592,7 @@ internal partial class Module1
 
     internal unsafe static long MaxSignedSize()
     {
-        return 9223372036854775807L;
+        return long.MaxValue;
     }
 
     /// <summary>
@@ -701,7 +701,7 @@ internal partial class Module1
 
     internal unsafe static ulong LockInfoMaxSize(NativeLayouts.LockInfo* a)
     {
-        return 9223372036854775807uL;
+        return long.MaxValue;
     }
 
     internal unsafe static ulong* MaxOf(ulong* _Left, ulong* _Right)
@@ -782,7 +782,7 @@ internal partial class Module1
 
     internal unsafe static ulong CharAllocatorMaxSize(NativeLayouts.CharAllocator* allocator)
     {
-        return 18446744073709551615uL;
+        return ulong.MaxValue;
     }
 
     internal unsafe static void DeallocateWideChars(NativeLayouts.WideCharAllocator* a, char* _Ptr, ulong _Count)
@@ -908,9 +908,9 @@ internal partial class Module1
         // characters give 20 bytes through @new, 3000 characters give 6000 bytes through
         // AllocateLarge, and 0 characters give null.
         ulong byteCount = _Count * 2uL;
-        if (9223372036854775807uL < _Count)
+        if (long.MaxValue < _Count)
         {
-            byteCount = 18446744073709551615uL;
+            byteCount = ulong.MaxValue;
         }
         else if (byteCount < 4096)
         {
@@ -940,7 +940,7 @@ internal partial class Module1
 
     internal unsafe static ulong WideAllocatorMaxSize(NativeLayouts.WideCharAllocator* allocator)
     {
-        return 9223372036854775807uL;
+        return long.MaxValue;
     }
 
     internal unsafe static NativeLayouts.WideCharAllocator* GetWideAllocatorConst(NativeLayouts.WideString* a)

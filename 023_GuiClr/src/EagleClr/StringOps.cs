@@ -13,7 +13,7 @@ namespace EagleClr
 			ulong byteCount;
 			// If doubling the element count would overflow, the byte count saturates to
 			// ulong.MaxValue instead of wrapping.
-			if (elementCount <= 9223372036854775807ul)
+			if (elementCount <= long.MaxValue)
 			{
 				byteCount = elementCount * 2ul;
 			}
