@@ -21,7 +21,7 @@ namespace ViewerUi
 			string result = null;
 			int charCount = (int)Module1.dbf(utf8String) + 2;
 			int byteCount = charCount * 2;
-			if ((uint)charCount > 2147483647U)
+			if ((uint)charCount > int.MaxValue)
 			{
 				byteCount = -1;
 			}
@@ -48,7 +48,7 @@ namespace ViewerUi
 			string result = null;
 			int charCount = (int)Module1.dbf(localString) + 2;
 			int byteCount = charCount * 2;
-			if ((uint)charCount > 2147483647U)
+			if ((uint)charCount > int.MaxValue)
 			{
 				byteCount = -1;
 			}
