@@ -81,7 +81,7 @@ namespace GuiClr.ViewWindow
         /// <summary>
         /// Fixed at the byte maximum.
         /// </summary>
-        public byte Priority { get { return 255; } }
+        public byte Priority { get { return byte.MaxValue; } }
         public DateTime TriggerTimestamp { get { return m_timestamp; } }
         public ArmedPanelAlertAcknowledgeMode AcknowledgeMode { get { return ArmedPanelAlertAcknowledgeMode.Clear; } }
 

@@ -89,7 +89,7 @@ namespace GuiClr.ViewWindow
 				if (label == 0)
 					GuiManager.Instance.SelectionManager.Clear();
 
-				else if (label > 0xffffffff || label < 0 || !m_childPanelMap.ContainsKey((uint)label))
+				else if (label > uint.MaxValue || label < 0 || !m_childPanelMap.ContainsKey((uint)label))
 				{
 					form.Error = Localization.GetString("JumpToPanelNoPanelError") % pInput;
 					return false;
