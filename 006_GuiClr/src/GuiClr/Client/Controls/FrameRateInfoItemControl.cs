@@ -159,7 +159,7 @@ namespace GuiClr.Client.Controls
             string str = FormatFrameRate(value);
             Point point;
             Color controlText;
-            Size proposedSize = new Size(0x7fffffff, 0x7fffffff);
+            Size proposedSize = new Size(int.MaxValue, int.MaxValue);
             Size textSize = TextRenderer.MeasureText(pGraphics, str,
                this.Font, proposedSize,
                TextFormatFlags.NoClipping | TextFormatFlags.NoPrefix

@@ -37,10 +37,10 @@ partial class InputActionPicker : UserControl
    }
 
    /// <summary>
-   /// Width of the text column, plus the layout buffer, the Module1.nac term and 16 pixels.
+   /// Width of the text column, plus the layout buffer, the Module1.nac term and the dot (k_dotSize).
    /// </summary>
    static public int RequiredWidth {
-      get { return ms_textWidth+GuiClr.Layout.s_controlBuffer+Module1.nac+16; }
+      get { return ms_textWidth+GuiClr.Layout.s_controlBuffer+Module1.nac+k_dotSize; }
    }
 
    protected override void Dispose( bool b ) {
