@@ -177,9 +177,9 @@ namespace GuiClr.SystemTree
 
         public bool IsAllowedToView(Gid objectGid)
         {
-            // (Privilege)(-1) is the default and means no privilege check. It must stay distinct
+            // Privilege.None is the default and means no privilege check. It must stay distinct
             // from every real privilege.
-            if (m_minimumPrivileges == (Privilege)(-1))
+            if (m_minimumPrivileges == Privilege.None)
             {
                 return true; // we're not checking privileges at all.
             }
@@ -2472,9 +2472,9 @@ namespace GuiClr.SystemTree
         bool m_bSendSelectionEvents = true;
         bool m_bAllowMouseDoubleClickActions = true;
         /// <summary>
-        /// (Privilege)(-1) is the sentinel IsAllowedToView tests for.
+        /// Privilege.None is the sentinel IsAllowedToView tests for.
         /// </summary>
-        Privilege m_minimumPrivileges = (Privilege)(-1);      // Defaults to we receive everything.
+        Privilege m_minimumPrivileges = Privilege.None;      // Defaults to we receive everything.
         TrackingType m_bObjectActivationType = TrackingType.playback;
 
         ServerGid m_serverToShow;
