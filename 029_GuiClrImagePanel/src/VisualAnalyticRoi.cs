@@ -409,7 +409,7 @@ namespace GuiClr.ImagePanel
         #endregion
 
         #region property
-        public uint MaxPoints { get; set; } = 2147483647u;
+        public uint MaxPoints { get; set; } = int.MaxValue;
 
         public uint MinPoints { get; set; } = 3u;
 
