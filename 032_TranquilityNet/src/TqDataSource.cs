@@ -25,7 +25,7 @@ namespace Tranquility.Net
 		public TqDataSource()
 		{
 			_Type                                           = RESOURCE_TYPE;
-			RetentionLimit                                  = 0;
+			RetentionLimit                                  = Defaults.RetentionLimit;
 		}
 
 		[Newtonsoft.Json.JsonConstructor][System.Text.Json.Serialization.JsonConstructor]
@@ -123,7 +123,7 @@ namespace Tranquility.Net
 		/// </summary>
 		[JsonProperty(PropertyName = "retention_limit")]
 [property: System.Text.Json.Serialization.JsonPropertyName("retention_limit")]
-		[DefaultValue(0L)]
+		[DefaultValue(Defaults.RetentionLimit)]
 		public long? RetentionLimit { get; set; }
 
 		/// <summary>
@@ -331,7 +331,7 @@ namespace Tranquility.Net
 			if(patch.IsFieldSet(nameof(Number)) && Number != patch.Number)
 				Number = patch.Number;
 			if(patch.IsFieldSet(nameof(RetentionLimit)) && RetentionLimit != patch.RetentionLimit)
-				RetentionLimit = patch.RetentionLimit ?? 0;
+				RetentionLimit = patch.RetentionLimit ?? Defaults.RetentionLimit;
 
 			return this;
 		}

@@ -25,7 +25,7 @@ namespace Tranquility.Net {
         /// <summary>
         /// Expiration time for service definitions in seconds. Service definitions that are not renewed before expiry may be removed. A value of -1 means never expires and the service must be explicitly deleted to be removed.
         /// </summary>
-        [DefaultValue(15L)]
+        [DefaultValue(Defaults.ExpirationSeconds)]
         [JsonProperty("expiration_seconds")]
         [JsonPropertyName("expiration_seconds")]
         public long?                            ExpirationSeconds { get; set; }
@@ -91,7 +91,7 @@ namespace Tranquility.Net {
         public TqService()
         {
             _Type = RESOURCE_TYPE;
-            ExpirationSeconds = 15;
+            ExpirationSeconds = Defaults.ExpirationSeconds;
         }
         
         [Newtonsoft.Json.JsonConstructor]

@@ -52,7 +52,7 @@ namespace Tranquility.Net {
         /// <summary>
         /// The SMTP connection timeout in seconds.
         /// </summary>
-        [DefaultValue(30L)]
+        [DefaultValue(Defaults.Timeout)]
         [JsonProperty("timeout")]
         [JsonPropertyName("timeout")]
         public long?                            Timeout { get; set; }
@@ -69,7 +69,7 @@ namespace Tranquility.Net {
         public TqSmtp()
         {
             _Type = RESOURCE_TYPE;
-            Timeout = 30;
+            Timeout = Defaults.Timeout;
         }
         
         [Newtonsoft.Json.JsonConstructor]
