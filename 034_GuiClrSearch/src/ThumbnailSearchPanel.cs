@@ -156,7 +156,7 @@ namespace GuiClr.Search
 
         // Pads the view by 5% of the selection on each side; a 100 second selection gives a view
         // from -5 s to 105 s.
-        var padding = selection.Value.Duration.Ticks / 20L;
+        var padding = selection.Value.Duration.Ticks / k_timeRangePadding;
         var bkgSelection = new TimeRange(
           selection.Value.StartTime - TimeSpan.FromTicks( padding ),
           selection.Value.EndTime   + TimeSpan.FromTicks( padding ) );
