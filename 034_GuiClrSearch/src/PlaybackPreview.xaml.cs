@@ -675,23 +675,23 @@ namespace GuiClr.Search
             {
                 return "-¼x";
             }
-            else if (speed <= 0.25)
+            else if (speed <= k_playbackSpeedQuarterX)
             {
                 return k_playbackSpeedQuarterXString;
             }
-            else if (speed <= 0.5)
+            else if (speed <= k_playbackSpeedHalfX)
             {
                 return k_playbackSpeedHalfXString;
             }
-            else if (speed <= 1)
+            else if (speed <= k_playbackSpeed1X)
             {
                 return k_playbackSpeed1XString;
             }
-            else if (speed <= 2)
+            else if (speed <= k_playbackSpeed2X)
             {
                 return k_playbackSpeed2XString;
             }
-            else if (speed <= 4)
+            else if (speed <= k_playbackSpeed4X)
             {
                 return k_playbackSpeed4XString;
             }
