@@ -364,14 +364,14 @@ namespace GuiClr.Base.Controls
 				{
 					Height = 0;
 					MinimumSize = new Size(0, 0);
-					// 50000 stands for an unbounded length along the docked edge.
-					MaximumSize = new Size(50000, 0);
+					// GuiClr.Layout.s_maxWindowSize stands for an unbounded length along the docked edge.
+					MaximumSize = new Size(GuiClr.Layout.s_maxWindowSize, 0);
 				}
 				else
 				{
 					Width = 0;
 					MinimumSize = new Size(0, 0);
-					MaximumSize = new Size(0, 50000);
+					MaximumSize = new Size(0, GuiClr.Layout.s_maxWindowSize);
 				}
 				ResetMouseCursor_();
 				return;
@@ -403,12 +403,12 @@ namespace GuiClr.Base.Controls
 			if (bHorizontal)
 			{
 				MinimumSize = new Size(0, m_minimumSize);
-				MaximumSize = new Size(50000, m_maximumSize);
+				MaximumSize = new Size(GuiClr.Layout.s_maxWindowSize, m_maximumSize);
 			}
 			else
 			{
 				MinimumSize = new Size(m_minimumSize, 0);
-				MaximumSize = new Size(m_maximumSize, 50000);
+				MaximumSize = new Size(m_maximumSize, GuiClr.Layout.s_maxWindowSize);
 			}
 
 			ResetMouseCursor_();

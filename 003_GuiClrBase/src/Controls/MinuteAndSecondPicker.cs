@@ -364,7 +364,7 @@ namespace GuiClr.Base.Controls
             this.Size = new Size(x, m_pMinute.Height);
 
             this.MinimumSize = this.Size;
-            this.MaximumSize = new Size(50000, this.Size.Height);
+            this.MaximumSize = new Size(GuiClr.Layout.s_maxWindowSize, this.Size.Height);
         }
         #endregion
 
