@@ -150,20 +150,20 @@ namespace GuiClr.Setup
                     // LPR.
                     if (SiteSupportsRetentionMulti && !(setting.DbType == 0 && !setting.Enabled))
                     {
-                        if (setting.DbType == 256 && setting.EventType == 5011)
+                        if (setting.DbType == (ulong)GuiClr.App.Enums.DbType.SystemEvents && setting.EventType == (int)Pb.CmnSys.Events.EventType.EVENT_DEVICE_LPR_PLATE_FOUND)
                         {
                             seenLpr = true;
                             AgeLpr = setting.Enabled;
                             // A stored day count above int.MaxValue makes Convert.ToInt32 throw.
                             RetentionLpr = Convert.ToInt32(setting.RetentionDays);
                         }
-                        else if (setting.DbType == 2081 && setting.EventType == 0)
+                        else if (setting.DbType == (ulong)GuiClr.App.Enums.DbType.AppearanceInfo && setting.EventType == 0)
                         {
                             seenAppearance = true;
                             AgeAppearance = setting.Enabled;
                             RetentionAppearance = Convert.ToInt32(setting.RetentionDays);
                         }
-                        else if (setting.DbType == 256 && setting.EventType == 5059)
+                        else if (setting.DbType == (ulong)GuiClr.App.Enums.DbType.SystemEvents && setting.EventType == (int)Pb.CmnSys.Events.EventType.EVENT_DEVICE_FACE_MATCH_START)
                         {
                             seenFace = true;
                             AgeFace = setting.Enabled;
@@ -174,7 +174,7 @@ namespace GuiClr.Setup
                     {
                         // In this form LPR counts as enabled whenever the day count is nonzero;
                         // the stored Enabled flag is not read.
-                        if (setting.EventType == 5011)
+                        if (setting.EventType == (int)Pb.CmnSys.Events.EventType.EVENT_DEVICE_LPR_PLATE_FOUND)
                         {
                             seenLpr = true;
                             AgeLpr = setting.RetentionDays != 0;
@@ -471,20 +471,20 @@ namespace GuiClr.Setup
                 if (m_bAgeLpr)
                 {
                     MetadataDeletionSetting setting = new MetadataDeletionSetting();
-                    setting.EventType = 5011;
+                    setting.EventType = (int)Pb.CmnSys.Events.EventType.EVENT_DEVICE_LPR_PLATE_FOUND;
                     // A negative day count makes Convert.ToUInt64 throw.
                     setting.RetentionDays = Convert.ToUInt64(m_retentionLpr);
                     setting.Enabled = m_bAgeLpr && IsAllowedLpr;
-                    setting.DbType = 256;
+                    setting.DbType = (ulong)GuiClr.App.Enums.DbType.SystemEvents;
                     settingList.Add(setting);
 
                     // Entry 5012 gets the same day count as 5011, but only 5011 is read back on
                     // load.
                     MetadataDeletionSetting hitsSetting = new MetadataDeletionSetting();
-                    hitsSetting.EventType = 5012;
+                    hitsSetting.EventType = (int)Pb.CmnSys.Events.EventType.EVENT_DEVICE_LPR_PLATE_LOST;
                     hitsSetting.RetentionDays = Convert.ToUInt64(m_retentionLpr);
                     hitsSetting.Enabled = m_bAgeLpr && IsAllowedLpr;
-                    hitsSetting.DbType = 256;
+                    hitsSetting.DbType = (ulong)GuiClr.App.Enums.DbType.SystemEvents;
                     settingList.Add(hitsSetting);
                 }
             }
@@ -494,33 +494,33 @@ namespace GuiClr.Setup
                 // the user's flag with the current permission or capability, so a category the
                 // user can no longer configure is saved as disabled.
                 MetadataDeletionSetting setting = new MetadataDeletionSetting();
-                setting.EventType = 5011;
+                setting.EventType = (int)Pb.CmnSys.Events.EventType.EVENT_DEVICE_LPR_PLATE_FOUND;
                 setting.RetentionDays = Convert.ToUInt64(m_retentionLpr);
                 setting.Enabled = m_bAgeLpr && IsAllowedLpr;
-                setting.DbType = 256;
+                setting.DbType = (ulong)GuiClr.App.Enums.DbType.SystemEvents;
                 settingList.Add(setting);
 
                 MetadataDeletionSetting appearanceSetting = new MetadataDeletionSetting();
                 appearanceSetting.EventType = 0;
                 appearanceSetting.RetentionDays = Convert.ToUInt64(m_retentionAppearance);
                 appearanceSetting.Enabled = m_bAgeAppearance && IsAllowedAppearance;
-                appearanceSetting.DbType = 2081;
+                appearanceSetting.DbType = (ulong)GuiClr.App.Enums.DbType.AppearanceInfo;
                 settingList.Add(appearanceSetting);
 
                 // Shares the appearance day count and flag but is gated by the audit capability.
                 // It is never read back on load.
                 MetadataDeletionSetting appearanceAuditSetting = new MetadataDeletionSetting();
-                appearanceAuditSetting.EventType = 11086;
+                appearanceAuditSetting.EventType = (int)Pb.CmnSys.Events.EventType.EVENT_USER_SEARCH_APPEARANCE;
                 appearanceAuditSetting.RetentionDays = Convert.ToUInt64(m_retentionAppearance);
                 appearanceAuditSetting.Enabled = m_bAgeAppearance && IsAllowedAppearanceAudit;
-                appearanceAuditSetting.DbType = 256;
+                appearanceAuditSetting.DbType = (ulong)GuiClr.App.Enums.DbType.SystemEvents;
                 settingList.Add(appearanceAuditSetting);
 
                 MetadataDeletionSetting faceSetting = new MetadataDeletionSetting();
-                faceSetting.EventType = 5059;
+                faceSetting.EventType = (int)Pb.CmnSys.Events.EventType.EVENT_DEVICE_FACE_MATCH_START;
                 faceSetting.RetentionDays = Convert.ToUInt64(m_retentionFace);
                 faceSetting.Enabled = m_bAgeFace && IsAllowedFace;
-                faceSetting.DbType = 256;
+                faceSetting.DbType = (ulong)GuiClr.App.Enums.DbType.SystemEvents;
                 settingList.Add(faceSetting);
             }
 
