@@ -245,7 +245,7 @@ namespace GuiClr.SystemTree
         {
             // Batch size. For example, 120 entities give three tasks of 50, 50 and 20, and only
             // the last one clears IsWorking.
-            int curCount = 50;
+            int curCount = k_batchProcessingNodeSize;
 
             int curTotal = addedEntities.Count();
 

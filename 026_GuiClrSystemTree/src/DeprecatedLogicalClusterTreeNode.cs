@@ -211,7 +211,7 @@ namespace GuiClr.SystemTree
             GetAllSiteChildren_(m_site, allSiteObjs);
 
             // build 50 siteObjects per task
-            var opSize = m_UseCachedSystemTree ? int.MaxValue : 50;
+            var opSize = m_UseCachedSystemTree ? int.MaxValue : k_batchProcessingNodeSize;
             var iTotal = allSiteObjs.Count;
             for (var i = 0; i < iTotal; i += opSize)
             {
