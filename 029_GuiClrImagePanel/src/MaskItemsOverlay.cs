@@ -120,7 +120,7 @@ namespace GuiClr.ImagePanel
         {
             // Below 15 units a corner handle would not fit inside the panel, so nothing is drawn
             // at all, not even the background.
-            if(RenderSize.Height < 15 || RenderSize.Width < 15) return;
+            if(RenderSize.Height < k_gripperSize || RenderSize.Width < k_gripperSize) return;
 
             // The full-size background makes the whole panel hit-testable, not just the drawn
             // regions.
@@ -178,10 +178,10 @@ namespace GuiClr.ImagePanel
                 // The handle for the current resize direction is filled with the highlight brush,
                 // the others with the base brush. Handles lie inside the rect corners, so in a
                 // region smaller than 30 units they overlap.
-                drawingContext.DrawRectangle(m_resizeDirection == ResizeDirection.NW ? m_highlightBrush : m_baseBrush, m_activeSetItemPen, new Rect((Point)rect.TopLeft, new Size(15, 15)));
-                drawingContext.DrawRectangle(m_resizeDirection == ResizeDirection.NE ? m_highlightBrush : m_baseBrush, m_activeSetItemPen, new Rect(rect.Right - 15, rect.Top, 15, 15));
-                drawingContext.DrawRectangle(m_resizeDirection == ResizeDirection.SW ? m_highlightBrush : m_baseBrush, m_activeSetItemPen, new Rect(rect.Left, rect.Bottom - 15, 15, 15));
-                drawingContext.DrawRectangle(m_resizeDirection == ResizeDirection.SE ? m_highlightBrush : m_baseBrush, m_activeSetItemPen, new Rect(rect.Right - 15, rect.Bottom - 15, 15, 15));
+                drawingContext.DrawRectangle(m_resizeDirection == ResizeDirection.NW ? m_highlightBrush : m_baseBrush, m_activeSetItemPen, new Rect((Point)rect.TopLeft, new Size(k_gripperSize, k_gripperSize)));
+                drawingContext.DrawRectangle(m_resizeDirection == ResizeDirection.NE ? m_highlightBrush : m_baseBrush, m_activeSetItemPen, new Rect(rect.Right - k_gripperSize, rect.Top, k_gripperSize, k_gripperSize));
+                drawingContext.DrawRectangle(m_resizeDirection == ResizeDirection.SW ? m_highlightBrush : m_baseBrush, m_activeSetItemPen, new Rect(rect.Left, rect.Bottom - k_gripperSize, k_gripperSize, k_gripperSize));
+                drawingContext.DrawRectangle(m_resizeDirection == ResizeDirection.SE ? m_highlightBrush : m_baseBrush, m_activeSetItemPen, new Rect(rect.Right - k_gripperSize, rect.Bottom - k_gripperSize, k_gripperSize, k_gripperSize));
             }
 
             // The base overlay draws after the mask, so anything it renders appears on top.
