@@ -42,7 +42,7 @@ namespace EagleCs
     {
       System.Guid seqGuid;
       // A nonzero status from the sequential generator falls back to a random Guid.
-      if (Win32.UuidCreateSequential(out seqGuid) != 0)
+      if (Win32.UuidCreateSequential(out seqGuid) != Win32.RPC_S_OK)
         // 後方互換のため。Win上では多分必要ない。
         seqGuid = System.Guid.NewGuid();
       return new Uuid(seqGuid);
