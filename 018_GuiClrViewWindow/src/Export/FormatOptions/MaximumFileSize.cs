@@ -75,7 +75,7 @@ namespace GuiClr.ViewWindow.Export.FormatOptions
                 {
                     SetValue_(ref m_splitFileAmount, ushort.MaxValue, () => SplitFileAmount);
                 }
-                else if (value < k_defaultMinSplitSize && value != 0)
+                else if (value < k_defaultMinSplitSize && value != k_unlimitedSplitFileSize)
                 {
                     SetValue_(ref m_splitFileAmount, k_defaultMinSplitSize, () => SplitFileAmount);
                 }
