@@ -578,8 +578,8 @@ namespace GuiClr.ViewWindow
 
                     switch (encoder)
                     {
-                        case 0:
-                        case 3:
+                        case (int)ExportCoding.Default:
+                        case (int)ExportCoding.VC1:
                             return encoder;
                         default:
                             return int.MinValue;
@@ -2230,7 +2230,7 @@ namespace GuiClr.ViewWindow
 
             RecordedResolution = new Size(GuiClr.Base.Helpers.RegistryHelper.GetRegistryValue(k_regKeyWidth, (int)k_defaultResolution.Width), 
                 GuiClr.Base.Helpers.RegistryHelper.GetRegistryValue(k_regKeyHeight, (int)k_defaultResolution.Height));
-            this.Encoder = GuiClr.Base.Helpers.RegistryHelper.GetRegistryValue(k_regKeyEncoder, 3);
+            this.Encoder = GuiClr.Base.Helpers.RegistryHelper.GetRegistryValue(k_regKeyEncoder, (int)ExportCoding.VC1);
             this.Compression = GuiClr.Base.Helpers.RegistryHelper.GetRegistryValue(k_regKeyCompression, (int)ExportCompression.Excellent);
             this.SplitFileAmount = GuiClr.Base.Helpers.RegistryHelper.GetRegistryValue(k_regKeyCutOffMb, k_unlimitedSplitFileSize);
             this.IsShowOverlayTimeChecked = GuiClr.Base.Helpers.RegistryHelper.GetRegistryValue(k_regKeyOverlayTime, true);
