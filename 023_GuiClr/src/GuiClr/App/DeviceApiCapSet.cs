@@ -1,4 +1,4 @@
-// A device API's capability set, as device_type_converter_h.cs and 006's FindDeviceForm read and
+// A device API's capability set, as DeviceTypeConverter.cs and 006's FindDeviceForm read and
 // write it: a bit set in the native block, a capability set by its index.
 
 internal unsafe partial class Module1
