@@ -165,7 +165,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyFirmwareVersionsInfo(Dev.FirmwareVersionsInfo_t* target) => *target = default(Dev.FirmwareVersionsInfo_t);
 
-    // The directory view arguments the invoke proxies copy (LprWatchlistManagerNativeImpl.cs): the
+    // The directory view arguments the invoke proxies copy (ViewInvokeProxies.cs): the
     // blocks as bksb/bksc copy them, freed as native blocks; a proxy's handler is let go.
     internal static NativeLayouts.OpaqueBlock16_103* CopyViewChangedParam(NativeLayouts.OpaqueBlock16_103* target, NativeLayouts.OpaqueBlock16_103* source) => bksc(target, source);
 
