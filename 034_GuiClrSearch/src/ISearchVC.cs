@@ -7,7 +7,7 @@ namespace GuiClr.Search
 {
 	/// <summary>
 	/// The search engine's view control as the search panels use it: starts a search, reports its
-	/// results, state and errors, sorts and exports them. SearchVC (Owl/Module1.cs) implements it.
+	/// results, state and errors, sorts and exports them. SearchVC (002 Owl/SearchVC.cs) implements it.
 	/// </summary>
 	public interface ISearchVC
 	{

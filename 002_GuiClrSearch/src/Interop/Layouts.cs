@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace Interop.Layouts
 {
     /// <summary>
-    /// Opaque native blocks the search view control's managed half (Owl/Module1.cs) only points
+    /// Opaque native blocks the search view control's managed half (Owl/SearchVC.cs) only points
     /// at: the model it allocates (16 bytes) and its callback list.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16)]

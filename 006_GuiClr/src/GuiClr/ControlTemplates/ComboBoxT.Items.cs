@@ -3,7 +3,7 @@ using System;
 namespace GuiClr.ControlTemplates
 {
   // The items of ComboBoxT.cs's two mapped combo boxes (no file defines them), as their siblings
-  // SByteValueItem and UIntValueItem in EnumComboBox.cs: a label and a copy of the mapped value in a
+  // SByteValueItem and UIntValueItem in SByteValueItem.cs: a label and a copy of the mapped value in a
   // native block, visible unless hidden, ordered by label; Dispose frees the copy once.
 
   // ==========================================================================
