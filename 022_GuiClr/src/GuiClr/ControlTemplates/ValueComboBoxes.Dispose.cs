@@ -1,4 +1,4 @@
-// The halves of TypeMappedTextBox.cs's combo-box value items that hold their release: each item
+// The halves of ValueComboBoxes.cs's combo-box value items that hold their release: each item
 // copies its value into its own block when it is made (Marshal.AllocHGlobal), and Dispose(bool)
 // frees that block once.
 namespace GuiClr.ControlTemplates
