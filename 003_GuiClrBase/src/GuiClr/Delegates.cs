@@ -2,7 +2,7 @@ using GuiClr.Base.Controls;
 using System;
 using System.Drawing;
 
-// The GuiClr.*Handler delegates (BoolHandler, VoidHandler, ...) stand once, in 012 Bool.cs.
+// The GuiClr.*Handler delegates (BoolHandler, VoidHandler, ...) stand once, in 012 Delegates.cs.
 namespace GuiClr
 {
     #region Layout
