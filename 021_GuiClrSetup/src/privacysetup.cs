@@ -146,8 +146,8 @@ namespace GuiClr.Setup
                 {
                     // When every server supports all three categories, entries are matched by
                     // their DbType and EventType pair. A disabled entry with DbType 0 falls to the
-                    // else branch instead. Without that support only EventType 5011 is read, as
-                    // LPR.
+                    // else branch instead. Without that support only the plate-found event type is
+                    // read, as LPR.
                     if (SiteSupportsRetentionMulti && !(setting.DbType == 0 && !setting.Enabled))
                     {
                         if (setting.DbType == (ulong)GuiClr.App.Enums.DbType.SystemEvents && setting.EventType == (int)Pb.CmnSys.Events.EventType.EVENT_DEVICE_LPR_PLATE_FOUND)
@@ -478,8 +478,8 @@ namespace GuiClr.Setup
                     setting.DbType = (ulong)GuiClr.App.Enums.DbType.SystemEvents;
                     settingList.Add(setting);
 
-                    // Entry 5012 gets the same day count as 5011, but only 5011 is read back on
-                    // load.
+                    // The plate-lost entry gets the same day count as the plate-found one, but only
+                    // plate-found is read back on load.
                     MetadataDeletionSetting hitsSetting = new MetadataDeletionSetting();
                     hitsSetting.EventType = (int)Pb.CmnSys.Events.EventType.EVENT_DEVICE_LPR_PLATE_LOST;
                     hitsSetting.RetentionDays = Convert.ToUInt64(m_retentionLpr);
