@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using GuiClr.Base.Controls;
 using GuiClr.Base.Forms;
 using Xunit;
+using ToolBar = GuiClr.Base.Controls.ToolBar;
 
 namespace Tests.WinForms
 {
@@ -75,6 +76,13 @@ namespace Tests.WinForms
             {
                 Assert.Null(Record.Exception(() => page.Size = new System.Drawing.Size(10, 10)));
             }
+        }
+
+        [Fact]
+        public void ToolBar_disposes_without_error()
+        {
+            var bar = new ToolBar();
+            Assert.Null(Record.Exception(() => bar.Dispose()));
         }
     }
 }

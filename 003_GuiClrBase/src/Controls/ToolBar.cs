@@ -10,7 +10,7 @@ namespace GuiClr.Base.Controls
         ClickThroughToolStrip
     {
         #region Instance fields
-        readonly ToolStripDependencies m_dependencies;
+        readonly ToolStripDependencies m_dependencies = new ToolStripDependencies();
         #endregion
 
         #region Properties
@@ -46,16 +46,7 @@ namespace GuiClr.Base.Controls
             }
             else
             {
-                try
-                {
-                    // On the non-disposing path this calls the public Dispose, which re-enters
-                    // Dispose(bool) with true.
-                    DisposeUnneeded();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
         #endregion
