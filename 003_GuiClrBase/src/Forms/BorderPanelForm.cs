@@ -173,16 +173,7 @@ namespace GuiClr.Base.Forms
 			}
 			else
 			{
-				try
-				{
-					// Runs for the finalizer path as well, so the child panels are disposed in
-					// either case.
-					Destruct_();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 	}
