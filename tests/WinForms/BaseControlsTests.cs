@@ -18,6 +18,22 @@ namespace Tests.WinForms
             }
         }
 
+        private sealed class FinalizedToolBar : ToolBar
+        {
+            public void Finalize_()
+            {
+                Dispose(false);
+            }
+        }
+
+        private sealed class FinalizedBorderPanelForm : BorderPanelForm
+        {
+            public void Finalize_()
+            {
+                Dispose(false);
+            }
+        }
+
         [Fact]
         public void NumericTextBox_refuses_a_letter_and_takes_a_digit()
         {
@@ -83,6 +99,24 @@ namespace Tests.WinForms
         {
             var bar = new ToolBar();
             Assert.Null(Record.Exception(() => bar.Dispose()));
+        }
+
+        [Fact]
+        public void Finalizer_path_leaves_the_ToolBar_items_and_the_BorderPanelForm_panels_undisposed()
+        {
+            using (var bar = new FinalizedToolBar())
+            {
+                var button = new ToolStripButton();
+                bar.Items.Add(button);
+                bar.Finalize_();
+                Assert.False(button.IsDisposed);
+            }
+            using (var form = new FinalizedBorderPanelForm())
+            {
+                BorderPanel top = form.TopPanel;
+                form.Finalize_();
+                Assert.False(top.IsDisposed);
+            }
         }
     }
 }
