@@ -3,6 +3,7 @@ using GuiClr.Base.Controls;
 using GuiClr.Base.Forms;
 using Xunit;
 using ToolBar = GuiClr.Base.Controls.ToolBar;
+using TrackBar = GuiClr.Base.Controls.TrackBar;
 
 namespace Tests.WinForms
 {
@@ -15,6 +16,14 @@ namespace Tests.WinForms
                 var e = new KeyPressEventArgs(c);
                 OnKeyPress(e);
                 return e.Handled;
+            }
+        }
+
+        private sealed class KeyedTrackBar : TrackBar
+        {
+            public void Press(Keys key)
+            {
+                OnKeyDown(new KeyEventArgs(key));
             }
         }
 
@@ -91,6 +100,19 @@ namespace Tests.WinForms
             using (var page = new TabPanel())
             {
                 Assert.Null(Record.Exception(() => page.Size = new System.Drawing.Size(10, 10)));
+            }
+        }
+
+        [Fact]
+        public void Vertical_TrackBar_moves_up_to_its_maximum_on_the_Up_key_and_down_on_the_Down_key()
+        {
+            using (var bar = new KeyedTrackBar { Horizontal = false, Value = 0.5 })
+            {
+                bar.Press(Keys.Up);
+                Assert.Equal(0.6, bar.Value, 6);
+                bar.Press(Keys.Down);
+                bar.Press(Keys.Down);
+                Assert.Equal(0.4, bar.Value, 6);
             }
         }
 

@@ -820,7 +820,7 @@ namespace GuiClr.Base.Controls
 				case Keys.Up:
 				{
 					if (!this.m_bHorizontal)
-						Jump_(false);
+						Jump_(true);
 					break;
 				}
 
@@ -834,7 +834,7 @@ namespace GuiClr.Base.Controls
 				case Keys.Down:
 				{
 					if (!this.m_bHorizontal)
-						Jump_(true);
+						Jump_(false);
 					break;
 				}
 			}
