@@ -27,6 +27,18 @@ namespace Tests.WinForms
             }
         }
 
+        private sealed class PaintedArrowButton : ArrowButton
+        {
+            public PaintedArrowButton(bool bForward) : base(bForward)
+            {
+            }
+
+            public void PaintOn(System.Drawing.Graphics graphics)
+            {
+                OnPaint(new PaintEventArgs(graphics, ClientRectangle));
+            }
+        }
+
         private sealed class FinalizedToolBar : ToolBar
         {
             public void Finalize_()
@@ -113,6 +125,25 @@ namespace Tests.WinForms
                 bar.Press(Keys.Down);
                 bar.Press(Keys.Down);
                 Assert.Equal(0.4, bar.Value, 6);
+            }
+        }
+
+        [Fact]
+        public void ArrowButton_draws_nothing_beyond_the_tip_of_a_forward_or_a_back_arrow()
+        {
+            foreach (bool bForward in new[] { true, false })
+            {
+                using (var button = new PaintedArrowButton(bForward) { Size = new System.Drawing.Size(20, 20), BackColor = System.Drawing.Color.White, ForeColor = System.Drawing.Color.Black })
+                using (var bitmap = new System.Drawing.Bitmap(20, 20))
+                using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+                {
+                    graphics.Clear(System.Drawing.Color.White);
+                    button.PaintOn(graphics);
+                    // The tip is at x 10.5 (forward) or 8.5 (back), so columns 13-14 or 5-6 stay clear.
+                    int beyondTip = bForward ? 13 : 5;
+                    for (int x = beyondTip; x <= beyondTip + 1; x++)
+                        Assert.Equal(System.Drawing.Color.White.ToArgb(), bitmap.GetPixel(x, 10).ToArgb());
+                }
             }
         }
 

@@ -119,11 +119,11 @@ namespace GuiClr.Base.Controls
 			float fLineOffsetX;
 			if (m_bForward)
 			{
-				fLineOffsetX = 1.0f;
+				fLineOffsetX = -1.0f;
 			}
 			else
 			{
-				fLineOffsetX = -1.0f;
+				fLineOffsetX = 1.0f;
 			}
 			fLineOffsetX = (float)(Module1.ARROW_BUTTON_ARROW_OFFSET * fLineOffsetX + centerX);
 			pBrushFill = new SolidBrush(fillColor);
