@@ -54,6 +54,7 @@ namespace Tests.Setup
         {
             public Page(Gid site) : base(site) { }
             public void Attach(Box box, string path) { AttachToDirectory_(box, path); }
+            public void AttachReadOnly(ref IotaParameterProxy proxy, string path, DeviceGid device) { AttachToDirectory_(ref proxy, path, true, device); }
             public bool Commit() { return OnCommit_(false); }
         }
 
@@ -67,6 +68,21 @@ namespace Tests.Setup
                 page.Attach(box, k_path + "ServerName");
                 box.DirectoryProxy.Value = new IotaString("north");
                 page.Attach(box, k_path + "ServerName");
+
+                Assert.False(page.Commit());
+            }
+        }
+
+        [Fact]
+        public void AParameterAttachedReadOnlyForADeviceIsNotCommitted()
+        {
+            var site = (Gid)new GidProtoConvert { Id = new Guid("5d0c1e7a-2b44-4c61-8f3e-7a9b0c1d2e06").ToByteArray(), Type = GidType.Cluster };
+            var camera = (DeviceGid)(Gid)new GidProtoConvert { Id = new Guid("5d0c1e7a-2b44-4c61-8f3e-7a9b0c1d2e07").ToByteArray(), Type = GidType.Device };
+            using (var page = new Page(site))
+            {
+                IotaParameterProxy proxy = null;
+                page.AttachReadOnly(ref proxy, k_path + "ServerName", camera);
+                proxy.Value = new IotaString("north");
 
                 Assert.False(page.Commit());
             }

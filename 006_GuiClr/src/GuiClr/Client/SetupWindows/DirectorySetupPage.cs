@@ -81,12 +81,12 @@ namespace GuiClr.Client.SetupWindows
         }
 
         /// <summary>
-        /// The base version ignores both bReadOnly and deviceGid and always attaches for writing.
+        /// The base version ignores deviceGid and attaches for reading or writing as bReadOnly asks.
         /// GidDirectorySetupPage overrides it to honour both.
         /// </summary>
         protected virtual bool AttachToDirectory_(ref IotaParameterProxy pIotaParameterProxy, string pDirectoryPath, bool bReadOnly, DeviceGid deviceGid)
         {
-            return AttachToDirectory_(ref pIotaParameterProxy, pDirectoryPath, false);
+            return AttachToDirectory_(ref pIotaParameterProxy, pDirectoryPath, bReadOnly);
         }
 
         /// <summary>
