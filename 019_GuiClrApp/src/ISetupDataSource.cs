@@ -55,7 +55,8 @@ namespace GuiClr.App
     Submitting = Committing,
     Dirty = ChangesPending,
     // The names 006 DirectorySetupVC gives the states: loaded and unchanged, opening, edited,
-    // reverting, failed to open or revert; ValidationFailed has no counterpart (a free value).
+    // reverting, failed to open or revert; ValidationFailed, which none sets, has no counterpart
+    // (a free value).
     New = Locked,
     Open = Loading,
     Edited = ChangesPending,

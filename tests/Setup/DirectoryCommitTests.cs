@@ -41,7 +41,7 @@ namespace Tests.Setup
                 Assert.Equal(SetupDataSourceState.New, source.State);
                 Assert.False(source.IsPendingCommit);
                 Assert.Equal(new List<SetupDataSourceState> { SetupDataSourceState.Edited, SetupDataSourceState.New,
-                    SetupDataSourceState.ValidationFailed, SetupDataSourceState.New }, states);
+                    SetupDataSourceState.Committing, SetupDataSourceState.New }, states);
             }
         }
 

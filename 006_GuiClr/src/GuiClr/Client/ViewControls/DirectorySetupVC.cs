@@ -107,10 +107,10 @@ namespace GuiClr.Client.ViewControls
       if(m_viewType != ViewType.Invalid)
       {
         m_pendingCalls.setCalls++;
-        if(m_state != SetupDataSourceState.ValidationFailed)
+        if(m_state != SetupDataSourceState.Committing)
         {
-          m_state = SetupDataSourceState.ValidationFailed;
-          raise_PageStateChanged(SetupDataSourceState.ValidationFailed);
+          m_state = SetupDataSourceState.Committing;
+          raise_PageStateChanged(SetupDataSourceState.Committing);
         }
         // Goes to the base directly, so the override below does not count setCalls a second time
         // or change the state again.
@@ -124,10 +124,10 @@ namespace GuiClr.Client.ViewControls
       if(m_viewType != ViewType.Invalid)
       {
         m_pendingCalls.setCalls++;
-        if(m_state != SetupDataSourceState.ValidationFailed)
+        if(m_state != SetupDataSourceState.Committing)
         {
-          m_state = SetupDataSourceState.ValidationFailed;
-          raise_PageStateChanged(SetupDataSourceState.ValidationFailed);
+          m_state = SetupDataSourceState.Committing;
+          raise_PageStateChanged(SetupDataSourceState.Committing);
         }
         base.Request(true, null, null, null, null);
       }
