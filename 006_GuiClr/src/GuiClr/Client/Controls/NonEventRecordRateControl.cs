@@ -144,16 +144,7 @@ namespace GuiClr.Client.Controls
 			}
 			else
 			{
-				// On the finalizer path Dispose() is called again, which goes back through the
-				// disposing branch.
-				try
-				{
-					DisposeFromFinalizer_();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 	}
