@@ -46,12 +46,12 @@ public class SetupPageImagePanel : Control
    }
 
    /// <summary>
-   /// End() is called before the null check, so this assumes the panel still exists. A second call
-   /// would reach End() on null.
+   /// The panel may be gone (a second Dispose, or a constructor that failed before creating it), so
+   /// End() is skipped when it is null.
    /// </summary>
    private void Destruct_() {
       VisibleChanged -= OnVisibleChanged_;
-      m_pImagePanel.End();
+      m_pImagePanel?.End();
       if( m_pImagePanel!=null ) {
          m_pImagePanel.Dispose();
       }
