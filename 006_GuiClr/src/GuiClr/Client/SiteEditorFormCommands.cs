@@ -58,7 +58,7 @@ namespace GuiClr.Client
             }
             else
             {
-               Dispose();
+               // override finalizer
             }
          }
          finally
@@ -134,7 +134,7 @@ namespace GuiClr.Client
             }
             else
             {
-               Dispose();
+               // override finalizer
             }
          }
          finally
