@@ -75,14 +75,7 @@ namespace GuiClr.Client.TextTransact
 			}
 			else
 			{
-				try
-				{
-					Finalize_();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 			}
 		}
 		#endregion
