@@ -138,16 +138,7 @@ namespace GuiClr.Client.TextTransact
             }
             else
             {
-                try
-                {
-                    // On the finalizer path Destruct_ calls the public Dispose, which in turn
-                    // enters the disposing branch.
-                    Destruct_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
         #endregion
