@@ -173,13 +173,8 @@ namespace GuiClr.Controls
             }
             set
             {
+                // SetIsChecked_ raises PropertyChanged and IsCheckChanged once, and only on a change.
                 SetIsChecked_(value, true, true);
-                OnPropertyChanged_("IsChecked");
-
-                if (IsCheckChanged != null)
-                {
-                    IsCheckChanged(this.Value, value);
-                }
             }
         }
 
