@@ -143,9 +143,9 @@ namespace GuiClr.Geometry
             Rect sourceDisplay,
             Size requestedSize)
         {
-            // A quad whose bounds are empty or zero-area, or an empty requested size, is returned
-            // unchanged, which also avoids dividing by a zero height.
-            if (ToBoundingRect().IsEmptyOrZeroArea() || requestedSize.IsEmpty)
+            // A quad whose bounds are empty or zero-area, or an empty or zero-area requested size,
+            // is returned unchanged, which also avoids dividing by a zero height.
+            if (ToBoundingRect().IsEmptyOrZeroArea() || new Rect(requestedSize).IsEmptyOrZeroArea())
                 return this;
 
             // This quad is normalised to sourceDisplay. Aspect ratios are compared in display
