@@ -474,9 +474,9 @@ namespace GuiClr.Utils
     /// <remarks>Expects that <paramref name="normalizedSource"/> ie valid.</remarks>
     public static Rect AspectRatioCorrectRoi(this Rect normalizedSource, Rect sourceDisplay, Size requestedSize)
     {
-      // An empty or zero-area ROI, or an empty requested size, is returned unchanged and still
-      // normalized.
-      if (normalizedSource.IsEmptyOrZeroArea() || requestedSize.IsEmpty)
+      // An empty or zero-area ROI, or an empty or zero-area requested size, is returned unchanged
+      // and still normalized.
+      if (normalizedSource.IsEmptyOrZeroArea() || new Rect(requestedSize).IsEmptyOrZeroArea())
       {
         return normalizedSource;
       }
