@@ -580,7 +580,7 @@ namespace GuiClr.Res
         #region Svg Vector Image Methods
         public static async Task<ImageSource> GetImageSourceFromSvgAsync(string name, System.Drawing.Size? bitmapSize = null, Color? fillColour = null)
         {
-            var vectorDrawing = await ResourceLoader.GetSvgSourceAsync(name);
+            var vectorDrawing = (await ResourceLoader.GetSvgSourceAsync(name))?.Clone();
             if (vectorDrawing == null)
             {
                 return null;
@@ -616,7 +616,7 @@ namespace GuiClr.Res
 
         public static ImageSource GetImageSourceFromSvg(string name, System.Drawing.Size size)
         {
-            var vectorDrawing = ResourceLoader.GetSvgSource(name);
+            var vectorDrawing = ResourceLoader.GetSvgSource(name)?.Clone();
             if (vectorDrawing == null)
             {
                 return null;
@@ -630,7 +630,7 @@ namespace GuiClr.Res
 
         public static ImageSource GetImageSourceFromSvg(string name, System.Drawing.Size bitmapSize, Color fillColour)
         {
-            var vectorDrawing = ResourceLoader.GetSvgSource(name);
+            var vectorDrawing = ResourceLoader.GetSvgSource(name)?.Clone();
             if (vectorDrawing == null)
             {
                 return null;
@@ -707,8 +707,8 @@ namespace GuiClr.Res
             {
                 ms_logger.Warning("Failed to load resource {0} from resource dictionary. Stack trace: {1}", name, error.StackTrace);
             }
-            // Callers colourise and scale the returned drawing directly, so those changes apply to
-            // this cached instance and are seen by later lookups.
+            // The cached instance itself is returned, so a caller that colourises or scales it
+            // changes what later lookups see; the sized and coloured getters above change a clone.
             ms_drawingGroupSources[name] = res;
 
             return res;
