@@ -59,7 +59,7 @@ namespace GuiClr.Audit
         public decimal NetworkTrafficLinkSpeed
         {
             get { return m_networkLinkSpeed; }
-            set { m_networkLinkSpeed = value; RaisePropertyChanged_("LinkSpeed"); }
+            set { m_networkLinkSpeed = value; RaisePropertyChanged_("NetworkTrafficLinkSpeed"); }
         }
     }
 
