@@ -20,6 +20,7 @@ namespace Pb.CmnClient
     /// </summary>
     private readonly List<WanLanTuple> _wan_lan_settings = new List<WanLanTuple>();
 
+    [global::ProtoBuf.ProtoMember(1, Name=@"wan_lan_settings", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public List<WanLanTuple> wan_lan_settings
     {
       get { return _wan_lan_settings; }
