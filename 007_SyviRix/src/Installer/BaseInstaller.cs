@@ -75,8 +75,8 @@ namespace SyviRix.Installer
 
 
         /// <summary>
-        /// Splits at the first space into file and arguments. A quoted or unquoted path containing
-        /// spaces is split inside the path.
+        /// Splits into file and arguments: a quoted path is taken up to its closing quote, an
+        /// unquoted one up to its ".exe" (it may hold spaces), else up to the first space.
         /// </summary>
         protected bool RunUninstallString_(String uninstallString)
         {
@@ -91,11 +91,18 @@ namespace SyviRix.Installer
                 filePath = uninstallString;
                 arguments = String.Empty;
             }
+            else if (uninstallString.StartsWith("\""))
+            {
+                var end = uninstallString.IndexOf('"', 1);
+                filePath = uninstallString.Substring(1, end - 1);
+                arguments = uninstallString.Substring(end + 1).Trim();
+            }
             else 
             {
-                var uninstallStringParts = uninstallString.Split(k_argDelims, 2);
-                filePath = uninstallStringParts[0];
-                arguments = uninstallStringParts[1];
+                var end = uninstallString.IndexOf(k_bootstrapperExt + " ", StringComparison.InvariantCultureIgnoreCase);
+                end = end < 0 ? uninstallString.IndexOf(' ') : end + k_bootstrapperExt.Length;
+                filePath = uninstallString.Substring(0, end);
+                arguments = uninstallString.Substring(end + 1);
             }
 
             var startInfo = new ProcessStartInfo
