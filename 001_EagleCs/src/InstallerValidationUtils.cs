@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 
@@ -17,10 +18,13 @@ namespace EagleCs
       "O=\"VeriSign, Inc.\", " +
       "C=US";
 
+    // The file's signature and its chain are verified (Authenticode) before the certificate is pinned.
     public static bool CheckCertificate(string filePath)
     {
       try
       {
+        if (!IsSignatureTrusted(filePath))
+          return false;
         X509Certificate cert = X509Certificate.CreateFromSignedFile(filePath);
         if (cert.GetSerialNumberString() != k_serial)
           return false;
@@ -31,6 +35,35 @@ namespace EagleCs
       catch (System.Exception)
       {
         return false;
+      }
+    }
+
+    [StructLayout(LayoutKind.Sequential)]
+    struct WinTrustFileInfo { public int cbStruct; public IntPtr pcwszFilePath, hFile, pgKnownSubject; }
+
+    [StructLayout(LayoutKind.Sequential)]
+    struct WinTrustData
+    {
+      public int cbStruct; public IntPtr pPolicyCallbackData, pSIPClientData;
+      public int dwUIChoice, fdwRevocationChecks, dwUnionChoice; public IntPtr pFile;
+      public int dwStateAction; public IntPtr hWVTStateData, pwszURLReference;
+      public int dwProvFlags, dwUIContext; public IntPtr pSignatureSettings;
+    }
+
+    [DllImport("wintrust.dll")]
+    static extern int WinVerifyTrust(IntPtr hwnd, ref Guid action, ref WinTrustData data);
+
+    // WINTRUST_ACTION_GENERIC_VERIFY_V2
+    static Guid s_verifyV2 = new Guid("00AAC56B-CD44-11d0-8CC2-00C04FC295EE");
+
+    unsafe static bool IsSignatureTrusted(string filePath)
+    {
+      fixed (char* path = filePath)
+      {
+        var file = new WinTrustFileInfo { cbStruct = sizeof(WinTrustFileInfo), pcwszFilePath = (IntPtr)path };
+        // WTD_UI_NONE, WTD_REVOKE_NONE, WTD_CHOICE_FILE
+        var data = new WinTrustData { cbStruct = sizeof(WinTrustData), dwUIChoice = 2, dwUnionChoice = 1, pFile = (IntPtr)(&file) };
+        return WinVerifyTrust(IntPtr.Zero, ref s_verifyV2, ref data) == 0;
       }
     }
 
