@@ -136,9 +136,10 @@ namespace Pb.CmnSys.AccessControl
         public class AcmEntityConfig : global::ProtoBuf.IExtensible, INotifyPropertyChanged
         {
             /// <summary>
-            /// Getter-only list created once. It carries no ProtoMember attribute.
+            /// Getter-only list created once.
             /// </summary>
             private readonly List<string> _partition_membership = new List<string>();
+            [global::ProtoBuf.ProtoMemberAttribute(1, Name = @"partition_membership", DataFormat = global::ProtoBuf.DataFormat.Default)]
             public List<string> partition_membership
             {
                 get { return _partition_membership; }
