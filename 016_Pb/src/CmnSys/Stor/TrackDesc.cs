@@ -37,6 +37,7 @@ namespace Pb.CmnSys.Stor
       /// trusting a 0.
       /// </summary>
       private float? _max_framerate;
+      [ProtoMember(2, IsRequired = false, Name = @"max_framerate", DataFormat = DataFormat.FixedSize)]
       public float max_framerate
       {
         get { return _max_framerate ?? default(float); }
@@ -67,6 +68,7 @@ namespace Pb.CmnSys.Stor
       /// apart.
       /// </summary>
       private uint? _max_bandwidth;
+      [ProtoMember(3, IsRequired = false, Name = @"max_bandwidth", DataFormat = DataFormat.TwosComplement)]
       public uint max_bandwidth
       {
         get { return _max_bandwidth ?? default(uint); }
@@ -90,6 +92,7 @@ namespace Pb.CmnSys.Stor
       /// Null means unset. The getter reports 0 then, so use bytesSpecified to tell the two apart.
       /// </summary>
       private uint? _bytes;
+      [ProtoMember(4, IsRequired = false, Name = @"bytes", DataFormat = DataFormat.TwosComplement)]
       public uint bytes
       {
         get { return _bytes ?? default(uint); }
