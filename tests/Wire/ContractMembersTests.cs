@@ -1,5 +1,6 @@
 using Pb.CmnSys.AccessControl;
 using Pb.CmnSys.Stor;
+using Pb.Dev.SavedConnectionDesc;
 using Xunit;
 
 namespace Tests.Wire
@@ -31,6 +32,18 @@ namespace Tests.Wire
             Assert.Equal(7.5f, tier.max_framerate);
             Assert.Equal(2000u, tier.max_bandwidth);
             Assert.Equal(300u, tier.bytes);
+        }
+
+        [Fact]
+        public void A_device_connections_types_and_an_ir_led_setting_survive_the_wire()
+        {
+            var copy = ProtoBuf.Serializer.DeepClone(new DeviceConnection { device_id = "cam", mfg_type = 3, device_api_type = 5 });
+            var led = ProtoBuf.Serializer.DeepClone(new Pb.Dev.IrLedConfig.IrLedConfig { irLedToken = "ir1", allowedPower = true });
+
+            Assert.Equal(3u, copy.mfg_type);
+            Assert.Equal(5u, copy.device_api_type);
+            Assert.Equal("ir1", led.irLedToken);
+            Assert.True(led.allowedPower);
         }
     }
 }

@@ -63,6 +63,7 @@ namespace Pb.Dev.SavedConnectionDesc {
     private uint? _mfg_type;
         [global::System.Xml.Serialization.XmlIgnore]
         [global::System.ComponentModel.Browsable(false)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"mfg_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public uint mfg_type
     {
       get { return _mfg_type.GetValueOrDefault(default(uint)); }
@@ -83,6 +84,7 @@ namespace Pb.Dev.SavedConnectionDesc {
     private uint? _device_api_type;
         [global::System.Xml.Serialization.XmlIgnore]
         [global::System.ComponentModel.Browsable(false)]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"device_api_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public uint device_api_type
     {
       get { return _device_api_type.GetValueOrDefault(default(uint)); }
@@ -523,6 +525,7 @@ namespace Pb.Dev.IrLedConfig {
     private string _irLedToken;
         [global::System.Xml.Serialization.XmlIgnore]
         [global::System.ComponentModel.Browsable(false)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"irLedToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string irLedToken
     {
       get { return _irLedToken ?? ""; }
@@ -543,6 +546,7 @@ namespace Pb.Dev.IrLedConfig {
     private bool? _allowedPower;
         [global::System.Xml.Serialization.XmlIgnore]
         [global::System.ComponentModel.Browsable(false)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"allowedPower", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public bool allowedPower
     {
       // An unset allowedPower reads as false. Use allowedPowerSpecified before treating false as
