@@ -1,5 +1,6 @@
 using Pb.CmnSys.AccessControl;
 using Pb.CmnSys.Stor;
+using Pb.Dev.Analytics;
 using Pb.Dev.SavedConnectionDesc;
 using Xunit;
 
@@ -44,6 +45,23 @@ namespace Tests.Wire
             Assert.Equal(5u, copy.device_api_type);
             Assert.Equal("ir1", led.irLedToken);
             Assert.True(led.allowedPower);
+        }
+
+        [Fact]
+        public void A_configured_events_settings_survive_the_wire()
+        {
+            var config = new EventConfig { id = 4, name = "Loitering", enabled = true, sensor_id = 2, sensitivity = 60, timeout = 30, message = "zone", group_id = 9, object_subtype_flags = 1UL << 40, distance = 12.5f, is_excluded_from_config = true };
+
+            var copy = ProtoBuf.Serializer.DeepClone(config);
+
+            Assert.Equal(2u, copy.sensor_id);
+            Assert.Equal(60u, copy.sensitivity);
+            Assert.Equal(30u, copy.timeout);
+            Assert.Equal("zone", copy.message);
+            Assert.Equal(9u, copy.group_id);
+            Assert.Equal(1UL << 40, copy.object_subtype_flags);
+            Assert.Equal(12.5f, copy.distance);
+            Assert.True(copy.is_excluded_from_config);
         }
     }
 }

@@ -57,7 +57,7 @@ namespace Pb.Dev.Analytics
 		private IExtension extensionObject;
 
 		/// <summary>
-		/// Only members carrying ProtoMember take part in protobuf-net encoding. Tags 1 to 3
+		/// Only members carrying ProtoMember take part in protobuf-net encoding. Tags 1 to 18
 		/// identify the data on the wire, so changing a number breaks reading data written before.
 		/// </summary>
 		[ProtoMember(1, IsRequired = false, Name = "id", DataFormat = DataFormat.TwosComplement)]
@@ -205,6 +205,7 @@ namespace Pb.Dev.Analytics
 			enabledSpecified = false;
 		}
 
+		[ProtoMember(4, IsRequired = false, Name = "object_type_flags", DataFormat = DataFormat.TwosComplement)]
 		public uint object_type_flags
 		{
 			get
@@ -245,6 +246,7 @@ namespace Pb.Dev.Analytics
 			object_type_flagsSpecified = false;
 		}
 
+		[ProtoMember(5, IsRequired = false, Name = "activity_type", DataFormat = DataFormat.TwosComplement)]
 		public uint activity_type
 		{
 			get
@@ -285,6 +287,7 @@ namespace Pb.Dev.Analytics
 			activity_typeSpecified = false;
 		}
 
+		[ProtoMember(6, IsRequired = false, Name = "detection_time", DataFormat = DataFormat.TwosComplement)]
 		public uint detection_time
 		{
 			get
@@ -325,6 +328,7 @@ namespace Pb.Dev.Analytics
 			detection_timeSpecified = false;
 		}
 
+		[ProtoMember(7, IsRequired = false, Name = "blocked_time", DataFormat = DataFormat.TwosComplement)]
 		public uint blocked_time
 		{
 			get
@@ -365,6 +369,7 @@ namespace Pb.Dev.Analytics
 			blocked_timeSpecified = false;
 		}
 
+		[ProtoMember(8, IsRequired = false, Name = "limit", DataFormat = DataFormat.TwosComplement)]
 		public uint limit
 		{
 			get
@@ -405,6 +410,7 @@ namespace Pb.Dev.Analytics
 			limitSpecified = false;
 		}
 
+		[ProtoMember(9, IsRequired = false, Name = "sensor_id", DataFormat = DataFormat.TwosComplement)]
 		public uint sensor_id
 		{
 			get
@@ -445,6 +451,7 @@ namespace Pb.Dev.Analytics
 			sensor_idSpecified = false;
 		}
 
+		[ProtoMember(10, IsRequired = false, Name = "sensitivity", DataFormat = DataFormat.TwosComplement)]
 		public uint sensitivity
 		{
 			get
@@ -485,6 +492,7 @@ namespace Pb.Dev.Analytics
 			sensitivitySpecified = false;
 		}
 
+		[ProtoMember(11, IsRequired = false, Name = "timeout", DataFormat = DataFormat.TwosComplement)]
 		public uint timeout
 		{
 			get
@@ -525,6 +533,7 @@ namespace Pb.Dev.Analytics
 			timeoutSpecified = false;
 		}
 
+		[ProtoMember(12, IsRequired = false, Name = "message", DataFormat = DataFormat.Default)]
 		public string message
 		{
 			get
@@ -565,6 +574,7 @@ namespace Pb.Dev.Analytics
 			messageSpecified = false;
 		}
 
+		[ProtoMember(13, IsRequired = false, Name = "group_id", DataFormat = DataFormat.TwosComplement)]
 		public uint group_id
 		{
 			get
@@ -608,6 +618,7 @@ namespace Pb.Dev.Analytics
 		/// <summary>
 		/// This is 64 bits wide, unlike object_type_flags, so a subtype flag can use bits 32 to 63.
 		/// </summary>
+		[ProtoMember(14, IsRequired = false, Name = "object_subtype_flags", DataFormat = DataFormat.TwosComplement)]
 		public ulong object_subtype_flags
 		{
 			get
@@ -652,6 +663,7 @@ namespace Pb.Dev.Analytics
 		/// Float members default to 0f when unset. A set value of 0f is told apart only through
 		/// distanceSpecified.
 		/// </summary>
+		[ProtoMember(15, IsRequired = false, Name = "distance", DataFormat = DataFormat.FixedSize)]
 		public float distance
 		{
 			get
@@ -692,6 +704,7 @@ namespace Pb.Dev.Analytics
 			distanceSpecified = false;
 		}
 
+		[ProtoMember(16, IsRequired = false, Name = "elevated_temperature_threshold", DataFormat = DataFormat.FixedSize)]
 		public float elevated_temperature_threshold
 		{
 			get
@@ -732,6 +745,7 @@ namespace Pb.Dev.Analytics
 			elevated_temperature_thresholdSpecified = false;
 		}
 
+		[ProtoMember(17, IsRequired = false, Name = "lower_temperature_threshold", DataFormat = DataFormat.FixedSize)]
 		public float lower_temperature_threshold
 		{
 			get
@@ -776,6 +790,7 @@ namespace Pb.Dev.Analytics
 		/// An unset value reads as false, the same as an explicit false. Check
 		/// is_excluded_from_configSpecified when the difference matters.
 		/// </summary>
+		[ProtoMember(18, IsRequired = false, Name = "is_excluded_from_config", DataFormat = DataFormat.Default)]
 		public bool is_excluded_from_config
 		{
 			get
