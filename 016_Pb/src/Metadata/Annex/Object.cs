@@ -40,6 +40,7 @@ namespace Pb.Metadata.Annex
         /// A null reference means the state is absent. DefaultValue(null) lets serializers and
         /// designers treat null as nothing to write.
         /// </summary>
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"object_state", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
         public ObjectState object_state
         {
@@ -50,6 +51,7 @@ namespace Pb.Metadata.Annex
         /// There is no setter: callers change the contents in place, and changes to the list raise
         /// no PropertyChanged.
         /// </summary>
+        [global::ProtoBuf.ProtoMember(3, Name=@"anomalous_behaviors", DataFormat = global::ProtoBuf.DataFormat.Default)]
         public global::System.Collections.Generic.List<AnomalousBehavior> anomalous_behaviors { get { return _anomalous_behaviors; } }
 
         /// <summary>
