@@ -11,6 +11,7 @@ namespace Pb.Metadata.Annex
         /// <summary>
         /// Null means no shape was reported. Callers must check for null before reading members.
         /// </summary>
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"shape", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
         public Shape shape
         {
@@ -22,6 +23,7 @@ namespace Pb.Metadata.Annex
         /// <summary>
         /// Null means no classification was reported.
         /// </summary>
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"classification", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
         public Classification classification
         {
@@ -33,6 +35,7 @@ namespace Pb.Metadata.Annex
         /// <summary>
         /// Null means no motion data was reported.
         /// </summary>
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"motion", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
         public Motion motion
         {
@@ -44,6 +47,7 @@ namespace Pb.Metadata.Annex
         /// <summary>
         /// Null means no world position was reported.
         /// </summary>
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"world_coordinates", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
         public WorldCoordinates world_coordinates
         {
@@ -55,6 +59,7 @@ namespace Pb.Metadata.Annex
         /// <summary>
         /// Null means no temperature was reported.
         /// </summary>
+        [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"temperature", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
         public Temperature temperature
         {
