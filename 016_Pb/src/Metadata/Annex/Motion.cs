@@ -7,6 +7,7 @@ namespace Pb.Metadata.Annex
     public class Motion : global::ProtoBuf.IExtensible, global::System.ComponentModel.INotifyPropertyChanged
     {
         private ulong? _age_ms;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"age_ms", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public ulong age_ms
         {
             // Reads 0 when unset, so an age of 0 ms needs age_msSpecified to be trusted.
@@ -25,6 +26,7 @@ namespace Pb.Metadata.Annex
         private void Resetage_ms() { age_msSpecified = false; }
 
         private MotionState? _motion_state;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"motion_state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public MotionState motion_state
         {
             // Unset reads as MOTION_STATE_UNKNOWN, not as the enum's zero value. An explicit
@@ -48,6 +50,7 @@ namespace Pb.Metadata.Annex
         /// <summary>
         /// Null means no velocity was reported.
         /// </summary>
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"velocity", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
         public Velocity velocity
         {
@@ -56,6 +59,7 @@ namespace Pb.Metadata.Annex
         }
 
         private uint? _number_of_times_moved;
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"number_of_times_moved", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint number_of_times_moved
         {
             // Reads 0 when unset, the same as an object that has never moved.
@@ -73,6 +77,7 @@ namespace Pb.Metadata.Annex
         private void Resetnumber_of_times_moved() { number_of_times_movedSpecified = false; }
 
         private uint? _seconds_since_last_moved;
+        [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"seconds_since_last_moved", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint seconds_since_last_moved
         {
             // Reads 0 when unset, which matches an object that moved in this very second.
