@@ -7,6 +7,7 @@ namespace Pb.Metadata.Annex
     public class Velocity : global::ProtoBuf.IExtensible, global::System.ComponentModel.INotifyPropertyChanged
     {
         private float? _magnitude;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"magnitude", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
         public float magnitude
         {
             // Reads 0 when unset, so a stationary object and a missing speed read alike without
@@ -26,6 +27,7 @@ namespace Pb.Metadata.Annex
         private void Resetmagnitude() { magnitudeSpecified = false; }
 
         private float? _direction;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"direction", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
         public float direction
         {
             // Reads 0 when unset, the same as an explicit direction of 0.
