@@ -11,6 +11,7 @@ namespace Pb.Metadata.Annex
         /// Null means no world position was given. Replacing the point raises PropertyChanged here,
         /// but changing the coordinates inside it does not.
         /// </summary>
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"bottom_center_in_meters", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
         public Point3D bottom_center_in_meters
         {
