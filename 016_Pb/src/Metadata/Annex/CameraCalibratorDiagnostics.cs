@@ -12,6 +12,7 @@ public class CameraCalibratorDiagnostics : global::ProtoBuf.IExtensible, global:
     /// Getter-only list, mutated in place, with no change notification.
     /// </summary>
     private readonly global::System.Collections.Generic.List<PredictedHeightDiagnostic> _predicted_heights = new global::System.Collections.Generic.List<PredictedHeightDiagnostic>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"predicted_heights", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<PredictedHeightDiagnostic> predicted_heights
     {
         get { return _predicted_heights; }
