@@ -12,6 +12,7 @@ public class RegionProposerDiagnostics : global::ProtoBuf.IExtensible, global::S
     /// Getter-only; fill it in place. Changes to the contents raise no event.
     /// </summary>
     private readonly global::System.Collections.Generic.List<ProposedRegionDiagnostic> _proposed_regions = new global::System.Collections.Generic.List<ProposedRegionDiagnostic>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"proposed_regions", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<ProposedRegionDiagnostic> proposed_regions
     {
         get { return _proposed_regions; }
