@@ -13,6 +13,7 @@ public class Row : global::ProtoBuf.IExtensible, global::System.ComponentModel.I
     /// rows.
     /// </summary>
     private readonly global::System.Collections.Generic.List<Element> _elements = new global::System.Collections.Generic.List<Element>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"elements", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<Element> elements
     {
         get { return _elements; }
