@@ -13,6 +13,7 @@ public class Matrix : global::ProtoBuf.IExtensible, global::System.ComponentMode
     /// before indexing as a rectangle.
     /// </summary>
     private readonly global::System.Collections.Generic.List<Row> _rows = new global::System.Collections.Generic.List<Row>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"rows", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<Row> rows
     {
         get { return _rows; }
