@@ -24,12 +24,14 @@ public class AdHocDiagnostics : global::ProtoBuf.IExtensible, global::System.Com
     /// The three value lists are independent. Nothing ties integers[i] to floats[i] or strings[i].
     /// </summary>
     private readonly global::System.Collections.Generic.List<ulong> _integers = new global::System.Collections.Generic.List<ulong>();
+    [global::ProtoBuf.ProtoMember(2, Name=@"integers", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public global::System.Collections.Generic.List<ulong> integers
     {
         get { return _integers; }
     }
             
     private readonly global::System.Collections.Generic.List<float> _floats = new global::System.Collections.Generic.List<float>();
+    [global::ProtoBuf.ProtoMember(3, Name=@"floats", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public global::System.Collections.Generic.List<float> floats
     {
         get { return _floats; }
@@ -39,6 +41,7 @@ public class AdHocDiagnostics : global::ProtoBuf.IExtensible, global::System.Com
     /// Getter-only, so it can never be null. Nothing here rejects null items being added.
     /// </summary>
     private readonly global::System.Collections.Generic.List<string> _strings = new global::System.Collections.Generic.List<string>();
+    [global::ProtoBuf.ProtoMember(4, Name=@"strings", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<string> strings
     {
         get { return _strings; }
