@@ -173,7 +173,7 @@ namespace GuiClr.ViewWindow.Export.FormatOptions {
     /// DetectionBoxesEnabled here.
     /// </summary>
     private void CheckAnalyticsAvailability_() {
-      var clip = PreviewOptions.GetReferenceClip();
+      var clip = PreviewOptions?.GetReferenceClip();
       if (clip?.Devices != null && clip.Devices.Any()) {
         m_analyticCaps = SetupAnalyticCaps.DetectionBoxesEnabled;
         RaisePropertyChanged_(() => IsAnalyticsEnabled);
@@ -214,7 +214,7 @@ namespace GuiClr.ViewWindow.Export.FormatOptions {
     /// first device's DetectionBoxEnable setting is watched.
     /// </summary>
     private void OpenDirectoryView_() {
-      var clip = PreviewOptions.GetReferenceClip();
+      var clip = PreviewOptions?.GetReferenceClip();
       if (clip == null) {
         return;
       }
@@ -255,7 +255,7 @@ namespace GuiClr.ViewWindow.Export.FormatOptions {
     /// the client settings' overlays it merges in are not stored.
     /// </summary>
     private void ToggleOverlays_(ImageOverlayTypes overlay, bool isAdded) {
-      PreviewOptions.ToggleOverlay(overlay, isAdded);
+      PreviewOptions?.ToggleOverlay(overlay, isAdded);
       RaisePropertyChanged_(() => Overlays);
     }
 
