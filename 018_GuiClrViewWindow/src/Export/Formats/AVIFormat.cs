@@ -193,9 +193,13 @@ namespace GuiClr.ViewWindow.Export.Formats
         /// </summary>
         public override ExportParams GetExportParams(IEnumerable<IExportClip> clips)
         {
-            // Blocking on Result from the UI thread can deadlock if an awaited call resumes on
-            // that thread, and the message box needs the UI thread too.
-            return GetExportParamsAsync(clips).Result;
+            // The UI thread keeps running its queue while it waits, so an awaited call that resumes
+            // on that thread, and the message box, can finish.
+            var task = GetExportParamsAsync(clips);
+            var frame = new System.Windows.Threading.DispatcherFrame();
+            task.ContinueWith(_ => frame.Continue = false);
+            System.Windows.Threading.Dispatcher.PushFrame(frame);
+            return task.Result;
         }
 
         /// <summary>
