@@ -17,10 +17,9 @@ namespace GuiClr.Setup.UserMgmt
     {
         private IDialogService m_dialogService;
         /// <summary>
-        /// Never assigned here, so it stays null unless set elsewhere; ToList on it would then
-        /// throw.
+        /// The endpoints a sign-in calls: the authorization and token endpoints.
         /// </summary>
-        private static readonly IdentityProviderEndpointType[] k_requiredTypes;
+        private static readonly IdentityProviderEndpointType[] k_requiredTypes = { IdentityProviderEndpointType.Authorize, IdentityProviderEndpointType.Token };
 
         #region Constructor
 
