@@ -217,11 +217,10 @@ namespace GuiClr.Setup
 
         protected override void Apply_()
         {
-            // One stream is shared across all lists, so each later value is written after the
-            // bytes of the lists before it.
-            var memoryStream = new MemoryStream();
+            // Each list gets its own stream, so each value holds only that list's bytes.
             foreach (var watchList in WatchLists)
             {
+                var memoryStream = new MemoryStream();
                 Serializer.SerializeNonDefaults(memoryStream, new ProtoBufIdentityWatchList(watchList), new SerializationContext(ClusterGid));
                 m_directoryView.SetValue(GetWatchListPath_(watchList), new IotaExtended(
                     typeof(Pb.CmnSys.IdentityWatch.IdentityWatchList).Name, memoryStream));
