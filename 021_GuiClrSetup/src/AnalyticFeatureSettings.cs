@@ -99,6 +99,7 @@ namespace GuiClr.Setup
 		const string k_analyticsModePath = "/Analytics/AnalyticsMode";
 		const string k_selfLearningProgressPath = "/Analytics/SelfLearningProgress";
 		const string k_unusualMotionLearningProgressPath = "/Analytics/UnusualMotionLearningProgress";
+		const string k_unusualActivityLearningProgressPath = "/Analytics/UnusualActivityLearningProgress";
 		const string k_cameraTypePath = "/Analytics/CameraType";
 		const string k_noiseFilterPath = "/Analytics/NoiseFilterEnable";
 		const string k_teachByExampleFilterIdPath = "/Analytics/TeachByExampleFilterId";
@@ -585,7 +586,7 @@ namespace GuiClr.Setup
 
 			if ( analyticsCaps.HasFlag( SetupAnalyticCaps.UnusualActivityLearningSupported )
 				&& AttachToDirectory_( out m_unusualActivityLearningProgressProxy,
-					path + k_unusualMotionLearningProgressPath ) )
+					path + k_unusualActivityLearningProgressPath ) )
 			{
 				m_unusualActivityLearningProgressProxy.AttributeChanged += OnUnusualActivityLearningProgressChanged_;
 			}
