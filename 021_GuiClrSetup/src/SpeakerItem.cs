@@ -23,7 +23,7 @@ namespace GuiClr.Setup
         public SpeakerItem(IEntityInfo entityInfo, ISystemCatalog systemCatalog)
         {
             m_entityInfo = entityInfo;
-            m_deviceGid = m_entityInfo.Id;
+            m_deviceGid = m_entityInfo?.Id;
 
             m_catalog = systemCatalog;
 
