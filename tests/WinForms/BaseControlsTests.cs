@@ -171,5 +171,18 @@ namespace Tests.WinForms
                 Assert.False(top.IsDisposed);
             }
         }
+
+        [Fact]
+        public void Finalizer_path_leaves_the_AlarmSelectionList_children_undisposed()
+        {
+            System.Type type = typeof(GuiClr.Layout).Assembly.GetType("GuiClr.Alarms.AlarmSelectionList");
+            var list = (Control)System.Activator.CreateInstance(type);
+            var child = new Control();
+            list.Controls.Add(child);
+            System.Reflection.MethodInfo dispose = type.GetMethod("Dispose",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(bool) }, null);
+            Assert.Null(Record.Exception(() => dispose.Invoke(list, new object[] { false })));
+            Assert.False(child.IsDisposed);
+        }
     }
 }

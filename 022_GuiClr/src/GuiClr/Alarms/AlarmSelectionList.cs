@@ -65,14 +65,7 @@ namespace GuiClr.Alarms
             }
             else
             {
-                try
-                {
-                    Dispose_();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
         #endregion
