@@ -49,7 +49,7 @@ namespace GuiClr.Maps
             GuiClr.Layout.PositionBeside(m_changeImageButton, m_saveButton);
             GuiClr.Layout.Position(m_nameLabel, m_changeImageButton.Right + GuiClr.Layout.s_controlBufferLarge, GuiClr.Layout.VCenter(m_nameLabel, m_changeImageButton));
             GuiClr.Layout.Position(m_name, GuiClr.Layout.Beside(m_nameLabel), GuiClr.Layout.VCenter(m_name, m_nameLabel));
-            GuiClr.Layout.Stretch(m_nameLabel, 150);
+            GuiClr.Layout.Stretch(m_name, 150);
             GuiClr.Layout.Position(
                 m_pView,
                 GuiClr.Layout.s_formBuffer,
