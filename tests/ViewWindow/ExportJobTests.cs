@@ -110,5 +110,15 @@ namespace Tests.ViewWindow
 
             Assert.False(File.Exists(file));
         }
+
+        [Fact]
+        public void Overlay_choices_made_without_preview_options_take_the_saved_values()
+        {
+            var registry = new Fake<GuiClr.App.Helpers.IRegistryHelper>(new Dictionary<string, Func<object[], object>> {
+                ["GetRegistryValue"] = a => a[0].ToString() != "ExportOverlayName" }).Instance;
+            var overlays = new GuiClr.ViewWindow.Export.FormatOptions.ExportOverlays(null, new Fake<IGuiManagerBase>(new Dictionary<string, Func<object[], object>>()).Instance, registry);
+
+            Assert.Equal(new[] { true, false, true }, new[] { overlays.IsShowOverlayTimeChecked, overlays.IsShowOverlayNameChecked, overlays.IsShowOverlayLocationChecked });
+        }
     }
 }
