@@ -101,6 +101,7 @@ namespace GuiClr.ViewWindow
             bool bDisposeInTry = false;
             try
             {
+                ClientSystemVC.get_Instance(ref m_pSystemVC);
                 m_pStartStopButton = new Button();
                 m_pCloseButton = new Button();
 
