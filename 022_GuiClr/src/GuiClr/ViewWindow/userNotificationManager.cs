@@ -171,8 +171,7 @@ namespace GuiClr.ViewWindow
             }
             else
             {
-                // Finalizer path only unhooks events and never disposes the owned handles.
-                Destruct_();
+                // Finalizer path touches no managed handle; each is left to its own finalizer.
             }
         }
 
