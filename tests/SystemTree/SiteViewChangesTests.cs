@@ -70,5 +70,13 @@ namespace Tests.SystemTree
 
             Assert.False(changes.Any());
         }
+
+        [Fact]
+        public void AssigningAGroupTakesItsName()
+        {
+            var folder = Folder(10, "lobby", Camera(1));
+            folder.op_Assign(Folder(10, "entrance", Camera(4)));
+            Assert.Equal("entrance", folder.Name);
+        }
     }
 }

@@ -135,7 +135,7 @@ namespace GuiClr.App
 		public SiteObjectGroup op_Assign(SiteObjectGroup other)
 		{
 			Children.Clear();
-			m_name = other.Name;
+			Name = other.Name;
 			m_bIsExpanded = other.IsExpanded;
 
 			foreach(IHierarchicalObject pChild in other.Children)
