@@ -107,6 +107,9 @@ namespace GuiClr.Directory
 
             m_pathsList = pathsArray;
             m_openCompletedDelegate = openCompletedDelegate;
+            // The handler detaches at each open result, so a reopen after Close attaches it again.
+            m_directoryViewVC.ViewOpenResult -= ViewOpenResult_;
+            m_directoryViewVC.ViewOpenResult += ViewOpenResult_;
 
             m_directoryViewVC.Open(OpenViewType_, m_pathsList.ToList());
         }
@@ -126,8 +129,8 @@ namespace GuiClr.Directory
         }
 
         /// <summary>
-        /// Detaches itself, so the completion callback runs for the first open result only, even if
-        /// the view is reopened after Close.
+        /// Detaches itself, so the completion callback runs for the first open result of each Open
+        /// only; Open attaches it again.
         /// </summary>
         protected virtual void ViewOpenResult_(object value, EagleClr.Error err)
         {

@@ -45,6 +45,21 @@ namespace Tests.Setup
             }
         }
 
+        [Fact]
+        public void AViewOpenedAgainAfterCloseReportsItsOpen()
+        {
+            var site = (ClusterGid)(Gid)new GidProtoConvert { Id = new Guid("5d0c1e7a-2b44-4c61-8f3e-7a9b0c1d2e08").ToByteArray(), Type = GidType.Cluster };
+            using (var reader = new ReadOnlyDirectoryView(site))
+            {
+                int opened = 0;
+                reader.Open(new[] { k_path }, (view, err) => opened++);
+                reader.Close();
+                reader.Open(new[] { k_path }, (view, err) => opened++);
+
+                Assert.Equal(2, opened);
+            }
+        }
+
         private class Box : System.Windows.Forms.TextBox, GuiClr.Client.Controls.IDirectorySetupPageControl
         {
             public IotaParameterProxy DirectoryProxy { get; set; }
