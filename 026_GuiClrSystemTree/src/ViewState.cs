@@ -1859,6 +1859,8 @@ namespace GuiClr.SystemTree
                 m_uniqueDevicesToShow.Clear();
                 if (value == null)
                 {
+                    m_bFilteredDevices = false;
+                    SendStatusChangedEvent();
                     return;
                 }
                 foreach (var device in value)
@@ -1891,6 +1893,8 @@ namespace GuiClr.SystemTree
                 m_uniqueClustersToShow.Clear();
                 if (value == null)
                 {
+                    m_bFilteredClusters = false;
+                    SendStatusChangedEvent();
                     return;
                 }
                 foreach (var cluster in value)
