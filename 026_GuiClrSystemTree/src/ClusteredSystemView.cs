@@ -130,10 +130,14 @@ namespace GuiClr.SystemTree
             {
                 State.IsTreeLoading = true;
 
-                // Every queued node loads concurrently; the queue is cleared only after all of
-                // them finish, even if some fail, since the continuation runs regardless of task
-                // status.
-                await Task.WhenAll(m_queueTaskCreation.Select(item => item.LoadAsync())).ContinueWith(
+                // The queued nodes are taken out as one batch before they load, so a node queued
+                // meanwhile waits for its own pass and none loads twice.
+                // Every node of the batch loads concurrently; the loading flag is cleared after
+                // all of them finish, even if some fail, since the continuation runs regardless
+                // of task status.
+                List<TreeNode> batch = m_queueTaskCreation.ToList();
+                m_queueTaskCreation.Clear();
+                await Task.WhenAll(batch.Select(item => item.LoadAsync())).ContinueWith(
                     (task) =>
                     {
                         FinalizeTreeCreation_();
@@ -149,7 +153,6 @@ namespace GuiClr.SystemTree
 
         private void FinalizeTreeCreation_()
         {
-            m_queueTaskCreation.Clear();
             State.IsTreeLoading = false;
         }
 
