@@ -74,7 +74,7 @@ namespace GuiClr.DeviceTree
         {
           NodeStateProperty = NodeState.Disconnected;
         }
-        else if (!Module1.IsModeEmpty(Module1.GetServerMode(Module1.GetServerInfo((ServerStatus*)NativeImpl))) && Module1.IsUpgradingMode(Module1.GetModeValue(Module1.GetServerMode(Module1.GetServerInfo((ServerStatus*)NativeImpl)))) || Module1.IsRecoveringMode(Module1.GetModeValue(Module1.GetServerMode(Module1.GetServerInfo((ServerStatus*)NativeImpl)))))
+        else if (!Module1.IsModeEmpty(Module1.GetServerMode(Module1.GetServerInfo((ServerStatus*)NativeImpl))) && (Module1.IsUpgradingMode(Module1.GetModeValue(Module1.GetServerMode(Module1.GetServerInfo((ServerStatus*)NativeImpl)))) || Module1.IsRecoveringMode(Module1.GetModeValue(Module1.GetServerMode(Module1.GetServerInfo((ServerStatus*)NativeImpl))))))
         {
           NodeStateProperty = NodeState.Waiting;
         }
