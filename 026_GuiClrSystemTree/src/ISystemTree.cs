@@ -375,9 +375,9 @@ namespace GuiClr.SystemTree
         MapLevel = 1 << 29,
 
         /// <summary>
-        /// Map outdoors 0x30000000
+        /// Map outdoors 0x80000000
         /// </summary>
-        MapOutdoor = 0x30000000,
+        MapOutdoor = 1 << 31,
 
         /// <summary>
         /// Map non located 0x40000000

@@ -42,5 +42,11 @@ namespace Tests.SystemTree
 
             Assert.Equal(2, container.Added);
         }
+
+        [Fact]
+        public void AnOutdoorMapNodeIsNeitherABuildingNorALevel()
+        {
+            Assert.Equal((NodeType)0, NodeType.MapOutdoor & (NodeType.MapBuilding | NodeType.MapLevel));
+        }
     }
 }
