@@ -686,7 +686,7 @@ namespace GuiClr.Controls
 		private static object CoerceSelectedValue_(System.Windows.DependencyObject dependencyObject, object baseValue)
 		{
 			bool selectionAllowed = (((dependencyObject is VirtualizedTreeView) && !((VirtualizedTreeView)dependencyObject).AllowSelection) == false);
-			if(!selectionAllowed) return false;
+			if(!selectionAllowed) return null;
 			return baseValue;
 		}
 
