@@ -50,8 +50,8 @@ namespace GuiClr.Conv
     public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
     {
       if(EnumType == null) { return null; }
-      // This writes back the parameter's member, so it is meaningful only when the bound control
-      // is checked.
+      if (value is bool && (bool)value) { return Binding.DoNothing; }
+      // On unchecking, the parameter's member becomes the new source value.
       return Enum.Parse(EnumType, parameter as string);
     }
   }
