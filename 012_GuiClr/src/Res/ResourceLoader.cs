@@ -648,10 +648,10 @@ namespace GuiClr.Res
         {
             DrawingGroup vectorDrawing = null;
             // When there is no application or dispatcher this awaits nothing and returns null.
-            await Application.Current?.Dispatcher?.InvokeAsync(() =>
+            await (Application.Current?.Dispatcher?.InvokeAsync(() =>
             {
                 vectorDrawing = GetSvgSource_(name);
-            });
+            }).Task ?? Task.CompletedTask);
 
             return vectorDrawing;
         }
