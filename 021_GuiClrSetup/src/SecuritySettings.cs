@@ -153,8 +153,16 @@ namespace GuiClr.Setup
 
         private void SaveBadDevicesAsCsv_( Error error, List<DeviceGid> devices )
         {
-            // Lazy query, so it is evaluated again by Count and by the loop. The error argument is
-            // not checked.
+            // A failed validation is reported as such, not as a clean report.
+            if ( error.IsFailure() )
+            {
+                DialogManager.ShowModalMessageBox( "Device certificates could not be validated: " + error,
+                    Localization.GetString( "DeviceCertificateReportCommand" ), DialogManager.Buttons.Ok,
+                    DialogManager.Icon.Error );
+                return;
+            }
+
+            // Lazy query, so it is evaluated again by Count and by the loop.
             var bad_rows = devices.Select( device_ =>
                 GuiManager.Instance.SystemCatalog.GetRoot(device_  ) );
             if ( bad_rows.Count() == 0 )
