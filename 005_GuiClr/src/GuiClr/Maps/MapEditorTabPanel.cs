@@ -258,7 +258,10 @@ namespace GuiClr.Maps
                 if (map != null)
                 {
                     m_mapId = map.Id;
-                    IsDirty = false;
+                    if (err == Error.Success)
+                    {
+                        IsDirty = false;
+                    }
                 }
             }
 
