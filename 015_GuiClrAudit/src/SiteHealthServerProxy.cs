@@ -1256,8 +1256,8 @@ namespace GuiClr.Audit
 		/// This member function add and remove the devices to the device list. 
 		/// This is called whenever the rootInfoList changes for this server.
 		/// </summary>
-		/// <param name="addedRoots">List of roots added, or null if no devices were added.</param>
-		/// <param name="removedRoots">List of roots removed, or null if no devices were removed.</param>
+		/// <param name="addedRoots">List of roots added, empty if no devices were added.</param>
+		/// <param name="removedRoots">List of roots removed, empty if no devices were removed.</param>
 		private void OnRootInfoListChanged_(IEnumerable<IRootInfo> addedRoots, IEnumerable<DeviceGid> removedRoots)
 		{
 			AddRootDevices_(addedRoots);
