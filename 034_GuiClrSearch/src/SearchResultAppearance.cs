@@ -138,7 +138,7 @@ namespace GuiClr.Search
             }
 
             // Negated so that sorting ascending puts the highest confidence first, for example 0.9
-            // before 0.4. Ties fall back to start time and then object id.
+            // before 0.4. Ties fall back to start time, object id, device and then generator id.
             int cmp = Confidence.CompareTo(other.Confidence) * -1; // High confidence is "less than" low confidence
             if (0 == cmp)
             {
@@ -146,6 +146,14 @@ namespace GuiClr.Search
                 if (0 == cmp)
                 {
                     cmp = ObjectId.CompareTo(other.ObjectId);
+                    if (0 == cmp)
+                    {
+                        cmp = DeviceId.CompareTo(other.DeviceId);
+                        if (0 == cmp)
+                        {
+                            cmp = GeneratorId.CompareTo(other.GeneratorId);
+                        }
+                    }
                 }
             }
 
@@ -221,8 +229,8 @@ namespace GuiClr.Search
         }
 
         /// <summary>
-        /// Generator id is part of the key but not of the sort chain, so two results differing only
-        /// in generator sort by confidence, time and id.
+        /// Generator id is part of the key and the last step of the sort chain, so two results
+        /// differing only in generator never compare as 0.
         /// </summary>
         private bool HasSameKeyAs_(SearchResultAppearance other)
         {

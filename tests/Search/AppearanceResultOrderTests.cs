@@ -49,6 +49,20 @@ namespace Tests.Search
         }
 
         [Fact]
+        public void Results_from_another_camera_or_generator_are_neither_equal_nor_tied()
+        {
+            var otherCamera = (DeviceGid)(Gid)new GidProtoConvert { Id = new Guid("8c2e4b61-5d3f-4e7a-b1c9-0a6f2d8e3b57").ToByteArray(), Type = GidType.Device };
+            var result = Result(0, 1, 0.5f);
+            var fromOtherCamera = new SearchResultAppearance(otherCamera, k_t0, k_t0.AddSeconds(5), 1, 0.5f, false, 0, new List<AppearanceSearchSnapshotInfo>(), false);
+            var fromOtherGenerator = new SearchResultAppearance(k_camera, k_t0, k_t0.AddSeconds(5), 1, 0.5f, false, 1, new List<AppearanceSearchSnapshotInfo>(), false);
+
+            Assert.NotEqual(0, result.CompareTo(fromOtherCamera));
+            Assert.False(result.Equals(fromOtherCamera));
+            Assert.NotEqual(0, result.CompareTo(fromOtherGenerator));
+            Assert.False(result.Equals(fromOtherGenerator));
+        }
+
+        [Fact]
         public void A_result_takes_the_time_of_its_earliest_appearance_snapshot_and_knows_when_it_holds_a_face()
         {
             var snapshots = new List<AppearanceSearchSnapshotInfo>
