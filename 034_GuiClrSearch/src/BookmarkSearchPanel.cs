@@ -894,6 +894,7 @@ namespace GuiClr.Search
         {
             if (NumBookmarksSelected > 0)
             {
+                var exportBookmarks = new List<BookmarkProxy>();
                 foreach (var selectedBookmark in m_selectedBookmarks)
                 {
                     var bookmark = new TimeRange(selectedBookmark.StartTime, selectedBookmark.EndTime);
@@ -904,9 +905,14 @@ namespace GuiClr.Search
                         bookmark.StartTime = bookmark.StartTime.AddMilliseconds(-k_padMilliSecond);
                         bookmark.EndTime = bookmark.EndTime.AddMilliseconds(k_padMilliSecond);
                     }
+
+                    // The export gets a copy with the padded times; the selected bookmark keeps its own.
+                    var exportBookmark = selectedBookmark.Bookmark.Clone();
+                    exportBookmark.TimeRange = bookmark;
+                    exportBookmarks.Add(new BookmarkProxy(exportBookmark));
                 }
 
-                await GuiManager.Instance.ExportManager.ExportQueue.AddBookmarksAsync(m_selectedBookmarks, GuiClr.App.Enums.ExportEntryPoint.BookmarkSearch);
+                await GuiManager.Instance.ExportManager.ExportQueue.AddBookmarksAsync(exportBookmarks, GuiClr.App.Enums.ExportEntryPoint.BookmarkSearch);
                 await GuiManager.Instance.DataTrackingFacade.RecordEvent(WpfBase.Enums.DataTrackingActions.ExportVideoClicked, new List<WpfBase.Enums.DataTrackingTags> { WpfBase.Enums.DataTrackingTags.SearchPanel }, GuiClr.App.Enums.DataTrackingCategories.Export);
             }
         }
