@@ -603,7 +603,8 @@ namespace GuiClr.Search {
     protected override void SystemEvents_TimeChanged(object sender, EventArgs e) {
       // The overview is rebuilt from the current range as a fixed window after a system clock
       // change.
-      AppearanceSearchOverview = new AppearanceSearchOverview(m_searchProvider.GetCurrentSearchParameters(), TimeRange, SearchTimeRangeType.Advanced, null, null);
+      AppearanceSearchOverview?.Dispose();
+      AppearanceSearchOverview = new AppearanceSearchOverview(m_searchProvider.GetCurrentSearchParameters(), TimeRange, SearchTimeRangeType.Advanced, null, this);
       base.SystemEvents_TimeChanged(sender, e);
       NotifyPeriodChanged();
     }
