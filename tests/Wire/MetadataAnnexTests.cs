@@ -48,6 +48,30 @@ namespace Tests.Wire
         }
 
         [Fact]
+        public void Anomaly_and_tamper_detection_settings_survive_the_wire()
+        {
+            var anomaly = new AnomalyDetectionParameters { anomaly_histogram_parameters = new AnomalyHistogramParameters { learning_period_ms = 60000, speed_probability_threshold = 0.25f, coalescing_proximity = 3 }, calendar = new AnomalyCalendarParameters() };
+            var pattern = new ActivityPatternTime();
+            pattern.week_time_intervals.Add(new WeekTimeInterval { start = new WeekTime { day_of_week = 1, hour = 8 }, end = new WeekTime { day_of_week = 5, minute = 30 } });
+            anomaly.calendar.activity_pattern_times.Add(pattern);
+            var tamper = new TamperDetectionParameters { is_tamper_detection_on = true, grace_period_ms = 500, tampering_sensitivity = 7 };
+
+            var copy = ProtoBuf.Serializer.DeepClone(anomaly);
+            var histogram = copy.anomaly_histogram_parameters;
+            var interval = Assert.Single(Assert.Single(copy.calendar.activity_pattern_times).week_time_intervals);
+            var tamperCopy = ProtoBuf.Serializer.DeepClone(tamper);
+
+            Assert.Equal(60000UL, histogram.learning_period_ms);
+            Assert.Equal(0.25f, histogram.speed_probability_threshold);
+            Assert.Equal(3UL, histogram.coalescing_proximity);
+            Assert.Equal(8U, interval.start.hour);
+            Assert.Equal(30U, interval.end.minute);
+            Assert.True(tamperCopy.is_tamper_detection_on);
+            Assert.Equal(7U, tamperCopy.tampering_sensitivity);
+            Assert.NotNull(ProtoBuf.Serializer.DeepClone(new Anomaly { shape = new Shape() }).shape);
+        }
+
+        [Fact]
         public void Ad_hoc_diagnostics_keep_their_value_lists()
         {
             var adHoc = new AdHocDiagnostics();

@@ -149,6 +149,7 @@ namespace Pb.Metadata.Annex
         private void Resetcoalescing_proximity() { coalescing_proximitySpecified = false; }
 
         [System.Xml.Serialization.XmlElementAttribute()]
+        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name = @"learning_period_ms", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [DefaultValue(default(ulong))]
         public ulong learning_period_ms
         {
@@ -165,6 +166,7 @@ namespace Pb.Metadata.Annex
         }
 
         [System.Xml.Serialization.XmlElementAttribute()]
+        [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = false, Name = @"speed_probability_threshold", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
         [DefaultValue(default(float))]
         public float speed_probability_threshold
         {
@@ -179,6 +181,7 @@ namespace Pb.Metadata.Annex
         }
 
         [System.Xml.Serialization.XmlElementAttribute()]
+        [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = false, Name = @"direction_probability_threshold", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
         [DefaultValue(default(float))]
         public float direction_probability_threshold
         {
@@ -191,6 +194,7 @@ namespace Pb.Metadata.Annex
         }
 
         [System.Xml.Serialization.XmlElementAttribute()]
+        [global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = false, Name = @"presence_probability_threshold", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
         [DefaultValue(default(float))]
         public float presence_probability_threshold
         {
@@ -203,6 +207,7 @@ namespace Pb.Metadata.Annex
         }
 
         [System.Xml.Serialization.XmlElementAttribute()]
+        [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = false, Name = @"absence_probability_threshold", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
         [DefaultValue(default(float))]
         public float absence_probability_threshold
         {
@@ -215,6 +220,7 @@ namespace Pb.Metadata.Annex
         }
 
         [System.Xml.Serialization.XmlElementAttribute()]
+        [global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = false, Name = @"coalescing_proximity", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [DefaultValue(default(ulong))]
         public ulong coalescing_proximity
         {
@@ -366,6 +372,7 @@ namespace Pb.Metadata.Annex
         private WeekTime _end;
         private IExtension extensionObject;
         
+        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name = @"start", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [DefaultValue(null)]
         public WeekTime start
         {
@@ -373,6 +380,7 @@ namespace Pb.Metadata.Annex
             set { _start = value; OnPropertyChanged("start"); }
         }
 
+        [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = false, Name = @"end", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [DefaultValue(null)]
         public WeekTime end
         {
@@ -468,6 +476,7 @@ namespace Pb.Metadata.Annex
         private void Resetminute() { minuteSpecified = false; }
 
         [System.Xml.Serialization.XmlElementAttribute()]
+        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name = @"day_of_week", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [DefaultValue(default(uint))]
         public uint day_of_week
         {
@@ -482,6 +491,7 @@ namespace Pb.Metadata.Annex
         }
 
         [System.Xml.Serialization.XmlElementAttribute()]
+        [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = false, Name = @"hour", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [DefaultValue(default(uint))]
         public uint hour
         {
@@ -494,6 +504,7 @@ namespace Pb.Metadata.Annex
         }
 
         [System.Xml.Serialization.XmlElementAttribute()]
+        [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = false, Name = @"minute", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [DefaultValue(default(uint))]
         public uint minute
         {
@@ -615,6 +626,7 @@ namespace Pb.Metadata.Annex
         private void Resettampering_sensitivity() { tampering_sensitivitySpecified = false; }
 
         [System.Xml.Serialization.XmlElementAttribute()]
+        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name = @"is_tamper_detection_on", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [DefaultValue(false)]
         public bool is_tamper_detection_on
         {
@@ -628,6 +640,7 @@ namespace Pb.Metadata.Annex
         }
 
         [System.Xml.Serialization.XmlElementAttribute()]
+        [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = false, Name = @"grace_period_ms", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [DefaultValue(default(uint))]
         public uint grace_period_ms
         {
@@ -640,6 +653,7 @@ namespace Pb.Metadata.Annex
         }
 
         [System.Xml.Serialization.XmlElementAttribute()]
+        [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = false, Name = @"max_tamper_period_ms", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [DefaultValue(default(uint))]
         public uint max_tamper_period_ms
         {
@@ -655,6 +669,7 @@ namespace Pb.Metadata.Annex
         /// The unsignedInt data type makes the XML form use the XML Schema unsigned 32-bit type.
         /// </summary>
         [global::System.Xml.Serialization.XmlElementAttribute(DataType="unsignedInt")]
+        [global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = false, Name = @"tampering_sensitivity", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [DefaultValue(default(uint))]
         public uint tampering_sensitivity
         {
@@ -847,6 +862,7 @@ namespace Pb.Metadata.Annex
             get { return _cells; }
         }
 
+        [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = false, Name = @"shape", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [DefaultValue(null)]
         public Shape shape
         {
