@@ -38,6 +38,19 @@ namespace Tests.Eagle
                 Assert.True(privileges[VmsGroupPrivilege.ViewLiveVideo]);
                 Assert.True(privileges[VmsGroupPrivilege.ExportVideo]);
             }
+
+            using (ServerCaps caps = new ServerCaps())
+            using (ServerCaps more = new ServerCaps())
+            {
+                caps[ServerCap.AlarmEscalation] = true;
+                more[ServerCap.AlarmEscalation] = true;
+                more[ServerCap.PrivateAccess] = true;
+
+                caps.Set(more);
+
+                Assert.True(caps[ServerCap.AlarmEscalation]);
+                Assert.True(caps[ServerCap.PrivateAccess]);
+            }
         }
 
         [Fact]

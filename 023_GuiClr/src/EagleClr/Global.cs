@@ -233,7 +233,7 @@ namespace EagleClr
 
         public unsafe void Set(BitSet a)
         {
-            Module1.bkpf(m_pNative, a.m_pNative);
+            Module1.bkoz(m_pNative, a.m_pNative);
         }
 
         ///////////////////////////////////////////////////////////
