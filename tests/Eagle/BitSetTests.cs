@@ -51,6 +51,19 @@ namespace Tests.Eagle
                 Assert.True(caps[ServerCap.AlarmEscalation]);
                 Assert.True(caps[ServerCap.PrivateAccess]);
             }
+
+            using (PackageAttributes attributes = new PackageAttributes())
+            using (PackageAttributes added = new PackageAttributes())
+            {
+                attributes[PackageAttribute.Available] = true;
+                added[PackageAttribute.Available] = true;
+                added[PackageAttribute.Failed] = true;
+
+                attributes.Set(added);
+
+                Assert.True(attributes[PackageAttribute.Available]);
+                Assert.True(attributes[PackageAttribute.Failed]);
+            }
         }
 
         [Fact]

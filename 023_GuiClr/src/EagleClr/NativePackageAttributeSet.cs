@@ -181,7 +181,7 @@ namespace EagleClr
         public unsafe void Set(EagleClr.NativePackageAttributeSet a)
         {
             var this_pNative = m_pNative;
-            Module1.bkgu(this_pNative, a.m_pNative);
+            Module1.bkgo(this_pNative, a.m_pNative);
         }
 
         public unsafe void Set(GuiClr.App.PackageAttribute n, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool val)
