@@ -313,7 +313,7 @@ namespace GuiClr.App
         private SelectionManager m_pSelectionManager;
         private KeyboardManager m_pKeyboardManager;
 
-        private readonly List<Control> m_mouseWheelHandlers;
+        private readonly List<Control> m_mouseWheelHandlers = new List<Control>();
 
 
         private readonly Timer m_secondTimer;
