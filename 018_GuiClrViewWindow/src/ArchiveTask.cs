@@ -42,8 +42,8 @@ namespace GuiClr.ViewWindow
 
             SetGlobalSynchronization(false);
             SetGlobalSynchronizationEnable(false);
-            // Start with a default range instead of null, because StartArchive_ reads
-            // Selection.Value, which throws when the selection is null.
+            // Start with a default range instead of null; StartArchive_ reads a selection that is
+            // cleared later as a default range too.
             Playback.Selection = new TimeRange();
             Playback.SelectionChanged += OnTimelineSelectionChanged_;
             m_imageOverlays = m_clientSettingsManager.ImagePanelOverlays;
@@ -286,8 +286,8 @@ namespace GuiClr.ViewWindow
             // Only devices are passed to the backup, not servers. The result arrives in
             // OnBackupResult_, which may run before Backup returns.
             m_bIsArchiving = true;
-            m_backupOp = m_backupManager.Backup(m_checkedDevices.ToList(), Playback.Selection.Value.StartTime, 
-                Playback.Selection.Value.EndTime, IsDeleteOldestEnabled, OnBackupResult_);
+            m_backupOp = m_backupManager.Backup(m_checkedDevices.ToList(), TimeRange.StartTime, 
+                TimeRange.EndTime, IsDeleteOldestEnabled, OnBackupResult_);
             RaisePropertyChanged_(() => CanArchive);
         }
 
