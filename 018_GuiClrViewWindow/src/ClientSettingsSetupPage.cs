@@ -473,10 +473,10 @@ namespace GuiClr.ViewWindow
                     // The field must change before SaveSettings_, which reads it when writing
                     // DisableHardwareRendering.
                     SetValue_(ref m_bDisableHardwareRendering, value, () => DisableHardwareRendering);
-                    SaveSettings_();
                     // The new rendering mode is applied by restarting the client through the
-                    // proxy; with no proxy the change is only saved.
-                    m_applicationProxy?.RestartApplication();
+                    // proxy once the save has finished; with no proxy, or when the save stops
+                    // early, the change is only kept.
+                    SaveSettings_()?.ContinueWith(task => Application.Current.Dispatcher.BeginInvoke((Action)(() => m_applicationProxy?.RestartApplication())));
                 }
             }
         }
@@ -642,7 +642,7 @@ namespace GuiClr.ViewWindow
             m_clientSettingsManager.EncryptAllSitesVideo = m_oldEncryptAllSitesVideo;
         }
 
-        private void SaveSettings_()
+        private Task SaveSettings_()
         {
             // The locale warning is informational only; saving carries on after it.
             if (string.Compare(m_clientSettingsManager.Locale, m_locale, StringComparison.Ordinal) != 0)
@@ -655,7 +655,7 @@ namespace GuiClr.ViewWindow
             if (m_bEnableAutoLogin && m_bUseSavedCredentials && m_savedUsername.Length == 0)
             {
                 m_dialogService.ShowModalMessageBox(Localization.GetString("ClientSetupMissingUsername"), MainWindowTitleText, DialogManager.Buttons.Ok, DialogManager.Icon.Warning);
-                return;
+                return null;
             }
 
             // Windows authentication keeps no credentials, so both are blanked before being
@@ -743,8 +743,8 @@ namespace GuiClr.ViewWindow
 
             // Save runs on a background task. The continuation runs whether or not Save throws, so
             // saved input settings are committed, the busy flag is cleared and the page closes in
-            // either case.
-            Task.Factory.StartNew(() =>
+            // either case. The returned task ends after that continuation.
+            return Task.Factory.StartNew(() =>
             {
                 IsSavingSettings = true;
                 m_clientSettingsManager.Save();
