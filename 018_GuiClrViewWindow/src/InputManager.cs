@@ -486,16 +486,6 @@ namespace GuiClr.ViewWindow
                 return true;
             }
 
-            // Only Ctrl+C and Ctrl+V reach this point with Ctrl held. They go to the manager
-            // unless a text control was detected above this point.
-            if(modifiers.HasFlag(ModifierKeys.Control))
-            {
-                if(key == Key.C || key == Key.V)
-                {
-                    return false;
-                }
-            }
-
             if (element != null)
             {
                 if (element is System.Windows.Controls.TextBox ||
@@ -525,6 +515,16 @@ namespace GuiClr.ViewWindow
             else if(sClassName == "Edit")
             {
                 return true;
+            }
+
+            // Only Ctrl+C and Ctrl+V reach this point with Ctrl held. They go to the manager
+            // unless a text control was detected above this point.
+            if(modifiers.HasFlag(ModifierKeys.Control))
+            {
+                if(key == Key.C || key == Key.V)
+                {
+                    return false;
+                }
             }
 
             switch (key)
