@@ -1518,8 +1518,9 @@ namespace GuiClr.Maps
 		private void OnInputZoom_(float z)
 		{
 			// A positive z reduces the zoom factor. Example: z 2 changes factor 1 to 0.9. The
-			// factor is capped at 1 but has no lower bound.
-			float newZoom = (float)(m_zoomFactor - z * 0.05);
+			// factor is capped at 1, and zooming in stops at 0.05 (or where it already is, if
+			// lower), so the view never turns empty or inverted.
+			float newZoom = (float)Math.Max(m_zoomFactor - z * 0.05, Math.Min(m_zoomFactor, 0.05f));
 
 			m_zoomFactor = newZoom;
 
