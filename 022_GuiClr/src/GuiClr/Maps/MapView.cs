@@ -1281,8 +1281,9 @@ namespace GuiClr.Maps
         private void OnInputZoom_(float z)
         {
             // Positive input lowers the zoom factor by 5% of z, and the factor is capped at 1.0.
-            // No lower bound is applied here.
-            float f = m_zoomFactor - (float)((double)z * 0.05000000074505806);
+            // Zooming in stops at 0.05 (or where it already is, if lower), so the view never
+            // turns empty or inverted.
+            float f = Math.Max(m_zoomFactor - (float)((double)z * 0.05000000074505806), Math.Min(m_zoomFactor, 0.05f));
             m_zoomFactor = f;
             m_zoomFactor = Math.Min(f, 1.0f);
             UpdateRects_();
