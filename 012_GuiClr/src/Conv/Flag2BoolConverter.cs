@@ -9,6 +9,8 @@ namespace GuiClr.Conv
   public class Flag2BoolConverter : SingletonConverter<Flag2BoolConverter>, IValueConverter
   {
     private Type m_type;
+    // The source value last converted; ConvertBack sets or clears the flag in it.
+    private object m_value;
     public Type EnumType
     {
       get { return m_type; }
@@ -24,6 +26,7 @@ namespace GuiClr.Conv
       // With a null value or parameter the target is left unchanged, not reset.
       if (value == null) { return Binding.DoNothing; }
       if (parameter == null) { return Binding.DoNothing; }
+      m_value = value;
 
       long selectedBits;
       long enumValue;
@@ -73,9 +76,11 @@ namespace GuiClr.Conv
       if (EnumType == null) { return Binding.DoNothing; }
       if (value == null) { return Binding.DoNothing; }
       if (parameter == null) { return Binding.DoNothing; }
-      // This returns only the parameter's flag, which replaces the whole source value rather than
-      // adding the bit to it.
-      return Enum.Parse(EnumType, parameter as string);
+      // Checked sets the parameter's flag in the source value, unchecked clears it; the other
+      // flags are kept.
+      long flag = System.Convert.ToInt64(Enum.Parse(EnumType, parameter as string));
+      long bits = m_value == null ? 0 : System.Convert.ToInt64(m_value);
+      return Enum.ToObject(EnumType, (bool)value ? bits | flag : bits & ~flag);
     }
   }
 }
