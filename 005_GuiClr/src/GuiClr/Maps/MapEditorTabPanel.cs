@@ -308,6 +308,7 @@ namespace GuiClr.Maps
                 var map = m_mapView.Map;
                 map.Name = m_mapName;
 
+                map.MapSaved -= OnMapSaved_;
                 map.MapSaved += OnMapSaved_;
 
                 map.Save();
