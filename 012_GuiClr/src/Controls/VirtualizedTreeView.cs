@@ -727,6 +727,8 @@ namespace GuiClr.Controls
 				// nothing for a node under one.
 				if (selectedNode != null) treeView.EnsureVisible_(selectedNode);
 				treeView.InvalidateVisual();
+				if (treeView.SelectedItemChanged != null)
+					treeView.SelectedItemChanged();
 				if (treeView.SelectedItemsChanged != null)
 					treeView.SelectedItemsChanged();
 			}
