@@ -692,10 +692,10 @@ namespace GuiClr.SystemTree
                 return;
             }
 
-            // In single-object modes only one gid is checked, and bCheckState is ignored.
-            // Configurable mode takes the first access-control gid, the other mode takes the first
-            // gid.
-            if (SingleObjectCheckMode == SingleObjectCheckModes.SingleObject || SingleObjectCheckMode == SingleObjectCheckModes.SingleAccessControlObject)
+            // In single-object modes a check sets only one gid; unchecks go through the loop
+            // below. Configurable mode takes the first access-control gid, the other mode takes
+            // the first gid.
+            if (bCheckState && (SingleObjectCheckMode == SingleObjectCheckModes.SingleObject || SingleObjectCheckMode == SingleObjectCheckModes.SingleAccessControlObject))
             {
                 var singleItemToCheck = SingleObjectCheckMode == SingleObjectCheckModes.SingleAccessControlObject ? checkedObjects.FirstOrDefault(item => item is AccessControlGid) : checkedObjects.FirstOrDefault();
                 // Nothing happens if no gid qualifies or it is already checked. An unregistered
@@ -745,7 +745,7 @@ namespace GuiClr.SystemTree
                         }
                     }
 
-                    else
+                    else if (bCheckState)
                     {
                         // Delay to check this node->after the visible tree node is created,
                         m_checkedObjects.Add(gid);
