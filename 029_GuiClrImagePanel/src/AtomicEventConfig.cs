@@ -174,17 +174,16 @@ namespace GuiClr.ImagePanel
         {
 			var clone = Clone_<AtomicEventConfig>();
 
-            // The zone object is shared with the original rather than copied, so mutating it
-            // through the clone also changes the original's zone. Beam wins when both are set,
-            // which the setters prevent.
+            // The zone is copied too, so editing the clone's zone leaves the original's as it is.
+            // Beam wins when both are set, which the setters prevent.
             if (m_beam != null)
             {
-                clone.Beam = m_beam;
+                clone.Beam = m_beam.Clone() as Beam;
             }
             else
             if (m_roi != null)
             {
-                clone.Roi = m_roi;
+                clone.Roi = m_roi.Clone() as Roi;
             }
 
             return clone;
