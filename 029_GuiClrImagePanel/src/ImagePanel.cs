@@ -28,7 +28,7 @@ namespace GuiClr.ImagePanel
     [ContentProperty("Children")]
     public partial class ImagePanel : ChildPanelElement, IImagePanel
     {
-        private static readonly DateTimeFormatter ms_dateTimeFormatter = new DateTimeFormatter();
+        private readonly DateTimeFormatter m_dateTimeFormatter = new DateTimeFormatter();
         private const double k_contextMenuMoveArea = 5;
         private const double k_displayAdjustmentDialogMaxWidth = 300;
 
@@ -2408,13 +2408,13 @@ namespace GuiClr.ImagePanel
 
                 // The stored timestamp is converted into the root's zone. The zone is also passed
                 // to the formatter, presumably for labelling.
-                TimestampString = ms_dateTimeFormatter.Timestamp(TimeZoneInfo.ConvertTime(Timestamp, m_rootInfo.TimeZone), m_rootInfo.TimeZone);
-                LiveTimestampString = ms_dateTimeFormatter.TimestampSeconds(TimeZoneInfo.ConvertTime(Timestamp, m_rootInfo.TimeZone), m_rootInfo.TimeZone);
+                TimestampString = m_dateTimeFormatter.Timestamp(TimeZoneInfo.ConvertTime(Timestamp, m_rootInfo.TimeZone), m_rootInfo.TimeZone);
+                LiveTimestampString = m_dateTimeFormatter.TimestampSeconds(TimeZoneInfo.ConvertTime(Timestamp, m_rootInfo.TimeZone), m_rootInfo.TimeZone);
             }
             else
             {
-                TimestampString = ms_dateTimeFormatter.Timestamp(DateTimeOps.ToLocalTime(Timestamp), null);
-                LiveTimestampString = ms_dateTimeFormatter.TimestampSeconds(DateTimeOps.ToLocalTime(Timestamp), null);
+                TimestampString = m_dateTimeFormatter.Timestamp(DateTimeOps.ToLocalTime(Timestamp), null);
+                LiveTimestampString = m_dateTimeFormatter.TimestampSeconds(DateTimeOps.ToLocalTime(Timestamp), null);
             }
         }
 
@@ -2889,10 +2889,9 @@ namespace GuiClr.ImagePanel
             if (ResourceUsageProxy != null)
                 ResourceUsageProxy.Dispose();
 
-            // The formatter is static and shared by all panels, so this disposes it for every
-            // panel.
-            if (ms_dateTimeFormatter != null)
-                ms_dateTimeFormatter.Dispose();
+            // Each panel has its own formatter, so disposing it leaves the other panels' in use.
+            if (m_dateTimeFormatter != null)
+                m_dateTimeFormatter.Dispose();
 
             if (m_popup != null)
             {
