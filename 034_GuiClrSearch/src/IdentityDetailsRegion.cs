@@ -228,9 +228,9 @@ namespace GuiClr.Search
 				ListIdentities.Add( new AccessControlIdentityViewModel( identity ) );
 			}
 
-			// A count equal to IdentitySearchResultsCap, the limit StartSearch sends with the
-			// query, gets its own message.
-			if ( ListIdentities.Count == GuiManager.Instance.ConfigItemManager.GetIntConfigItem( ConfigItemNames.IdentitySearchResultsCap ) )
+			// A reply of IdentitySearchResultsCap identities, the limit StartSearch sends with the
+			// query, may be cut short, so it gets its own message whatever the filter leaves.
+			if ( IdentityDetailsSearchSession.SearchResults.Count() == GuiManager.Instance.ConfigItemManager.GetIntConfigItem( ConfigItemNames.IdentitySearchResultsCap ) )
 			{
 				ResultString = Localization.GetString( "IdentityDetailsRegionResultsDisplayedString" ) % ListIdentities.Count;
 			}
