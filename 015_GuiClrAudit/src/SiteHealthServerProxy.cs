@@ -1310,8 +1310,8 @@ namespace GuiClr.Audit
 		/// <summary>
 		/// On entity list changed.
 		/// </summary>
-		/// <param name="addedEntities">List of entities added, or null if no entities are added.</param>
-		/// <param name="removedEntities">List of entities removed, or null if no entities are removed.</param>
+		/// <param name="addedEntities">List of entities added, empty if no entities are added.</param>
+		/// <param name="removedEntities">List of entities removed, empty if no entities are removed.</param>
 		private void OnEntityInfoListChanged_(IEnumerable<IEntityInfo> addedEntities, IEnumerable<DeviceGid> removedEntities)
 		{
 			// Only enabled camera entities are added. A disabled camera stays off the list until a
